@@ -1,0 +1,13 @@
+using Renrafen.ApiClient.Response.Grid;
+namespace Renrafen.ApiClient.Request.Grid
+{
+    public class GrdSelectedSortColumnGetUpdateRequest : BaseGetUpdateRequest<GetGrdSelectedSortColumnListResponse>
+    {
+        public GrdSelectedSortColumnGetUpdateRequest(string domainName) : base(domainName)
+        {
+            // Op names the server operation, and changing it calls a different operation.
+            this.Op = "Renrafen.Sop.Grid.GrdSelectedSortColumn.GetUpdate";
+        }
+    }
+
+}

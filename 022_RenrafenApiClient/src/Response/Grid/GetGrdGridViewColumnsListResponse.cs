@@ -1,0 +1,13 @@
+using System;
+using System.Xml.Serialization;
+
+namespace Renrafen.ApiClient.Response.Grid
+{
+    /// <summary>
+    /// GetGrdGridViewColumnsListResponse
+    /// </summary>
+    [Serializable]
+    public class GetGrdGridViewColumnsListResponse : BaseGetResponse<GrdGridViewColumnsDTO>
+    {
+    }
+}

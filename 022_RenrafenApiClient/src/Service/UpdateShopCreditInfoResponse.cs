@@ -1,0 +1,13 @@
+using System;
+using System.Xml.Serialization;
+
+namespace Renrafen.ApiClient.Service
+{
+    /// <summary>
+    /// Adds no fields; everything read comes from BaseResponseForPost.
+    /// </summary>
+    [Serializable]
+    public class UpdateShopCreditInfoResponse : BaseResponseForPost
+    {
+    }
+}

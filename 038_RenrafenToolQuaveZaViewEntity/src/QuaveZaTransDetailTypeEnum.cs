@@ -1,0 +1,21 @@
+namespace Renrafen.Tool.QuaveZa.ViewEntity
+{
+    /// <summary>
+    /// 转移页面的类型
+    /// </summary>
+    public enum QuaveZaTransDetailTypeEnum
+    {
+        /// <summary>
+        /// 淘宝迁移
+        /// </summary>
+        TaobaoToQuaveZa,
+        /// <summary>
+        /// 阿里国际迁移
+        /// </summary>
+        AlibabaToQuaveZa,
+        /// <summary>
+        /// 其它系统迁移
+        /// </summary>
+        OtherToQuaveZa,
+    }
+}

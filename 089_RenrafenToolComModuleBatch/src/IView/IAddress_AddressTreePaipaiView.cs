@@ -1,0 +1,25 @@
+using Renrafen.ToolBox.Common;
+using System.Collections.Generic;
+using Renrafen.ToolBox.DbEntity;
+using Renrafen.Tool.ComModule.Batch.IPresenter;
+
+namespace Renrafen.Tool.ComModule.Batch.IView
+{
+    /// <summary>
+    /// 拍拍：源商品运送方式的视图
+    /// </summary>
+    internal interface IAddress_AddressTreePaipaiView : IViewBase
+    {
+        /// <summary>
+        /// Shares the presenter of the Pai Pai shipping dialog.
+        /// </summary>
+        IAddressPaipaiPresenter AddressPaipaiPresenter { get; set; }
+
+        /// <summary>
+        /// Builds the address tree from parent and child address lists.
+        /// </summary>
+        void InitView(IList<Sys_sysAddress> parentlist, IList<Sys_sysAddress> childlist);
+
+        void CloseView();
+    }
+}

@@ -1,0 +1,56 @@
+namespace Renrafen.Tool.ComModule.CommOperate.ViewEntity
+{
+    /// <summary>
+    /// 搜索设置中的self_define_cmp字段设置要抓取商城名称
+    /// </summary>
+    public enum SysEnumSnatch
+    {
+        #region Enum
+
+        /// <summary>
+        /// Values are fixed numbers stored in settings, not a sequence, so never renumber them; new
+        /// entries need unused numbers.
+        /// </summary>
+        None = 0,
+
+        /// <summary>
+        /// 淘宝(含天猫商城)
+        /// </summary>
+        Taobao = 1,
+
+        /// <summary>
+        ///  拍拍
+        /// </summary>
+        Paipai = 2,
+
+        /// <summary>
+        /// 阿里巴巴
+        /// </summary>
+        Alibaba = 7,
+
+        /// <summary>
+        /// 京东
+        /// </summary>
+        JingDong = 9,
+
+        /// <summary>
+        /// 一号店
+        /// </summary>
+        Yhd=10,
+        ///<summary>
+        ///有赞
+        /// </summary>
+        QuaveZa =22,
+
+        /// <summary>
+        /// 微店
+        /// </summary>
+        Weidian = 18,
+
+        /// <summary>
+        /// Huoyuan has no description comment of its own.
+        /// </summary>
+        Huoyuan = 40
+        #endregion
+    }
+}

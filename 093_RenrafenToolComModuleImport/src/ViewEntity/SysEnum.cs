@@ -1,0 +1,34 @@
+namespace Renrafen.Tool.ComModule.Import.ViewEntity
+{
+    /// <summary>
+    /// 操作系统枚举
+    /// </summary>
+    public enum SysEnum
+    {
+        /// <summary>
+        /// Values are stored as the integer SysId. Alibaba's 7 matches the fixed value used in the
+        /// sort lookup.
+        /// </summary>
+        none = 0,
+        /// <summary>
+        /// 淘宝系统
+        /// </summary>
+        Taobao = 1,
+        /// <summary>
+        /// 拍拍系统
+        /// </summary>
+        Paipai = 2,
+        /// <summary>
+        /// 阿里巴巴系统
+        /// </summary>
+        Alibaba = 7,
+        /// <summary>
+        /// 京东系统
+        /// </summary>
+        Jingdong = 9,
+        /// <summary>
+        /// 没有记录
+        /// </summary>
+        Error = -1
+    }
+}

@@ -1,0 +1,53 @@
+namespace ClientFactories2
+{
+     internal static class ApiClientFactory
+    {
+         /// <summary>
+         /// Returns null when envType is zero or negative; callers have to check before use.
+         /// </summary>
+         public static ApiClients2.MgjApiClient CreateClient(int envType)
+        {
+            MGJSDK.DefaultClient client = null;
+            if (envType > 0)
+            {
+                string authCode = string.Empty;
+                // The value passed as envType is also the key used to look up the auth code.
+                authCode = Renrafen.ToolBox.Business.Service.ToolServer.MGJXD.MGJXDTokenGetter.GetAuthcode(envType); 
+              
+                // The app key is fixed, and the secret and token come from AppConfig2, so only the
+                // auth code differs between shops.
+                client = new ApiClients2.MgjApiClient("12093", AppConfig2.GetAppSecret(), AppConfig2.GetAccessToken(), authCode); 
+            }
+          
+            return (ApiClients2.MgjApiClient)client;
+        }
+         /// <summary>
+         /// 获取服务端客户端
+         /// </summary>
+         public static ApiClients2.MgjApiClient CreateClientForShop(int envType)
+         {
+             MGJSDK.DefaultClient client = null;
+             if (envType > 0)
+             {
+                 string authCode = string.Empty;
+                 authCode = Renrafen.ToolBox.Business.Service.ToolServer.MGJXD.MGJXDTokenGetter.GetAuthcode(envType);
+
+                 client = new ApiClients2.MgjApiClient("12093", AppConfig2.GetAppSecret(), AppConfig2.GetAccessToken(), authCode);
+             }
+
+             return (ApiClients2.MgjApiClient)client;
+         }
+         /// <summary>
+         /// 获取官方授权模式客户端
+         /// </summary>
+         public static ApiClients2.MgjApiClient CreateDefaultClient()
+         {
+             MGJSDK.DefaultClient client = null;
+            
+             // Builds the client with an empty auth code, so no per-shop lookup happens here.
+             client = new ApiClients2.MgjApiClient("12093", AppConfig2.GetAppSecret(), AppConfig2.GetAccessToken(), string.Empty);
+
+             return (ApiClients2.MgjApiClient)client;
+         }
+    }
+}

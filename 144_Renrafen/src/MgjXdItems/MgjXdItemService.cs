@@ -1,0 +1,76 @@
+using Renrafen.ToolBox.Tool;
+using Renrafen.ToolBox.Tool.Api;
+
+using MGJSDK;
+
+namespace MgjXdItems
+{
+    /// <summary>
+    /// Adapter from IAPIMGJXDItem to the MGJSDK service; its members match MgjItemService one for
+    /// one but call a different service interface.
+    /// </summary>
+    class MgjXdItemService : IAPIMGJXDItem
+    {
+        private Services.MGJ.IMGJService _apiBase;
+
+        public MgjXdItemService(Services.MGJ.IMGJService o)
+        {
+            _apiBase = null;
+            _apiBase = o;
+        }
+
+        #region 平台操作
+        /// <summary>
+        /// 获取宝贝
+        /// </summary>
+        public MGJSDK.Response.Item.ItemOnsaleGetResponse GetOnsaleItem(MGJSDK.Request.Item.ItemOnsaleGetRequest o, int userId)
+        {
+            return this._apiBase.GetOnsaleItem(o, userId);
+        }
+
+        /// <summary>
+        /// The public name GetShopClassifyList maps to the service's GetItemClassifyList.
+        /// </summary>
+        public MGJSDK.Response.Shop.GetItemClassifyListResponse GetShopClassifyList(MGJSDK.Request.Shop.GetItemClassifyListRequest o, int userId)
+        {
+            return this._apiBase.GetItemClassifyList(o, userId);
+        }
+
+        /// <summary>
+        /// Add and update are separate calls; the request types decide which one the service
+        /// performs.
+        /// </summary>
+        public MGJSDK.Response.Item.AddItemResponse AddItem(MGJSDK.Request.Item.AddItemRequest o, int userId)
+        {
+            return this._apiBase.AddItem(o, userId);
+        }
+
+        public MGJSDK.Response.Item.UpdateItemResponse UpdateItem(MGJSDK.Request.Item.UpdateItemRequest o, int userId)
+        {
+            return this._apiBase.UpdateItem(o, userId);
+        }
+
+        public MGJSDK.Response.Image.ImageUploadResponse UploadImage(MGJSDK.Request.Image.ImageUploadRequest o, int userId)
+        {
+            return this._apiBase.UploadImage(o, userId);
+        }
+
+        /// <summary>
+        /// ItemGet takes its request and response types from the Order namespace of MGJSDK, not
+        /// from Item.
+        /// </summary>
+        public MGJSDK.Response.Order.ItemGetResponse ItemGet(MGJSDK.Request.Order.ItemGetRequest o, int userId)
+        {
+            return this._apiBase.ItemGet(o, userId);
+        }
+
+        /// <summary>
+        /// Uses the same seller-brand call as the other adapter, here reached through IMGJService.
+        /// </summary>
+        public MGJSDK.Response.Shop.GetXDShopSellerBrandResponse GetXDShopSellerBrand(MGJSDK.Request.Shop.GetXDShopSellerBrandRequest o, int userId)
+        {
+            return this._apiBase.GetXDShopSellerBrand(o, userId);
+        }
+        #endregion
+    }
+}

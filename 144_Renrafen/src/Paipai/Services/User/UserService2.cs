@@ -1,0 +1,68 @@
+namespace Paipai.Services.User
+{
+    using fKskrMkwSXwGkj8xFpv;
+    using Open.Paipai.Business;
+    using Open.Paipai.Request;
+    using Open.Paipai.Response;
+    using Renrafen.ToolBox.Common;
+    using Renrafen.ToolBox.DbEntity;
+    using App.Startup;
+    using App.ShopDao;
+
+
+    /// <summary>
+    /// The Paipai user service implementation.
+    /// </summary>
+    internal class UserService2 : IPaipaiUserService, IServiceBase
+    {
+        /// <summary>
+        /// The shop record supplies only the token; user requests keep the caller's own fields.
+        /// </summary>
+        private ShopDao2 shopDao;
+
+        /// <summary>
+        /// The constructor.
+        /// </summary>
+        /// <param name="shopDao">The shop dao.</param>
+        public UserService2(ShopDao2 shopDao)
+        {
+            // Runs before any SDK call, as in the other services.
+            Launcher2.Initialize();
+            this.shopDao = shopDao;
+        }
+
+        /// <summary>
+        /// Gets the receiver address list.
+        /// </summary>
+        /// <param name="request">The request.</param>
+        /// <param name="shopId">The shop id.</param>
+        /// <returns></returns>
+        public ReceiverAddressListResponse GetReceiverAddressList(ReceiverAddressListRequest request, int shopId)
+        {
+            // No seller number is filled in here; only the shop's token is taken from the stored
+            // record.
+            Sys_shop shop = shopDao.GetShopById(shopId);
+            User user = new User();
+            return user.GetReceiverAddressList(
+            request,
+            PaiPaiTokens.ShopTokenCache.GetToken(shop));
+        }
+
+        /// <summary>
+        /// 获取用户详细信息
+        /// </summary>
+        /// <param name="request">The request.</param>
+        /// <param name="shopId">The shop id.</param>
+        /// <returns></returns>
+        public GetUserDetailInfoResponse GetUserDetailInfo(GetUserDetailInfoRequest request, int shopId)
+        {
+            // Only the token comes from the shop; the request is passed on as given.
+            Sys_shop shop = shopDao.GetShopById(shopId);
+            User user = new User();
+
+            return user.GetUserDetailInfo(
+           request,
+           PaiPaiTokens.ShopTokenCache.GetToken(shop));
+        }
+    }
+}

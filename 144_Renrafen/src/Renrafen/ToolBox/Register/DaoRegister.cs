@@ -1,0 +1,106 @@
+using Renrafen.ToolBox.Common;
+using Autofac.Builder;
+using AddressDirectory;
+using App.Contracts.LocalItems;
+using App.Contracts.SnatchItems;
+using App.Contracts.SnatchTasks;
+using App.Contracts.Tools;
+using App.Contracts.ToolVersions;
+using App.Dao.LocalItems;
+using App.Dao.SnatchItems;
+using App.Dao.Tools;
+using App.Dao.ToolVersions;
+using App.Data.Content;
+using App.Data.Maintenance;
+using App.Data.Product;
+using App.KeyWordData;
+using App.Login.Data;
+using App.Products;
+using App.Property;
+using App.Property.Data;
+using App.SnatchTaskDao;
+using App.Sort.Data;
+using App.Sync.Data;
+using App.SysConfig;
+using App.Tool.DbUpdate;
+using CategoryData;
+using ClientToolAccess;
+using Dao.LatestTool;
+using Dao.ShopSort;
+using Dao.SysConfig;
+using Dao.ToolProduct;
+using Dao.ToolSort;
+using Dao.UpdateTime;
+using Data2;
+using LoginAccess;
+using MessageData;
+using Messaging;
+using OftenToolData;
+using OftenToolData2;
+using ShopData2;
+using ShopSortData;
+using SortData;
+using SortPropertyData;
+using SystemInfo2;
+using SystemInfoData;
+using ToolBoxClient;
+using ToolCatalogAccess;
+using ToolDataAccess;
+using Tools;
+using ToolUsage;
+using ToolUsageData;
+using UpdateTimeData;
+
+namespace Renrafen.ToolBox.Register
+{
+    /// <summary>
+    /// DAO实现反转注册
+    /// </summary>
+    public class DaoRegister : IRegisterBase
+    {
+        /// <summary>
+        /// Each line binds one concrete class to the service type that callers resolve. A service
+        /// type left out here cannot be resolved from the container.
+        /// </summary>
+        public void AddRegister(ContainerBuilder builder)
+        {
+            builder.Register<Component01>().As<ISortPropertyDao>();
+            // The fully qualified name is needed because two types are called ShopDao2. This one
+            // serves as the service type, while ShopData3.ShopDao2 below is an implementation
+            // registered as IShopDao.
+            builder.Register<ShopDataAccess>().As<App.ShopDao.ShopDao2>();
+            builder.Register<SysConfigDao>().As<ISysConfigDao>();
+            builder.Register<SystemInfoDao>().As<ISystemInfoDao>();
+            builder.Register<AddressDataAccess>().As<ICategoryDao>();
+            builder.Register<ContentDao>().As<IComponent06>();
+            builder.Register<PropertyDao>().As<IPropertyDao>();
+            builder.Register<LoginDao>().As<ILoginDao>();
+            builder.Register<ToolBoxDao>().As<ISyncDao>();
+            builder.Register<ToolUsageDao>().As<IToolUsageDao>();
+            builder.Register<ToolRelDao>().As<IRelatedToolDao>();
+            builder.Register<ToolDao>().As<IToolVersionDao>();
+            builder.Register<ClientToolDao>().As<ILatestToolDao>();
+            builder.Register<ToolRelDao>().As<IRelatedToolDao>();
+            builder.Register<Component14>().As<IUpdateTimeDao>();
+            builder.Register<ToolCatalogDao>().As<IToolSortDao>();
+            builder.Register<ToolBoxProvider>().As<IToolDao>();
+            builder.Register<SortDao>().As<ISortDao>();
+            builder.Register<ShopSortDao>().As<IShopSortDao>();
+            // Qualified for the same reason: it must not be confused with App.ShopDao.ShopDao2
+            // above.
+            builder.Register<ShopData3.ShopDao2>().As<IShopDao>();
+            builder.Register<ToolProductSortDao>().As<IToolProductDao>();
+            builder.Register<OftenToolDao>().As<IOftenToolDao>();
+            builder.Register<DatabaseUpdater>().As<IToolDbUpdateDao>();
+            builder.Register<MessageDao>().As<IMessageDao>();
+            // Two classes named SnatchTaskDao2 exist, so both use full namespaces. This one serves
+            // IComponent24 and the next one serves ISnatchDao.
+            builder.Register<App.Snatch.SnatchTaskDao2>().As<IComponent24>();
+            builder.Register<App.Dao.SnatchTasks.SnatchTaskDao2>().As<ISnatchDao>();
+            // The mapping is not by name: ISnatchItemDao is served by LocalItemDao, and
+            // SnatchItemDao serves IComponent26.
+            builder.Register<SnatchItemDao>().As<IComponent26>();
+            builder.Register<LocalItemDao>().As<ISnatchItemDao>();
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Renrafen.ToolBox.View.FindToolViewUCL
+{
+    /// <summary>
+    /// Carries only the tool code.
+    /// </summary>
+    public delegate void ToolNameClickEventHandler(string toolCode);
+}

@@ -1,0 +1,18 @@
+using Renrafen.ToolBox.Common;
+                                                
+namespace ShopEditing2 {
+    /// <summary>
+    /// Shop add/edit dialog contract; the Presenter property must be set before either Show method
+    /// is called.
+    /// </summary>
+    internal interface IShopEditView {
+        void OnSaveSuc();
+        /// <summary>
+        /// Receives the shop that failed so the dialog can keep the entered values.
+        /// </summary>
+        void OnSaveFail(ShopConfiguration.ShopConfig shop);
+        bool ShowViewForAddShop();
+        bool ShowViewForEditShop(ShopConfiguration.ShopConfig shop);
+        ShopPresentation.IShopPresenter Presenter { get; set; }
+    }
+}

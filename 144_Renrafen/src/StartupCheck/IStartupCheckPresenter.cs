@@ -1,0 +1,10 @@
+using Renrafen.ToolBox.Common;
+                                                
+namespace StartupCheck {
+    /// <summary>
+    /// Startup checks; false means startup should not go on.
+    /// </summary>
+    internal interface IStartupCheckPresenter : Renrafen.ToolBox.Common.IPresenterBase {
+        bool Start();
+    }
+}

@@ -1,0 +1,32 @@
+namespace q2uIqkpiu5WDHT7MIs6
+{
+    /// <summary>
+    /// Process-wide app key and secret read by the Alibaba client calls; they stay null until the
+    /// setters run.
+    /// </summary>
+    internal static class AppCredentials2
+    {
+        private static string appKey;
+        private static string appSecret;
+
+        internal static string GetAppKey()
+        {
+            return appKey;
+        }
+
+        internal static void SetAppKey(string value)
+        {
+            appKey = value;
+        }
+
+        internal static string GetAppSecret()
+        {
+            return appSecret;
+        }
+
+        internal static void SetAppSecret(string value)
+        {
+            appSecret = value;
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using System.Xml.Serialization;
+using ObdeBex.Domain.Image;
+namespace ObdeBex.Response.Image
+{
+    ///<summary>
+    /// ImageUploadResponse.
+    ///</summary> 
+    public class ImageUploadResponse : MResponse
+    {
+        /// <summary>
+        /// Details of the upload reply are read from the info element.
+        /// </summary>
+        [XmlArray("info"), XmlArrayItem("info")]
+        public ImageUploadInfo Info { get; set; }
+    }
+}
