@@ -49,6 +49,8 @@ namespace Renrafen.ApiClient.CloudSnatch
         static CloudService()
         {
             Domain = "http://yun.cloudsnatch.example";
+            string domain = AppConfig.GetConfig("AppConfig", "Domain", "CloudService");
+            if (!string.IsNullOrEmpty(domain)) Domain = domain;
 
             _service = new CloudSnatchService();
         }

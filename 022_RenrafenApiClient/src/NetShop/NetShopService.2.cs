@@ -6,6 +6,8 @@ using Renrafen.ApiClient.com.quarovo.service;
 
 namespace Renrafen.ApiClient.NetShop
 {
+    using Service = Renrafen.ApiClient.com.quarovo.service.Service;
+
     /// <summary>
     /// XS数据下载
     /// </summary>
@@ -67,6 +69,8 @@ namespace Renrafen.ApiClient.NetShop
         static NetShopService()
         {
             Domain = "http://service1.example";
+            string domain = AppConfig.GetConfig("AppConfig", "Domain", "NetShopService");
+            if (!string.IsNullOrEmpty(domain)) Domain = domain;
             _service = new Service();
         }
 

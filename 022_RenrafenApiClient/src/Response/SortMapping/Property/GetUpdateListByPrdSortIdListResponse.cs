@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 using Renrafen.ApiClient.Rop.SopToTop;
+using Renrafen.ApiClient.Response.Product;
 
 namespace Renrafen.ApiClient.Response.SortMapping.Property
 {

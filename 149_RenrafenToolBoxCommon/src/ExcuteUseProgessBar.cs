@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 
-namespace Renrafen.AutoRepair
+namespace Renrafen.ToolBox.Common
 {
     public class ExcuteUseProgessBar
     {

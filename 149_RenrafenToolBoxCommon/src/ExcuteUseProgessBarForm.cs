@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Renrafen.CommonUtil;
 
-namespace Renrafen.AutoRepair
+namespace Renrafen.ToolBox.Common
 {
     /// <summary>
     /// Modal wait dialog. The delegate runs on a BackgroundWorker while ShowDialog keeps the UI

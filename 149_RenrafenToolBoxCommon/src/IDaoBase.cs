@@ -1,0 +1,9 @@
+namespace Renrafen.ToolBox.Common
+{
+    /// <summary>
+    /// 数据访问层的标记接口
+    /// </summary>
+    public interface IDaoBase
+    {
+    }
+}
