@@ -1,0 +1,45 @@
+// Stand-in for the Taobao TOP SDK: the item (宝贝) as the item APIs return it.
+using System;
+
+namespace Top.Api.Domain
+{
+    /// <summary>
+    /// Only the fields that were asked for (the request's Fields) are filled.
+    /// </summary>
+    [Serializable]
+    public class Item
+    {
+        public long NumIid { get; set; }
+
+        public string Title { get; set; }
+
+        public string OuterId { get; set; }
+
+        public long Num { get; set; }
+
+        public string Price { get; set; }
+
+        public long Cid { get; set; }
+
+        public string PicUrl { get; set; }
+
+        /// <summary>
+        /// "onsale" or "instock".
+        /// </summary>
+        public string ApproveStatus { get; set; }
+
+        public string ListTime { get; set; }
+
+        public string DelistTime { get; set; }
+
+        public long ValidThru { get; set; }
+
+        public bool HasShowcase { get; set; }
+
+        public bool HasDiscount { get; set; }
+
+        public bool IsTiming { get; set; }
+
+        public bool Violation { get; set; }
+    }
+}
