@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Renrafen.ApiClient.Upgrade;
 using Renrafen.AutoRepair.Upgrade;
 using Renrafen.CommonUtil;
+using Renrafen.ToolBox.Common;
 using System.IO;
 
 namespace Renrafen.AutoRepair
@@ -127,8 +128,8 @@ namespace Renrafen.AutoRepair
                 // failed. The Tool and Repair tests are case-insensitive substring matches
                 // anywhere in the path, so "D:\Box\repair\a.dll" is skipped too.
                 if (string.IsNullOrEmpty(localFullFilePath) 
-                    || localFullFilePath.IndexOf("\\Tool\\", StringComparison.OrdinalIgnoreCase) >= 0
-                    || localFullFilePath.IndexOf("\\Repair\\", StringComparison.OrdinalIgnoreCase) >= 0
+                    || localFullFilePath.IndexOf(Path.DirectorySeparatorChar + "Tool" + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase) >= 0
+                    || localFullFilePath.IndexOf(Path.DirectorySeparatorChar + "Repair" + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase) >= 0
                     )
                 {
                     continue;
@@ -201,7 +202,7 @@ namespace Renrafen.AutoRepair
                 string localFullFilePath = null;
                 if(updateFile.Path != null && updateFile.Path.ToLower() == "@system")
                 {
-                    localFullFilePath = System.Environment.SystemDirectory + "\\" + updateFile.Name;
+                    localFullFilePath = System.Environment.SystemDirectory + Path.DirectorySeparatorChar.ToString() + updateFile.Name;
                     if (!IsUnderFolder(localFullFilePath, System.Environment.SystemDirectory))
                     {
                         return string.Empty;
@@ -211,9 +212,9 @@ namespace Renrafen.AutoRepair
                 {
                     string startPath = GetToolStartPath();
                     localFullFilePath = startPath + updateFile.Path;
-                    if (!localFullFilePath.EndsWith("\\"))
+                    if (!localFullFilePath.EndsWith(Path.DirectorySeparatorChar.ToString()))
                     {
-                        localFullFilePath += "\\";
+                        localFullFilePath += Path.DirectorySeparatorChar.ToString();
                     }
                     string folder = localFullFilePath;
                     localFullFilePath += updateFile.Name;
@@ -257,9 +258,9 @@ namespace Renrafen.AutoRepair
         private static bool IsUnderFolder(string fullPath, string baseFolder)
         {
             string basePath = Path.GetFullPath(string.IsNullOrEmpty(baseFolder) ? "." : baseFolder);
-            if (!basePath.EndsWith("\\"))
+            if (!basePath.EndsWith(Path.DirectorySeparatorChar.ToString()))
             {
-                basePath += "\\";
+                basePath += Path.DirectorySeparatorChar.ToString();
             }
             string target = Path.GetFullPath(fullPath);
             return target.StartsWith(basePath, StringComparison.OrdinalIgnoreCase);

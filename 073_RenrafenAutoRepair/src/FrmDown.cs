@@ -147,7 +147,7 @@ namespace Renrafen.AutoRepair
             {
                 appName = appName.Substring(0, appName.Length - 4);
             }
-            System.Diagnostics.Process[] allProcess = System.Diagnostics.Process.GetProcesses();
+            System.Diagnostics.Process[] allProcess = System.Diagnostics.Process.GetProcessesByName(appName);
             foreach (System.Diagnostics.Process process in allProcess)
             {
                 if (process.ProcessName.ToLower() == appName.ToLower())
@@ -165,7 +165,7 @@ namespace Renrafen.AutoRepair
         private void KillOtherRuningApp()
         {
             System.Diagnostics.Process currentProcess = System.Diagnostics.Process.GetCurrentProcess();
-            System.Diagnostics.Process[] allProcess = System.Diagnostics.Process.GetProcesses();
+            System.Diagnostics.Process[] allProcess = System.Diagnostics.Process.GetProcessesByName(currentProcess.ProcessName);
             foreach (System.Diagnostics.Process process in allProcess)
             {
                 if (process.ProcessName.ToLower() == currentProcess.ProcessName.ToLower()
@@ -362,17 +362,17 @@ namespace Renrafen.AutoRepair
             string curPath = AppConfig.CurrentDomainDirectory;
             if (!string.IsNullOrEmpty(curPath))
             {
-                if (curPath.EndsWith("\\"))
+                if (curPath.EndsWith(Path.DirectorySeparatorChar.ToString()))
                 {
-                    curPath = curPath.TrimEnd('\\');
+                    curPath = curPath.TrimEnd(Path.DirectorySeparatorChar);
                 }
-                if (curPath.LastIndexOf('\\') > 0)
+                if (curPath.LastIndexOf(Path.DirectorySeparatorChar) > 0)
                 {
-                    curPath = curPath.Substring(0, curPath.LastIndexOf('\\'));
+                    curPath = curPath.Substring(0, curPath.LastIndexOf(Path.DirectorySeparatorChar));
                 }
-                if (!curPath.EndsWith("\\"))
+                if (!curPath.EndsWith(Path.DirectorySeparatorChar.ToString()))
                 {
-                    curPath += "\\";
+                    curPath += Path.DirectorySeparatorChar.ToString();
                 }
             }
 

@@ -11,17 +11,17 @@ namespace Renrafen.AutoRepair.Upgrade
             string curExeDir = AppConfig.CurrentDomainDirectory;
             if (!string.IsNullOrEmpty(curExeDir))
             {
-                if (curExeDir.EndsWith("\\"))
+                if (curExeDir.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()))
                 {
-                    curExeDir = curExeDir.TrimEnd('\\');
+                    curExeDir = curExeDir.TrimEnd(System.IO.Path.DirectorySeparatorChar);
                 }
-                if (curExeDir.LastIndexOf('\\') > 0)
+                if (curExeDir.LastIndexOf(System.IO.Path.DirectorySeparatorChar) > 0)
                 {
-                    curExeDir = curExeDir.Substring(0, curExeDir.LastIndexOf('\\'));
+                    curExeDir = curExeDir.Substring(0, curExeDir.LastIndexOf(System.IO.Path.DirectorySeparatorChar));
                 }
-                if (!curExeDir.EndsWith("\\"))
+                if (!curExeDir.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()))
                 {
-                    curExeDir += "\\";
+                    curExeDir += System.IO.Path.DirectorySeparatorChar.ToString();
                 }
             }
             return curExeDir;
@@ -31,15 +31,15 @@ namespace Renrafen.AutoRepair.Upgrade
             string installFullName = null;
             if (updateFile.Path != null && updateFile.Path.ToLower() == "@system")
             {
-                installFullName = Environment.SystemDirectory + "\\" + updateFile.Name;
+                installFullName = Environment.SystemDirectory + System.IO.Path.DirectorySeparatorChar.ToString() + updateFile.Name;
                 EnsureInsideFolder(installFullName, Environment.SystemDirectory);
             }
             else if (!string.IsNullOrEmpty(updateFile.Path))
             {
                 installFullName = GetToolStartPath() + updateFile.Path;
-                if (!installFullName.EndsWith("\\"))
+                if (!installFullName.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()))
                 {
-                    installFullName += "\\";
+                    installFullName += System.IO.Path.DirectorySeparatorChar.ToString();
                 }
                 EnsureInsideFolder(installFullName, GetToolStartPath());
                 if (!System.IO.Directory.Exists(installFullName))
@@ -60,11 +60,11 @@ namespace Renrafen.AutoRepair.Upgrade
         private static void EnsureInsideFolder(string fullName, string baseDir)
         {
             string root = System.IO.Path.GetFullPath(string.IsNullOrEmpty(baseDir) ? "." : baseDir);
-            if (!root.EndsWith("\\"))
+            if (!root.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()))
             {
-                root += "\\";
+                root += System.IO.Path.DirectorySeparatorChar.ToString();
             }
-            string target = System.IO.Path.GetFullPath(fullName).TrimEnd('\\') + "\\";
+            string target = System.IO.Path.GetFullPath(fullName).TrimEnd(System.IO.Path.DirectorySeparatorChar) + System.IO.Path.DirectorySeparatorChar.ToString();
             if (!target.StartsWith(root, StringComparison.OrdinalIgnoreCase))
             {
                 throw new InvalidOperationException("文件路径超出允许的目录：" + fullName);
@@ -75,7 +75,7 @@ namespace Renrafen.AutoRepair.Upgrade
             string storedFullName = null;
             if (updateFile != null)
             {
-                storedFullName = GetToolStartPath() + "temp\\" + updateFile.UuidName;
+                storedFullName = GetToolStartPath() + "temp" + System.IO.Path.DirectorySeparatorChar + updateFile.UuidName;
                 EnsureInsideFolder(storedFullName, GetToolStartPath() + "temp");
             }
             return storedFullName;

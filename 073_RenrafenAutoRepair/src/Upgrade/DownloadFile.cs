@@ -438,9 +438,9 @@ namespace Renrafen.AutoRepair.Upgrade
             {
                 System.IO.Directory.CreateDirectory(tempDir);
             }
-            string storedFullName = tempDir + "\\" + fileName;
-            string root = System.IO.Path.GetFullPath(string.IsNullOrEmpty(tempDir) ? "." : tempDir).TrimEnd('\\') + "\\";
-            string target = System.IO.Path.GetFullPath(storedFullName).TrimEnd('\\') + "\\";
+            string storedFullName = tempDir + System.IO.Path.DirectorySeparatorChar.ToString() + fileName;
+            string root = System.IO.Path.GetFullPath(string.IsNullOrEmpty(tempDir) ? "." : tempDir).TrimEnd(System.IO.Path.DirectorySeparatorChar) + System.IO.Path.DirectorySeparatorChar.ToString();
+            string target = System.IO.Path.GetFullPath(storedFullName).TrimEnd(System.IO.Path.DirectorySeparatorChar) + System.IO.Path.DirectorySeparatorChar.ToString();
             if (!target.StartsWith(root, StringComparison.OrdinalIgnoreCase))
             {
                 throw new InvalidOperationException("文件路径超出允许的目录：" + storedFullName);

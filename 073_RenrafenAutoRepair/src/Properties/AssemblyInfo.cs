@@ -1,0 +1,4 @@
+using System.Runtime.CompilerServices;
+
+// The tests check the repair decision through DownOrUpgradeToolService, which is internal.
+[assembly: InternalsVisibleTo("Renrafen.Tests")]
