@@ -14,7 +14,7 @@ using Renrafen.Tool.SnatchJD.Common;
 using Renrafen.Tool.SnatchJD.IPresenter;
 using Renrafen.Tool.SnatchJD.IView;
 using Renrafen.ToolBox.Tool;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 using System.IO;
 
 

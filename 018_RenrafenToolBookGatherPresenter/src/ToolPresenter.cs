@@ -5,7 +5,7 @@ using Renrafen.Tool.BookGather.IService;
 using Renrafen.Tool.BookGather.IView;
 using Renrafen.Tool.BookGather.Common;
 using Renrafen.ToolBox.Tool;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 using Renrafen.ToolBox.Common;
 using System.Windows.Forms;
 using System.IO;

@@ -5,7 +5,7 @@ using Renrafen.Tool.SupplyOfGoods.Common;
 using Renrafen.Tool.SupplyOfGoods.IPresenter;
 using Renrafen.Tool.SupplyOfGoods.IView;
 using Renrafen.ToolBox.Common;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 
 namespace Renrafen.Tool.SupplyOfGoods.Presenter
 {

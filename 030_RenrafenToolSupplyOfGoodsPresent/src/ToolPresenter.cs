@@ -7,7 +7,7 @@ using Renrafen.Tool.SupplyOfGoods.IService;
 using Renrafen.Tool.SupplyOfGoods.IView;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.Tool;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 using System;
 using System.Collections.Generic;
 using System.IO;

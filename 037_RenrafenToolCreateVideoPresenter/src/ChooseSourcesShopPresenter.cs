@@ -6,7 +6,7 @@ using Renrafen.Tool.CreateVideo.IService;
 using Renrafen.Tool.CreateVideo.IView;
 using Renrafen.ToolBox.Common;
 using Renrafen.Tool.ComModule.CommOperate.IService;
-using Renrafen.ToolBox.Tool.ToolServer;
+using Renrafen.ToolBox.Tool;
 using Renrafen.Tool.CreateVideo.Common;
 using Renrafen.Tool.CreateVideo.View;
 using Renrafen.CommonUtil;

@@ -8,7 +8,7 @@ using Renrafen.Tool.CreateVideo.DbEntity;
 using System.Threading;
 using System.IO;
 using System.Text.RegularExpressions;
-using Renrafen.ToolBox.Tool.ToolServer;
+using Renrafen.ToolBox.Tool;
 using Renrafen.CommonUtil;
 using Renrafen.Tool.CreateVideo.IPresenter;
 

@@ -4,7 +4,7 @@ using Renrafen.Tool.CreateVideo.IPresenter;
 using Renrafen.Tool.CreateVideo.IService;
 using Renrafen.ToolBox.Common;
 using Renrafen.Tool.CreateVideo.IView;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 using Renrafen.Tool.CreateVideo.Common;
 
 namespace Renrafen.Tool.CreateVideo.Presenter

@@ -12,7 +12,7 @@ using Renrafen.Tool.ComModule.DbEntity;
 using Renrafen.Tool.ComModule.CommOperate.ViewEntity;
 using Renrafen.Tool.QuaveZa.Common;
 using Renrafen.Tool.QuaveZa.IService;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 using DevExpress.XtraEditors;
 
 namespace Renrafen.Tool.QuaveZa.Presenter

@@ -13,7 +13,7 @@ using Renrafen.Tool.ComModule.ItemFilter.IPresenter;
 using Renrafen.Tool.ComModule.ItemFilter.ViewEntity;
 using Renrafen.ToolBox.Common;
 using Renrafen.Tool.ComModule.DbEntity;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 using Renrafen.CommonUtil;
 using System.Linq;
 

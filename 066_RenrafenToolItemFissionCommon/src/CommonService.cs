@@ -1,6 +1,6 @@
 using Renrafen.Tool.ComModule.CommOperate.DbEntity;
 using Renrafen.Tool.ComModule.Commom;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 using System.Text.RegularExpressions;
 
 namespace Renrafen.Tool.ItemFission.Common

@@ -8,7 +8,7 @@ using Renrafen.Tool.SnatchPicture.ViewEntity;
 using Renrafen.ToolBox.Common;
 using System.Threading;
 using Renrafen.Tool.SnatchPicture.Common;
-using Renrafen.ToolBox.Tool.ToolServer;
+using Renrafen.ToolBox.Tool;
 
 namespace Renrafen.Tool.SnatchPicture.Presenter
 {

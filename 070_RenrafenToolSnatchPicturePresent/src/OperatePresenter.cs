@@ -18,7 +18,7 @@ using Renrafen.Tool.SnatchPicture.View;
 
 using Renrafen.ToolBox.Common;
 
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 
 namespace Renrafen.Tool.SnatchPicture.Presenter
 {

@@ -19,7 +19,7 @@ using Renrafen.Tool.Snatch.IPresenter;
 using Renrafen.Tool.Snatch.IView;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.Tool;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 
 namespace Renrafen.Tool.Snatch.Presenter
 {

@@ -10,7 +10,7 @@ using Renrafen.Tool.BookGather.IView;
 using Renrafen.Tool.ComModule.CommOperate;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.Tool;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 
 namespace Renrafen.Tool.BookGather.View
 {

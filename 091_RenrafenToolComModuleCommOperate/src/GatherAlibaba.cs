@@ -3,7 +3,7 @@ using Renrafen.ToolBox.Tool.Engine.Operater;
 using Renrafen.Tool.ComModule.CommOperate.DbEntity;
 using Renrafen.CommonUtil;
 using Renrafen.ToolBox.Common;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 using Renrafen.ToolBox.Engine.Command;
 using Renrafen.DataUtil;
 

@@ -7,7 +7,7 @@ using Renrafen.Tool.NoFlowDelete.IView;
 using Renrafen.Tool.NoFlowDelete.Common;
 using Renrafen.CommonUtil;
 using Renrafen.ToolBox.Common;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 
 namespace Renrafen.Tool.NoFlowDelete.Presenter
 {

@@ -7,7 +7,7 @@ using Renrafen.Tool.NoFlowDelete.IPresenter;
 using Renrafen.Tool.NoFlowDelete.IService;
 using Renrafen.Tool.NoFlowDelete.Common;
 using Renrafen.Tool.NoFlowDelete.ViewEntity;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 using Renrafen.Tool.ComModule.DbEntity;
 using Renrafen.Tool.ComModule.CommOperate.IService;
 using Renrafen.Tool.ComModule.Export.IService;

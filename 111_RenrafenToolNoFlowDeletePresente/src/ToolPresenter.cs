@@ -9,7 +9,7 @@ using System.Data;
 using DevExpress.XtraEditors;
 using Renrafen.CommonUtil;
 using Renrafen.ToolBox.Tool;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 using Renrafen.Tool.NoFlowDelete;
 using Renrafen.Tool.NoFlowDelete.Common;
 using Renrafen.Tool.NoFlowDelete.IPresenter;

@@ -8,7 +8,7 @@ using Renrafen.CommonUtil;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.DbEntity;
 using Renrafen.ToolBox.Tool;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 using Renrafen.Tool.ComModule.DbEntity;
 using Renrafen.Tool.ComModule.CommOperate.DbEntity;
 using Renrafen.Tool.ComModule.CommOperate.IService;

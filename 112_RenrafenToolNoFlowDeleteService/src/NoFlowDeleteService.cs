@@ -7,7 +7,7 @@ using Renrafen.Tool.NoFlowDelete.DbEntity;
 using Renrafen.Tool.ComModule.DbEntity;
 using Renrafen.ToolBox.Tool.CommUtil;
 using Renrafen.ToolBox.Tool.UIUtil;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 using Renrafen.CommonUtil;
 
 namespace Renrafen.Tool.NoFlowDelete.Service

@@ -3,7 +3,7 @@ using Renrafen.ToolBox.Common;
 using Renrafen.Tool.ComModule.CommOperate.IService;
 using Renrafen.Tool.QrCode.IView;
 using Renrafen.Tool.ComModule.CommOperate.DbEntity;
-using Renrafen.ToolBox.Tool.ToolServer;
+using Renrafen.ToolBox.Tool;
 using System.Windows.Forms;
 using Renrafen.Tool.QrCode.Common;
 

@@ -11,7 +11,7 @@ using Renrafen.Tool.QrCode.IPresenter;
 using Renrafen.Tool.QrCode.IView;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.Tool;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 using ZalteZa.View;
 using DevExpress.XtraEditors;
 

@@ -7,7 +7,7 @@ using Renrafen.Tool.SnatchPicture.Common;
 
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.Tool;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 using DevExpress.XtraEditors;
 using Renrafen.CommonUtil;
 

@@ -6,7 +6,7 @@ using Renrafen.CommonUtil;
 using Renrafen.Tool.ComModule.DbEntity;
 using Renrafen.Tool.UploadMoGuJie.IDao;
 using Renrafen.Tool.UploadMoGuJie.IService;
-using Renrafen.ToolBox.Tool.ToolServer;
+using Renrafen.ToolBox.Tool;
 
 namespace Renrafen.Tool.UploadMoGuJie.Service
 {

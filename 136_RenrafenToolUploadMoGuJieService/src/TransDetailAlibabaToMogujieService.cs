@@ -11,7 +11,7 @@ using Renrafen.ToolBox.Common;
 using Renrafen.Tool.UploadMoGuJie.ViewEntity;
 using Renrafen.Tool.UploadMoGuJie.DbEntity;
 using Renrafen.Tool.ComModule.DbEntity;
-using Renrafen.ToolBox.Tool.ToolServer;
+using Renrafen.ToolBox.Tool;
 using Renrafen.ToolBox.DbEntity;
 using Renrafen.Tool.UploadMoGuJie.Common;
 using Renrafen.Tool.ComModule.Commom;

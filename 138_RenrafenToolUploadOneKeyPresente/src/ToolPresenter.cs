@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using Renrafen.Tool.UploadOneKey.IPresenter;
 using Renrafen.ToolBox.Tool;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 using Renrafen.ToolBox.Common;
 using Renrafen.Tool.UploadOneKey.Common;
 using System.Windows.Forms;

@@ -8,7 +8,7 @@ using Renrafen.Tool.ComModule.Item.IView;
 using Renrafen.Tool.ComModule.Item.ViewEntity;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.DbEntity;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 
 namespace Renrafen.Tool.ComModule.Item.Presenter
 {

@@ -4,7 +4,7 @@ using System.Linq;
 using Renrafen.Tool.ComModule.Item.IService;
 using Renrafen.Tool.ComModule.Item.ViewEntity;
 using Renrafen.Tool.ComModule.DbEntity;
-using Renrafen.ToolBox.Tool.ToolServer;
+using Renrafen.ToolBox.Tool;
 using Renrafen.CommonUtil;
 using Renrafen.Tool.ComModule.Commom;
 using Renrafen.ToolBox.Common;

@@ -9,7 +9,7 @@ using Renrafen.Tool.ComModule.Item.IService;
 using Renrafen.Tool.ComModule.Item.ViewEntity;
 using Renrafen.Tool.ComModule.Commom;
 using Renrafen.ToolBox.DbEntity;
-using Renrafen.ToolBox.Tool.ToolServer;
+using Renrafen.ToolBox.Tool;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.DbEntity.QueryEntity;
 using System.Web;

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Renrafen.ToolBox.Common;
 using Renrafen.Tool.ComModule.Item.IService;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 using Renrafen.Tool.ComModule.Item.IDao;
 using Renrafen.CommonUtil;
 using Renrafen.ToolBox.DbEntity;

@@ -5,7 +5,7 @@ using Renrafen.ToolBox.DbEntity;
 using Renrafen.Tool.ComModule.Item.ViewEntity;
 using System.Data;
 using System.Web;
-using Renrafen.ToolBox.Tool.ToolServer;
+using Renrafen.ToolBox.Tool;
 using Renrafen.CommonUtil;
 using Renrafen.Tool.ComModule.Item.IService;
 using Renrafen.ToolBox.Common;

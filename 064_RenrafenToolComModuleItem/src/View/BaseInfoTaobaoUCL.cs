@@ -8,7 +8,7 @@ using Renrafen.Tool.ComModule.DbEntity;
 using Renrafen.Tool.ComModule.Item.ViewEntity;
 using Renrafen.ToolBox.DbEntity;
 using System.Collections.Generic;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 using System.Text.RegularExpressions;
 
 namespace Renrafen.Tool.ComModule.Item.View

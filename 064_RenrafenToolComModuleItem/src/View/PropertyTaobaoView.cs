@@ -12,7 +12,7 @@ using Renrafen.Tool.ComModule.Item.IPresenter;
 using Renrafen.Tool.ComModule.Item.IView;
 using Renrafen.Tool.ComModule.Item.ViewEntity;
 using Renrafen.ToolBox.Tool;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 
 namespace Renrafen.Tool.ComModule.Item.View
 {

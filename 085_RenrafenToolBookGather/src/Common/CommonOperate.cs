@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using System.Text;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 using Renrafen.Tool.ComModule.Commom;
 
 namespace Renrafen.Tool.BookGather.Common

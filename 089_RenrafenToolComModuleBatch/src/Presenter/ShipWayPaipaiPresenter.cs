@@ -10,7 +10,7 @@ namespace Renrafen.Tool.ComModule.Batch.Presenter
   using Renrafen.Tool.ComModule.Batch.ViewEntity;
   using Renrafen.ToolBox.Common;
   using Renrafen.ToolBox.DbEntity;
-  using Renrafen.ToolBox.Tool.ToolServer;
+  using static Renrafen.ToolBox.Tool.ToolServer;
 
   /// <summary>
   /// 拍拍批量修改运费承担Presenter实现

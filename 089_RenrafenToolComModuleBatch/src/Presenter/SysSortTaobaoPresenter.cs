@@ -5,7 +5,7 @@ using Renrafen.Tool.ComModule.Batch.IPresenter;
 using Renrafen.Tool.ComModule.Batch.IService;
 using Renrafen.Tool.ComModule.Batch.IView;
 using Renrafen.Tool.ComModule.Batch.ViewEntity;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 using SbEntity = Renrafen.ToolBox.DbEntity;
 
 namespace Renrafen.Tool.ComModule.Batch.Presenter

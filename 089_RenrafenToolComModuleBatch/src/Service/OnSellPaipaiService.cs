@@ -7,7 +7,7 @@ using Renrafen.Tool.ComModule.Batch.IDao;
 using Renrafen.Tool.ComModule.DbEntity;
 using Renrafen.CommonUtil;
 using Renrafen.ToolBox.DbEntity;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 
 namespace Renrafen.Tool.ComModule.Batch.Service
 {

@@ -10,7 +10,7 @@ using Renrafen.Tool.ComModule.DbEntity;
 using Renrafen.ToolBox.DbEntity;
 using Renrafen.ToolBox.Tool;
 using Renrafen.ToolBox;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 
 namespace Renrafen.Tool.ComModule.Batch.Service
 {

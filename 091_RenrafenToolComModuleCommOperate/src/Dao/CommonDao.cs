@@ -5,7 +5,7 @@ using System.Linq;
 using Renrafen.Tool.ComModule.DbEntity;
 using Renrafen.ToolBox.Common;
 using Renrafen.CommonUtil;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 using Renrafen.DataUtil;
 using Renrafen.Tool.ComModule.CommOperate.IDao;
 using Renrafen.Tool.ComModule.CommOperate.ViewEntity;

@@ -14,7 +14,7 @@ using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.Controls;
 using Renrafen.ToolBox.Engine.Base.Engine;
 using Renrafen.ToolBox.Tool;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 using Renrafen.Tool.ComModule.CommOperate.Common;
 
 namespace Renrafen.Tool.ComModule.CommOperate.Presenter

@@ -5,7 +5,7 @@ using Renrafen.Tool.ComModule.CommOperate.IService;
 using Renrafen.Tool.ComModule.CommOperate.IView;
 using Renrafen.Tool.ComModule.DbEntity;
 using Renrafen.ToolBox.Common;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 using Renrafen.Tool.ComModule.CommOperate.Common;
 
 namespace Renrafen.Tool.ComModule.CommOperate.Presenter

@@ -3,7 +3,7 @@ using Renrafen.Tool.ComModule.CommOperate.IView;
 using Renrafen.Tool.ComModule.CommOperate.IService;
 using Renrafen.Tool.ComModule.CommOperate.DbEntity;
 using Renrafen.CommonUtil;
-using Renrafen.ToolBox.Tool.ToolServer;
+using Renrafen.ToolBox.Tool;
 using DevExpress.XtraEditors;
 using Renrafen.Tool.ComModule.DbEntity;
 using Renrafen.ToolBox.Common;

@@ -9,7 +9,7 @@ using Renrafen.Tool.ComModule.CommOperate.IService;
 using Renrafen.Tool.ComModule.CommOperate.ViewEntity;
 using Renrafen.Tool.ComModule.Commom;
 using Renrafen.ToolBox.Common;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 using NetDimension.Weibo;
 using NetDimension.Weibo.Entities.shortUrl;
 

@@ -18,7 +18,7 @@ using Renrafen.Tool.ComModule.CommOperate.DbEntity;
 using Renrafen.Tool.ComModule.Commom;
 using Renrafen.ToolBox.Common;
 using Renrafen.CommonUtil;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 using Renrafen.Tool.ComModule.Upload;
 
 #endregion

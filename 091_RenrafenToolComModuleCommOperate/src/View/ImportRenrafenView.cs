@@ -3,7 +3,7 @@ using Renrafen.Tool.ComModule.CommOperate.Common;
 using Renrafen.Tool.ComModule.CommOperate.IPresenter;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.Tool;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 using System;
 using System.Drawing;
 using System.IO;

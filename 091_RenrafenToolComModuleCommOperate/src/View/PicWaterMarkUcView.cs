@@ -13,7 +13,7 @@ using Renrafen.Tool.ComModule.CommOperate.Properties;
 using Renrafen.Tool.ComModule.TransDetail.View;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.Tool;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 using Log=Renrafen.CommonUtil.Log;
 
 namespace Renrafen.Tool.ComModule.CommOperate.View

@@ -7,7 +7,7 @@ namespace Renrafen.Tool.ComModule.ItemCheck.Service
     using Renrafen.Tool.ComModule.ItemCheck.IDao;
     using Renrafen.Tool.ComModule.ItemCheck.IService;
     using Renrafen.ToolBox.DbEntity;
-    using Renrafen.ToolBox.Tool.ToolServer;
+    using static Renrafen.ToolBox.Tool.ToolServer;
     using System;
     using System.Collections.Generic;
     using System.IO;

@@ -5,7 +5,7 @@ using Renrafen.ToolBox.Common;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 using Autofac;
 
 namespace Renrafen.Tool.ComModule.TransDetail.Presenter

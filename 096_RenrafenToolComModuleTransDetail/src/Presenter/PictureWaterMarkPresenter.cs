@@ -10,7 +10,7 @@ using Renrafen.Tool.ComModule.DbEntity;
 using Renrafen.Tool.ComModule.TransDetail.IPresenter;
 using Renrafen.Tool.ComModule.TransDetail.IService;
 using Renrafen.Tool.ComModule.TransDetail.IView;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 
 namespace Renrafen.Tool.ComModule.TransDetail.Presenter
 {

@@ -6,7 +6,7 @@ using Renrafen.Tool.ComModule.TransDetail.IPresenter;
 using Renrafen.Tool.ComModule.TransDetail.IService;
 using Renrafen.Tool.ComModule.TransDetail.IView;
 using Renrafen.ToolBox.Common;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 using Autofac;
 
 namespace Renrafen.Tool.ComModule.TransDetail.Presenter

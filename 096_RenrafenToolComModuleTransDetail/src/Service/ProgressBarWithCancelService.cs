@@ -13,7 +13,7 @@ using Renrafen.Tool.ComModule.TransDetail.IService;
 using Renrafen.Tool.ComModule.TransDetail.ViewEntity;
 using Renrafen.Tool.ComModule.DbEntity;
 using Renrafen.Tool.ComModule.Commom;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 
 
 namespace Renrafen.Tool.ComModule.TransDetail.Service

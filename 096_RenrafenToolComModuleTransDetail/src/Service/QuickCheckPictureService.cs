@@ -13,7 +13,7 @@ using Renrafen.Tool.ComModule.TransDetail.IDao;
 using Renrafen.Tool.ComModule.TransDetail.IService;
 using Renrafen.Tool.ComModule.TransDetail.ViewEntity;
 using Renrafen.ToolBox.Controls.DataIO;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 using System.Text.RegularExpressions;
 using Renrafen.Tool.ComModule.Commom;
 using Renrafen.Tool.ComModule.DbEntity;

@@ -5,7 +5,7 @@ using System.Linq;
 using System.Text;
 
 using Renrafen.Tool.ComModule.DbEntity;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 using Renrafen.ToolBox.DbEntity;
 using Renrafen.CommonUtil;
 using Renrafen.Tool.ComModule.TransDetail.ViewEntity;

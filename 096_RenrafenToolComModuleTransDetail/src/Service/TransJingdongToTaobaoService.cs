@@ -9,7 +9,7 @@ using Renrafen.Tool.ComModule.DbEntity;
 using Renrafen.Tool.ComModule.TransDetail.ViewEntity;
 using Renrafen.CommonUtil;
 using Renrafen.ToolBox.DbEntity;
-using Renrafen.ToolBox.Tool.ToolServer;
+using Renrafen.ToolBox.Tool;
 using System.Text.RegularExpressions;
 using System.Security.Cryptography;
 using Renrafen.Tool.ComModule.ItemCheck.IService;

@@ -1,7 +1,7 @@
 using System;
 using Renrafen.Tool.ComModule.Upload.IDao;
 using Renrafen.ToolBox.Common;
-using Renrafen.ToolBox.Tool.ToolServer;
+using Renrafen.ToolBox.Tool;
 using Renrafen.DataUtil;
 using Renrafen.ToolBox.DbEntity;
 using Open.Paipai.Request;

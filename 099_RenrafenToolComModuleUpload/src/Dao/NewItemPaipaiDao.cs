@@ -3,7 +3,7 @@ using Renrafen.ToolBox.DbEntity;
 using Renrafen.ToolBox.Common;
 using Renrafen.DataUtil;
 using Renrafen.Tool.ComModule.Upload.IDao;
-using Renrafen.ToolBox.Tool.ToolServer;
+using Renrafen.ToolBox.Tool;
 using Open.Paipai.Response;
 using Open.Paipai.Request;
 

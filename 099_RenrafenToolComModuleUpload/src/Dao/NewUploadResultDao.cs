@@ -3,7 +3,7 @@ using Renrafen.DataUtil;
 using System.Collections.Generic;
 using Renrafen.Tool.ComModule.DbEntity;
 using Renrafen.Tool.ComModule.Upload.IDao;
-using Renrafen.ToolBox.Tool.ToolServer;
+using Renrafen.ToolBox.Tool;
 using Open.Paipai.Response;
 using Open.Paipai.Request;
 using Renrafen.ToolBox.Common;

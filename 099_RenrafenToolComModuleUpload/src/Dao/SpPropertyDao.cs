@@ -3,7 +3,7 @@ using Renrafen.Tool.ComModule.DbEntity;
 using System.Collections.Generic;
 using Renrafen.Tool.ComModule.Upload.IDao;
 using Renrafen.ToolBox.Common;
-using Renrafen.ToolBox.Tool.ToolServer;
+using Renrafen.ToolBox.Tool;
 
 namespace Renrafen.Tool.ComModule.Upload.Dao
 {

@@ -3,7 +3,7 @@ using Top.Api.Request;
 using Top.Api.Response;
 
 using Renrafen.ToolBox.Common;
-using Renrafen.ToolBox.Tool.ToolServer.Taobao;
+using static Renrafen.ToolBox.Tool.ToolServer;
 using Renrafen.Tool.ComModule.Upload.IDao;
 
 namespace Renrafen.Tool.ComModule.Upload.Dao

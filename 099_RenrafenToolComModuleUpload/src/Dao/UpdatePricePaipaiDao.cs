@@ -2,7 +2,7 @@ using System;
 using Open.Paipai.Request;
 using Open.Paipai.Response;
 using Renrafen.Tool.ComModule.Upload.IDao;
-using Renrafen.ToolBox.Tool.ToolServer;
+using Renrafen.ToolBox.Tool;
 
 namespace Renrafen.Tool.ComModule.Upload.Dao
 {

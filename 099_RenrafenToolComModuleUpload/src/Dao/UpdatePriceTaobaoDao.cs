@@ -2,7 +2,7 @@ using System;
 using Top.Api.Request;
 using Top.Api.Response;
 
-using Renrafen.ToolBox.Tool.ToolServer.Taobao;
+using static Renrafen.ToolBox.Tool.ToolServer;
 using Renrafen.ToolBox.Common;
 using Renrafen.Tool.ComModule.Upload.IDao;
 

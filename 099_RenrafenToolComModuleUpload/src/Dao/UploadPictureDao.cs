@@ -3,7 +3,7 @@ using System.IO;
 using Renrafen.ApiClient.Photo;
 
 using Renrafen.ToolBox.Common;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 using Renrafen.Tool.ComModule.Upload.IDao;
 
 namespace Renrafen.Tool.ComModule.Upload.Dao

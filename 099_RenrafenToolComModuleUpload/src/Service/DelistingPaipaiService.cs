@@ -9,7 +9,7 @@ using Open.Paipai.Request;
 using Open.Paipai.Response;
 using Open.Paipai.Util;
 using BxtExtended.BIZ.BaseService;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 
 namespace Renrafen.Tool.ComModule.Upload.Service
 {

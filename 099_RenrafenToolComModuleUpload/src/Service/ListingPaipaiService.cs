@@ -8,7 +8,7 @@ using Renrafen.ToolBox.DbEntity;
 using Open.Paipai.Request;
 using Open.Paipai.Response;
 using Open.Paipai.Util;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 
 namespace Renrafen.Tool.ComModule.Upload.Service
 {

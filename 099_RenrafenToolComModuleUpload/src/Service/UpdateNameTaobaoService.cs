@@ -10,7 +10,7 @@ using System.Data.Linq;
 using Newtonsoft.Json;
 using Renrafen.CommonUtil;
 using Renrafen.Tool.ComModule.Batch;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 
 namespace Renrafen.Tool.ComModule.Upload.Service
 {

@@ -5,7 +5,7 @@ using Renrafen.Tool.ComModule.Upload.IDao;
 using Renrafen.Tool.ComModule.DbEntity;
 using Renrafen.CommonUtil;
 using Renrafen.ToolBox.Main;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 
 namespace Renrafen.Tool.ComModule.Upload.Service
 {

@@ -8,7 +8,7 @@ using Renrafen.CommonUtil;
 using Top.Api.Request;
 using Top.Api.Response;
 using System.Text.RegularExpressions;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 
 namespace Renrafen.Tool.ComModule.Upload.Service
 {

@@ -15,7 +15,7 @@ using Renrafen.Tool.ComModule.Upload.IView;
 using Renrafen.Tool.ComModule.Upload.Properties;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.Controls;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 using DevExpress.XtraEditors.Controls;
 
 namespace Renrafen.Tool.ComModule.Upload.View
