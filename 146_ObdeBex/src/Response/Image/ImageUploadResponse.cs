@@ -12,5 +12,8 @@ namespace ObdeBex.Response.Image
         /// </summary>
         [XmlArray("info"), XmlArrayItem("info")]
         public ImageUploadInfo Info { get; set; }
+
+        [XmlElement("response")]
+        public ImageUploadResponseChild Response { get; set; }
     }
 }

@@ -24,6 +24,9 @@ namespace ObdeBex.Response.Product
 	/// Both fields are strings filled from the reply and stay null when the platform omits them.
 	/// </summary>
 	public class Item{
+		[XmlElement("item_id")]
+		public String ItemId{ get; set; }
+
 		/// <summary>
 		/// 发布后的商品文件相对路径
 		/// </summary>				

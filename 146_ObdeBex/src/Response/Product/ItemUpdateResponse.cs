@@ -14,6 +14,9 @@ namespace ObdeBex.Response.Product
     {
         [XmlElement("item")]
         public Item Item { get; set; }
+
+        [XmlElement("is_success")]
+        public bool IsSuccess { get; set; }
     
     }
 }

@@ -1,0 +1,29 @@
+using System;
+using System.Collections.Generic;
+using QQBuySdk.Response;
+
+namespace QQBuySdk.Request
+{
+	/// <summary>
+	/// ModifySKURequest：修改SKU
+	/// </summary>
+	public class ModifySKURequest : QQBuyRequest<ModifySKUResponse>
+	{
+		/// <summary>
+		/// 合作商唯一标识，由腾讯提供标识
+		/// </summary>
+		public Nullable<long> CooperatorId { get; set; }
+
+		public override string GetApiName()
+		{
+			return "http://api.buy.qq.com/item/modifySKU.xhtml";
+		}
+
+		public override IDictionary<string, string> GetParameters()
+		{
+			QQBuyDictionary parameters = new QQBuyDictionary();
+			parameters.Add("cooperatorId", this.CooperatorId);
+			return parameters;
+		}
+	}
+}

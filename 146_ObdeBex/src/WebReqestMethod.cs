@@ -1,0 +1,11 @@
+namespace ObdeBex
+{
+    /// <summary>
+    /// HTTP请求方式
+    /// </summary>
+    public enum WebReqestMethod
+    {
+        GET,
+        POST
+    }
+}
