@@ -636,8 +636,15 @@ namespace Renrafen.DataUtil
 
         private SqliteConnection NewConnection()
         {
+            bool isNew = !File.Exists(this.dataSource);
             SqliteConnection conn = new SqliteConnection("Data Source=" + this.dataSource + ";Default Timeout=30");
             conn.Open();
+            // 新建的数据库先建好基础表（随主程序发布的 DB/BaseSchema.sql）
+            string schema = Path.Combine(Path.Combine(AppConfig.CurrentDomainDirectory, "DB"), "BaseSchema.sql");
+            if (isNew && File.Exists(schema))
+            {
+                this.RunOn(conn, File.ReadAllText(schema));
+            }
             return conn;
         }
 

@@ -1,0 +1,9 @@
+namespace Renrafen.ToolBox.Engine
+{
+    /// <summary>
+    /// 上传操作（sys_uploadOperate）
+    /// </summary>
+    public class UploadOperate : BaseOperate
+    {
+    }
+}

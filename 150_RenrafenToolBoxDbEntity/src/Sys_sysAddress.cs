@@ -1,0 +1,132 @@
+using Renrafen.CommonUtil;
+using System;
+using System.Collections.Generic;
+using System.Data;
+
+namespace Renrafen.ToolBox.DbEntity
+{
+    /// <summary>
+    /// 系统地区表
+    /// </summary>
+    public class Sys_sysAddress : BaseEntity
+    {
+        /// <summary>
+        /// 构造创建实体对象
+        /// </summary>
+        public Sys_sysAddress()
+        {
+            entityCus = new EntityCustom("sys_sysAddress");//指定表名
+        }
+
+        private EntityCustom entityCus;
+        /// <summary>
+        /// 内部自定义数据对象
+        /// </summary>
+        public override EntityCustom EntityCustom
+        {
+            get { return entityCus; }
+        }
+
+        /// <summary>
+        /// id：编号
+        /// </summary>
+        public int Id
+        {
+            get { return DataConvert.ToInt(entityCus["id"]); }
+            set { entityCus["id"] = value; }
+        }
+
+        /// <summary>
+        /// addrCode：地区编码
+        /// </summary>
+        public string Addrcode
+        {
+            get { return DataConvert.ToString(entityCus["addrCode"]); }
+            set { entityCus["addrCode"] = value; }
+        }
+
+        /// <summary>
+        /// address：地区名称
+        /// </summary>
+        public string Address
+        {
+            get { return DataConvert.ToString(entityCus["address"]); }
+            set { entityCus["address"] = value; }
+        }
+
+        /// <summary>
+        /// parentId：上级编号
+        /// </summary>
+        public int Parentid
+        {
+            get { return DataConvert.ToInt(entityCus["parentId"]); }
+            set { entityCus["parentId"] = value; }
+        }
+
+        /// <summary>
+        /// 克隆获得一个新的对象实例
+        /// </summary>
+        /// <returns></returns>
+        public Sys_sysAddress Clone()
+        {
+            Sys_sysAddress newEnt = new Sys_sysAddress();
+            newEnt.entityCus = this.entityCus.Clone();
+            return newEnt;
+        }
+
+        /// <summary>
+        /// 转换列表中的制定字段进行连接
+        /// </summary>
+        /// <param name="list"></param>
+        /// <param name="fieldName">字段名</param>
+        /// <param name="connectChar">连接字符</param>
+        /// <param name="wrapCharType">字符封装</param>
+        /// <param name="trim">是否去掉两端的空格</param>
+        /// <returns></returns>
+        public static string ConnectValuesWithChar(IList<Sys_sysAddress> list, string fieldName, char connectChar, Renrafen.CommonUtil.WrapCharType wrapCharType, bool trim)
+        {
+            if (list == null || list.Count <= 0) { return null; }
+            IList<Renrafen.CommonUtil.EntityCustom> entList = new List<Renrafen.CommonUtil.EntityCustom>();
+            for (int i = 0; i < list.Count; i++)
+            {
+                entList.Add(list[i].EntityCustom);
+            }
+            return Renrafen.CommonUtil.ValuesConnectUtil.ConnectValuesWithChar(entList, fieldName, connectChar, wrapCharType, trim);
+        }
+
+        /// <summary>
+        /// 转换列表中的制定字段进行连接
+        /// </summary>
+        /// <param name="list"></param>
+        /// <param name="fieldName">字段名</param>
+        /// <param name="wrapCharType">字符封装</param>
+        /// <param name="trim">是否去掉两端的空格</param>
+        /// <returns></returns>
+        public static string ConnectValuesWithChar(IList<Sys_sysAddress> list, string fieldName, Renrafen.CommonUtil.WrapCharType wrapCharType, bool trim)
+        {
+            return ConnectValuesWithChar(list, fieldName, ',', wrapCharType, trim);
+        }
+
+        /// <summary>
+        /// 转换DataTable到实体列表
+        /// </summary>
+        /// <param name="dt"></param>
+        /// <returns></returns>
+        public static IList<Sys_sysAddress> TransDataTableToEntityList(DataTable dt)
+        {
+            IList<Sys_sysAddress> res = new List<Sys_sysAddress>();
+            Sys_sysAddress ent = null;
+            for (int i = 0; i < dt.Rows.Count; i++)
+            {
+                ent = new Sys_sysAddress();
+                foreach (DataColumn dc in dt.Columns)
+                {
+                    ent.EntityCustom.SetValue(dc.ColumnName, dt.Rows[i][dc]);
+                }
+                res.Add(ent);
+            }
+            return res;
+        }
+
+    }
+}

@@ -1,0 +1,141 @@
+using Renrafen.CommonUtil;
+using System;
+using System.Collections.Generic;
+using System.Data;
+
+namespace Renrafen.ToolBox.DbEntity
+{
+    /// <summary>
+    /// 工具产品分类关系表
+    /// </summary>
+    public class Tool_productSort : BaseEntity
+    {
+        /// <summary>
+        /// 构造创建实体对象
+        /// </summary>
+        public Tool_productSort()
+        {
+            entityCus = new EntityCustom("tool_productSort");//指定表名
+        }
+
+        private EntityCustom entityCus;
+        /// <summary>
+        /// 内部自定义数据对象
+        /// </summary>
+        public override EntityCustom EntityCustom
+        {
+            get { return entityCus; }
+        }
+
+        /// <summary>
+        /// id：编号
+        /// </summary>
+        public int Id
+        {
+            get { return DataConvert.ToInt(entityCus["id"]); }
+            set { entityCus["id"] = value; }
+        }
+
+        /// <summary>
+        /// del：删除标记（1为已删除）
+        /// </summary>
+        public int Del
+        {
+            get { return DataConvert.ToInt(entityCus["del"]); }
+            set { entityCus["del"] = value; }
+        }
+
+        /// <summary>
+        /// modifytime：修改时间
+        /// </summary>
+        public DateTime Modifytime
+        {
+            get { return DataConvert.ToDateTime(entityCus["modifytime"]); }
+            set { entityCus["modifytime"] = value; }
+        }
+
+        /// <summary>
+        /// productCode：产品编码
+        /// </summary>
+        public string Productcode
+        {
+            get { return DataConvert.ToString(entityCus["productCode"]); }
+            set { entityCus["productCode"] = value; }
+        }
+
+        /// <summary>
+        /// sortCode：分类编码
+        /// </summary>
+        public string Sortcode
+        {
+            get { return DataConvert.ToString(entityCus["sortCode"]); }
+            set { entityCus["sortCode"] = value; }
+        }
+
+        /// <summary>
+        /// 克隆获得一个新的对象实例
+        /// </summary>
+        /// <returns></returns>
+        public Tool_productSort Clone()
+        {
+            Tool_productSort newEnt = new Tool_productSort();
+            newEnt.entityCus = this.entityCus.Clone();
+            return newEnt;
+        }
+
+        /// <summary>
+        /// 转换列表中的制定字段进行连接
+        /// </summary>
+        /// <param name="list"></param>
+        /// <param name="fieldName">字段名</param>
+        /// <param name="connectChar">连接字符</param>
+        /// <param name="wrapCharType">字符封装</param>
+        /// <param name="trim">是否去掉两端的空格</param>
+        /// <returns></returns>
+        public static string ConnectValuesWithChar(IList<Tool_productSort> list, string fieldName, char connectChar, Renrafen.CommonUtil.WrapCharType wrapCharType, bool trim)
+        {
+            if (list == null || list.Count <= 0) { return null; }
+            IList<Renrafen.CommonUtil.EntityCustom> entList = new List<Renrafen.CommonUtil.EntityCustom>();
+            for (int i = 0; i < list.Count; i++)
+            {
+                entList.Add(list[i].EntityCustom);
+            }
+            return Renrafen.CommonUtil.ValuesConnectUtil.ConnectValuesWithChar(entList, fieldName, connectChar, wrapCharType, trim);
+        }
+
+        /// <summary>
+        /// 转换列表中的制定字段进行连接
+        /// </summary>
+        /// <param name="list"></param>
+        /// <param name="fieldName">字段名</param>
+        /// <param name="wrapCharType">字符封装</param>
+        /// <param name="trim">是否去掉两端的空格</param>
+        /// <returns></returns>
+        public static string ConnectValuesWithChar(IList<Tool_productSort> list, string fieldName, Renrafen.CommonUtil.WrapCharType wrapCharType, bool trim)
+        {
+            return ConnectValuesWithChar(list, fieldName, ',', wrapCharType, trim);
+        }
+
+        /// <summary>
+        /// 转换DataTable到实体列表
+        /// </summary>
+        /// <param name="dt"></param>
+        /// <returns></returns>
+        public static IList<Tool_productSort> TransDataTableToEntityList(DataTable dt)
+        {
+            IList<Tool_productSort> res = new List<Tool_productSort>();
+            Tool_productSort ent = null;
+            for (int i = 0; i < dt.Rows.Count; i++)
+            {
+                ent = new Tool_productSort();
+                foreach (DataColumn dc in dt.Columns)
+                {
+                    ent.EntityCustom.SetValue(dc.ColumnName, dt.Rows[i][dc]);
+                }
+                res.Add(ent);
+            }
+            return res;
+        }
+
+    }
+}

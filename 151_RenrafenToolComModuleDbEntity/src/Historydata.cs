@@ -1,0 +1,159 @@
+using Renrafen.CommonUtil;
+using System;
+using System.Collections.Generic;
+using System.Data;
+
+namespace Renrafen.Tool.ComModule.DbEntity
+{
+    /// <summary>
+    /// 下载历史表
+    /// </summary>
+    public class Historydata : BaseEntity
+    {
+        /// <summary>
+        /// 构造创建实体对象
+        /// </summary>
+        public Historydata()
+        {
+            entityCus = new EntityCustom("historydata");//指定表名
+        }
+
+        private EntityCustom entityCus;
+        /// <summary>
+        /// 内部自定义数据对象
+        /// </summary>
+        public override EntityCustom EntityCustom
+        {
+            get { return entityCus; }
+        }
+
+        /// <summary>
+        /// detailUrl：商品详细页地址
+        /// </summary>
+        public string Detailurl
+        {
+            get { return DataConvert.ToString(entityCus["detailUrl"]); }
+            set { entityCus["detailUrl"] = value; }
+        }
+
+        /// <summary>
+        /// itemcode：商家编码
+        /// </summary>
+        public string Itemcode
+        {
+            get { return DataConvert.ToString(entityCus["itemcode"]); }
+            set { entityCus["itemcode"] = value; }
+        }
+
+        /// <summary>
+        /// itemname：商品名称
+        /// </summary>
+        public string Itemname
+        {
+            get { return DataConvert.ToString(entityCus["itemname"]); }
+            set { entityCus["itemname"] = value; }
+        }
+
+        /// <summary>
+        /// modifytime：修改时间
+        /// </summary>
+        public DateTime Modifytime
+        {
+            get { return DataConvert.ToDateTime(entityCus["modifytime"]); }
+            set { entityCus["modifytime"] = value; }
+        }
+
+        /// <summary>
+        /// onlinekey：网店中的商品编号
+        /// </summary>
+        public string Onlinekey
+        {
+            get { return DataConvert.ToString(entityCus["onlinekey"]); }
+            set { entityCus["onlinekey"] = value; }
+        }
+
+        /// <summary>
+        /// sszgusername：工具箱用户名
+        /// </summary>
+        public string Sszgusername
+        {
+            get { return DataConvert.ToString(entityCus["sszgusername"]); }
+            set { entityCus["sszgusername"] = value; }
+        }
+
+        /// <summary>
+        /// sysid：系统（平台）编号
+        /// </summary>
+        public int Sysid
+        {
+            get { return DataConvert.ToInt(entityCus["sysid"]); }
+            set { entityCus["sysid"] = value; }
+        }
+
+        /// <summary>
+        /// 克隆获得一个新的对象实例
+        /// </summary>
+        /// <returns></returns>
+        public Historydata Clone()
+        {
+            Historydata newEnt = new Historydata();
+            newEnt.entityCus = this.entityCus.Clone();
+            return newEnt;
+        }
+
+        /// <summary>
+        /// 转换列表中的制定字段进行连接
+        /// </summary>
+        /// <param name="list"></param>
+        /// <param name="fieldName">字段名</param>
+        /// <param name="connectChar">连接字符</param>
+        /// <param name="wrapCharType">字符封装</param>
+        /// <param name="trim">是否去掉两端的空格</param>
+        /// <returns></returns>
+        public static string ConnectValuesWithChar(IList<Historydata> list, string fieldName, char connectChar, Renrafen.CommonUtil.WrapCharType wrapCharType, bool trim)
+        {
+            if (list == null || list.Count <= 0) { return null; }
+            IList<Renrafen.CommonUtil.EntityCustom> entList = new List<Renrafen.CommonUtil.EntityCustom>();
+            for (int i = 0; i < list.Count; i++)
+            {
+                entList.Add(list[i].EntityCustom);
+            }
+            return Renrafen.CommonUtil.ValuesConnectUtil.ConnectValuesWithChar(entList, fieldName, connectChar, wrapCharType, trim);
+        }
+
+        /// <summary>
+        /// 转换列表中的制定字段进行连接
+        /// </summary>
+        /// <param name="list"></param>
+        /// <param name="fieldName">字段名</param>
+        /// <param name="wrapCharType">字符封装</param>
+        /// <param name="trim">是否去掉两端的空格</param>
+        /// <returns></returns>
+        public static string ConnectValuesWithChar(IList<Historydata> list, string fieldName, Renrafen.CommonUtil.WrapCharType wrapCharType, bool trim)
+        {
+            return ConnectValuesWithChar(list, fieldName, ',', wrapCharType, trim);
+        }
+
+        /// <summary>
+        /// 转换DataTable到实体列表
+        /// </summary>
+        /// <param name="dt"></param>
+        /// <returns></returns>
+        public static IList<Historydata> TransDataTableToEntityList(DataTable dt)
+        {
+            IList<Historydata> res = new List<Historydata>();
+            Historydata ent = null;
+            for (int i = 0; i < dt.Rows.Count; i++)
+            {
+                ent = new Historydata();
+                foreach (DataColumn dc in dt.Columns)
+                {
+                    ent.EntityCustom.SetValue(dc.ColumnName, dt.Rows[i][dc]);
+                }
+                res.Add(ent);
+            }
+            return res;
+        }
+
+    }
+}

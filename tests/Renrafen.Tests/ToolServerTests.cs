@@ -1,0 +1,52 @@
+using System;
+using System.IO;
+using Renrafen.CommonUtil;
+using Renrafen.DataUtil;
+using Renrafen.ToolBox.Tool;
+using Xunit;
+
+namespace Renrafen.Tests
+{
+    /// <summary>
+    /// ToolServer gives every tool its database. UpgradeToolDb's implementation lives in 144
+    /// (not in the build yet), so its script run is not tested here.
+    /// </summary>
+    public class ToolServerTests
+    {
+        [Fact]
+        public void GetDbConnString_GivesEachToolItsOwnSqliteFile()
+        {
+            string codeA = "TestToolA" + Guid.NewGuid().ToString("N");
+            string codeB = "TestToolB" + Guid.NewGuid().ToString("N");
+            string connA = ToolServer.GetDbConnString(codeA);
+            string connB = ToolServer.GetDbConnString(" " + codeB + " ");
+            try
+            {
+                Assert.Equal(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DB"), Path.GetDirectoryName(connA));
+                Assert.NotEqual(connA, connB);
+
+                new Session(DbTypeEnum.Sqlite, connA).ExecuteNonQuery("create table [onlyA] ([id] int, [name] nvarchar(50))");
+                new Session(DbTypeEnum.Sqlite, connB).ExecuteNonQuery("create table [onlyB] ([id] int)");
+
+                Assert.True(File.Exists(connA));
+                Assert.Equal(1, new Session(DbTypeEnum.Sqlite, connA).ExecuteScalarToInt("select count(*) from sqlite_master where name = 'onlyA'"));
+                Assert.Equal(0, new Session(DbTypeEnum.Sqlite, connB).ExecuteScalarToInt("select count(*) from sqlite_master where name = 'onlyA'"));
+            }
+            finally
+            {
+                File.Delete(connA);
+                File.Delete(connB);
+            }
+        }
+
+        [Fact]
+        public void GetDbConnString_GivesTheConnectionStringTheToolSet()
+        {
+            string code = "TestToolC" + Guid.NewGuid().ToString("N");
+            string shared = Path.Combine(Path.GetTempPath(), code + "-shared.db");
+            ToolServer.SetDdConnString(code, shared);
+            Assert.Equal(shared, ToolServer.GetDbConnString(code));
+            Assert.NotEqual(shared, ToolServer.GetDbConnString(code + "x"));
+        }
+    }
+}
