@@ -22,16 +22,8 @@ namespace Renrafen.Tests
         {
             this.dir = Path.Combine(Path.GetTempPath(), "EntityTests_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(this.dir);
+            // A new database file gets the base schema (DB/BaseSchema.sql) from the Session itself.
             this.session = new Session(DbTypeEnum.SqlServerCe, "Data Source=" + Path.Combine(this.dir, "nsdata.sdf"));
-            string script = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DB", "BaseSchema.sql"));
-            foreach (string statement in script.Split(new[] { ";\n", ";\r\n" }, StringSplitOptions.RemoveEmptyEntries))
-            {
-                if (statement.Split('\n').Any(l => l.Trim().Length > 0 && !l.Trim().StartsWith("--")))
-                {
-                    this.session.ExecuteNonQuery(statement);
-                }
-            }
-            this.session.ReloadDbSchema();
         }
 
         public void Dispose()
