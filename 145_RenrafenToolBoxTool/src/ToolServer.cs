@@ -287,5 +287,24 @@ namespace Renrafen.ToolBox.Tool
         }
 
         #endregion
+
+        #region 类目转换的简写（不带商品名称）
+
+        /// <summary>
+        /// 把本系统类目转换成另一系统的类目（不按商品名称匹配）
+        /// </summary>
+        public static IList<Renrafen.ToolBox.DbEntity.Sys_sysSort> ConvertSortToOtherSys(this IProductData productData, int curSortId, int otherSysId)
+        {
+            return productData.ConvertSortToOtherSys(curSortId, otherSysId, string.Empty);
+        }
+
+        /// <summary>
+        /// 尝试把本系统类目转换成另一系统的类目（不按商品名称匹配），defaultSortId 为默认选中的类目
+        /// </summary>
+        public static IList<Renrafen.ToolBox.DbEntity.Sys_sysSort> TryConvertSortToOtherSys(this IProductData productData, int curSortId, int otherSysId, ref int defaultSortId)
+        {
+            return productData.TryConvertSortToOtherSys(curSortId, otherSysId, string.Empty, out defaultSortId);
+        }
+        #endregion
     }
 }

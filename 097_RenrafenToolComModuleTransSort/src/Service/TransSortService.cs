@@ -125,7 +125,7 @@ namespace Renrafen.Tool.ComModule.TransSort.Service
                     if (item.Targetsysid == QqSysId)
                     {
                         int _shopid = item.Targetshopid;
-                        List<Qq_precedence> p_list = new List<Qq_precedence>();
+                        IList<Qq_precedence> p_list = new List<Qq_precedence>();
                         p_list = _transSortDao.GetQQPrecedenceList(_shopid);
                         foreach (Qq_precedence p_node in p_list)
                         {

@@ -244,7 +244,6 @@ namespace Renrafen.Tool.ComModule.TransSort.View
             {
                 Name = "OperateName",
                 HeaderText = "",
-                LinkBehavior = LinkBehavior.NeverUnderline,
                 FillWeight = 8f,
                 AutoSizeMode = DataGridViewAutoSizeColumnMode.None,
                 SortMode = DataGridViewColumnSortMode.NotSortable
@@ -254,12 +253,14 @@ namespace Renrafen.Tool.ComModule.TransSort.View
             {
                 Name = "Delete",
                 HeaderText = "",
-                LinkBehavior = LinkBehavior.NeverUnderline,
                 Width =50,
                 AutoSizeMode = DataGridViewAutoSizeColumnMode.None,
                 SortMode = DataGridViewColumnSortMode.NotSortable
             });
 
+            // Set once the columns are in the grid: Mono's DataGridViewLinkColumn.LinkBehavior fails before.
+            ((DataGridViewLinkColumn)(grdTransSortResult.RenrafenDataGridView).Columns["OperateName"]).LinkBehavior = LinkBehavior.NeverUnderline;
+            ((DataGridViewLinkColumn)(grdTransSortResult.RenrafenDataGridView).Columns["Delete"]).LinkBehavior = LinkBehavior.NeverUnderline;
             (grdTransSortResult.RenrafenDataGridView).ReadOnly = false;
             foreach (DataGridViewColumn column in (grdTransSortResult.RenrafenDataGridView).Columns)
             {

@@ -27,6 +27,7 @@ namespace VendorServer
 
             List<ServiceHandler> handlers = new List<ServiceHandler>();
             handlers.Add(new UpgradeHandler(Path.Combine(dataFolder, "upgrade")));
+            handlers.Add(new SortMappingHandler(Path.Combine(dataFolder, "sortmapping")));
 
             HttpListener listener = new HttpListener();
             listener.Prefixes.Add("http://127.0.0.1:" + port + "/");

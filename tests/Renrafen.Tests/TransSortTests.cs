@@ -1,0 +1,222 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
+using System.Threading;
+using Renrafen.ApiClient.Request.SortMapping;
+using Renrafen.ApiClient.Response.SortMapping;
+using Renrafen.CommonUtil;
+using Renrafen.DataUtil;
+using Renrafen.Tool.ComModule.DbEntity;
+using Renrafen.Tool.ComModule.TransSort.IService;
+using Renrafen.Tool.ComModule.TransSort.Register;
+using Renrafen.Tool.ComModule.TransSort.ViewEntity;
+using Renrafen.ToolBox.Common;
+using Renrafen.ToolBox.DbEntity;
+using Renrafen.ToolBox.Tool;
+using Xunit;
+
+namespace Renrafen.Tests
+{
+    /// <summary>
+    /// 097 ComModule.TransSort through its own services: the category pair a seller sets is kept on
+    /// the transfer records in the tool's database and uploaded to the maker's server
+    /// (stubs/VendorServer, started here as a process on a free port). ToolServer's data services are
+    /// 144's, which is not in the build: the calls 097 makes on them are answered here (categories
+    /// from a table, the upload sent as 144's RenrafenData sends it).
+    /// </summary>
+    public class TransSortTests : IDisposable
+    {
+        private const string ToolCode = "TransSortTest";
+        private const string Sequence = "SEQ-transsort";
+        private readonly string _dir = Path.Combine(Path.GetTempPath(), "transsort-" + Guid.NewGuid().ToString("N"));
+        private readonly Dictionary<int, Sys_sysSort> _sorts = new Dictionary<int, Sys_sysSort>();
+        private readonly List<Process> _servers = new List<Process>();
+        private string _sopUrl;
+
+        public TransSortTests()
+        {
+            Directory.CreateDirectory(this._dir);
+            string db = Path.Combine(this._dir, "tool.db");
+            ToolServer.SetDdConnString(ToolCode, db);
+            // a new database file gets the program's base schema (DB/BaseSchema.sql)
+            this.AddRecord(db, 1, 101, "T恤");
+            this.AddRecord(db, 2, 102, "连衣裙");
+            CurrentLoginUser.UserName = "alice";
+            CurrentLoginUser.Sequence = Sequence;
+
+            this.AddSort(1, 101, "T恤");
+            this.AddSort(1, 102, "连衣裙");
+            this.AddSort(2, 201, "男装T恤");
+            ToolServer.ProductData = Answer<IProductData>((name, args) =>
+                name == "GetSortById" ? (this._sorts.ContainsKey((int)args[0]) ? this._sorts[(int)args[0]] : null)
+                : (object)new List<Sys_sysSort>());
+            ToolServer.SysData = Answer<ISysData>((name, args) => null);
+            ToolServer.RenrafenData = Answer<IRenrafenData>((name, args) =>
+            {
+                UserSortRelUploadRequest request = new UserSortRelUploadRequest(this._sopUrl);
+                request.SortId1 = args[0].ToString();
+                request.SortId2 = args[1].ToString();
+                request.Sequence = CurrentLoginUser.Sequence;
+                return request.GetResponse();
+            });
+        }
+
+        public void Dispose()
+        {
+            foreach (Process server in this._servers)
+            {
+                StopServer(server);
+            }
+            try
+            {
+                Directory.Delete(this._dir, true);
+            }
+            catch (IOException)
+            {
+            }
+        }
+
+        [Fact]
+        public void MappingSetInOneRun_IsFoundInTheNext()
+        {
+            Process firstRun = this.StartServer();
+            this.NewRun<ISetSortService>().Save(new Dictionary<int, int> { { 101, 201 } });
+            // the pair goes up on a background thread
+            for (int i = 0; i < 100 && this.GetUserSortRels().Count == 0; i++)
+            {
+                Thread.Sleep(100);
+            }
+            StopServer(firstRun);
+
+            this.StartServer();
+            IList<AssignSortItemViewEntity> result = this.NewRun<ITransSortService>().GetItemSortTransResult();
+            Assert.Equal("男装T恤", result.Single(r => r.ItemId == 1).AfterSortName);
+            Assert.True(string.IsNullOrEmpty(result.Single(r => r.ItemId == 2).AfterSortName));
+
+            UserSortRelDTO rel = Assert.Single(this.GetUserSortRels());
+            Assert.Equal(101, rel.Sortid1);
+            Assert.Equal(201, rel.Sortid2);
+        }
+
+        [Fact]
+        public void UnmappedCategory_IsListedWithNoTarget()
+        {
+            new Session(DbTypeEnum.MySql, ToolServer.GetDbConnString(ToolCode)).ExecuteNonQuery("update sp_transferRecord set targetSortId = {0}, targetsortname = {1} where sourcesortid = {2}", 201, "男装T恤", 101);
+
+            int targetSysId;
+            IList<SetSortViewEntity> rows = this.NewRun<ISetSortService>().GetViewEntityList(out targetSysId);
+
+            SetSortViewEntity row = Assert.Single(rows);
+            Assert.Equal(102, row.SortId1);
+            Assert.Equal("连衣裙", row.SortName1);
+            Assert.Equal(0, row.SortId2);
+            Assert.Null(row.DtSysSort);
+            Assert.Equal(2, targetSysId);
+        }
+
+        /// <summary>
+        /// A new start of the program: a new container, from which the service is taken.
+        /// </summary>
+        private T NewRun<T>() where T : ICommonServiceBase
+        {
+            ObjectGetter.Initial(new IRegisterBase[] { new DaoRegister(), new ServiceRegister() });
+            T service = ObjectGetter.GetService<T>();
+            service.ToolCode = ToolCode;
+            return service;
+        }
+
+        private void AddRecord(string db, int itemId, int sortId, string sortName)
+        {
+            Sp_transferRecord record = new Sp_transferRecord();
+            record.RenrafenUserName = "alice";
+            record.Sourceitemid = itemId;
+            record.Sourceitemname = "商品" + itemId;
+            record.Sourcesortid = sortId;
+            record.Sourcesortname = sortName;
+            record.Targetsysid = 2;
+            record.Targetshopid = 5;
+            record.Targetsortid = 0;
+            new Session(DbTypeEnum.MySql, db).Insert(record);
+        }
+
+        private void AddSort(int sysId, int id, string name)
+        {
+            Sys_sysSort sort = new Sys_sysSort();
+            sort.Id = id;
+            sort.Sysid = sysId;
+            sort.Name = name;
+            sort.Path = name;
+            this._sorts[id] = sort;
+        }
+
+        private IList<UserSortRelDTO> GetUserSortRels()
+        {
+            UserSortRelGetListRequest request = new UserSortRelGetListRequest(this._sopUrl);
+            request.Sequence = Sequence;
+            UserSortRelGetListResponse response = request.GetResponse();
+            Assert.False(response.IsError, response.ErrorMessage);
+            return response.UserSortRelList;
+        }
+
+        /// <summary>
+        /// bin/Release/VendorServer.exe (built with the solution) on a free port, data in this test's folder.
+        /// </summary>
+        private Process StartServer()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..", "bin", "Release", "VendorServer.exe"));
+            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + exe + "\" " + port + " \"" + Path.Combine(this._dir, "server") + "\"");
+            start.UseShellExecute = false;
+            start.RedirectStandardOutput = true;
+            Process server = Process.Start(start);
+            this._servers.Add(server);
+            Assert.StartsWith("VendorServer on", server.StandardOutput.ReadLine());
+            this._sopUrl = "http://127.0.0.1:" + port + "/sop";
+            return server;
+        }
+
+        private static void StopServer(Process server)
+        {
+            if (!server.HasExited)
+            {
+                server.Kill();
+                server.WaitForExit();
+            }
+        }
+
+        private static T Answer<T>(Func<string, object[], object> answer)
+        {
+            return (T)new AnswerProxy(typeof(T), answer).GetTransparentProxy();
+        }
+
+        /// <summary>
+        /// Answers every call on an interface with the given function (method name, arguments).
+        /// </summary>
+        private sealed class AnswerProxy : RealProxy
+        {
+            private readonly Func<string, object[], object> _answer;
+
+            public AnswerProxy(Type type, Func<string, object[], object> answer)
+                : base(type)
+            {
+                this._answer = answer;
+            }
+
+            public override IMessage Invoke(IMessage msg)
+            {
+                IMethodCallMessage call = (IMethodCallMessage)msg;
+                object[] args = call.Args;
+                return new ReturnMessage(this._answer(call.MethodName, args), args, args.Length, call.LogicalCallContext, call);
+            }
+        }
+    }
+}
