@@ -193,7 +193,7 @@ namespace Renrafen.Tool.ComModule.Batch.Service
                 if (sellPropertyDic.ContainsKey(item.Id))
                 {
                     List<Sp_sellProperty> sellPropertys = sellPropertyDic[item.Id];
-                    IList<NeedEditEntity> needEditEntityList = new List<NeedEditEntity>();//属性集合
+                    List<NeedEditEntity> needEditEntityList = new List<NeedEditEntity>();//属性集合
                     NeedEditEntity needEntity = null;//属性实体
                     foreach (var itemSellProperty in sellPropertys)
                     {

@@ -220,7 +220,7 @@ namespace Renrafen.Tool.ComModule.Batch.View
             // bind.
             foreach (DataGridViewRow row in dgvItems.Rows)
             {
-                EditStateEnum enumValue = (EditStateEnum)row.Cells["editState"].Value;
+                EditStateEnum enumValue = (EditStateEnum)row.Cells["EditState"].Value;
                 switch (enumValue)
                 {
                     case EditStateEnum.None:
@@ -236,9 +236,9 @@ namespace Renrafen.Tool.ComModule.Batch.View
             }
             // Hidden after every bind. Only itemId is a designer column; editState and shopId come
             // from binding the entity list.
-            dgvItems.Columns["editState"].Visible = false;
+            dgvItems.Columns["EditState"].Visible = false;
             dgvItems.Columns["itemId"].Visible = false;
-            dgvItems.Columns["shopId"].Visible = false;
+            dgvItems.Columns["ShopId"].Visible = false;
         }
 
         /// <summary>

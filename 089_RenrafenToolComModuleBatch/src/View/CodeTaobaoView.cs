@@ -155,7 +155,7 @@ namespace Renrafen.Tool.ComModule.Batch.View
                  // The editState, itemId and shopId columns come from the bound entity's
                  // properties, not from the designer. This cast needs every row to carry an
                  // EditStateEnum value.
-                 var state = (EditStateEnum)row.Cells["editState"].Value;
+                 var state = (EditStateEnum)row.Cells["EditState"].Value;
                  switch (state)
                  {
                      case EditStateEnum.None:
@@ -173,9 +173,9 @@ namespace Renrafen.Tool.ComModule.Batch.View
             }
             // Columns are regenerated on each binding, so they have to be hidden again after every
             // DataSource assignment.
-            dgvItems.Columns["editState"].Visible = false;
+            dgvItems.Columns["EditState"].Visible = false;
             dgvItems.Columns["itemId"].Visible = false;
-            dgvItems.Columns["shopId"].Visible = false;
+            dgvItems.Columns["ShopId"].Visible = false;
         }
 
         public void ShowChangeResult(string errorInfo)

@@ -116,7 +116,7 @@ namespace Renrafen.Tool.ComModule.Batch.View
                 // The editState, shopId and itemId columns are generated from the bound type's
                 // properties. They are looked up by name, so renaming those properties breaks this
                 // lookup.
-                switch ((EditStateEnum)row.Cells["editState"].Value)
+                switch ((EditStateEnum)row.Cells["EditState"].Value)
                 {
                     case EditStateEnum.None:
                         row.DefaultCellStyle.ForeColor = Color.Black;
@@ -131,9 +131,9 @@ namespace Renrafen.Tool.ComModule.Batch.View
             }
             // These columns are hidden again after every bind, since the generated columns come
             // from the data and not from the designer.
-            dgvItems.Columns["editState"].Visible = false;
+            dgvItems.Columns["EditState"].Visible = false;
             dgvItems.Columns["itemId"].Visible = false;
-            dgvItems.Columns["shopId"].Visible = false;
+            dgvItems.Columns["ShopId"].Visible = false;
         }
 
         /// <summary>

@@ -507,7 +507,7 @@ namespace Renrafen.Tool.ComModule.Batch.View
             {
                 // The cell value is unboxed straight to EditStateEnum. A state not listed here
                 // keeps the colour the row already had.
-                switch( (EditStateEnum)row.Cells["editState"].Value )
+                switch( (EditStateEnum)row.Cells["EditState"].Value )
                 {
                     case EditStateEnum.None:
                         row.DefaultCellStyle.ForeColor = Color.Black ;
@@ -524,9 +524,9 @@ namespace Renrafen.Tool.ComModule.Batch.View
             // editState and shopId are not declared in the designer. They exist only as columns
             // the grid generates from BatchItemViewEntity when it is bound, so they are hidden
             // again after every binding.
-            this.dgvItems.Columns["editState"].Visible = false ;
+            this.dgvItems.Columns["EditState"].Visible = false ;
             this.dgvItems.Columns["itemId"].Visible = false ;
-            this.dgvItems.Columns["shopId"].Visible = false ;
+            this.dgvItems.Columns["ShopId"].Visible = false ;
         }
 
         /// <summary>

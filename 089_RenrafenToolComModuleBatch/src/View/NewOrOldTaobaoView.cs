@@ -70,9 +70,9 @@ namespace Renrafen.Tool.ComModule.Batch.View
             // makes the grid read the current contents.
             dgvItems.DataSource = list;
             //对显示列设置列头信息
-            dgvItems.Columns["editState"].Visible = false;
+            dgvItems.Columns["EditState"].Visible = false;
             dgvItems.Columns["itemId"].Visible = false;
-            dgvItems.Columns["shopId"].Visible = false;
+            dgvItems.Columns["ShopId"].Visible = false;
         }
 
         /// <summary>

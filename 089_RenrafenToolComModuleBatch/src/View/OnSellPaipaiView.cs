@@ -67,9 +67,9 @@ namespace Renrafen.Tool.ComModule.Batch.View
             dgvItems.DataSource = items;
             // These lookups assume the bound columns include editState, itemId and shopId; a
             // missing column name returns null and the call throws.
-            dgvItems.Columns["editState"].Visible = false;
+            dgvItems.Columns["EditState"].Visible = false;
             dgvItems.Columns["itemId"].Visible = false;
-            dgvItems.Columns["shopId"].Visible = false;
+            dgvItems.Columns["ShopId"].Visible = false;
         }
         /// <summary>
         /// 加载上架时间

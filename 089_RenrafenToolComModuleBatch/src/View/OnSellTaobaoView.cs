@@ -70,9 +70,9 @@ namespace Renrafen.Tool.ComModule.Batch.View
             dgvItems.DataSource = items;
             // editState and shopId have no designer column, so these columns are added by binding
             // and are hidden here.
-            dgvItems.Columns["editState"].Visible = false;
+            dgvItems.Columns["EditState"].Visible = false;
             dgvItems.Columns["itemId"].Visible = false;
-            dgvItems.Columns["shopId"].Visible = false;
+            dgvItems.Columns["ShopId"].Visible = false;
         }
 
         /// <summary>

@@ -60,7 +60,7 @@ namespace Renrafen.Tool.ComModule.Batch.View
             {
                 // Unboxing needs every row to carry a non-null editState of EditStateEnum. Black
                 // means unchanged, blue means saved and red means failed.
-                switch ((EditStateEnum)dr.Cells["editState"].Value)
+                switch ((EditStateEnum)dr.Cells["EditState"].Value)
                 {
                     case EditStateEnum.None:
                         dr.DefaultCellStyle.ForeColor = Color.Black;
@@ -78,9 +78,9 @@ namespace Renrafen.Tool.ComModule.Batch.View
 
             // These columns come from the entity's properties. If a name is absent, the indexer
             // returns null and setting Visible throws.
-            dgvItems.Columns["editState"].Visible = false;
+            dgvItems.Columns["EditState"].Visible = false;
             dgvItems.Columns["itemId"].Visible = false;
-            dgvItems.Columns["shopId"].Visible = false;
+            dgvItems.Columns["ShopId"].Visible = false;
         }
 
         /// <summary>更新View

@@ -94,7 +94,7 @@ namespace Renrafen.Tool.ComModule.Batch.View
             {
                 // The cast needs every bound entity to expose an editState value; a null cell
                 // would throw here.
-                switch ((EditStateEnum)dataGridViewRow.Cells["editState"].Value)
+                switch ((EditStateEnum)dataGridViewRow.Cells["EditState"].Value)
                 {
                     case EditStateEnum.None:
                         dataGridViewRow.DefaultCellStyle.ForeColor = Color.Black;
@@ -109,9 +109,9 @@ namespace Renrafen.Tool.ComModule.Batch.View
             }
             // These columns are generated from the entity's properties when the list is bound, so
             // they exist only after binding and must be hidden afterwards.
-            dgvItems.Columns["editState"].Visible = false;
+            dgvItems.Columns["EditState"].Visible = false;
             dgvItems.Columns["itemId"].Visible = false;
-            dgvItems.Columns["shopId"].Visible = false;
+            dgvItems.Columns["ShopId"].Visible = false;
         }
 
         /// <summary>

@@ -49,7 +49,7 @@ namespace Renrafen.Tool.ComModule.Batch.View
             {
                 // Assumes each row's editState holds an EditStateEnum. Any other state keeps the
                 // default colour.
-                switch ((EditStateEnum)row.Cells["editState"].Value)
+                switch ((EditStateEnum)row.Cells["EditState"].Value)
                 {
                     case EditStateEnum.None:
                         row.DefaultCellStyle.ForeColor = System.Drawing.Color.Black;
@@ -63,9 +63,9 @@ namespace Renrafen.Tool.ComModule.Batch.View
                 }
             }
             // Runs after every bind because these bound columns would be shown again.
-            dgvItems.Columns["editState"].Visible = false;
+            dgvItems.Columns["EditState"].Visible = false;
             dgvItems.Columns["itemId"].Visible = false;
-            dgvItems.Columns["shopId"].Visible = false;
+            dgvItems.Columns["ShopId"].Visible = false;
         }
 
         /// <summary>

@@ -42,7 +42,7 @@ namespace Renrafen.Tool.ComModule.Batch.View
             foreach (DataGridViewRow item in dgvItems.Rows)
             {
                 // The cast requires every bound item to carry a non-null edit state.
-                var state = (EditStateEnum)item.Cells["editState"].Value;
+                var state = (EditStateEnum)item.Cells["EditState"].Value;
                 switch (state)
                 {
                     case EditStateEnum.None:
@@ -58,9 +58,9 @@ namespace Renrafen.Tool.ComModule.Batch.View
             }
             // These columns are generated from the entity's properties during binding. They exist
             // only after DataSource is set, so they are hidden here and not in the designer.
-            dgvItems.Columns["editState"].Visible = false;
+            dgvItems.Columns["EditState"].Visible = false;
             dgvItems.Columns["itemId"].Visible = false;
-            dgvItems.Columns["shopId"].Visible = false;
+            dgvItems.Columns["ShopId"].Visible = false;
         }
 
         /// <summary>

@@ -493,7 +493,7 @@ namespace Renrafen.Tool.ComModule.Batch.View
             dgvItems.DataSource = items;
             foreach (DataGridViewRow row in dgvItems.Rows)
             {
-                switch ((EditStateEnum)row.Cells["editState"].Value)
+                switch ((EditStateEnum)row.Cells["EditState"].Value)
                 {
                     case EditStateEnum.None:
                         row.DefaultCellStyle.ForeColor = Color.Black;
@@ -508,9 +508,9 @@ namespace Renrafen.Tool.ComModule.Batch.View
                         break;
                 }
             }
-            dgvItems.Columns["editState"].Visible = false;
+            dgvItems.Columns["EditState"].Visible = false;
             dgvItems.Columns["itemId"].Visible = false;
-            dgvItems.Columns["shopId"].Visible = false;
+            dgvItems.Columns["ShopId"].Visible = false;
         }
 
         /// <summary> 

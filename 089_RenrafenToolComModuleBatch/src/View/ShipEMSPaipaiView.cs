@@ -53,7 +53,7 @@ namespace Renrafen.Tool.ComModule.Batch.View
             {
                 // The cast assumes each row has an editState cell holding an EditStateEnum.
                 // Unsaved rows are black, saved blue, failed red.
-                switch ((EditStateEnum)row.Cells["editState"].Value)
+                switch ((EditStateEnum)row.Cells["EditState"].Value)
                 {
                     case EditStateEnum.None: row.DefaultCellStyle.ForeColor = Color.Black;
                         break;
@@ -63,9 +63,9 @@ namespace Renrafen.Tool.ComModule.Batch.View
                         break;
                 }
             }
-            dgvItems.Columns["editState"].Visible = false;
+            dgvItems.Columns["EditState"].Visible = false;
             dgvItems.Columns["itemId"].Visible = false;
-            dgvItems.Columns["shopId"].Visible = false;
+            dgvItems.Columns["ShopId"].Visible = false;
         }
 
         /// <summary>

@@ -65,7 +65,7 @@ namespace Renrafen.Tool.ComModule.Batch.View
             {
                 // The editState, itemId and shopId columns come from the bound entity's
                 // properties. They must exist before they are read here and hidden below.
-                EditStateEnum state = (EditStateEnum)item.Cells["editState"].Value;
+                EditStateEnum state = (EditStateEnum)item.Cells["EditState"].Value;
                 switch (state)
                 {
                     case EditStateEnum.None: item.DefaultCellStyle.ForeColor = Color.Black;
@@ -77,9 +77,9 @@ namespace Renrafen.Tool.ComModule.Batch.View
                 }
             }
 
-            this.dgvItems.Columns["editState"].Visible = false;
+            this.dgvItems.Columns["EditState"].Visible = false;
             this.dgvItems.Columns["itemId"].Visible = false;
-            this.dgvItems.Columns["shopId"].Visible = false;
+            this.dgvItems.Columns["ShopId"].Visible = false;
         }
 
         public void ShowError(string errorMsg)

@@ -46,7 +46,7 @@ namespace Renrafen.Tool.ComModule.Batch.View
             {
                 // The cast fails if the cell holds null. Any state other than these three leaves
                 // the row colour unchanged.
-                switch ((EditStateEnum)dr.Cells["editState"].Value)
+                switch ((EditStateEnum)dr.Cells["EditState"].Value)
                 {
                     case EditStateEnum.None:
                         dr.DefaultCellStyle.ForeColor = Color.Black;
@@ -61,9 +61,9 @@ namespace Renrafen.Tool.ComModule.Batch.View
             }
 
             // Lookup by name throws if the bound data produces no column with that name.
-            dgvItems.Columns["editState"].Visible = false;
+            dgvItems.Columns["EditState"].Visible = false;
             dgvItems.Columns["itemId"].Visible = false;
-            dgvItems.Columns["shopId"].Visible = false;
+            dgvItems.Columns["ShopId"].Visible = false;
         }
 
         public void ShowError(string errorMsg)

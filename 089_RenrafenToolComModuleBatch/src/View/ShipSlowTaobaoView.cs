@@ -68,7 +68,7 @@ namespace Renrafen.Tool.ComModule.Batch.View
             {
                 // Columns are generated from the entity's properties, so an "editState" column
                 // must exist. A null value would throw when unboxed.
-                EditStateEnum editState = (EditStateEnum)dgvr.Cells["editState"].Value;
+                EditStateEnum editState = (EditStateEnum)dgvr.Cells["EditState"].Value;
 
                 switch (editState)
                 {
@@ -89,9 +89,9 @@ namespace Renrafen.Tool.ComModule.Batch.View
                 }
             }
 
-            this.dgvItems.Columns["editState"].Visible = false;
+            this.dgvItems.Columns["EditState"].Visible = false;
             this.dgvItems.Columns["itemId"].Visible = false;
-            this.dgvItems.Columns["shopId"].Visible = false;
+            this.dgvItems.Columns["ShopId"].Visible = false;
         }
 
         /// <summary>

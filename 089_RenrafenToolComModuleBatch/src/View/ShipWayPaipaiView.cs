@@ -97,9 +97,9 @@ namespace Renrafen.Tool.ComModule.Batch.View
             dgvItems.DataSource = list;
             // Each column name must exist in the bound grid. A missing one makes the indexer
             // return null, and setting Visible then throws.
-            dgvItems.Columns["editState"].Visible = false;
+            dgvItems.Columns["EditState"].Visible = false;
             dgvItems.Columns["itemId"].Visible = false;
-            dgvItems.Columns["shopId"].Visible = false;
+            dgvItems.Columns["ShopId"].Visible = false;
         }
 
         /// <summary>

@@ -514,9 +514,9 @@ namespace Renrafen.Tool.ComModule.Batch.View
             this.dgvItems.DataSource = list;
             // The bound entity must expose editState, itemId and shopId. The column indexer
             // returns null for a missing name, so hiding that column would throw.
-            this.dgvItems.Columns["editState"].Visible = false;
+            this.dgvItems.Columns["EditState"].Visible = false;
             this.dgvItems.Columns["itemId"].Visible = false;
-            this.dgvItems.Columns["shopId"].Visible = false;
+            this.dgvItems.Columns["ShopId"].Visible = false;
         }
 
         /// <summary>

@@ -299,7 +299,7 @@ namespace Renrafen.Tool.ComModule.Batch.View
 
             // These names must match properties of BatchItemViewEntity that the grid
             // auto-generates columns for. A missing one throws here.
-            dgvItems.Columns["editState"].Visible = false;
+            dgvItems.Columns["EditState"].Visible = false;
             dgvItems.Columns["ItemId"].Visible = false;
             dgvItems.Columns["ShopId"].Visible = false;
         }

@@ -51,7 +51,7 @@ namespace Renrafen.Tool.ComModule.Batch.View
                 // instance is passed again.
                 dgvItems.DataSource = new List<BatchItemViewEntity>();
                 dgvItems.DataSource = items;
-                this.dgvItems.Columns["editState"].Visible = false;
+                this.dgvItems.Columns["EditState"].Visible = false;
                 this.dgvItems.Columns["ItemId"].Visible = false;
                 this.dgvItems.Columns["ShopId"].Visible = false;
 

@@ -43,9 +43,9 @@ namespace Renrafen.Tool.ComModule.Batch.View
 
             // These names must exist as columns after binding; a missing one makes the lookup null
             // and this line throws.
-            this.dgvItems.Columns["editState"].Visible = false;
+            this.dgvItems.Columns["EditState"].Visible = false;
             this.dgvItems.Columns["itemId"].Visible = false;
-            this.dgvItems.Columns["shopId"].Visible = false;
+            this.dgvItems.Columns["ShopId"].Visible = false;
         }
 
         public void LoadValidDate(IList<Sys_sysEnumItem> sysSysEnumItem)

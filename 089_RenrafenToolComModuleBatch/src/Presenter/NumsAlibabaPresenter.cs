@@ -1,0 +1,77 @@
+using System;
+using System.Collections.Generic;
+using Renrafen.CommonUtil;
+using Renrafen.Tool.ComModule.Batch.IPresenter;
+using Renrafen.Tool.ComModule.Batch.IService;
+using Renrafen.Tool.ComModule.Batch.IView;
+using Renrafen.Tool.ComModule.Batch.ViewEntity;
+
+namespace Renrafen.Tool.ComModule.Batch.Presenter
+{
+    /// <summary>
+    /// 阿里巴巴批量修改商品数量（库存）
+    /// </summary>
+    internal class NumsAlibabaPresenter : CommonBasePresenter, INumsAlibabaPresenter
+    {
+        private IIsAlibabaService _isAlibabaService;
+        private INumsAlibabaView _numsAlibabaView;
+
+        public NumsAlibabaPresenter(IIsAlibabaService isAlibabaService, INumsAlibabaView numsAlibabaView)
+        {
+            this._isAlibabaService = isAlibabaService;
+            base.RegisterService(this._isAlibabaService);
+            this._numsAlibabaView = numsAlibabaView;
+            this._numsAlibabaView.NumsAlibabaPresenter = this;
+        }
+
+        #region INumsAlibabaPresenter 成员
+
+        /// <summary>
+        /// 保存修改后的商品数量（库存）；成功则关闭窗口
+        /// </summary>
+        public void OnSave(IList<AlibabaViewEntity> targetViewEntityList)
+        {
+            if (targetViewEntityList == null || targetViewEntityList.Count <= 0)
+            {
+                return;
+            }
+            string errorInfo = string.Empty;
+            try
+            {
+                this._isAlibabaService.SaveNumsResult(targetViewEntityList, out errorInfo);
+            }
+            catch (Exception ex)
+            {
+                Log.WriteLog("保存批量修改结果时出现异常", ex);
+                errorInfo = "保存批量修改结果时出现异常";
+            }
+            if (!string.IsNullOrEmpty(errorInfo))
+            {
+                this._numsAlibabaView.ShowChangeResult(errorInfo);
+                return;
+            }
+            this._numsAlibabaView.CloseView();
+            if (this.SaveEnd != null)
+            {
+                this.SaveEnd(BatchEditTypeEnum.BatchEdit_Nums_Alibaba);
+            }
+        }
+
+        #endregion
+
+        #region IBatchItemPresenter 成员
+
+        public void BatchItem(IList<int> itemIds, string editValue)
+        {
+            if (itemIds == null || itemIds.Count <= 0) { return; }
+            IList<AlibabaViewEntity> result = this._isAlibabaService.GetAlibabaNumsViewEntityList(itemIds);
+            if (result == null || result.Count <= 0) { return; }
+            this._numsAlibabaView.IntialView(result);
+            this._numsAlibabaView.ShowView();
+        }
+
+        public event SaveEndEventHandle SaveEnd;
+
+        #endregion
+    }
+}

@@ -1,0 +1,95 @@
+using System.Collections.Generic;
+using System.Linq;
+using Renrafen.Tool.ComModule.Batch.Service;
+using Renrafen.Tool.ComModule.Batch.ViewEntity;
+using Xunit;
+
+namespace Renrafen.Tests
+{
+    /// <summary>
+    /// The edit rules of the batch editor (089 ComModule.Batch), through its own services: each
+    /// batch holds one item whose new value the service must refuse.
+    /// </summary>
+    public class BatchTests
+    {
+        private static BatchItemViewEntity Item(int id, string currentValue)
+        {
+            return new BatchItemViewEntity { ItemId = id, ItemName = "item" + id, CurrentValue = currentValue };
+        }
+
+        private static IList<BatchItemViewEntity> PricePreview(PriceTaobaoViewEntity.OperationTypeEnum operation, string operand)
+        {
+            PriceTaobaoViewEntity viewEntity = new PriceTaobaoViewEntity
+            {
+                ChangeType = PriceTaobaoViewEntity.ChangeTypeEnum.Formula,
+                OperationType = operation,
+                OperationNum = operand,
+                RoundType = PriceTaobaoViewEntity.RoundTypeEnum.Fen,
+                SourceViewEntityList = new List<BatchItemViewEntity> { Item(1, "10"), Item(2, "25.50"), Item(3, "99999999") }
+            };
+            IList<BatchItemViewEntity> result;
+            string error;
+            new PriceTaobaoService(null).GetPreviewResult(viewEntity, out result, out error);
+            Assert.Equal("输入价格错误，价格必须是0.01至100,000,000.00元", error);
+            return result;
+        }
+
+        [Fact]
+        public void PriceRiseByAmount_AddsToEachPrice_AndRefusesOneOverTheLimit()
+        {
+            IList<BatchItemViewEntity> result = PricePreview(PriceTaobaoViewEntity.OperationTypeEnum.Plus, "5");
+
+            Assert.Equal(new[] { 15m, 30.5m }, result.Take(2).Select(r => decimal.Parse(r.EditedValue)).ToArray());
+            Assert.Equal(new[] { EditStateEnum.Success, EditStateEnum.Success, EditStateEnum.Fail }, result.Select(r => r.EditState).ToArray());
+        }
+
+        [Fact]
+        public void PriceRiseByPercent_MultipliesEachPrice_AndRefusesOneOverTheLimit()
+        {
+            IList<BatchItemViewEntity> result = PricePreview(PriceTaobaoViewEntity.OperationTypeEnum.Multiple, "1.1");
+
+            Assert.Equal(new[] { 11m, 28.05m }, result.Take(2).Select(r => decimal.Parse(r.EditedValue)).ToArray());
+            Assert.Equal(new[] { EditStateEnum.Success, EditStateEnum.Success, EditStateEnum.Fail }, result.Select(r => r.EditState).ToArray());
+        }
+
+        [Fact]
+        public void NameFindReplace_ReplacesInEachName_AndRefusesOneOver60Bytes()
+        {
+            NameTaobaoViewEntity viewEntity = new NameTaobaoViewEntity
+            {
+                ChangeType = NameTaobaoViewEntity.ChangeTypeEnum.FindAndReplace,
+                FindText = "old",
+                ReplaceText = "vintage",
+                SourceViewEntityList = new List<BatchItemViewEntity>
+                {
+                    Item(1, "Red old shirt"), Item(2, "Plain cap"), Item(3, "old " + new string('x', 55))
+                }
+            };
+            IList<BatchItemViewEntity> result;
+            string error;
+            new NameTaobaoService(null).GetPreviewResult(viewEntity, out result, out error);
+
+            Assert.Equal("Red vintage shirt", result[0].EditedValue);
+            Assert.Equal("Plain cap", result[1].EditedValue);
+            Assert.Equal(new[] { EditStateEnum.Success, EditStateEnum.Success, EditStateEnum.Fail }, result.Select(r => r.EditState).ToArray());
+            Assert.Equal("淘宝商品名称不能大于60个字节，一个汉字为两个字节", error);
+        }
+
+        [Fact]
+        public void DescriptionHeadAndFoot_AreAddedToEach_AndTheCheckRefusesOneTooLong()
+        {
+            DescriptionTaobaoService service = new DescriptionTaobaoService(null);
+            IList<DescriptionViewEntity> list = new List<DescriptionViewEntity>
+            {
+                new DescriptionViewEntity { ItemId = 1, CurrentContent = "<p>cotton</p>" },
+                new DescriptionViewEntity { ItemId = 2, CurrentContent = "<p>" + new string('a', 50000) + "</p>" }
+            };
+
+            list = service.ExeAddHeadFood(list, "<p>NEW</p>", "<p>Free shipping</p>");
+
+            Assert.Equal("<p>NEW</p><p>cotton</p><p>Free shipping</p>", list[0].EditedContent);
+            Assert.Equal(string.Empty, service.CheckSpContent(list[0].EditedContent));
+            Assert.Equal("商品描述最多50000个字节", service.CheckSpContent(list[1].EditedContent));
+        }
+    }
+}
