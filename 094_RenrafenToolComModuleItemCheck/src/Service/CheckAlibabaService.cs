@@ -20,7 +20,7 @@ namespace Renrafen.Tool.ComModule.ItemCheck.Service
     /// Validates an item for the Alibaba platform by running the description, main picture, title
     /// and required property checks and collecting every failure into one message set.
     /// </summary>
-    public class CheckAlibabaService : CommonBaseService, ICheckAlibabaService
+    public class CheckAlibabaService : CommonBaseService, ICheckAlibabaService, IItemCheckService
     {
         IItemValidCheckDao _itemValidCheckDao = null;
         /// <summary>

@@ -14,7 +14,7 @@ using Renrafen.CommonUtil;
 
 namespace Renrafen.Tool.ComModule.ItemCheck.Service
 {
-    public class CheckPaipaiService : CommonBaseService, ICheckPaipaiService
+    public class CheckPaipaiService : CommonBaseService, ICheckPaipaiService, IItemCheckService
     {
         IItemValidCheckDao _itemValidCheckDao = null;
 

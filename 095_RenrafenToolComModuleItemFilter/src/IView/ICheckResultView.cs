@@ -18,5 +18,13 @@ namespace Renrafen.Tool.ComModule.ItemFilter.IView
         /// 显示已过滤商品数量
         /// </summary>
         DialogResult ShowView(int result, int sysId, IList<int> sourceItemIdList);
+        /// <summary>
+        /// 设置关键字过滤的Presenter(SetKeyWordsFilterPresenter在构造时设置)
+        /// </summary>
+        ISetKeyWordsFilterPresenter SetKeyWordsFilterPresenter { get; set; }
+        /// <summary>
+        /// 显示已过滤商品数量(SetKeyWordsFilterPresenter使用)
+        /// </summary>
+        DialogResult ShowView(int result);
     }
 }
