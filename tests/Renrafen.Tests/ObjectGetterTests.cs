@@ -7,20 +7,17 @@ namespace Renrafen.Tests
 {
     /// <summary>
     /// ObjectGetter builds its container from Register classes written against Autofac 1.x.
-    /// No part in the build has a Register class yet, so the register below uses the same calls
-    /// the tools' Register files use.
+    /// The named registrations are tested through 094's own ServiceRegister; the register below uses
+    /// the other calls the Register files use (a lifetime, a lambda, a type).
     /// </summary>
     public class ObjectGetterTests
     {
-        public interface IDetailService { }
         public interface IListView { }
         public interface IListPresenter { IListView View { get; } }
         public interface IMainPresenter { }
         public interface IPlainService { }
         public interface ITypedView { }
 
-        public class TaobaoDetailService : IDetailService { }
-        public class PaipaiDetailService : IDetailService { }
         public class ListView : IListView { }
         public class ListPresenter : IListPresenter
         {
@@ -38,8 +35,6 @@ namespace Renrafen.Tests
                 builder.Register<ListView>().As<IListView>();
                 builder.Register<ListPresenter>().As<IListPresenter>();
                 builder.Register<MainPresenter>().As<IMainPresenter>().SingletonScoped();
-                builder.Register<TaobaoDetailService>().As<IDetailService>().Named("Taobao");
-                builder.Register<PaipaiDetailService>().As<IDetailService>().Named("Paipai");
                 builder.Register(c => new PlainService()).As<IPlainService>();
                 builder.Register(typeof(TypedView)).As(typeof(ITypedView));
             }
@@ -69,12 +64,19 @@ namespace Renrafen.Tests
         }
 
         [Fact]
-        public void Named_ResolvesByName_UnknownNameIsNull_LastRegisteredIsTheDefault()
+        public void Named_ItemCheckRegister_ResolvesEachCheckerByPlatform_UnknownNameIsNull()
         {
-            Assert.IsType<PaipaiDetailService>(ObjectGetter.GetServiceByName<IDetailService>("Paipai"));
-            Assert.IsType<TaobaoDetailService>(ObjectGetter.Container.Resolve("Taobao"));
-            Assert.Null(ObjectGetter.GetServiceByName<IDetailService>("Alibaba"));
-            Assert.IsType<PaipaiDetailService>(ObjectGetter.GetService<IDetailService>());
+            ObjectGetter.Initial(new IRegisterBase[] { new Renrafen.Tool.ComModule.ItemCheck.Register.DaoRegister(), new Renrafen.Tool.ComModule.ItemCheck.Register.ServiceRegister() });
+            Assert.IsType<Renrafen.Tool.ComModule.ItemCheck.Service.CheckPaipaiService>(
+                ObjectGetter.GetServiceByName<Renrafen.Tool.ComModule.ItemCheck.IService.IItemCheckService>("2"));
+            Assert.IsType<Renrafen.Tool.ComModule.ItemCheck.Service.CheckAlibabaService>(
+                ObjectGetter.Container.Resolve("7"));
+            Assert.Null(ObjectGetter.GetServiceByName<Renrafen.Tool.ComModule.ItemCheck.IService.IItemCheckService>("99"));
+            // The last registration of the shared interface is its default; without a lifetime each call builds anew.
+            Assert.IsType<Renrafen.Tool.ComModule.ItemCheck.Service.CheckAlibabaService>(
+                ObjectGetter.GetService<Renrafen.Tool.ComModule.ItemCheck.IService.IItemCheckService>());
+            Assert.NotSame(ObjectGetter.GetService<Renrafen.Tool.ComModule.ItemCheck.IService.ICheckPaipaiService>(),
+                ObjectGetter.GetService<Renrafen.Tool.ComModule.ItemCheck.IService.ICheckPaipaiService>());
         }
 
         [Fact]
