@@ -7,7 +7,7 @@ using DevExpress.XtraEditors;
 using System.Net;
 using Renrafen.ToolBox.Tool;
 
-namespace Renrafen.Tool.ComModule.Item
+namespace Renrafen.Tool.ComModule.Item.View.UCL
 {
     /// <summary>
     /// Borderless modal dialog that takes an image as a web address or a local file and reports it

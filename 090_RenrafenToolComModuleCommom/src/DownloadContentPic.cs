@@ -1,5 +1,10 @@
 using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
+using System.Net;
+using System.Text;
 using System.Text.RegularExpressions;
 using System.Web;
 using Renrafen.CommonUtil;
@@ -65,6 +70,350 @@ namespace Renrafen.Tool.ComModule.Commom
             {
                 Log.WriteLog("下载图片" + url + "失败", ex);
                 return false;
+            }
+        }
+    
+        /// <summary>
+        /// 描述中的img标签，src组为图片地址(带引号或不带)
+        /// </summary>
+        private const string ImgSrcPattern = @"<img\b[^<>]*?\bsrc\s*=\s*[""']?\s*(?<src>[^\s""'<>]+)[^<>]*>";
+
+        /// <summary>
+        /// 已加水印图片文件名中的标记(与批量加水印相同)
+        /// </summary>
+        private const string WaterMarkSign = "_wdajtser";
+
+        /// <summary>
+        /// 去除描述中无效的图片：本地文件不存在或网络地址打不开的img标签换成&amp;nbsp;
+        /// </summary>
+        /// <param name="desc">商品描述</param>
+        /// <param name="removeCount">去除的图片数(先清零)</param>
+        public static void RemoveUselessPictures(ref string desc, ref int removeCount)
+        {
+            removeCount = 0;
+            if (string.IsNullOrEmpty(desc))
+            {
+                return;
+            }
+            foreach (Match m in Regex.Matches(desc, ImgSrcPattern, RegexOptions.IgnoreCase))
+            {
+                string src = HttpUtility.HtmlDecode(m.Groups["src"].Value);
+                if (!PictureCanBeRead(src))
+                {
+                    desc = desc.Replace(m.Value, "&nbsp;");
+                    removeCount++;
+                }
+            }
+        }
+
+        /// <summary>
+        /// 本地图片存在，或网络图片能打开
+        /// </summary>
+        private static bool PictureCanBeRead(string src)
+        {
+            if (src.StartsWith("//"))
+            {
+                src = "http:" + src;
+            }
+            if (!src.StartsWith("http://", StringComparison.OrdinalIgnoreCase) && !src.StartsWith("https://", StringComparison.OrdinalIgnoreCase))
+            {
+                return File.Exists(GetLocalPath(src));
+            }
+            try
+            {
+                HttpWebRequest request = UrlUtil.GetHttpWebRequest(src);
+                request.Timeout = 5000;
+                using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+                {
+                    return response.StatusCode == HttpStatusCode.OK;
+                }
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// 本地图片地址(file:///、绝对路径或相对程序目录的路径)转成本机文件路径
+        /// </summary>
+        private static string GetLocalPath(string src)
+        {
+            string path = src;
+            if (path.StartsWith("file:", StringComparison.OrdinalIgnoreCase))
+            {
+                path = HttpUtility.UrlDecode(path.Substring("file:".Length)).TrimStart('/', '\\');
+                if (Path.DirectorySeparatorChar == '/' && !path.Contains(":"))
+                {
+                    path = "/" + path;
+                }
+            }
+            path = path.Replace('\\', Path.DirectorySeparatorChar);
+            if (!Path.IsPathRooted(path))
+            {
+                path = Path.Combine(AppConfig.CurrentDomainDirectory, path);
+            }
+            return path;
+        }
+
+        /// <summary>
+        /// 下载描述中的网络图片到photoPath，返回图片地址换成本地地址(file:///)的描述
+        /// </summary>
+        /// <param name="itemId">商品ID(只用于日志)</param>
+        /// <param name="content">商品描述</param>
+        /// <param name="photoPath">图片保存目录</param>
+        /// <param name="isFangBaohu">防保护：图片重新编码保存，不再是原文件</param>
+        /// <param name="isPicAddWater">给图片加水印(小于240*240的图片不加)</param>
+        /// <param name="picMovedUrls">已下载的图片：原地址→本地文件(多个商品共用，同一图片只下载一次)</param>
+        /// <param name="occurError">保存目录无法写入时为true，调用方应停止</param>
+        /// <param name="addWaterMarkEntity">水印设置(isPicAddWater时用)</param>
+        /// <param name="imgTag">填入本次描述中换上的本地地址→原图片地址</param>
+        public static string DownloadItemContentPic(int itemId, string content, string photoPath, bool isFangBaohu, bool isPicAddWater,
+            ref Dictionary<string, string> picMovedUrls, ref bool occurError, AddWaterMarkEntity addWaterMarkEntity, Dictionary<string, string> imgTag)
+        {
+            if (string.IsNullOrEmpty(content))
+            {
+                return content;
+            }
+            string folder = photoPath.Replace('\\', Path.DirectorySeparatorChar);
+            try
+            {
+                Directory.CreateDirectory(folder);
+            }
+            catch (Exception ex)
+            {
+                Log.WriteLog("图片目录" + folder + "无法创建", ex);
+                occurError = true;
+                return content;
+            }
+            if (picMovedUrls == null)
+            {
+                picMovedUrls = new Dictionary<string, string>();
+            }
+            foreach (Match m in Regex.Matches(content, ImgSrcPattern, RegexOptions.IgnoreCase))
+            {
+                string rawSrc = m.Groups["src"].Value;
+                string src = HttpUtility.HtmlDecode(rawSrc);
+                if (src.StartsWith("//"))
+                {
+                    src = "http:" + src;
+                }
+                if (!src.StartsWith("http://", StringComparison.OrdinalIgnoreCase) && !src.StartsWith("https://", StringComparison.OrdinalIgnoreCase))
+                {
+                    continue;
+                }
+                string localFile = null;
+                lock (picMovedUrls)
+                {
+                    picMovedUrls.TryGetValue(src, out localFile);
+                }
+                if (localFile == null)
+                {
+                    byte[] data;
+                    try
+                    {
+                        data = DownloadAndChangePic.DownloadPicToBytes(src);
+                    }
+                    catch (Exception ex)
+                    {
+                        Log.WriteLog("商品" + itemId + "下载描述图片" + src + "失败", ex);
+                        continue;
+                    }
+                    string extension = Path.GetExtension(src.Split('?')[0]).ToLower();
+                    if (!FileUtil.IsImage("a" + extension))
+                    {
+                        extension = ".jpg";
+                    }
+                    if (isFangBaohu || (isPicAddWater && addWaterMarkEntity != null))
+                    {
+                        data = ChangePicture(data, isFangBaohu, isPicAddWater ? addWaterMarkEntity : null, ref extension);
+                    }
+                    localFile = Path.Combine(folder, Guid.NewGuid().ToString("N") + extension);
+                    try
+                    {
+                        File.WriteAllBytes(localFile, data);
+                    }
+                    catch (Exception ex)
+                    {
+                        Log.WriteLog("图片" + localFile + "无法保存", ex);
+                        occurError = true;
+                        return content;
+                    }
+                    lock (picMovedUrls)
+                    {
+                        picMovedUrls[src] = localFile;
+                    }
+                }
+                string localUrl = "file:///" + localFile.TrimStart('/');
+                content = content.Replace(m.Value, m.Value.Replace(rawSrc, localUrl));
+                if (imgTag != null)
+                {
+                    imgTag[localUrl] = src;
+                }
+            }
+            return content;
+        }
+
+        /// <summary>
+        /// 图片重新编码(防保护)或加水印后的数据；不是图片时原样返回
+        /// </summary>
+        private static byte[] ChangePicture(byte[] data, bool isFangBaohu, AddWaterMarkEntity addWaterMarkEntity, ref string extension)
+        {
+            try
+            {
+                using (MemoryStream source = new MemoryStream(data))
+                using (Image image = Image.FromStream(source))
+                {
+                    Image result = null;
+                    if (addWaterMarkEntity != null && image.Width >= 240 && image.Height >= 240)
+                    {
+                        PictureWaterMark waterMark = addWaterMarkEntity.aexeType == "pic"
+                            ? new PictureWaterMark(image, addWaterMarkEntity.awaterImg, addWaterMarkEntity.atransparence, addWaterMarkEntity.amarkLocation, addWaterMarkEntity.compressSize)
+                            : new PictureWaterMark(image, addWaterMarkEntity.awaterText, addWaterMarkEntity.atextFont, addWaterMarkEntity.atextColor, addWaterMarkEntity.atransparence, addWaterMarkEntity.amarkLocation, addWaterMarkEntity.compressSize);
+                        result = waterMark.MarkByLocation();
+                        extension = WaterMarkSign + ".jpg";
+                    }
+                    else if (isFangBaohu)
+                    {
+                        result = new Bitmap(image);
+                        extension = ".jpg";
+                    }
+                    if (result == null)
+                    {
+                        return data;
+                    }
+                    using (result)
+                    using (Bitmap rgb = new Bitmap(result.Width, result.Height, PixelFormat.Format24bppRgb))
+                    using (MemoryStream target = new MemoryStream())
+                    {
+                        using (Graphics g = Graphics.FromImage(rgb))
+                        {
+                            g.Clear(Color.White);
+                            g.DrawImage(result, 0, 0, result.Width, result.Height);
+                        }
+                        rgb.Save(target, ImageFormat.Jpeg);
+                        return target.ToArray();
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                Log.WriteLog("处理描述图片出错", ex);
+                return data;
+            }
+        }
+
+        /// <summary>
+        /// 由描述生成手机详情(不含外层wapDesc)：按描述中的顺序，每张图片缩到宽620以内存入webSiteDirectory\商品ID，
+        /// 写成 &lt;img&gt;文件路径&lt;/img&gt;；createType为true时文字也写成 &lt;txt&gt;文字&lt;/txt&gt;(isFilterChar时去掉filterChar中以逗号分开的词)。
+        /// 读不到的图片用imgTag中的原地址，没有原地址的网络图片用其地址。
+        /// </summary>
+        /// <param name="itemId">商品ID</param>
+        /// <param name="content">商品描述(图片已下载到本地)</param>
+        /// <param name="webSiteDirectory">手机图片目录</param>
+        /// <param name="imgTag">本地地址→原图片地址(DownloadItemContentPic填入)</param>
+        /// <param name="createType">是否加入文字</param>
+        /// <param name="isFilterChar">是否过滤文字中的词</param>
+        /// <param name="filterChar">要过滤的词，逗号分开</param>
+        public static string GetMobileDesc(int itemId, string content, string webSiteDirectory, Dictionary<string, string> imgTag, bool createType, bool isFilterChar, string filterChar)
+        {
+            if (string.IsNullOrEmpty(content))
+            {
+                return string.Empty;
+            }
+            string folder = Path.Combine(webSiteDirectory.Replace('\\', Path.DirectorySeparatorChar), itemId.ToString());
+            StringBuilder mobileDesc = new StringBuilder();
+            int position = 0;
+            foreach (Match m in Regex.Matches(content, ImgSrcPattern, RegexOptions.IgnoreCase))
+            {
+                if (createType)
+                {
+                    AppendText(mobileDesc, content.Substring(position, m.Index - position), isFilterChar, filterChar);
+                }
+                position = m.Index + m.Length;
+                string src = HttpUtility.HtmlDecode(m.Groups["src"].Value);
+                string mobilePic = MakeMobilePicture(src, folder);
+                if (mobilePic == null && imgTag != null && imgTag.ContainsKey(src))
+                {
+                    mobilePic = imgTag[src];
+                }
+                if (mobilePic == null && (src.StartsWith("http://", StringComparison.OrdinalIgnoreCase) || src.StartsWith("https://", StringComparison.OrdinalIgnoreCase)))
+                {
+                    mobilePic = src;
+                }
+                if (mobilePic != null)
+                {
+                    mobileDesc.Append("<img>" + mobilePic + "</img>");
+                }
+            }
+            if (createType)
+            {
+                AppendText(mobileDesc, content.Substring(position), isFilterChar, filterChar);
+            }
+            return mobileDesc.ToString();
+        }
+
+        /// <summary>
+        /// 本地图片缩到宽620以内存为JPEG，返回文件路径；不是本地图片或读不出时返回null
+        /// </summary>
+        private static string MakeMobilePicture(string src, string folder)
+        {
+            if (src.StartsWith("http://", StringComparison.OrdinalIgnoreCase) || src.StartsWith("https://", StringComparison.OrdinalIgnoreCase) || src.StartsWith("//"))
+            {
+                return null;
+            }
+            try
+            {
+                string path = GetLocalPath(src);
+                if (!File.Exists(path))
+                {
+                    return null;
+                }
+                using (Image image = Image.FromFile(path))
+                {
+                    double scale = Math.Min(1.0, 620.0 / image.Width);
+                    int width = Math.Max(1, (int)(image.Width * scale));
+                    int height = Math.Max(1, (int)(image.Height * scale));
+                    using (Bitmap bitmap = new Bitmap(width, height, PixelFormat.Format24bppRgb))
+                    {
+                        using (Graphics g = Graphics.FromImage(bitmap))
+                        {
+                            g.Clear(Color.White);
+                            g.DrawImage(image, 0, 0, width, height);
+                        }
+                        Directory.CreateDirectory(folder);
+                        string mobilePath = Path.Combine(folder, Path.GetFileNameWithoutExtension(path) + ".jpg");
+                        bitmap.Save(mobilePath, ImageFormat.Jpeg);
+                        return mobilePath;
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                Log.WriteLog("生成手机图片" + src + "出错", ex);
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// html片段去掉标签后的文字写成txt段(空白不写)
+        /// </summary>
+        private static void AppendText(StringBuilder mobileDesc, string html, bool isFilterChar, string filterChar)
+        {
+            string text = Regex.Replace(html, @"<[^<>]*>", " ");
+            text = HttpUtility.HtmlDecode(text).Replace("\u00A0", " ");
+            text = Regex.Replace(text, @"\s+", " ").Trim();
+            if (isFilterChar && !string.IsNullOrEmpty(filterChar))
+            {
+                foreach (string word in filterChar.Split(new char[] { ',', '，' }, StringSplitOptions.RemoveEmptyEntries))
+                {
+                    text = text.Replace(word.Trim(), string.Empty);
+                }
+                text = text.Trim();
+            }
+            if (text.Length > 0)
+            {
+                mobileDesc.Append("<txt>" + HttpUtility.HtmlEncode(text) + "</txt>");
             }
         }
     }

@@ -25,7 +25,7 @@ namespace Renrafen.ToolBox.Tool
 
         Sys_sysSort GetSortBySysIdAndKeys(int sysId, string sortKeys);
 
-        System.Collections.Generic.IList<Sys_sysProperty> ConvertPropertyToOtherSort(int curPropertyId, IList<string> proValueList, int otherSortId, int otherProParentId, string otherProParentValue);
+        System.Collections.Generic.IList<Sys_sysProperty> ConvertPropertyToOtherSort(int curPropertyId, IList<string> proValueList, int otherSortId, int otherProParentId = 0, string otherProParentValue = null);
 
         System.Collections.Generic.IList<Sys_sysPropertyValue> ConvertPropertyValueToOtherProperty(string curPropertyValueName, string curPropertyValue, int otherPropertyId, out Sys_productDefaultValue defaultValueEntity);
 
@@ -55,7 +55,7 @@ namespace Renrafen.ToolBox.Tool
 
         DataTable GetPropertyDtWithHasChildProperty(int sortId);
 
-        IList<Sys_sysProperty> ConvertPropertyToOtherSortByProName(string curPropertyName, IList<string> proValueList, int otherSortId, int otherProParentId, string otherProParentValue);
+        IList<Sys_sysProperty> ConvertPropertyToOtherSortByProName(string curPropertyName, IList<string> proValueList, int otherSortId, int otherProParentId = 0, string otherProParentValue = null);
 
         string GetSortPropertyUrl(int sortId, PropertyTypeEnum propertyType);
 

@@ -245,6 +245,14 @@ namespace Renrafen.Tool.ComModule.Item.Presenter
         }
 
         /// <summary>
+        /// 超市类目的销售属性界面只有淘宝有，此处与Start(sysShop)相同
+        /// </summary>
+        public void Start(Sys_shop sysShop, bool isCS)
+        {
+            Start(sysShop);
+        }
+
+        /// <summary>
         /// 开始
         /// </summary>
         /// <param name="sysShop"></param>

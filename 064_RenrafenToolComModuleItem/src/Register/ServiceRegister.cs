@@ -1,6 +1,8 @@
 using Renrafen.Tool.ComModule.Item.IService;
 using Autofac;
+using Autofac.Builder;
 using Renrafen.Tool.ComModule.Item.Service;
+using Renrafen.Tool.ComModule.Item.Dao;
 using Renrafen.ToolBox.Common;
 
 namespace Renrafen.Tool.ComModule.Item.Register
@@ -15,10 +17,10 @@ namespace Renrafen.Tool.ComModule.Item.Register
         {
             // With no lifetime given, Autofac's default applies: every resolve of the interface
             // runs the lambda and returns a new instance, so no state is shared between consumers.
-            builder.Register(c => new ItemFormService()).As<IItemFormService>();
-            builder.Register(c => new ItemPaipaiService()).As<IItemPaipaiService>();
-            builder.Register(c => new ItemTaobaoService()).As<IItemTaobaoService>();
-            builder.Register(c => new ItemAlibabaService()).As<IItemAlibabaService>();
+            builder.Register(c => new ItemFormService(new ItemFormDao())).As<IItemFormService>();
+            builder.Register(c => new ItemPaipaiService(new ItemPaipaiDao())).As<IItemPaipaiService>();
+            builder.Register(c => new ItemTaobaoService(new ItemTaobaoDao())).As<IItemTaobaoService>();
+            builder.Register(c => new ItemAlibabaService(new ItemAlibabaDao())).As<IItemAlibabaService>();
             builder.Register(c => new DescService()).As<IDescService>();
             builder.Register(c => new AlibabaDescService()).As<IAlibabaDescService>();
             builder.Register(c => new PropertyPaipaiService()).As<IPropertyPaipaiService>();
@@ -30,7 +32,7 @@ namespace Renrafen.Tool.ComModule.Item.Register
             // Registering a second implementation of one of these interfaces elsewhere makes the
             // last registration win on a single resolve.
             builder.Register(c => new EditFoodSecurityService()).As<IEditFoodSecurityService>();
-            builder.Register(c => new ItemTransPaipaiPropertyService()).As<IItemTransPaipaiPropertyService>();
+            builder.Register(c => new ItemTransPaipaiPropertyService(new ItemPaipaiDao())).As<IItemTransPaipaiPropertyService>();
         }
 
     }

@@ -1,5 +1,6 @@
 using Renrafen.ToolBox.Common;
 using Autofac;
+using Autofac.Builder;
 using Renrafen.Tool.ComModule.Item.IView;
 using Renrafen.Tool.ComModule.Item.View;
 

@@ -2,7 +2,6 @@ using RenrafenDataUtil;
 using RenrafenCommonUtil;
 using Renrafen.Tool.ComModule.Item.IService;
 using Renrafen.Tool.ComModule.Item.ItemUtil;
-using Renrafen.Tool.ComModule.Item.DbEntity;
 using Renrafen.Tool.ComModule.ItemCheck;
 
 namespace Renrafen.Tool.ComModule.Item.Service

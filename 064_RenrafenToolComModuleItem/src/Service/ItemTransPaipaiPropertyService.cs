@@ -20,10 +20,9 @@ namespace Renrafen.Tool.ComModule.Item.Service
         private IItemPaipaiDao _dao;
 
         /// <summary>
-        /// The constructor is private, so instances can only be created through reflection or from
-        /// inside this class. The dao is registered with the base service.
+        /// The dao is registered with the base service.
         /// </summary>
-        private ItemTransPaipaiPropertyService(IItemPaipaiDao dao)
+        public ItemTransPaipaiPropertyService(IItemPaipaiDao dao)
         {
             _dao = dao;
             RegisterDao(_dao);

@@ -435,17 +435,22 @@ namespace Renrafen.Tool.ComModule.TransDetail.Dao
             switch (transDetailTypeEnum)
             {
                 case Sp_transferRecord.TransDetailTypeEnum.PaipaiToPaipai:
+                case Sp_transferRecord.TransDetailTypeEnum.料花花商品:
                     return this.InsertTransDetailForPaipaiToPaipai(transDetailViewEntity);
                 case Sp_transferRecord.TransDetailTypeEnum.PaipaiToTaobao:
                     return this.InsertTransDetailForPaipaiToTaobao(transDetailViewEntity, sourceItemId);
                 case Sp_transferRecord.TransDetailTypeEnum.TaobaoToTaobao:
+                case Sp_transferRecord.TransDetailTypeEnum.TAOBAO:
                     return this.InsertTransDetailForTaobaoToTaobao(transDetailViewEntity);
                 case Sp_transferRecord.TransDetailTypeEnum.TaobaoToPaipai:
+                case Sp_transferRecord.TransDetailTypeEnum.New:
                     // Only this overload rebuilds Taobao-to-Paipai sell properties from the source
                     // item and the name and picture maps. InsertTransDetailNewSell calls the
                     // one-argument version instead.
                     return this.InsertTransDetailForTaobaToPaipai(transDetailViewEntity, sourceItemId, dicSourceProNameAndDesProName, dicDesProNameAndPic);
                 case Sp_transferRecord.TransDetailTypeEnum.JingdongToPaipai:
+                case Sp_transferRecord.TransDetailTypeEnum.JingDongToPaiPai:
+                case Sp_transferRecord.TransDetailTypeEnum.Other2Paipai:
                     return this.InsertTransDetailForJingdongToPaipai(transDetailViewEntity);
                 default:
                     return 0;
@@ -467,6 +472,7 @@ namespace Renrafen.Tool.ComModule.TransDetail.Dao
                 case Sp_transferRecord.TransDetailTypeEnum.TaobaoToTaobao:
                     return this.InsertTransDetailForTaobaoToTaobao(transDetailViewEntity);
                 case Sp_transferRecord.TransDetailTypeEnum.TaobaoToPaipai:
+                case Sp_transferRecord.TransDetailTypeEnum.New:
                     return this.InsertTransDetailForTaobaToPaipai(transDetailViewEntity);
                 case Sp_transferRecord.TransDetailTypeEnum.JingdongToPaipai:
                     return this.InsertTransDetailForJingdongToPaipai(transDetailViewEntity);

@@ -88,7 +88,7 @@ namespace Renrafen.Tool.ComModule.TransDetail.IPresenter
         /// Checks a single item against the rules of the given platform; SysEnum values are
         /// platform codes, so the number passed must match a defined member.
         /// </summary>
-        void OnCheckOneItem(int itemId, SysEnum sysEnum);
+        void OnCheckOneItem(int itemId, ViewEntity.SysEnum sysEnum);
         /// <summary>
         /// 批量禁止货源或上架
         /// </summary>

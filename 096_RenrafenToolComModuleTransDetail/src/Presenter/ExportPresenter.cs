@@ -69,7 +69,7 @@ namespace Renrafen.Tool.ComModule.TransDetail.Presenter
         /// <param name="exportEnum">导出类型</param>
         /// <param name="itemIdList">导出商品列表</param>
         /// <param name="fileName">导出文件名字</param>
-        public void OnExprot(SysEnum exportEnum, IList<int> itemIdList, string fileName, string photoPath, bool taobao5CSV)
+        public void OnExprot(Export.ViewEntity.SysEnum exportEnum, IList<int> itemIdList, string fileName, string photoPath, bool taobao5CSV)
         {
             // The buttons stay disabled until the completion handler turns them back on, which
             // blocks a second export from starting while one runs.

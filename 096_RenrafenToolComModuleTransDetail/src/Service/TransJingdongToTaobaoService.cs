@@ -143,7 +143,7 @@ namespace Renrafen.Tool.ComModule.TransDetail.Service
                     #endregion
 
                     // 保存中间实体
-                    transItemId = _transDetailDao.InsertTransDetail(transViewEntity, Sp_transferRecord.TransDetailTypeEnum.TAOBAO, fromItemId);
+                    transItemId = _transDetailDao.InsertTransDetail(transViewEntity, Sp_transferRecord.TransDetailTypeEnum.TAOBAO, fromItemId, null, null);
 
                     // The new item id is written back to the record so a later run takes the
                     // update branch instead of inserting a second draft.

@@ -113,7 +113,7 @@ namespace Renrafen.Tool.ComModule.TransDetail.Service
                     int fromSysId = spTranferRecord.Targetsysid;
                     int fromShopId = fromSpItem.Shopid;
                     int toShopId = spTranferRecord.Targetshopid;
-                    Sys_sysSort sysSort = _transDetailDao.GetItemSysSort(fromItemId);
+                    Sp_sysSort sysSort = _transDetailDao.GetItemSysSort(fromItemId);
                     int toSortId = spTranferRecord.Targetsortid;
 
                     // The basic item is built before shop categories are handled.

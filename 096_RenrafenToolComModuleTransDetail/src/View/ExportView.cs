@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using Renrafen.CommonUtil;
 using Renrafen.Tool.ComModule.Export.ViewEntity;
+using SysEnum = Renrafen.Tool.ComModule.Export.ViewEntity.SysEnum;
 using Renrafen.Tool.ComModule.TransDetail.IPresenter;
 using Renrafen.Tool.ComModule.TransDetail.IView;
 using Renrafen.Tool.ComModule.TransDetail.ViewEntity;

@@ -1,0 +1,176 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
+using Renrafen.CommonUtil;
+using Renrafen.DataUtil;
+using Renrafen.Tool.ComModule.DbEntity;
+using Renrafen.Tool.ComModule.Item.IService;
+using Renrafen.Tool.ComModule.Item.IView;
+using Renrafen.Tool.ComModule.Item.Presenter;
+using Renrafen.Tool.ComModule.Item.ViewEntity;
+using Renrafen.ToolBox.Common;
+using Renrafen.ToolBox.DbEntity;
+using Renrafen.ToolBox.Tool;
+using Xunit;
+
+namespace Renrafen.Tests
+{
+    /// <summary>
+    /// The item editor (064 ComModule.Item) through its own services, resolved from its Register
+    /// part, on a temporary tool database.
+    /// </summary>
+    public class ItemEditorTests : IDisposable
+    {
+        private const string ToolCode = "ITEMEDITORTEST";
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "itemeditor-" + Guid.NewGuid().ToString("N"));
+        private readonly Sys_shop shop = new Sys_shop { Id = 3, Sysid = 1 };
+        private readonly Session session;
+
+        public ItemEditorTests()
+        {
+            Directory.CreateDirectory(folder);
+            string db = Path.Combine(folder, "tool.db");
+            ToolServer.SetDdConnString(ToolCode, db);
+            // A new database file gets the base schema (DB/BaseSchema.sql) from the Session itself.
+            session = new Session(DbTypeEnum.Sqlite, db);
+            CurrentLoginUser.UserName = "seller";
+            ToolServer.ShopData = Fake<IShopData>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                { "GetShopById", a => (int)a[0] == shop.Id ? shop : null },
+                { "GetShopShipById", a => null }
+            });
+            ToolServer.ProductData = Fake<IProductData>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                { "GetSortById", a => new Sys_sysSort { Id = (int)a[0], Name = "T恤", Path = "女装>>上装" } },
+                { "GetPropertyById", a => null },
+                { "GetBasicPropertyBySortIdOnlyTopLevel", a => new List<Sys_sysProperty>() },
+                { "GetBasicPropertyBySortId", a => new List<Sys_sysProperty>() },
+                { "GetSellPropertyBySortId", a => new List<Sys_sysProperty>() }
+            });
+            ToolServer.BaseData = Fake<IBaseData>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                { "GetEnumItemByCode", a => new List<Sys_sysEnumItem>() }
+            });
+            ToolServer.ConfigData = Fake<IConfigData>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                { "GetSysConfig", a => a[3] }
+            });
+            ObjectGetter.Initial(new IRegisterBase[]
+            {
+                new Renrafen.Tool.ComModule.Item.Register.ServiceRegister(),
+                new Renrafen.Tool.ComModule.ItemCheck.Register.DaoRegister(),
+                new Renrafen.Tool.ComModule.ItemCheck.Register.ServiceRegister()
+            });
+        }
+
+        public void Dispose()
+        {
+            ToolServer.ShopData = null;
+            ToolServer.ProductData = null;
+            ToolServer.BaseData = null;
+            ToolServer.ConfigData = null;
+            try { Directory.Delete(folder, true); } catch (IOException) { }
+        }
+
+        [Fact]
+        public void EditedItemIsSavedAndReadBack()
+        {
+            IItemTaobaoService service = ObjectGetter.GetService<IItemTaobaoService>();
+            service.ToolCode = ToolCode;
+            int itemId = service.CreateTestItem(Item("纯棉T恤", 59m, 8, Row("颜色:白色", 5, 59m), Row("颜色:黑色", 3, 69m)));
+            service.UpdateTestItem(itemId);
+
+            ItemTaobaoViewEntity edit = service.GetItemDetail(itemId);
+            edit.BaseInfoTaobaoViewEntity.Sp_item.Name = "纯棉圆领T恤";
+            edit.BaseInfoTaobaoViewEntity.Sp_item.Price = 49m;
+            edit.Content = "<p>改过的描述</p>";
+            edit.PropertyTaobaoViewEntity.PropertyList[0].Value = "阿迪达斯";
+            edit.SellPropertyTaobaoViewEntity.SellPropertyValueList.RemoveAt(1);
+            edit.SellPropertyTaobaoViewEntity.SellPropertyValueList[0].Nums = 7;
+            service.UpdateItem(edit, itemId);
+
+            ItemTaobaoViewEntity read = service.GetItemDetail(itemId);
+            Sp_item item = read.BaseInfoTaobaoViewEntity.Sp_item;
+            Assert.Equal(new object[] { "纯棉圆领T恤", 49m, 0, 3, 1, "seller" },
+                new object[] { item.Name, item.Price, item.Del, item.Shopid, item.Sysid, item.Sszgusername });
+            Assert.Same(shop, read.SysShop);
+            Assert.Equal("<p>改过的描述</p>", read.Content);
+            Assert.Equal(new[] { "品牌:阿迪达斯" }, read.PropertyTaobaoViewEntity.PropertyList.Select(p => p.Name + ":" + p.Value).ToArray());
+            SellPropertyItem row = Assert.Single(read.SellPropertyTaobaoViewEntity.SellPropertyValueList);
+            Assert.Equal(new object[] { "颜色:白色", 7, 59m }, new object[] { row.SellProInfos, row.Nums, row.Price });
+            Assert.Equal(1, session.GetCount<Sp_item>(null));
+        }
+
+        [Fact]
+        public void SellPropertyRowsWhoseQuantitiesMissTheItemTotalAreRejected()
+        {
+            ItemTaobaoViewEntity entity = Item("纯棉T恤", 59m, 9, Row("颜色:白色", 3, 59m), Row("颜色:黑色", 5, 69m));
+            entity.PropertyTaobaoViewEntity.SysSortId = 50000;
+            Dictionary<ValidatorTaobaoEnum, string> shown = null;
+            IItemTaobaoView view = Fake<IItemTaobaoView>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                { "set_ItemTaobaoPresenter", a => null },
+                { "GetItemViewEntity", a => entity },
+                { "ShowErrMsg", a => { shown = (Dictionary<ValidatorTaobaoEnum, string>)a[0]; return null; } }
+            });
+            ItemTaobaoPresenter presenter = new ItemTaobaoPresenter(ObjectGetter.GetService<IItemTaobaoService>(), view);
+            presenter.ToolCode = ToolCode;
+            presenter.SysShop = shop;
+
+            Assert.False(presenter.Insert());
+            Assert.Contains("销售属性数量之和与商品总数量不一致", shown[ValidatorTaobaoEnum.CheckSingleNum]);
+            // The test item that the check read is deleted again.
+            Assert.Equal(0, session.GetCount<Sp_item>(null));
+        }
+
+        private ItemTaobaoViewEntity Item(string name, decimal price, int nums, params SellPropertyItem[] rows)
+        {
+            return new ItemTaobaoViewEntity
+            {
+                SysShop = shop,
+                BaseInfoTaobaoViewEntity = new BaseInfoTaobaoViewEntity { Sp_item = new Sp_item { Name = name, Price = price, Nums = nums } },
+                Content = "<p>描述</p>",
+                PropertyTaobaoViewEntity = new PropertyTaobaoViewEntity
+                {
+                    PropertyList = new List<PropertyItem> { new PropertyItem { PropertyId = 20000, Name = "品牌", Value = "耐克" } }
+                },
+                SellPropertyTaobaoViewEntity = new SellPropertyTaobaoViewEntity { SellPropertyValueList = rows.ToList() }
+            };
+        }
+
+        private static SellPropertyItem Row(string sellProInfos, int nums, decimal price)
+        {
+            return new SellPropertyItem { SellProInfos = sellProInfos, Nums = nums, Price = price, Code = "" };
+        }
+
+        /// <summary>An interface whose named methods answer from the given functions.</summary>
+        private class Fake<T> : RealProxy
+        {
+            private readonly Dictionary<string, Func<object[], object>> answers;
+
+            private Fake(Dictionary<string, Func<object[], object>> answers) : base(typeof(T))
+            {
+                this.answers = answers;
+            }
+
+            public static T Create(Dictionary<string, Func<object[], object>> answers)
+            {
+                return (T)new Fake<T>(answers).GetTransparentProxy();
+            }
+
+            public override IMessage Invoke(IMessage msg)
+            {
+                IMethodCallMessage call = (IMethodCallMessage)msg;
+                Func<object[], object> answer;
+                if (!answers.TryGetValue(call.MethodName, out answer))
+                {
+                    return new ReturnMessage(new NotImplementedException(call.MethodName), call);
+                }
+                return new ReturnMessage(answer(call.Args), null, 0, call.LogicalCallContext, call);
+            }
+        }
+    }
+}
