@@ -10,8 +10,9 @@ namespace VendorServer
 {
     /// <summary>
     /// VendorServer.exe &lt;port&gt; [dataFolder]: listens on http://127.0.0.1:&lt;port&gt;/ and hands
-    /// each request to the handler of its first path segment (/upgrade/... to UpgradeHandler).
-    /// The data folder (default: ./data) holds one sub-folder per service.
+    /// each request to the first handler of its first path segment that handles the rest of the
+    /// path (/upgrade/... to UpgradeHandler). The data folder (default: ./data) holds the accounts
+    /// (users.json, sessions.json) and one sub-folder per service.
     /// </summary>
     public static class Program
     {
@@ -25,9 +26,22 @@ namespace VendorServer
             }
             string dataFolder = Path.GetFullPath(args.Length > 1 ? args[1] : "data");
 
+            Accounts accounts = new Accounts(dataFolder);
             List<ServiceHandler> handlers = new List<ServiceHandler>();
+            handlers.Add(new ToolCatalogHandler(Path.Combine(dataFolder, "toolcatalog"), accounts));
             handlers.Add(new UpgradeHandler(Path.Combine(dataFolder, "upgrade")));
-            handlers.Add(new SortMappingHandler(Path.Combine(dataFolder, "sortmapping")));
+            handlers.Add(new SopHandler(
+                new LoginHandler(accounts),
+                new SortMappingHandler(Path.Combine(dataFolder, "sortmapping")),
+                new ErrorInfoHandler(Path.Combine(dataFolder, "errorinfo"), accounts),
+                new BaseDataHandler(Path.Combine(dataFolder, "basedata"), accounts)));
+            handlers.Add(new OnlineHandler(Path.Combine(dataFolder, "userlog"), accounts));
+            handlers.Add(new MessageHandler(Path.Combine(dataFolder, "messages"), accounts));
+            handlers.Add(new PayHandler(Path.Combine(dataFolder, "pay"), accounts));
+            handlers.Add(new UserShopHandler(Path.Combine(dataFolder, "usershop"), accounts));
+            handlers.Add(new NetShopHandler(Path.Combine(dataFolder, "netshop"), accounts));
+            handlers.Add(new CloudSnatchHandler(Path.Combine(dataFolder, "cloudsnatch"), accounts));
+            handlers.Add(new TopPicMoveHandler(Path.Combine(dataFolder, "toppicmove")));
 
             HttpListener listener = new HttpListener();
             listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
@@ -51,7 +65,7 @@ namespace VendorServer
                 string path = slash < 0 ? string.Empty : fullPath.Substring(slash + 1);
                 Console.WriteLine(DateTime.Now.ToString("HH:mm:ss") + " " + context.Request.HttpMethod + " " + context.Request.Url.AbsolutePath);
 
-                ServiceHandler handler = handlers.Find(h => string.Equals(h.Service, service, StringComparison.OrdinalIgnoreCase));
+                ServiceHandler handler = handlers.Find(h => string.Equals(h.Service, service, StringComparison.OrdinalIgnoreCase) && h.Handles(path));
                 if (handler == null)
                 {
                     ServiceHandler.WriteStatus(context, 404);

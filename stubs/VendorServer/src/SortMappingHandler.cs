@@ -3,8 +3,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.IO.Compression;
-using System.Net;
 using System.Text;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -12,16 +10,13 @@ using Newtonsoft.Json.Linq;
 namespace VendorServer
 {
     /// <summary>
-    /// /sop/api: Sop operations. Every posted value is Base64 of UTF-8 text; the reply is Base64 of
-    /// the JSON text, gzip'd first when GZip=true. Answers:
-    /// UserSortRel.UploadUserSortRel (keeps the pair sortId1 -> sortId2 of the caller's Sequence in
-    /// UserSortRel.json), UserSortRel.GetUserSortRelList (the caller's pairs changed at or after
-    /// StartTime) and SysSort2SysSortRel.Get (the rows of SysSort2SysSortRel.json, filled by hand).
+    /// Sop area Renrafen.Sop.SortMapping.*: UserSortRel.UploadUserSortRel (keeps the pair
+    /// sortId1 -> sortId2 of the caller's Sequence in UserSortRel.json),
+    /// UserSortRel.GetUserSortRelList (the caller's pairs changed at or after StartTime) and
+    /// SysSort2SysSortRel.Get (the rows of SysSort2SysSortRel.json, filled by hand).
     /// </summary>
-    public class SortMappingHandler : ServiceHandler
+    public class SortMappingHandler : SopArea
     {
-        private const string TimeFormat = "yyyy-MM-ddTHH:mm:ss";
-
         private static readonly object FileLock = new object();
 
         private readonly string _folder;
@@ -31,24 +26,15 @@ namespace VendorServer
             this._folder = folder;
         }
 
-        public override string Service
+        public override bool Answers(string op)
         {
-            get { return "sop"; }
+            return op == "Renrafen.Sop.SortMapping.UserSortRel.UploadUserSortRel"
+                || op == "Renrafen.Sop.SortMapping.UserSortRel.GetUserSortRelList"
+                || op == "Renrafen.Sop.SortMapping.SysSort2SysSortRel.Get";
         }
 
-        public override void Handle(HttpListenerContext context, string path)
+        public override JObject Answer(string op, Dictionary<string, string> fields)
         {
-            if (!string.Equals(path.Trim('/'), "api", StringComparison.OrdinalIgnoreCase))
-            {
-                WriteStatus(context, 404);
-                return;
-            }
-            Dictionary<string, string> fields = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-            foreach (KeyValuePair<string, string> field in ReadFields(context.Request))
-            {
-                fields[field.Key] = Encoding.UTF8.GetString(Convert.FromBase64String(field.Value.Trim()));
-            }
-            string op = Field(fields, "Op");
             JObject reply;
             if (string.IsNullOrEmpty(Field(fields, "Sequence")))
             {
@@ -62,16 +48,12 @@ namespace VendorServer
             {
                 reply = this.GetUserSortRelList(fields);
             }
-            else if (op == "Renrafen.Sop.SortMapping.SysSort2SysSortRel.Get")
+            else
             {
                 reply = Ok();
                 reply["NodeList"] = this.Load("SysSort2SysSortRel.json");
             }
-            else
-            {
-                reply = Error(22, "Invalid method: " + op);
-            }
-            WriteSop(context, reply, Field(fields, "GZip") == "true");
+            return reply;
         }
 
         /// <summary>
@@ -159,54 +141,6 @@ namespace VendorServer
                 reader.DateParseHandling = DateParseHandling.None;
                 return JArray.Load(reader);
             }
-        }
-
-        private static string Field(Dictionary<string, string> fields, string key)
-        {
-            string value;
-            return fields.TryGetValue(key, out value) ? value : null;
-        }
-
-        private static string Now()
-        {
-            return DateTime.Now.ToString(TimeFormat);
-        }
-
-        private static JObject Ok()
-        {
-            JObject reply = new JObject();
-            reply["ErrorCode"] = 0;
-            reply["IsError"] = false;
-            reply["LastUpdateTime"] = Now();
-            return reply;
-        }
-
-        private static JObject Error(int errorCode, string errorMessage)
-        {
-            JObject reply = new JObject();
-            reply["ErrorCode"] = errorCode;
-            reply["IsError"] = true;
-            reply["ErrorMessage"] = errorMessage;
-            return reply;
-        }
-
-        private static void WriteSop(HttpListenerContext context, JObject reply, bool gzip)
-        {
-            byte[] text = Encoding.UTF8.GetBytes(reply.ToString(Formatting.None));
-            if (gzip)
-            {
-                MemoryStream zipped = new MemoryStream();
-                using (GZipStream zip = new GZipStream(zipped, CompressionMode.Compress))
-                {
-                    zip.Write(text, 0, text.Length);
-                }
-                text = zipped.ToArray();
-            }
-            byte[] bytes = Encoding.ASCII.GetBytes(Convert.ToBase64String(text));
-            context.Response.ContentType = "text/plain; charset=utf-8";
-            context.Response.ContentLength64 = bytes.Length;
-            context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-            context.Response.Close();
         }
     }
 }
