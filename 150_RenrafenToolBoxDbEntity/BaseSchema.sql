@@ -612,7 +612,10 @@ CREATE TABLE [sys_sizeGroupType] (
 
 -- sys_sortHtml：类目页面表
 CREATE TABLE [sys_sortHtml] (
-    [id] int NOT NULL PRIMARY KEY
+    [id] int NOT NULL PRIMARY KEY,
+    [sortid] int NULL,
+    [propertytype] int NULL,
+    [isupdate] int NULL
 );
 
 -- sys_sysAddress：系统地区表
@@ -867,7 +870,11 @@ CREATE TABLE [sys_userConfig] (
 
 -- sys_userPropertyNameRel：用户属性名对应表
 CREATE TABLE [sys_userPropertyNameRel] (
-    [id] int NOT NULL PRIMARY KEY
+    [id] int NOT NULL PRIMARY KEY,
+    [providerSortName] nvarchar(255) NULL,
+    [providerPropertyName] nvarchar(255) NULL,
+    [toolboxPropertyName] nvarchar(255) NULL,
+    [toolboxPropertyValue] nvarchar(255) NULL
 );
 
 -- sys_userSortRel：用户类目对应关系表
@@ -1036,6 +1043,22 @@ CREATE TABLE [qq_precedence] (
     [sortpath] nvarchar(255) NULL,
     [syssortid] int NULL,
     [shopId] int NULL
+);
+
+-- operationData：向导的操作步骤（091 ComModule.CommOperate：每个用户保存最后一步，工具再次打开时继续）
+CREATE TABLE [operationData] (
+    [id] int NOT NULL PRIMARY KEY,
+    [Option] int NULL,
+    [shopId] int NULL,
+    [shopName] nvarchar(255) NULL,
+    [sysId] int NULL,
+    [RenrafenUserName] nvarchar(255) NULL,
+    [ModifyTime] datetime NULL,
+    [action] int NULL,
+    [filepath] nvarchar(255) NULL,
+    [photopath] nvarchar(255) NULL,
+    [exportsuccesscnt] int NULL,
+    [sourcefilerecordcnt] int NULL
 );
 
 -- sp_alibabaItem：阿里巴巴产品信息表
@@ -1343,4 +1366,85 @@ CREATE TABLE [userSetData] (
     [renrafenUserName] nvarchar(255) NULL,
     [name] nvarchar(100) NULL,
     [modifytime] datetime NULL
+);
+
+-- The Print tool (114 Renrafen.Tool.Print.DbEntity) keeps its data in the main database and ships no
+-- script for it (its UpdateDbSql is empty): its five tables are here.
+
+-- dy_order：快递单（订单明细数据）
+CREATE TABLE [dy_order] (
+    [id] int NOT NULL PRIMARY KEY,
+    [sendername] nvarchar(255) NULL,
+    [sendertel] nvarchar(255) NULL,
+    [sendercompanyname] nvarchar(255) NULL,
+    [senderaddress] nvarchar(255) NULL,
+    [senderpostcode] nvarchar(255) NULL,
+    [receivername] nvarchar(255) NULL,
+    [receivertel] nvarchar(255) NULL,
+    [receiverarea] nvarchar(255) NULL,
+    [receiveraddress] nvarchar(255) NULL,
+    [receiverpostcode] nvarchar(255) NULL,
+    [productname] ntext NULL,
+    [orderprice] decimal(18,2) NULL,
+    [productcount] int NULL,
+    [abbreviation] ntext NULL,
+    [sellpro] ntext NULL,
+    [ordercode] nvarchar(255) NULL,
+    [collectmoney] decimal(18,2) NULL,
+    [codcode] nvarchar(255) NULL,
+    [userdefine] ntext NULL,
+    [state] int NULL,
+    [expresstemplateid] int NULL,
+    [waybillid] nvarchar(255) NULL,
+    [modifytime] datetime NULL,
+    [printtime] datetime NULL,
+    [AddState] bit NULL
+);
+
+-- dy_receiver：发件人
+CREATE TABLE [dy_receiver] (
+    [id] int NOT NULL PRIMARY KEY,
+    [isdefalut] bit NULL,
+    [province] nvarchar(255) NULL,
+    [city] nvarchar(255) NULL,
+    [area] nvarchar(255) NULL,
+    [sendername] nvarchar(255) NULL,
+    [sendertel] nvarchar(255) NULL,
+    [senderTel2] nvarchar(255) NULL,
+    [sendercompanyname] nvarchar(255) NULL,
+    [senderaddress] nvarchar(255) NULL,
+    [senderpostcode] nvarchar(255) NULL,
+    [userdefine] ntext NULL
+);
+
+-- dy_Template：快递单模板
+CREATE TABLE [dy_Template] (
+    [id] int NOT NULL PRIMARY KEY,
+    [templatename] nvarchar(255) NULL,
+    [shipcompanyid] int NULL,
+    [shipcompanycode] nvarchar(255) NULL,
+    [width] int NULL,
+    [height] int NULL,
+    [horizontaloff] int NULL,
+    [verticaloff] int NULL,
+    [isformula] bit NULL,
+    [imagepath] nvarchar(255) NULL,
+    [cnprintencryptionstring] ntext NULL,
+    [moditytime] datetime NULL,
+    [isSystemTemplate] bit NULL
+);
+
+-- dy_PrintItem：快递单打印项
+CREATE TABLE [dy_PrintItem] (
+    [id] int NOT NULL PRIMARY KEY,
+    [itemname] nvarchar(255) NULL,
+    [itemcode] nvarchar(255) NULL
+);
+
+-- dy_dataItem：快递单模板勾选的订单打印项
+CREATE TABLE [dy_dataItem] (
+    [id] int NOT NULL PRIMARY KEY,
+    [templateid] int NULL,
+    [dataitemid] int NULL,
+    [itemcode] nvarchar(255) NULL
 );

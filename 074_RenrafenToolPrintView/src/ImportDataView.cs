@@ -12,7 +12,7 @@ using Renrafen.ToolBox.DbEntity;
 using Renrafen.Tool.Print.DbEntity;
 using Renrafen.CommonUtil;
 using Renrafen.Tool.Print.Common;
-using Renrafen.Tool.Print.Commom;
+using Renrafen.Tool.ComModule.Commom;
 
 namespace Renrafen.Tool.Print.View
 {

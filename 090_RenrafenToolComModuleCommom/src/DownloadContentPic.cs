@@ -74,6 +74,132 @@ namespace Renrafen.Tool.ComModule.Commom
         }
     
         /// <summary>
+        /// 描述中的图片：img标签(到src之后、不含&gt;)、网络图片地址、background的网络或本地图片；Group 0为整段，交给GetSourceUrlDic
+        /// </summary>
+        public static readonly string _imgPatern = "<\\s*img\\s+[^>]*(src)+[^>]*|http[s]?://[^<>\\s&\\u0022]+\\.(?:jpg|gif|bmp|png|jpeg)[^<>\"\\s\\(\\)]*|(?<=background=[\"]?)(http[s]?://)+[^>\\s\"]*|(?<=background=[\"]?)file://[^>\"]*\\.(?:jpg|gif|bmp|png|jpeg)";
+
+        /// <summary>
+        /// 网络图片地址
+        /// </summary>
+        public static readonly string _patternUrl = "http[s]?://[^<>\\s&\\u0022]+\\.(?:jpg|gif|bmp|png|jpeg)";
+
+        /// <summary>
+        /// 防盗用的透明保护图片(图片服务PhotoService下的images/baohu.gif)：ProtectPic把它盖在图片上，图片搬家不移动它
+        /// </summary>
+        public static readonly string _baohuSrcUrl = StringUtil.GetPhotoServiceUrl("images/baohu.gif");
+
+        /// <summary>
+        /// img标签中src属性的值(带引号或不带)
+        /// </summary>
+        private const string SrcAttributePattern = @"\bsrc\s*=\s*(?:""(?<url>[^""]*)""|'(?<url>[^']*)'|(?<url>[^\s>""']*))";
+
+        /// <summary>
+        /// 一段_imgPatern匹配中的图片地址：键为HTML解码后的地址，值为匹配中原样的地址文本(调用方把它换成新地址)；
+        /// 保护图片的键和值都是_baohuSrcUrl。没有地址时为空字典
+        /// </summary>
+        /// <param name="mValue">_imgPatern的一段匹配</param>
+        public static Dictionary<string, string> GetSourceUrlDic(string mValue)
+        {
+            Dictionary<string, string> source = new Dictionary<string, string>();
+            if (string.IsNullOrEmpty(mValue))
+            {
+                return source;
+            }
+            // 网络图片地址和background的图片：整段就是地址
+            if (mValue.StartsWith("http", StringComparison.OrdinalIgnoreCase) || mValue.StartsWith("file:", StringComparison.OrdinalIgnoreCase))
+            {
+                source[HttpUtility.HtmlDecode(mValue)] = mValue;
+                return source;
+            }
+            foreach (Match m in Regex.Matches(mValue, SrcAttributePattern, RegexOptions.IgnoreCase))
+            {
+                string url = m.Groups["url"].Value;
+                // 不带引号的地址后面紧跟的"/"属于标签的"/>"
+                if (!m.Value.EndsWith("\"") && !m.Value.EndsWith("'"))
+                {
+                    url = url.TrimEnd('/');
+                }
+                if (!string.IsNullOrEmpty(url.Trim()))
+                {
+                    source[HttpUtility.HtmlDecode(url)] = url;
+                }
+            }
+            return source;
+        }
+
+        /// <summary>
+        /// 去除搬家失败的图片：src为空或为空白图片(StringUtil.GetEmptyPicture())的img标签换成&amp;nbsp;；null或空原样返回
+        /// </summary>
+        /// <param name="content">商品描述</param>
+        public static string RemoveUselessPictures(string content)
+        {
+            if (string.IsNullOrEmpty(content))
+            {
+                return content;
+            }
+            string emptyPicture = StringUtil.GetEmptyPicture();
+            foreach (Match m in Regex.Matches(content, @"<img\b[^<>]*>", RegexOptions.IgnoreCase))
+            {
+                Match src = Regex.Match(m.Value, SrcAttributePattern, RegexOptions.IgnoreCase);
+                if (!src.Success)
+                {
+                    continue;
+                }
+                string url = HttpUtility.HtmlDecode(src.Groups["url"].Value).Trim();
+                if (url.Length == 0 || url == emptyPicture)
+                {
+                    content = content.Replace(m.Value, "&nbsp;");
+                }
+            }
+            return content;
+        }
+
+        /// <summary>
+        /// 描述图片防盗：描述中已下载到本地、不小于400*300的图片换成以它为背景、同样大小的表格，表格中是透明的保护图片(_baohuSrcUrl)，
+        /// 在图片上右键保存或复制得到的只是保护图片；较小的图片不变
+        /// </summary>
+        /// <param name="content">商品描述(DownloadItemContentPic下载后的)</param>
+        /// <param name="protectPicList">DownloadItemContentPic填入的 本地地址→原图片地址</param>
+        public static string ProtectPic(string content, Dictionary<string, string> protectPicList)
+        {
+            if (string.IsNullOrEmpty(content) || protectPicList == null || protectPicList.Count == 0)
+            {
+                return content;
+            }
+            foreach (Match m in Regex.Matches(content, ImgSrcPattern, RegexOptions.IgnoreCase))
+            {
+                string rawSrc = m.Groups["src"].Value;
+                if (!protectPicList.ContainsKey(HttpUtility.HtmlDecode(rawSrc)))
+                {
+                    continue;
+                }
+                int width = 0;
+                int height = 0;
+                try
+                {
+                    using (Image image = Image.FromFile(GetLocalPath(HttpUtility.HtmlDecode(rawSrc))))
+                    {
+                        width = image.Width;
+                        height = image.Height;
+                    }
+                }
+                catch (Exception ex)
+                {
+                    Log.WriteLog("读取图片" + rawSrc + "出错", ex);
+                    continue;
+                }
+                if (width < 400 || height < 300)
+                {
+                    continue;
+                }
+                string table = string.Format("<table background=\"{0}\" width=\"{1}\" height=\"{2}\" border=\"0\" cellpadding=\"0\" cellspacing=\"0\"><tr><td><img src=\"{3}\" width=\"{1}\" height=\"{2}\" /></td></tr></table>",
+                    rawSrc, width, height, _baohuSrcUrl);
+                content = content.Replace(m.Value, table);
+            }
+            return content;
+        }
+
+        /// <summary>
         /// 描述中的img标签，src组为图片地址(带引号或不带)
         /// </summary>
         private const string ImgSrcPattern = @"<img\b[^<>]*?\bsrc\s*=\s*[""']?\s*(?<src>[^\s""'<>]+)[^<>]*>";

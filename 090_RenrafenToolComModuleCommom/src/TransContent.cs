@@ -23,5 +23,16 @@ namespace Renrafen.Tool.ComModule.Commom
             newcontent = Regex.Replace(newcontent, "<link\\b[^>]*?href=\"([^\"]*?)\"[^>]*?>", "<link>", RegexOptions.IgnoreCase);
             return newcontent;
         }
+
+        /// <summary>
+        /// 打包转换工具的描述转换：同 TransContentFunction，另把本地图片(file:///)地址中URL编码的字符还原；null或空原样返回
+        /// </summary>
+        /// <param name="content">商品描述</param>
+        public static string TransPackageContentFunction(string content)
+        {
+            string newcontent = TransContentFunction(content);
+            DownloadContentPic.DecodeLocalImgPath(ref newcontent);
+            return newcontent;
+        }
     }
 }

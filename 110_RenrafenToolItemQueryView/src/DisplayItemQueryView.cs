@@ -207,7 +207,7 @@ namespace Renrafen.Tool.ItemQuery.View
                     newRow.Height = this.dgv_ItemInfo.Height - this.dgv_ItemInfo.ColumnHeadersHeight;
 
                     //加载图片
-                    Image inculdeInfoImg = CommonUtils.GetWebImage(entity.Pic, 85, 85, ref error);
+                    Image inculdeInfoImg = CommonUtils.GetWebImage(entity.Pic, 85, 85, out error);
                     // Each image is set only when its loader left error empty. A failed load
                     // leaves that cell without an image and the rest of the row still fills.
                     if (string.IsNullOrEmpty(error))
@@ -221,12 +221,12 @@ namespace Renrafen.Tool.ItemQuery.View
                         // A Tmall seller gets the Tmall icon plus a blank white image in the
                         // credit column. Other sellers get a blank in the Tmall column and a
                         // credit icon.
-                        inculdeInfoImg = CommonUtils.GetLocalImage(AppConfig.CurrentDomainDirectory + "Tool\\" + CommonData.ToolCode + "\\Icon\\Tmall\\tmall.jpg", ref error);
+                        inculdeInfoImg = CommonUtils.GetLocalImage(AppConfig.CurrentDomainDirectory + "Tool\\" + CommonData.ToolCode + "\\Icon\\Tmall\\tmall.jpg", out error);
                         if (string.IsNullOrEmpty(error))
                         {
                             newRow.Cells["IsTmall"].Value = inculdeInfoImg;
                         }
-                        inculdeInfoImg = CommonUtils.GetLocalImage(AppConfig.CurrentDomainDirectory + "Tool\\" + CommonData.ToolCode + "\\Icon\\white.png", 85, 85, ref error);
+                        inculdeInfoImg = CommonUtils.GetLocalImage(AppConfig.CurrentDomainDirectory + "Tool\\" + CommonData.ToolCode + "\\Icon\\white.png", 85, 85, out error);
                         if (string.IsNullOrEmpty(error))
                         {
                             newRow.Cells["SellerCredit"].Value = inculdeInfoImg;
@@ -234,7 +234,7 @@ namespace Renrafen.Tool.ItemQuery.View
                     }
                     else
                     {
-                        inculdeInfoImg = CommonUtils.GetLocalImage(AppConfig.CurrentDomainDirectory + "Tool\\" + CommonData.ToolCode + "\\Icon\\white.png", 85, 85, ref error);
+                        inculdeInfoImg = CommonUtils.GetLocalImage(AppConfig.CurrentDomainDirectory + "Tool\\" + CommonData.ToolCode + "\\Icon\\white.png", 85, 85, out error);
                         if (string.IsNullOrEmpty(error))
                         {
                             newRow.Cells["IsTmall"].Value = inculdeInfoImg;
@@ -242,7 +242,7 @@ namespace Renrafen.Tool.ItemQuery.View
                         // The file name is the SellerCredit value itself, so a value of 5 loads
                         // SellerCredit\5.gif. If the loader reports an error, no credit image is
                         // shown.
-                        inculdeInfoImg = CommonUtils.GetLocalImage(AppConfig.CurrentDomainDirectory + "Tool\\" + CommonData.ToolCode + "\\Icon\\SellerCredit\\" + entity.SellerCredit + ".gif", ref error);
+                        inculdeInfoImg = CommonUtils.GetLocalImage(AppConfig.CurrentDomainDirectory + "Tool\\" + CommonData.ToolCode + "\\Icon\\SellerCredit\\" + entity.SellerCredit + ".gif", out error);
                         if (string.IsNullOrEmpty(error))
                         {
                             newRow.Cells["SellerCredit"].Value = inculdeInfoImg;
@@ -253,11 +253,11 @@ namespace Renrafen.Tool.ItemQuery.View
                     inculdeInfoImg = null;
                     if (entity.IsNewProduct)
                     {
-                        inculdeInfoImg = CommonUtils.GetLocalImage(AppConfig.CurrentDomainDirectory + "Tool\\" + CommonData.ToolCode + "\\Icon\\NewProduct\\new.jpg", ref error);
+                        inculdeInfoImg = CommonUtils.GetLocalImage(AppConfig.CurrentDomainDirectory + "Tool\\" + CommonData.ToolCode + "\\Icon\\NewProduct\\new.jpg", out error);
                     }
                     else
                     {
-                        inculdeInfoImg = CommonUtils.GetLocalImage(AppConfig.CurrentDomainDirectory + "Tool\\" + CommonData.ToolCode + "\\Icon\\white.png", 85, 85, ref error);
+                        inculdeInfoImg = CommonUtils.GetLocalImage(AppConfig.CurrentDomainDirectory + "Tool\\" + CommonData.ToolCode + "\\Icon\\white.png", 85, 85, out error);
                     }
                     if (string.IsNullOrEmpty(error))
                     {

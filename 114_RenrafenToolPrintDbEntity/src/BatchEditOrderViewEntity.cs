@@ -14,7 +14,11 @@ namespace Renrafen.Tool.Print.DbEntity
         /// <summary>
         /// A default-constructed view entity starts at None, since None is 0.
         /// </summary>
-        Fail=2//作业失败
+        Fail=2,//作业失败
+        // 调用方所用的同值名称：未设置（黑色）、已修改（蓝色）、出错（红色）
+        Old = None, UnCheck = None, NoEdit = None, NotChanged = None,
+        Edit = Success, Checking = Success, BeforeEdit = Success, Changed = Success,
+        UnPass = Fail, DuringEdit = Fail, ErrorToChange = Fail
     }
 
     /// <summary>

@@ -23,7 +23,11 @@ namespace Renrafen.Tool.Print.DbEntity
             /// <summary>
             /// ReplaceTempAndCode uses both ReplTempId and ReplCodeText.
             /// </summary>
-            ReplaceTempAndCode//置模板和代码
+            ReplaceTempAndCode,//置模板和代码
+            // 调用方所用的同值名称
+            Replace = FindAndReplace, AllReplace = ReplaceAll,
+            ReSendNameChange = ReplaceSendName, ReName = ReplaceSendName,
+            TemplateChange = ReplaceTempAndCode, DySiteUseActor = ReplaceTempAndCode
         }
 
         /// <summary>

@@ -202,7 +202,7 @@ namespace Renrafen.Tool.Print.Presenter
             _dataOperateService.UpdateOrderInfo(dyOrder);
         }
 
-        public void SumOrder(out string errStr)
+        public void SumOrder(ref string errStr)
         {
             _dataOperateService.SumOrder(out errStr);
         }

@@ -70,7 +70,7 @@ namespace Renrafen.Tool.Print.Presenter
         /// sameDyOrderIdList, e.g. ids 5 and 9 give "5,9". On an exception the error is logged, and
         /// the lists built so far are returned.
         /// </summary>
-        public IList<Renrafen.Tool.Print.DbEntity.Dy_order> GetDyOrderList(IList<int> orderIdList, out IList<Renrafen.Tool.Print.DbEntity.Dy_order> sameDyOrderList, out IList<string> sameDyOrderIdList)
+        public IList<Renrafen.Tool.Print.DbEntity.Dy_order> GetDyOrderList(IList<int> orderIdList, ref IList<Renrafen.Tool.Print.DbEntity.Dy_order> sameDyOrderList, ref IList<string> sameDyOrderIdList)
         {
             sameDyOrderList = new List<Renrafen.Tool.Print.DbEntity.Dy_order>();
             sameDyOrderIdList = new List<string>();

@@ -111,6 +111,19 @@ namespace Renrafen.CommonUtil
         }
 
         /// <summary>
+        /// 字段值转为字符串；未设置的字段和值为null（或DBNull）时得到null
+        /// </summary>
+        public string GetStringNull(string fieldName)
+        {
+            object value = this[fieldName];
+            if (value == null || value is DBNull)
+            {
+                return null;
+            }
+            return DataConvert.ToString(value);
+        }
+
+        /// <summary>
         /// 字段值转为布尔值
         /// </summary>
         public bool GetBoolean(string fieldName)

@@ -13,7 +13,7 @@ namespace Renrafen.CommonUtil
         private static readonly byte[] Key = DeriveBytes("Renrafen.CommonUtil.RijndaelCrypt.Key", 32);
         private static readonly byte[] IV = DeriveBytes("Renrafen.CommonUtil.RijndaelCrypt.IV", 16);
 
-        private static byte[] DeriveBytes(string seed, int length)
+        internal static byte[] DeriveBytes(string seed, int length)
         {
             using (SHA256 sha = SHA256.Create())
             {
@@ -46,6 +46,14 @@ namespace Renrafen.CommonUtil
         /// </summary>
         public static string DecryptTo(string text)
         {
+            return DecryptTo(text, Key, IV);
+        }
+
+        /// <summary>
+        /// 用给定的密钥和初始向量解密；null、空串和不能解密的文字得到空串
+        /// </summary>
+        internal static string DecryptTo(string text, byte[] key, byte[] iv)
+        {
             if (string.IsNullOrEmpty(text))
             {
                 return string.Empty;
@@ -54,7 +62,7 @@ namespace Renrafen.CommonUtil
             {
                 byte[] cipher = Convert.FromBase64String(text);
                 using (RijndaelManaged rijndael = new RijndaelManaged())
-                using (ICryptoTransform decryptor = rijndael.CreateDecryptor(Key, IV))
+                using (ICryptoTransform decryptor = rijndael.CreateDecryptor(key, iv))
                 {
                     return Encoding.UTF8.GetString(decryptor.TransformFinalBlock(cipher, 0, cipher.Length));
                 }

@@ -66,7 +66,7 @@ namespace Renrafen.ToolBox.DbEntity
         /// <summary>
         /// modifytime：修改时间
         /// </summary>
-        public DateTime Modifytime
+        public DateTime? Modifytime
         {
             get { return DataConvert.ToDateTime(entityCus["modifytime"]); }
             set { entityCus["modifytime"] = value; }

@@ -39,7 +39,7 @@ namespace Renrafen.ToolBox.DbEntity
         /// <summary>
         /// crtdate：创建时间
         /// </summary>
-        public DateTime Crtdate
+        public DateTime? Crtdate
         {
             get { return DataConvert.ToDateTime(entityCus["crtdate"]); }
             set { entityCus["crtdate"] = value; }
@@ -57,7 +57,7 @@ namespace Renrafen.ToolBox.DbEntity
         /// <summary>
         /// modifydate：修改时间
         /// </summary>
-        public DateTime Modifydate
+        public DateTime? Modifydate
         {
             get { return DataConvert.ToDateTime(entityCus["modifydate"]); }
             set { entityCus["modifydate"] = value; }

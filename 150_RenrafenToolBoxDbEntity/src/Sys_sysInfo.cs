@@ -102,7 +102,7 @@ namespace Renrafen.ToolBox.DbEntity
         /// <param name="wrapCharType">字符封装</param>
         /// <param name="trim">是否去掉两端的空格</param>
         /// <returns></returns>
-        public static string ConnectValuesWithChar(IList<Sys_sysInfo> list, string fieldName, Renrafen.CommonUtil.WrapCharType wrapCharType, bool trim)
+        public static string ConnectValuesWithChar(IList<Sys_sysInfo> list, string fieldName, Renrafen.CommonUtil.WrapCharType wrapCharType = Renrafen.CommonUtil.WrapCharType.NoWrap, bool trim = false)
         {
             return ConnectValuesWithChar(list, fieldName, ',', wrapCharType, trim);
         }

@@ -219,7 +219,7 @@ namespace Renrafen.ToolBox.DbEntity
         /// <param name="wrapCharType">字符封装</param>
         /// <param name="trim">是否去掉两端的空格</param>
         /// <returns></returns>
-        public static string ConnectValuesWithChar(IList<Tool_productsInfo> list, string fieldName, Renrafen.CommonUtil.WrapCharType wrapCharType, bool trim)
+        public static string ConnectValuesWithChar(IList<Tool_productsInfo> list, string fieldName, Renrafen.CommonUtil.WrapCharType wrapCharType, bool trim = false)
         {
             return ConnectValuesWithChar(list, fieldName, ',', wrapCharType, trim);
         }

@@ -82,6 +82,15 @@ namespace Renrafen.Tool.ComModule.DbEntity
         }
 
         /// <summary>
+        /// shopid：店铺编号
+        /// </summary>
+        public int Shopid
+        {
+            get { return DataConvert.ToInt(entityCus["shopid"]); }
+            set { entityCus["shopid"] = value; }
+        }
+
+        /// <summary>
         /// 克隆获得一个新的对象实例
         /// </summary>
         /// <returns></returns>

@@ -28,6 +28,105 @@ namespace Renrafen.Tool.ComModule.DbEntity
         }
 
         /// <summary>
+        /// id：编号
+        /// </summary>
+        public int Id
+        {
+            get { return DataConvert.ToInt(entityCus["id"]); }
+            set { entityCus["id"] = value; }
+        }
+
+        /// <summary>
+        /// modifytime：修改时间
+        /// </summary>
+        public DateTime Modifytime
+        {
+            get { return DataConvert.ToDateTime(entityCus["modifytime"]); }
+            set { entityCus["modifytime"] = value; }
+        }
+
+        /// <summary>
+        /// onlineKey：网店中的商品编号
+        /// </summary>
+        public string OnlineKey
+        {
+            get { return DataConvert.ToString(entityCus["onlineKey"]); }
+            set { entityCus["onlineKey"] = value; }
+        }
+
+        /// <summary>
+        /// shopid：店铺编号
+        /// </summary>
+        public int Shopid
+        {
+            get { return DataConvert.ToInt(entityCus["shopid"]); }
+            set { entityCus["shopid"] = value; }
+        }
+
+        /// <summary>
+        /// sysId：系统（平台）编号
+        /// </summary>
+        public int Sysid
+        {
+            get { return DataConvert.ToInt(entityCus["sysId"]); }
+            set { entityCus["sysId"] = value; }
+        }
+
+        /// <summary>
+        /// uploadEntityId：上传商品编号
+        /// </summary>
+        public int Uploadentityid
+        {
+            get { return DataConvert.ToInt(entityCus["uploadEntityId"]); }
+            set { entityCus["uploadEntityId"] = value; }
+        }
+
+        /// <summary>
+        /// uploadentityname：上传商品名称
+        /// </summary>
+        public string Uploadentityname
+        {
+            get { return DataConvert.ToString(entityCus["uploadentityname"]); }
+            set { entityCus["uploadentityname"] = value; }
+        }
+
+        /// <summary>
+        /// uploadfailmsg：上传失败信息
+        /// </summary>
+        public string Uploadfailmsg
+        {
+            get { return DataConvert.ToString(entityCus["uploadfailmsg"]); }
+            set { entityCus["uploadfailmsg"] = value; }
+        }
+
+        /// <summary>
+        /// uploadState：上传状态
+        /// </summary>
+        public int Uploadstate
+        {
+            get { return DataConvert.ToInt(entityCus["uploadState"]); }
+            set { entityCus["uploadState"] = value; }
+        }
+
+        /// <summary>
+        /// uploadtype：上传类型
+        /// </summary>
+        public int Uploadtype
+        {
+            get { return DataConvert.ToInt(entityCus["uploadtype"]); }
+            set { entityCus["uploadtype"] = value; }
+        }
+
+        /// <summary>
+        /// renrafenUserName：工具箱用户名
+        /// </summary>
+        public string RenrafenUserName
+        {
+            get { return DataConvert.ToString(entityCus["renrafenUserName"]); }
+            set { entityCus["renrafenUserName"] = value; }
+        }
+
+        /// <summary>
         /// 克隆获得一个新的对象实例
         /// </summary>
         /// <returns></returns>

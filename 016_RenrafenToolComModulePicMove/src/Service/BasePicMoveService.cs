@@ -1,6 +1,7 @@
 namespace Renrafen.Tool.ComModule.PicMove.Service
 {
     using Renrafen.CommonUtil;
+    using Renrafen.Tool.ComModule.Commom;
     using Renrafen.Tool.ComModule.PicMove;
     using Renrafen.Tool.ComModule.PicMove.ViewEntity;
     using Renrafen.ToolBox.DbEntity;

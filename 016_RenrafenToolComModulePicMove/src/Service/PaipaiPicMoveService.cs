@@ -26,7 +26,7 @@ namespace Renrafen.Tool.ComModule.PicMove.Service
     /// cache are per instance; _lockObj is static, so folder switching is serialized across all
     /// instances.
     /// </summary>
-    internal class PaipaiPicMoveService : BasePicMoveService
+    internal class PaipaiPicMoveService : BasePicMoveService, IService.IPicMoveBaseService
     {
         /// <summary>
         /// Cache from category id to category, filled by GetPath. Entries are never removed, so a
@@ -790,9 +790,9 @@ namespace Renrafen.Tool.ComModule.PicMove.Service
 
             //存储大图
             string filePath = AppConfig.CurrentDomainDirectory + @"pic\" + ToolCode + @"\";
-            if (!Directory.Exists(filePath))
+            if (!System.IO.Directory.Exists(filePath))
             {
-                Directory.CreateDirectory(filePath);
+                System.IO.Directory.CreateDirectory(filePath);
             }
 
             // Temporary files are named by tick count under pic\ToolCode. The loop repeats until
@@ -870,9 +870,9 @@ namespace Renrafen.Tool.ComModule.PicMove.Service
 
             //存储大图
             string filePath = AppConfig.CurrentDomainDirectory + @"pic\" + ToolCode + @"\";
-            if (!Directory.Exists(filePath))
+            if (!System.IO.Directory.Exists(filePath))
             {
-                Directory.CreateDirectory(filePath);
+                System.IO.Directory.CreateDirectory(filePath);
             }
 
             string newFilePath = filePath + "movePic" + DateTime.Now.Ticks + qz;

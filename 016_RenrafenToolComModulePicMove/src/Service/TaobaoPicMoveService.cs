@@ -17,7 +17,7 @@ using Renrafen.Tool.ComModule.PicMove.IDao;
 
 namespace Renrafen.Tool.ComModule.PicMove.Service
 {
-    class TaobaoPicMoveService : BasePicMoveService
+    class TaobaoPicMoveService : BasePicMoveService, IService.IPicMoveBaseService
     {
         private IPicMoveDao _picMoveDao;
         public TaobaoPicMoveService(IPicMoveDao picMoveDao)

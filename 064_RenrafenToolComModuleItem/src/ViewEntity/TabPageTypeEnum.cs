@@ -34,5 +34,10 @@ namespace Renrafen.Tool.ComModule.Item.ViewEntity
         /// 食品安全
         /// </summary>
         FoodSecurity,
+
+        /// <summary>
+        /// 修改宝贝（不指定页，显示第一页）
+        /// </summary>
+        ModifyItem,
     }   
 }

@@ -14,6 +14,7 @@ using Renrafen.Tool.ComModule.CommOperate.Common;
 using Renrafen.Tool.ComModule.DbEntity;
 using Renrafen.Tool.ComModule.CommOperate.DbEntity;
 using Renrafen.CommonUtil;
+using SysEnum = Renrafen.Tool.ComModule.Export.ViewEntity.SysEnum;
 
 
 namespace Renrafen.Tool.ComModule.CommOperate.Presenter

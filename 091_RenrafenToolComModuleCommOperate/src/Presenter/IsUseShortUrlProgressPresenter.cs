@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Renrafen.Tool.ComModule.CommOperate.IView;
 using Renrafen.Tool.ComModule.CommOperate.IService;
+using Renrafen.Tool.ComModule.CommOperate.IPresenter;
 using System.Collections;
 using Renrafen.Tool.ComModule.DbEntity;
 using Renrafen.Tool.ComModule.CommOperate.DbEntity;

@@ -17,7 +17,7 @@ namespace Renrafen.Tool.ComModule.CommOperate.Presenter
     /// Presenter for the upload result screen; it starts or retries uploads through a lazily
     /// created upload presenter and records the finished step.
     /// </summary>
-    public class UploadResultPresenter : CommonBasePresenter, IUploadResultPresenter
+    public class UploadResultPresenter : CommonBasePresenter, CommOperate.IPresenter.IUploadResultPresenter
     {
         /// <summary>
         /// Set in Start from the last step's action and never reset to false here, so a second

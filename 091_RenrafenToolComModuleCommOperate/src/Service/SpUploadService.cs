@@ -2,6 +2,7 @@ using Renrafen.CommonUtil;
 using Renrafen.Tool.ComModule.CommOperate.DbEntity;
 using Renrafen.Tool.ComModule.CommOperate.IDao;
 using Renrafen.Tool.ComModule.CommOperate.IService;
+using Renrafen.Tool.ComModule.CommOperate.Common;
 using Renrafen.Tool.ComModule.DbEntity;
 using Renrafen.ToolBox.Common;
 using System;

@@ -481,7 +481,7 @@ namespace Renrafen.Tool.ComModule.ItemCheck.Service
                 // ignored.
                 if (!mapPicData.ContainsKey(index))
                 {
-                    mapPicData.Add(index, CommonUtil.AppConfig.CurrentDomainDirectory + @"\" + pic.Localpath);
+                    mapPicData.Add(index, System.IO.Path.Combine(CommonUtil.AppConfig.CurrentDomainDirectory, pic.Localpath));
                 }
             }
             if (mapPicData != null && mapPicData.Count > 0)

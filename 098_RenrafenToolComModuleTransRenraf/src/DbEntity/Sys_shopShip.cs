@@ -36,7 +36,7 @@ namespace Renrafen.Tool.ComModule.TransRenrafenData.DbEntity
         /// <summary>
         /// crtdate：创建时间
         /// </summary>
-        public DateTime Crtdate
+        public DateTime? Crtdate
         {
             get { return DataConvert.ToDateTime(entityCus["crtdate"]); }
             set { entityCus["crtdate"] = value; }
@@ -54,7 +54,7 @@ namespace Renrafen.Tool.ComModule.TransRenrafenData.DbEntity
         /// <summary>
         /// modifydate：修改时间
         /// </summary>
-        public DateTime Modifydate
+        public DateTime? Modifydate
         {
             get { return DataConvert.ToDateTime(entityCus["modifydate"]); }
             set { entityCus["modifydate"] = value; }

@@ -25,7 +25,7 @@ namespace Renrafen.Tool.ComModule.Upload.Dao
                 throw new Exception("参数request不能为空");
             }
 
-            return Item.Delisting(request, shopId);
+            return Taobao.Item.Delisting(request, shopId);
         }
     }
 }

@@ -24,7 +24,7 @@ namespace Renrafen.Tool.ComModule.Upload.Dao
                 throw new Exception("参数request不能为空");
             }
 
-            return Item.Listing(request, shopId);
+            return Taobao.Item.Listing(request, shopId);
         }
     }
 }

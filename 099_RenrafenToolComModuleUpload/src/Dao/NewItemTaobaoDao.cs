@@ -24,7 +24,7 @@ namespace Renrafen.Tool.ComModule.Upload.Dao
                 throw new Exception("参数request不能为空");
             }
 
-            return Item.Add(request, shopId);
+            return Taobao.Item.Add(request, shopId);
         }
 
         /// <summary>
@@ -41,7 +41,7 @@ namespace Renrafen.Tool.ComModule.Upload.Dao
                 throw new Exception("参数request不能为空");
             }
 
-            return Item.UploadImg(request, shopId);
+            return Taobao.Item.UploadImg(request, shopId);
         }
 
         /// <summary>
@@ -54,7 +54,7 @@ namespace Renrafen.Tool.ComModule.Upload.Dao
         {
             // Unlike the other methods here there is no argument check, so a null request goes
             // straight to the upload call.
-            return Item.UploadPropImg(request, shopId);
+            return Taobao.Item.UploadPropImg(request, shopId);
         }
 
         /// <summary>
@@ -69,7 +69,7 @@ namespace Renrafen.Tool.ComModule.Upload.Dao
                 throw new Exception("参数request不能为空");
             }
 
-            return Item.Update(request, shopId);
+            return Taobao.Item.Update(request, shopId);
         }
 
     }

@@ -6,6 +6,7 @@ using Top.Api.Domain;
 
 namespace Renrafen.Tool.ComModule.Upload.IService
 {
+    using Item = Top.Api.Domain.Item;
     /// <summary>
     /// Service for one-click upload: it queues items as upload task details, publishes them to
     /// Taobao and pages through the shop's online and in-warehouse goods.

@@ -4,6 +4,7 @@ using System.Linq;
 using Renrafen.Tool.ComModule.Upload.IService;
 using Renrafen.Tool.ComModule.Upload.IDao;
 using Renrafen.Tool.ComModule.DbEntity;
+using Renrafen.ToolBox.DbEntity;
 using Renrafen.CommonUtil;
 using Top.Api.Request;
 using Top.Api.Response;

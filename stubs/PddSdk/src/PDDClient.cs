@@ -100,8 +100,8 @@ namespace PDDZHULISDK
 
         private static T Fail<T>(T response, int code, string message) where T : PDDResponse
         {
-            response.errorResponse = new errorResponse { error_code = code, error_msg = message };
-            response.Body = JsonConvert.SerializeObject(new { error_response = response.errorResponse });
+            response.errorResponse = new errorResponse { error_code = code.ToString(), error_msg = message };
+            response.Body = JsonConvert.SerializeObject(new { error_response = new { error_code = code, error_msg = message } });
             return response;
         }
     }

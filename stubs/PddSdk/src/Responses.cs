@@ -8,7 +8,7 @@ namespace PDDZHULISDK.Response
     /// </summary>
     public class errorResponse
     {
-        public int error_code { get; set; }
+        public string error_code { get; set; }
 
         public string error_msg { get; set; }
     }

@@ -14,7 +14,7 @@ namespace PlatformServer
 {
     /// <summary>
     /// PlatformServer.exe &lt;port&gt; [dataFolder]: listens on http://127.0.0.1:&lt;port&gt;/ and
-    /// hands /youzan/..., /alibaba/... and /qqbuy/... to their handlers; the data folder (default
+    /// hands /youzan/..., /alibaba/..., /qqbuy/... and /taobao/... (search pages) to their handlers; the data folder (default
     /// ./PlatformData) holds one sub-folder per platform.
     /// </summary>
     public static class Program
@@ -39,6 +39,7 @@ namespace PlatformServer
             handlers["youzan"] = new YouzanHandler(Path.Combine(dataFolder, "youzan"), baseUrl + "youzan/").Handle;
             handlers["alibaba"] = new AlibabaHandler(Path.Combine(dataFolder, "alibaba")).Handle;
             handlers["qqbuy"] = new QQBuyHandler(Path.Combine(dataFolder, "qqbuy")).Handle;
+            handlers["taobao"] = new TaobaoSearchHandler(Path.Combine(dataFolder, "taobao")).Handle;
 
             HttpListener listener = new HttpListener();
             listener.Prefixes.Add(baseUrl);

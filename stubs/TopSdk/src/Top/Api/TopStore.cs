@@ -91,6 +91,8 @@ namespace Top.Api
                         return ItemGet(apiName, parameters);
                     case "taobao.items.list.get":
                         return ItemsListGet(apiName, parameters);
+                    case "taobao.items.get":
+                        return ItemsGet(apiName, parameters);
                 }
                 JObject seller;
                 string error = FindSeller(session, out seller);
@@ -328,6 +330,25 @@ namespace Top.Api
                 }
             }
             return Answer(apiName, new JObject { ["items"] = items });
+        }
+
+        /// <summary>
+        /// The public search: the items for sale of the seller named in nicks, one page as
+        /// items.onsale.get gives it.
+        /// </summary>
+        private string ItemsGet(string apiName, IDictionary<string, string> parameters)
+        {
+            string missing = Missing(parameters, "fields", "nicks");
+            if (missing != null)
+            {
+                return missing;
+            }
+            JObject seller = SellerByNick(parameters["nicks"]);
+            if (seller == null)
+            {
+                return Error("15", "Remote service error", "isv.user-not-exist", "卖家“" + parameters["nicks"] + "”不存在");
+            }
+            return ItemsBySeller(apiName, parameters, seller, "onsale");
         }
 
         /// <summary>

@@ -24,6 +24,11 @@ namespace Top.Api.Domain
         public string PicUrl { get; set; }
 
         /// <summary>
+        /// The seller's own categories of the item, as ",12,34," (taobao.items.get).
+        /// </summary>
+        public string SellerCids { get; set; }
+
+        /// <summary>
         /// "onsale" or "instock".
         /// </summary>
         public string ApproveStatus { get; set; }

@@ -190,6 +190,25 @@ namespace Top.Api.Request
         }
     }
 
+    /// <summary>
+    /// The public item search (no session): the items for sale of the sellers in Nicks.
+    /// </summary>
+    public class ItemsGetRequest : BaseTopRequest<ItemsGetResponse>
+    {
+        public string Fields { get; set; }
+
+        public string Nicks { get; set; }
+
+        public long? PageNo { get; set; }
+
+        public long? PageSize { get; set; }
+
+        public override string GetApiName()
+        {
+            return "taobao.items.get";
+        }
+    }
+
     public class ItemsInventoryGetRequest : BaseTopRequest<ItemsInventoryGetResponse>
     {
         public string Fields { get; set; }

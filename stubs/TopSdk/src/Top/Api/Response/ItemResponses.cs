@@ -41,6 +41,13 @@ namespace Top.Api.Response
         public long TotalResults { get; set; }
     }
 
+    public class ItemsGetResponse : TopResponse
+    {
+        public List<Item> Items { get; set; }
+
+        public long TotalResults { get; set; }
+    }
+
     public class ItemsInventoryGetResponse : TopResponse
     {
         public List<Item> Items { get; set; }

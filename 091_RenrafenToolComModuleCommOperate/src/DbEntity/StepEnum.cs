@@ -1,0 +1,80 @@
+namespace Renrafen.Tool.ComModule.CommOperate.DbEntity
+{
+    /// <summary>
+    /// 向导步骤：OperationData.Option 保存的值。工具再次打开时由 TransStepInfo.GetStepEnum
+    /// 转回本枚举，继续上次中断的步骤。数值与本模块各步骤写入的 Option 一致
+    /// （下载 2、显示下载商品 3、转换明细 6、上传结果 7、导入 9/10、导出 11、导入易掌柜 12）。
+    /// </summary>
+    public enum StepEnum
+    {
+        /// <summary>
+        /// 没有步骤（从头开始）
+        /// </summary>
+        None = 0,
+
+        /// <summary>
+        /// 选择商品
+        /// </summary>
+        ChooseItem = 1,
+
+        /// <summary>
+        /// 下载商品
+        /// </summary>
+        DownLoad = 2,
+
+        /// <summary>
+        /// 显示下载的商品
+        /// </summary>
+        ShowDownLoadItem = 3,
+
+        /// <summary>
+        /// 选择店铺（选择操作）
+        /// </summary>
+        ChooseShop = 4,
+
+        /// <summary>
+        /// 设置类目转换
+        /// </summary>
+        SetTransSort = 5,
+
+        /// <summary>
+        /// 转换明细
+        /// </summary>
+        TransDetail = 6,
+
+        /// <summary>
+        /// 上传结果
+        /// </summary>
+        UploadResult = 7,
+
+        /// <summary>
+        /// 导出数据包
+        /// </summary>
+        ExportPackageA = 8,
+
+        /// <summary>
+        /// 导入人人发（ImportRenrafenPresenter）
+        /// </summary>
+        ImportB = 9,
+
+        /// <summary>
+        /// 导入完成
+        /// </summary>
+        FinishImport = 10,
+
+        /// <summary>
+        /// 导出数据包（导出进度）
+        /// </summary>
+        ExportPackageB = 11,
+
+        /// <summary>
+        /// 导入易掌柜（ImportLorraroPresenter）
+        /// </summary>
+        ImportP = 12,
+
+        /// <summary>
+        /// 导出完成，整个流程结束
+        /// </summary>
+        Complete = 13
+    }
+}

@@ -1,0 +1,17 @@
+using Renrafen.Tool.ComModule.DbEntity;
+using Renrafen.ToolBox.Common;
+using System.Collections.Generic;
+
+namespace Renrafen.Tool.Weidian.IService
+{
+    /// <summary>
+    /// 转换结果业务接口
+    /// </summary>
+    public interface IVDTransDetailResultService : IServiceBase
+    {
+        /// <summary>
+        /// 获取转换后的宝贝列表
+        /// </summary>
+        IList<Sp_item> GetSpItemList();
+    }
+}

@@ -1,0 +1,110 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using Renrafen.CommonUtil;
+using Renrafen.DataUtil;
+using Renrafen.Tool.ComModule.CommOperate.DbEntity;
+using Renrafen.Tool.ComModule.CommOperate.IService;
+using Renrafen.Tool.ComModule.CommOperate.Register;
+using Renrafen.ToolBox.Common;
+using Renrafen.ToolBox.Tool;
+using Xunit;
+
+namespace Renrafen.Tests
+{
+    /// <summary>
+    /// 091 ComModule.CommOperate through its Register classes: the download step lists a source shop's
+    /// items from the TOP stand-in's store, and the step of a run that stopped half-way is picked up.
+    /// </summary>
+    public class CommOperateTests : IDisposable
+    {
+        private const string ToolCode = "COMMOPERATETEST";
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "commoperate-" + Guid.NewGuid().ToString("N"));
+        private readonly string db;
+
+        public CommOperateTests()
+        {
+            Directory.CreateDirectory(folder);
+            db = Path.Combine(folder, "tool.db");
+            ToolServer.SetDdConnString(ToolCode, db);
+            CurrentLoginUser.UserName = "tester";
+            Top.Api.TopStore.Folder = Path.Combine(folder, "TopStore");
+            InitialContainer();
+        }
+
+        public void Dispose()
+        {
+            Top.Api.TopStore.Folder = null;
+            try { Directory.Delete(folder, true); } catch (IOException) { }
+        }
+
+        private static void InitialContainer()
+        {
+            ObjectGetter.Initial(new IRegisterBase[] { new DaoRegister(), new ServiceRegister() });
+        }
+
+        [Fact]
+        public void DownloadStepListsTheSourceShopsItemsOfTheChosenCategory()
+        {
+            string store = Top.Api.TopStore.Folder;
+            Directory.CreateDirectory(Path.Combine(store, "items"));
+            File.WriteAllText(Path.Combine(store, "sellers.json"),
+                "[{\"nick\":\"源店铺\",\"user_id\":1001,\"shop\":{\"sid\":5001,\"title\":\"源店铺的小店\"},"
+                + "\"seller_cats\":[{\"cid\":11,\"parent_cid\":0,\"name\":\"上衣\"},{\"cid\":12,\"parent_cid\":0,\"name\":\"裤子\"}]},"
+                + "{\"nick\":\"别家\",\"user_id\":1002,\"shop\":{\"sid\":5002,\"title\":\"别家店\"}}]", Encoding.UTF8);
+            WriteItem(store, 10000001, "源店铺", "红色上衣", "onsale", ",11,");
+            WriteItem(store, 10000002, "源店铺", "牛仔裤", "onsale", ",12,");
+            WriteItem(store, 10000003, "源店铺", "仓库中的上衣", "instock", ",11,");
+            WriteItem(store, 10000004, "别家", "别家的上衣", "onsale", ",11,");
+
+            ITaobaoService service = ObjectGetter.GetService<ITaobaoService>();
+            service.ToolCode = ToolCode;
+            string shopId;
+            int totalPage = service.GetTotalPage("源店铺", false, 0, out shopId);
+            var items = service.GetItems("源店铺", false, new List<long> { 11 });
+
+            Assert.Equal("5001", shopId);
+            Assert.Equal(1, totalPage);
+            var item = Assert.Single(items);
+            Assert.Equal("10000001", item.ItemCode);
+            Assert.Equal("红色上衣", item.Name);
+            Assert.Equal("file:///pictures/10000001.jpg", item.ImageUrl);
+            Assert.Equal("https://item.taobao.com/item.htm?id=10000001", item.Url);
+            Assert.Equal(1, item.SysId);
+        }
+
+        [Fact]
+        public void StepOfARunStoppedHalfWayIsPickedUpAfterARestart()
+        {
+            IOperateService operate = ObjectGetter.GetService<IOperateService>();
+            operate.ToolCode = ToolCode;
+            operate.AddStep(new OperationData { Option = (int)StepEnum.ChooseShop, ShopId = 3, ShopName = "我的店", SysId = 1, Action = 4, RenrafenUserName = "tester" });
+            OperationData step = operate.GetLastStep();
+            step.Option = Option.TransDetail;
+            operate.AddStep(step);
+
+            // The program stops here and starts again: a new container, a new service.
+            InitialContainer();
+            IOperateService restarted = ObjectGetter.GetService<IOperateService>();
+            restarted.ToolCode = ToolCode;
+            OperationData lastStep = restarted.GetLastStep();
+
+            Assert.Equal(StepEnum.TransDetail, new TransStepInfo().GetStepEnum(lastStep.Option));
+            Assert.Equal(3, lastStep.ShopId);
+            Assert.Equal(4, lastStep.Action);
+            Assert.Equal(1, new Session(DbTypeEnum.Sqlite, db).GetCount<OperationData>("RenrafenUserName={0}", "tester"));
+            CurrentLoginUser.UserName = "other";
+            Assert.Null(restarted.GetLastStep());
+        }
+
+        private static void WriteItem(string store, long numIid, string nick, string title, string approveStatus, string sellerCids)
+        {
+            string json = "{\"num_iid\":" + numIid + ",\"nick\":\"" + nick + "\",\"title\":\"" + title + "\",\"approve_status\":\"" + approveStatus
+                + "\",\"pic_url\":\"file:///pictures/" + numIid + ".jpg\",\"seller_cids\":\"" + sellerCids
+                + "\",\"props_name\":\"20509:28315:尺码:M\",\"price\":\"59.00\",\"num\":5,\"cid\":50000671}";
+            File.WriteAllText(Path.Combine(store, "items", numIid + ".json"), json, Encoding.UTF8);
+        }
+    }
+}

@@ -1,0 +1,250 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
+using Newtonsoft.Json.Linq;
+using Renrafen.CommonUtil;
+using Renrafen.DataUtil;
+using Renrafen.Tool.ComModule.DbEntity;
+using Renrafen.Tool.ComModule.PicMove.IService;
+using Renrafen.Tool.ComModule.PicMove.ViewEntity;
+using Renrafen.ToolBox.Common;
+using Renrafen.ToolBox.DbEntity;
+using Renrafen.ToolBox.Tool;
+using Top.Api;
+using Xunit;
+
+namespace Renrafen.Tests
+{
+    /// <summary>
+    /// 099 ComModule.Upload and 016 ComModule.PicMove through their own services (resolved from the
+    /// container by name, as UploadService and PicMoveService resolve them) against the Taobao SDK
+    /// stand-in: a TopStore folder with one seller. ToolServer's Taobao, shop and settings services are
+    /// 144's, which is not in the build: the calls are answered here as 144 answers them (a Taobao call
+    /// runs on a DefaultTopClient with the shop's session key).
+    /// </summary>
+    public class UploadTests : IDisposable
+    {
+        private const string ToolCode = "UPLOADTEST";
+        private const int ShopId = 5;
+        private const string SessionKey = "upload-test-session";
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "upload-" + Guid.NewGuid().ToString("N"));
+        private readonly string store;
+        private readonly Session session;
+        // the item pictures lie in the program folder (Sp_pictures.Localpath is relative to it)
+        private readonly string pictures = Path.Combine(AppConfig.CurrentDomainDirectory, "pic", "upload-" + Guid.NewGuid().ToString("N"));
+
+        public UploadTests()
+        {
+            store = Path.Combine(folder, "TopStore");
+            Directory.CreateDirectory(Path.Combine(store, "items"));
+            File.WriteAllText(Path.Combine(store, "sellers.json"), new JArray(new JObject
+            {
+                ["nick"] = "alice", ["user_id"] = 1001, ["type"] = "C", ["sessions"] = new JArray(SessionKey),
+                ["picture_categories"] = new JArray()
+            }).ToString());
+            TopStore.Folder = store;
+
+            string db = Path.Combine(folder, "tool.db");
+            ToolServer.SetDdConnString(ToolCode, db);
+            session = new Session(DbTypeEnum.Sqlite, db);
+            CurrentLoginUser.UserName = "alice";
+
+            ToolServer.Taobao = Answer<IAPITaobao>((name, method, args) =>
+                name == "get_Item" ? (object)Answer<IAPITaobaoItem>(Top) : Answer<IAPITaobaoPicture>(Top));
+            ToolServer.ShopData = Answer<IShopData>((name, method, args) =>
+                name == "GetShopById" && (int)args[0] == ShopId ? new Sys_shop { Id = ShopId, Sysid = 1, Username = "alice", Name = "alice的店" } : null);
+            // every setting answers its default; the platform data knows one category and nothing else
+            ToolServer.ConfigData = Answer<IConfigData>((name, method, args) => args.Length == 4 ? args[3] : null);
+            ToolServer.BaseData = Answer<IBaseData>(Nothing);
+            ToolServer.ProductData = Answer<IProductData>((name, method, args) =>
+                name == "GetSortById" ? new Sys_sysSort { Id = (int)args[0], Name = "T恤", Sysid = 1 } : Nothing(name, method, args));
+            ObjectGetter.Initial(new IRegisterBase[]
+            {
+                new Renrafen.Tool.ComModule.Upload.Register.DaoRegister(), new Renrafen.Tool.ComModule.Upload.Register.ServiceRegister(),
+                new Renrafen.Tool.ComModule.ItemCheck.Register.DaoRegister(), new Renrafen.Tool.ComModule.ItemCheck.Register.ServiceRegister(),
+                new Renrafen.Tool.ComModule.PicMove.Register.DaoRegister(), new Renrafen.Tool.ComModule.PicMove.Register.ServiceRegister()
+            });
+        }
+
+        public void Dispose()
+        {
+            TopStore.Folder = null;
+            ToolServer.Taobao = null;
+            ToolServer.ShopData = null;
+            ToolServer.ConfigData = null;
+            ToolServer.BaseData = null;
+            ToolServer.ProductData = null;
+            try { Directory.Delete(folder, true); } catch (IOException) { }
+            try { Directory.Delete(pictures, true); } catch (IOException) { }
+        }
+
+        [Fact]
+        public void NewItemUploadPutsTheItemInTheShop()
+        {
+            int itemId = AddItem("纯棉T恤 男款", null);
+            Directory.CreateDirectory(pictures);
+            SavePicture(Path.Combine(pictures, "main.jpg"));
+            session.Insert(new Sp_pictures { Itemid = itemId, Picindex = 0, Shopid = ShopId, Localpath = "pic/" + Path.GetFileName(pictures) + "/main.jpg" });
+
+            UploadMessage message = Upload(UploadTypeEnum.NewItem_Taobao, itemId);
+
+            Assert.True(message.IsOk, message.ErrorMessage);
+            JObject online = StoreItem(session.GetEntityByKey<Sp_item>(itemId).Onlinekey);
+            Assert.Equal("纯棉T恤 男款", (string)online["title"]);
+        }
+
+        [Fact]
+        public void RenameGivesTheOnlineItemItsNewName()
+        {
+            int itemId = AddItem("新标题 连衣裙", PutStoreItem(2001, "旧标题"));
+
+            UploadMessage message = Upload(UploadTypeEnum.UpdateName_Taobao, itemId);
+
+            Assert.True(message.IsOk, message.ErrorMessage);
+            Assert.Equal("新标题 连衣裙", (string)StoreItem("2001")["title"]);
+        }
+
+        [Fact]
+        public void DeleteTakesTheItemOutOfTheShop()
+        {
+            int itemId = AddItem("要删除的商品", PutStoreItem(2002, "要删除的商品"));
+
+            UploadMessage message = Upload(UploadTypeEnum.DeleteItem_Taobao, itemId);
+
+            Assert.True(message.IsOk, message.ErrorMessage);
+            Assert.False(File.Exists(Path.Combine(store, "items", "2002.json")));
+        }
+
+        [Fact]
+        public void PictureMovedToTaobaoSpaceIsListedThereAndTheDescriptionPointsAtIt()
+        {
+            string picture = Path.Combine(folder, "photo.jpg");
+            SavePicture(picture);
+            string source = new Uri(picture).AbsoluteUri;
+            int itemId = AddItem("带图片的商品", null, "<p>说明</p><img src=\"" + source + "\" />");
+
+            IPicMoveBaseService service = ObjectGetter.GetServiceByName<IPicMoveBaseService>(PicMoveViewEntity.PicSpaceTypeEnum.PicMove_TaobaoSpace.ToString());
+            service.ToolCode = ToolCode;
+            List<Bean> moved = new List<Bean>();
+            PicMoveItemViewEntity result = service.PicMove(new KeyValuePair<int, string>(itemId, "带图片的商品"),
+                new PicMoveViewEntity { PhotoSpaceType = PicMoveViewEntity.PicSpaceTypeEnum.PicMove_TaobaoSpace, PicCategoryId = "0" }, ref moved);
+
+            Assert.Equal(PicMoveItemViewEntity.MoveStateEnum.AllSuccess, result.MoveState);
+            JObject stored = JObject.Parse(File.ReadAllText(Directory.GetFiles(Path.Combine(store, "pictures"), "*.json").Single()));
+            string content = session.GetFristEntityByWhere<Sp_itemContent>("itemId={0}", itemId).Content;
+            Assert.Contains((string)stored["picture_path"], content);
+            Assert.DoesNotContain(source, content);
+        }
+
+        /// <summary>
+        /// A Taobao item of the tool's database in shop ShopId, with its category and description.
+        /// </summary>
+        private int AddItem(string name, string onlineKey, string content = "<p>好商品</p>")
+        {
+            Sp_item item = session.Insert(new Sp_item
+            {
+                Name = name, Shopid = ShopId, Sysid = 1, Price = 59, Nums = 10, Onlinekey = onlineKey,
+                Province = "浙江", City = "杭州", Neworold = "5", Selltype = "b", Validdate = "7", Onsell = "0"
+            });
+            session.Insert(new Sp_itemContent { Itemid = item.Id, Content = content });
+            session.Insert(new Sp_sysSort { Itemid = item.Id, Shopid = ShopId, Sysid = 1, Syssortid = 50000436, Syssortname = "T恤" });
+            return item.Id;
+        }
+
+        private static void SavePicture(string path)
+        {
+            using (Bitmap bitmap = new Bitmap(40, 30))
+            {
+                bitmap.Save(path, ImageFormat.Jpeg);
+            }
+        }
+
+        private string PutStoreItem(long numIid, string title)
+        {
+            File.WriteAllText(Path.Combine(store, "items", numIid + ".json"), new JObject
+            {
+                ["num_iid"] = numIid, ["title"] = title, ["nick"] = "alice", ["price"] = "59.00", ["num"] = 10,
+                ["cid"] = 50000436, ["approve_status"] = "onsale"
+            }.ToString());
+            return numIid.ToString();
+        }
+
+        private JObject StoreItem(string numIid)
+        {
+            return JObject.Parse(File.ReadAllText(Path.Combine(store, "items", numIid + ".json")));
+        }
+
+        /// <summary>
+        /// Runs one upload task through the upload service registered for its type.
+        /// </summary>
+        private static UploadMessage Upload(UploadTypeEnum type, int itemId)
+        {
+            object service = ObjectGetter.Container.Resolve(type.ToString());
+            ((ICommonServiceBase)service).ToolCode = ToolCode;
+            Sp_uploadTaskDetail detail = new Sp_uploadTaskDetail { Uploadentityid = itemId, Shopid = ShopId, Sysid = 1, Uploadtype = (int)type };
+            return (UploadMessage)service.GetType().GetMethod("Upload").Invoke(service, new object[] { detail });
+        }
+
+        /// <summary>
+        /// A call of 144's Taobao services: the request runs on the TOP client with the shop's
+        /// session key.
+        /// </summary>
+        private static object Top(string name, MethodInfo method, object[] args)
+        {
+            DefaultTopClient client = new DefaultTopClient("http://gw.api.taobao.com/router/rest", "key", "secret");
+            MethodInfo execute = typeof(DefaultTopClient).GetMethods()
+                .Single(m => m.Name == "Execute" && m.GetParameters().Length == 2)
+                .MakeGenericMethod(method.ReturnType);
+            return execute.Invoke(client, new object[] { args[0], SessionKey });
+        }
+
+        /// <summary>
+        /// An empty answer: an empty list or table, else the type's default.
+        /// </summary>
+        private static object Nothing(string name, MethodInfo method, object[] args)
+        {
+            Type type = method.ReturnType;
+            if (type.IsGenericType && (type.GetGenericTypeDefinition() == typeof(IList<>) || type.GetGenericTypeDefinition() == typeof(List<>)))
+            {
+                return Activator.CreateInstance(typeof(List<>).MakeGenericType(type.GetGenericArguments()));
+            }
+            if (type == typeof(System.Data.DataTable))
+            {
+                return new System.Data.DataTable();
+            }
+            return type.IsValueType && type != typeof(void) ? Activator.CreateInstance(type) : null;
+        }
+
+        private static T Answer<T>(Func<string, MethodInfo, object[], object> answer)
+        {
+            return (T)new AnswerProxy(typeof(T), answer).GetTransparentProxy();
+        }
+
+        /// <summary>
+        /// Answers every call on an interface with the given function (method name, method, arguments).
+        /// </summary>
+        private sealed class AnswerProxy : RealProxy
+        {
+            private readonly Func<string, MethodInfo, object[], object> _answer;
+
+            public AnswerProxy(Type type, Func<string, MethodInfo, object[], object> answer)
+                : base(type)
+            {
+                this._answer = answer;
+            }
+
+            public override IMessage Invoke(IMessage msg)
+            {
+                IMethodCallMessage call = (IMethodCallMessage)msg;
+                object[] args = call.Args;
+                return new ReturnMessage(this._answer(call.MethodName, (MethodInfo)call.MethodBase, args), args, args.Length, call.LogicalCallContext, call);
+            }
+        }
+    }
+}
