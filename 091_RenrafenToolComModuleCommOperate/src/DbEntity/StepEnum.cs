@@ -13,6 +13,11 @@ namespace Renrafen.Tool.ComModule.CommOperate.DbEntity
         None = 0,
 
         /// <summary>
+        /// 没有步骤（同 None）
+        /// </summary>
+        Default = 0,
+
+        /// <summary>
         /// 选择商品
         /// </summary>
         ChooseItem = 1,

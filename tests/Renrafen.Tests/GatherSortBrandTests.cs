@@ -1,0 +1,184 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
+using System.Threading;
+using System.Windows.Forms;
+using Renrafen.Tool.ComModule.CommOperate.Common;
+using Renrafen.Tool.GatherSortBrand.Common;
+using Renrafen.Tool.GatherSortBrand.IService;
+using Renrafen.Tool.GatherSortBrand.View;
+using Renrafen.ToolBox.Common;
+using Renrafen.ToolBox.DbEntity;
+using Renrafen.ToolBox.Tool;
+using Xunit;
+
+namespace Renrafen.Tests
+{
+    /// <summary>
+    /// GatherSortBrand (067, 077, 080, 082, 102, 103, 166-168): brand words of the chosen Taobao
+    /// categories, taken from the synced category properties, through the tool's Register classes.
+    /// </summary>
+    public class GatherSortBrandTests : IDisposable
+    {
+        private const string ToolCode = "GATHERSORTBRANDTEST";
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "gathersortbrand-" + Guid.NewGuid().ToString("N"));
+        private readonly string db;
+
+        public GatherSortBrandTests()
+        {
+            Directory.CreateDirectory(folder);
+            db = Path.Combine(folder, "tool.db");
+            CurrentLoginUser.UserName = "tester";
+            ObjectGetter.Initial(new IRegisterBase[]
+            {
+                new Renrafen.Tool.GatherSortBrand.Register.DaoRegister(), new Renrafen.Tool.GatherSortBrand.Register.ServiceRegister(),
+                new Renrafen.Tool.GatherSortBrand.Register.PresenterRegister(), new Renrafen.Tool.GatherSortBrand.Register.ViewRegister(),
+                new Renrafen.Tool.ComModule.CommOperate.Register.DaoRegister(), new Renrafen.Tool.ComModule.CommOperate.Register.ServiceRegister()
+            });
+        }
+
+        public void Dispose()
+        {
+            // The toolbox sets these once at start; other tests run without them.
+            typeof(ToolServer).GetField("invokeLabel", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            ToolServer.ProductData = null;
+            ToolServer.ConfigData = null;
+            ToolServer.RenrafenData = null;
+            try { Directory.Delete(folder, true); } catch (IOException) { }
+        }
+
+        /// <summary>
+        /// The job: open the tool, find the categories, gather; each category's brand words
+        /// (the values of its Taobao 品牌 property, once each) are stored and listed.
+        /// </summary>
+        [Fact]
+        public void GatheredBrandWordsOfFoundCategoriesAreListed()
+        {
+            // The toolbox's start: services and the UI-thread label the gather threads report to.
+            ToolServer.Initial(null, Fake<IProductData>(new Dictionary<string, Func<object[], object>>
+                {
+                    { "GetSortDtBySysId", a => Sorts() },
+                    { "GetPropertyBySortId", a => new List<Sys_sysProperty>
+                        {
+                            new Sys_sysProperty { Id = (int)a[0] * 10 + 1, Name = "材质", Valuetype = 0, Sysid = 1 },
+                            new Sys_sysProperty { Id = (int)a[0] * 10, Name = "品牌", Valuetype = 0, Sysid = 1 }
+                        } },
+                    { "GetPropertyValuesByPropertyId", a => (int)a[0] == 110
+                        ? Values("耐克", "阿迪达斯", "耐克") : (int)a[0] == 120 ? Values("李宁") : Values("纯棉") }
+                }), null, Fake<IConfigData>(new Dictionary<string, Func<object[], object>>
+                {
+                    { "GetUserConfig", a => (string)a[2] == "Agree" ? "true" : a[3] },
+                    { "SetUserConfig", a => null }
+                }), null, null, null, null, Fake<IRenrafenData>(new Dictionary<string, Func<object[], object>>
+                {
+                    { "ServiceIsOrder", a => true }
+                }), null, null, null, null, null, null, null, null);
+
+            using (Form form = new Form())
+            {
+                ToolView toolView = new ToolView { Code = ToolCode, Caption = "类目品牌词挖掘", Dock = DockStyle.Fill };
+                form.Controls.Add(toolView);
+                form.Show();
+                // What ToolPresenter.OnInitialTool does, with a database of the test's own.
+                ToolInfo.Intial(toolView, db, new SnatchOperate());
+                CommonData.Initial(ToolCode);
+
+                toolView.OpenTool();
+
+                MainGatherSortBrandView view = Assert.IsType<MainGatherSortBrandView>(toolView.GetCurrentDisplayView());
+                view.Controls.Find("txtSearch", true)[0].Text = "鞋";
+                ((Button)view.Controls.Find("btnSearch", true)[0]).PerformClick();
+                Button gather = (Button)view.Controls.Find("btnGather", true)[0];
+                gather.PerformClick();
+                ListView brands = (ListView)view.Controls.Find("lvBrand", true)[0];
+                Stopwatch watch = Stopwatch.StartNew();
+                while ((brands.Items.Count < 2 || !gather.Enabled) && watch.Elapsed < TimeSpan.FromSeconds(30))
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(20);
+                }
+
+                // The categories are gathered on parallel threads, so the rows come in either order.
+                Dictionary<string, string> listed = new Dictionary<string, string>();
+                foreach (ListViewItem item in brands.Items)
+                {
+                    listed.Add(item.Text, item.SubItems[1].Text);
+                }
+                Assert.Equal(new Dictionary<string, string> { { "运动鞋>跑步鞋", "耐克,阿迪达斯" }, { "运动鞋>篮球鞋", "李宁" } }, listed);
+            }
+        }
+
+        /// <summary>
+        /// The rule of the category search: name or path holds the text, wildcards in it match
+        /// only themselves, and a top-level category without a path is left out.
+        /// </summary>
+        [Fact]
+        public void CategorySearchMatchesTheTextLiterallyBelowTheTopLevel()
+        {
+            IGSBService service = ObjectGetter.GetService<IGSBService>();
+
+            Assert.Equal(new Dictionary<int, int> { { 11, 1 }, { 12, 1 } }, service.GetUserNewGatherSortLst(Sorts(), "鞋"));
+            Assert.Equal(new Dictionary<int, int> { { 21, 2 } }, service.GetUserNewGatherSortLst(Sorts(), "100%"));
+        }
+
+        private static DataTable Sorts()
+        {
+            DataTable table = new DataTable();
+            foreach (string column in new[] { "id", "keys", "name", "parentKey", "parentId", "levels", "path" })
+            {
+                table.Columns.Add(column, column == "id" || column == "parentId" || column == "levels" ? typeof(int) : typeof(string));
+            }
+            table.Rows.Add(1, "1", "鞋", "0", 0, 1, "");
+            table.Rows.Add(11, "11", "跑步鞋", "1", 1, 2, "运动鞋>跑步鞋");
+            table.Rows.Add(12, "12", "篮球鞋", "1", 1, 2, "运动鞋>篮球鞋");
+            table.Rows.Add(2, "2", "服装", "0", 0, 1, "服装");
+            table.Rows.Add(21, "21", "100%纯棉", "2", 2, 2, "服装>100%纯棉");
+            table.Rows.Add(22, "22", "1000支纯棉", "2", 2, 2, "服装>1000支纯棉");
+            return table;
+        }
+
+        private static List<Sys_sysPropertyValue> Values(params string[] names)
+        {
+            List<Sys_sysPropertyValue> values = new List<Sys_sysPropertyValue>();
+            foreach (string name in names)
+            {
+                values.Add(new Sys_sysPropertyValue { Name = name });
+            }
+            return values;
+        }
+
+        private static T Fake<T>(Dictionary<string, Func<object[], object>> answers)
+        {
+            return (T)new FakeProxy(typeof(T), answers).GetTransparentProxy();
+        }
+
+        /// <summary>
+        /// An interface whose named methods answer from the given functions; other calls throw.
+        /// </summary>
+        private class FakeProxy : RealProxy
+        {
+            private readonly Dictionary<string, Func<object[], object>> answers;
+
+            public FakeProxy(Type type, Dictionary<string, Func<object[], object>> answers) : base(type)
+            {
+                this.answers = answers;
+            }
+
+            public override IMessage Invoke(IMessage msg)
+            {
+                IMethodCallMessage call = (IMethodCallMessage)msg;
+                Func<object[], object> answer;
+                if (!answers.TryGetValue(call.MethodName, out answer))
+                {
+                    return new ReturnMessage(new NotImplementedException(call.MethodName), call);
+                }
+                return new ReturnMessage(answer(call.Args), null, 0, call.LogicalCallContext, call);
+            }
+        }
+    }
+}
