@@ -1228,6 +1228,15 @@ CREATE TABLE [sp_pictures] (
     [renrafenUserName] nvarchar(255) NULL
 );
 
+-- sp_picturesCache：图片搬家缓存表（微店工具：原图片地址、本地路径、搬家后的地址）
+CREATE TABLE [sp_picturesCache] (
+    [id] int NOT NULL PRIMARY KEY,
+    [sourceUrl] nvarchar(255) NULL,
+    [localPath] nvarchar(255) NULL,
+    [targetUrl] nvarchar(255) NULL,
+    [modifytime] datetime NULL
+);
+
 -- sp_property：产品属性表
 CREATE TABLE [sp_property] (
     [id] int NOT NULL PRIMARY KEY,

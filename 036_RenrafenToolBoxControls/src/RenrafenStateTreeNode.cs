@@ -10,6 +10,7 @@ namespace Renrafen.ToolBox.Controls
     public class RenrafenStateTreeNode : TreeNode
     {
         private bool checkboxVisible = true;
+        private CheckState childrenCheckState = CheckState.Unchecked;
 
         /// <summary>
         /// 是否为容器节点
@@ -43,6 +44,24 @@ namespace Renrafen.ToolBox.Controls
         {
             get { return base.Checked; }
             set { base.Checked = value && checkboxVisible; }
+        }
+
+        /// <summary>
+        /// 勾选状态：a node without children is Checked or Unchecked as its check box; for a node with
+        /// children RenrafenStateTreeView keeps the state of its children (all checked, none, or some:
+        /// Indeterminate).
+        /// </summary>
+        public CheckState CheckState
+        {
+            get
+            {
+                if (this.Nodes.Count == 0)
+                {
+                    return base.Checked ? CheckState.Checked : CheckState.Unchecked;
+                }
+                return childrenCheckState;
+            }
+            internal set { childrenCheckState = value; }
         }
     }
 }

@@ -128,6 +128,76 @@ namespace Renrafen.Tool.ComModule.Commom
         }
 
         /// <summary>
+        /// 描述中所有的图片地址(按出现顺序、去重)，为描述中原样的文本，调用方可以用它在描述里替换；不含保护图片_baohuSrcUrl
+        /// </summary>
+        /// <param name="content">商品描述</param>
+        public static List<string> GetAllPicUrlByItemContent(string content)
+        {
+            List<string> urls = new List<string>();
+            if (string.IsNullOrEmpty(content))
+            {
+                return urls;
+            }
+            foreach (Match m in Regex.Matches(content, _imgPatern, RegexOptions.IgnoreCase))
+            {
+                foreach (string url in GetSourceUrlDic(m.Value).Values)
+                {
+                    if (url != _baohuSrcUrl && !urls.Contains(url))
+                    {
+                        urls.Add(url);
+                    }
+                }
+            }
+            return urls;
+        }
+
+        /// <summary>
+        /// 把大图缩到maxWidth宽(不放大)，再按maxHeight高从上到下切成几张，每张压到maxSize字节以内的JPEG；
+        /// 第一张存为destPath，其后为destPath在扩展名之前加"_1"、"_2"…
+        /// </summary>
+        /// <param name="srcPath">源图片</param>
+        /// <param name="destPath">目标图片</param>
+        /// <param name="maxWidth">最大宽度</param>
+        /// <param name="maxHeight">每张最大高度</param>
+        /// <param name="maxSize">每张最大字节数</param>
+        /// <param name="result">写出的图片张数，源图读不出时为0</param>
+        /// <returns>写出的图片路径，源图读不出时为空列表</returns>
+        public static List<string> CompressDescJpeg(string srcPath, string destPath, int maxWidth, int maxHeight, long maxSize, out int result)
+        {
+            List<string> paths = new List<string>();
+            result = 0;
+            try
+            {
+                using (Image src = Image.FromFile(srcPath))
+                {
+                    int width = src.Width > maxWidth ? maxWidth : src.Width;
+                    int height = Math.Max(1, (int)Math.Round((double)src.Height * width / src.Width));
+                    using (Bitmap scaled = new Bitmap(src, width, height))
+                    {
+                        for (int top = 0, index = 0; top < height; top += maxHeight, index++)
+                        {
+                            int pieceHeight = Math.Min(maxHeight, height - top);
+                            string piecePath = index == 0 ? destPath : destPath.Insert(destPath.LastIndexOf('.'), "_" + index);
+                            using (Bitmap piece = scaled.Clone(new Rectangle(0, top, width, pieceHeight), scaled.PixelFormat))
+                            using (MemoryStream ms = new MemoryStream())
+                            {
+                                piece.Save(ms, ImageFormat.Jpeg);
+                                File.WriteAllBytes(piecePath, ImageCompress.CompressImageByData(ms.ToArray(), maxSize, piecePath));
+                            }
+                            paths.Add(piecePath);
+                        }
+                    }
+                }
+                result = paths.Count;
+            }
+            catch (Exception ex)
+            {
+                Log.WriteLog("压缩描述图片失败：" + srcPath, ex);
+            }
+            return paths;
+        }
+
+        /// <summary>
         /// 去除搬家失败的图片：src为空或为空白图片(StringUtil.GetEmptyPicture())的img标签换成&amp;nbsp;；null或空原样返回
         /// </summary>
         /// <param name="content">商品描述</param>

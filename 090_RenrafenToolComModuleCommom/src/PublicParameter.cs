@@ -13,6 +13,26 @@ namespace Renrafen.Tool.ComModule.Commom
         public static int MaxTheadNumForDownPic = 5;
 
         /// <summary>
+        /// 淘宝(天猫)宝贝页地址，itemCode组为宝贝ID；设置AppConfig/Taobao/SnatchUrl为空时用
+        /// </summary>
+        public static string taobaoPattern = @"https?://(item\.taobao\.com|detail\.tmall\.com|detail\.tmall\.hk)/item\.htm\?(.*&)?id=(?<itemCode>\d+)";
+
+        /// <summary>
+        /// 拍拍商品页地址，itemCode组为32位的商品编码；设置AppConfig/Paipai/SnatchUrl为空时用
+        /// </summary>
+        public static string paipaiPattern = @"https?://auction\d*\.paipai\.com/(?<itemCode>[0-9A-Fa-f]{32})";
+
+        /// <summary>
+        /// 阿里巴巴(1688)商品页地址，itemCode组为offer ID；设置AppConfig/Alibaba/SnatchUrl为空时用
+        /// </summary>
+        public static string alibabaPattern = @"https?://detail\.1688\.com/offer/(?<itemCode>\d+)\.html";
+
+        /// <summary>
+        /// 有赞商品页地址，itemCode组为商品alias；设置AppConfig/QuaveZa/SnatchUrl为空时用
+        /// </summary>
+        public static string quavezaPatten = @"https?://(h5\.|wap\.)?(youzan|koudaitong)\.com/v2/showcase/goods\?(.*&)?alias=(?<itemCode>\w+)";
+
+        /// <summary>
         /// 京东备件库商品转拍拍：京东sku id对应的拍拍库存信息；没有备件库数据时为null
         /// </summary>
         public static Dictionary<string, Jdpop2paipaiSku> DicSkuidAndJdpop2paipaiSku;

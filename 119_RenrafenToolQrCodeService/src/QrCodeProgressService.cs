@@ -150,9 +150,9 @@ namespace Renrafen.Tool.QrCode.Service
             string path = CurrentPath;
             // BaseDirectory normally ends with a backslash; the check guards the concatenation
             // with the relative path either way.
-            if (!path.EndsWith("\\"))
+            if (!path.EndsWith(Path.DirectorySeparatorChar.ToString()))
             {
-                path += "\\";
+                path += Path.DirectorySeparatorChar;
             }
             return path;
         }
@@ -163,7 +163,7 @@ namespace Renrafen.Tool.QrCode.Service
         /// <returns></returns>
         private string GetRelativePath()
         {
-            string filePath = @"pic\QRCODE\QRCODE\";
+            string filePath = Path.Combine("pic", "QRCODE", "QRCODE") + Path.DirectorySeparatorChar;
             return filePath;
 
         }

@@ -50,7 +50,15 @@ namespace Renrafen.Tool.ComModule.CommOperate.ViewEntity
         /// <summary>
         /// Huoyuan has no description comment of its own.
         /// </summary>
-        Huoyuan = 40
+        Huoyuan = 40,
+
+        /// <summary>
+        /// 淘宝、拍拍、阿里巴巴、有赞的简称
+        /// </summary>
+        TB = Taobao,
+        PP = Paipai,
+        ALI = Alibaba,
+        YZ = QuaveZa
         #endregion
     }
 }

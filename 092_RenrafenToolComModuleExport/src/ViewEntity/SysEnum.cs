@@ -26,6 +26,14 @@ namespace Renrafen.Tool.ComModule.Export.ViewEntity
         /// </summary>
         C = 1,
         /// <summary>
+        /// 淘宝
+        /// </summary>
+        淘宝 = 1,
+        /// <summary>
+        /// 优衣库天猫店(导出淘宝数据包)
+        /// </summary>
+        优衣库天猫 = 1,
+        /// <summary>
         /// 拍拍
         /// </summary>
         PaiPai = 2,

@@ -1,0 +1,18 @@
+using Renrafen.Tool.QrCode.IPresenter;
+using Renrafen.ToolBox.Common;
+
+namespace Renrafen.Tool.QrCode.IView
+{
+    /// <summary>
+    /// 上次操作页面
+    /// </summary>
+    public interface ILastOpeView : IViewBase
+    {
+        ILastOpePresenter Presenter { get; set; }
+
+        /// <summary>
+        /// 显示上次未完成的步骤
+        /// </summary>
+        void ShowView(StepEnum stepEnum);
+    }
+}

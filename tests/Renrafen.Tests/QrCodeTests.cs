@@ -1,0 +1,108 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Xml;
+using Renrafen.CommonUtil;
+using Renrafen.DataUtil;
+using Renrafen.Tool.ComModule.DbEntity;
+using Renrafen.Tool.QrCode.Common;
+using Renrafen.Tool.QrCode.DbEntity;
+using Renrafen.Tool.QrCode.IService;
+using Renrafen.Tool.QrCode.Register;
+using Renrafen.ToolBox.Common;
+using Renrafen.ToolBox.Tool;
+using Xunit;
+using ZXing;
+
+namespace Renrafen.Tests
+{
+    /// <summary>
+    /// The QrCode tool (060, 061, 117, 119, 121, 158, 159) through its own Register classes on a
+    /// temporary tool database with the tool's UpdateDbSql applied.
+    /// </summary>
+    public class QrCodeTests : IDisposable
+    {
+        private const string ToolCode = "QRCODETEST";
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "qrcode-" + Guid.NewGuid().ToString("N"));
+        private readonly string db;
+        private readonly List<string> images = new List<string>();
+
+        public QrCodeTests()
+        {
+            Directory.CreateDirectory(folder);
+            db = Path.Combine(folder, "tool.db");
+            ToolServer.SetDdConnString(ToolCode, db);
+            CommonData.Initial(ToolCode);
+            CurrentLoginUser.UserName = "seller";
+            XmlDocument xml = new XmlDocument();
+            xml.LoadXml(UpdateDbSql.GetUpdateSql());
+            Session session = new Session(DbTypeEnum.Sqlite, db);
+            foreach (XmlNode sql in xml.SelectNodes("root/version/sql"))
+            {
+                session.ExecuteNonQuery(sql.InnerText);
+            }
+            session.Insert(new Sp_item { Name = "纯棉T恤", Onlinekey = "520000000001", Showurl = "http://item.taobao.com/item.htm?id=520000000001", Sszgusername = "seller" });
+            session.Insert(new Sp_item { Name = "别人的商品", Onlinekey = "520000000002", Sszgusername = "other" });
+            ObjectGetter.Initial(new IRegisterBase[] { new DaoRegister(), new ServiceRegister() });
+        }
+
+        public void Dispose()
+        {
+            foreach (string image in images)
+            {
+                File.Delete(image);
+            }
+            try
+            {
+                Directory.Delete(folder, true);
+            }
+            catch (IOException)
+            {
+            }
+        }
+
+        private IList<Sp_qrcode> GenerateForUser()
+        {
+            IQrCodeProgressService progress = ObjectGetter.GetService<IQrCodeProgressService>();
+            foreach (Sp_item item in progress.GetSpItemList())
+            {
+                Assert.True(progress.GenerateQrCode(item));
+            }
+            IList<Sp_qrcode> codes = ObjectGetter.GetService<IQrCodeItemServcie>().GetSpQrCodeList();
+            foreach (Sp_qrcode code in codes)
+            {
+                images.Add(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, code.Qrpic));
+            }
+            return codes;
+        }
+
+        [Fact]
+        public void EachOfTheUsersItemsGetsAQrCodeImageOfItsPage()
+        {
+            Sp_qrcode code = GenerateForUser().Single();
+
+            Assert.Equal("纯棉T恤", code.Name);
+            using (Bitmap image = new Bitmap(images.Single()))
+            {
+                Result result = new BarcodeReader().Decode(image);
+                Assert.Equal("https://items.example/page/item?id=520000000001", result.Text);
+            }
+        }
+
+        [Fact]
+        public void ClearingRemovesOnlyTheSignedInUsersCodes()
+        {
+            GenerateForUser();
+            CurrentLoginUser.UserName = "other";
+            GenerateForUser();
+
+            ObjectGetter.GetService<IQrCodeItemServcie>().ClearAllSpqrcode();
+
+            Assert.Empty(ObjectGetter.GetService<IQrCodeItemServcie>().GetSpQrCodeList());
+            CurrentLoginUser.UserName = "seller";
+            Assert.Equal("纯棉T恤", ObjectGetter.GetService<IQrCodeItemServcie>().GetSpQrCodeList().Single().Name);
+        }
+    }
+}
