@@ -700,6 +700,13 @@ CREATE TABLE [sys_sysInfo] (
     [sucloginurl] nvarchar(255) NULL
 );
 
+-- sys_sys：产品系统表（工具目录的系统列表；sys_name 为 AppConfig Sys/ProductSys，如“客户端”）
+CREATE TABLE [sys_sys] (
+    [id] int NOT NULL PRIMARY KEY,
+    [sys_id] int NULL,
+    [sys_name] nvarchar(255) NULL
+);
+
 -- sys_sysProperty：系统类目属性表
 CREATE TABLE [sys_sysProperty] (
     [id] int NOT NULL PRIMARY KEY,

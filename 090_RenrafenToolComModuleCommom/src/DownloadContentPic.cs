@@ -164,6 +164,22 @@ namespace Renrafen.Tool.ComModule.Commom
         /// <returns>写出的图片路径，源图读不出时为空列表</returns>
         public static List<string> CompressDescJpeg(string srcPath, string destPath, int maxWidth, int maxHeight, long maxSize, out int result)
         {
+            return CompressDescJpeg(srcPath, destPath, maxWidth, maxHeight, maxSize, out result, 0);
+        }
+
+        /// <summary>
+        /// 同上，切出的第i张(从0起)存为destPath在扩展名之前加"_" + (startIndex + i)；startIndex为0时第一张就是destPath
+        /// </summary>
+        /// <param name="srcPath">源图片</param>
+        /// <param name="destPath">目标图片</param>
+        /// <param name="maxWidth">最大宽度</param>
+        /// <param name="maxHeight">每张最大高度</param>
+        /// <param name="maxSize">每张最大字节数</param>
+        /// <param name="result">写出的图片张数，源图读不出时为0</param>
+        /// <param name="startIndex">第一张的序号</param>
+        /// <returns>写出的图片路径，源图读不出时为空列表</returns>
+        public static List<string> CompressDescJpeg(string srcPath, string destPath, int maxWidth, int maxHeight, long maxSize, out int result, int startIndex)
+        {
             List<string> paths = new List<string>();
             result = 0;
             try
@@ -177,7 +193,8 @@ namespace Renrafen.Tool.ComModule.Commom
                         for (int top = 0, index = 0; top < height; top += maxHeight, index++)
                         {
                             int pieceHeight = Math.Min(maxHeight, height - top);
-                            string piecePath = index == 0 ? destPath : destPath.Insert(destPath.LastIndexOf('.'), "_" + index);
+                            int number = startIndex + index;
+                            string piecePath = number == 0 ? destPath : destPath.Insert(destPath.LastIndexOf('.'), "_" + number);
                             using (Bitmap piece = scaled.Clone(new Rectangle(0, top, width, pieceHeight), scaled.PixelFormat))
                             using (MemoryStream ms = new MemoryStream())
                             {

@@ -4,6 +4,9 @@ using ShopSync;
 using App.ShopChecking;
 using ShopConfiguration;
 using Data2;
+using AccountValidation;
+
+namespace AccountShopCheck;
 
 /// <summary>
 /// Checks the shared shop fields, then only that the account parses as a positive number, such as a

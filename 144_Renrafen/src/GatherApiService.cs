@@ -7,6 +7,8 @@ using App.ShopChecking;
 using ShopConfiguration;
 using Data2;
 
+namespace GatherApi;
+
 /// <summary>
 /// Collects API credentials by driving the marketplace pages in an embedded browser and checks shop
 /// accounts for the Ali marketplace fields.

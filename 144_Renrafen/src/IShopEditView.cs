@@ -1,5 +1,8 @@
 using Renrafen.ToolBox.Common;
+using ShopEdit.Mgj;
 using ShopConfiguration;
+
+namespace ShopManagement;
 
 /// <summary>
 /// Global-namespace version of IShopEditView, bound to IShopEditPresenter.

@@ -11,6 +11,9 @@ using Open.Paipai.Response;
 using Open.Paipai.Enums;
 using PaiPaiTokens;
 using ServiceSettings;
+using PaipaiCheck;
+
+namespace PaipaiAuth;
 
 
 /// <summary>

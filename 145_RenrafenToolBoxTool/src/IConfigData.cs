@@ -8,6 +8,11 @@ namespace Renrafen.ToolBox.Tool
     public interface IConfigData
     {
         /// <summary>
+        /// 稍后更新的工具所记的设置名
+        /// </summary>
+        string UpdateLaterDir { get; }
+
+        /// <summary>
         /// System settings can only be read here; only user settings can be written.
         /// </summary>
         string GetSysConfig(string sectionGroup, string section, string configKey, string defaultValue);

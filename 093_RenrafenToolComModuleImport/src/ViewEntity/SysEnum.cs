@@ -29,6 +29,18 @@ namespace Renrafen.Tool.ComModule.Import.ViewEntity
         /// <summary>
         /// 没有记录
         /// </summary>
-        Error = -1
+        Error = -1,
+        /// <summary>
+        /// 无(同 none)
+        /// </summary>
+        无 = 0,
+        /// <summary>
+        /// 淘宝(同 Taobao)
+        /// </summary>
+        淘宝 = 1,
+        /// <summary>
+        /// 系统错误(同 Error：读不出文件)
+        /// </summary>
+        系统错误 = -1
     }
 }

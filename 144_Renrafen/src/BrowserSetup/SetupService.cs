@@ -119,6 +119,11 @@ namespace BrowserSetup
         /// </summary>
         public bool RegisterCom()
         {
+            // No COM outside Windows: the browser controls there are managed and need no registration.
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                return true;
+            }
             try
             {
                 // The COM server DLL is expected in the application base directory.

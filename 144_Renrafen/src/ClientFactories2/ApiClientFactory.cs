@@ -1,3 +1,5 @@
+using Wb6TtDyzdKVIkkPtAp3;
+
 namespace ClientFactories2
 {
      internal static class ApiClientFactory

@@ -7,7 +7,7 @@ using Renrafen.DataUtil;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.DbEntity;
 using Renrafen.CommonUtil;
-using Renrafen.ToolBox.Tool.ToolServer;
+using Renrafen.ToolBox.Tool;
 using Renrafen.ApiClient.Request.Login;
 using Renrafen.ApiClient.Response.Login;
 using Renrafen.ApiClient.Request.ErrorInfo;

@@ -7,7 +7,7 @@ namespace ConfigData
     /// Adapter from IConfigData to the per-user configuration service; each call is passed straight
     /// through.
     /// </summary>
-    class ConfigProvider : IConfigData
+    partial class ConfigProvider : IConfigData
     {
         private App.User.Config.IUserConfigService _conData;
 

@@ -46,7 +46,17 @@ namespace Credentials2
         /// </summary>
         internal static string GetDecodedKey()
         {
-            return Base64.FromBase64(Base16.FromBase16(StringTable.GetText2(32450)));
+            string key = StringTable.GetText2(32450);
+            try
+            {
+                return Base64.FromBase64(Base16.FromBase16(key));
+            }
+            catch (System.FormatException)
+            {
+                // Hidden strings stay undecoded in this build (the id's own text), which is no
+                // Base16 text: the key is then that text as it is.
+                return key;
+            }
         }
 
         internal static string GetDefaultValue()

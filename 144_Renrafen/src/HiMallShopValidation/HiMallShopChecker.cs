@@ -5,6 +5,8 @@ using HmSdk.Request.Product;
 using ShopConfiguration;
 using ShopSync;
 using Renrafen.ToolBox.Common;
+using ShopInspection;
+using App.HmFactories;
 
 namespace HiMallShopValidation
 {

@@ -1,5 +1,5 @@
-using ApiClients;
-using ApiServices;
+using ShopApi;
+using ShopClients;
 using ItemApiServices;
 using Renrafen.ToolBox.Common;
 using System;

@@ -8,7 +8,7 @@ using Renrafen.ApiClient;
 using Renrafen.ApiClient.CloudSnatch;
 using Renrafen.ToolBox.DbEntity;
 using Renrafen.ToolBox.Tool;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 using Renrafen.ToolBox.Tool.CloudSnatch;
 using Renrafen.ToolBox.Business.Service.CloudSnatch;
 using Renrafen.ToolBox.Business.Service.CloudSnatch.Response;
@@ -103,7 +103,7 @@ namespace ItemSnatching
                 user = CurrentLoginUser.UserName;
                 sequence = CurrentLoginUser.Sequence;
                 redayCloudSnatchSwitch = DataConvert.ToBoolean(AppConfig.GetConfig(SysConstConfig.BaseConfig, ConfigKey.CloudSnatchSwitchReadyType, ConfigType.Value));
-                loopGetReadyCloudSnatchItemInterval = DataConvert.ToInt(ConfigData.GetSysConfig(SysConstConfig.BaseConfig, ConfigType.Value, SysConfigKey.LoopGetReadyCloudSnatchItemInterval, ConfigDefaultValue.LoopGetReadyCloudSnatchItemInterval));
+                loopGetReadyCloudSnatchItemInterval = DataConvert.ToInt(ToolServer.ConfigData.GetSysConfig(SysConstConfig.BaseConfig, ConfigType.Value, SysConfigKey.LoopGetReadyCloudSnatchItemInterval, ConfigDefaultValue.LoopGetReadyCloudSnatchItemInterval));
 
                 // The cloud pool is used only if both the local switch and the server allow it;
                 // the server is asked once per thread start, so a later change needs Stop and

@@ -7,7 +7,7 @@ using System.Diagnostics;
 using DevExpress.LookAndFeel;
 using DevExpress.XtraEditors;
 using Renrafen.CommonUtil;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 
 namespace LaunchPanels
 {
@@ -15,7 +15,7 @@ namespace LaunchPanels
     /// Panel with one or two buttons; Configure decides whether the download button alone is shown
     /// or shares the row with the run button.
     /// </summary>
-    internal class LaunchPanel : XtraUserControl
+    internal partial class LaunchPanel : XtraUserControl
     {
         private string pluginKey;
         private string shopName;
@@ -79,7 +79,7 @@ namespace LaunchPanels
             else if (ab == 2
                 && !String.IsNullOrEmpty(o))
             {
-                string ad = ConfigData.GetUserConfig(Resources2.StringTable.GetText2(1728), Resources2.StringTable.GetText2(23266), o, String.Empty);
+                string ad = Renrafen.ToolBox.Tool.ToolServer.ConfigData.GetUserConfig(Resources2.StringTable.GetText2(1728), Resources2.StringTable.GetText2(23266), o, String.Empty);
                 if (!String.IsNullOrEmpty(ad)
                     && System.IO.File.Exists(ad))
                 {

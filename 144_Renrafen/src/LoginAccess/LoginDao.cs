@@ -4,7 +4,7 @@ using Renrafen.CommonUtil;
 using Renrafen.ApiClient.Request.Login;
 using Renrafen.ApiClient.Response.Login;
 using Renrafen.DataUtil;
-using Renrafen.ToolBox.Tool.ToolServer;
+using Renrafen.ToolBox.Tool;
 using Renrafen.ToolBox.DbEntity;
 using Renrafen.ToolBox.Common;
 using App.Dao.Base;

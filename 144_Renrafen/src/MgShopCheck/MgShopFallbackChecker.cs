@@ -2,7 +2,7 @@ using System;
 using Renrafen.ToolBox.Common;
 using Renrafen.CommonUtil;
 using Data2;
-using cEB0JPlwogVflxVWO5T;
+using ShopResolving;
 using App.ShopChecking;
 using ShopSync;
 using ShopConfiguration;

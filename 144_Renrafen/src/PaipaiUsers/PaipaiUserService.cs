@@ -6,10 +6,10 @@ namespace PaipaiUsers
     /// </summary>
     internal class PaipaiUserService : Renrafen.ToolBox.Tool.IAPIPaipaiUser
     {
-        private global::IPaipaiUserService userService;
+        private global::PaipaiUserApi.IPaipaiUserService userService;
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public PaipaiUserService(global::IPaipaiUserService service)
+        public PaipaiUserService(global::PaipaiUserApi.IPaipaiUserService service)
         {
             // Overwritten immediately by the argument, so construction never rejects a null
             // service.

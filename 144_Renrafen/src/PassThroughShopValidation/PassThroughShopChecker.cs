@@ -3,6 +3,7 @@ using Data2;
 using ShopConfiguration;
 using ShopSync;
 using Renrafen.ToolBox.Common;
+using ShopCheckPolicies;
 
 namespace PassThroughShopValidation
 {

@@ -1,5 +1,5 @@
-using ApiClients;
-using ApiServices;
+using ShopApi;
+using ShopClients;
 using App.PictureServices;
 using Renrafen.ToolBox.Common;
 using Top.Api.Request;

@@ -1,5 +1,5 @@
 using Renrafen.ToolBox.Tool;
-using f3MpF1kPJDb96Rmb0XY;
+using QQBuyApi;
 
 using QQBuySdk.Request;
 using QQBuySdk.Response;

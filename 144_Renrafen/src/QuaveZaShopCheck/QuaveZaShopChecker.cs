@@ -6,7 +6,7 @@ using Data2;
 using Resources2;
 using App.ShopChecking;
 using App.Session;
-using CBtPNRlzdSNT2JOU7WR;
+using ShopSaving;
 
 namespace QuaveZaShopCheck
 {

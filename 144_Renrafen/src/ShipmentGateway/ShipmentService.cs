@@ -7,8 +7,8 @@ using TopRequest = Top.Api.Request;
 using Top.Api;
 using Renrafen.ToolBox.Tool;
 using Renrafen.ToolBox.Common;
-using ApiServices;
-using ApiClients;
+using ShopClients;
+using ShopApi;
 using App.LogisticsServices;
 
 namespace ShipmentGateway

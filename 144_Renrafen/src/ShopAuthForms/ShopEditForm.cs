@@ -13,7 +13,7 @@ using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.Tool;
 using EaNC1GyoGXjV9enNaE9;
 using ShopEditing2;
-using VmlJDIddxvgGiRKSZ1H;
+using ShopEdit.MgjXd;
 using ShopConfiguration;
 using App.Startup;
 using App.ShopManagement;

@@ -16,6 +16,7 @@ using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.Engine;
 using Renrafen.ToolBox.Tool;
 using Renrafen.ToolBox.Tool.Engine.DataOperate;
+using ShopValidation;
 
 namespace ShopAuthorization2
 {

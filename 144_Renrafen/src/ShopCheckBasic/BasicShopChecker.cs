@@ -1,6 +1,6 @@
 using Renrafen.ToolBox.Common;
 using Data2;
-using BbeaAxlQEJG7yqcIaHV;
+using ShopRecords;
 using App.ShopChecking;
 using ShopSync;
 using ShopConfiguration;

@@ -6,7 +6,7 @@ using Top.Api.Response;
 using Renrafen.CommonUtil;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.Engine;
-using ApiClients;
+using ShopApi;
 using App.ShopChecking;
 using AutoApiGetter;
 using Credentials2;

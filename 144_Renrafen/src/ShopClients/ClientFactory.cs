@@ -13,7 +13,7 @@ namespace ShopClients
     /// <summary>
     ///  用于TOP平台的类
     /// </summary>
-    internal static class ClientFactory
+    internal static partial class ClientFactory
     {
         /// <summary>
         /// shopId and refresh are not used; this client has no session key and uses the default
@@ -21,7 +21,7 @@ namespace ShopClients
         /// </summary>
         public static ShopApi.ShopClient CreateDefaultClient(int shopId, bool refresh)
         {
-            ShopClient client = new ShopClient(Credentials2.AppCredentials.GetDomainUrl(), Credentials2.AppCredentials.GetDecodedKey(), Credentials2.AppCredentials.GetDefaultValue(), null);
+            ShopClient client = new ShopClient(Credentials2.ServiceConfig.GetDomainUrl(), Credentials2.ServiceConfig.GetDecodedKey(), Credentials2.ServiceConfig.GetDefaultValue(), null);
             return client;
         }
 

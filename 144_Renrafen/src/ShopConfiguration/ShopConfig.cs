@@ -7,7 +7,7 @@ namespace ShopConfiguration;
 /// Settings for one connected shop: credentials, API keys, logo and display details. Every member
 /// is a plain field wrapper with no validation, so null and empty values are stored as given.
 /// </summary>
-internal class ShopConfig : ViewEntityBase
+internal partial class ShopConfig : ViewEntityBase
 {
     private bool enabled;
 

@@ -8,6 +8,7 @@ using App.ShopChecking;
 using App.ShopManagement;
 using ShopConfiguration;
 using Views.ShopEditMain;
+using ShopValidation;
 /*---------------------------------
  功能：网店管理(淘宝网店)
  时间：2015-06-01 14:33:41

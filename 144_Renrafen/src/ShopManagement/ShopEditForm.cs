@@ -9,6 +9,8 @@ using System.Runtime.CompilerServices;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using App.ShopManagement;
+using EaNC1GyoGXjV9enNaE9;
+using ShopEdit.Mgj;
 
 namespace ShopManagement
 {

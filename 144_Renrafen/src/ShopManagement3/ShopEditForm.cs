@@ -12,6 +12,7 @@ using Renrafen.CommonUtil;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.Controls;
 using Renrafen.ToolBox.Tool;
+using ShopEdit.Fcc;
 
 namespace ShopManagement3
 {

@@ -6,7 +6,7 @@ using Top.Api.Response;
 using Renrafen.CommonUtil;
 using Renrafen.ToolBox.DbEntity;
 using Renrafen.ToolBox.Business.Service.ToolServer.Taobao;
-using ApiClients;
+using ShopApi;
 using Credentials2;
 using Notifications;
 

@@ -14,6 +14,7 @@ using Renrafen.ToolBox.Tool;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using IShopPresenter = App.Shop.Presentation.IShopPresenter;
 
 namespace ShopSetPresenters
 {

@@ -208,7 +208,7 @@ namespace ShopSync4
 
         public void SyncShopSorts(Sys_shop shop)
         {
-            Shop shopBiz = new Shop();
+            Open.Paipai.Business.Shop shopBiz = new Open.Paipai.Business.Shop();
             // The shop's Username is converted to a long and passed to the request. This call,
             // like the freight one, uses the default token, not the shop's own token.
             ShopCategoryListRequest request = new ShopCategoryListRequest(DataConvert.ToLong(shop.Username));
@@ -268,7 +268,7 @@ namespace ShopSync4
         /// </summary>
         public void SyncShopShips(Sys_shop shop)
         {
-            Shop shopBiz = new Shop();
+            Open.Paipai.Business.Shop shopBiz = new Open.Paipai.Business.Shop();
             FreightListRequest request = new FreightListRequest(DataConvert.ToLong(shop.Username));
             FreightListResponse response = shopBiz.GetFreightList(request, ShopTokenCache.CreateDefaultToken());
             if (response != null)

@@ -18,7 +18,7 @@ namespace ShopSync6
     /// <summary>
     /// Single process-wide instance, created in the static constructor, so the DAO is fetched once.
     /// </summary>
-    internal class ShopSyncService
+    internal partial class ShopSyncService
     {
         private static ShopSyncService instance;
         private App.ShopDao.ShopDao2 shopDao;

@@ -7,6 +7,7 @@ using App.ShopChecking;
 using App.ShopManagement;
 using ShopConfiguration;
 using Views.ShopEditFourth;
+using ShopInspection;
 /*---------------------------------
  功能：网店管理(微店网店)
  时间：2015-06-01 14:33:41

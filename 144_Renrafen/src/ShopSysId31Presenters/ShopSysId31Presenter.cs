@@ -6,6 +6,8 @@ using Renrafen.ToolBox.Tool;
 using App.ShopChecking;
 using App.ShopManagement;
 using ShopConfiguration;
+using ShopEdit.Fcc;
+using ShopVerification;
 /*---------------------------------
  功能：网店管理(微店网店)
  时间：2015-06-01 14:33:41

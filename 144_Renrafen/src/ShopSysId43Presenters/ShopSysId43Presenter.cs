@@ -8,6 +8,7 @@ using App.ShopChecking;
 using App.ShopManagement;
 using ShopConfiguration;
 using Views.ShopEditFifth;
+using ShopRecords;
 
 /*---------------------------------
  功能：网店管理(星选-S2B网店)

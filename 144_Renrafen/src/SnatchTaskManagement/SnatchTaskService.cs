@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Collections.Generic;
 using Renrafen.CommonUtil;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 using Renrafen.ToolBox.DbEntity;
 using Renrafen.ApiClient;
 using Renrafen.ApiClient.CloudSnatch;
@@ -81,7 +81,7 @@ namespace SnatchTaskManagement
                 int numIidsCount = numIids.Length;
 
                 //判断免费版
-                int intCongfigSnatchMaxItemCountFather = DataConvert.ToInt(ConfigData.GetSysConfig("Price", "SnatchMaxItemCountFather", "", "20"));
+                int intCongfigSnatchMaxItemCountFather = DataConvert.ToInt(Renrafen.ToolBox.Tool.ToolServer.ConfigData.GetSysConfig("Price", "SnatchMaxItemCountFather", "", "20"));
                 
                 
                 string privateIP = MacGetter.GetMacAddress();

@@ -1,12 +1,12 @@
 using App.ShopChecking;
 using App.ShopManagement;
-using Q2QJIFlo205MLWXyZw9;
+using ShopServiceAccessing;
 using Renrafen.CommonUtil;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.DbEntity;
 using Renrafen.ToolBox.Tool;
 using Views.ShopEdit;
-using YUKGmudr2QtYHGbLuaI;
+using ShopEdit.VDian;
 
 namespace Sys18ShopPresenters
 {

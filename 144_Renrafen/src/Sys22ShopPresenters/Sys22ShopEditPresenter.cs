@@ -1,7 +1,7 @@
 using App.ShopChecking;
 using App.ShopManagement;
-using CBtPNRlzdSNT2JOU7WR;
-using jpxaqSdFbayP0km8oM3;
+using ShopSaving;
+using Presenters.ShopEditSecond;
 using Renrafen.CommonUtil;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.DbEntity;

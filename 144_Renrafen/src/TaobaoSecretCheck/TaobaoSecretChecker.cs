@@ -11,7 +11,7 @@ using ShopSync;
 using ShopConfiguration;
 using ShopAuthorization;
 using Resources2;
-using ApiClients;
+using ShopApi;
 using RZ3B7RT3KHcZp7IdN9f;
 
 namespace TaobaoSecretCheck

@@ -2,7 +2,7 @@ using System;
 using Renrafen.ToolBox.Common;
 using Renrafen.CommonUtil;
 using Data2;
-using Ap5ZRtlZ9RNmdIE13t1;
+using ShopFetching;
 using App.ShopChecking;
 using ShopSync;
 using ShopConfiguration;

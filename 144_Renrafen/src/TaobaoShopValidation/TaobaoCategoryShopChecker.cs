@@ -6,6 +6,7 @@ using ShopConfiguration;
 using ShopSync;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.Tool;
+using ShopVerification;
 
 namespace TaobaoShopValidation
 {

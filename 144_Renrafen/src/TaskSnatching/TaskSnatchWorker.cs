@@ -9,7 +9,7 @@ using Renrafen.ApiClient;
 using Renrafen.ApiClient.CloudSnatch;
 using Renrafen.ToolBox.DbEntity;
 using Renrafen.ToolBox.Tool;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 using Renrafen.ToolBox.Tool.CloudSnatch;
 using Renrafen.ToolBox.Business.Service.CloudSnatch;
 using Renrafen.ToolBox.Business.Service.CloudSnatch.Response;
@@ -80,9 +80,9 @@ namespace TaskSnatching
 
             try
             {
-                cloudSnatchFailedDownloadLimit = DataConvert.ToInt(ConfigData.GetSysConfig(SysConstConfig.BaseConfig, ConfigType.Value, SysConfigKey.CloudSnatchFailedDownloadLimit, ConfigDefaultValue.CloudSnatchFailedDownloadLimit));
-                cloudSnatchWaitItemLimit = DataConvert.ToInt(ConfigData.GetSysConfig(SysConstConfig.BaseConfig, ConfigType.Value, SysConfigKey.CloudSnatchWaitItemLimit, ConfigDefaultValue.CloudSnatchWaitItemLimit));
-                cloudSnatchDownloadInterval = DataConvert.ToInt(ConfigData.GetSysConfig(SysConstConfig.BaseConfig, ConfigType.Value, SysConfigKey.CloudSnatchDownloadInterval, ConfigDefaultValue.CloudSnatchDownloadInterval));
+                cloudSnatchFailedDownloadLimit = DataConvert.ToInt(ToolServer.ConfigData.GetSysConfig(SysConstConfig.BaseConfig, ConfigType.Value, SysConfigKey.CloudSnatchFailedDownloadLimit, ConfigDefaultValue.CloudSnatchFailedDownloadLimit));
+                cloudSnatchWaitItemLimit = DataConvert.ToInt(ToolServer.ConfigData.GetSysConfig(SysConstConfig.BaseConfig, ConfigType.Value, SysConfigKey.CloudSnatchWaitItemLimit, ConfigDefaultValue.CloudSnatchWaitItemLimit));
+                cloudSnatchDownloadInterval = DataConvert.ToInt(ToolServer.ConfigData.GetSysConfig(SysConstConfig.BaseConfig, ConfigType.Value, SysConfigKey.CloudSnatchDownloadInterval, ConfigDefaultValue.CloudSnatchDownloadInterval));
             }
             catch (Exception ex)
             {

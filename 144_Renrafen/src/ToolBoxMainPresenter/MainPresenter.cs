@@ -35,10 +35,14 @@ using Renrafen.ToolBox.IPresenter;
 using Renrafen.ToolBox.IService;
 using Renrafen.ToolBox.Tool;
 using Renrafen.ToolBox.Tool.CloudSnatch;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 using Renrafen.ToolBox.ViewEntity;
 using ToolConverters;
 using ToolViewHost;
+using Tool_productsInfo = Renrafen.ToolBox.DbEntity.Tool_productsInfo;
+using Tool_rel = Renrafen.ToolBox.DbEntity.Tool_rel;
+using IMainPresenter = App.Main.Presentation.IMainPresenter;
+using IStartPagePresenter = StartPage2.IStartPagePresenter;
 
 namespace ToolBoxMainPresenter
 {
@@ -167,7 +171,7 @@ namespace ToolBoxMainPresenter
 
             // startAll comes from system config. It picks a default tool when none is given and
             // also starts the extra services.
-            bool startAll = DataConvert.ToBoolean(ConfigData.GetSysConfig(StringTable.GetText2(1728), StringTable.GetText2(1750), StringTable.GetText2(23080), StringTable.GetText2(23114)));
+            bool startAll = DataConvert.ToBoolean(ToolServer.ConfigData.GetSysConfig(StringTable.GetText2(1728), StringTable.GetText2(1750), StringTable.GetText2(23080), StringTable.GetText2(23114)));
             if (string.IsNullOrEmpty(toolCode) && startAll)
             {
                 toolCode = StringTable.GetText2(23126);
@@ -195,11 +199,11 @@ namespace ToolBoxMainPresenter
 
                 if (keepAutoOpen)
                 {
-                    ConfigData.SetUserConfig(StringTable.GetText2(1728), toolCode.ToUpper().Trim(), StringTable.GetText2(23188), StringTable.GetText2(23114));
+                    ToolServer.ConfigData.SetUserConfig(StringTable.GetText2(1728), toolCode.ToUpper().Trim(), StringTable.GetText2(23188), StringTable.GetText2(23114));
                 }
                 else
                 {
-                    ConfigData.SetUserConfig(StringTable.GetText2(1728), toolCode.ToUpper().Trim(), StringTable.GetText2(23188), StringTable.GetText2(23216));
+                    ToolServer.ConfigData.SetUserConfig(StringTable.GetText2(1728), toolCode.ToUpper().Trim(), StringTable.GetText2(23188), StringTable.GetText2(23216));
                 }
                 // Codes are normalised to upper case and trimmed before they are stored and
                 // opened.
@@ -258,7 +262,7 @@ namespace ToolBoxMainPresenter
                 if (sysTool == SysToolEnum.Tool_ViewTool && args != null && args.Length > 0)
                 {
                     string viewCode = args[0];
-                    string url = ConfigData.GetSysConfig(StringTable.GetText2(23230), StringTable.GetText2(23242), viewCode, string.Empty);
+                    string url = ToolServer.ConfigData.GetSysConfig(StringTable.GetText2(23230), StringTable.GetText2(23242), viewCode, string.Empty);
                     if (!string.IsNullOrEmpty(url) && UrlUtil.IsValidUrl(url))
                     {
                         UrlUtil.OpenUrlUseDefaultBrowser(url);
@@ -326,7 +330,7 @@ namespace ToolBoxMainPresenter
                             {
                                 // The chosen path is saved under the tool's code so it can be used
                                 // again next time.
-                                ConfigData.SetUserConfig(StringTable.GetText2(1728), StringTable.GetText2(23266), tool.Code, exePath);
+                                ToolServer.ConfigData.SetUserConfig(StringTable.GetText2(1728), StringTable.GetText2(23266), tool.Code, exePath);
                                 string processName = Path.GetFileNameWithoutExtension(exePath);
                                 // If a process with the same file name is already running, its
                                 // window is shown instead of starting a second copy. The use count

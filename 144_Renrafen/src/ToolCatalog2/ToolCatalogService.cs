@@ -5,9 +5,9 @@ using System.Drawing;
 using Renrafen.CommonUtil;
 using Renrafen.ToolBox.DbEntity;
 using Renrafen.ToolBox.ViewEntity;
-using CyBr1EnurjxUQXeBY2G;
-using UHvrUnnlr3QfvlTbbHF;
-using hr8yjmdq2gayb40WdF6;
+using ToolItems;
+using ToolFilters;
+using ToolSearch;
 using Dao.ToolSort;
 namespace ToolCatalog2
 {

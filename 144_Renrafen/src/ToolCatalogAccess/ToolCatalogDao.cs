@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using Renrafen.CommonUtil;
-using Renrafen.ToolBox.Tool.ToolServer;
 using System.Collections;
 using Renrafen.ToolBox.Tool;
 using Renrafen.DataUtil;

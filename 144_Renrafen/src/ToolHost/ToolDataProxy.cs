@@ -26,6 +26,8 @@ using Presenters.ToolDownload;
 using Presenters.ToolView;
 using ToolConverters;
 using ShopAuthorization;
+using Tool_productsInfo = Renrafen.ToolBox.DbEntity.Tool_productsInfo;
+using Tool_rel = Renrafen.ToolBox.DbEntity.Tool_rel;
 
 namespace ToolHost
 {

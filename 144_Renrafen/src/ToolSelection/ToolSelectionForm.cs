@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using App.OftenTools;
-using CyBr1EnurjxUQXeBY2G;
+using ToolItems;
 using DevExpress.XtraEditors;
 using Renrafen.CommonUtil;
 using Renrafen.ToolBox.Common;

@@ -6,6 +6,8 @@ using Renrafen.ToolBox.DbEntity;
 using System;
 using System.Collections.Generic;
 using ToolUsageContracts;
+using Tool_productsInfo = Renrafen.ToolBox.DbEntity.Tool_productsInfo;
+using Tool_rel = Renrafen.ToolBox.DbEntity.Tool_rel;
 
 namespace ToolUsage
 {

@@ -3,7 +3,7 @@ using App.Endpoints;
 using Renrafen.ToolBox.Business.Service.ToolServer.VDian;
 using Renrafen.ToolBox.Common;
 using Renrafen.CommonUtil;
-using Renrafen.ToolBox.Tool.ToolServer;
+using Renrafen.ToolBox.Tool;
 using System;
 using System.Linq;
 using VDianApiServices;

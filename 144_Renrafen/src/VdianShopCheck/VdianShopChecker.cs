@@ -8,7 +8,7 @@ using Data2;
 using Resources2;
 using App.ShopChecking;
 using App.Endpoints;
-using Q2QJIFlo205MLWXyZw9;
+using ShopServiceAccessing;
 
 namespace VdianShopCheck
 {

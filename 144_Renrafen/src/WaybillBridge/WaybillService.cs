@@ -4,8 +4,8 @@ using Top.Api.Domain;
 using Renrafen.ToolBox.Tool;
 using Top.Api;
 using Renrafen.ToolBox.Common;
-using ApiServices;
-using ApiClients;
+using ShopClients;
+using ShopApi;
 using App.Logistics.Service;
 
 namespace WaybillBridge

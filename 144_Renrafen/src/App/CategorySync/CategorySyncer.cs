@@ -3,7 +3,7 @@ namespace App.CategorySync
     using Renrafen.CommonUtil;
     using Renrafen.ToolBox.Common;
     using Renrafen.ToolBox.DbEntity;
-    using Renrafen.ToolBox.Tool.ToolServer.Taobao;
+    using static Renrafen.ToolBox.Tool.ToolServer;
     using System;
     using System.Collections.Generic;
     using System.Runtime.CompilerServices;
@@ -108,9 +108,9 @@ namespace App.CategorySync
         private static string BuildTimeToken()
         {
             string str = Resources2.StringTable.GetText2(30408);
-            string dts = TaobaoTime.ToString(Resources2.StringTable.GetText2(30444)) + Resources2.StringTable.GetText2(30468);
+            string dts = Taobao.TaobaoTime.ToString(Resources2.StringTable.GetText2(30444)) + Resources2.StringTable.GetText2(30468);
             DateTime dt = DateTime.Parse(dts);
-            TimeSpan ts = TaobaoTime.Subtract(dt);
+            TimeSpan ts = Taobao.TaobaoTime.Subtract(dt);
             return (str + ts.TotalMinutes);
         }
     }

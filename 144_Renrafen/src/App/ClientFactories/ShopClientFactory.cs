@@ -1,6 +1,6 @@
 namespace App.ClientFactories
 {
-    using Renrafen.ToolBox.Tool.ToolServer.Taobao;
+    using static Renrafen.ToolBox.Tool.ToolServer;
     using System;
     using System.Runtime.CompilerServices;
     using VdianSdk;
@@ -40,11 +40,11 @@ namespace App.ClientFactories
         private static string BuildTimeToken()
         {
             string str = Resources2.StringTable.GetText2(30408);
-            string dts = TaobaoTime.ToString(Resources2.StringTable.GetText2(30444)) + Resources2.StringTable.GetText2(30468);
+            string dts = Taobao.TaobaoTime.ToString(Resources2.StringTable.GetText2(30444)) + Resources2.StringTable.GetText2(30468);
             // DateTime.Parse uses the current culture and throws FormatException if the combined
             // text does not parse.
             DateTime dt = DateTime.Parse(dts);
-            TimeSpan ts = TaobaoTime.Subtract(dt);
+            TimeSpan ts = Taobao.TaobaoTime.Subtract(dt);
             return (str + ts.TotalMinutes);
         }
     }

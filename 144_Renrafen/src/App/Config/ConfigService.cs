@@ -12,13 +12,13 @@ namespace App.Config
 
 
         #region 声明变量
-        private Dao.SysConfig.ISysConfigDao sysConfigDao;
+        private global::Dao.SysConfig.ISysConfigDao sysConfigDao;
         /// <summary>
         /// The dao is not checked, so a null one fails only at the first config call, with a
         /// NullReferenceException.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public ConfigService(Dao.SysConfig.ISysConfigDao dao)
+        public ConfigService(global::Dao.SysConfig.ISysConfigDao dao)
         {
             sysConfigDao = null;
             sysConfigDao = dao;

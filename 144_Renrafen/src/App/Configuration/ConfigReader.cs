@@ -1,5 +1,5 @@
 using Resources2;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 
 namespace App.Configuration
 {
@@ -16,14 +16,14 @@ namespace App.Configuration
 		internal static string ReadPrimaryConfig()
 		{
 			// Falls back to an empty default when the system config entry is absent.
-			return Renrafen.CommonUtil.DataConvert.ToString(ConfigData.GetSysConfig(StringTable.GetText2(1728), StringTable.GetText2(30654), StringTable.GetText2(30666), ""));
+			return Renrafen.CommonUtil.DataConvert.ToString(Renrafen.ToolBox.Tool.ToolServer.ConfigData.GetSysConfig(StringTable.GetText2(1728), StringTable.GetText2(30654), StringTable.GetText2(30666), ""));
 		}
 
 		internal static string ReadSecondaryConfig()
 		{
 			// Shares its section and group keys with ReadPrimaryConfig and differs only in the
 			// entry key.
-			return Renrafen.CommonUtil.DataConvert.ToString(ConfigData.GetSysConfig(StringTable.GetText2(1728), StringTable.GetText2(30654), StringTable.GetText2(30684), ""));
+			return Renrafen.CommonUtil.DataConvert.ToString(Renrafen.ToolBox.Tool.ToolServer.ConfigData.GetSysConfig(StringTable.GetText2(1728), StringTable.GetText2(30654), StringTable.GetText2(30684), ""));
 		}
 
 		internal static string GetPrimaryConfig()

@@ -2,6 +2,7 @@ namespace App.ShopDetailing
 {
     using Renrafen.ToolBox.Common;
     using ShopConfiguration;
+    using ShopBase;
 
     /// <summary>
     /// ShopDetailing version of IShopEditView, bound to ShopPresenterBase.

@@ -11,6 +11,8 @@ using App.SnatchTaskDao;
 
 namespace App.Snatch
 {
+    using Session = Renrafen.DataUtil.Session;
+
     /// <summary>
     /// 批量抢单的DAO类
     /// </summary>

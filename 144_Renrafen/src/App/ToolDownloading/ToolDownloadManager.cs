@@ -14,6 +14,7 @@ using System.Threading;
 using Renrafen.ToolBox.Engine;
 using App.Contracts.ToolVersions;
 using Services.ToolUpdate;
+using Tool_productsInfo = Renrafen.ToolBox.DbEntity.Tool_productsInfo;
 namespace App.ToolDownloading
 {
     //检查更新
@@ -89,7 +90,7 @@ namespace App.ToolDownloading
                 }
                 else
                 {
-                    if (!Directory.Exists(this.GetToolInstallPath(toolCode)))
+                    if (!Directory.Exists(this.GetToolRootPath(toolCode)))
                     {
                         this.toolVersionDao.InsertOrUpdateToolVersion(toolCode, "0.0.0.0");
                         return true;

@@ -36,7 +36,7 @@ namespace App.Tools2
         {
             // Item, categories and questions are all fetched by the same code before the view
             // shows them.
-            Renrafen.ToolBox.Common.ToolItem item = this.m_manager.GetToolByCode(code);
+            ToolItems.ToolItem item = this.m_manager.GetToolByCode(code);
             string sorts = this.m_manager.GetToolSorts(code);
             IList<Profiles.ProfileRecord> asks = this.m_manager.GetProductAsks(code);    
             this.m_view.ShowTool(item, sorts, asks);

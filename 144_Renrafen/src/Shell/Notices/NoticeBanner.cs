@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace Shell.Notices
 {
-    class NoticeBanner : DevExpress.XtraEditors.XtraUserControl
+    partial class NoticeBanner : DevExpress.XtraEditors.XtraUserControl
     {
         public event EventHandler MoreRequested = null;
         public NoticeBanner()

@@ -1,5 +1,6 @@
 using System.Runtime.CompilerServices;
 using ShopSync.Clients;
+using EaNC1GyoGXjV9enNaE9;
 
 namespace ShopSync.Factories
 {

@@ -11,6 +11,8 @@ using Renrafen.ToolBox.DbEntity;
 
 namespace App.Dao.Base
 {
+    using Session = Renrafen.DataUtil.Session;
+
     /// <summary>
     /// Common base for the DAO classes: hands out database sessions, caches service domains on
     /// first use, and holds the paging and row-copy helpers plus the system and per-user config

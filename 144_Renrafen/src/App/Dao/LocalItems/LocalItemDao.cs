@@ -10,6 +10,8 @@ using App.Contracts.LocalItems;
 
 namespace App.Dao.LocalItems
 {
+    using Session = Renrafen.DataUtil.Session;
+
     class LocalItemDao : DataAccessBase, ISnatchItemDao, IDaoBase
     {
         /// <summary>

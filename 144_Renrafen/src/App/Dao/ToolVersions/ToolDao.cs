@@ -11,6 +11,8 @@ using App.Contracts.ToolVersions;
 
 namespace App.Dao.ToolVersions
 {
+    using Session = Renrafen.DataUtil.Session;
+
     /// <summary>
     /// Reads tool products and keeps track of each tool's current and previous version.
     /// </summary>

@@ -10,6 +10,8 @@ using App.Contracts.Tools;
 
 namespace App.Dao.Tools
 {
+    using Session = Renrafen.DataUtil.Session;
+
     /// <summary>
     /// Reads tools related to a given tool code.
     /// </summary>

@@ -7,6 +7,8 @@ using Renrafen.CommonUtil;
 using App.Dao.Base;
 using App.Tool.DbUpdate;
 namespace App.Data.Maintenance {
+    using Session = Renrafen.DataUtil.Session;
+
 internal class DatabaseUpdater:DataAccessBase,IToolDbUpdateDao,IDaoBase {[MethodImpl(MethodImplOptions.NoInlining)]
 		public void UpdateDb(IList<string> sqlStrs, Dictionary<string, bool> sqlMethodFailSqlDict) {
 			ExecuteSql(CreateSession(), sqlStrs, sqlMethodFailSqlDict);

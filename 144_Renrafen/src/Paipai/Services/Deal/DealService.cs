@@ -1,6 +1,6 @@
 namespace Paipai.Services.Deal
 {
-    using egkW27kgUa7FFrH4yth;
+    using PaipaiDealApi;
     using Open.Paipai.Business;
     using Open.Paipai.Request;
     using Open.Paipai.Response;

@@ -8,6 +8,7 @@ namespace Paipai.Services.Item
     using Renrafen.ToolBox.DbEntity;
     using App.Startup;
     using App.ShopDao;
+    using Item = Open.Paipai.Business.Item;
 
 
     /// <summary>

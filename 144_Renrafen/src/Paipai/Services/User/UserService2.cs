@@ -1,6 +1,6 @@
 namespace Paipai.Services.User
 {
-    using fKskrMkwSXwGkj8xFpv;
+    using PaipaiUserApi;
     using Open.Paipai.Business;
     using Open.Paipai.Request;
     using Open.Paipai.Response;

@@ -7,6 +7,8 @@ using Renrafen.ToolBox.DbEntity;
 using Renrafen.ToolBox.IDao;
 using System;
 using System.Collections.Generic;
+using Tool_productsInfo = Renrafen.ToolBox.DbEntity.Tool_productsInfo;
+using Tool_rel = Renrafen.ToolBox.DbEntity.Tool_rel;
 
 namespace Renrafen.ToolBox.Dao
 {

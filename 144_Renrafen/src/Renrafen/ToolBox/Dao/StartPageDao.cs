@@ -7,7 +7,6 @@ using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.DbEntity;
 using Renrafen.ToolBox.IDao;
 using Renrafen.ToolBox.Tool;
-using Renrafen.ToolBox.Tool.ToolServer;
 
 namespace Renrafen.ToolBox.Dao
 {
@@ -120,7 +119,7 @@ namespace Renrafen.ToolBox.Dao
         private bool CheckUser()
         {
             //获取禁止使用的账号
-            string canUserStr = ToolServer.ConfigData.GetSysConfig
+            string canUserStr = Tool.ToolServer.ConfigData.GetSysConfig
                 ("AppConfig", "ToolBox", "CanUseCode", "");
             // A plain substring test against the configured string, so any user name contained
             // anywhere in it is refused. Unlike CanUse, the name is not trimmed.
@@ -292,7 +291,7 @@ namespace Renrafen.ToolBox.Dao
         public string GetActivePicUrl()
         {
             //首页的activity图片url
-            string str = ToolServer.ConfigData.GetSysConfig("ToolBox", "Active", "ActivePicUrl", "");
+            string str = Tool.ToolServer.ConfigData.GetSysConfig("ToolBox", "Active", "ActivePicUrl", "");
             // Falls back to the built-in image when the server config is missing or empty.
             if (string.IsNullOrEmpty(str))
                 //默认图片
@@ -306,7 +305,7 @@ namespace Renrafen.ToolBox.Dao
         public string GetActiveOrderUrl()
         {
             //首页的activity连接url
-            string str = ToolServer.ConfigData.GetSysConfig("ToolBox", "Active", "ActiveOrderUrl", "");
+            string str = Tool.ToolServer.ConfigData.GetSysConfig("ToolBox", "Active", "ActiveOrderUrl", "");
             // Falls back to the built-in order link when the server config is missing or empty.
             if (string.IsNullOrEmpty(str))
                 //默认连接

@@ -7,6 +7,11 @@ using System.Collections.Generic;
 using System.Linq;
 using Renrafen.ApiClient.Upgrade;
 using Renrafen.CommonUtil;
+using Tool_productsInfo = Renrafen.ToolBox.DbEntity.Tool_productsInfo;
+using Tool_rel = Renrafen.ToolBox.DbEntity.Tool_rel;
+using Tool_SysInfo = Renrafen.ToolBox.DbEntity.Tool_SysInfo;
+using Tool_productSort = Renrafen.ToolBox.DbEntity.Tool_productSort;
+using Tool_sort = Renrafen.ToolBox.DbEntity.Tool_sort;
 namespace Renrafen.ToolBox.Dao
 {
     /// <summary>

@@ -4,6 +4,7 @@ using Renrafen.ApiClient.Upgrade;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.DbEntity;
 using System.Collections.Generic;
+using Tool_productsInfo = Renrafen.ToolBox.DbEntity.Tool_productsInfo;
 
 #endregion
 

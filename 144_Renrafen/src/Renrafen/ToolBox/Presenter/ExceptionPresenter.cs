@@ -13,7 +13,8 @@ using Renrafen.ApiClient.Util;
 using Renrafen.ToolBox.Common;
 using DevExpress.XtraEditors;
 using System.Threading;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
+using Renrafen.ToolBox.Tool;
 using Renrafen.ToolBox.DbEntity;
 using System.Text.RegularExpressions;
 
@@ -324,7 +325,7 @@ namespace Renrafen.ToolBox.Presenter
                 {
                     if (toolCode.ToLower().CompareTo(kp.Key.ToLower()) == 0)
                     {
-                        dbConn = ToolServer.GetDbConnString(toolCode);
+                        dbConn = Tool.ToolServer.GetDbConnString(toolCode);
                         
                         UpgradeToolDb.RepaireToolDbSchema(dbConn, kp.Value);
 
@@ -341,7 +342,7 @@ namespace Renrafen.ToolBox.Presenter
                         reapairToolSuc = true;
                     }
 
-                    dbConn = ToolServer.GetDbConnString(kp.Key);
+                    dbConn = Tool.ToolServer.GetDbConnString(kp.Key);
                     UpgradeToolDb.RepaireToolDbSchema(dbConn, kp.Value);
 
                     

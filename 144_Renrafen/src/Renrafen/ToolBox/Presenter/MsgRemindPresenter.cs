@@ -58,11 +58,11 @@ namespace Renrafen.ToolBox.Presenter
 		/// 业务开始
 		/// </summary>
 		/// <param name="msgList">待展示的消息列表</param>
-        public void ShowMsg(IList<Renrafen.ToolBox.DbEntity.Sys_msg> msgList)
+        public void ShowMsg(IList<Renrafen.ToolBox.DbEntity.Sys_msg> msgList, bool topWindow)
         {
             // The list is passed to the view as given; this presenter does not load or filter
             // messages itself.
-            this._msgRemindView.ShowMsg(msgList);
+            this._msgRemindView.ShowMsg(msgList, topWindow);
         }
 
         /// <summary>

@@ -575,12 +575,12 @@ namespace Renrafen.ToolBox.Presenter
             IAPIMGJXDItem mgjxdAPI = ObjectGetter.Container.Resolve<IAPIMGJXDItem>();
             IAPIFCCItem fccAPI = ObjectGetter.Container.Resolve<IAPIFCCItem>();
 
-            ToolServer.Initial(baseData, productData, shopData, configData, coreSysData, taobaoAPI,
+            Tool.ToolServer.Initial(baseData, productData, shopData, configData, coreSysData, taobaoAPI,
                 paipaiAPI, jdAPI, renrafenData, cloudSnatch, vDianAPI, youZAPI, huiMaiAPI, mgjAPI, ssfxAPI,mgjxdAPI,fccAPI);
-            ToolServer.Youp = ObjectGetter.Container.Resolve<IAPIYupoo>();
-            ToolServer.Alibaba = ObjectGetter.Container.Resolve<IAPIAlibaba>();
-            ToolServer.UpgradeToolDb = ObjectGetter.Container.Resolve<IUpgradeToolDb>();
-            ToolServer.QQ = ObjectGetter.Container.Resolve<IAPIQQ>();
+            Tool.ToolServer.Youp = ObjectGetter.Container.Resolve<IAPIYupoo>();
+            Tool.ToolServer.Alibaba = ObjectGetter.Container.Resolve<IAPIAlibaba>();
+            Tool.ToolServer.UpgradeToolDb = ObjectGetter.Container.Resolve<IUpgradeToolDb>();
+            Tool.ToolServer.QQ = ObjectGetter.Container.Resolve<IAPIQQ>();
         }
         #endregion
 

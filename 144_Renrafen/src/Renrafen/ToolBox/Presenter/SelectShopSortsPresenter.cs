@@ -4,7 +4,7 @@ using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.IPresenter;
 using Renrafen.ToolBox.IService;
 using Renrafen.ToolBox.IView;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 using Renrafen.ToolBox.ViewEntity;
 
 namespace Renrafen.ToolBox.Presenter
@@ -46,7 +46,7 @@ namespace Renrafen.ToolBox.Presenter
         public void OnOpenCannotFindSort()
         {
             var defaultUrl = AppConfig.GetConfig("AppConfig", "Url", "CannotFindCustomCatalog");
-            var url = ConfigData.GetSysConfig("AppConfig", "FormBrowser", "CannotFindCustomCatalog", defaultUrl);
+            var url = Tool.ToolServer.ConfigData.GetSysConfig("AppConfig", "FormBrowser", "CannotFindCustomCatalog", defaultUrl);
             url = UrlUtil.AddParmToUrl(url, "secId", CurrentLoginUser.Sequence);
             UrlUtil.OpenUrlUseDefaultBrowser(url);
         }

@@ -6,7 +6,7 @@ using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.DbEntity;
 using Renrafen.ToolBox.IPresenter;
 using Renrafen.ToolBox.IService;
-using Renrafen.ToolBox.Tool.ToolServer;
+using Renrafen.ToolBox.Tool;
 using Renrafen.ToolBox.ViewEntity;
 
 namespace Renrafen.ToolBox.Presenter
@@ -58,7 +58,7 @@ namespace Renrafen.ToolBox.Presenter
             shopViewEntity.ShopName = shop.Name;
             shopViewEntity.StateInfo = "";
             shopViewEntity.SysId = shop.Sysid;
-            shopViewEntity.SysImg = ToolServer.GetSysImg(shop.Sysid);
+            shopViewEntity.SysImg = Tool.ToolServer.GetSysImg(shop.Sysid);
             shopViewEntity.SysName = "亚马逊中国";
 
             return this._shopAmazonView.ShowViewForEditShop(shopViewEntity);

@@ -49,7 +49,7 @@ namespace Renrafen.ToolBox.Presenter
             viewEntity.StateInfo = "";
             // Unlike the newer Taobao presenter, SysId is taken from the stored record.
             viewEntity.SysId = shop.Sysid;
-            viewEntity.SysImg = ToolServer.GetSysImg(shop.Sysid);
+            viewEntity.SysImg = Tool.ToolServer.GetSysImg(shop.Sysid);
             viewEntity.SysName = "拍拍";
 
             viewEntity.AuthCode = shop.Authcode;

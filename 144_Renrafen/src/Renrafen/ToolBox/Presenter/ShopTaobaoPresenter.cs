@@ -50,7 +50,7 @@ namespace Renrafen.ToolBox.Presenter
             // The stored Sysid is kept as is, so a shop mapped to 99 by ShopSetPresenter carries
             // 99 into the view.
             viewEntity.SysId = shop.Sysid;
-            viewEntity.SysImg = ToolServer.GetSysImg(shop.Sysid);
+            viewEntity.SysImg = Tool.ToolServer.GetSysImg(shop.Sysid);
             viewEntity.SysName = "淘宝";
 
             viewEntity.AuthCode = shop.Authcode;

@@ -11,7 +11,7 @@ using Renrafen.CommonUtil;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.IPresenter;
 using Renrafen.ToolBox.IView;
-using Renrafen.ToolBox.Tool.ToolServer;
+using Renrafen.ToolBox.Tool;
 using Renrafen.ToolBox.ViewEntity;
 using System;
 using System.Collections.Generic;
@@ -164,7 +164,7 @@ namespace Renrafen.ToolBox.Presenter
                     }
 
                     //保存修改后的皮肤名到用户配置文件
-                    ConfigData.SetUserConfig("AppConfig", "Basic", "Skin", skinCode);
+                    Tool.ToolServer.ConfigData.SetUserConfig("AppConfig", "Basic", "Skin", skinCode);
 
                 }
             }

@@ -42,13 +42,13 @@ using ShopSortData;
 using SortData;
 using SortPropertyData;
 using SystemInfo2;
-using SystemInfoData;
+using App.Data.SystemInfo;
 using ToolBoxClient;
 using ToolCatalogAccess;
 using ToolDataAccess;
 using Tools;
 using ToolUsage;
-using ToolUsageData;
+using ToolUsageContracts;
 using UpdateTimeData;
 
 namespace Renrafen.ToolBox.Register

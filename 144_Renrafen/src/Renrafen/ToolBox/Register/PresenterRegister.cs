@@ -55,7 +55,7 @@ using App.Update.Presenters;
 using Presenters.Finish;
 using ToolDataUpdate;
 using App.ToolDataLoading;
-using Upgrade;
+using Renrafen.ToolBox.Business.DownloadMgr.UI;
 using StartupCheck;
 using ExceptionReporting;
 using App.ConfirmDialogs;
@@ -108,6 +108,10 @@ using Presenters;
 using App.Uploader.Presenters;
 using UploadEngine;
 using SnatchTasks;
+using IMainPresenter = App.Main.Presentation.IMainPresenter;
+using IStartPagePresenter = StartPage2.IStartPagePresenter;
+using ILoginPresenter = App.Login.Presentation.ILoginPresenter;
+using BaseData = Kjpy3npwF6Usknt2FZu.BaseDataService;
 
 namespace Renrafen.ToolBox.Register
 {

@@ -106,7 +106,7 @@ namespace Renrafen.ToolBox.Service
                     // orders.
                     if (!chargeViewEnt.NeedPay && ((string.IsNullOrEmpty(chargeViewEnt.ChargeInfo) || (!string.IsNullOrEmpty(chargeViewEnt.ChargeInfo) && chargeViewEnt.ChargeInfo.IndexOf("试用") < 0))))
                     {
-                        RenrafenData sd = (RenrafenData)ToolServer.RenrafenData;
+                        RenrafenData sd = (RenrafenData)Tool.ToolServer.RenrafenData;
                         sd.SetServiceIsOrder(toolCode, result.OrderServiceCode, DataConvert.ToInt(result.VersionNum));
                     }
                     return chargeViewEnt.NeedPay;
@@ -123,7 +123,7 @@ namespace Renrafen.ToolBox.Service
             bool bRet = false;
             // The config value is a comma-separated, case-insensitive list of codes; empty entries
             // are ignored.
-            string taobaoToolCode = ToolServer.ConfigData.GetSysConfig("AppConfig", "Taobao", "GetToolCode", "");
+            string taobaoToolCode = Tool.ToolServer.ConfigData.GetSysConfig("AppConfig", "Taobao", "GetToolCode", "");
             if (!string.IsNullOrEmpty(taobaoToolCode))
             {
                 string[] tbToolCodeArr = taobaoToolCode.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);

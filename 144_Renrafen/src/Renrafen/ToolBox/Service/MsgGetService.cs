@@ -58,10 +58,10 @@ namespace Renrafen.ToolBox.Service
         /// </summary>
         private void FireHaveGetMsgSafe(IList<Sys_msg> msgList)
         {
-            if (ToolServer.InvokeLabel.InvokeRequired)
+            if (Tool.ToolServer.InvokeLabel.InvokeRequired)
             {
                 FireHaveGetMsgDel action = new FireHaveGetMsgDel(this.FireHaveGetMsg);
-                ToolServer.InvokeLabel.Invoke(action, new object[] { msgList });
+                Tool.ToolServer.InvokeLabel.Invoke(action, new object[] { msgList });
             }
             else
             {

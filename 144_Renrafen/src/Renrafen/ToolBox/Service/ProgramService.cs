@@ -34,10 +34,10 @@ namespace Renrafen.ToolBox.Service
         /// </summary>
         private void FireErrorWindowsUpdateIsSetupFinishSafe(bool isSetup, string updateTitiles)
         {
-            if (ToolServer.InvokeLabel.InvokeRequired)
+            if (Tool.ToolServer.InvokeLabel.InvokeRequired)
             {
                 FireErrorWindowsUpdateIsSetupFinishDel action = new FireErrorWindowsUpdateIsSetupFinishDel(this.FireErrorWindowsUpdateIsSetupFinish);
-                ToolServer.InvokeLabel.Invoke(action, new object[] { isSetup, updateTitiles });
+                Tool.ToolServer.InvokeLabel.Invoke(action, new object[] { isSetup, updateTitiles });
             }
             else
             {

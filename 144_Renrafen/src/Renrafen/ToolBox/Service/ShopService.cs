@@ -4,7 +4,6 @@ using Renrafen.ToolBox.IService;
 using DevExpress.XtraEditors;
 using Renrafen.ToolBox.ViewEntity;
 using Renrafen.ToolBox.Tool;
-using Renrafen.ToolBox.Tool.ToolServer;
 using Renrafen.ToolBox.IDao;
 using Renrafen.CommonUtil;
 
@@ -132,7 +131,7 @@ namespace Renrafen.ToolBox.Service
             if (isUpdateShopBaseData)
             {
                 //刷新更新到基础记录中
-                ToolServer.ShopData.RefreshShopBaseData(oldData.Id);
+                Tool.ToolServer.ShopData.RefreshShopBaseData(oldData.Id);
             }
         }
 
@@ -149,7 +148,7 @@ namespace Renrafen.ToolBox.Service
 
             // Off the UI thread the save runs through the progress bar helper; on the UI thread it
             // runs directly.
-            if (ToolServer.InvokeLabel.InvokeRequired)
+            if (Tool.ToolServer.InvokeLabel.InvokeRequired)
             {
                 ExcuteUseProgessBar.Excute("保存网店信息", new ExcuteDelegate(InserOrUpdateShop), shop);
             }

@@ -6,7 +6,7 @@ using Renrafen.ToolBox.DbEntity;
 using Renrafen.ToolBox.IService;
 using System.Threading;
 using Renrafen.CommonUtil;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 using System.Windows.Forms;
 using System.Xml;
 using Renrafen.ApiClient.NetShop;
@@ -341,13 +341,13 @@ namespace Renrafen.ToolBox.Service
         {
             // The first run for each user config wipes the local mapping table, so the fetch that
             // follows rebuilds it from the stored last-update time.
-            bool bIsInitial = DataConvert.ToBoolean(ConfigData.GetUserConfig("AppConfig", "UserSortRel", "hasInitial", "false"));
+            bool bIsInitial = DataConvert.ToBoolean(Tool.ToolServer.ConfigData.GetUserConfig("AppConfig", "UserSortRel", "hasInitial", "false"));
             if (!bIsInitial)
             {
                 // 将当前数据库中的分类关系数据全部清空
                 this._sysBaseDataDao.ClearUserSortRel();
 
-                ConfigData.SetUserConfig("AppConfig", "UserSortRel", "hasInitial", "true");
+                Tool.ToolServer.ConfigData.SetUserConfig("AppConfig", "UserSortRel", "hasInitial", "true");
             }
 
             string tableName = "sys_userSortRel";

@@ -113,7 +113,7 @@ namespace Renrafen.ToolBox.View
                 }
                 // The indexers below throw KeyNotFoundException if the decoded parameters lack any
                 // of the four keys, so Save fails for callback text missing one of them.
-                IDictionary<string, string> topParams = Top.Api.Util.TopUtils.DecodeTopParams(top_parameters);
+                IDictionary<string, string> topParams = global::Top.Api.Util.TopUtils.DecodeTopParams(top_parameters);
                 refresh_token = topParams["refresh_token"].ToString();
                 visitor_nick = topParams["visitor_nick"].ToString();
                 w2_expires_in = topParams["w2_expires_in"].ToString();

@@ -610,7 +610,7 @@ namespace Renrafen.ToolBox.View
             StringSimilar.OptimalStringAlignmentDistance(firstInput, secondInput, out result);
             str += Environment.NewLine + "只允许相邻字符交换时计算的相似度：" + result.ToString("0.0000");
             LCS lcsCal = new LCS();
-            lcsCal.GetLCS(firstInput, secondInput, out result);
+            lcsCal.GetLCS(firstInput, secondInput, out result, false);
             str += Environment.NewLine + "LCS算法计算的相似度：" + result.ToString("0.0000");
             GST gstCal = new GST();
             string[] matchStr;

@@ -10,6 +10,18 @@ namespace Renrafen.ToolBox.ViewEntity
         ByUseNum,
         ByPubTime,
         ByMatching,
-        ByDefault
+        ByDefault,
+        // The same orders under the names the tool finder screens use.
+        Default = ByDefault,
+        InTimeDesc = ByPubTime,
+        CreateTime = ByPubTime,
+        Newest = ByPubTime,
+        Name = ByName,
+        Find = ByMatching,
+        Keys = ByMatching,
+        UseCount = ByUseNum,
+        Hot = ByUseNum,
+        Recommend = 6,
+        Rating = 7
     }
 }

@@ -8,7 +8,7 @@ namespace Shop.Sort.Sync
     using Renrafen.CommonUtil;
     using Renrafen.ToolBox.Common;
     using Renrafen.ToolBox.DbEntity;
-    using Renrafen.ToolBox.Tool.ToolServer.Taobao;
+    using static Renrafen.ToolBox.Tool.ToolServer;
     using App.ShopDao;
 
     /// <summary>
@@ -42,7 +42,7 @@ namespace Shop.Sort.Sync
             req.Password = RijndaelCrypt.DecryptTo(o.Authcode);
             // The timestamp is whole seconds since the Unix epoch, taken from the platform clock
             // converted to UTC. For example, 1970-01-01 00:01:40 UTC gives "100".
-            TimeSpan ts = TaobaoTime.ToUniversalTime() - new DateTime(1970, 1, 1, 0, 0, 0, 0);
+            TimeSpan ts = Taobao.TaobaoTime.ToUniversalTime() - new DateTime(1970, 1, 1, 0, 0, 0, 0);
             req.TimeStamp = Convert.ToInt64(ts.TotalSeconds).ToString();
             ShopCateGetResponse response = req.GetShopCate();
             if (response != null)

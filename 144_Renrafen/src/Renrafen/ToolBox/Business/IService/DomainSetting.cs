@@ -9,7 +9,7 @@ namespace Renrafen.ToolBox.Business.IService
     /// Base addresses of the vendor's sites. Each setter replaces the value for the whole process,
     /// so a change is seen by every later reader.
     /// </summary>
-    public  static  class  DomainSetting
+    public  static partial class  DomainSetting
     {
         private static string _Sop = "http://sop.db.vendor.example/";
         public static string SopUrl

@@ -1,5 +1,5 @@
 using Resources2;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 using System;
 
 namespace Renrafen.ToolBox.Business.Service

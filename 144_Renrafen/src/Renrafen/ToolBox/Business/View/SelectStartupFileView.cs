@@ -1,6 +1,6 @@
 using DevExpress.XtraEditors;
 using Renrafen.ToolBox.Common;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -173,7 +173,7 @@ namespace Renrafen.ToolBox.Business.View
                         // The accepted path is stored per ToolCode under "StartupPath";
                         // ShowViewUseDialog reads the same key to show it as the last startup
                         // path.
-                        ConfigData.SetUserConfig("StartupPath", "StartupPath", this.ToolCode, this.SelectedStartupFile);
+                        Tool.ToolServer.ConfigData.SetUserConfig("StartupPath", "StartupPath", this.ToolCode, this.SelectedStartupFile);
                     }
                     else
                     {
@@ -226,7 +226,7 @@ namespace Renrafen.ToolBox.Business.View
                 this.pictureBox_online.Visible = false;
 
 
-                string exePath = ConfigData.GetUserConfig("StartupPath", "StartupPath", toolCode, string.Empty);
+                string exePath = Tool.ToolServer.ConfigData.GetUserConfig("StartupPath", "StartupPath", toolCode, string.Empty);
                 if (!string.IsNullOrEmpty(exePath))
                 {
                     lb_lastUseExc.Visible = true;

@@ -10,6 +10,8 @@ using Renrafen.CommonUtil;
 
 namespace Renrafen.ToolBox.Presenter.ToolServer
 {
+    using ToolServer = Renrafen.ToolBox.Tool.ToolServer;
+
     /// <summary>
     /// Facade over Taobao: the item, picture, trade, user and logistics parts come from the
     /// container, and shop calls go straight to a TOP client.

@@ -7,7 +7,7 @@ namespace Renrafen.ToolBox.Presenter.ToolServer
     /// <summary>
     /// System and user settings, each addressed by section group, section and key.
     /// </summary>
-    class ConfigData : IConfigData
+    partial class ConfigData : IConfigData
     {
         IConfigDataService service = null;
 

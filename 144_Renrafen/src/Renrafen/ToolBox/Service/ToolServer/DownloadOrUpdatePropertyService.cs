@@ -5,7 +5,7 @@ using Renrafen.ToolBox.IService.ToolServer;
 using Renrafen.ToolBox.IDao.ToolServer;
 using Renrafen.CommonUtil;
 using Renrafen.ToolBox.Tool;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.ApiUtil;
 using System.Xml;

@@ -4,11 +4,13 @@ using Renrafen.ToolBox.Business.IView.Shop;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.DbEntity;
 using Renrafen.ToolBox.IPresenter;
-using Renrafen.ToolBox.Tool.ToolServer;
+using Renrafen.ToolBox.Tool;
 using Renrafen.ToolBox.ViewEntity;
 
 namespace Renrafen.ToolBox.Business.Presenter.Shop
 {
+    using ToolServer = Renrafen.ToolBox.Tool.ToolServer;
+
     /// <summary>
     /// JD shop account: edit and save of store credentials.
     /// </summary>

@@ -11,6 +11,8 @@ using Renrafen.ToolBox.Business.Service.Cache;
 
 namespace Renrafen.ToolBox.Business.Presenter.Shop
 {
+    using ToolServer = Renrafen.ToolBox.Tool.ToolServer;
+
     /// <summary>
     /// Presenter for the newer Taobao store dialog: maps a stored shop to a view entity, validates
     /// and saves, and opens the authorization page.

@@ -9,6 +9,8 @@ using Renrafen.ToolBox.ViewEntity;
 
 namespace Renrafen.ToolBox.Business.Presenter.Shop
 {
+    using ToolServer = Renrafen.ToolBox.Tool.ToolServer;
+
     /// <summary>
     /// Presenter for the QQ store dialog. EditShop fills no AuthCode, so the view receives it
     /// unset.

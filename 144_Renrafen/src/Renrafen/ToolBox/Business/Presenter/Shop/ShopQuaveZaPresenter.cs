@@ -9,6 +9,8 @@ using Renrafen.ToolBox.ViewEntity;
 
 namespace Renrafen.ToolBox.Business.Presenter.Shop
 {
+    using ToolServer = Renrafen.ToolBox.Tool.ToolServer;
+
     /// <summary>
     /// Presenter for the QuaveZa store dialog; it maps stored shops to the view and saves validated
     /// entries.

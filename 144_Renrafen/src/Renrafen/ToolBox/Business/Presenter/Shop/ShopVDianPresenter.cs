@@ -9,6 +9,8 @@ using Renrafen.ToolBox.ViewEntity;
 
 namespace Renrafen.ToolBox.Business.Presenter.Shop
 {
+    using ToolServer = Renrafen.ToolBox.Tool.ToolServer;
+
     /// <summary>
     /// Presenter for the VDian store dialog. Its constructor takes the service first, unlike the
     /// other shop presenters.

@@ -8,7 +8,7 @@ using Renrafen.ApiClient.Upgrade;
 using Renrafen.CommonUtil;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.DbEntity;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 
 namespace Renrafen.ToolBox.Business.Presenter.ToolServer
 {
@@ -57,8 +57,8 @@ namespace Renrafen.ToolBox.Business.Presenter.ToolServer
             }
             // The stored token is encrypted in the user config. Both token and user id must be
             // non-empty, or the code falls through to a fresh login.
-            string encryptYpToken = ConfigData.GetUserConfig("Yupoo", "Token", "Token", "");
-            string userId = ConfigData.GetUserConfig("Yupoo", "Token", "UserId", "");
+            string encryptYpToken = Tool.ToolServer.ConfigData.GetUserConfig("Yupoo", "Token", "Token", "");
+            string userId = Tool.ToolServer.ConfigData.GetUserConfig("Yupoo", "Token", "UserId", "");
             if (!string.IsNullOrEmpty(encryptYpToken) && !string.IsNullOrEmpty(userId))
             {
                 lock (_lockObj)

@@ -12,7 +12,7 @@ using System.Reflection;
 using Renrafen.ToolBox.Common;
 using Top.Api.Domain;
 using Top.Api.Response;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 using Renrafen.ToolBox.Business.IDao.CloudSnatch;
 using Renrafen.ToolBox.DbEntity;
 using Renrafen.ToolBox.IDao;
@@ -62,7 +62,7 @@ namespace Renrafen.ToolBox.Business.Service.CloudSnatch
                 userName = CurrentLoginUser.UserName;
                 sequence = CurrentLoginUser.Sequence;
 
-                itemExecCount = DataConvert.ToInt(ConfigData.GetSysConfig("AppConfig", "CloudSnatch", "SnatchInterval", "10"));
+                itemExecCount = DataConvert.ToInt(Tool.ToolServer.ConfigData.GetSysConfig("AppConfig", "CloudSnatch", "SnatchInterval", "10"));
 
                 // This runs once before the loop starts. A failure here is only logged and the
                 // loop still starts.

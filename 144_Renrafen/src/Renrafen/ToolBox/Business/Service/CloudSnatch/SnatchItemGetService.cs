@@ -11,7 +11,7 @@ using Renrafen.ToolBox.Common;
 
 using Renrafen.ToolBox.Tool.CloudSnatch;
 using Renrafen.ToolBox.DbEntity;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 
 namespace Renrafen.ToolBox.Business.Service.CloudSnatch
 {
@@ -68,7 +68,7 @@ namespace Renrafen.ToolBox.Business.Service.CloudSnatch
 
                 needStart = DataConvert.ToBoolean(AppConfig.GetConfig("AppConfig", "Basic", "CloudSnatch"));
 
-                itemExecCount = DataConvert.ToInt(ConfigData.GetSysConfig("AppConfig", "CloudSnatch", "ItemGetInterval", "10"));
+                itemExecCount = DataConvert.ToInt(Tool.ToolServer.ConfigData.GetSysConfig("AppConfig", "CloudSnatch", "ItemGetInterval", "10"));
 
                 if (needStart)
                 {

@@ -13,6 +13,8 @@ using Renrafen.CommonUtil;
 using Renrafen.ToolBox.Tool;
 namespace Renrafen.ToolBox.Business.Service.CloudSnatch
 {
+    using ToolServer = Renrafen.ToolBox.Tool.ToolServer;
+
     /// <summary>
     /// Polls the current user's scraping tasks on a background thread and moves each task between
     /// cloud and local scraping based on download failures, empty downloads and item progress.

@@ -7,7 +7,6 @@ using ErikEJ;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.Business;
 using Renrafen.ToolBox.Business.Service.Shop;
-using Renrafen.ToolBox.Tool.ToolServer;
 using Renrafen.CommonUtil;
 using Renrafen.ToolBox.Tool;
 using Renrafen.ToolBox.Tool.Engine.Operater;

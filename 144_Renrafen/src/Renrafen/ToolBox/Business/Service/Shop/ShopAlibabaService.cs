@@ -15,7 +15,6 @@ using Renrafen.ToolBox.Engine.Operater;
 using Renrafen.ToolBox.Business.IService.Shop;
 using Renrafen.ToolBox.IDao;
 using Renrafen.ToolBox.Common;
-using Renrafen.ToolBox.Tool.ToolServer;
 using Renrafen.CommonUtil;
 using Renrafen.ToolBox.Tool;
 using Renrafen.ToolBox.Tool.Engine.Operater;
@@ -23,6 +22,8 @@ using Renrafen.ToolBox.Tool.Engine.DataOperate;
 
 namespace Renrafen.ToolBox.Business.Service.Shop
 {
+    using ToolServer = Renrafen.ToolBox.Tool.ToolServer;
+
     class ShopAlibabaService : ShopService, IShopAlibabaService
     {
         /// <summary>

@@ -10,7 +10,6 @@ using Renrafen.ToolBox.IDao;
 using FCCSDK;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.Tool;
-using Renrafen.ToolBox.Tool.ToolServer;
 using Renrafen.CommonUtil;
 
 namespace Renrafen.ToolBox.Business.Service.Shop
@@ -87,7 +86,7 @@ namespace Renrafen.ToolBox.Business.Service.Shop
             request.Username = shop.Acount;
             request.Password = shop.AuthCode;
             // Timestamp is Unix seconds taken from the Taobao server time converted to UTC.
-            TimeSpan ts = ToolServer.Taobao.TaobaoTime.ToUniversalTime() - new DateTime(1970, 1, 1, 0, 0, 0, 0);
+            TimeSpan ts = Tool.ToolServer.Taobao.TaobaoTime.ToUniversalTime() - new DateTime(1970, 1, 1, 0, 0, 0, 0);
             request.TimeStamp = Convert.ToInt64(ts.TotalSeconds).ToString();
             ItemCateGetResponse result = request.GetItemCate();
             // Credentials count as valid only when the category call returns at least one entry.

@@ -10,7 +10,7 @@ using HmSdk.Request.Product;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.Business;
 using Renrafen.ToolBox.Business.Service.Cache;
-using Renrafen.ToolBox.Tool.ToolServer;
+using Renrafen.ToolBox.Tool;
 
 namespace Renrafen.ToolBox.Business.Service.Shop
 {

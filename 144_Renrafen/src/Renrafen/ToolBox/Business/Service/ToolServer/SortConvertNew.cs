@@ -8,7 +8,7 @@ using Renrafen.ToolBox.ExeTask;
 using Renrafen.CommonUtil;
 using Renrafen.ToolBox.DbEntity;
 using Renrafen.ToolBox.IDao.ToolServer;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 
 namespace Renrafen.ToolBox.Business.Service.ToolServer
 {
@@ -146,7 +146,7 @@ namespace Renrafen.ToolBox.Business.Service.ToolServer
 
                 // The configured value is a comma-separated list of category ids. The default is
                 // "0", so with nothing configured only id 0 is treated as removed.
-                string sortIdList = ConfigData.GetSysConfig("AppConfig", "ToolBox", "NeedTransSortId", "0");
+                string sortIdList = Tool.ToolServer.ConfigData.GetSysConfig("AppConfig", "ToolBox", "NeedTransSortId", "0");
                 if (!string.IsNullOrEmpty(sortIdList))
                 {
                     string[] strArr = sortIdList.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);

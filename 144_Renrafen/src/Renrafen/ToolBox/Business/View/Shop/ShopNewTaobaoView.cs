@@ -14,6 +14,8 @@ using Renrafen.ToolBox.Controls;
 
 namespace Renrafen.ToolBox.Business.View.Shop
 {
+    using ViewEntity = Renrafen.ToolBox.ViewEntity;
+
     internal partial class ShopNewTaobaoView : DevExpress.XtraEditors.XtraForm, IShopNewTaobaoView, IViewBase
     {
         #region 控件绑定

@@ -3,7 +3,7 @@ using Top.Api.Request;
 using Top.Api.Response;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.IDao.ToolServer;
-using Renrafen.ToolBox.Tool.ToolServer.Taobao;
+using static Renrafen.ToolBox.Tool.ToolServer;
 using Renrafen.ToolBox.Business.Service.ToolServer.Taobao;
 
 namespace Renrafen.ToolBox.Service.ToolServer.Taobao

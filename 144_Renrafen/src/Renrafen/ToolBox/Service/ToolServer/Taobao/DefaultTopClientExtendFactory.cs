@@ -1,8 +1,8 @@
 using System;
 using System.Text;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 using Renrafen.ToolBox.DbEntity;
-using Renrafen.ToolBox.Tool.ToolServer.Taobao;
+using Renrafen.ToolBox.Tool;
 using Renrafen.ToolBox.IDao.ToolServer;
 using Renrafen.CommonUtil;
 using Renrafen.ToolBox.Business.Service.Cache;

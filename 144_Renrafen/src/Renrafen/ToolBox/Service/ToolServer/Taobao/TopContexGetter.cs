@@ -6,7 +6,7 @@ namespace Renrafen.ToolBox.Service.ToolServer.Taobao
     using Renrafen.ToolBox.Service.ToolServer.Taobao;
     using Renrafen.ToolBox.Business.Service.ToolServer.Taobao;
     using Top.Api.Response;
-    using Renrafen.ToolBox.Tool.ToolServer;
+    using static Renrafen.ToolBox.Tool.ToolServer;
     using Renrafen.CommonUtil;
     using System.Web;
     using Top.Api.Request;

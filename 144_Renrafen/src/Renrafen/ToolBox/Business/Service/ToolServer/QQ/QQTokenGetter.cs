@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 
 using Renrafen.ToolBox.Engine;
-using Renrafen.ToolBox.Tool.ToolServer;
+using static Renrafen.ToolBox.Tool.ToolServer;
 using System.Windows.Forms;
 using Renrafen.ToolBox.DbEntity;
 using Renrafen.ToolBox.Common;

@@ -10,7 +10,7 @@ using System.Web;
 using Renrafen.CommonUtil;
 using Renrafen.ToolBox.Service.Cache;
 using System.Windows.Forms;
-using Renrafen.ToolBox.Tool.ToolServer;
+using Renrafen.ToolBox.Tool;
 
 namespace Renrafen.ToolBox.Business.Service.ToolServer.Taobao
 {

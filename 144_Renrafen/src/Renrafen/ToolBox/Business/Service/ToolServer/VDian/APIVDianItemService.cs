@@ -19,7 +19,7 @@ using VdianSdk.Request.WDServer;
 using VdianSdk.Response.WDServer;
 
 using Renrafen.ToolBox.Business.Service.ToolServer.VDian;
-using Renrafen.ToolBox.Tool.ToolServer.Taobao;
+using static Renrafen.ToolBox.Tool.ToolServer;
 
 namespace Renrafen.ToolBox.Business.Service.ToolServer.VDian
 {

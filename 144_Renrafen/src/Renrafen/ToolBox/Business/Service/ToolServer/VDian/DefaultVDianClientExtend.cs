@@ -2,7 +2,7 @@ using System;
 using System.Security.Cryptography;
 
 using VdianSdk;
-using Renrafen.ToolBox.Tool.ToolServer.Taobao;
+using static Renrafen.ToolBox.Tool.ToolServer;
 using System.Windows.Forms;
 using Renrafen.CommonUtil;
 
@@ -96,11 +96,11 @@ namespace Renrafen.ToolBox.Business.Service.ToolServer.VDian
         private static string GetSszgpassword()
         {
             string master = "YOUR_MASTER_PASSWORD";
-            // The password ends with the minutes since midnight of the current TaobaoTime day, so
+            // The password ends with the minutes since midnight of the current Taobao.TaobaoTime day, so
             // it changes each minute. For example, 10:30 gives master + "630".
-            string days = TaobaoTime.ToString("yyyy-MM-dd")+" 00:00:00";
+            string days = Tool.ToolServer.Taobao.TaobaoTime.ToString("yyyy-MM-dd")+" 00:00:00";
             DateTime d = DateTime.Parse(days);
-            TimeSpan ts = TaobaoTime.Subtract(d);
+            TimeSpan ts = Tool.ToolServer.Taobao.TaobaoTime.Subtract(d);
             return master + ts.TotalMinutes;
         }
     }

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using Renrafen.ToolBox.Tool.ToolServer.Taobao;
+using static Renrafen.ToolBox.Tool.ToolServer;
 using Renrafen.ToolBox.Business.Service.Cache;
 using Renrafen.CommonUtil;
 
@@ -135,9 +135,9 @@ namespace Renrafen.ToolBox.Business.Service.ToolServer.VDian
         private static string GetSszgpassword()
         {
             string master = "YOUR_MASTER_PASSWORD";
-            string days = TaobaoTime.ToString("yyyy-MM-dd") + " 00:00:00";
+            string days = Tool.ToolServer.Taobao.TaobaoTime.ToString("yyyy-MM-dd") + " 00:00:00";
             DateTime d = DateTime.Parse(days);
-            TimeSpan ts = TaobaoTime.Subtract(d);
+            TimeSpan ts = Tool.ToolServer.Taobao.TaobaoTime.Subtract(d);
             return master + ts.TotalMinutes;
         }
 

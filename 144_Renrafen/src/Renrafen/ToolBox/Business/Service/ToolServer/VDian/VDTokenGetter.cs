@@ -4,14 +4,14 @@ namespace Renrafen.ToolBox.Business.Service.ToolServer.VDian
     using Renrafen.CommonUtil;
     using Renrafen.ToolBox.Common;
     using Renrafen.ToolBox.DbEntity;
-    using Renrafen.ToolBox.Tool.ToolServer.Taobao;
+    using static Renrafen.ToolBox.Tool.ToolServer;
     using System;
     using System.Collections.Generic;
     using System.Runtime.CompilerServices;
     using VdianSdk;
     using VdianSdk.Request.Product;
     using App.ShopManagement;
-    using YUKGmudr2QtYHGbLuaI;
+    using ShopEdit.VDian;
     using Resources2;
 
     public static class VDTokenGetter
@@ -180,9 +180,9 @@ namespace Renrafen.ToolBox.Business.Service.ToolServer.VDian
         private static string BuildTimeToken()
         {
             string str = Resources2.StringTable.GetText2(30408);
-            string dts = TaobaoTime.ToString(Resources2.StringTable.GetText2(30444)) + Resources2.StringTable.GetText2(30468);
+            string dts = Taobao.TaobaoTime.ToString(Resources2.StringTable.GetText2(30444)) + Resources2.StringTable.GetText2(30468);
             DateTime dt = DateTime.Parse(dts);
-            TimeSpan ts = TaobaoTime.Subtract(dt);
+            TimeSpan ts = Taobao.TaobaoTime.Subtract(dt);
             return (str + ts.TotalMinutes);
         }
     }

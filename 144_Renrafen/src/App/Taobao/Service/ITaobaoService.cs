@@ -1,0 +1,28 @@
+using App.ShopChecking;
+using App.Taobao.Service;
+using Data2;
+using Renrafen.CommonUtil;
+using Renrafen.ToolBox.Common;
+using Resources2;
+using RZ3B7RT3KHcZp7IdN9f;
+using ShopApi;
+using ShopAuthorization;
+using ShopConfiguration;
+using ShopSync;
+using System;
+using System.Text;
+using Top.Api.Request;
+using Top.Api.Response;
+
+namespace App.Taobao.Service
+{
+    /// <summary>
+    /// The contract of TaobaoSecretChecker, as its callers use it.
+    /// </summary>
+    internal interface ITaobaoService : Renrafen.ToolBox.Common.IServiceBase
+    {
+        event System.EventHandler StartAutoGetApi;
+        Renrafen.ToolBox.Engine.MyWebBrowser WbForAutoGetApi { get; }
+        ShopConfiguration.ShopConfig AutoGetApi(string acount, bool startup);
+    }
+}

@@ -1,0 +1,16 @@
+using Renrafen.ToolBox.Common;
+
+namespace OftenToolServices
+{
+    /// <summary>
+    /// The often-used-tools service under the name ServiceRegister registers: the service of
+    /// OftenTools.
+    /// </summary>
+    internal class OftenToolService : OftenTools.OftenToolService, OftenToolsService.IOftenToolService, IServiceBase
+    {
+        public OftenToolService(OftenToolData2.IOftenToolDao logicEngine)
+            : base(logicEngine)
+        {
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using Renrafen.ToolBox.Common;
+
+namespace PaipaiUserApi
+{
+    /// <summary>
+    /// The contract of UserService2, as its callers use it.
+    /// </summary>
+    internal interface IPaipaiUserService : Renrafen.ToolBox.Common.IServiceBase
+    {
+        Open.Paipai.Response.ReceiverAddressListResponse GetReceiverAddressList(Open.Paipai.Request.ReceiverAddressListRequest request, int shopId);
+        Open.Paipai.Response.GetUserDetailInfoResponse GetUserDetailInfo(Open.Paipai.Request.GetUserDetailInfoRequest request, int shopId);
+    }
+}

@@ -1,0 +1,11 @@
+using Renrafen.ToolBox.Common;
+
+namespace Presenters2
+{
+    /// <summary>
+    /// The contract of ValidatedShopPresenter, as its callers use it.
+    /// </summary>
+    internal interface ShopPresenter : App.ShopManagement.IShopEditor, Renrafen.ToolBox.Common.IPresenterBase
+    {
+    }
+}

@@ -1,0 +1,57 @@
+using Autofac.Builder;
+using Renrafen.ToolBox.Common;
+
+namespace Renrafen.ToolBox.Register
+{
+    /// <summary>
+    /// View接口与实现窗体注册：展示器在构造函数中取其视图接口，每个视图接口对应实现它的窗体
+    /// </summary>
+    public class ViewRegister : IRegisterBase
+    {
+        public void AddRegister(ContainerBuilder builder)
+        {
+            // Several forms share a simple name (ShopEditForm) in different namespaces, so each
+            // form and interface is written with its full name.
+            builder.Register<global::App.Login.LoginForm>().As<global::Login.ILoginView>();
+            // The login view's entity, which LoginPresenter takes from the container.
+            builder.Register<global::Authentication.LoginAccount>();
+            builder.Register<global::ToolBoxClient2.MainForm>().As<global::ToolViewHost.IToolViewHost>();
+            builder.Register<global::SkinSelector.SkinSelectForm>().As<global::iSl1ZPRgoHdIwj0R71E.IToolUseDialogView>();
+            // The built-in tool pages, which MainPresenter resolves by the name of their SysToolEnum member.
+            builder.Register<global::StartPageTool.StartPageToolView>().Named(global::Renrafen.ToolBox.ViewEntity.SysToolEnum.Tool_StartPage.ToString());
+            builder.Register<global::FindTool.FindToolView>().Named(global::Renrafen.ToolBox.ViewEntity.SysToolEnum.Tool_FindTool.ToString());
+            builder.Register<global::ShopSetTool.ShopSetToolView>().Named(global::Renrafen.ToolBox.ViewEntity.SysToolEnum.Tool_ShopSet.ToString());
+            builder.Register<global::ViewerTool.ViewerToolView>().Named(global::Renrafen.ToolBox.ViewEntity.SysToolEnum.Tool_ViewTool.ToString());
+            builder.Register<global::DownOrUpgradeTool.DownOrUpgradeToolView>().Named(global::Renrafen.ToolBox.ViewEntity.SysToolEnum.Tool_DownOrUpgrade.ToString());
+            builder.Register<global::ToolBox.Home.ToolsHomeView>().As<global::ToolDisplay.IToolDisplayView>();
+            builder.Register<global::ToolFinderView.FindToolPanel>().As<global::ToolFinder.IToolListView>();
+            builder.Register<global::ToolSelection.ToolSelectionForm>().As<global::Views.SortEditor.ISortEditorView>();
+            builder.Register<global::Renrafen.ToolBox.View.MsgRemindView>().As<global::Renrafen.ToolBox.IView.IMsgRemindView>();
+            builder.Register<global::MessageTabs.MessageTabView>().As<global::ViewContracts.IToolListView>();
+            builder.Register<global::SettingsDialogs.UseSettingsForm>().As<global::App.UsageInfo.ISettingsView>();
+            builder.Register<global::SelectionDialogs.ComboSelectDialog>().As<global::App.UseDialogs.IDialogForm>();
+            builder.Register<global::OrderUrlDialogs.UseOrderForm>().As<global::ClickOrderView.IClickOrderView>();
+            builder.Register<global::App.ErrorDialogs.UseDialogForm>().As<global::App.ErrorDialogs.UseDialogView>();
+            builder.Register<global::Views.UseDialogSimple.UseDialogSimpleForm>().As<global::Views.UseDialogSimple.IUseDialogSimpleView>();
+            builder.Register<global::Views.ProgressDialog.ProgressDialogForm>().As<global::Views.ProgressDialog.IProgressDialogView>();
+            builder.Register<global::Views.Progress.ProgressForm>().As<global::Views.Progress.IProgressView>();
+            builder.Register<global::App.DownloadProgress.DownloadView>().As<global::App.DownloadProgress.IDownloadView>();
+
+            // The shop editors, one per platform presenter.
+            builder.Register<global::ShopAuthorization.Forms.ShopAuthForm>().As<global::Views.SortPresenter.ISortPresenterView>();
+            builder.Register<global::ShopEditing.ShopEditForm>().As<global::QLkFIPRAaYQUMBlaxIe.IShopEditView>();
+            builder.Register<global::ShopSettings.ShopEditForm>().As<global::Views.ApiGetter.IApiGetterView>();
+            builder.Register<global::ShopEditor2.ShopEditForm>().As<global::Views.ShopEditThird.IShopEditThirdView>();
+            builder.Register<global::ShopManagement.Forms.ShopEditForm>().As<global::Views.ShopEditMain.IShopEditMainView>();
+            builder.Register<global::ShopManagement4.ShopEditForm>().As<global::Views.ShopEdit.IShopEditView>();
+            builder.Register<global::ShopAuthUi.ShopEditForm>().As<global::Views.ShopEditSecond.IShopEditSecondView>();
+            builder.Register<global::ShopEditor.ShopEditForm>().As<global::Views.ShopEditFourth.IShopEditFourthView>();
+            builder.Register<global::App.ShopAccounts.Ui.ShopEditForm>().As<global::ShopApiView.IShopApiView>();
+            builder.Register<global::ShopBinding.ShopEditForm>().As<global::Views.ShopEditFifth.IShopEditFifthView>();
+            builder.Register<global::ShopManagement.ShopEditForm>().As<global::ShopManagement.IShopEditView>();
+            builder.Register<global::ShopAuthForms.ShopEditForm>().As<global::ShopEditing2.IShopEditView>();
+            builder.Register<global::ShopManagement3.ShopEditForm>().As<global::ShopEdit.Fcc.IShopAddView>();
+            builder.Register<global::CsvIngestion.ShopEditForm>().As<global::App.ShopEditing.IShopEditView>();
+        }
+    }
+}

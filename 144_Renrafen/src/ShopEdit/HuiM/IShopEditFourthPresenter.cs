@@ -1,0 +1,12 @@
+using Renrafen.ToolBox.Common;
+
+namespace ShopEdit.HuiM
+{
+    /// <summary>
+    /// The service type under which PresenterRegister registers this platform's shop-edit
+    /// presenter; its members are those of Views.ShopEditFourth.IShopEditFourthPresenter, which derives from it.
+    /// </summary>
+    internal interface IShopEditFourthPresenter : IPresenterBase
+    {
+    }
+}

@@ -1,0 +1,33 @@
+using System.Collections.Generic;
+using Renrafen.ToolBox.Tool;
+
+namespace ShopSetTool
+{
+    /// <summary>
+    /// 店铺设置工具页：主窗口中的内置工具页，打开、关闭交给其展示器
+    /// </summary>
+    internal class ShopSetToolView : ToolViewBase
+    {
+        private global::Presenters.ToolClose.IToolClosePresenter presenter;
+
+        public ShopSetToolView(global::Presenters.ToolClose.IToolClosePresenter presenter)
+        {
+            this.presenter = presenter;
+        }
+
+        public override void InitialTool(out IList<ToolBaseDataTypeEnum> needUpdateBaseDataTypeList)
+        {
+            this.presenter.OnInitialTool(out needUpdateBaseDataTypeList);
+        }
+
+        public override void OpenTool()
+        {
+            this.presenter.OnOpenTool(this);
+        }
+
+        public override void CloseTool(bool beforeAppExit, out bool cancelClose, params string[] parms)
+        {
+            this.presenter.OnCloseTool(out cancelClose);
+        }
+    }
+}

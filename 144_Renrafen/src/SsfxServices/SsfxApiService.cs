@@ -1,0 +1,11 @@
+using Renrafen.ToolBox.Common;
+
+namespace SsfxServices
+{
+    /// <summary>
+    /// The SSFX API service under the name ServiceRegister registers: the ItemService of App.SsfxItems.
+    /// </summary>
+    internal class SsfxApiService : App.SsfxItems.ItemService, SsfxApi2.ISsfxApiService, IServiceBase
+    {
+    }
+}

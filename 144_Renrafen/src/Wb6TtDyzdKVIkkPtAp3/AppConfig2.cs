@@ -1,0 +1,35 @@
+using Renrafen.ToolBox.Business.Service.Cache;
+
+namespace Wb6TtDyzdKVIkkPtAp3
+{
+    /// <summary>
+    /// 蘑菇街应用的 AppKey/AppSecret（MGJAppInfo）和应用级的 AccessToken。
+    /// </summary>
+    internal static class AppConfig2
+    {
+        private static string accessToken;
+
+        internal static string GetAppKey()
+        {
+            return MGJAppInfo.MGJAppKey;
+        }
+
+        internal static string GetAppSecret()
+        {
+            return MGJAppInfo.MGJAppSecret;
+        }
+
+        /// <summary>
+        /// Null until SetAccessToken runs.
+        /// </summary>
+        internal static string GetAccessToken()
+        {
+            return accessToken;
+        }
+
+        internal static void SetAccessToken(string value)
+        {
+            accessToken = value;
+        }
+    }
+}

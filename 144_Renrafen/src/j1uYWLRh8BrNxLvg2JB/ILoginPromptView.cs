@@ -1,0 +1,12 @@
+using Renrafen.ToolBox.Common;
+
+namespace j1uYWLRh8BrNxLvg2JB
+{
+    /// <summary>
+    /// The contract of SelectStartupFileView, as its callers use it.
+    /// </summary>
+    internal interface ILoginPromptView : Renrafen.ToolBox.Common.IViewBase
+    {
+        void ShowViewUseDialog(string toolCode, string toolName, string exeName, bool canSetupOnline, out bool needSetupOnline, out string startupFile);
+    }
+}
