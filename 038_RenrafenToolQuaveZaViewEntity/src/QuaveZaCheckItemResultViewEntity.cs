@@ -69,5 +69,9 @@ namespace Renrafen.Tool.QuaveZa.ViewEntity
         waiveUpload,
         newInsertUpload,
         coverUpload,
+        /// <summary>
+        /// 未选择处理方式
+        /// </summary>
+        No,
     }
 }

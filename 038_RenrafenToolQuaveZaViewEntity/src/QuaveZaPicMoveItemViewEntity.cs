@@ -28,6 +28,22 @@ namespace Renrafen.Tool.QuaveZa.ViewEntity
             /// 全部成功
             /// </summary>
             AllSuccess,
+            /// <summary>
+            /// 正在迁移（同Moving）
+            /// </summary>
+            Moveing = Moving,
+            /// <summary>
+            /// 部分移动失败（同PartialFailed）
+            /// </summary>
+            PartPicMoveFail = PartialFailed,
+            /// <summary>
+            /// 全部成功（同AllSuccess）
+            /// </summary>
+            MoveSuccess = AllSuccess,
+            /// <summary>
+            /// 全部成功（同AllSuccess）
+            /// </summary>
+            AllSuccessed = AllSuccess,
         }
 
         /// <summary>

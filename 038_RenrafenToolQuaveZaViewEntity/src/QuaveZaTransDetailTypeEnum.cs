@@ -17,5 +17,17 @@ namespace Renrafen.Tool.QuaveZa.ViewEntity
         /// 其它系统迁移
         /// </summary>
         OtherToQuaveZa,
+        /// <summary>
+        /// 淘宝商品（按此名注册的转换服务）
+        /// </summary>
+        Taobao,
+        /// <summary>
+        /// 阿里巴巴商品（按此名注册的转换服务）
+        /// </summary>
+        Alibaba,
+        /// <summary>
+        /// 其它来源商品（按此名注册的转换服务）
+        /// </summary>
+        Other,
     }
 }

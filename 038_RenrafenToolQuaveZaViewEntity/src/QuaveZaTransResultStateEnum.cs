@@ -17,5 +17,13 @@ namespace Renrafen.Tool.QuaveZa.ViewEntity
         /// 转移失败的
         /// </summary>
         TransFail,
+        /// <summary>
+        /// 完整的（可上传）
+        /// </summary>
+        Integrity = TransSuccess,
+        /// <summary>
+        /// 不完整的
+        /// </summary>
+        NotIntegrity = TransFail,
     }
 }

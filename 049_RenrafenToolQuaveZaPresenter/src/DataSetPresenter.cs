@@ -9,6 +9,7 @@ using Renrafen.Tool.ComModule.CommOperate.IService;
 using Renrafen.Tool.ComModule.CommOperate.IPresenter;
 using Renrafen.Tool.ComModule.CommOperate.DbEntity;
 using Renrafen.Tool.ComModule.DbEntity;
+using ISetTransSortPresenter = Renrafen.Tool.QuaveZa.IPresenter.ISetTransSortPresenter;
 
 
 namespace Renrafen.Tool.QuaveZa.Presenter

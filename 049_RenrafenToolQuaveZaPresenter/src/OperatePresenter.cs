@@ -10,6 +10,7 @@ using Renrafen.Tool.QuaveZa.IView;
 using Renrafen.Tool.QuaveZa.Common;
 using Renrafen.ToolBox.Tool;
 using Renrafen.CommonUtil;
+using ISetTransSortPresenter = Renrafen.Tool.QuaveZa.IPresenter.ISetTransSortPresenter;
 
 namespace Renrafen.Tool.QuaveZa.Presenter
 {

@@ -285,8 +285,8 @@ namespace Renrafen.Tool.QuaveZa.Presenter
                 }
                 else
                 {
-                    uploadFlag = _quaveZaUploadResultService.AddItem(uploadInfo, ref failedMsg, ref outItemEntityId,
-                        ref outItemTypeMark);
+                    uploadFlag = _quaveZaUploadResultService.AddItem(uploadInfo, out failedMsg, out outItemEntityId,
+                        out outItemTypeMark);
                 }
                 // State 1 marks success and state 2 marks failure. An entity id returned by a
                 // failed call is cleared, so the detail keeps the source item id.

@@ -14,6 +14,7 @@ using Renrafen.Tool.QuaveZa.Common;
 using Renrafen.Tool.QuaveZa.IService;
 using static Renrafen.ToolBox.Tool.ToolServer;
 using DevExpress.XtraEditors;
+using ISetTransSortPresenter = Renrafen.Tool.QuaveZa.IPresenter.ISetTransSortPresenter;
 
 namespace Renrafen.Tool.QuaveZa.Presenter
 {

@@ -16,6 +16,7 @@ using Renrafen.Tool.ComModule.CommOperate.DbEntity;
 using DevExpress.XtraEditors;
 using Renrafen.Tool.QuaveZa.IPresenter;
 using Renrafen.Tool.QuaveZa.ViewEntity;
+using ISetTransSortView = Renrafen.Tool.QuaveZa.IView.ISetTransSortView;
 namespace Renrafen.Tool.QuaveZa.Presenter
 {
     public class ToolPresenter :

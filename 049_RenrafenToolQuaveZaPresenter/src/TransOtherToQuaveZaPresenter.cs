@@ -323,7 +323,7 @@ namespace Renrafen.Tool.QuaveZa.Presenter
                 if (spItem.Sysid == 1)
                 {
                     quaveZaTransDetailService =
-                        ObjectGetter.GetServiceByName<IQuaveZaTransDetailService>(QuaveZaTransDetailTypeEnum.AllCool.ToString());
+                        ObjectGetter.GetServiceByName<IQuaveZaTransDetailService>(QuaveZaTransDetailTypeEnum.Taobao.ToString());
                 }
                 else if (spItem.Sysid == 7)
                 {
@@ -333,7 +333,7 @@ namespace Renrafen.Tool.QuaveZa.Presenter
                 else
                 {
                     quaveZaTransDetailService =
-                        ObjectGetter.GetServiceByName<IQuaveZaTransDetailService>(QuaveZaTransDetailTypeEnum.Taobao.ToString());
+                        ObjectGetter.GetServiceByName<IQuaveZaTransDetailService>(QuaveZaTransDetailTypeEnum.Other.ToString());
                 }
 
                 bool result =

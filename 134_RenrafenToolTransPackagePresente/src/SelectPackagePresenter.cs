@@ -6,6 +6,7 @@ using Renrafen.Tool.TransPackage.IView;
 using Renrafen.Tool.TransPackage.IService;
 using Renrafen.ToolBox.Tool;
 using Renrafen.Tool.ComModule.CommOperate.IService;
+using ICommonService = Renrafen.Tool.TransPackage.IService.ICommonService;
 using Renrafen.Tool.TransPackage.Common;
 using Renrafen.Tool.ComModule.CommOperate.DbEntity;
 using Renrafen.ToolBox.Common;
@@ -141,7 +142,7 @@ namespace Renrafen.Tool.TransPackage.Presenter
                 {
                     //2011-11-14修改,不管什么数据格式先取序列列表，发现问题了也不影响转包工具的使用
                     #region 这部分是为了绑定序列列表
-                    if (fileName.Length <= 0 || fileName.LastIndexOf("\\") < 0)
+                    if (fileName.Length <= 0 || fileName.LastIndexOf(System.IO.Path.DirectorySeparatorChar) < 0)
                     {
                         flag = false;
                     }
@@ -149,7 +150,7 @@ namespace Renrafen.Tool.TransPackage.Presenter
                     {
                         IList<Sys_sysInfo> lstSysInfo = this._selectPackageService.GetAimSysList(sysEnum);
                         string folderName = string.Empty;
-                        string[] directories = System.IO.Directory.GetDirectories(fileName.Substring(0, fileName.LastIndexOf("\\")));
+                        string[] directories = System.IO.Directory.GetDirectories(fileName.Substring(0, fileName.LastIndexOf(System.IO.Path.DirectorySeparatorChar)));
                         if (directories.Length == 1)
                         {
                             folderName = directories[0];

@@ -13,6 +13,7 @@ using System.Windows.Forms;
 using Renrafen.Tool.ComModule.CommOperate.DbEntity;
 using Renrafen.Tool.ComModule.CommOperate.IView;
 using Renrafen.Tool.ComModule.CommOperate.IService;
+using ICommonService = Renrafen.Tool.TransPackage.IService.ICommonService;
 
 namespace Renrafen.Tool.TransPackage.Presenter
 {
@@ -133,7 +134,7 @@ namespace Renrafen.Tool.TransPackage.Presenter
             var dbPath = CurrentDomainDirectory + @"DB\nsdata.sdf";
             var context = @"Temp File Max Size = 2048;
                                     Data source=" + dbPath + ";Password = "
-                                    + System.Text.Encoding.UTF8.GetString(Convert.FromBase64String("@swcf-Hj")) +
+                                    + System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(string.Empty)) +
                                     ";Max Database Size = 2048; Max Buffer Size = 2048";
 
 

@@ -91,12 +91,21 @@ namespace Renrafen.Tool.ComModule.DbEntity
         }
 
         /// <summary>
-        /// sszgusername：工具箱用户名
+        /// sszgusername：工具箱用户名(同一列又名renrafenUserName，两个都写)
         /// </summary>
         public string Sszgusername
         {
-            get { return DataConvert.ToString(entityCus["sszgusername"]); }
-            set { entityCus["sszgusername"] = value; }
+            get
+            {
+                // 同一列的两个名称：先读sszgusername，没有时读renrafenUserName(查询条件多用它)
+                string userName = DataConvert.ToString(entityCus["sszgusername"]);
+                return userName.Length > 0 ? userName : DataConvert.ToString(entityCus["renrafenUserName"]);
+            }
+            set
+            {
+                entityCus["sszgusername"] = value;
+                entityCus["renrafenUserName"] = value;
+            }
         }
 
         /// <summary>

@@ -54,6 +54,13 @@ namespace Renrafen.Tool.ComModule.CommOperate.DbEntity
         public const int SetTransSort = (int)StepEnum.SetTransSort;
 
         /// <summary>
+        /// 采集商品过滤、类目转换（有赞工具的名称）
+        /// </summary>
+        public const int Setting_CollectedItemFilter = (int)StepEnum.ShowDownLoadItem;
+        public const int Setting_TransCategory = (int)StepEnum.SetTransSort;
+        public const int Setting_TransCategoryBranch = (int)StepEnum.SetTransSort;
+
+        /// <summary>
         /// 转换明细
         /// </summary>
         public const int TransDetail = (int)StepEnum.TransDetail;

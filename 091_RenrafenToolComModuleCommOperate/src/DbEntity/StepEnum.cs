@@ -18,6 +18,23 @@ namespace Renrafen.Tool.ComModule.CommOperate.DbEntity
         Default = 0,
 
         /// <summary>
+        /// 没有步骤（同 None）
+        /// </summary>
+        Null = None,
+
+        /// <summary>
+        /// 有赞工具的步骤名称：各自对应上面的步骤
+        /// </summary>
+        选择现有店铺 = ChooseItem,
+        获取淘宝商品信息 = DownLoad,
+        展示淘宝商品信息 = ShowDownLoadItem,
+        输入规则 = ChooseShop,
+        店铺分类 = SetTransSort,
+        扫描商品 = 14,
+        处理主图详情 = 17,
+        上传商品 = 18,
+
+        /// <summary>
         /// 选择商品
         /// </summary>
         ChooseItem = 1,

@@ -58,7 +58,12 @@ namespace Renrafen.Tool.ComModule.CommOperate.ViewEntity
         TB = Taobao,
         PP = Paipai,
         ALI = Alibaba,
-        YZ = QuaveZa
+        YZ = QuaveZa,
+
+        /// <summary>
+        /// 从自己的店铺（淘宝接口）添加的商品
+        /// </summary>
+        TopSysAdd = 100
         #endregion
     }
 }

@@ -41,6 +41,42 @@ namespace Renrafen.Tool.ComModule.Import.ViewEntity
         /// <summary>
         /// 系统错误(同 Error：读不出文件)
         /// </summary>
-        系统错误 = -1
+        系统错误 = -1,
+        /// <summary>
+        /// 不是可导入的格式(同 none)
+        /// </summary>
+        NULL = 0,
+        /// <summary>
+        /// 读不出文件(同 Error)
+        /// </summary>
+        None = -1,
+        /// <summary>
+        /// 普通售配(同 none)
+        /// </summary>
+        普通售配 = 0,
+        /// <summary>
+        /// 阿里巴巴(同 Alibaba)
+        /// </summary>
+        Ali = 7,
+        /// <summary>
+        /// 京东(同 Jingdong)
+        /// </summary>
+        Jd = 9,
+        /// <summary>
+        /// 淘宝(同 Taobao)
+        /// </summary>
+        TB = 1,
+        /// <summary>
+        /// 京东(同 Jingdong)
+        /// </summary>
+        JD = 9,
+        /// <summary>
+        /// 天猫
+        /// </summary>
+        TM = 3,
+        /// <summary>
+        /// 拼多多
+        /// </summary>
+        PDD = 26
     }
 }

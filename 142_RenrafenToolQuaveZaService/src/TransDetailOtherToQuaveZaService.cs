@@ -1,0 +1,9 @@
+namespace Renrafen.Tool.QuaveZa.Service
+{
+    /// <summary>
+    /// 其它来源（有赞、微店等）商品转为有赞商品：与阿里巴巴商品的转换相同（ServiceRegister按来源平台名分别注册）
+    /// </summary>
+    public class TransDetailOtherToQuaveZaService : TransDetailAlibabaToQuaveZaService
+    {
+    }
+}

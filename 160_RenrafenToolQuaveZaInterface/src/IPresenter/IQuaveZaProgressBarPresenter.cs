@@ -1,0 +1,17 @@
+using Renrafen.Tool.QuaveZa.ViewEntity;
+using Renrafen.ToolBox.Common;
+
+namespace Renrafen.Tool.QuaveZa.IPresenter
+{
+    /// <summary>
+    /// 进度条页面
+    /// </summary>
+    public interface IQuaveZaProgressBarPresenter : IPresenterBase
+    {
+        void ShowView();
+
+        void InitialProgressBar(int maxCount, string progressInfo);
+
+        void ShowCurrentProgress(QuaveZaProgressBarViewEntity viewEntity);
+    }
+}

@@ -1,0 +1,182 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
+using ObdeBex.Request.Product;
+using ObdeBex.Response.Product;
+using Renrafen.CommonUtil;
+using Renrafen.DataUtil;
+using Renrafen.Tool.ComModule.DbEntity;
+using Renrafen.Tool.QuaveZa.Common;
+using Renrafen.Tool.QuaveZa.IService;
+using Renrafen.Tool.QuaveZa.ViewEntity;
+using Renrafen.ToolBox.Common;
+using Renrafen.ToolBox.DbEntity;
+using Renrafen.ToolBox.Tool;
+using Xunit;
+
+namespace Renrafen.Tests
+{
+    /// <summary>
+    /// QuaveZa (Youzan; 007, 038, 049, 076, 081, 142, 143, 160, 161): gathered items become items of the
+    /// user's Youzan shop in the tool's own database and are published through the Youzan item API.
+    /// </summary>
+    public class QuaveZaTests : IDisposable
+    {
+        private const string ToolCode = "QUAVEZATEST";
+        private const int YouzanShopId = 5;
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "quaveza-" + Guid.NewGuid().ToString("N"));
+        private readonly Session session;
+        private ItemAddRequest uploaded;
+
+        public QuaveZaTests()
+        {
+            Directory.CreateDirectory(folder);
+            string db = Path.Combine(folder, "tool.db");
+            ToolServer.SetDdConnString(ToolCode, db);
+            CommonData.Initial(ToolCode);
+            CurrentLoginUser.UserName = "tester";
+            session = new Session(DbTypeEnum.Sqlite, db);
+            ObjectGetter.Initial(new IRegisterBase[]
+            {
+                new Renrafen.Tool.QuaveZa.Register.DaoRegister(),
+                new Renrafen.Tool.QuaveZa.Register.ServiceRegister(),
+                new Renrafen.Tool.QuaveZa.Register.PresenterRegister(),
+                new Renrafen.Tool.QuaveZa.Register.ViewRegister(),
+                new ShellRegister()
+            });
+            Dictionary<string, string> priceRule = new Dictionary<string, string> { { "IsPrice", "true" }, { "Ride", "2" }, { "Add", "1" } };
+            ToolServer.ConfigData = Fake<IConfigData>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                { "GetUserConfig", a => (string)a[1] == "YouZataHandSet" && priceRule.ContainsKey((string)a[2]) ? priceRule[(string)a[2]] : a[3] },
+                { "GetSysConfig", a => a[3] }
+            });
+            ToolServer.ProductData = Fake<IProductData>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                { "GetSortById", a => new Sys_sysSort { Id = (int)a[0], Name = "连衣裙", Path = "女装/连衣裙", Sysid = 22, Keys = "1001" } },
+                { "GetSellPropertyBySortId", a => null }
+            });
+            ToolServer.ShopData = Fake<IShopData>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                { "GetShopById", a => null }
+            });
+            ToolServer.QuaveZaItem = Fake<IAPIQuaveZaItem>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                { "UploadAddItem", a =>
+                    {
+                        uploaded = (ItemAddRequest)a[0];
+                        return new ItemAddResponse { Response = new ItemAddResponseChlid { Item = new Item { ItemId = "9001", Alias = "2x9001" } } };
+                    }
+                }
+            });
+        }
+
+        public void Dispose()
+        {
+            ToolServer.ConfigData = null;
+            ToolServer.ProductData = null;
+            ToolServer.ShopData = null;
+            ToolServer.QuaveZaItem = null;
+            try { Directory.Delete(folder, true); } catch (IOException) { }
+        }
+
+        /// <summary>
+        /// The job: a gathered Taobao item is converted for the Youzan shop (price rule applied, checked
+        /// complete) and then published with its title, price in cents, category and picture.
+        /// </summary>
+        [Fact]
+        public void GatheredTaobaoItemIsConvertedAndPublishedToTheYouzanShop()
+        {
+            Sp_item source = Gathered("碎花连衣裙 夏季", 50m);
+
+            bool converted = ObjectGetter.GetServiceByName<IQuaveZaTransDetailService>(QuaveZaTransDetailTypeEnum.Taobao.ToString())
+                .TransDetail(source, YouzanShopId);
+
+            Assert.True(converted);
+            Sp_item target = Assert.Single(ObjectGetter.GetService<IQuaveZaTransDetailResultService>().GetSpItemList());
+            Assert.Equal(new object[] { "碎花连衣裙 夏季", 22, YouzanShopId, 101m, source.Id, "" },
+                new object[] { target.Name, target.Sysid, target.Shopid, target.Price, target.Kcitemid, target.SellPoint });
+            Assert.Equal(1, session.GetFristEntityByWhere<Sp_transferRecord>("sourceItemId={0}", source.Id).Integrity);
+
+            IList<Sp_pictures> pictures = session.GetEntityListByWhere<Sp_pictures>("itemId={0}", target.Id);
+            pictures[0].Keys = "img1";
+            string msg;
+            string alias;
+            bool isFxgj;
+            bool published = ObjectGetter.GetService<IQuaveZaUploadResultService>().AddItem(new UploadDetaiInfo
+            {
+                SpItem = target,
+                ItemContent = session.GetFristEntityByWhere<Sp_itemContent>("itemId={0}", target.Id),
+                SysSort = session.GetFristEntityByWhere<Sp_sysSort>("itemId={0}", target.Id),
+                SpPicturesList = pictures,
+                SpSellProList = session.GetEntityListByWhere<Sp_sellProperty>("itemId={0}", target.Id)
+            }, out msg, out alias, out isFxgj);
+
+            Assert.True(published, msg);
+            Assert.Equal("2x9001", alias);
+            Assert.Equal(new object[] { "碎花连衣裙 夏季", 10100, 1001, "img1" }, new object[] { uploaded.Title, uploaded.Price, uploaded.Cid, uploaded.ImageIds });
+        }
+
+        /// <summary>
+        /// The rule the converted description rests on: outside links lose their addresses, the
+        /// pictures stay.
+        /// </summary>
+        [Fact]
+        public void ConvertedDescriptionKeepsPicturesButNoLinkAddresses()
+        {
+            string content = QuaveZaTransContent.TransContentFunction("<p><a href=\"http://shop.example/x\" target=\"_blank\"><img src=\"http://img.example/1.jpg\"/></a></p>");
+
+            Assert.Equal("<p><a><img src=\"http://img.example/1.jpg\"/></a></p>", content);
+        }
+
+        private Sp_item Gathered(string name, decimal price)
+        {
+            Sp_item item = session.Insert(new Sp_item { Name = name, Sysid = 1, Price = price, Nums = 10, Sszgusername = "tester", Onlinekey = "5001" });
+            session.Insert(new Sp_itemContent { Itemid = item.Id, Content = "<p><img src=\"http://img.example/1.jpg\"/></p>" });
+            string picture = Path.Combine(folder, "main.jpg");
+            File.WriteAllBytes(picture, new byte[] { 1, 2, 3 });
+            session.Insert(new Sp_pictures { Itemid = item.Id, Localpath = picture, Picindex = 0 });
+            session.Insert(new Sp_sellProperty { Itemid = item.Id, Price = price, Nums = 10, Code = "A1", Sellproinfos = string.Empty });
+            session.Insert(new Sp_transferRecord { Sourceitemid = item.Id, Sourceitemname = name, RenrafenUserName = "tester", Targetsysid = 22, Targetsortid = 77, Targetshopid = YouzanShopId });
+            return item;
+        }
+
+        /// <summary>
+        /// What the shell registers for the tools: the shop data of ToolServer.
+        /// </summary>
+        private class ShellRegister : IRegisterBase
+        {
+            public void AddRegister(Autofac.Builder.ContainerBuilder builder)
+            {
+                builder.Register<IShopData>(c => ToolServer.ShopData).As<IShopData>();
+            }
+        }
+
+        private class Fake<T> : RealProxy
+        {
+            private readonly Dictionary<string, Func<object[], object>> answers;
+
+            private Fake(Dictionary<string, Func<object[], object>> answers) : base(typeof(T))
+            {
+                this.answers = answers;
+            }
+
+            public static T Create(Dictionary<string, Func<object[], object>> answers)
+            {
+                return (T)new Fake<T>(answers).GetTransparentProxy();
+            }
+
+            public override IMessage Invoke(IMessage msg)
+            {
+                IMethodCallMessage call = (IMethodCallMessage)msg;
+                Func<object[], object> answer;
+                if (!answers.TryGetValue(call.MethodName, out answer))
+                {
+                    return new ReturnMessage(new NotImplementedException(call.MethodName), call);
+                }
+                return new ReturnMessage(answer(call.Args), null, 0, call.LogicalCallContext, call);
+            }
+        }
+    }
+}
