@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.ComponentModel;
 using System.Drawing;
 using System.Text;
@@ -79,7 +80,7 @@ namespace Renrafen.Tool.SnatchJD.View
             // CheckPrdNamePrefix reads this list, so whole-page snatching depends on ShowControl
             // having run first.
             lstSpecificPrdNamePrefix = GetSpecificPrdNamesPrefix();
-            tscmbSite.Text = wb.Url;
+            tscmbSite.Text = wb.LocationUrl;
             tsAlibaba.Visible = !isOnlyShowJingdong;
             tsTaoBao.Visible = !isOnlyShowJingdong;
             tsPaiPai.Visible = !isOnlyShowJingdong;
@@ -524,7 +525,7 @@ namespace Renrafen.Tool.SnatchJD.View
 
         private void tsDownloadWholeShopPrd_Click(object sender, EventArgs e)
         {
-            Presenter.DownloadWholeShop(wb.Url);
+            Presenter.DownloadWholeShop(wb.LocationUrl);
         }
 
         private void linkHowToSnatch_Click(object sender, EventArgs e)
@@ -728,7 +729,7 @@ namespace Renrafen.Tool.SnatchJD.View
                 // ItemCode with the page title as name. It is only stored once one of the listed
                 // image element ids is found, and that entry overwrites any entry built from links
                 // with the same code. For a SysId with no listed ids nothing is added.
-                productInfo = Presenter.GetPrdInfo(wb.Url, false);
+                productInfo = Presenter.GetPrdInfo(wb.LocationUrl, false);
                 if (productInfo != null)
                 {
                     productInfo.Name = wb.DocumentTitle;
@@ -893,7 +894,7 @@ namespace Renrafen.Tool.SnatchJD.View
                 {
                     foreach (System.Reflection.PropertyInfo p in properties)
                     {
-                        if (row.DataGridView.Columns[p.Name] != null)
+                        if (row.DataGridView.Columns.Cast<DataGridViewColumn>().Any(c => string.Equals(c.Name, p.Name, StringComparison.OrdinalIgnoreCase)))
                         {
                             p.SetValue(model, row.Cells[p.Name].Value, null);
                         }
@@ -1375,7 +1376,7 @@ namespace Renrafen.Tool.SnatchJD.View
         private void 按店铺分类抓取ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             int sysId = 0;
-            string url = wb.Url;
+            string url = wb.LocationUrl;
             string nick = string.Empty;
             // The host is tested with Contains on the whole URL. The first host in this test uses
             // shop lookup type 1 and the second uses type 2. Both report sysId 1.

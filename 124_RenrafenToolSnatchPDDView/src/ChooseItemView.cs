@@ -769,7 +769,7 @@ namespace Renrafen.Tool.SnatchPDD.View
                 {
                     foreach (PropertyInfo info in properties)
                     {
-                        if (row.DataGridView.Columns[info.Name] != null)
+                        if (row.DataGridView.Columns.Cast<DataGridViewColumn>().Any(c => string.Equals(c.Name, info.Name, StringComparison.OrdinalIgnoreCase)))
                         {
                             info.SetValue(result, row.Cells[info.Name].Value, null);
                         }

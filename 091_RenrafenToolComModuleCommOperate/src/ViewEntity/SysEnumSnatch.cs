@@ -63,7 +63,12 @@ namespace Renrafen.Tool.ComModule.CommOperate.ViewEntity
         /// <summary>
         /// 从自己的店铺（淘宝接口）添加的商品
         /// </summary>
-        TopSysAdd = 100
+        TopSysAdd = 100,
+
+        /// <summary>
+        /// 京东店铺（整店抓取的商品）
+        /// </summary>
+        SnatchJingDongShop = JingDong
         #endregion
     }
 }

@@ -1,0 +1,76 @@
+// The pictures of this part (its .resx art) are missing: each is a blank placeholder of the size
+// the control shows it at.
+using System.Drawing;
+
+namespace Renrafen.Tool.SnatchJD.View.Properties
+{
+    /// <summary>
+    /// 图片资源
+    /// </summary>
+    internal static class Resources
+    {
+        private static Bitmap _setting;
+        private static Bitmap _taobao;
+        private static Bitmap _paipai;
+        private static Bitmap _alibaba;
+        private static Bitmap _jdlogo;
+        private static Bitmap _newc;
+        private static Bitmap _newPic;
+
+        /// <summary>
+        /// 设置（工具栏）
+        /// </summary>
+        internal static Bitmap 主工具栏_常用工具1
+        {
+            get { return _setting ?? (_setting = new Bitmap(24, 24)); }
+        }
+
+        /// <summary>
+        /// 淘宝
+        /// </summary>
+        internal static Bitmap taobao
+        {
+            get { return _taobao ?? (_taobao = new Bitmap(16, 16)); }
+        }
+
+        /// <summary>
+        /// 拍拍
+        /// </summary>
+        internal static Bitmap paipai
+        {
+            get { return _paipai ?? (_paipai = new Bitmap(16, 16)); }
+        }
+
+        /// <summary>
+        /// 阿里巴巴
+        /// </summary>
+        internal static Bitmap alibaba
+        {
+            get { return _alibaba ?? (_alibaba = new Bitmap(16, 16)); }
+        }
+
+        /// <summary>
+        /// 京东
+        /// </summary>
+        internal static Bitmap Jdlogo
+        {
+            get { return _jdlogo ?? (_jdlogo = new Bitmap(16, 16)); }
+        }
+
+        /// <summary>
+        /// 新功能标记（促销价）
+        /// </summary>
+        internal static Bitmap newc
+        {
+            get { return _newc ?? (_newc = new Bitmap(15, 15)); }
+        }
+
+        /// <summary>
+        /// 新功能标记（智能过滤）
+        /// </summary>
+        internal static Bitmap _new
+        {
+            get { return _newPic ?? (_newPic = new Bitmap(24, 24)); }
+        }
+    }
+}

@@ -1,0 +1,109 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
+using Renrafen.Tool.ComModule.DbEntity;
+using Renrafen.Tool.SnatchJD.Common;
+using Renrafen.Tool.SnatchJD.IPresenter;
+using Renrafen.Tool.SnatchJD.View;
+using Renrafen.ToolBox.Tool;
+using Xunit;
+
+namespace Renrafen.Tests
+{
+    /// <summary>
+    /// The SnatchJD tool's item page (008 ChooseItemView): the JD items queued in its list are handed to the
+    /// download step. The tool has no presenters in the first commit: the presenter here is a recording double.
+    /// </summary>
+    public class SnatchJDTests : IDisposable
+    {
+        private readonly List<IList<Sp_waitDownloadItem>> handedOn = new List<IList<Sp_waitDownloadItem>>();
+        private readonly ChooseItemView view;
+
+        public SnatchJDTests()
+        {
+            CommonData.Initial("SNATCHJDTEST");
+            // Settings answer their defaults; nothing is stored.
+            ToolServer.ConfigData = Fake<IConfigData>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                { "GetUserConfig", args => args[3] },
+                { "GetSysConfig", args => args[3] },
+                { "SetUserConfig", args => null }
+            });
+            view = new ChooseItemView();
+            view.Presenter = Fake<IChooseItemPresenter>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                { "OnNextStep", args => { handedOn.Add((IList<Sp_waitDownloadItem>)args[0]); return true; } }
+            });
+        }
+
+        public void Dispose()
+        {
+            view.Dispose();
+            ToolServer.ConfigData = null;
+        }
+
+        private void ClickNext()
+        {
+            typeof(ChooseItemView).GetMethod("btnNext_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { null, EventArgs.Empty });
+        }
+
+        [Fact]
+        public void TheQueuedJdItemsGoToTheDownloadStep()
+        {
+            view.BindGridView(new List<Sp_waitDownloadItem>
+            {
+                new Sp_waitDownloadItem { Id = 1, Sysid = 9, Onlinekey = "100001", Name = "京东手机", Detailurl = "https://item.jd.com/100001.html" },
+                new Sp_waitDownloadItem { Id = 2, Sysid = 9, Onlinekey = "100002", Name = "京东耳机", Detailurl = "https://item.jd.com/100002.html" }
+            });
+
+            ClickNext();
+
+            IList<Sp_waitDownloadItem> items = Assert.Single(handedOn);
+            Assert.Equal(new[] { "100001:9:京东手机:https://item.jd.com/100001.html", "100002:9:京东耳机:https://item.jd.com/100002.html" },
+                items.Select(i => i.Onlinekey + ":" + i.Sysid + ":" + i.Name + ":" + i.Detailurl));
+        }
+
+        [Fact]
+        public void AnEntryWithoutAnItemCodeIsNotHandedOn()
+        {
+            view.BindGridView(new List<Sp_waitDownloadItem>
+            {
+                new Sp_waitDownloadItem { Id = 1, Sysid = 9, Onlinekey = "", Name = "京东首页", Detailurl = "https://www.jd.com/" },
+                new Sp_waitDownloadItem { Id = 2, Sysid = 9, Onlinekey = "100002", Name = "京东耳机", Detailurl = "https://item.jd.com/100002.html" }
+            });
+
+            ClickNext();
+
+            Assert.Equal(new[] { "100002" }, Assert.Single(handedOn).Select(i => i.Onlinekey));
+        }
+
+        private class Fake<T> : RealProxy
+        {
+            private readonly Dictionary<string, Func<object[], object>> answers;
+
+            private Fake(Dictionary<string, Func<object[], object>> answers) : base(typeof(T))
+            {
+                this.answers = answers;
+            }
+
+            public static T Create(Dictionary<string, Func<object[], object>> answers)
+            {
+                return (T)new Fake<T>(answers).GetTransparentProxy();
+            }
+
+            public override IMessage Invoke(IMessage msg)
+            {
+                IMethodCallMessage call = (IMethodCallMessage)msg;
+                Func<object[], object> answer;
+                if (!answers.TryGetValue(call.MethodName, out answer))
+                {
+                    return new ReturnMessage(new NotImplementedException(call.MethodName), call);
+                }
+                return new ReturnMessage(answer(call.Args), null, 0, call.LogicalCallContext, call);
+            }
+        }
+    }
+}

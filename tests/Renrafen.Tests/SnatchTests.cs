@@ -1,0 +1,187 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
+using System.Windows.Forms;
+using System.Xml;
+using Autofac.Builder;
+using Renrafen.CommonUtil;
+using Renrafen.DataUtil;
+using Renrafen.Tool.ComModule.CommOperate.DbEntity;
+using Renrafen.Tool.ComModule.CommOperate.IService;
+using Renrafen.Tool.ComModule.CommOperate.ViewEntity;
+using Renrafen.Tool.ComModule.DbEntity;
+using Renrafen.Tool.Snatch;
+using Renrafen.Tool.Snatch.Common;
+using Renrafen.Tool.Snatch.IPresenter;
+using Renrafen.Tool.Snatch.IView;
+using Renrafen.Tool.Snatch.Presenter;
+using Renrafen.ToolBox.Common;
+using Renrafen.ToolBox.Tool;
+using Xunit;
+using StepEnum = Renrafen.Tool.Snatch.StepEnum;
+
+namespace Renrafen.Tests
+{
+    /// <summary>
+    /// The Snatch tool (026, 041, 071, 072, 174): its presenters on the services of CommOperate (091,
+    /// through 091's Register classes) and a temporary tool database with the tool's UpdateDbSql applied.
+    /// The tool has no views of its own but TipsView: the pages are small recording doubles here.
+    /// </summary>
+    public class SnatchTests : IDisposable
+    {
+        private const string ToolCode = "SNATCHTEST";
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "snatch-" + Guid.NewGuid().ToString("N"));
+        private readonly string db;
+        private readonly LastOpeView lastOpeView = new LastOpeView();
+
+        public SnatchTests()
+        {
+            Directory.CreateDirectory(folder);
+            db = Path.Combine(folder, "tool.db");
+            ToolServer.SetDdConnString(ToolCode, db);
+            CommonData.Initial(ToolCode);
+            CurrentLoginUser.UserName = "seller";
+            // What the shell's UpgradeToolDb does with the tool's script: every statement, those marked allowFail may fail.
+            XmlDocument xml = new XmlDocument();
+            xml.LoadXml(Renrafen.Tool.Snatch.DbEntity.UpdateDbSql.GetUpdateSql());
+            Session session = new Session(DbTypeEnum.Sqlite, db);
+            foreach (XmlNode sql in xml.SelectNodes("root/version/sql"))
+            {
+                try { session.ExecuteNonQuery(sql.InnerText); } catch (Exception) { }
+            }
+            // Settings answer their defaults; nothing is stored.
+            ToolServer.ConfigData = Fake<IConfigData>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                { "GetUserConfig", args => args[3] },
+                { "GetSysConfig", args => args[3] },
+                { "SetUserConfig", args => null }
+            });
+            ObjectGetter.Initial(new IRegisterBase[]
+            {
+                new Renrafen.Tool.ComModule.CommOperate.Register.DaoRegister(),
+                new Renrafen.Tool.ComModule.CommOperate.Register.ServiceRegister(),
+                new PagesRegister(lastOpeView)
+            });
+        }
+
+        public void Dispose()
+        {
+            ToolServer.ConfigData = null;
+            try { Directory.Delete(folder, true); } catch (IOException) { }
+        }
+
+        [Fact]
+        public void ItemPagesTheUserSnatchesAreQueuedForDownloadInTheToolDatabase()
+        {
+            ChooseItemView view = new ChooseItemView();
+            ChooseItemPresenter presenter = new ChooseItemPresenter(ObjectGetter.GetService<ISpWaitDownloadItemService>(), view,
+                ObjectGetter.GetService<IPaipaiShopService>(), ObjectGetter.GetService<ITaobaoService>(), ObjectGetter.GetService<IAlibabaService>(),
+                ObjectGetter.GetService<IOperateService>(), ObjectGetter.GetService<ISpItemService>());
+            DownloadStep download = new DownloadStep();
+            presenter.DownLoadPresenter = download;
+
+            presenter.OnDownloadCurrentItem(new LinkInfo { LinkUrl = "https://item.taobao.com/item.htm?spm=a1&id=520000000001", LinkName = "纯棉T恤-淘宝网" });
+            presenter.OnDownloadCurrentItem(new LinkInfo { LinkUrl = "https://detail.1688.com/offer/600000000002.html", LinkName = "批发帆布包" });
+            presenter.OnDownloadCurrentItem(new LinkInfo { LinkUrl = "https://item.taobao.com/item.htm?id=520000000001", LinkName = "纯棉T恤-淘宝网" });
+            Assert.True(presenter.OnNextStep(view.Bound));
+
+            Assert.Equal(new[] { "520000000001:1:纯棉T恤", "600000000002:7:批发帆布包" }, view.Bound.Select(i => i.Onlinekey + ":" + i.Sysid + ":" + i.Name));
+            // What the download step reads: the signed-in user's queue in the tool database, not yet downloaded.
+            ISpWaitDownloadItemService waiting = ObjectGetter.GetService<ISpWaitDownloadItemService>();
+            waiting.ToolCode = ToolCode;
+            IList<Sp_waitDownloadItem> queued = waiting.GetList("seller");
+            Assert.Equal(new[] { "520000000001:0", "600000000002:0" }, queued.Select(i => i.Onlinekey + ":" + i.Downloadstate).OrderBy(k => k));
+            Assert.Equal(1, download.Started);
+        }
+
+        [Fact]
+        public void ARunThatStoppedAtTheDetailStepOfTheCommonModuleResumesThere()
+        {
+            IOperateService operate = ObjectGetter.GetService<IOperateService>();
+            operate.ToolCode = ToolCode;
+            // The common module's detail step (TransDetailPresenter / SetTransSortPresenter) records this Option.
+            operate.AddStep(new OperationData { Option = Option.TransDetail, ShopId = 3, SysId = 1, RenrafenUserName = "seller" });
+
+            new WarningInfoPresenter(ObjectGetter.GetService<ISpItemService>(), ObjectGetter.GetService<IOperateService>(), new WarningInfoView()).OnNext();
+
+            Assert.Equal(StepEnum.设置详情, lastOpeView.Shown);
+        }
+
+        private class PagesRegister : IRegisterBase
+        {
+            private readonly LastOpeView lastOpeView;
+
+            public PagesRegister(LastOpeView lastOpeView)
+            {
+                this.lastOpeView = lastOpeView;
+            }
+
+            public void AddRegister(ContainerBuilder builder)
+            {
+                builder.Register<OperatePresenter>().As<ILastOpePresenter>();
+                builder.Register<ILastOpeView>(c => this.lastOpeView).As<ILastOpeView>();
+            }
+        }
+
+        private class ChooseItemView : UserControl, IChooseItemView
+        {
+            public IChooseItemPresenter Presenter { get; set; }
+            public IList<Sp_waitDownloadItem> Bound { get; private set; }
+            public void ShowControl(string[] urls, bool isShowSnatchShop) { }
+            public void ShowControl(string[] urls, IList<Sp_waitDownloadItem> waitDownLoadItemList, bool isShowSnatchShop) { }
+            public void ShowTipsView() { }
+            public void BindGridView(IList<Sp_waitDownloadItem> waitDownLoadList) { this.Bound = waitDownLoadList.ToList(); }
+            public void PayByLklb(string serviceCode) { }
+        }
+
+        private class DownloadStep : IDownloadItemsPresrnter
+        {
+            public int Started { get; private set; }
+            public void Start() { this.Started++; }
+            public void StopDownLoad() { }
+            public UserControl DownloadItemsView { get { return null; } }
+        }
+
+        private class LastOpeView : UserControl, ILastOpeView
+        {
+            public ILastOpePresenter Presenter { get; set; }
+            public StepEnum? Shown { get; private set; }
+            public void ShowView(StepEnum stepEnum) { this.Shown = stepEnum; }
+        }
+
+        private class WarningInfoView : UserControl, IWarningInfoView
+        {
+            public IWarningInfoPresenter Presenter { get; set; }
+            public void ShowView() { }
+        }
+
+        private class Fake<T> : RealProxy
+        {
+            private readonly Dictionary<string, Func<object[], object>> answers;
+
+            private Fake(Dictionary<string, Func<object[], object>> answers) : base(typeof(T))
+            {
+                this.answers = answers;
+            }
+
+            public static T Create(Dictionary<string, Func<object[], object>> answers)
+            {
+                return (T)new Fake<T>(answers).GetTransparentProxy();
+            }
+
+            public override IMessage Invoke(IMessage msg)
+            {
+                IMethodCallMessage call = (IMethodCallMessage)msg;
+                Func<object[], object> answer;
+                if (!answers.TryGetValue(call.MethodName, out answer))
+                {
+                    return new ReturnMessage(new NotImplementedException(call.MethodName), call);
+                }
+                return new ReturnMessage(answer(call.Args), null, 0, call.LogicalCallContext, call);
+            }
+        }
+    }
+}
