@@ -23,6 +23,11 @@ namespace Renrafen.Tool.ComModule.CommOperate.DbEntity
         Null = None,
 
         /// <summary>
+        /// 中断（没有步骤）
+        /// </summary>
+        中断 = None,
+
+        /// <summary>
         /// 有赞工具的步骤名称：各自对应上面的步骤
         /// </summary>
         选择现有店铺 = ChooseItem,

@@ -1,0 +1,27 @@
+using Renrafen.ToolBox.Common;
+
+namespace Renrafen.Tool.ItemFission.ViewEntity
+{
+    /// <summary>
+    /// 进度条数据
+    /// </summary>
+    public class ProgressBarViewEntity : ViewEntityBase
+    {
+        /// <summary>
+        /// 任务名称
+        /// </summary>
+        public string TaskInfo { get; set; }
+        /// <summary>
+        /// 进度条最大值
+        /// </summary>
+        public int MaxValue { get; set; }
+        /// <summary>
+        /// 进度条当前值
+        /// </summary>
+        public int CurValue { get; set; }
+        /// <summary>
+        /// 进度条详细进度描述,例如 共5个宝贝，已生成2个，剩余3个
+        /// </summary>
+        public string ProgressInfo { get; set; }
+    }
+}

@@ -1,0 +1,182 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
+using System.Text;
+using System.Threading;
+using Renrafen.CommonUtil;
+using Renrafen.Tool.ComModule.Commom;
+using Renrafen.Tool.ComModule.DbEntity;
+using Renrafen.Tool.ItemFission.Common;
+using Renrafen.Tool.ItemFission.IService;
+using Renrafen.Tool.ItemFission.Register;
+using Renrafen.Tool.ItemFission.ViewEntity;
+using Renrafen.ToolBox.Common;
+using Renrafen.ToolBox.Tool;
+using Xunit;
+
+namespace Renrafen.Tests
+{
+    /// <summary>
+    /// The ItemFission tool (013, 015, 059, 066, 104, 105, 188-190) through its own Register classes: an
+    /// item of a 淘宝助理5 row is fissioned by brand into a new 淘宝助理5 package. ToolServer's base,
+    /// product and settings services are 144's: answered here with nothing (no platform data).
+    /// </summary>
+    public class ItemFissionTests : IDisposable
+    {
+        private const string ToolCode = "ITEMFISSIONTEST";
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "itemfission-" + Guid.NewGuid().ToString("N"));
+        private readonly string package;
+
+        public ItemFissionTests()
+        {
+            Directory.CreateDirectory(folder);
+            package = Path.Combine(folder, "fission.csv");
+            ToolServer.SetDdConnString(ToolCode, Path.Combine(folder, "tool.db"));
+            CommonData.Initial(ToolCode);
+            CurrentLoginUser.UserName = "carol";
+            ToolServer.BaseData = Answer<IBaseData>(Nothing);
+            ToolServer.ProductData = Answer<IProductData>(Nothing);
+            ToolServer.ConfigData = Answer<IConfigData>((name, method, args) => args.Length == 4 ? args[3] : null);
+            ObjectGetter.Initial(new IRegisterBase[] { new DaoRegister(), new ServiceRegister() });
+        }
+
+        public void Dispose()
+        {
+            ToolServer.BaseData = null;
+            ToolServer.ProductData = null;
+            ToolServer.ConfigData = null;
+            try { Directory.Delete(folder, true); } catch (IOException) { }
+        }
+
+        [Fact]
+        public void EachBrandMakesAnItemOfThePackageTitledWithIt()
+        {
+            AddItem("纯棉T恤 男款");
+            SaveBrands("优衣库", "海澜之家");
+
+            List<Dictionary<string, string>> rows = Export(2);
+
+            Assert.Equal(new[] { "优衣库 纯棉T恤 男款", "海澜之家 纯棉T恤 男款" }, rows.Select(r => r["宝贝名称"]));
+            Assert.Equal(new[] { "优衣库", "海澜之家" }, rows.Select(r => r["用户输入名-值对"]));
+            Assert.All(rows, r => Assert.Equal("59.00", r["宝贝价格"]));
+        }
+
+        [Fact]
+        public void TheItemsOwnBrandPropertyGivesWayToTheNewBrand()
+        {
+            int itemId = AddItem("耐克 运动鞋");
+            ObjectGetter.GetDao<Renrafen.Tool.ItemFission.IDao.ISpeedUploadDao>().SaveProList(new List<Sp_property>
+            {
+                new Sp_property { Itemid = itemId, Sysid = 1, Propertyid = 1, Name = "品牌", Value = "20000:3275069" },
+                new Sp_property { Itemid = itemId, Sysid = 1, Propertyid = 2, Name = "颜色", Value = "1627207:28341" }
+            });
+            SaveBrands("李宁");
+
+            Dictionary<string, string> row = Export(1).Single();
+
+            Assert.Equal("1627207:28341;", row["宝贝属性"]);
+            Assert.Equal("20000", row["用户输入ID串"]);
+        }
+
+        /// <summary>
+        /// One item as the tool imports a 淘宝助理5 row.
+        /// </summary>
+        private static int AddItem(string title)
+        {
+            ISpeedUploadService service = ObjectGetter.GetService<ISpeedUploadService>();
+            ProductItemImport product = service.ConvertDicToProduct(new Dictionary<string, string>
+            {
+                ["宝贝名称"] = title, ["宝贝价格"] = "59", ["宝贝数量"] = "10", ["出售方式"] = "1", ["运费承担"] = "1"
+            }, string.Empty);
+            int itemId;
+            Assert.True(service.AddProductAndDesc(product, out itemId));
+            return itemId;
+        }
+
+        private static void SaveBrands(params string[] brands)
+        {
+            ISpeedUploadService service = ObjectGetter.GetService<ISpeedUploadService>();
+            service.ClearBand();
+            service.Save(brands.Select(b => new Sp_shopSort { Shopsort = b }).ToList());
+        }
+
+        /// <summary>
+        /// Exports the package and reads its rows back by their Chinese titles (third line).
+        /// </summary>
+        private List<Dictionary<string, string>> Export(int expectedCount)
+        {
+            IExportPackageService export = ObjectGetter.GetService<IExportPackageService>();
+            ManualResetEvent done = new ManualResetEvent(false);
+            int count = -1;
+            string error = null;
+            export.ExportCompleted += (exportCount, errorInfo) => { count = exportCount; error = errorInfo; done.Set(); };
+            export.StartExport(package);
+            Assert.True(done.WaitOne(TimeSpan.FromSeconds(30)), "timed out");
+            Assert.Equal(string.Empty, error);
+            Assert.Equal(expectedCount, count);
+
+            List<Dictionary<string, string>> rows = new List<Dictionary<string, string>>();
+            using (StreamReader reader = new StreamReader(package, Encoding.Unicode))
+            {
+                Assert.Equal("version 1.00", reader.ReadLine());
+                reader.ReadLine();
+                using (CsvReader csv = new CsvReader(reader, true, '\t'))
+                {
+                    string[] headers = csv.GetFieldHeaders();
+                    while (csv.ReadNextRecord())
+                    {
+                        rows.Add(headers.Select((h, i) => new { h, v = csv[i] }).ToDictionary(x => x.h, x => x.v));
+                    }
+                }
+            }
+            return rows;
+        }
+
+        /// <summary>
+        /// An empty answer: an empty list or table, else the type's default.
+        /// </summary>
+        private static object Nothing(string name, MethodInfo method, object[] args)
+        {
+            Type type = method.ReturnType;
+            if (type.IsGenericType && (type.GetGenericTypeDefinition() == typeof(IList<>) || type.GetGenericTypeDefinition() == typeof(List<>)))
+            {
+                return Activator.CreateInstance(typeof(List<>).MakeGenericType(type.GetGenericArguments()));
+            }
+            if (type == typeof(System.Data.DataTable))
+            {
+                return new System.Data.DataTable();
+            }
+            return type.IsValueType && type != typeof(void) ? Activator.CreateInstance(type) : null;
+        }
+
+        private static T Answer<T>(Func<string, MethodInfo, object[], object> answer)
+        {
+            return (T)new AnswerProxy(typeof(T), answer).GetTransparentProxy();
+        }
+
+        /// <summary>
+        /// Answers every call on an interface with the given function (method name, method, arguments).
+        /// </summary>
+        private sealed class AnswerProxy : RealProxy
+        {
+            private readonly Func<string, MethodInfo, object[], object> _answer;
+
+            public AnswerProxy(Type type, Func<string, MethodInfo, object[], object> answer)
+                : base(type)
+            {
+                this._answer = answer;
+            }
+
+            public override IMessage Invoke(IMessage msg)
+            {
+                IMethodCallMessage call = (IMethodCallMessage)msg;
+                object[] args = call.Args;
+                return new ReturnMessage(this._answer(call.MethodName, (MethodInfo)call.MethodBase, args), args, args.Length, call.LogicalCallContext, call);
+            }
+        }
+    }
+}
