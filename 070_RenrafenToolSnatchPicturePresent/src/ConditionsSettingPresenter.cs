@@ -202,15 +202,15 @@ namespace Renrafen.Tool.SnatchPicture.Presenter
             {
                 if (_kvp.Key == (int)Renrafen.ToolBox.DbEntity.GlobalSysid.SYSID_1688)
                 {
-                    _service = ObjectGetter.GetServiceByName<IDwonloadDetailPicService>(DownloadDetailPicEnum.Ababa.ToString());
+                    _service = ObjectGetter.GetServiceByName<IDwonloadDetailPicService>(DownloadDetailPicEnum.Alibaba.ToString());
                 }
                 else if (_kvp.Key == (int)Renrafen.ToolBox.DbEntity.GlobalSysid.SYSID_ALIBABA_TMALL)
                 {
-                    _service = ObjectGetter.GetServiceByName<IDwonloadDetailPicService>(DownloadDetailPicEnum.Tmall.ToString());
+                    _service = ObjectGetter.GetServiceByName<IDwonloadDetailPicService>(DownloadDetailPicEnum.TaoBao.ToString());
                 }
                 else if (_kvp.Key == (int)Renrafen.ToolBox.DbEntity.GlobalSysid.SYSID_TAOBAO_TEC)
                 {
-                    _service = ObjectGetter.GetServiceByName<IDwonloadDetailPicService>(DownloadDetailPicEnum.Tec.ToString());
+                    _service = ObjectGetter.GetServiceByName<IDwonloadDetailPicService>(DownloadDetailPicEnum.TaoBao.ToString());
                 }
                 else
                 {

@@ -28,6 +28,17 @@ namespace Renrafen.Tool.ComModule.CommOperate.DbEntity
         中断 = None,
 
         /// <summary>
+        /// 一键上传工具的步骤名称：各自对应上面的步骤
+        /// </summary>
+        打开程序 = None,
+        Before = None,
+        DownLoadItem = DownLoad,
+        ShowItem = ChooseShop,
+        ImportRenrafenCenter = ImportB,
+        ExportBatchSzBatch = UploadResult,
+        OperatedAll = Complete,
+
+        /// <summary>
         /// 有赞工具的步骤名称：各自对应上面的步骤
         /// </summary>
         选择现有店铺 = ChooseItem,

@@ -1,0 +1,21 @@
+using System.Collections.Generic;
+using Renrafen.Tool.ComModule.DbEntity;
+using Renrafen.Tool.SnatchPicture.DbEntity;
+using Renrafen.ToolBox.Common;
+
+namespace Renrafen.Tool.SnatchPicture.IDao
+{
+    /// <summary>
+    /// 图片水印
+    /// </summary>
+    public interface IPictureWaterMarkDao : IDaoBase
+    {
+        IList<Sp_newpictures> GetSpPictureListByItemId(int itemId);
+
+        void UpdateSpPicture(Sp_newpictures ent);
+
+        Sp_item GetSpItemById(int itemId);
+
+        void UpdateSpItem(Sp_item spItem);
+    }
+}
