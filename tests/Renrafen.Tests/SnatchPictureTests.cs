@@ -1,0 +1,249 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml;
+using Renrafen.CommonUtil;
+using Renrafen.DataUtil;
+using Renrafen.Tool.ComModule.DbEntity;
+using Renrafen.Tool.SnatchPicture.Common;
+using Renrafen.Tool.SnatchPicture.DbEntity;
+using Renrafen.Tool.SnatchPicture.IPresenter;
+using Renrafen.Tool.SnatchPicture.IService;
+using Renrafen.Tool.SnatchPicture.ViewEntity;
+using Renrafen.ToolBox.Common;
+using Renrafen.ToolBox.DbEntity;
+using Renrafen.ToolBox.Tool;
+using Xunit;
+
+namespace Renrafen.Tests
+{
+    /// <summary>
+    /// SnatchPicture (003, 058, 070, 125-127, 179-181): the item pictures are gathered from the
+    /// item pages and downloaded, through the tool's Register classes (and 091's for the shared
+    /// services) on a temporary tool database with the tool's UpdateDbSql applied.
+    /// </summary>
+    public class SnatchPictureTests : IDisposable
+    {
+        private const string ToolCode = "SNATCHPICTEST";
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "snatchpicture-" + Guid.NewGuid().ToString("N"));
+        private readonly string db;
+
+        public SnatchPictureTests()
+        {
+            Directory.CreateDirectory(folder);
+            db = Path.Combine(folder, "tool.db");
+            ToolServer.SetDdConnString(ToolCode, db);
+            CommonData.Initial(ToolCode);
+            CurrentLoginUser.UserName = "tester";
+            Session session = new Session(DbTypeEnum.Sqlite, db);
+            XmlDocument xml = new XmlDocument();
+            xml.LoadXml(UpdateDbSql.GetUpdateSql());
+            foreach (XmlNode sql in xml.SelectNodes("//sql"))
+            {
+                session.ExecuteNonQuery(sql.InnerText);
+            }
+            // The toolbox's start: settings (every picture kind and format wanted; the Taobao
+            // item-code pattern), the site list and the UI-thread label the download threads report to.
+            ToolServer.Initial(null, null, null, Fake<IConfigData>(new Dictionary<string, Func<object[], object>>
+                {
+                    { "GetUserConfig", a => (string)a[1] == "SnatchOptions" || (string)a[1] == "SnatchPicType" ? "true" : a[3] },
+                    { "GetSysConfig", a => (string)a[1] == "Taobao" && (string)a[2] == "ItemIdAnAlysis" ? @"[?&]id=(?<itemCode>\d+)" : a[3] },
+                    { "SetUserConfig", a => null }
+                }), Fake<ISysData>(new Dictionary<string, Func<object[], object>>
+                {
+                    { "GetSysInfos", a => new List<Sys_sysInfo> { new Sys_sysInfo { Id = 1, Code = "Taobao", Name = "淘宝" }, new Sys_sysInfo { Id = 9, Code = "Jingdong", Name = "京东" } } }
+                }), null, null, null, null, null, null, null, null, null, null, null, null);
+            ObjectGetter.Initial(new IRegisterBase[]
+            {
+                new Renrafen.Tool.SnatchPicture.Register.DaoRegister(), new Renrafen.Tool.SnatchPicture.Register.ServiceRegister(),
+                new Renrafen.Tool.SnatchPicture.Register.PresenterRegister(), new Renrafen.Tool.SnatchPicture.Register.ViewRegister(),
+                new Renrafen.Tool.ComModule.CommOperate.Register.DaoRegister(), new Renrafen.Tool.ComModule.CommOperate.Register.ServiceRegister()
+            });
+        }
+
+        public void Dispose()
+        {
+            typeof(ToolServer).GetField("invokeLabel", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            ToolServer.ConfigData = null;
+            ToolServer.SysData = null;
+            // The pictures go to "pic\<tool code>\" beside the program (one name on Linux).
+            foreach (string path in Directory.GetFileSystemEntries(AppConfig.CurrentDomainDirectory, "pic*" + ToolCode + "*"))
+            {
+                try { if (Directory.Exists(path)) { Directory.Delete(path, true); } else { File.Delete(path); } } catch (IOException) { }
+            }
+            try { Directory.Delete(folder, true); } catch (IOException) { }
+        }
+
+        /// <summary>
+        /// The job: an item page that the browser loaded gives the item and its picture addresses
+        /// (og:image the main picture, the other pictures the description), then the pictures are
+        /// downloaded and recorded with their local files.
+        /// </summary>
+        [Fact]
+        public void ItemPageGivesTheItemWhosePicturesAreDownloaded()
+        {
+            byte[] mainJpg = Jpeg(Color.Red), descJpg = Jpeg(Color.Blue);
+            int port = FreePort();
+            using (HttpListener server = new HttpListener())
+            {
+                server.Prefixes.Add("http://127.0.0.1:" + port + "/");
+                server.Start();
+                server.BeginGetContext(Serve, new object[] { server, mainJpg, descJpg });
+                string picBase = "http://127.0.0.1:" + port + "/";
+                Sp_waitDownloadItem waitItem = new Sp_waitDownloadItem { Onlinekey = "100001", Sysid = 9, Detailurl = "https://item.jd.com/100001.html", Downloadstate = 0 };
+                waitItem.EntityCustom.SetValue("renrafenUserName", "tester");
+                new Session(DbTypeEnum.Sqlite, db).Insert(waitItem);
+                string page = "<html><head><title>测试商品</title><meta property=\"og:image\" content=\"" + picBase + "main.jpg\"></head>"
+                    + "<body><img src=\"" + picBase + "main.jpg\"><div><img data-lazyload=\"" + picBase + "desc.jpg\" src=\"blank.gif\"></div></body></html>";
+
+                IDwonloadDetailPicService details = ObjectGetter.GetServiceByName<IDwonloadDetailPicService>(DownloadDetailPicEnum.Other.ToString());
+                bool detailsEnd = false;
+                details.DownloadEnd += e => detailsEnd = true;
+                details.StartDowndload(new List<Sp_waitDownloadItem> { waitItem }, new Dictionary<string, string> { { "100001", page } }, 9);
+                Pump(() => detailsEnd);
+
+                IDownloadPicItemsService pictures = ObjectGetter.GetService<IDownloadPicItemsService>();
+                Sp_item item = Assert.Single(pictures.GetSpItemList());
+                Assert.Equal("测试商品", item.Name);
+                bool picturesEnd = false;
+                pictures.InitialViewPic += e => { };
+                pictures.DownloadSinglePicEnd += e => picturesEnd = true;
+                pictures.StartDownload(pictures.GetSpnewpicturesList(item.Id));
+                Pump(() => picturesEnd);
+
+                IList<Sp_newpictures> saved = pictures.GetSpnewpicturesList(item.Id);
+                Assert.Equal(new[] { picBase + "main.jpg", picBase + "desc.jpg" }, saved.Select(p => p.Url));
+                Assert.Equal(new[] { (int)PicTypeEnum.Main, (int)PicTypeEnum.Content }, saved.Select(p => p.PicType));
+                Assert.Equal(mainJpg, File.ReadAllBytes(Path.Combine(AppConfig.CurrentDomainDirectory, saved[0].Localpath)));
+                Assert.Equal(descJpg, File.ReadAllBytes(Path.Combine(AppConfig.CurrentDomainDirectory, saved[1].Localpath)));
+                Assert.Equal(1, new Session(DbTypeEnum.Sqlite, db).GetFristEntityByWhere<Sp_waitDownloadItem>("onlineKey={0}", "100001").Downloadstate);
+            }
+        }
+
+        /// <summary>
+        /// The rule the item choice rests on: an address of a known site becomes a waiting item
+        /// with the site's id and the item code the site's pattern picks out, once; other
+        /// addresses are handed back.
+        /// </summary>
+        [Fact]
+        public void ItemAddressOfAKnownSiteBecomesAWaitingItemOnce()
+        {
+            IChooseItemPresenter presenter = ObjectGetter.GetPresenter<IChooseItemPresenter>();
+            IList<string> fail;
+
+            IList<Sp_waitDownloadItem> added = presenter.OnAddItemUrls("https://item.taobao.com/item.htm?spm=a1&id=5201314\r\nhttp://www.example.com/goods/7.html", out fail);
+
+            Sp_waitDownloadItem item = Assert.Single(added);
+            Assert.Equal("5201314", item.Onlinekey);
+            Assert.Equal(1, item.Sysid);
+            Assert.Equal(new[] { "http://www.example.com/goods/7.html" }, fail);
+            presenter.OnAddItemUrls("https://detail.tmall.com/item.htm?id=5201314", out fail);
+            Assert.Single(fail);
+            Assert.Equal(1, new Session(DbTypeEnum.Sqlite, db).GetCount<Sp_waitDownloadItem>("renrafenUserName={0}", "tester"));
+        }
+
+        private static void Serve(IAsyncResult result)
+        {
+            object[] state = (object[])result.AsyncState;
+            HttpListener server = (HttpListener)state[0];
+            HttpListenerContext context;
+            try
+            {
+                context = server.EndGetContext(result);
+                server.BeginGetContext(Serve, state);
+            }
+            catch (Exception)
+            {
+                return;
+            }
+            byte[] body = context.Request.Url.AbsolutePath.EndsWith("main.jpg") ? (byte[])state[1] : (byte[])state[2];
+            context.Response.ContentType = "image/jpeg";
+            context.Response.OutputStream.Write(body, 0, body.Length);
+            context.Response.Close();
+        }
+
+        private static byte[] Jpeg(Color color)
+        {
+            using (Bitmap bitmap = new Bitmap(8, 8))
+            using (MemoryStream stream = new MemoryStream())
+            {
+                using (Graphics g = Graphics.FromImage(bitmap))
+                {
+                    g.Clear(color);
+                }
+                bitmap.Save(stream, ImageFormat.Jpeg);
+                return stream.ToArray();
+            }
+        }
+
+        private static int FreePort()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        /// <summary>
+        /// Runs the UI thread's messages (the download threads report through it) until done.
+        /// </summary>
+        private static void Pump(Func<bool> done)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!done() && watch.Elapsed < TimeSpan.FromSeconds(60))
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            Assert.True(done(), "timed out");
+            // The download threads end right after their last report (they still read InvokeLabel).
+            watch.Restart();
+            while (watch.Elapsed < TimeSpan.FromMilliseconds(500))
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
+        private static T Fake<T>(Dictionary<string, Func<object[], object>> answers)
+        {
+            return (T)new FakeProxy(typeof(T), answers).GetTransparentProxy();
+        }
+
+        /// <summary>
+        /// An interface whose named methods answer from the given functions; other calls throw.
+        /// </summary>
+        private class FakeProxy : RealProxy
+        {
+            private readonly Dictionary<string, Func<object[], object>> answers;
+
+            public FakeProxy(Type type, Dictionary<string, Func<object[], object>> answers) : base(type)
+            {
+                this.answers = answers;
+            }
+
+            public override IMessage Invoke(IMessage msg)
+            {
+                IMethodCallMessage call = (IMethodCallMessage)msg;
+                Func<object[], object> answer;
+                if (!answers.TryGetValue(call.MethodName, out answer))
+                {
+                    return new ReturnMessage(new NotImplementedException(call.MethodName), call);
+                }
+                return new ReturnMessage(answer(call.Args), null, 0, call.LogicalCallContext, call);
+            }
+        }
+    }
+}
