@@ -85,8 +85,8 @@ namespace Renrafen.Tests
                 { "GetSellPropertyBySortId", a => new List<Sys_sysProperty>() }
             });
             string picture = "commodule-check-" + Guid.NewGuid().ToString("N") + ".jpg";
-            // CheckAlibabaService reads a picture at CurrentDomainDirectory + "\\" + Localpath.
-            string picturePath = AppConfig.CurrentDomainDirectory + "\\" + picture;
+            // CheckAlibabaService reads a picture at CurrentDomainDirectory + Localpath.
+            string picturePath = Path.Combine(AppConfig.CurrentDomainDirectory, picture);
             using (Bitmap bitmap = new Bitmap(20, 20))
             {
                 bitmap.Save(picturePath, ImageFormat.Jpeg);

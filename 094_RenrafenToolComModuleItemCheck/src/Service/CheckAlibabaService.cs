@@ -306,7 +306,7 @@ namespace Renrafen.Tool.ComModule.ItemCheck.Service
                 if (!dicPic.ContainsKey(index))
                 {
                     // Stored paths are relative to the application directory.
-                    dicPic.Add(index, AppConfig.CurrentDomainDirectory + "\\" + spMainPictures[i].Localpath);
+                    dicPic.Add(index, System.IO.Path.Combine(AppConfig.CurrentDomainDirectory, spMainPictures[i].Localpath));
                 }
             }
             if (dicPic == null || dicPic.Count <= 0)

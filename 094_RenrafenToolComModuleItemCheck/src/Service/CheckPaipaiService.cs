@@ -117,7 +117,7 @@ namespace Renrafen.Tool.ComModule.ItemCheck.Service
                 // are never checked.
                 if (!dicItemPicPath.ContainsKey(picIndex))
                 {
-                    dicItemPicPath.Add(picIndex, AppConfig.CurrentDomainDirectory + "\\" + itemPictures[i].Localpath);
+                    dicItemPicPath.Add(picIndex, System.IO.Path.Combine(AppConfig.CurrentDomainDirectory, itemPictures[i].Localpath));
                 }
             }
             if (dicItemPicPath == null || dicItemPicPath.Count <= 0)
