@@ -56,7 +56,7 @@ namespace Renrafen.Tool.BookGather.Presenter
             int count = _gatheSourceSetService.GetCount();
             // The default sources are inserted only when the service reports a count below zero. A
             // count of zero or more leaves the stored settings unchanged.
-            if (count < 0)
+            if (count <= 0)
             {
                 IList<Sp_gatherSourceSet> spGatherSourceSetList = new List<Sp_gatherSourceSet>();
                 // Defaults are four platforms with Sysindex 1 to 4 in list order, each with

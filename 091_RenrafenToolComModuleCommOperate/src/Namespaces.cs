@@ -23,3 +23,13 @@ namespace Renrafen.CommonUtil.Http
 namespace Renrafen.ToolBox.Controls.View
 {
 }
+
+namespace Renrafen.Tool.ComModule.CommOperate.IOperate
+{
+	/// <summary>
+	/// 图书采集（085 BookGatherOperate）引用本命名空间，但不用其中的类型；跨程序集可见需要一个类型。
+	/// </summary>
+	internal static class NamespaceDoc
+	{
+	}
+}

@@ -113,6 +113,28 @@ namespace Renrafen.Tool.ComModule.CommOperate.DbEntity
         /// <summary>
         /// 导出完成，整个流程结束
         /// </summary>
-        Complete = 13
+        Complete = 13,
+
+        /// <summary>
+        /// 图书采集工具的步骤：选择来源店铺、选择操作、选择商品、下载设置、开始导出、下载完成、
+        /// 类目转换、明细转换、发布、上传、选择文件、获取来源店铺、导入本地、选择导入目录、导出完成、结束
+        /// </summary>
+        ChooseSourcesShopStep = 20,
+        SelectOpet = 21,
+        SelectProduct = 22,
+        DownloadSet = 23,
+        StartExport = 24,
+        DownLoadComplete = 25,
+        TransCat = 26,
+        TransItem = 27,
+        Publish = 28,
+        Upload = 29,
+        ChoiceFile = 30,
+        GetSourceShop = 31,
+        ImportLocal = 32,
+        SelectProduceDirectoryForRENRAFEN = 33,
+        SelectProduceDirectoryForYZG = 34,
+        FinishExport = 35,
+        Finish = 36
     }
 }

@@ -1,0 +1,29 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using Renrafen.Tool.BookGather.DbEntity;
+using Renrafen.Tool.ComModule.CommOperate.DbEntity;
+using Renrafen.ToolBox.Common;
+using Renrafen.ToolBox.DbEntity;
+using Renrafen.ToolBox.Tool;
+
+namespace Renrafen.Tool.BookGather.IPresenter
+{
+    /// <summary>
+    /// 展示器：ExportDataPresenter
+    /// </summary>
+    public interface IExportDataPresenter : IPresenterBase
+    {
+        void Start(UserControl downloadDetailsView);
+
+        void FinishExport();
+
+        IExportAmazonPresenter ExportAmazonPresenter { get; }
+
+        IExportTaobaoPresenter ExportTaobaoPresenter { get; }
+
+        IExportPaipaiPresenter ExportPaipaiPresenter { get; }
+
+        IExportDetailPresenter ExportDetailPresenter { get; }
+    }
+}

@@ -1,0 +1,27 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using Renrafen.Tool.BookGather.DbEntity;
+using Renrafen.Tool.ComModule.CommOperate.DbEntity;
+using Renrafen.ToolBox.Common;
+using Renrafen.ToolBox.DbEntity;
+using Renrafen.ToolBox.Tool;
+
+namespace Renrafen.Tool.BookGather.IPresenter
+{
+    /// <summary>
+    /// 展示器：GatheSourceSetPresenter
+    /// </summary>
+    public interface IGatheSourceSetPresenter : IPresenterBase
+    {
+        int GetCount();
+
+        IList<Sp_gatherSourceSet> GetUserGatherSetInfo();
+
+        void UpdateUserGatherSetInfo(IList<Sp_gatherSourceSet> spGatherSourceSetList);
+
+        void IsSetUserGatherInfo();
+
+        void Start(Delegate dele);
+    }
+}

@@ -1,0 +1,27 @@
+using System;
+using System.Collections.Generic;
+using Renrafen.Tool.BookGather.DbEntity;
+using Renrafen.Tool.ComModule.CommOperate.DbEntity;
+using Renrafen.ToolBox.Common;
+
+namespace Renrafen.Tool.BookGather.IService
+{
+    /// <summary>
+    /// 导出淘宝助理数据包
+    /// </summary>
+    public interface IExportTaobaoService : IServiceBase
+    {
+        event ImportCompletedEventHandler IExportCompleted;
+
+        event ProgressChangedEventHandler ProgressChanged;
+
+        event ProgressChangedInitialization progressChangedInitialization;
+
+        IList<Sp_item> GetList();
+
+        /// <summary>
+        /// 在后台线程中导出
+        /// </summary>
+        void StartExport(SysEnum sysType, IList<Sp_item> itemList, string fileName, string photoPath, int photoIndexStart);
+    }
+}
