@@ -1,0 +1,181 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Threading;
+using Renrafen.CommonUtil;
+using Renrafen.DataUtil;
+using Renrafen.Tool.ComModule.DbEntity;
+using Renrafen.Tool.ComModule.Download.IService;
+using Renrafen.Tool.ComModule.Download.ViewEntity;
+using Renrafen.ToolBox.Common;
+using Renrafen.ToolBox.Tool;
+
+namespace Renrafen.Tool.ComModule.Download.Service
+{
+    /// <summary>
+    /// 下载商品详细信息：在后台线程中把待下载商品（sp_waitDownloadItem，来源平台为 SourceShop.Sysid；
+    /// 给了 OnlineKeyList 时只下载这些商品）逐个取回，存入工具数据库的 sp_item、sp_itemContent、sp_pictures。
+    /// 取不到的商品在待下载表中记下失败原因（请求失败 / 地址已失效）。各平台怎样取回一个商品由子类决定。
+    /// </summary>
+    public abstract class DownloadDetailService : IDownloadDetailService
+    {
+        private volatile bool _stop;
+
+        public string ToolCode { get; set; }
+
+        public event ProgressChangedEventHandler DownloadItemInfoProgressChanged;
+
+        public event DownloadEndEventHandler DownloadEnd;
+
+        /// <summary>
+        /// 取回一个商品：返回商品（Sysid、Onlinekey、用户名由调用方填写）、详情和图片；
+        /// 商品不存在时返回 null；请求出错时抛出异常
+        /// </summary>
+        protected abstract Sp_item GetItem(Sp_waitDownloadItem waitItem, out Sp_itemContent content, out List<Sp_pictures> pictures);
+
+        public void StartDownload(DownloadItemInfoViewEntity viewEntity)
+        {
+            _stop = false;
+            Thread thread = new Thread(() => Download(viewEntity));
+            thread.IsBackground = true;
+            thread.Start();
+        }
+
+        public void StopDownload()
+        {
+            _stop = true;
+        }
+
+        private Session Session
+        {
+            get { return new Session(DbTypeEnum.Sqlite, ToolServer.GetDbConnString(ToolCode)); }
+        }
+
+        private void Download(DownloadItemInfoViewEntity viewEntity)
+        {
+            DownloadEndViewEntity end = new DownloadEndViewEntity();
+            try
+            {
+                Session session = Session;
+                int sysId = viewEntity.SourceShop == null ? 0 : viewEntity.SourceShop.Sysid;
+                IList<Sp_waitDownloadItem> waitItems = session.GetEntityListByWhere<Sp_waitDownloadItem>("renrafenUserName={0}", CurrentLoginUser.UserName);
+                List<Sp_waitDownloadItem> items = viewEntity.OnlineKeyList != null
+                    ? viewEntity.OnlineKeyList.Select(key => waitItems.FirstOrDefault(w => w.Onlinekey == key) ?? new Sp_waitDownloadItem { Onlinekey = key, Sysid = sysId, Sszgusername = CurrentLoginUser.UserName }).ToList()
+                    : waitItems.Where(w => w.Downloadstate == 0 && w.Sysid == sysId).ToList();
+
+                for (int i = 0; i < items.Count && !_stop; i++)
+                {
+                    Sp_waitDownloadItem waitItem = items[i];
+                    string failMsg = DownloadOne(session, waitItem, sysId, viewEntity.IsDownLoadCustomPicture);
+                    if (failMsg == null)
+                    {
+                        end.SuccessCount++;
+                    }
+                    else
+                    {
+                        end.FailCount++;
+                        if (waitItem.Id > 0)
+                        {
+                            waitItem.Downloadfailmsg = failMsg;
+                            waitItem.Modifytime = DateTime.Now;
+                            session.UpdateByKey(waitItem);
+                        }
+                    }
+                    OnProgress(new ProgressBarViewEntity { MaxValue = items.Count, CurValue = i + 1, TaskInfo = waitItem.Onlinekey, ProgressInfo = "正在下载商品（" + (i + 1) + "/" + items.Count + "）" + (failMsg ?? string.Empty) });
+                }
+            }
+            catch (Exception ex)
+            {
+                Log.WriteLog(ex);
+            }
+            if (DownloadEnd != null)
+            {
+                DownloadEnd(end);
+            }
+        }
+
+        /// <summary>
+        /// 下载并保存一个商品；成功时返回 null，否则返回失败原因
+        /// </summary>
+        private string DownloadOne(Session session, Sp_waitDownloadItem waitItem, int sysId, bool downloadPicture)
+        {
+            Sp_item item;
+            Sp_itemContent content;
+            List<Sp_pictures> pictures;
+            try
+            {
+                item = GetItem(waitItem, out content, out pictures);
+            }
+            catch (Exception ex)
+            {
+                Log.WriteLog("下载商品" + waitItem.Onlinekey + "出错", ex);
+                return "请求失败";
+            }
+            if (item == null)
+            {
+                return "地址已失效";
+            }
+            item.Sysid = waitItem.Sysid > 0 ? waitItem.Sysid : sysId;
+            item.Onlinekey = waitItem.Onlinekey;
+            item.Sszgusername = CurrentLoginUser.UserName;
+            item.Crtdate = DateTime.Now;
+            item.Modifydate = DateTime.Now;
+            if (downloadPicture)
+            {
+                foreach (Sp_pictures picture in pictures)
+                {
+                    picture.Localpath = DownloadPicture(picture.Url);
+                }
+            }
+            if (pictures.Count > 0)
+            {
+                item.Photo = string.IsNullOrEmpty(pictures[0].Localpath) ? pictures[0].Url : pictures[0].Localpath;
+            }
+            session.DeleteByWhere<Sp_item>("onlinekey={0} and renrafenUserName={1}", item.Onlinekey, item.Sszgusername);
+            session.Insert(item);
+            content.Itemid = item.Id;
+            content.Modifydate = DateTime.Now;
+            session.Insert(content);
+            for (int i = 0; i < pictures.Count; i++)
+            {
+                pictures[i].Itemid = item.Id;
+                pictures[i].Picindex = i;
+                session.Insert(pictures[i]);
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// 下载图片到 pic/工具编码 目录，返回相对程序目录的路径；失败时为空
+        /// </summary>
+        private string DownloadPicture(string url)
+        {
+            try
+            {
+                string relativePath = Path.Combine("pic", (ToolCode ?? string.Empty).ToUpper(), Guid.NewGuid().ToString("N") + ".jpg");
+                string fileName = Path.Combine(AppConfig.CurrentDomainDirectory, relativePath);
+                Directory.CreateDirectory(Path.GetDirectoryName(fileName));
+                using (WebClient client = new WebClient())
+                {
+                    client.DownloadFile(url, fileName);
+                }
+                return relativePath;
+            }
+            catch (Exception ex)
+            {
+                Log.WriteLog("下载图片" + url + "出错", ex);
+                return string.Empty;
+            }
+        }
+
+        private void OnProgress(ProgressBarViewEntity progress)
+        {
+            if (DownloadItemInfoProgressChanged != null)
+            {
+                DownloadItemInfoProgressChanged(progress);
+            }
+        }
+    }
+}

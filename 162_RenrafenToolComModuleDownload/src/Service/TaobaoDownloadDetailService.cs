@@ -1,0 +1,61 @@
+using System;
+using System.Collections.Generic;
+using Renrafen.CommonUtil;
+using Renrafen.Tool.ComModule.DbEntity;
+using Renrafen.ToolBox.Tool;
+using Top.Api.Request;
+using Top.Api.Response;
+
+namespace Renrafen.Tool.ComModule.Download.Service
+{
+    /// <summary>
+    /// 淘宝、天猫商品：按商品编号调用淘宝API（taobao.item.get）取回商品与主图
+    /// </summary>
+    public class TaobaoDownloadDetailService : DownloadDetailService
+    {
+        private const string ItemFields = "num_iid,title,price,num,cid,pic_url,outer_id,valid_thru,has_showcase,has_discount";
+
+        protected override Sp_item GetItem(Sp_waitDownloadItem waitItem, out Sp_itemContent content, out List<Sp_pictures> pictures)
+        {
+            content = new Sp_itemContent { Content = string.Empty };
+            pictures = new List<Sp_pictures>();
+            long numIid = DataConvert.ToLong(waitItem.Onlinekey);
+            if (numIid <= 0)
+            {
+                return null;
+            }
+            ItemGetRequest request = new ItemGetRequest();
+            request.Fields = ItemFields;
+            request.NumIid = numIid;
+            ItemGetResponse response = ToolServer.Taobao.Item.Get(request, 0);
+            if (response == null)
+            {
+                throw new Exception("淘宝API（taobao.item.get）没有返回");
+            }
+            if (response.IsError || response.Item == null)
+            {
+                Log.WriteLog("获取宝贝" + waitItem.Onlinekey + "失败：" + response.ErrMsg + response.SubErrMsg);
+                return null;
+            }
+            Top.Api.Domain.Item topItem = response.Item;
+            Sp_item item = new Sp_item();
+            item.Name = topItem.Title;
+            item.Code = topItem.OuterId;
+            item.Price = DataConvert.ToDecimal(topItem.Price);
+            item.Nums = DataConvert.ToInt(topItem.Num);
+            item.Validdate = topItem.ValidThru > 0 ? topItem.ValidThru.ToString() : "7";
+            item.Isrmd = topItem.HasShowcase ? "true" : "false";
+            item.Discount = topItem.HasDiscount ? "true" : "false";
+            item.Selltype = "b";
+            item.Selltypename = "一口价";
+            item.Onsell = "0";
+            item.Detailurl = string.IsNullOrEmpty(waitItem.Detailurl) ? "http://item.taobao.com/item.htm?id=" + waitItem.Onlinekey : waitItem.Detailurl;
+            item.Showurl = item.Detailurl;
+            if (!string.IsNullOrEmpty(topItem.PicUrl))
+            {
+                pictures.Add(new Sp_pictures { Url = topItem.PicUrl.StartsWith("//") ? "http:" + topItem.PicUrl : topItem.PicUrl });
+            }
+            return item;
+        }
+    }
+}

@@ -1,0 +1,94 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using Renrafen.CommonUtil;
+using Renrafen.DataUtil;
+using Renrafen.Tool.ComModule.DbEntity;
+using Renrafen.Tool.ComModule.Download.IService;
+using Renrafen.Tool.ComModule.Download.Register;
+using Renrafen.Tool.ComModule.Download.ViewEntity;
+using Renrafen.ToolBox.Common;
+using Renrafen.ToolBox.DbEntity;
+using Renrafen.ToolBox.Tool;
+using Xunit;
+
+namespace Renrafen.Tests
+{
+    /// <summary>
+    /// 162's download services, looked up by the names the tools use: a third-party item page is
+    /// read into sp_item/sp_pictures; an address that is gone is marked on the wait list.
+    /// </summary>
+    public class DownloadTests : IDisposable
+    {
+        private const string ToolCode = "DOWNLOADTEST";
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "download-" + Guid.NewGuid().ToString("N"));
+        private readonly HttpListener listener = new HttpListener();
+        private readonly string site;
+
+        public DownloadTests()
+        {
+            Directory.CreateDirectory(folder);
+            ToolServer.SetDdConnString(ToolCode, Path.Combine(folder, "tool.db"));
+            CurrentLoginUser.UserName = "seller";
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            site = "http://127.0.0.1:" + ((IPEndPoint)free.LocalEndpoint).Port + "/";
+            free.Stop();
+            listener.Prefixes.Add(site);
+            listener.Start();
+            new Thread(Serve) { IsBackground = true }.Start();
+            ObjectGetter.Initial(new IRegisterBase[] { new ServiceRegister() });
+        }
+
+        public void Dispose()
+        {
+            listener.Close();
+            try { Directory.Delete(folder, true); } catch (IOException) { }
+        }
+
+        [Fact]
+        public void ThirdPartyPageIsStoredAndAGoneAddressIsMarked()
+        {
+            Session session = new Session(DbTypeEnum.Sqlite, ToolServer.GetDbConnString(ToolCode));
+            session.Insert(new Sp_waitDownloadItem { Onlinekey = "1001", Detailurl = site + "item/1001", Sysid = 9, Sszgusername = "seller", Downloadfailmsg = string.Empty, Modifytime = DateTime.Now });
+            session.Insert(new Sp_waitDownloadItem { Onlinekey = "1002", Detailurl = site + "item/1002", Sysid = 9, Sszgusername = "seller", Downloadfailmsg = string.Empty, Modifytime = DateTime.Now });
+
+            IDownloadDetailService service = ObjectGetter.GetServiceByName<IDownloadDetailService>(DownloadDetailEnum.Service_ThirdPartyItem.ToString());
+            service.ToolCode = ToolCode;
+            DownloadEndViewEntity end = null;
+            ManualResetEvent done = new ManualResetEvent(false);
+            service.DownloadEnd += e => { end = e; done.Set(); };
+            service.StartDownload(new DownloadItemInfoViewEntity { SourceShop = new Sys_shop { Sysid = 9 } });
+            Assert.True(done.WaitOne(TimeSpan.FromSeconds(30)), "timed out");
+
+            Assert.Equal(1, end.SuccessCount);
+            Assert.Equal(1, end.FailCount);
+            Sp_item item = session.GetEntityListByWhere<Sp_item>("renrafenUserName={0}", "seller").Single();
+            Assert.Equal("1001", item.Onlinekey);
+            Assert.Equal("Blue Mug", item.Name);
+            Assert.Equal(12.5m, item.Price);
+            Assert.Equal(site + "img/1001.jpg", session.GetEntityListByWhere<Sp_pictures>("itemId={0}", item.Id).Single().Url);
+            Assert.Equal("地址已失效", session.GetFristEntityByWhere<Sp_waitDownloadItem>("onlineKey={0}", "1002").Downloadfailmsg);
+        }
+
+        private void Serve()
+        {
+            while (listener.IsListening)
+            {
+                HttpListenerContext context;
+                try { context = listener.GetContext(); } catch (Exception) { return; }
+                bool found = context.Request.Url.AbsolutePath == "/item/1001";
+                byte[] body = Encoding.UTF8.GetBytes(found
+                    ? "<html><head><meta property=\"og:title\" content=\"Blue Mug\"/><meta property=\"og:image\" content=\"/img/1001.jpg\"/></head><body><h1>x</h1><span>价格 ¥12.50</span></body></html>"
+                    : "gone");
+                context.Response.StatusCode = found ? 200 : 404;
+                context.Response.OutputStream.Write(body, 0, body.Length);
+                context.Response.Close();
+            }
+        }
+    }
+}
