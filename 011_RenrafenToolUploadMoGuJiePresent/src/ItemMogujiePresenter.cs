@@ -337,7 +337,7 @@ namespace Renrafen.Tool.UploadMoGuJie.Presenter
             // online key.
             string downloadPicDir = AppConfig.CurrentDomainDirectory
                 + "pic\\UPLOADMOGUJIE\\" + detailViewInfo.SpItem.Onlinekey + "\\";
-            string newDesc = DownloadContentPic.DownloadItemContentPic(itemId, descHtml, downloadPicDir, false, out dicOnlineAndLocal, out isCheck);
+            string newDesc = DownloadContentPic.DownloadItemContentPic(itemId, descHtml, downloadPicDir, false, ref dicOnlineAndLocal, ref isCheck);
 
 
             //取出描述图片，存放到商品图片中

@@ -13,6 +13,7 @@ using Renrafen.Tool.UploadMoGuJie.IView;
 using System.Collections;
 using Renrafen.Tool.UploadMoGuJie.DbEntity;
 using System.Windows.Forms;
+using IStop = Renrafen.Tool.ComModule.CommOperate.IView.IStop;
 using DevExpress.XtraEditors;
 
 namespace Renrafen.Tool.UploadMoGuJie.Presenter

@@ -341,7 +341,7 @@ namespace Renrafen.Tool.UploadMoGuJie.Presenter
                 else if (spItem.Sysid == 7)
                 {
                     //拍拍宝贝类型
-                    mogujieTransDetailService = ObjectGetter.GetServiceByName<IMogujieTransDetailService>(MogujieTransDetailTypeEnum.Paipai.ToString());               
+                    mogujieTransDetailService = ObjectGetter.GetServiceByName<IMogujieTransDetailService>(MogujieTransDetailTypeEnum.Ali1688.ToString());               
                 }
 
                 bool isSuccess = mogujieTransDetailService.TransDetail(spItem, _shopId);

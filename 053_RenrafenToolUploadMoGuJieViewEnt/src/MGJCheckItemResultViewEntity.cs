@@ -17,7 +17,12 @@ namespace Renrafen.Tool.UploadMoGuJie.ViewEntity
         /// <summary>
         /// Matches an existing marketplace item, which is overwritten.
         /// </summary>
-        coverUpload//覆盖上传的商品
+        coverUpload,//覆盖上传的商品
+
+        /// <summary>
+        /// 操作不成功（同waiveUpload：不上传）
+        /// </summary>
+        操作不成功 = waiveUpload
     }
 
     /// <summary>

@@ -89,7 +89,17 @@ namespace Renrafen.Tool.UploadMoGuJie.ViewEntity
             /// <summary>
             /// Every picture of the item moved, so FailedMoveCount stays at zero.
             /// </summary>
-            AllSuccess//全部成功
+            AllSuccess,//全部成功
+
+            /// <summary>
+            /// 转移失败（与PartialFailed同值）
+            /// </summary>
+            Failed = PartialFailed,
+
+            /// <summary>
+            /// 转移成功（与AllSuccess同值）
+            /// </summary>
+            Success = AllSuccess
 
         }
     }

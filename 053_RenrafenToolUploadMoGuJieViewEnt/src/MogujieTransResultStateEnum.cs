@@ -18,6 +18,16 @@ namespace Renrafen.Tool.UploadMoGuJie.ViewEntity
         /// <summary>
         /// 转换失败的
         /// </summary>
-        TransFail
+        TransFail,
+
+        /// <summary>
+        /// 完整的（同TransSuccess）
+        /// </summary>
+        Integrity = TransSuccess,
+
+        /// <summary>
+        /// 不完整的（同TransFail）
+        /// </summary>
+        NotIntegrity = TransFail
     }
 }

@@ -215,6 +215,17 @@ namespace Renrafen.Tool.ComModule.Commom
         }
 
         /// <summary>
+        /// 同CompressDescJpeg：长图按原宽度(不超过maxWidth)切成每张不超过maxHeight高、maxSize字节的图片
+        /// </summary>
+        /// <param name="result">写出的图片张数，源图读不出时为0</param>
+        /// <param name="startIndex">第一张的序号</param>
+        /// <returns>写出的图片路径，源图读不出时为空列表</returns>
+        public static List<string> CompressDescJpegBig(string srcPath, string destPath, int maxWidth, int maxHeight, long maxSize, out int result, int startIndex)
+        {
+            return CompressDescJpeg(srcPath, destPath, maxWidth, maxHeight, maxSize, out result, startIndex);
+        }
+
+        /// <summary>
         /// 去除搬家失败的图片：src为空或为空白图片(StringUtil.GetEmptyPicture())的img标签换成&amp;nbsp;；null或空原样返回
         /// </summary>
         /// <param name="content">商品描述</param>
@@ -367,6 +378,17 @@ namespace Renrafen.Tool.ComModule.Commom
                 path = Path.Combine(AppConfig.CurrentDomainDirectory, path);
             }
             return path;
+        }
+
+        /// <summary>
+        /// 下载描述中的图片(不加水印)，见下一个重载
+        /// </summary>
+        /// <param name="picMovedUrls">已下载的图片：原地址→本地文件</param>
+        /// <param name="occurError">保存目录无法写入时为true</param>
+        public static string DownloadItemContentPic(int itemId, string content, string photoPath, bool isFangBaohu,
+            ref Dictionary<string, string> picMovedUrls, ref bool occurError)
+        {
+            return DownloadItemContentPic(itemId, content, photoPath, isFangBaohu, false, ref picMovedUrls, ref occurError, null, null);
         }
 
         /// <summary>

@@ -403,10 +403,10 @@ namespace Renrafen.Tool.UploadMoGuJie.View
             {
                 return false;
             }
-            Alibaba.Api.Request.CompanyGetRequest request = new Alibaba.Api.Request.CompanyGetRequest();
+            AlibabaSdk.Request.CompanyGetRequest request = new AlibabaSdk.Request.CompanyGetRequest();
             request.MemberId = nick;
             //调用
-            Alibaba.Api.Response.CompanyGetResponse response = ToolServer.Alibaba.GetCompany(request);
+            AlibabaSdk.Response.CompanyGetResponse response = ToolServer.Alibaba.GetCompany(request);
             if (response != null && response.Responses != null && response.Responses.Count > 0 && response.Responses[0].Result != null && response.Responses[0].Result.Result != null)
             {
                 return true;
