@@ -85,12 +85,14 @@ namespace Renrafen.Tool.UploadMoGuJie.Dao
 
                     //添加商品
                     Sp_item spItem = viewInfo.SpItem;
+                    spItem.Id = 0;//id是自增列：转换后的宝贝及其图片、属性、SKU另存为新行
                     // The item is inserted first because its generated Id is the foreign key
                     // stamped onto every child row below.
                     spItem = session.Insert<Sp_item>(spItem);
 
                     //添加商品描述
                     Sp_itemContent itemContent = viewInfo.ItemContent;
+                    itemContent.Id = 0;
                     itemContent.Itemid = spItem.Id;
                     // result is set before the child inserts, so if a later step throws, the id is
                     // still returned even though the rollback has removed the row.
@@ -229,6 +231,7 @@ namespace Renrafen.Tool.UploadMoGuJie.Dao
             {
                 foreach (Sp_pictures picItem in spPicList)
                 {
+                    picItem.Id = 0;
                     picItem.Itemid = itemId;
                 }
             }
@@ -240,6 +243,7 @@ namespace Renrafen.Tool.UploadMoGuJie.Dao
             {
                 foreach (Sp_sellProperty sellProItem in sellProList)
                 {
+                    sellProItem.Id = 0;
                     sellProItem.Itemid = itemId;
                 }
             }
@@ -253,6 +257,7 @@ namespace Renrafen.Tool.UploadMoGuJie.Dao
             {
                 foreach (Sp_property spProItem in spProList)
                 {
+                    spProItem.Id = 0;
                     spProItem.Itemid = itemId;
                 }
             }

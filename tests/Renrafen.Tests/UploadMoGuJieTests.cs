@@ -1,0 +1,206 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
+using MGJSDK.Request.Item;
+using MGJSDK.Response.Item;
+using Renrafen.CommonUtil;
+using Renrafen.DataUtil;
+using Renrafen.Tool.ComModule.DbEntity;
+using Renrafen.Tool.UploadMoGuJie.Common;
+using Renrafen.Tool.UploadMoGuJie.IService;
+using Renrafen.Tool.UploadMoGuJie.ViewEntity;
+using Renrafen.ToolBox.Common;
+using Renrafen.ToolBox.DbEntity;
+using Renrafen.ToolBox.Tool;
+using Xunit;
+
+namespace Renrafen.Tests
+{
+    /// <summary>
+    /// UploadMoGuJie (011, 043, 053, 055, 075, 136, 137, 225, 226): gathered Taobao items become items
+    /// of the user's Mogujie shop in the tool's own database and are published through the Mogujie
+    /// item API (MGJSDK).
+    /// </summary>
+    public class UploadMoGuJieTests : IDisposable
+    {
+        private const string ToolCode = "UPLOADMOGUJIETEST";
+        private const int MogujieShopId = 6;
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "mogujie-" + Guid.NewGuid().ToString("N"));
+        private readonly Session session;
+        private AddItemRequest uploaded;
+
+        public UploadMoGuJieTests()
+        {
+            Directory.CreateDirectory(folder);
+            string db = Path.Combine(folder, "tool.db");
+            ToolServer.SetDdConnString(ToolCode, db);
+            CommonData.Initial(ToolCode);
+            CurrentLoginUser.UserName = "tester";
+            session = new Session(DbTypeEnum.Sqlite, db);
+            ObjectGetter.Initial(new IRegisterBase[]
+            {
+                new Renrafen.Tool.UploadMoGuJie.Register.DaoRegister(),
+                new Renrafen.Tool.UploadMoGuJie.Register.ServiceRegister(),
+                new Renrafen.Tool.UploadMoGuJie.Register.PresenterRegister(),
+                new Renrafen.Tool.UploadMoGuJie.Register.ViewRegister(),
+                new ShellRegister()
+            });
+            Dictionary<string, string> priceRule = new Dictionary<string, string> { { "IsPrice", "true" }, { "Ride", "2" }, { "Add", "1" } };
+            ToolServer.ConfigData = Fake<IConfigData>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                { "GetUserConfig", a => (string)a[1] == "MGJDataHandSet" && priceRule.ContainsKey((string)a[2]) ? priceRule[(string)a[2]] : a[3] },
+                { "GetSysConfig", a => a[3] }
+            });
+            ToolServer.ProductData = Fake<IProductData>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                { "GetSortById", a => new Sys_sysSort { Id = (int)a[0], Name = "连衣裙", Path = "女装/连衣裙", Sysid = 20, Keys = "689" } },
+                { "GetPropertyDtBySortId", a => null },
+                { "GetPropertyValueDtBySortId", a => null }
+            });
+            ToolServer.ShopData = Fake<IShopData>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                { "GetShopById", a => null }
+            });
+            ToolServer.MGJItem = Fake<IAPIMGJItem>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                { "AddItem", a =>
+                    {
+                        uploaded = (AddItemRequest)a[0];
+                        return new AddItemResponse { Body = "{\"result\":{\"success\":true}}", AddItemResult = new AddItemResult { ItemId = "9001" } };
+                    }
+                }
+            });
+        }
+
+        public void Dispose()
+        {
+            ToolServer.ConfigData = null;
+            ToolServer.ProductData = null;
+            ToolServer.ShopData = null;
+            ToolServer.MGJItem = null;
+            try { Directory.Delete(folder, true); } catch (IOException) { }
+        }
+
+        /// <summary>
+        /// The job: a gathered Taobao item is converted for the Mogujie shop (price rule applied,
+        /// category from the transfer record) and then published with its title, category and the
+        /// main picture that the picture move put on mogucdn.com.
+        /// </summary>
+        [Fact]
+        public void GatheredTaobaoItemIsConvertedAndPublishedToTheMogujieShop()
+        {
+            Sp_item source = Gathered("碎花连衣裙 夏季", 50m);
+
+            bool converted = ObjectGetter.GetServiceByName<IMogujieTransDetailService>(MogujieTransDetailTypeEnum.Taobao.ToString())
+                .TransDetail(source, MogujieShopId);
+
+            Assert.True(converted);
+            Sp_item target = Assert.Single(ObjectGetter.GetService<IItemMogujieService>().GetSpItemList());
+            Assert.Equal(new object[] { "碎花连衣裙 夏季", 20, MogujieShopId, 101m },
+                new object[] { target.Name, target.Sysid, target.Shopid, target.Price });
+            Sp_sysSort sort = session.GetFristEntityByWhere<Sp_sysSort>("itemId={0}", target.Id);
+            Assert.Equal(77, sort.Syssortid);
+
+            IList<Sp_pictures> pictures = session.GetEntityListByWhere<Sp_pictures>("itemId={0}", target.Id);
+            Assert.Equal("main", pictures[0].Keys);
+            pictures[0].Url = "http://s11.mogucdn.com/p1/main.jpg";
+            IMGJUploadResultService uploadService = ObjectGetter.GetService<IMGJUploadResultService>();
+            string msg;
+            string newItemId;
+            bool isFxgj;
+            bool published = uploadService.AddItem(new UploadDetaiInfo
+            {
+                SpItem = target,
+                spSysSort = sort,
+                SpPicturesList = pictures,
+                SpPropertyList = uploadService.GetSpPropertyLstById(target.Id),
+                SpSellProList = uploadService.GetSpSellProList(target.Id)
+            }, out msg, out newItemId, out isFxgj);
+
+            Assert.True(published, msg);
+            Assert.Equal("9001", newItemId);
+            Assert.Equal(new object[] { "碎花连衣裙 夏季", "689", "http://s11.mogucdn.com/p1/main.jpg" },
+                new object[] { uploaded.Item.Title, uploaded.Item.Cid, uploaded.Item.CoverImages[0] });
+        }
+
+        /// <summary>
+        /// The rule the main pictures rest on: Mogujie shows them in a 2:3 frame, so a square
+        /// picture is padded to that shape in a new file.
+        /// </summary>
+        [Fact]
+        public void SquareMainPictureIsPaddedToTwoByThree()
+        {
+            string picture = Path.Combine(folder, "square.jpg");
+            using (Bitmap bitmap = new Bitmap(400, 400))
+            {
+                bitmap.Save(picture, ImageFormat.Jpeg);
+            }
+
+            string resized = MogujieCommon.Resize(picture);
+
+            Assert.NotEqual(picture, resized);
+            using (Image image = Image.FromFile(resized))
+            {
+                Assert.Equal(new Size(400, 600), image.Size);
+            }
+        }
+
+        private Sp_item Gathered(string name, decimal price)
+        {
+            Sp_item item = session.Insert(new Sp_item { Name = name, Sysid = 1, Price = price, Nums = 10, Sszgusername = "tester", Onlinekey = "5001" });
+            session.Insert(new Sp_itemContent { Itemid = item.Id, Content = "<p>夏季新款</p>" });
+            string picture = Path.Combine(folder, "main.jpg");
+            using (Bitmap bitmap = new Bitmap(800, 800))
+            {
+                bitmap.Save(picture, ImageFormat.Jpeg);
+            }
+            session.Insert(new Sp_pictures { Itemid = item.Id, Localpath = picture, Picindex = 0 });
+            session.Insert(new Sp_transferRecord { Sourceitemid = item.Id, Sourceitemname = name, RenrafenUserName = "tester", Targetsysid = 20, Targetsortid = 77, Targetshopid = MogujieShopId });
+            return item;
+        }
+
+        /// <summary>
+        /// What the shell registers for the tools: the shop data of ToolServer.
+        /// </summary>
+        private class ShellRegister : IRegisterBase
+        {
+            public void AddRegister(Autofac.Builder.ContainerBuilder builder)
+            {
+                builder.Register<IShopData>(c => ToolServer.ShopData).As<IShopData>();
+            }
+        }
+
+        /// <summary>
+        /// A stand-in for a ToolServer interface that answers the named calls.
+        /// </summary>
+        private class Fake<T> : RealProxy
+        {
+            private readonly Dictionary<string, Func<object[], object>> answers;
+
+            private Fake(Dictionary<string, Func<object[], object>> answers) : base(typeof(T))
+            {
+                this.answers = answers;
+            }
+
+            public static T Create(Dictionary<string, Func<object[], object>> answers)
+            {
+                return (T)new Fake<T>(answers).GetTransparentProxy();
+            }
+
+            public override IMessage Invoke(IMessage msg)
+            {
+                IMethodCallMessage call = (IMethodCallMessage)msg;
+                Func<object[], object> answer;
+                if (!answers.TryGetValue(call.MethodName, out answer))
+                {
+                    return new ReturnMessage(new NotImplementedException(call.MethodName), call);
+                }
+                return new ReturnMessage(answer(call.Args), null, 0, call.LogicalCallContext, call);
+            }
+        }
+    }
+}
