@@ -1,3 +1,4 @@
+// Per-tool copy of 049 ChooseItemPresenter (Taobao and 1688 sources only) (QuaveZa), with the Mogujie names.
 using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;

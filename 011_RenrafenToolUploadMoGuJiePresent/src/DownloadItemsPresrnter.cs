@@ -1,3 +1,4 @@
+// Per-tool copy of 049 DownloadItemsPresrnter (QuaveZa), with the Mogujie names.
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

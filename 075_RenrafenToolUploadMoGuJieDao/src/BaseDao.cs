@@ -1,3 +1,4 @@
+// Per-tool copy of 076 BaseDao (QuaveZa), with the Mogujie names.
 using System;
 using Renrafen.CommonUtil;
 using Renrafen.Tool.UploadMoGuJie.Common;

@@ -1,3 +1,4 @@
+// Per-tool copy of 076 QuaveZaTransDetailResultDao (QuaveZa), with the Mogujie names.
 using System;
 using System.Collections.Generic;
 using Renrafen.Tool.UploadMoGuJie.IDao;

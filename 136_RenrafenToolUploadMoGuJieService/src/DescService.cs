@@ -1,3 +1,4 @@
+// Per-tool copy of 142 DescService (QuaveZa), with the Mogujie names.
 using System;
 using HtmlAgilityPack;
 using Renrafen.CommonUtil;

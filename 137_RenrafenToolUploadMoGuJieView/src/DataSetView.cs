@@ -1,3 +1,4 @@
+// Per-tool copy of 143 DataSetView (QuaveZa), with the Mogujie shop system (20) and settings (MGJDataHandSet).
 using Renrafen.Tool.ComModule.CommOperate.Common;
 using System;
 using System.Collections.Generic;
@@ -13,25 +14,23 @@ using Renrafen.ToolBox.Tool;
 namespace Renrafen.Tool.UploadMoGuJie.View
 {
     /// <summary>
-    /// 输入规则：目标蘑菇街店铺、价格规则（倍数、加价、市场价）、标题过滤特殊字符、商家编码、上传全部图片、重复铺货检测方式
+    /// 输入规则：目标蘑菇街店铺、价格规则（倍数、加价）、商家编码、上架状态、减库存方式、重复铺货检测方式（设置项 MGJDataHandSet）
     /// </summary>
     public class DataSetView : XtraUserControl, IDataSetView
     {
         /// <summary>
         /// 蘑菇街的系统编号
         /// </summary>
-        private const int MogujieSysId = 22;
+        private const int MogujieSysId = 20;
 
         private ComboBox cmbShop;
         private LinkLabel lnkAddShop;
         private CheckBox chkIsPrice;
         private TextBox txtRide;
         private TextBox txtAdd;
-        private TextBox txtTaoPriRide;
-        private TextBox txtTaoPriAdd;
-        private CheckBox chkAutoFilter;
         private CheckBox chkIsFillCode;
-        private CheckBox chkIsUploadimg;
+        private CheckBox chkIsShelf;
+        private CheckBox chkCutInvWay;
         private RadioButton rdCheckItemName;
         private RadioButton rdCheckItemCode;
         private RadioButton rdCancelCheck;
@@ -65,7 +64,7 @@ namespace Renrafen.Tool.UploadMoGuJie.View
             this.cmbShop.DataSource = new List<BeanWithImg>(shops);
             this.cmbShop.DisplayMember = "Name";
             this.cmbShop.ValueMember = "Value";
-            string lastShopId = ToolServer.ConfigData.GetUserConfig("AppConfig", "YZataHandSet", "GetShopId", "");
+            string lastShopId = ToolServer.ConfigData.GetUserConfig("AppConfig", "MGJDataHandSet", "GetShopId", "");
             if (!string.IsNullOrEmpty(lastShopId))
             {
                 this.cmbShop.SelectedValue = lastShopId;
@@ -75,14 +74,12 @@ namespace Renrafen.Tool.UploadMoGuJie.View
         private void InitView()
         {
             this.chkIsPrice.Checked = GetBool("IsPrice");
-            this.txtRide.Text = ToolServer.ConfigData.GetUserConfig("AppConfig", "YouZataHandSet", "Ride", "");
-            this.txtAdd.Text = ToolServer.ConfigData.GetUserConfig("AppConfig", "YouZataHandSet", "Add", "");
-            this.txtTaoPriRide.Text = ToolServer.ConfigData.GetUserConfig("AppConfig", "YouZataHandSet", "TaoPriRide", "");
-            this.txtTaoPriAdd.Text = ToolServer.ConfigData.GetUserConfig("AppConfig", "YouZataHandSet", "TaoPriAdd", "");
-            this.chkAutoFilter.Checked = GetBool("AutoFilter");
+            this.txtRide.Text = ToolServer.ConfigData.GetUserConfig("AppConfig", "MGJDataHandSet", "Ride", "");
+            this.txtAdd.Text = ToolServer.ConfigData.GetUserConfig("AppConfig", "MGJDataHandSet", "Add", "");
             this.chkIsFillCode.Checked = GetBool("IsFillCode");
-            this.chkIsUploadimg.Checked = GetBool("chkIsUploadimg");
-            string checkType = ToolServer.ConfigData.GetUserConfig("AppConfig", "YZataHandSet", "IsCheckItemName", "CheckItemName");
+            this.chkIsShelf.Checked = ToolServer.ConfigData.GetUserConfig("AppConfig", "MGJDataHandSet", "IsShelf", "0") == "1";
+            this.chkCutInvWay.Checked = ToolServer.ConfigData.GetUserConfig("AppConfig", "MGJDataHandSet", "CutInvWay", "0") == "1";
+            string checkType = ToolServer.ConfigData.GetUserConfig("AppConfig", "MGJDataHandSet", "IsCheckItemName", "CheckItemName");
             this.rdCancelCheck.Checked = checkType.Contains("CancelCheck");
             this.rdCheckItemCode.Checked = checkType.Contains("CheckItemCode");
             this.rdCheckItemName.Checked = !this.rdCancelCheck.Checked && !this.rdCheckItemCode.Checked;
@@ -91,20 +88,18 @@ namespace Renrafen.Tool.UploadMoGuJie.View
 
         private static bool GetBool(string key)
         {
-            return DataConvert.ToBoolean(ToolServer.ConfigData.GetUserConfig("AppConfig", "YouZataHandSet", key, "false"));
+            return DataConvert.ToBoolean(ToolServer.ConfigData.GetUserConfig("AppConfig", "MGJDataHandSet", key, "false"));
         }
 
         private static void SetConfig(string key, string value)
         {
-            ToolServer.ConfigData.SetUserConfig("AppConfig", "YouZataHandSet", key, value);
+            ToolServer.ConfigData.SetUserConfig("AppConfig", "MGJDataHandSet", key, value);
         }
 
         private void SetPriceEnabled()
         {
             this.txtRide.Enabled = this.chkIsPrice.Checked;
             this.txtAdd.Enabled = this.chkIsPrice.Checked;
-            this.txtTaoPriRide.Enabled = this.chkIsPrice.Checked;
-            this.txtTaoPriAdd.Enabled = this.chkIsPrice.Checked;
         }
 
         private void chkIsPrice_CheckedChanged(object sender, EventArgs e)
@@ -131,9 +126,7 @@ namespace Renrafen.Tool.UploadMoGuJie.View
             }
             decimal number;
             if (string.IsNullOrEmpty(this.txtRide.Text) || !decimal.TryParse(this.txtRide.Text, out number)
-                || (!string.IsNullOrEmpty(this.txtAdd.Text) && !decimal.TryParse(this.txtAdd.Text, out number))
-                || (!string.IsNullOrEmpty(this.txtTaoPriRide.Text) && !decimal.TryParse(this.txtTaoPriRide.Text, out number))
-                || (!string.IsNullOrEmpty(this.txtTaoPriAdd.Text) && !decimal.TryParse(this.txtTaoPriAdd.Text, out number)))
+                || (!string.IsNullOrEmpty(this.txtAdd.Text) && !decimal.TryParse(this.txtAdd.Text, out number)))
             {
                 XtraMessageBox.Show("价格的倍数和增加的价格须为数字（倍数不能为空）", "提示消息");
                 return false;
@@ -156,14 +149,12 @@ namespace Renrafen.Tool.UploadMoGuJie.View
             SetConfig("IsPrice", this.chkIsPrice.Checked.ToString());
             SetConfig("Ride", this.txtRide.Text);
             SetConfig("Add", this.txtAdd.Text);
-            SetConfig("TaoPriRide", this.txtTaoPriRide.Text);
-            SetConfig("TaoPriAdd", this.txtTaoPriAdd.Text);
-            SetConfig("AutoFilter", this.chkAutoFilter.Checked.ToString());
             SetConfig("IsFillCode", this.chkIsFillCode.Checked.ToString());
-            SetConfig("chkIsUploadimg", this.chkIsUploadimg.Checked.ToString());
+            SetConfig("IsShelf", this.chkIsShelf.Checked ? "1" : "0");
+            SetConfig("CutInvWay", this.chkCutInvWay.Checked ? "1" : "0");
             string checkType = this.rdCancelCheck.Checked ? "CancelCheck" : (this.rdCheckItemCode.Checked ? "CheckItemCode" : "CheckItemName");
-            ToolServer.ConfigData.SetUserConfig("AppConfig", "YZataHandSet", "IsCheckItemName", checkType);
-            ToolServer.ConfigData.SetUserConfig("AppConfig", "YZataHandSet", "GetShopId", shopId.ToString());
+            ToolServer.ConfigData.SetUserConfig("AppConfig", "MGJDataHandSet", "IsCheckItemName", checkType);
+            ToolServer.ConfigData.SetUserConfig("AppConfig", "MGJDataHandSet", "GetShopId", shopId.ToString());
             DataSetPresenter.OnNext(shopId);
         }
 
@@ -213,14 +204,9 @@ namespace Renrafen.Tool.UploadMoGuJie.View
             this.txtRide = NewTextBox(195, 60);
             NewLabel("+", 260, 60, 15);
             this.txtAdd = NewTextBox(280, 60);
-            NewLabel("市场价 = 原价 ×", 40, 90, 150);
-            this.txtTaoPriRide = NewTextBox(195, 90);
-            NewLabel("+", 260, 90, 15);
-            this.txtTaoPriAdd = NewTextBox(280, 90);
-
-            this.chkAutoFilter = Add(new CheckBox(), "去掉标题中的特殊字符（~@#$%^&\\[]!/*）", 20, 125, 400);
-            this.chkIsFillCode = Add(new CheckBox(), "没有商家编码时用原商品编号", 20, 155, 400);
-            this.chkIsUploadimg = Add(new CheckBox(), "上传全部主图（不勾选只上传第一张）", 20, 185, 400);
+            this.chkIsFillCode = Add(new CheckBox(), "商家编码用原商品编号", 20, 125, 400);
+            this.chkIsShelf = Add(new CheckBox(), "上传后直接上架", 20, 155, 400);
+            this.chkCutInvWay = Add(new CheckBox(), "付款减库存（不勾选为拍下减库存）", 20, 185, 400);
 
             NewLabel("重复铺货检测：", 20, 220, 100);
             this.rdCheckItemName = Add(new RadioButton(), "按商品名称", 125, 220, 100);

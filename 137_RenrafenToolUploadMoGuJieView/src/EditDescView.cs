@@ -1,3 +1,4 @@
+// Per-tool copy of 143 EditDescView (QuaveZa), with the Mogujie names.
 using System;
 using System.Drawing;
 using System.Windows.Forms;

@@ -1,3 +1,4 @@
+// Per-tool copy of 143 LastOpeView (QuaveZa), with the Mogujie names.
 using Renrafen.Tool.ComModule.CommOperate.Common;
 using System;
 using System.Drawing;

@@ -1,3 +1,4 @@
+// Per-tool copy of 143 QuaveZaCheckItemResultView (QuaveZa), with the Mogujie names.
 using Renrafen.Tool.ComModule.CommOperate.Common;
 using System;
 using System.Collections.Generic;
@@ -136,7 +137,7 @@ namespace Renrafen.Tool.UploadMoGuJie.View
         }
 
         /// <summary>
-        /// 每个商品：店铺中商品编号 → “处理方式;店铺商品别名”
+        /// 每个商品：店铺中商品编号 → 处理方式（上传时存为“店铺商品编号;处理方式”）
         /// </summary>
         private void btnNext_Click(object sender, EventArgs e)
         {

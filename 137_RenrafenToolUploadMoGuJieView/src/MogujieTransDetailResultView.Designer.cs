@@ -1,3 +1,4 @@
+// Per-tool copy of 143 QuaveZaTransDetailResultView.Designer (QuaveZa), with the Mogujie names.
 namespace Renrafen.Tool.UploadMoGuJie.View
 {
     partial class MogujieTransDetailResultView

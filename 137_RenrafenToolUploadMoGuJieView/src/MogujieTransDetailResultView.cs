@@ -1,3 +1,4 @@
+// Per-tool copy of 143 QuaveZaTransDetailResultView (the on-sale and member-discount batch menus left out: 011 has no presenter call for them) (QuaveZa), with the Mogujie names.
 using Renrafen.Tool.ComModule.CommOperate.Common;
 using System;
 using System.Collections.Generic;

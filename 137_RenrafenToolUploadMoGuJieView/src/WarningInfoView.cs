@@ -1,3 +1,4 @@
+// Per-tool copy of 143 WarningInfoView (QuaveZa), with the Mogujie names.
 using Renrafen.Tool.ComModule.CommOperate.Common;
 using System;
 using System.Drawing;
@@ -65,7 +66,7 @@ namespace Renrafen.Tool.UploadMoGuJie.View
 
             this.lblInfo.Location = new Point(20, 20);
             this.lblInfo.Size = new Size(640, 120);
-            this.lblInfo.Text = "本工具把淘宝、阿里巴巴、蘑菇街、口袋微店的商品搬到您的蘑菇街店铺：" + Environment.NewLine
+            this.lblInfo.Text = "本工具把淘宝、阿里巴巴的商品搬到您的蘑菇街店铺：" + Environment.NewLine
                 + "选择商品 → 下载商品 → 输入规则 → 店铺分类 → 处理主图详情 → 上传商品。" + Environment.NewLine
                 + "请只搬您有权使用的商品和图片。";
 

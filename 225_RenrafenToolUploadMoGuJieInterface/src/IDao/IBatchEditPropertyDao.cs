@@ -14,6 +14,9 @@ using Renrafen.Tool.ComModule.DbEntity;
 
 namespace Renrafen.Tool.UploadMoGuJie.IDao
 {
+    /// <summary>
+    /// BatchEditPropertyDao 的接口（成员取自实现类）
+    /// </summary>
     public interface IBatchEditPropertyDao : IDaoBase
     {
         /// <summary>

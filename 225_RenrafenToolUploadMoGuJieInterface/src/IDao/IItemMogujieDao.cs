@@ -12,6 +12,9 @@ using Renrafen.Tool.UploadMoGuJie.IDao;
 
 namespace Renrafen.Tool.UploadMoGuJie.IDao
 {
+    /// <summary>
+    /// ItemMogujieDao 的接口（成员取自实现类）
+    /// </summary>
     public interface IItemMogujieDao : IDaoBase
     {
         /// <summary>

@@ -12,6 +12,9 @@ using Renrafen.ToolBox.Common;
 
 namespace Renrafen.Tool.UploadMoGuJie.IDao
 {
+    /// <summary>
+    /// MGJPicMoveDao 的接口（成员取自实现类）
+    /// </summary>
     public interface IMGJPicMoveDao : IDaoBase
     {
         /// <summary>

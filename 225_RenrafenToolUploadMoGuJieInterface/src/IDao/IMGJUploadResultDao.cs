@@ -11,6 +11,9 @@ using Renrafen.ToolBox.Common;
 
 namespace Renrafen.Tool.UploadMoGuJie.IDao
 {
+    /// <summary>
+    /// MGJUploadResultDao 的接口（成员取自实现类）
+    /// </summary>
     public interface IMGJUploadResultDao : IDaoBase
     {
         IList<Sp_item> GetSpItemList();

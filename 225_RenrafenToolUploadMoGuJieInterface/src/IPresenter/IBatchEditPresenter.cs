@@ -13,6 +13,9 @@ using Renrafen.Tool.ComModule.DbEntity;
 
 namespace Renrafen.Tool.UploadMoGuJie.IPresenter
 {
+    /// <summary>
+    /// BatchEditPresenter 的接口（成员取自实现类）
+    /// </summary>
     public interface IBatchEditPresenter : IPresenterBase
     {
         void ShowBatchEditView(IList<Sp_item> SpitemList, string batchEditName);

@@ -14,6 +14,9 @@ using Renrafen.ToolBox.Tool;
 
 namespace Renrafen.Tool.UploadMoGuJie.IPresenter
 {
+    /// <summary>
+    /// BatchEditPropertyPresenter 的接口（成员取自实现类）
+    /// </summary>
     public interface IBatchEditPropertyPresenter : IPresenterBase
     {
         /// <summary>

@@ -13,9 +13,11 @@ using Renrafen.ToolBox.Common;
 
 namespace Renrafen.Tool.UploadMoGuJie.IPresenter
 {
+    /// <summary>
+    /// DataSetPresenter 的接口（成员取自实现类）
+    /// </summary>
     public interface IDataSetPresenter : IPresenterBase
     {
-
         Renrafen.Tool.ComModule.CommOperate.IPresenter.IChooseShopPresenter Presenter { get; set; }
 
         IShowDownloadItemsPresenter ShowDownloadItemsPresenter { get; }

@@ -12,6 +12,9 @@ using Renrafen.Tool.ComModule.DbEntity;
 
 namespace Renrafen.Tool.UploadMoGuJie.IPresenter
 {
+    /// <summary>
+    /// DescPresenter 的接口（成员取自实现类）
+    /// </summary>
     public interface IDescPresenter : IPresenterBase
     {
         UserControl DescView { get; }

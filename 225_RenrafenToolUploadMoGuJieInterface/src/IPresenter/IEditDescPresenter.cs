@@ -14,6 +14,9 @@ namespace Renrafen.Tool.UploadMoGuJie.IPresenter
     /// </summary>
     public delegate void EditCompleteEventHandle(string newDesc);
 
+    /// <summary>
+    /// EditDescPresenter 的接口（成员取自实现类）
+    /// </summary>
     public interface IEditDescPresenter : IPresenterBase
     {
         IDescPresenter DescPresenter { get; set; }

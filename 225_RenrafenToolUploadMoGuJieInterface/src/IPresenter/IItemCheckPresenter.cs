@@ -15,6 +15,9 @@ using Renrafen.CommonUtil;
 
 namespace Renrafen.Tool.UploadMoGuJie.IPresenter
 {
+    /// <summary>
+    /// ItemCheckPresenter 的接口（成员取自实现类）
+    /// </summary>
     public interface IItemCheckPresenter : IPresenterBase
     {
         IMGJUploadResultPresenter MGJUploadResultPresenter { get; }

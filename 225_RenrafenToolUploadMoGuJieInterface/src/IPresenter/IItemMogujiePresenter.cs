@@ -19,10 +19,11 @@ namespace Renrafen.Tool.UploadMoGuJie.IPresenter
     /// </summary>
     public delegate void ItemEditCompleteEventHandle(IList<int> modifyItemIdList);
 
+    /// <summary>
+    /// ItemMogujiePresenter 的接口（成员取自实现类）
+    /// </summary>
     public interface IItemMogujiePresenter : IPresenterBase
     {
-
-
         event ItemEditCompleteEventHandle ItemEditComplete;
 
         ISellPropertyPresrenter SellPropertyPresrenter { get; }

@@ -13,6 +13,9 @@ using Renrafen.CommonUtil;
 
 namespace Renrafen.Tool.UploadMoGuJie.IPresenter
 {
+    /// <summary>
+    /// OperatePresenter 的接口（成员取自实现类）
+    /// </summary>
     public interface ILastOpePresenter : IPresenterBase
     {
         IChooseItemPresenter ChooseItemsPresenter { get; set; }

@@ -16,6 +16,9 @@ using Renrafen.CommonUtil;
 
 namespace Renrafen.Tool.UploadMoGuJie.IPresenter
 {
+    /// <summary>
+    /// MGJCheckItemResultPresenter 的接口（成员取自实现类）
+    /// </summary>
     public interface IMGJCheckItemResultPresenter : IPresenterBase
     {
         IItemCheckPresenter ItemCheckPresenter { get; }

@@ -11,6 +11,9 @@ using Renrafen.Tool.UploadMoGuJie.DbEntity;
 
 namespace Renrafen.Tool.UploadMoGuJie.IPresenter
 {
+    /// <summary>
+    /// MGJPicMovePresenter 的接口（成员取自实现类）
+    /// </summary>
     public interface IMGJPicMovePresenter : IPresenterBase
     {
         /// <summary>

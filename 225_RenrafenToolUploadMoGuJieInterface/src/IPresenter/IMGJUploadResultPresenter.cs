@@ -19,6 +19,9 @@ using Renrafen.ToolBox.Tool;
 
 namespace Renrafen.Tool.UploadMoGuJie.IPresenter
 {
+    /// <summary>
+    /// MGJUploadResultPresenter 的接口（成员取自实现类）
+    /// </summary>
     public interface IMGJUploadResultPresenter : IPresenterBase
     {
         /// <summary>

@@ -8,6 +8,9 @@ using Renrafen.Tool.UploadMoGuJie.IPresenter;
 
 namespace Renrafen.Tool.UploadMoGuJie.IPresenter
 {
+    /// <summary>
+    /// MogujieProgressBarPresenter 的接口（成员取自实现类）
+    /// </summary>
     public interface IMogujieProgressBarPresenter : IPresenterBase
     {
         void ShowView();

@@ -16,9 +16,11 @@ using Renrafen.CommonUtil;
 
 namespace Renrafen.Tool.UploadMoGuJie.IPresenter
 {
+    /// <summary>
+    /// MogujieTransDetailResultPresenter 的接口（成员取自实现类）
+    /// </summary>
     public interface IMogujieTransDetailResultPresenter : IPresenterBase
     {
-
         ISetTransSortPresenter SetTransSortPresenter { get; set; }
 
         IItemMogujiePresenter ItemMogujiePresenter { get; set; }

@@ -19,6 +19,9 @@ namespace Renrafen.Tool.UploadMoGuJie.IPresenter
     /// </summary>
     public delegate void ChangeSysSortEventHandler(int sortId);
 
+    /// <summary>
+    /// PropertyPresenter 的接口（成员取自实现类）
+    /// </summary>
     public interface IPropertyPresenter : IPresenterBase
     {
         event ChangeSysSortEventHandler ChangeSysSort;

@@ -13,6 +13,9 @@ using Renrafen.ToolBox.DbEntity;
 
 namespace Renrafen.Tool.UploadMoGuJie.IPresenter
 {
+    /// <summary>
+    /// SellPropertyPresrenter 的接口（成员取自实现类）
+    /// </summary>
     public interface ISellPropertyPresrenter : IPresenterBase
     {
         /// <summary>

@@ -16,12 +16,11 @@ using System.Collections;
 
 namespace Renrafen.Tool.UploadMoGuJie.IPresenter
 {
+    /// <summary>
+    /// SetTransSortPresenter 的接口（成员取自实现类）
+    /// </summary>
     public interface ISetTransSortPresenter : IPresenterBase
     {
-
-
-
-
         int SysId { get; set; }
 
         /// <summary>
@@ -32,7 +31,6 @@ namespace Renrafen.Tool.UploadMoGuJie.IPresenter
         IDataSetPresenter DataSetPresenter { get; set; }
 
         ITransToMogujiePresenter TransToMogujiePresenter { get; }
-
 
         /// <summary>
         /// 上一步前需要做的操作

@@ -20,16 +20,15 @@ using Renrafen.ToolBox.Tool;
 
 namespace Renrafen.Tool.UploadMoGuJie.IPresenter
 {
+    /// <summary>
+    /// ShowDownloadItemsPresenter 的接口（成员取自实现类）
+    /// </summary>
     public interface IShowDownloadItemsPresenter : IPresenterBase
     {
         /// <summary>
         /// 已下载商品的列表控件
         /// </summary>
         System.Windows.Forms.UserControl ShowDownloadItemsView { get; }
-
-
-
-
 
         /// <summary>
         /// Created on first use only; a value set from outside replaces the lazily built one.
@@ -45,7 +44,6 @@ namespace Renrafen.Tool.UploadMoGuJie.IPresenter
         IChooseShopPresenter ChooseShopPresenter { get; set; }
 
         ITryUsePresenter TryUsePresenter { get; set; }
-
 
         /// <summary>
         /// Read-only and lazily built; no tool code is set on it here.

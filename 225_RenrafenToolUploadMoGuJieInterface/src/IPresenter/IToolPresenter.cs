@@ -18,6 +18,9 @@ using System.Windows.Forms;
 
 namespace Renrafen.Tool.UploadMoGuJie.IPresenter
 {
+    /// <summary>
+    /// ToolPresenter 的接口（成员取自实现类）
+    /// </summary>
     public interface IToolPresenter : IPresenterBase
     {
         void OnCloseTool(bool beforeAppExit, out bool cancelClose, ToolViewBase toolView);

@@ -17,6 +17,9 @@ using Renrafen.ToolBox.Tool;
 
 namespace Renrafen.Tool.UploadMoGuJie.IPresenter
 {
+    /// <summary>
+    /// TransToMogujiePresenter 的接口（成员取自实现类）
+    /// </summary>
     public interface ITransToMogujiePresenter : IPresenterBase
     {
         /// <summary>

@@ -13,6 +13,9 @@ using Renrafen.ToolBox.DbEntity;
 
 namespace Renrafen.Tool.UploadMoGuJie.IPresenter
 {
+    /// <summary>
+    /// WangWangKeyWorkPresenter 的接口（成员取自实现类）
+    /// </summary>
     public interface IWangWangKeyWorkPresenter : IPresenterBase
     {
         IList<UserSetData> GetUserSetDataList(int sysId, int typeId);

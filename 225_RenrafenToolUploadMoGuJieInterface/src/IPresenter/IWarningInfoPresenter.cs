@@ -10,6 +10,9 @@ using Renrafen.Tool.ComModule.CommOperate.DbEntity;
 
 namespace Renrafen.Tool.UploadMoGuJie.IPresenter
 {
+    /// <summary>
+    /// WarningInfoPresenter 的接口（成员取自实现类）
+    /// </summary>
     public interface IWarningInfoPresenter : IPresenterBase
     {
         /// <summary>

@@ -11,6 +11,9 @@ using Renrafen.ToolBox.Common;
 
 namespace Renrafen.Tool.UploadMoGuJie.IService
 {
+    /// <summary>
+    /// CommonCheckService 的接口（成员取自实现类）
+    /// </summary>
     public interface ICommonCheckService : IServiceBase
     {
         void CheckIntegrity(IList<Sp_item> viewEntityList );

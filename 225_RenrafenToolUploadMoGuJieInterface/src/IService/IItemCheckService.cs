@@ -24,6 +24,9 @@ namespace Renrafen.Tool.UploadMoGuJie.IService
     /// </summary>
     public delegate void ItemCheckFinished(IList<int> itemIdList);
 
+    /// <summary>
+    /// ItemCheckService 的接口（成员取自实现类）
+    /// </summary>
     public interface IItemCheckService : IServiceBase
     {
         /// <summary>

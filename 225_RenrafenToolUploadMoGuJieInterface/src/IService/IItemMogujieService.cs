@@ -11,13 +11,11 @@ using Renrafen.Tool.ComModule.DbEntity;
 
 namespace Renrafen.Tool.UploadMoGuJie.IService
 {
+    /// <summary>
+    /// ItemMogujieService 的接口（成员取自实现类）
+    /// </summary>
     public interface IItemMogujieService : IServiceBase
     {
-        /// <summary>
-        /// Every method here, apart from picture update, passes straight to this data access
-        /// object.
-        /// </summary>
-
         /// <summary>
         /// 商品列表查询实体
         /// </summary>

@@ -41,6 +41,9 @@ namespace Renrafen.Tool.UploadMoGuJie.IService
     /// </summary>
     public delegate void SetMoveStateChanged(MGJPicMoveItemViewEntity picMoveItem);
 
+    /// <summary>
+    /// MGJPicMoveService 的接口（成员取自实现类）
+    /// </summary>
     public interface IMGJPicMoveService : IServiceBase
     {
         /// <summary>

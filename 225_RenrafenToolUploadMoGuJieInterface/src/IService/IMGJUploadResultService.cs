@@ -17,6 +17,9 @@ using System;
 
 namespace Renrafen.Tool.UploadMoGuJie.IService
 {
+    /// <summary>
+    /// MGJUploadResultService 的接口（成员取自实现类）
+    /// </summary>
     public interface IMGJUploadResultService : IServiceBase
     {
         /// <summary>

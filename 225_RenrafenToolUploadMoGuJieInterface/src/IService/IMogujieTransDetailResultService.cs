@@ -10,6 +10,9 @@ using Renrafen.Tool.ComModule.DbEntity;
 
 namespace Renrafen.Tool.UploadMoGuJie.IService
 {
+    /// <summary>
+    /// MogujieTransDetailResultService 的接口（成员取自实现类）
+    /// </summary>
     public interface IMogujieTransDetailResultService : IServiceBase
     {
         IList<Sp_item> GetSpItemList();

@@ -20,6 +20,9 @@ using ToolServer = Renrafen.ToolBox.Tool.ToolServer;
 
 namespace Renrafen.Tool.UploadMoGuJie.IService
 {
+    /// <summary>
+    /// MogujieTransDetailService 的接口（成员取自实现类）
+    /// </summary>
     public interface IMogujieTransDetailService : IServiceBase
     {
         bool TransDetail(Sp_item spItem, int shopId);

@@ -16,6 +16,9 @@ using Renrafen.Tool.ComModule.DbEntity;
 
 namespace Renrafen.Tool.UploadMoGuJie.IView
 {
+    /// <summary>
+    /// BatchEditNameView 的接口（成员取自实现类）
+    /// </summary>
     public interface IBatchEditNameView : IViewBase
     {
         IBatchEditPresenter BatchEditPresenter { get; set; }

@@ -16,6 +16,9 @@ using System.Text.RegularExpressions;
 
 namespace Renrafen.Tool.UploadMoGuJie.IView
 {
+    /// <summary>
+    /// BatchEditPriceView 的接口（成员取自实现类）
+    /// </summary>
     public interface IBatchEditPriceView : IViewBase
     {
         UploadMoGuJie.IPresenter.IBatchEditPresenter BatchEditPresenter { get; set; }

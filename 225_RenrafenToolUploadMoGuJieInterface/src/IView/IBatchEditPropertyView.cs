@@ -16,6 +16,9 @@ using Renrafen.Tool.UploadMoGuJie.DbEntity;
 
 namespace Renrafen.Tool.UploadMoGuJie.IView
 {
+    /// <summary>
+    /// BatchEditPropertyView 的接口（成员取自实现类）
+    /// </summary>
     public interface IBatchEditPropertyView : IViewBase
     {
         IBatchEditPropertyPresenter BatchEditPropertyPresenter { get; set; }

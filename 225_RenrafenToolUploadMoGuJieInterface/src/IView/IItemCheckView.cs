@@ -12,6 +12,9 @@ using Renrafen.Tool.UploadMoGuJie.IView;
 
 namespace Renrafen.Tool.UploadMoGuJie.IView
 {
+    /// <summary>
+    /// ItemCheckView 的接口（成员取自实现类）
+    /// </summary>
     public interface IItemCheckView : IViewBase
     {
         IItemCheckPresenter ItemCheckPresenter { get; set; }

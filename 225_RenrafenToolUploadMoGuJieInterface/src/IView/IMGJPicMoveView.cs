@@ -18,6 +18,9 @@ using System.Xml.Linq;
 
 namespace Renrafen.Tool.UploadMoGuJie.IView
 {
+    /// <summary>
+    /// MGJPicMoveView 的接口（成员取自实现类）
+    /// </summary>
     public interface IMGJPicMoveView : IViewBase
     {
         /// <summary>

@@ -17,6 +17,9 @@ using Renrafen.ToolBox.DbEntity;
 
 namespace Renrafen.Tool.UploadMoGuJie.IView
 {
+    /// <summary>
+    /// PropertyView 的接口（成员取自实现类）
+    /// </summary>
     public interface IPropertyView : IViewBase
     {
         IPropertyPresenter Presenter { get; set; }
@@ -35,6 +38,5 @@ namespace Renrafen.Tool.UploadMoGuJie.IView
         void ShowNewSysSysSort(Bean bean);
 
         IList<Sp_property> GetProSaveData();
-
     }
 }

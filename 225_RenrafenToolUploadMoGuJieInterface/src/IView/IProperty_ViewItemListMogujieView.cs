@@ -13,6 +13,9 @@ using Renrafen.Tool.UploadMoGuJie.IView;
 
 namespace Renrafen.Tool.UploadMoGuJie.IView
 {
+    /// <summary>
+    /// Property_ViewItemListMogujieView 的接口（成员取自实现类）
+    /// </summary>
     public interface IProperty_ViewItemListMogujieView : IViewBase
     {
         /// <summary>
