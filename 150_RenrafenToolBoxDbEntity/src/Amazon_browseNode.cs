@@ -55,6 +55,60 @@ namespace Renrafen.ToolBox.DbEntity
         }
 
         /// <summary>
+        /// keys
+        /// </summary>
+        public string Keys
+        {
+            get { return DataConvert.ToString(entityCus["keys"]); }
+            set { entityCus["keys"] = value; }
+        }
+
+        /// <summary>
+        /// parentkey
+        /// </summary>
+        public string Parentkey
+        {
+            get { return DataConvert.ToString(entityCus["parentkey"]); }
+            set { entityCus["parentkey"] = value; }
+        }
+
+        /// <summary>
+        /// modifytime
+        /// </summary>
+        public DateTime Modifytime
+        {
+            get { return DataConvert.ToDateTime(entityCus["modifytime"]); }
+            set { entityCus["modifytime"] = value; }
+        }
+
+        /// <summary>
+        /// levels
+        /// </summary>
+        public int Levels
+        {
+            get { return DataConvert.ToInt(entityCus["levels"]); }
+            set { entityCus["levels"] = value; }
+        }
+
+        /// <summary>
+        /// path
+        /// </summary>
+        public string Path
+        {
+            get { return DataConvert.ToString(entityCus["path"]); }
+            set { entityCus["path"] = value; }
+        }
+
+        /// <summary>
+        /// del
+        /// </summary>
+        public int Del
+        {
+            get { return DataConvert.ToInt(entityCus["del"]); }
+            set { entityCus["del"] = value; }
+        }
+
+        /// <summary>
         /// 克隆获得一个新的对象实例
         /// </summary>
         /// <returns></returns>

@@ -28,6 +28,87 @@ namespace Renrafen.ToolBox.DbEntity
         }
 
         /// <summary>
+        /// id
+        /// </summary>
+        public int Id
+        {
+            get { return DataConvert.ToInt(entityCus["id"]); }
+            set { entityCus["id"] = value; }
+        }
+
+        /// <summary>
+        /// parentid
+        /// </summary>
+        public int Parentid
+        {
+            get { return DataConvert.ToInt(entityCus["parentid"]); }
+            set { entityCus["parentid"] = value; }
+        }
+
+        /// <summary>
+        /// parent
+        /// </summary>
+        public string Parent
+        {
+            get { return DataConvert.ToString(entityCus["parent"]); }
+            set { entityCus["parent"] = value; }
+        }
+
+        /// <summary>
+        /// addrcode
+        /// </summary>
+        public string Addrcode
+        {
+            get { return DataConvert.ToString(entityCus["addrcode"]); }
+            set { entityCus["addrcode"] = value; }
+        }
+
+        /// <summary>
+        /// address
+        /// </summary>
+        public string Address
+        {
+            get { return DataConvert.ToString(entityCus["address"]); }
+            set { entityCus["address"] = value; }
+        }
+
+        /// <summary>
+        /// levels
+        /// </summary>
+        public int Levels
+        {
+            get { return DataConvert.ToInt(entityCus["levels"]); }
+            set { entityCus["levels"] = value; }
+        }
+
+        /// <summary>
+        /// modifytime
+        /// </summary>
+        public DateTime Modifytime
+        {
+            get { return DataConvert.ToDateTime(entityCus["modifytime"]); }
+            set { entityCus["modifytime"] = value; }
+        }
+
+        /// <summary>
+        /// orders
+        /// </summary>
+        public int Orders
+        {
+            get { return DataConvert.ToInt(entityCus["orders"]); }
+            set { entityCus["orders"] = value; }
+        }
+
+        /// <summary>
+        /// del
+        /// </summary>
+        public int Del
+        {
+            get { return DataConvert.ToInt(entityCus["del"]); }
+            set { entityCus["del"] = value; }
+        }
+
+        /// <summary>
         /// 克隆获得一个新的对象实例
         /// </summary>
         /// <returns></returns>

@@ -28,6 +28,42 @@ namespace Renrafen.ToolBox.DbEntity
         }
 
         /// <summary>
+        /// addrId
+        /// </summary>
+        public int Addrid
+        {
+            get { return DataConvert.ToInt(entityCus["addrId"]); }
+            set { entityCus["addrId"] = value; }
+        }
+
+        /// <summary>
+        /// sysAddrId
+        /// </summary>
+        public int Sysaddrid
+        {
+            get { return DataConvert.ToInt(entityCus["sysAddrId"]); }
+            set { entityCus["sysAddrId"] = value; }
+        }
+
+        /// <summary>
+        /// modifytime
+        /// </summary>
+        public DateTime Modifytime
+        {
+            get { return DataConvert.ToDateTime(entityCus["modifytime"]); }
+            set { entityCus["modifytime"] = value; }
+        }
+
+        /// <summary>
+        /// del
+        /// </summary>
+        public int Del
+        {
+            get { return DataConvert.ToInt(entityCus["del"]); }
+            set { entityCus["del"] = value; }
+        }
+
+        /// <summary>
         /// 克隆获得一个新的对象实例
         /// </summary>
         /// <returns></returns>

@@ -28,6 +28,87 @@ namespace Renrafen.ToolBox.DbEntity
         }
 
         /// <summary>
+        /// id
+        /// </summary>
+        public int Id
+        {
+            get { return DataConvert.ToInt(entityCus["id"]); }
+            set { entityCus["id"] = value; }
+        }
+
+        /// <summary>
+        /// contenttype
+        /// </summary>
+        public int Contenttype
+        {
+            get { return DataConvert.ToInt(entityCus["contenttype"]); }
+            set { entityCus["contenttype"] = value; }
+        }
+
+        /// <summary>
+        /// conditionname
+        /// </summary>
+        public string Conditionname
+        {
+            get { return DataConvert.ToString(entityCus["conditionname"]); }
+            set { entityCus["conditionname"] = value; }
+        }
+
+        /// <summary>
+        /// conditioncode
+        /// </summary>
+        public string Conditioncode
+        {
+            get { return DataConvert.ToString(entityCus["conditioncode"]); }
+            set { entityCus["conditioncode"] = value; }
+        }
+
+        /// <summary>
+        /// datatype
+        /// </summary>
+        public int Datatype
+        {
+            get { return DataConvert.ToInt(entityCus["datatype"]); }
+            set { entityCus["datatype"] = value; }
+        }
+
+        /// <summary>
+        /// enumcode
+        /// </summary>
+        public string Enumcode
+        {
+            get { return DataConvert.ToString(entityCus["enumcode"]); }
+            set { entityCus["enumcode"] = value; }
+        }
+
+        /// <summary>
+        /// comparetype
+        /// </summary>
+        public int Comparetype
+        {
+            get { return DataConvert.ToInt(entityCus["comparetype"]); }
+            set { entityCus["comparetype"] = value; }
+        }
+
+        /// <summary>
+        /// modifytime
+        /// </summary>
+        public DateTime Modifytime
+        {
+            get { return DataConvert.ToDateTime(entityCus["modifytime"]); }
+            set { entityCus["modifytime"] = value; }
+        }
+
+        /// <summary>
+        /// del
+        /// </summary>
+        public int Del
+        {
+            get { return DataConvert.ToInt(entityCus["del"]); }
+            set { entityCus["del"] = value; }
+        }
+
+        /// <summary>
         /// 克隆获得一个新的对象实例
         /// </summary>
         /// <returns></returns>

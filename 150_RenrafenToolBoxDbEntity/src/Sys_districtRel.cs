@@ -28,6 +28,42 @@ namespace Renrafen.ToolBox.DbEntity
         }
 
         /// <summary>
+        /// sys_sysdistrict_id
+        /// </summary>
+        public int Sys_sysdistrict_id
+        {
+            get { return DataConvert.ToInt(entityCus["sys_sysdistrict_id"]); }
+            set { entityCus["sys_sysdistrict_id"] = value; }
+        }
+
+        /// <summary>
+        /// sys_district_id
+        /// </summary>
+        public int Sys_district_id
+        {
+            get { return DataConvert.ToInt(entityCus["sys_district_id"]); }
+            set { entityCus["sys_district_id"] = value; }
+        }
+
+        /// <summary>
+        /// modifytime
+        /// </summary>
+        public DateTime Modifytime
+        {
+            get { return DataConvert.ToDateTime(entityCus["modifytime"]); }
+            set { entityCus["modifytime"] = value; }
+        }
+
+        /// <summary>
+        /// del
+        /// </summary>
+        public int Del
+        {
+            get { return DataConvert.ToInt(entityCus["del"]); }
+            set { entityCus["del"] = value; }
+        }
+
+        /// <summary>
         /// 克隆获得一个新的对象实例
         /// </summary>
         /// <returns></returns>

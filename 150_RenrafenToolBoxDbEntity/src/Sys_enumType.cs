@@ -28,6 +28,78 @@ namespace Renrafen.ToolBox.DbEntity
         }
 
         /// <summary>
+        /// id
+        /// </summary>
+        public int Id
+        {
+            get { return DataConvert.ToInt(entityCus["id"]); }
+            set { entityCus["id"] = value; }
+        }
+
+        /// <summary>
+        /// enumtypecode
+        /// </summary>
+        public string Enumtypecode
+        {
+            get { return DataConvert.ToString(entityCus["enumtypecode"]); }
+            set { entityCus["enumtypecode"] = value; }
+        }
+
+        /// <summary>
+        /// enumtypename
+        /// </summary>
+        public string Enumtypename
+        {
+            get { return DataConvert.ToString(entityCus["enumtypename"]); }
+            set { entityCus["enumtypename"] = value; }
+        }
+
+        /// <summary>
+        /// remark
+        /// </summary>
+        public string Remark
+        {
+            get { return DataConvert.ToString(entityCus["remark"]); }
+            set { entityCus["remark"] = value; }
+        }
+
+        /// <summary>
+        /// modifytime
+        /// </summary>
+        public DateTime Modifytime
+        {
+            get { return DataConvert.ToDateTime(entityCus["modifytime"]); }
+            set { entityCus["modifytime"] = value; }
+        }
+
+        /// <summary>
+        /// issys
+        /// </summary>
+        public bool Issys
+        {
+            get { return DataConvert.ToBoolean(entityCus["issys"]); }
+            set { entityCus["issys"] = value; }
+        }
+
+        /// <summary>
+        /// needrel
+        /// </summary>
+        public bool Needrel
+        {
+            get { return DataConvert.ToBoolean(entityCus["needrel"]); }
+            set { entityCus["needrel"] = value; }
+        }
+
+        /// <summary>
+        /// del
+        /// </summary>
+        public int Del
+        {
+            get { return DataConvert.ToInt(entityCus["del"]); }
+            set { entityCus["del"] = value; }
+        }
+
+        /// <summary>
         /// 克隆获得一个新的对象实例
         /// </summary>
         /// <returns></returns>

@@ -28,6 +28,42 @@ namespace Renrafen.ToolBox.DbEntity
         }
 
         /// <summary>
+        /// enumItemId
+        /// </summary>
+        public int Enumitemid
+        {
+            get { return DataConvert.ToInt(entityCus["enumItemId"]); }
+            set { entityCus["enumItemId"] = value; }
+        }
+
+        /// <summary>
+        /// sysEnumItemId
+        /// </summary>
+        public int Sysenumitemid
+        {
+            get { return DataConvert.ToInt(entityCus["sysEnumItemId"]); }
+            set { entityCus["sysEnumItemId"] = value; }
+        }
+
+        /// <summary>
+        /// modifytime
+        /// </summary>
+        public DateTime Modifytime
+        {
+            get { return DataConvert.ToDateTime(entityCus["modifytime"]); }
+            set { entityCus["modifytime"] = value; }
+        }
+
+        /// <summary>
+        /// del
+        /// </summary>
+        public int Del
+        {
+            get { return DataConvert.ToInt(entityCus["del"]); }
+            set { entityCus["del"] = value; }
+        }
+
+        /// <summary>
         /// 克隆获得一个新的对象实例
         /// </summary>
         /// <returns></returns>

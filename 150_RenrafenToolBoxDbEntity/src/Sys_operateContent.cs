@@ -28,6 +28,195 @@ namespace Renrafen.ToolBox.DbEntity
         }
 
         /// <summary>
+        /// id
+        /// </summary>
+        public int Id
+        {
+            get { return DataConvert.ToInt(entityCus["id"]); }
+            set { entityCus["id"] = value; }
+        }
+
+        /// <summary>
+        /// contenttype
+        /// </summary>
+        public int Contenttype
+        {
+            get { return DataConvert.ToInt(entityCus["contenttype"]); }
+            set { entityCus["contenttype"] = value; }
+        }
+
+        /// <summary>
+        /// name
+        /// </summary>
+        public string Name
+        {
+            get { return DataConvert.ToString(entityCus["name"]); }
+            set { entityCus["name"] = value; }
+        }
+
+        /// <summary>
+        /// code
+        /// </summary>
+        public string Code
+        {
+            get { return DataConvert.ToString(entityCus["code"]); }
+            set { entityCus["code"] = value; }
+        }
+
+        /// <summary>
+        /// enumcode
+        /// </summary>
+        public string Enumcode
+        {
+            get { return DataConvert.ToString(entityCus["enumcode"]); }
+            set { entityCus["enumcode"] = value; }
+        }
+
+        /// <summary>
+        /// tablename
+        /// </summary>
+        public string Tablename
+        {
+            get { return DataConvert.ToString(entityCus["tablename"]); }
+            set { entityCus["tablename"] = value; }
+        }
+
+        /// <summary>
+        /// fieldname
+        /// </summary>
+        public string Fieldname
+        {
+            get { return DataConvert.ToString(entityCus["fieldname"]); }
+            set { entityCus["fieldname"] = value; }
+        }
+
+        /// <summary>
+        /// isaddr
+        /// </summary>
+        public bool Isaddr
+        {
+            get { return DataConvert.ToBoolean(entityCus["isaddr"]); }
+            set { entityCus["isaddr"] = value; }
+        }
+
+        /// <summary>
+        /// addrlevel
+        /// </summary>
+        public int Addrlevel
+        {
+            get { return DataConvert.ToInt(entityCus["addrlevel"]); }
+            set { entityCus["addrlevel"] = value; }
+        }
+
+        /// <summary>
+        /// isprdsort
+        /// </summary>
+        public bool Isprdsort
+        {
+            get { return DataConvert.ToBoolean(entityCus["isprdsort"]); }
+            set { entityCus["isprdsort"] = value; }
+        }
+
+        /// <summary>
+        /// iskey
+        /// </summary>
+        public bool Iskey
+        {
+            get { return DataConvert.ToBoolean(entityCus["iskey"]); }
+            set { entityCus["iskey"] = value; }
+        }
+
+        /// <summary>
+        /// isprdproperty
+        /// </summary>
+        public bool Isprdproperty
+        {
+            get { return DataConvert.ToBoolean(entityCus["isprdproperty"]); }
+            set { entityCus["isprdproperty"] = value; }
+        }
+
+        /// <summary>
+        /// isstate
+        /// </summary>
+        public bool Isstate
+        {
+            get { return DataConvert.ToBoolean(entityCus["isstate"]); }
+            set { entityCus["isstate"] = value; }
+        }
+
+        /// <summary>
+        /// usescope
+        /// </summary>
+        public int Usescope
+        {
+            get { return DataConvert.ToInt(entityCus["usescope"]); }
+            set { entityCus["usescope"] = value; }
+        }
+
+        /// <summary>
+        /// modifytime
+        /// </summary>
+        public DateTime Modifytime
+        {
+            get { return DataConvert.ToDateTime(entityCus["modifytime"]); }
+            set { entityCus["modifytime"] = value; }
+        }
+
+        /// <summary>
+        /// needspecialope
+        /// </summary>
+        public bool Needspecialope
+        {
+            get { return DataConvert.ToBoolean(entityCus["needspecialope"]); }
+            set { entityCus["needspecialope"] = value; }
+        }
+
+        /// <summary>
+        /// needspecialgather
+        /// </summary>
+        public bool Needspecialgather
+        {
+            get { return DataConvert.ToBoolean(entityCus["needspecialgather"]); }
+            set { entityCus["needspecialgather"] = value; }
+        }
+
+        /// <summary>
+        /// del
+        /// </summary>
+        public int Del
+        {
+            get { return DataConvert.ToInt(entityCus["del"]); }
+            set { entityCus["del"] = value; }
+        }
+
+        /// <summary>
+        /// isdistrict
+        /// </summary>
+        public bool Isdistrict
+        {
+            get { return DataConvert.ToBoolean(entityCus["isdistrict"]); }
+            set { entityCus["isdistrict"] = value; }
+        }
+
+        /// <summary>
+        /// districtlevel
+        /// </summary>
+        public int Districtlevel
+        {
+            get { return DataConvert.ToInt(entityCus["districtlevel"]); }
+            set { entityCus["districtlevel"] = value; }
+        }
+
+        /// <summary>
+        /// needsplit
+        /// </summary>
+        public bool Needsplit
+        {
+            get { return DataConvert.ToBoolean(entityCus["needsplit"]); }
+            set { entityCus["needsplit"] = value; }
+        }
+
+        /// <summary>
         /// 克隆获得一个新的对象实例
         /// </summary>
         /// <returns></returns>

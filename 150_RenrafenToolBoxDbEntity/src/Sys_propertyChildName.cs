@@ -28,6 +28,60 @@ namespace Renrafen.ToolBox.DbEntity
         }
 
         /// <summary>
+        /// id
+        /// </summary>
+        public int Id
+        {
+            get { return DataConvert.ToInt(entityCus["id"]); }
+            set { entityCus["id"] = value; }
+        }
+
+        /// <summary>
+        /// modifytime
+        /// </summary>
+        public DateTime Modifytime
+        {
+            get { return DataConvert.ToDateTime(entityCus["modifytime"]); }
+            set { entityCus["modifytime"] = value; }
+        }
+
+        /// <summary>
+        /// proKeyName
+        /// </summary>
+        public string ProKeyName
+        {
+            get { return DataConvert.ToString(entityCus["proKeyName"]); }
+            set { entityCus["proKeyName"] = value; }
+        }
+
+        /// <summary>
+        /// del
+        /// </summary>
+        public int Del
+        {
+            get { return DataConvert.ToInt(entityCus["del"]); }
+            set { entityCus["del"] = value; }
+        }
+
+        /// <summary>
+        /// proKeyNameId
+        /// </summary>
+        public int ProKeyNameId
+        {
+            get { return DataConvert.ToInt(entityCus["proKeyNameId"]); }
+            set { entityCus["proKeyNameId"] = value; }
+        }
+
+        /// <summary>
+        /// childName
+        /// </summary>
+        public string ChildName
+        {
+            get { return DataConvert.ToString(entityCus["childName"]); }
+            set { entityCus["childName"] = value; }
+        }
+
+        /// <summary>
         /// 克隆获得一个新的对象实例
         /// </summary>
         /// <returns></returns>

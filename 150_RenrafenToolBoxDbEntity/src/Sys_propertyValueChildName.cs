@@ -28,6 +28,60 @@ namespace Renrafen.ToolBox.DbEntity
         }
 
         /// <summary>
+        /// id
+        /// </summary>
+        public int Id
+        {
+            get { return DataConvert.ToInt(entityCus["id"]); }
+            set { entityCus["id"] = value; }
+        }
+
+        /// <summary>
+        /// proValueKeyNameId
+        /// </summary>
+        public int ProValueKeyNameId
+        {
+            get { return DataConvert.ToInt(entityCus["proValueKeyNameId"]); }
+            set { entityCus["proValueKeyNameId"] = value; }
+        }
+
+        /// <summary>
+        /// proKeyName
+        /// </summary>
+        public string ProKeyName
+        {
+            get { return DataConvert.ToString(entityCus["proKeyName"]); }
+            set { entityCus["proKeyName"] = value; }
+        }
+
+        /// <summary>
+        /// valueChildName
+        /// </summary>
+        public string ValueChildName
+        {
+            get { return DataConvert.ToString(entityCus["valueChildName"]); }
+            set { entityCus["valueChildName"] = value; }
+        }
+
+        /// <summary>
+        /// modifytime
+        /// </summary>
+        public DateTime Modifytime
+        {
+            get { return DataConvert.ToDateTime(entityCus["modifytime"]); }
+            set { entityCus["modifytime"] = value; }
+        }
+
+        /// <summary>
+        /// del
+        /// </summary>
+        public int Del
+        {
+            get { return DataConvert.ToInt(entityCus["del"]); }
+            set { entityCus["del"] = value; }
+        }
+
+        /// <summary>
         /// 克隆获得一个新的对象实例
         /// </summary>
         /// <returns></returns>

@@ -28,6 +28,78 @@ namespace Renrafen.ToolBox.DbEntity
         }
 
         /// <summary>
+        /// id
+        /// </summary>
+        public int Id
+        {
+            get { return DataConvert.ToInt(entityCus["id"]); }
+            set { entityCus["id"] = value; }
+        }
+
+        /// <summary>
+        /// name
+        /// </summary>
+        public string Name
+        {
+            get { return DataConvert.ToString(entityCus["name"]); }
+            set { entityCus["name"] = value; }
+        }
+
+        /// <summary>
+        /// modifytime
+        /// </summary>
+        public DateTime Modifytime
+        {
+            get { return DataConvert.ToDateTime(entityCus["modifytime"]); }
+            set { entityCus["modifytime"] = value; }
+        }
+
+        /// <summary>
+        /// del
+        /// </summary>
+        public int Del
+        {
+            get { return DataConvert.ToInt(entityCus["del"]); }
+            set { entityCus["del"] = value; }
+        }
+
+        /// <summary>
+        /// url
+        /// </summary>
+        public string Url
+        {
+            get { return DataConvert.ToString(entityCus["url"]); }
+            set { entityCus["url"] = value; }
+        }
+
+        /// <summary>
+        /// regMailNo
+        /// </summary>
+        public string RegMailNo
+        {
+            get { return DataConvert.ToString(entityCus["regMailNo"]); }
+            set { entityCus["regMailNo"] = value; }
+        }
+
+        /// <summary>
+        /// code
+        /// </summary>
+        public string Code
+        {
+            get { return DataConvert.ToString(entityCus["code"]); }
+            set { entityCus["code"] = value; }
+        }
+
+        /// <summary>
+        /// kd100CompanyId
+        /// </summary>
+        public string Kd100CompanyId
+        {
+            get { return DataConvert.ToString(entityCus["kd100CompanyId"]); }
+            set { entityCus["kd100CompanyId"] = value; }
+        }
+
+        /// <summary>
         /// 克隆获得一个新的对象实例
         /// </summary>
         /// <returns></returns>

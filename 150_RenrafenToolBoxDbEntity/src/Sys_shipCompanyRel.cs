@@ -28,6 +28,42 @@ namespace Renrafen.ToolBox.DbEntity
         }
 
         /// <summary>
+        /// shipcompanyid
+        /// </summary>
+        public int Shipcompanyid
+        {
+            get { return DataConvert.ToInt(entityCus["shipcompanyid"]); }
+            set { entityCus["shipcompanyid"] = value; }
+        }
+
+        /// <summary>
+        /// sysshipcompanyid
+        /// </summary>
+        public int Sysshipcompanyid
+        {
+            get { return DataConvert.ToInt(entityCus["sysshipcompanyid"]); }
+            set { entityCus["sysshipcompanyid"] = value; }
+        }
+
+        /// <summary>
+        /// modifytime
+        /// </summary>
+        public DateTime Modifytime
+        {
+            get { return DataConvert.ToDateTime(entityCus["modifytime"]); }
+            set { entityCus["modifytime"] = value; }
+        }
+
+        /// <summary>
+        /// del
+        /// </summary>
+        public int Del
+        {
+            get { return DataConvert.ToInt(entityCus["del"]); }
+            set { entityCus["del"] = value; }
+        }
+
+        /// <summary>
         /// 克隆获得一个新的对象实例
         /// </summary>
         /// <returns></returns>

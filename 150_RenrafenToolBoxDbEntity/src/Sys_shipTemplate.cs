@@ -28,6 +28,105 @@ namespace Renrafen.ToolBox.DbEntity
         }
 
         /// <summary>
+        /// id
+        /// </summary>
+        public int Id
+        {
+            get { return DataConvert.ToInt(entityCus["id"]); }
+            set { entityCus["id"] = value; }
+        }
+
+        /// <summary>
+        /// shipcompanyid
+        /// </summary>
+        public int Shipcompanyid
+        {
+            get { return DataConvert.ToInt(entityCus["shipcompanyid"]); }
+            set { entityCus["shipcompanyid"] = value; }
+        }
+
+        /// <summary>
+        /// shipcompanyname
+        /// </summary>
+        public string Shipcompanyname
+        {
+            get { return DataConvert.ToString(entityCus["shipcompanyname"]); }
+            set { entityCus["shipcompanyname"] = value; }
+        }
+
+        /// <summary>
+        /// backgroundimage
+        /// </summary>
+        public string Backgroundimage
+        {
+            get { return DataConvert.ToString(entityCus["backgroundimage"]); }
+            set { entityCus["backgroundimage"] = value; }
+        }
+
+        /// <summary>
+        /// width
+        /// </summary>
+        public int Width
+        {
+            get { return DataConvert.ToInt(entityCus["width"]); }
+            set { entityCus["width"] = value; }
+        }
+
+        /// <summary>
+        /// height
+        /// </summary>
+        public int Height
+        {
+            get { return DataConvert.ToInt(entityCus["height"]); }
+            set { entityCus["height"] = value; }
+        }
+
+        /// <summary>
+        /// isbase
+        /// </summary>
+        public bool Isbase
+        {
+            get { return DataConvert.ToBoolean(entityCus["isbase"]); }
+            set { entityCus["isbase"] = value; }
+        }
+
+        /// <summary>
+        /// issystemtemplate
+        /// </summary>
+        public bool Issystemtemplate
+        {
+            get { return DataConvert.ToBoolean(entityCus["issystemtemplate"]); }
+            set { entityCus["issystemtemplate"] = value; }
+        }
+
+        /// <summary>
+        /// prototypeid
+        /// </summary>
+        public int Prototypeid
+        {
+            get { return DataConvert.ToInt(entityCus["prototypeid"]); }
+            set { entityCus["prototypeid"] = value; }
+        }
+
+        /// <summary>
+        /// modifytime
+        /// </summary>
+        public DateTime Modifytime
+        {
+            get { return DataConvert.ToDateTime(entityCus["modifytime"]); }
+            set { entityCus["modifytime"] = value; }
+        }
+
+        /// <summary>
+        /// del
+        /// </summary>
+        public int Del
+        {
+            get { return DataConvert.ToInt(entityCus["del"]); }
+            set { entityCus["del"] = value; }
+        }
+
+        /// <summary>
         /// 克隆获得一个新的对象实例
         /// </summary>
         /// <returns></returns>

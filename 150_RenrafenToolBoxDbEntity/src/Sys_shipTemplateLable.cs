@@ -28,6 +28,168 @@ namespace Renrafen.ToolBox.DbEntity
         }
 
         /// <summary>
+        /// id
+        /// </summary>
+        public int Id
+        {
+            get { return DataConvert.ToInt(entityCus["id"]); }
+            set { entityCus["id"] = value; }
+        }
+
+        /// <summary>
+        /// sys_shiptemplate_id
+        /// </summary>
+        public int Sys_shiptemplate_id
+        {
+            get { return DataConvert.ToInt(entityCus["sys_shiptemplate_id"]); }
+            set { entityCus["sys_shiptemplate_id"] = value; }
+        }
+
+        /// <summary>
+        /// name
+        /// </summary>
+        public string Name
+        {
+            get { return DataConvert.ToString(entityCus["name"]); }
+            set { entityCus["name"] = value; }
+        }
+
+        /// <summary>
+        /// fontbold
+        /// </summary>
+        public bool Fontbold
+        {
+            get { return DataConvert.ToBoolean(entityCus["fontbold"]); }
+            set { entityCus["fontbold"] = value; }
+        }
+
+        /// <summary>
+        /// fontcharset
+        /// </summary>
+        public int Fontcharset
+        {
+            get { return DataConvert.ToInt(entityCus["fontcharset"]); }
+            set { entityCus["fontcharset"] = value; }
+        }
+
+        /// <summary>
+        /// fontcolorrgb
+        /// </summary>
+        public string Fontcolorrgb
+        {
+            get { return DataConvert.ToString(entityCus["fontcolorrgb"]); }
+            set { entityCus["fontcolorrgb"] = value; }
+        }
+
+        /// <summary>
+        /// fontheight
+        /// </summary>
+        public int Fontheight
+        {
+            get { return DataConvert.ToInt(entityCus["fontheight"]); }
+            set { entityCus["fontheight"] = value; }
+        }
+
+        /// <summary>
+        /// fontitalic
+        /// </summary>
+        public bool Fontitalic
+        {
+            get { return DataConvert.ToBoolean(entityCus["fontitalic"]); }
+            set { entityCus["fontitalic"] = value; }
+        }
+
+        /// <summary>
+        /// fontname
+        /// </summary>
+        public string Fontname
+        {
+            get { return DataConvert.ToString(entityCus["fontname"]); }
+            set { entityCus["fontname"] = value; }
+        }
+
+        /// <summary>
+        /// fontstrikeout
+        /// </summary>
+        public bool Fontstrikeout
+        {
+            get { return DataConvert.ToBoolean(entityCus["fontstrikeout"]); }
+            set { entityCus["fontstrikeout"] = value; }
+        }
+
+        /// <summary>
+        /// fontunderline
+        /// </summary>
+        public bool Fontunderline
+        {
+            get { return DataConvert.ToBoolean(entityCus["fontunderline"]); }
+            set { entityCus["fontunderline"] = value; }
+        }
+
+        /// <summary>
+        /// location
+        /// </summary>
+        public string Location
+        {
+            get { return DataConvert.ToString(entityCus["location"]); }
+            set { entityCus["location"] = value; }
+        }
+
+        /// <summary>
+        /// labelsize
+        /// </summary>
+        public string Labelsize
+        {
+            get { return DataConvert.ToString(entityCus["labelsize"]); }
+            set { entityCus["labelsize"] = value; }
+        }
+
+        /// <summary>
+        /// show
+        /// </summary>
+        public bool Show
+        {
+            get { return DataConvert.ToBoolean(entityCus["show"]); }
+            set { entityCus["show"] = value; }
+        }
+
+        /// <summary>
+        /// isbase
+        /// </summary>
+        public bool Isbase
+        {
+            get { return DataConvert.ToBoolean(entityCus["isbase"]); }
+            set { entityCus["isbase"] = value; }
+        }
+
+        /// <summary>
+        /// modifytime
+        /// </summary>
+        public DateTime Modifytime
+        {
+            get { return DataConvert.ToDateTime(entityCus["modifytime"]); }
+            set { entityCus["modifytime"] = value; }
+        }
+
+        /// <summary>
+        /// del
+        /// </summary>
+        public int Del
+        {
+            get { return DataConvert.ToInt(entityCus["del"]); }
+            set { entityCus["del"] = value; }
+        }
+
+        /// <summary>
+        /// remark
+        /// </summary>
+        public string Remark
+        {
+            get { return DataConvert.ToString(entityCus["remark"]); }
+            set { entityCus["remark"] = value; }
+        }
+
+        /// <summary>
         /// 克隆获得一个新的对象实例
         /// </summary>
         /// <returns></returns>

@@ -28,6 +28,78 @@ namespace Renrafen.ToolBox.DbEntity
         }
 
         /// <summary>
+        /// id
+        /// </summary>
+        public int Id
+        {
+            get { return DataConvert.ToInt(entityCus["id"]); }
+            set { entityCus["id"] = value; }
+        }
+
+        /// <summary>
+        /// sysId
+        /// </summary>
+        public int SysId
+        {
+            get { return DataConvert.ToInt(entityCus["sysId"]); }
+            set { entityCus["sysId"] = value; }
+        }
+
+        /// <summary>
+        /// groupType
+        /// </summary>
+        public string GroupType
+        {
+            get { return DataConvert.ToString(entityCus["groupType"]); }
+            set { entityCus["groupType"] = value; }
+        }
+
+        /// <summary>
+        /// groupName
+        /// </summary>
+        public string GroupName
+        {
+            get { return DataConvert.ToString(entityCus["groupName"]); }
+            set { entityCus["groupName"] = value; }
+        }
+
+        /// <summary>
+        /// groupOnlineID
+        /// </summary>
+        public string GroupOnlineID
+        {
+            get { return DataConvert.ToString(entityCus["groupOnlineID"]); }
+            set { entityCus["groupOnlineID"] = value; }
+        }
+
+        /// <summary>
+        /// groupKey
+        /// </summary>
+        public string GroupKey
+        {
+            get { return DataConvert.ToString(entityCus["groupKey"]); }
+            set { entityCus["groupKey"] = value; }
+        }
+
+        /// <summary>
+        /// modifyTime
+        /// </summary>
+        public DateTime ModifyTime
+        {
+            get { return DataConvert.ToDateTime(entityCus["modifyTime"]); }
+            set { entityCus["modifyTime"] = value; }
+        }
+
+        /// <summary>
+        /// del
+        /// </summary>
+        public int Del
+        {
+            get { return DataConvert.ToInt(entityCus["del"]); }
+            set { entityCus["del"] = value; }
+        }
+
+        /// <summary>
         /// 克隆获得一个新的对象实例
         /// </summary>
         /// <returns></returns>

@@ -28,6 +28,60 @@ namespace Renrafen.ToolBox.DbEntity
         }
 
         /// <summary>
+        /// id
+        /// </summary>
+        public int Id
+        {
+            get { return DataConvert.ToInt(entityCus["id"]); }
+            set { entityCus["id"] = value; }
+        }
+
+        /// <summary>
+        /// sysId
+        /// </summary>
+        public int SysId
+        {
+            get { return DataConvert.ToInt(entityCus["sysId"]); }
+            set { entityCus["sysId"] = value; }
+        }
+
+        /// <summary>
+        /// name
+        /// </summary>
+        public string Name
+        {
+            get { return DataConvert.ToString(entityCus["name"]); }
+            set { entityCus["name"] = value; }
+        }
+
+        /// <summary>
+        /// code
+        /// </summary>
+        public string Code
+        {
+            get { return DataConvert.ToString(entityCus["code"]); }
+            set { entityCus["code"] = value; }
+        }
+
+        /// <summary>
+        /// modifyTime
+        /// </summary>
+        public DateTime ModifyTime
+        {
+            get { return DataConvert.ToDateTime(entityCus["modifyTime"]); }
+            set { entityCus["modifyTime"] = value; }
+        }
+
+        /// <summary>
+        /// del
+        /// </summary>
+        public int Del
+        {
+            get { return DataConvert.ToInt(entityCus["del"]); }
+            set { entityCus["del"] = value; }
+        }
+
+        /// <summary>
         /// 克隆获得一个新的对象实例
         /// </summary>
         /// <returns></returns>

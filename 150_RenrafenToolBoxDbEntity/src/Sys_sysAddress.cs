@@ -64,6 +64,78 @@ namespace Renrafen.ToolBox.DbEntity
         }
 
         /// <summary>
+        /// sysid
+        /// </summary>
+        public int Sysid
+        {
+            get { return DataConvert.ToInt(entityCus["sysid"]); }
+            set { entityCus["sysid"] = value; }
+        }
+
+        /// <summary>
+        /// parent
+        /// </summary>
+        public string Parent
+        {
+            get { return DataConvert.ToString(entityCus["parent"]); }
+            set { entityCus["parent"] = value; }
+        }
+
+        /// <summary>
+        /// levels
+        /// </summary>
+        public int Levels
+        {
+            get { return DataConvert.ToInt(entityCus["levels"]); }
+            set { entityCus["levels"] = value; }
+        }
+
+        /// <summary>
+        /// modifytime
+        /// </summary>
+        public DateTime Modifytime
+        {
+            get { return DataConvert.ToDateTime(entityCus["modifytime"]); }
+            set { entityCus["modifytime"] = value; }
+        }
+
+        /// <summary>
+        /// isconfirm
+        /// </summary>
+        public bool Isconfirm
+        {
+            get { return DataConvert.ToBoolean(entityCus["isconfirm"]); }
+            set { entityCus["isconfirm"] = value; }
+        }
+
+        /// <summary>
+        /// del
+        /// </summary>
+        public int Del
+        {
+            get { return DataConvert.ToInt(entityCus["del"]); }
+            set { entityCus["del"] = value; }
+        }
+
+        /// <summary>
+        /// orders
+        /// </summary>
+        public int Orders
+        {
+            get { return DataConvert.ToInt(entityCus["orders"]); }
+            set { entityCus["orders"] = value; }
+        }
+
+        /// <summary>
+        /// ver
+        /// </summary>
+        public int Ver
+        {
+            get { return DataConvert.ToInt(entityCus["ver"]); }
+            set { entityCus["ver"] = value; }
+        }
+
+        /// <summary>
         /// 克隆获得一个新的对象实例
         /// </summary>
         /// <returns></returns>

@@ -37,6 +37,78 @@ namespace Renrafen.ToolBox.DbEntity
         }
 
         /// <summary>
+        /// id
+        /// </summary>
+        public int Id
+        {
+            get { return DataConvert.ToInt(entityCus["id"]); }
+            set { entityCus["id"] = value; }
+        }
+
+        /// <summary>
+        /// sectionGroup
+        /// </summary>
+        public string Sectiongroup
+        {
+            get { return DataConvert.ToString(entityCus["sectionGroup"]); }
+            set { entityCus["sectionGroup"] = value; }
+        }
+
+        /// <summary>
+        /// sectionName
+        /// </summary>
+        public string Sectionname
+        {
+            get { return DataConvert.ToString(entityCus["sectionName"]); }
+            set { entityCus["sectionName"] = value; }
+        }
+
+        /// <summary>
+        /// configKey
+        /// </summary>
+        public string Configkey
+        {
+            get { return DataConvert.ToString(entityCus["configKey"]); }
+            set { entityCus["configKey"] = value; }
+        }
+
+        /// <summary>
+        /// remark
+        /// </summary>
+        public string Remark
+        {
+            get { return DataConvert.ToString(entityCus["remark"]); }
+            set { entityCus["remark"] = value; }
+        }
+
+        /// <summary>
+        /// createdtime
+        /// </summary>
+        public DateTime Createdtime
+        {
+            get { return DataConvert.ToDateTime(entityCus["createdtime"]); }
+            set { entityCus["createdtime"] = value; }
+        }
+
+        /// <summary>
+        /// modifytime
+        /// </summary>
+        public DateTime Modifytime
+        {
+            get { return DataConvert.ToDateTime(entityCus["modifytime"]); }
+            set { entityCus["modifytime"] = value; }
+        }
+
+        /// <summary>
+        /// del
+        /// </summary>
+        public int Del
+        {
+            get { return DataConvert.ToInt(entityCus["del"]); }
+            set { entityCus["del"] = value; }
+        }
+
+        /// <summary>
         /// 克隆获得一个新的对象实例
         /// </summary>
         /// <returns></returns>

@@ -46,6 +46,87 @@ namespace Renrafen.ToolBox.DbEntity
         }
 
         /// <summary>
+        /// id
+        /// </summary>
+        public int Id
+        {
+            get { return DataConvert.ToInt(entityCus["id"]); }
+            set { entityCus["id"] = value; }
+        }
+
+        /// <summary>
+        /// sysid
+        /// </summary>
+        public int Sysid
+        {
+            get { return DataConvert.ToInt(entityCus["sysid"]); }
+            set { entityCus["sysid"] = value; }
+        }
+
+        /// <summary>
+        /// enumTypeCode
+        /// </summary>
+        public string Enumtypecode
+        {
+            get { return DataConvert.ToString(entityCus["enumTypeCode"]); }
+            set { entityCus["enumTypeCode"] = value; }
+        }
+
+        /// <summary>
+        /// sequence
+        /// </summary>
+        public int Sequence
+        {
+            get { return DataConvert.ToInt(entityCus["sequence"]); }
+            set { entityCus["sequence"] = value; }
+        }
+
+        /// <summary>
+        /// remark
+        /// </summary>
+        public string Remark
+        {
+            get { return DataConvert.ToString(entityCus["remark"]); }
+            set { entityCus["remark"] = value; }
+        }
+
+        /// <summary>
+        /// modifytime
+        /// </summary>
+        public DateTime Modifytime
+        {
+            get { return DataConvert.ToDateTime(entityCus["modifytime"]); }
+            set { entityCus["modifytime"] = value; }
+        }
+
+        /// <summary>
+        /// isconfirm
+        /// </summary>
+        public bool Isconfirm
+        {
+            get { return DataConvert.ToBoolean(entityCus["isconfirm"]); }
+            set { entityCus["isconfirm"] = value; }
+        }
+
+        /// <summary>
+        /// del
+        /// </summary>
+        public int Del
+        {
+            get { return DataConvert.ToInt(entityCus["del"]); }
+            set { entityCus["del"] = value; }
+        }
+
+        /// <summary>
+        /// ver
+        /// </summary>
+        public int Ver
+        {
+            get { return DataConvert.ToInt(entityCus["ver"]); }
+            set { entityCus["ver"] = value; }
+        }
+
+        /// <summary>
         /// 克隆获得一个新的对象实例
         /// </summary>
         /// <returns></returns>

@@ -64,6 +64,141 @@ namespace Renrafen.ToolBox.DbEntity
         }
 
         /// <summary>
+        /// remark
+        /// </summary>
+        public string Remark
+        {
+            get { return DataConvert.ToString(entityCus["remark"]); }
+            set { entityCus["remark"] = value; }
+        }
+
+        /// <summary>
+        /// modifytime
+        /// </summary>
+        public DateTime Modifytime
+        {
+            get { return DataConvert.ToDateTime(entityCus["modifytime"]); }
+            set { entityCus["modifytime"] = value; }
+        }
+
+        /// <summary>
+        /// issys
+        /// </summary>
+        public bool Issys
+        {
+            get { return DataConvert.ToBoolean(entityCus["issys"]); }
+            set { entityCus["issys"] = value; }
+        }
+
+        /// <summary>
+        /// loginurl
+        /// </summary>
+        public string Loginurl
+        {
+            get { return DataConvert.ToString(entityCus["loginurl"]); }
+            set { entityCus["loginurl"] = value; }
+        }
+
+        /// <summary>
+        /// errloginurl
+        /// </summary>
+        public string Errloginurl
+        {
+            get { return DataConvert.ToString(entityCus["errloginurl"]); }
+            set { entityCus["errloginurl"] = value; }
+        }
+
+        /// <summary>
+        /// loginurlkey
+        /// </summary>
+        public string Loginurlkey
+        {
+            get { return DataConvert.ToString(entityCus["loginurlkey"]); }
+            set { entityCus["loginurlkey"] = value; }
+        }
+
+        /// <summary>
+        /// manageurl
+        /// </summary>
+        public string Manageurl
+        {
+            get { return DataConvert.ToString(entityCus["manageurl"]); }
+            set { entityCus["manageurl"] = value; }
+        }
+
+        /// <summary>
+        /// del
+        /// </summary>
+        public int Del
+        {
+            get { return DataConvert.ToInt(entityCus["del"]); }
+            set { entityCus["del"] = value; }
+        }
+
+        /// <summary>
+        /// prdurl
+        /// </summary>
+        public string Prdurl
+        {
+            get { return DataConvert.ToString(entityCus["prdurl"]); }
+            set { entityCus["prdurl"] = value; }
+        }
+
+        /// <summary>
+        /// orderurl
+        /// </summary>
+        public string Orderurl
+        {
+            get { return DataConvert.ToString(entityCus["orderurl"]); }
+            set { entityCus["orderurl"] = value; }
+        }
+
+        /// <summary>
+        /// sucloginurl
+        /// </summary>
+        public string Sucloginurl
+        {
+            get { return DataConvert.ToString(entityCus["sucloginurl"]); }
+            set { entityCus["sucloginurl"] = value; }
+        }
+
+        /// <summary>
+        /// isnew
+        /// </summary>
+        public int Isnew
+        {
+            get { return DataConvert.ToInt(entityCus["isnew"]); }
+            set { entityCus["isnew"] = value; }
+        }
+
+        /// <summary>
+        /// complainurlreceived
+        /// </summary>
+        public string Complainurlreceived
+        {
+            get { return DataConvert.ToString(entityCus["complainurlreceived"]); }
+            set { entityCus["complainurlreceived"] = value; }
+        }
+
+        /// <summary>
+        /// complainurlposted
+        /// </summary>
+        public string Complainurlposted
+        {
+            get { return DataConvert.ToString(entityCus["complainurlposted"]); }
+            set { entityCus["complainurlposted"] = value; }
+        }
+
+        /// <summary>
+        /// orderproducturl
+        /// </summary>
+        public string Orderproducturl
+        {
+            get { return DataConvert.ToString(entityCus["orderproducturl"]); }
+            set { entityCus["orderproducturl"] = value; }
+        }
+
+        /// <summary>
         /// 克隆获得一个新的对象实例
         /// </summary>
         /// <returns></returns>

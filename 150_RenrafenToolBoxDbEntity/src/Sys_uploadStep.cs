@@ -28,6 +28,186 @@ namespace Renrafen.ToolBox.DbEntity
         }
 
         /// <summary>
+        /// parentid
+        /// </summary>
+        public int Parentid
+        {
+            get { return DataConvert.ToInt(entityCus["parentid"]); }
+            set { entityCus["parentid"] = value; }
+        }
+
+        /// <summary>
+        /// indexnum
+        /// </summary>
+        public int Indexnum
+        {
+            get { return DataConvert.ToInt(entityCus["indexnum"]); }
+            set { entityCus["indexnum"] = value; }
+        }
+
+        /// <summary>
+        /// id
+        /// </summary>
+        public int Id
+        {
+            get { return DataConvert.ToInt(entityCus["id"]); }
+            set { entityCus["id"] = value; }
+        }
+
+        /// <summary>
+        /// sysid
+        /// </summary>
+        public int Sysid
+        {
+            get { return DataConvert.ToInt(entityCus["sysid"]); }
+            set { entityCus["sysid"] = value; }
+        }
+
+        /// <summary>
+        /// parentopeid
+        /// </summary>
+        public int Parentopeid
+        {
+            get { return DataConvert.ToInt(entityCus["parentopeid"]); }
+            set { entityCus["parentopeid"] = value; }
+        }
+
+        /// <summary>
+        /// contenttype
+        /// </summary>
+        public int Contenttype
+        {
+            get { return DataConvert.ToInt(entityCus["contenttype"]); }
+            set { entityCus["contenttype"] = value; }
+        }
+
+        /// <summary>
+        /// overtimedefaultstep
+        /// </summary>
+        public int Overtimedefaultstep
+        {
+            get { return DataConvert.ToInt(entityCus["overtimedefaultstep"]); }
+            set { entityCus["overtimedefaultstep"] = value; }
+        }
+
+        /// <summary>
+        /// opeaftersteploaded
+        /// </summary>
+        public int Opeaftersteploaded
+        {
+            get { return DataConvert.ToInt(entityCus["opeaftersteploaded"]); }
+            set { entityCus["opeaftersteploaded"] = value; }
+        }
+
+        /// <summary>
+        /// downloadframes
+        /// </summary>
+        public bool Downloadframes
+        {
+            get { return DataConvert.ToBoolean(entityCus["downloadframes"]); }
+            set { entityCus["downloadframes"] = value; }
+        }
+
+        /// <summary>
+        /// downloadimage
+        /// </summary>
+        public bool Downloadimage
+        {
+            get { return DataConvert.ToBoolean(entityCus["downloadimage"]); }
+            set { entityCus["downloadimage"] = value; }
+        }
+
+        /// <summary>
+        /// url
+        /// </summary>
+        public string Url
+        {
+            get { return DataConvert.ToString(entityCus["url"]); }
+            set { entityCus["url"] = value; }
+        }
+
+        /// <summary>
+        /// urlfullmatch
+        /// </summary>
+        public bool Urlfullmatch
+        {
+            get { return DataConvert.ToBoolean(entityCus["urlfullmatch"]); }
+            set { entityCus["urlfullmatch"] = value; }
+        }
+
+        /// <summary>
+        /// name
+        /// </summary>
+        public string Name
+        {
+            get { return DataConvert.ToString(entityCus["name"]); }
+            set { entityCus["name"] = value; }
+        }
+
+        /// <summary>
+        /// clearcache
+        /// </summary>
+        public bool Clearcache
+        {
+            get { return DataConvert.ToBoolean(entityCus["clearcache"]); }
+            set { entityCus["clearcache"] = value; }
+        }
+
+        /// <summary>
+        /// ispub
+        /// </summary>
+        public bool Ispub
+        {
+            get { return DataConvert.ToBoolean(entityCus["ispub"]); }
+            set { entityCus["ispub"] = value; }
+        }
+
+        /// <summary>
+        /// pubtime
+        /// </summary>
+        public DateTime Pubtime
+        {
+            get { return DataConvert.ToDateTime(entityCus["pubtime"]); }
+            set { entityCus["pubtime"] = value; }
+        }
+
+        /// <summary>
+        /// modifytime
+        /// </summary>
+        public DateTime Modifytime
+        {
+            get { return DataConvert.ToDateTime(entityCus["modifytime"]); }
+            set { entityCus["modifytime"] = value; }
+        }
+
+        /// <summary>
+        /// del
+        /// </summary>
+        public int Del
+        {
+            get { return DataConvert.ToInt(entityCus["del"]); }
+            set { entityCus["del"] = value; }
+        }
+
+        /// <summary>
+        /// isend
+        /// </summary>
+        public bool Isend
+        {
+            get { return DataConvert.ToBoolean(entityCus["isend"]); }
+            set { entityCus["isend"] = value; }
+        }
+
+        /// <summary>
+        /// dataopetype
+        /// </summary>
+        public int Dataopetype
+        {
+            get { return DataConvert.ToInt(entityCus["dataopetype"]); }
+            set { entityCus["dataopetype"] = value; }
+        }
+
+        /// <summary>
         /// 克隆获得一个新的对象实例
         /// </summary>
         /// <returns></returns>

@@ -28,6 +28,51 @@ namespace Renrafen.ToolBox.DbEntity
         }
 
         /// <summary>
+        /// id
+        /// </summary>
+        public int Id
+        {
+            get { return DataConvert.ToInt(entityCus["id"]); }
+            set { entityCus["id"] = value; }
+        }
+
+        /// <summary>
+        /// sortid1
+        /// </summary>
+        public int Sortid1
+        {
+            get { return DataConvert.ToInt(entityCus["sortid1"]); }
+            set { entityCus["sortid1"] = value; }
+        }
+
+        /// <summary>
+        /// sortid2
+        /// </summary>
+        public int Sortid2
+        {
+            get { return DataConvert.ToInt(entityCus["sortid2"]); }
+            set { entityCus["sortid2"] = value; }
+        }
+
+        /// <summary>
+        /// modifytime
+        /// </summary>
+        public DateTime Modifytime
+        {
+            get { return DataConvert.ToDateTime(entityCus["modifytime"]); }
+            set { entityCus["modifytime"] = value; }
+        }
+
+        /// <summary>
+        /// del
+        /// </summary>
+        public int Del
+        {
+            get { return DataConvert.ToInt(entityCus["del"]); }
+            set { entityCus["del"] = value; }
+        }
+
+        /// <summary>
         /// 克隆获得一个新的对象实例
         /// </summary>
         /// <returns></returns>

@@ -90,6 +90,23 @@ namespace App.ToolDownloading
             try
             {
                 curTask = "正在下载并安装[" + toolName + "],请稍候......";
+                if (files.Count == 0)
+                {
+                    // No list from the check (no version recorded yet, or only the server knows
+                    // that a newer version exists): the whole file list of the latest version;
+                    // files already installed with the same MD5 are skipped below.
+                    bool mustUpdate;
+                    string backStartupPath;
+                    IList<FileBean> latestFiles;
+                    UpgradeService.NeedUpdate(toolCode, "0.0.0.0", string.Empty, out mustUpdate, out backStartupPath, out latestFiles);
+                    files = latestFiles;
+                    if (files.Count == 0)
+                    {
+                        // Nothing installed counts as a failure, so the shell does not open the
+                        // tool and start the same download again.
+                        throw new InvalidOperationException("升级服务器没有[" + toolName + "]的文件");
+                    }
+                }
                 maxValue = files.Count;
                 curValue = 0;
                 string version = null;

@@ -258,11 +258,12 @@ namespace App.ToolDownloading
                     string rootPath = this.GetToolRootPath(toolCode);
                     if (!string.IsNullOrEmpty(file.Path))
                     {
-                        localPath = rootPath + file.Path;
-                        if (!localPath.EndsWith(@"\"))
+                        localPath = rootPath.TrimEnd(Path.DirectorySeparatorChar);
+                        foreach (string part in file.Path.Split(new char[] { '\\', '/' }, StringSplitOptions.RemoveEmptyEntries))
                         {
-                            localPath += @"\";
+                            localPath = Path.Combine(localPath, part);
                         }
+                        localPath += Path.DirectorySeparatorChar;
 
                         // Both the directory and the final file path are checked, so a Name
                         // containing ".." cannot leave the tool root.
@@ -311,8 +312,8 @@ namespace App.ToolDownloading
 
         private string GetToolRootPath(string toolCode)
         {
-            // The trailing backslash lets relative file paths be joined by plain concatenation.
-            return AppConfig.CurrentDomainDirectory + @"\Tools\" + toolCode + @"\";
+            // The trailing separator lets relative file paths be joined by plain concatenation.
+            return Path.Combine(Path.Combine(AppConfig.CurrentDomainDirectory, "Tools"), toolCode) + Path.DirectorySeparatorChar;
         }
         //开启一个线程，在该线程里面处理升级（通知客户端登录后提示用户升级；客户端登录前更新；）
         public void StartDownOrUpdate(string toolCode, string toolName, IList<FileBean> list)

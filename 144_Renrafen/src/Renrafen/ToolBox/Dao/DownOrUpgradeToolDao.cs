@@ -8,7 +8,7 @@ using Renrafen.ToolBox.Common;
 using Renrafen.ApiClient.Response.Company;
 
 namespace Renrafen.ToolBox.Dao {
-    class DownOrUpgradeToolDao : BaseDao, IDownOrUpgradeToolDao {
+    class DownOrUpgradeToolDao : BaseDao, IDownOrUpgradeToolDao, App.Contracts.ToolVersions.IToolVersionDao {
         /// <summary>
         /// 获取产品库中的一个产品
         /// </summary>

@@ -78,7 +78,9 @@ namespace Renrafen.ToolBox.Register
             builder.Register<ToolBoxDao>().As<ISyncDao>();
             builder.Register<ToolUsageDao>().As<IToolUsageDao>();
             builder.Register<ToolRelDao>().As<IRelatedToolDao>();
-            builder.Register<ToolDao>().As<IToolVersionDao>();
+            // The tool versions are read and written by the old DownOrUpgradeToolDao: ToolDao has the
+            // same members, but its conditions are hidden strings (GetText2(286)/(1482)).
+            builder.Register<Renrafen.ToolBox.Dao.DownOrUpgradeToolDao>().As<IToolVersionDao>();
             builder.Register<ClientToolDao>().As<ILatestToolDao>();
             builder.Register<ToolRelDao>().As<IRelatedToolDao>();
             builder.Register<Component14>().As<IUpdateTimeDao>();
