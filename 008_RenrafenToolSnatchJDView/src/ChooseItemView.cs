@@ -24,6 +24,7 @@ using Renrafen.ToolBox.Engine;
 using Renrafen.ToolBox.Tool;
 using csExWB;
 using System.Web;
+using TipsView = Renrafen.Tool.Snatch.View.TipsView;
 
 namespace Renrafen.Tool.SnatchJD.View
 {

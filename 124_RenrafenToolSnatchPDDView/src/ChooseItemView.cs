@@ -1,5 +1,6 @@
 namespace Renrafen.Tool.SnatchPDD.View
 {
+    using TipsView = Renrafen.Tool.Snatch.View.TipsView;
     using DevExpress.XtraEditors;
     using DevExpress.XtraEditors.Controls;
     using NetDimension.NanUI;
