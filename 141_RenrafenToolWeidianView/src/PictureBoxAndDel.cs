@@ -5,6 +5,7 @@ using DevExpress.XtraEditors;
 using Renrafen.Tool.Weidian.IPresenter;
 using Renrafen.Tool.Weidian.View.Properties;
 using Renrafen.ToolBox.Common;
+using NetworkImageAddressView = Renrafen.Tool.ComModule.Item.View.UCL.NetworkImageAddressView;
 
 namespace Renrafen.Tool.Weidian.View
 {

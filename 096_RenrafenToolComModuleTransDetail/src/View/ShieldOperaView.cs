@@ -4,6 +4,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using NetworkImageAddressView = Renrafen.Tool.ComModule.Item.View.UCL.NetworkImageAddressView;
 
 namespace Renrafen.Tool.ComModule.TransDetail.View
 {
