@@ -34,13 +34,18 @@ namespace ToolFinderView
         }
 
         /// <summary>
-        /// 显示条件项并选中 selected（按值找；找不到时不选中），不通知
+        /// 显示条件项并选中 selected（按值找；找不到时不选中）；选中了一项时通知，
+        /// 查找工具页的排序行由此开始第一次查找
         /// </summary>
         public void BindData(IList<Renrafen.CommonUtil.Bean> items, Renrafen.CommonUtil.Bean selected)
         {
             _items = items == null ? new List<Renrafen.CommonUtil.Bean>() : items;
             _selected = FindItem(selected);
             DisplayItems();
+            if (_selected != null && _selectedChanged != null)
+            {
+                _selectedChanged(this, _selected);
+            }
         }
 
         /// <summary>

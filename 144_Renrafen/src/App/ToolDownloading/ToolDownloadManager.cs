@@ -312,7 +312,7 @@ namespace App.ToolDownloading
         private string GetToolRootPath(string toolCode)
         {
             // The trailing backslash lets relative file paths be joined by plain concatenation.
-            return AppConfig.CurrentDomainDirectory + @"\Tools\" + toolCode + @"\";
+            return Path.Combine(Path.Combine(AppConfig.CurrentDomainDirectory, "Tools"), toolCode) + Path.DirectorySeparatorChar;
         }
         //开启一个线程，在该线程里面处理升级（通知客户端登录后提示用户升级；客户端登录前更新；）
         public void StartDownOrUpdate(string toolCode, string toolName, IList<FileBean> list)

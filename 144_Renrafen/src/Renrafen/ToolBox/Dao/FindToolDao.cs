@@ -10,7 +10,7 @@ using System.Linq;
 
 namespace Renrafen.ToolBox.Dao
 {
-    class FindToolDao : BaseDao, IFindToolDao
+    class FindToolDao : BaseDao, IFindToolDao, global::Dao.ToolSort.IToolSortDao
     {
         private string _mainSort = null;
 

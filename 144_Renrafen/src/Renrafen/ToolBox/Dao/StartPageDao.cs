@@ -13,7 +13,7 @@ namespace Renrafen.ToolBox.Dao
     /// <summary>
     /// 首页数据库
     /// </summary>
-    internal class StartPageDao : BaseDao, IStartPageDao
+    internal class StartPageDao : BaseDao, IStartPageDao, global::Tools.IToolDao
     {
         /// <summary>
         /// 商品排序

@@ -82,8 +82,8 @@ namespace Renrafen.ToolBox.Register
             builder.Register<ClientToolDao>().As<ILatestToolDao>();
             builder.Register<ToolRelDao>().As<IRelatedToolDao>();
             builder.Register<Component14>().As<IUpdateTimeDao>();
-            builder.Register<ToolCatalogDao>().As<IToolSortDao>();
-            builder.Register<ToolBoxProvider>().As<IToolDao>();
+            builder.Register<global::Renrafen.ToolBox.Dao.FindToolDao>().As<IToolSortDao>();
+            builder.Register<global::Renrafen.ToolBox.Dao.StartPageDao>().As<IToolDao>();
             builder.Register<SortDao>().As<ISortDao>();
             builder.Register<ShopSortDao>().As<IShopSortDao>();
             // Qualified for the same reason: it must not be confused with App.ShopDao.ShopDao2

@@ -36,6 +36,7 @@ namespace Renrafen.ToolBox.Register
             builder.Register<global::Views.ProgressDialog.ProgressDialogForm>().As<global::Views.ProgressDialog.IProgressDialogView>();
             builder.Register<global::Views.Progress.ProgressForm>().As<global::Views.Progress.IProgressView>();
             builder.Register<global::App.DownloadProgress.DownloadView>().As<global::App.DownloadProgress.IDownloadView>();
+            builder.Register<global::App.ToolDetailing.ToolDetailView>().As<global::App.ToolDetailing.ToolView2>();
 
             // The shop editors, one per platform presenter.
             builder.Register<global::ShopAuthorization.Forms.ShopAuthForm>().As<global::Views.SortPresenter.ISortPresenterView>();

@@ -20,7 +20,8 @@ namespace Renrafen.ToolBox.ViewEntity
         Find = ByMatching,
         Keys = ByMatching,
         UseCount = ByUseNum,
-        Hot = ByUseNum,
+        // Hot: recommended tools first, then by use count; the tool finder's default order "5".
+        Hot = ByDefault,
         Recommend = 6,
         Rating = 7
     }
