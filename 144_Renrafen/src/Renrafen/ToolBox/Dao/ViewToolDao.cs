@@ -12,7 +12,7 @@ namespace Renrafen.ToolBox.Dao
     /// <summary>
     /// 工具包汇总
     /// </summary>
-    internal class ViewToolDao : BaseDao, IViewToolDao
+    internal class ViewToolDao : BaseDao, IViewToolDao, global::Dao.ToolProduct.IToolProductDao
     {
 
         public string GetToolProductSorts(string toolCode)

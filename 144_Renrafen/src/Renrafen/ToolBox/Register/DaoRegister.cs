@@ -89,7 +89,7 @@ namespace Renrafen.ToolBox.Register
             // Qualified for the same reason: it must not be confused with App.ShopDao.ShopDao2
             // above.
             builder.Register<ShopData3.ShopDao2>().As<IShopDao>();
-            builder.Register<ToolProductSortDao>().As<IToolProductDao>();
+            builder.Register<global::Renrafen.ToolBox.Dao.ViewToolDao>().As<IToolProductDao>();
             builder.Register<OftenToolDao>().As<IOftenToolDao>();
             builder.Register<DatabaseUpdater>().As<IToolDbUpdateDao>();
             builder.Register<MessageDao>().As<IMessageDao>();
