@@ -84,14 +84,14 @@ namespace Renrafen.ToolBox.Register
             builder.Register<ClientToolDao>().As<ILatestToolDao>();
             builder.Register<ToolRelDao>().As<IRelatedToolDao>();
             builder.Register<Component14>().As<IUpdateTimeDao>();
-            builder.Register<ToolCatalogDao>().As<IToolSortDao>();
-            builder.Register<ToolBoxProvider>().As<IToolDao>();
+            builder.Register<global::Renrafen.ToolBox.Dao.FindToolDao>().As<IToolSortDao>();
+            builder.Register<global::Renrafen.ToolBox.Dao.StartPageDao>().As<IToolDao>();
             builder.Register<SortDao>().As<ISortDao>();
             builder.Register<ShopSortDao>().As<IShopSortDao>();
             // Qualified for the same reason: it must not be confused with App.ShopDao.ShopDao2
             // above.
             builder.Register<ShopData3.ShopDao2>().As<IShopDao>();
-            builder.Register<ToolProductSortDao>().As<IToolProductDao>();
+            builder.Register<global::Renrafen.ToolBox.Dao.ViewToolDao>().As<IToolProductDao>();
             builder.Register<OftenToolDao>().As<IOftenToolDao>();
             builder.Register<DatabaseUpdater>().As<IToolDbUpdateDao>();
             builder.Register<MessageDao>().As<IMessageDao>();
