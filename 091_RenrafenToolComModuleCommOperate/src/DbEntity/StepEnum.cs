@@ -51,6 +51,12 @@ namespace Renrafen.Tool.ComModule.CommOperate.DbEntity
         上传商品 = 18,
 
         /// <summary>
+        /// 转阿里巴巴工具的步骤名称：各自对应上面的步骤
+        /// </summary>
+        全部重做 = None,
+        SnatchItem = ChooseItem,
+
+        /// <summary>
         /// 选择商品
         /// </summary>
         ChooseItem = 1,

@@ -61,6 +61,13 @@ namespace Renrafen.Tool.ComModule.CommOperate.ViewEntity
         YZ = QuaveZa,
 
         /// <summary>
+        /// 淘宝、拍拍、阿里巴巴的中文名（转阿里巴巴工具）
+        /// </summary>
+        淘宝 = Taobao,
+        拍拍 = Paipai,
+        阿里巴巴 = Alibaba,
+
+        /// <summary>
         /// 从自己的店铺（淘宝接口）添加的商品
         /// </summary>
         TopSysAdd = 100,
