@@ -1833,7 +1833,7 @@ namespace Renrafen.Tool.ToAlibaba.View
                 {
                     foreach (var item in prop)
                     {
-                        if (row.DataGridView.Columns[item.Name] != null)
+                        if (row.DataGridView.Columns.Cast<DataGridViewColumn>().Any(c => string.Equals(c.Name, item.Name, StringComparison.OrdinalIgnoreCase)))
                         {
                             item.SetValue(t, row.Cells[item.Name].Value, null);
                         }
