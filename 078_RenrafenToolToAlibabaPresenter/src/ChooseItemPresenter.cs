@@ -913,9 +913,9 @@ namespace Renrafen.Tool.ToAlibaba.Presenter
             // The history file lives next to the executing assembly, and the path always ends with
             // a backslash before the file name is appended.
             string directory = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName);
-            if (!directory.EndsWith(@"\"))
+            if (!directory.EndsWith(Path.DirectorySeparatorChar.ToString()))
             {
-                directory += @"\";
+                directory += Path.DirectorySeparatorChar;
             }
             return directory;
         }
