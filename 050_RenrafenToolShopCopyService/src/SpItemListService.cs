@@ -63,7 +63,7 @@ namespace Renrafen.Tool.ShopCopy.Service
                     Name = list2.Name,
                     Onlinekey = list2.Onlinekey,
                     Detailurl = list2.Detailurl,
-                    Modifytime = new DateTime?(DateTime.Now),
+                    Modifytime = DateTime.Now,
                     Sysid = list2.Sysid,
                     Sszgusername = list2.Sszgusername
                 };
@@ -89,7 +89,7 @@ namespace Renrafen.Tool.ShopCopy.Service
                     Name = item.Name,
                     Onlinekey = item.Onlinekey,
                     Detailurl = item.Detailurl,
-                    Modifytime = new DateTime?(DateTime.Now),
+                    Modifytime = DateTime.Now,
                     Sysid = item.Sysid,
                     Sszgusername = item.Sszgusername
                 };

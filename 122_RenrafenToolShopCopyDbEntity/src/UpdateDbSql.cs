@@ -32,7 +32,35 @@ namespace Renrafen.Tool.ShopCopy.DbEntity
             // method. Leaving it out of this list drops it from the script even if the method
             // exists.
             result += GetUpdateSqlOf10092();
+            result += GetUpdateSqlOf10093();
             result += "</root>";
+            return result;
+        }
+
+        //升级到1.00.93版本：来源店铺商品表（sp_itemList，其他工具已建时只加 state 列）；清空数据时按 sszgusername 删除 OperationData，加上此列
+        static string GetUpdateSqlOf10093()
+        {
+            string result = @"<version value=""1.00.93"">
+                            <sql allowFail=""true"">
+                            CREATE TABLE [sp_itemList](
+                            [id] [int] IDENTITY(1,1) NOT NULL,
+                            [detailurl] [nvarchar](500) NULL,
+                            [sysid] [int] NULL,
+                            [onlinekey] [nvarchar](100) NULL,
+                            [name] [nvarchar](255) NULL,
+                            [state] [int] NULL,
+                            [modifytime] [datetime] NULL,
+                            [sszgusername] [nvarchar](100) NULL,
+                            CONSTRAINT [PK_sp_itemList] PRIMARY KEY ([id])
+                            )
+                            </sql>
+                            <sql allowFail=""true"">
+                            alter table sp_itemList add state int
+                            </sql>
+                            <sql allowFail=""true"">
+                            alter table OperationData add sszgusername nvarchar(100)
+                            </sql>
+                        </version>";
             return result;
         }
 

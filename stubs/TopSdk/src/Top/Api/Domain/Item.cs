@@ -24,6 +24,11 @@ namespace Top.Api.Domain
         public string PicUrl { get; set; }
 
         /// <summary>
+        /// The item's description (HTML), as taobao.item.get gives it.
+        /// </summary>
+        public string Desc { get; set; }
+
+        /// <summary>
         /// The seller's own categories of the item, as ",12,34," (taobao.items.get).
         /// </summary>
         public string SellerCids { get; set; }

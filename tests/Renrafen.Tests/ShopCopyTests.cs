@@ -1,0 +1,216 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml;
+using Newtonsoft.Json.Linq;
+using Renrafen.CommonUtil;
+using Renrafen.DataUtil;
+using Renrafen.Tool.ComModule.CommOperate.Common;
+using Renrafen.Tool.ComModule.DbEntity;
+using Renrafen.Tool.ShopCopy.Common;
+using Renrafen.Tool.ShopCopy.IPresenter;
+using Renrafen.Tool.ShopCopy.IView;
+using Renrafen.Tool.ShopCopy.Presenter;
+using Renrafen.ToolBox.Common;
+using Renrafen.ToolBox.Tool;
+using Top.Api;
+using Xunit;
+using CommOperateRegister = Renrafen.Tool.ComModule.CommOperate.Register;
+using ShopCopyRegister = Renrafen.Tool.ShopCopy.Register;
+
+namespace Renrafen.Tests
+{
+    /// <summary>
+    /// The ShopCopy tool (005, 023, 025, 047, 050, 122, 215, 216) through its own Register classes and
+    /// CommOperate's: a Taobao seller's shop in the TOP stand-in is chosen as the source, its items are
+    /// listed, and the chosen ones are downloaded into the tool's item tables.
+    /// </summary>
+    public class ShopCopyTests : IDisposable
+    {
+        private const string ToolCode = "SHOPCOPYTEST";
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "shopcopy-" + Guid.NewGuid().ToString("N"));
+        private readonly string store;
+        private readonly string db;
+        private readonly Host host = new Host();
+
+        private class Host : ToolViewBase
+        {
+            public override void InitialTool(out IList<ToolBaseDataTypeEnum> needUpdateBaseDataTypeList)
+            {
+                needUpdateBaseDataTypeList = new List<ToolBaseDataTypeEnum>();
+            }
+
+            public override void OpenTool()
+            {
+            }
+
+            public override void CloseTool(bool beforeAppExit, out bool cancelClose, params string[] parms)
+            {
+                cancelClose = false;
+            }
+        }
+
+        public ShopCopyTests()
+        {
+            store = Path.Combine(folder, "TopStore");
+            Directory.CreateDirectory(Path.Combine(store, "items"));
+            File.WriteAllText(Path.Combine(store, "sellers.json"), new JArray(new JObject
+            {
+                ["nick"] = "carol", ["user_id"] = 3001, ["type"] = "C", ["sessions"] = new JArray("carol-session"),
+                ["shop"] = new JObject { ["sid"] = 88, ["cid"] = 1, ["title"] = "carol的店" }
+            }).ToString());
+            TopStore.Folder = store;
+
+            db = Path.Combine(folder, "tool.db");
+            XmlDocument xml = new XmlDocument();
+            xml.LoadXml(Renrafen.Tool.ShopCopy.DbEntity.UpdateDbSql.GetUpdateSql());
+            Session session = new Session(DbTypeEnum.Sqlite, db);
+            foreach (XmlNode sql in xml.SelectNodes("root/version/sql"))
+            {
+                try { session.ExecuteNonQuery(sql.InnerText); } catch (Exception) { }
+            }
+            host.Code = ToolCode;
+            ToolInfo.Intial(host, db, new ShopCopyOperate());
+            CommonData.Initial(ToolCode);
+            CurrentLoginUser.UserName = "bob";
+
+            // the program's start makes InvokeLabel on the UI thread
+            ToolServer.Initial(null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null);
+            ToolServer.Taobao = Answer<IAPITaobao>((name, method, args) =>
+                name == "get_Item" ? Answer<IAPITaobaoItem>((n, m, a) => Top(m, a[0])) : Top(method, args[0]));
+            ToolServer.ConfigData = Answer<IConfigData>((name, method, args) => args.Length == 4 ? args[3] : null);
+            ObjectGetter.Initial(new IRegisterBase[]
+            {
+                new CommOperateRegister.DaoRegister(), new CommOperateRegister.ServiceRegister(),
+                new CommOperateRegister.PresenterRegister(), new CommOperateRegister.ViewRegister(),
+                new ShopCopyRegister.DaoRegister(), new ShopCopyRegister.ServiceRegister(),
+                new ShopCopyRegister.PresenterRegister(), new ShopCopyRegister.ViewRegister()
+            });
+        }
+
+        public void Dispose()
+        {
+            TopStore.Folder = null;
+            ToolServer.Taobao = null;
+            ToolServer.ConfigData = null;
+            typeof(ToolServer).GetField("invokeLabel", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            host.Dispose();
+            try { Directory.Delete(folder, true); } catch (IOException) { }
+        }
+
+        /// <summary>
+        /// The job: the source shop's items are listed on the item page, and only the chosen one is
+        /// downloaded, with its price, picture and description.
+        /// </summary>
+        [Fact]
+        public void ChosenItemsOfTheSourceShopAreDownloaded()
+        {
+            PutStoreItem(5001, "羊毛围巾", "59.00");
+            PutStoreItem(5002, "真丝睡衣", "199.00");
+
+            ObjectGetter.GetPresenter<IChooseSourcesShopPresenter>().Start();
+            Assert.Single(host.Controls.OfType<IChooseSourcesShopView>());
+            ObjectGetter.GetPresenter<IChooseSourcesShopPresenter>().OnNextStep(1, "carol");
+
+            Assert.Single(host.Controls.OfType<IChooseItemView>());
+            IList<Sp_waitDownloadItem> listed = ObjectGetter.GetService<Renrafen.Tool.ShopCopy.IService.ISpItemListService>().GetWaitDownLoadList();
+            Assert.Equal(new[] { "5001", "5002" }, listed.Select(i => i.Onlinekey).OrderBy(k => k));
+
+            ObjectGetter.GetPresenter<IChooseItemPresenter>().OnNextStep(listed.Where(i => i.Onlinekey == "5002").ToList());
+            Session session = new Session(DbTypeEnum.Sqlite, db);
+            Wait(() => session.GetEntityListByWhere<Sp_waitDownloadItem>("downloadstate=1").Count == 1);
+
+            Sp_item item = session.GetEntityListByWhere<Sp_item>(null).Single();
+            Assert.Equal("真丝睡衣", item.Name);
+            Assert.Equal(199m, item.Price);
+            Assert.Equal("http://img.example/5002.jpg", session.GetEntityListByWhere<Sp_pictures>("itemid={0}", item.Id).Single().Url);
+            Assert.Equal("<p>真丝睡衣</p>", session.GetEntityListByWhere<Sp_itemContent>("itemid={0}", item.Id).Single().Content);
+        }
+
+        /// <summary>
+        /// The rule it rests on: an account that is no Taobao seller is refused on the first page.
+        /// </summary>
+        [Fact]
+        public void AnUnknownSourceShopIsRefused()
+        {
+            ObjectGetter.GetPresenter<IChooseSourcesShopPresenter>().Start();
+            IChooseSourcesShopView view = host.Controls.OfType<IChooseSourcesShopView>().Single();
+            string message = null;
+            IChooseSourcesShopView recording = Answer<IChooseSourcesShopView>((name, method, args) =>
+            {
+                if (name == "ShowMessage") { message = (string)args[0]; }
+                return null;
+            });
+            new ChooseSourcesShopPresenter(ObjectGetter.GetService<Renrafen.Tool.ShopCopy.IService.IChooseSourcesShopService>(),
+                ObjectGetter.GetService<Renrafen.Tool.ShopCopy.IService.IShopCopyCommonService>(), recording,
+                ObjectGetter.GetService<Renrafen.Tool.ComModule.CommOperate.IService.ISpItemService>(),
+                ObjectGetter.GetService<Renrafen.Tool.ComModule.CommOperate.IService.ISpWaitDownloadItemService>()).OnNextStep(1, "nobody");
+
+            Assert.Equal("淘宝店铺账号无效", message);
+            Assert.Same(view, host.Controls.OfType<IChooseSourcesShopView>().Single());
+        }
+
+        private void PutStoreItem(long numIid, string title, string price)
+        {
+            File.WriteAllText(Path.Combine(store, "items", numIid + ".json"), new JObject
+            {
+                ["num_iid"] = numIid, ["title"] = title, ["nick"] = "carol", ["price"] = price, ["num"] = 3,
+                ["cid"] = 50010850, ["approve_status"] = "onsale", ["pic_url"] = "http://img.example/" + numIid + ".jpg",
+                ["desc"] = "<p>" + title + "</p>"
+            }.ToString());
+        }
+
+        private static void Wait(Func<bool> condition)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!condition())
+            {
+                Assert.True(watch.Elapsed < TimeSpan.FromSeconds(30), "timed out");
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
+        /// <summary>
+        /// A call of 144's Taobao services: the request runs on the TOP client.
+        /// </summary>
+        private static object Top(MethodInfo method, object request)
+        {
+            DefaultTopClient client = new DefaultTopClient("http://gw.api.taobao.com/router/rest", "key", "secret");
+            MethodInfo execute = typeof(DefaultTopClient).GetMethods()
+                .Single(m => m.Name == "Execute" && m.GetParameters().Length == 1)
+                .MakeGenericMethod(method.ReturnType);
+            return execute.Invoke(client, new object[] { request });
+        }
+
+        private static T Answer<T>(Func<string, MethodInfo, object[], object> answer)
+        {
+            return (T)new AnswerProxy(typeof(T), answer).GetTransparentProxy();
+        }
+
+        private sealed class AnswerProxy : RealProxy
+        {
+            private readonly Func<string, MethodInfo, object[], object> _answer;
+
+            public AnswerProxy(Type type, Func<string, MethodInfo, object[], object> answer)
+                : base(type)
+            {
+                this._answer = answer;
+            }
+
+            public override IMessage Invoke(IMessage msg)
+            {
+                IMethodCallMessage call = (IMethodCallMessage)msg;
+                object[] args = call.Args;
+                return new ReturnMessage(this._answer(call.MethodName, (MethodInfo)call.MethodBase, args), args, args.Length, call.LogicalCallContext, call);
+            }
+        }
+    }
+}
