@@ -18,11 +18,11 @@ namespace Renrafen.Tool.SupplyOfGoods.Presenter
 {
     public class ToolPresenter : IToolPresenter
     {
-        private ICommonService _commonService;
+        private Renrafen.Tool.SupplyOfGoods.IService.ICommonService _commonService;
 
         private IOperateService _operateService;
 
-        public ToolPresenter(ICommonService commonService)
+        public ToolPresenter(Renrafen.Tool.SupplyOfGoods.IService.ICommonService commonService)
         {
             _commonService = commonService;
         }

@@ -39,6 +39,20 @@ namespace Renrafen.Tool.ComModule.CommOperate.DbEntity
         OperatedAll = Complete,
 
         /// <summary>
+        /// 货源工具（SupplyOfGoods）的步骤名：显示采集商品、设置运费（明细转换）、设置转换属性（导出数据包）、
+        /// 导出完成、导出失败、完成导入旧版数据、新波次的外部数据设置、外部匹配结果、完成
+        /// </summary>
+        ShowDownloadItem = ShowDownLoadItem,
+        SetFreight = TransDetail,
+        SetTransPro = ExportPackageA,
+        ExportFinish = 40,
+        ExportFailure = 41,
+        FinishImportLorraro = 42,
+        NewPackGetOuterDataSet = 43,
+        NewPackGetOuterResult = 44,
+        NewPackFinish = 45,
+
+        /// <summary>
         /// 有赞工具的步骤名称：各自对应上面的步骤
         /// </summary>
         选择现有店铺 = ChooseItem,

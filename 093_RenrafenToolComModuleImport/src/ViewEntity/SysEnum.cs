@@ -77,6 +77,15 @@ namespace Renrafen.Tool.ComModule.Import.ViewEntity
         /// <summary>
         /// 拼多多
         /// </summary>
-        PDD = 26
+        PDD = 26,
+        /// <summary>
+        /// 货源工具（SupplyOfGoods）的导入来源名：操作进出仓导入(同 none)、寻货助手导入(同 Taobao)、
+        /// 供销通导入(同 Alibaba)、数据包导入(同 Jingdong)；等待检测(同 none)为检查文件前的值
+        /// </summary>
+        操作进出仓导入 = 0,
+        寻货助手导入 = 1,
+        供销通导入 = 7,
+        数据包导入 = 9,
+        等待检测 = 0
     }
 }

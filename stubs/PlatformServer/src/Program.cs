@@ -40,6 +40,7 @@ namespace PlatformServer
             handlers["alibaba"] = new AlibabaHandler(Path.Combine(dataFolder, "alibaba")).Handle;
             handlers["qqbuy"] = new QQBuyHandler(Path.Combine(dataFolder, "qqbuy")).Handle;
             handlers["taobao"] = new TaobaoSearchHandler(Path.Combine(dataFolder, "taobao")).Handle;
+            handlers["supply"] = new SupplyHandler(Path.Combine(dataFolder, "supply")).Handle;
 
             HttpListener listener = new HttpListener();
             listener.Prefixes.Add(baseUrl);

@@ -1,0 +1,224 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using Autofac.Builder;
+using Newtonsoft.Json.Linq;
+using Renrafen.CommonUtil;
+using Renrafen.DataUtil;
+using Renrafen.Tool.ComModule.CommOperate.Common;
+using Renrafen.Tool.ComModule.DbEntity;
+using Renrafen.Tool.SupplyOfGoods.Common;
+using Renrafen.Tool.SupplyOfGoods.DbEntity;
+using Renrafen.Tool.SupplyOfGoods.IPresenter;
+using Renrafen.Tool.SupplyOfGoods.IView;
+using Renrafen.ToolBox.Common;
+using Renrafen.ToolBox.Tool;
+using Xunit;
+using CommOperateRegister = Renrafen.Tool.ComModule.CommOperate.Register;
+using ImportRegister = Renrafen.Tool.ComModule.Import.Register;
+using SupplyRegister = Renrafen.Tool.SupplyOfGoods.Register;
+
+namespace Renrafen.Tests
+{
+    /// <summary>
+    /// The SupplyOfGoods tool (020, 030, 044, 056, 217-219) through its own Register classes: goods found on the
+    /// supply platform (the PlatformServer stand-in's supply/ folder) are gathered into the tool's item tables
+    /// and exported as a 淘宝助理5 package.
+    /// </summary>
+    public class SupplyOfGoodsTests : IDisposable
+    {
+        private const string ToolCode = "SUPPLYOFGOODSTEST";
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "supplyofgoods-" + Guid.NewGuid().ToString("N"));
+        private readonly string db;
+        private readonly Process server;
+        private readonly Host host = new Host();
+
+        private class Host : ToolViewBase
+        {
+            public override void InitialTool(out IList<ToolBaseDataTypeEnum> needUpdateBaseDataTypeList)
+            {
+                needUpdateBaseDataTypeList = new List<ToolBaseDataTypeEnum>();
+            }
+
+            public override void OpenTool()
+            {
+            }
+
+            public override void CloseTool(bool beforeAppExit, out bool cancelClose, params string[] parms)
+            {
+                cancelClose = false;
+            }
+        }
+
+        /// <summary>
+        /// The shell's shop data, which the package page takes.
+        /// </summary>
+        private class ShopDataRegister : IRegisterBase
+        {
+            public void AddRegister(ContainerBuilder builder)
+            {
+                builder.Register<IShopData>(c => ToolServer.ShopData).As<IShopData>();
+            }
+        }
+
+        public SupplyOfGoodsTests()
+        {
+            string goods = Path.Combine(folder, "platform", "supply", "goods");
+            Directory.CreateDirectory(goods);
+            PutGood(goods, "701", "纯棉T恤", "39.00", "<p>纯棉</p>");
+            PutGood(goods, "702", "牛仔短裤", "89.00", "<p>牛仔</p>");
+
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..", "bin", "Release", "PlatformServer.exe"));
+            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + exe + "\" " + port + " \"" + Path.Combine(folder, "platform") + "\"");
+            start.UseShellExecute = false;
+            start.RedirectStandardOutput = true;
+            server = Process.Start(start);
+            Assert.StartsWith("PlatformServer on", server.StandardOutput.ReadLine());
+            ApiRequestUrl.RequestUrl = "http://127.0.0.1:" + port + "/supply/";
+
+            db = Path.Combine(folder, "tool.db");
+            System.Xml.XmlDocument xml = new System.Xml.XmlDocument();
+            xml.LoadXml(UpdateDbSql.GetUpdateSql());
+            Session session = new Session(DbTypeEnum.Sqlite, db);
+            foreach (System.Xml.XmlNode sql in xml.SelectNodes("root/version/sql"))
+            {
+                session.ExecuteNonQuery(sql.InnerText);
+            }
+            host.Code = ToolCode;
+            ToolInfo.Intial(host, db, new TransPackageOperate());
+            CommonData.Initial(ToolCode);
+            CurrentLoginUser.UserName = "bob";
+
+            ToolServer.Initial(null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null);
+            ToolServer.ConfigData = Answer<IConfigData>((name, args) => name == "GetUserConfig" ? args[3] : null);
+            ToolServer.ShopData = Answer<IShopData>((name, args) => null);
+            ToolServer.ProductData = Answer<IProductData>((name, args) => null);
+            ToolServer.BaseData = Answer<IBaseData>((name, args) => null);
+            ObjectGetter.Initial(new IRegisterBase[]
+            {
+                new CommOperateRegister.DaoRegister(), new CommOperateRegister.ServiceRegister(),
+                new ImportRegister.DaoRegister(), new ImportRegister.ServiceRegister(), new ShopDataRegister(),
+                new SupplyRegister.DaoRegister(), new SupplyRegister.ServiceRegister(),
+                new SupplyRegister.PresenterRegister(), new SupplyRegister.ViewRegister()
+            });
+        }
+
+        public void Dispose()
+        {
+            if (!server.HasExited)
+            {
+                server.Kill();
+            }
+            server.Dispose();
+            ApiRequestUrl.RequestUrl = "http://api.supply.example/";
+            ToolServer.ConfigData = null;
+            ToolServer.ShopData = null;
+            ToolServer.ProductData = null;
+            ToolServer.BaseData = null;
+            typeof(ToolServer).GetField("invokeLabel", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            host.Dispose();
+            try { Directory.Delete(folder, true); } catch (IOException) { }
+        }
+
+        /// <summary>
+        /// The job: a search finds the goods whose names hold the keyword; the chosen good is gathered with its
+        /// price, description and pictures, shown on the item page, and exported as a 淘宝助理5 package.
+        /// </summary>
+        [Fact]
+        public void ChosenSupplyGoodsAreGatheredAndExported()
+        {
+            ISelectPackagePresenter select = ObjectGetter.GetPresenter<ISelectPackagePresenter>();
+            select.Start();
+            Assert.Single(host.Controls.OfType<ISelectPackageView>());
+
+            string found = select.GetMirilioPageGoods(new Dictionary<string, string> { { "keyword", "T恤" } });
+            List<GoodView> goods = JObject.Parse(found)["goods"].Select(g => new GoodView { Goods = g.ToObject<Goods>() }).ToList();
+            Assert.Equal(new[] { "纯棉T恤" }, goods.Select(g => g.Goods.Name));
+
+            select.Download(goods);
+            Wait(() => host.Controls.OfType<IShowDownloadItemsView>().Any());
+
+            Session session = new Session(DbTypeEnum.Sqlite, db);
+            Sp_item item = session.GetEntityListByWhere<Sp_item>(null).Single();
+            Assert.Equal("纯棉T恤", item.Name);
+            Assert.Equal(39m, item.Price);
+            Assert.Equal("<p>纯棉</p>", session.GetEntityListByWhere<Sp_itemContent>("itemid={0}", item.Id).Single().Content);
+            Assert.Equal(2, session.GetEntityListByWhere<Sp_pictures>("itemid={0}", item.Id).Count);
+
+            string package = Path.Combine(folder, "out.csv");
+            ObjectGetter.GetPresenter<IShowDownloadItemsPresenter>().Export(package);
+            Wait(() => File.Exists(package) && File.ReadAllLines(package, Encoding.Unicode).Length == 4);
+            string[] lines = File.ReadAllLines(package, Encoding.Unicode);
+            Assert.Equal("version 1.00", lines[0]);
+            Assert.StartsWith("纯棉T恤\t", lines[3]);
+        }
+
+        /// <summary>
+        /// The rule it rests on: the supply platform's goods are found by a word of their names.
+        /// </summary>
+        [Fact]
+        public void ASearchWithoutMatchesFindsNoGoods()
+        {
+            string found = ObjectGetter.GetPresenter<ISelectPackagePresenter>().GetMirilioPageGoods(new Dictionary<string, string> { { "keyword", "羽绒服" } });
+            Assert.Equal(0, (int)JObject.Parse(found)["total"]);
+        }
+
+        private static void PutGood(string goods, string id, string name, string price, string desc)
+        {
+            File.WriteAllText(Path.Combine(goods, id + ".json"), new JObject
+            {
+                ["id"] = id, ["name"] = name, ["price"] = price, ["num"] = 10, ["shopName"] = "货源一店", ["className"] = "服装",
+                ["picUrl"] = "http://img.example/" + id + ".jpg", ["desc"] = desc,
+                ["pics"] = new JArray("http://img.example/" + id + ".jpg", "http://img.example/" + id + "-2.jpg")
+            }.ToString());
+        }
+
+        private static void Wait(Func<bool> condition)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!condition())
+            {
+                Assert.True(watch.Elapsed < TimeSpan.FromSeconds(30), "timed out");
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
+        private static T Answer<T>(Func<string, object[], object> answer)
+        {
+            return (T)new AnswerProxy(typeof(T), answer).GetTransparentProxy();
+        }
+
+        private sealed class AnswerProxy : RealProxy
+        {
+            private readonly Func<string, object[], object> _answer;
+
+            public AnswerProxy(Type type, Func<string, object[], object> answer)
+                : base(type)
+            {
+                this._answer = answer;
+            }
+
+            public override IMessage Invoke(IMessage msg)
+            {
+                IMethodCallMessage call = (IMethodCallMessage)msg;
+                object[] args = call.Args;
+                return new ReturnMessage(this._answer(call.MethodName, args), args, args.Length, call.LogicalCallContext, call);
+            }
+        }
+    }
+}
