@@ -126,6 +126,9 @@ namespace Renrafen.Tests
             ObjectGetter.GetPresenter<IChooseItemPresenter>().OnNextStep(listed.Where(i => i.Onlinekey == "5002").ToList());
             Session session = new Session(DbTypeEnum.Sqlite, db);
             Wait(() => session.GetEntityListByWhere<Sp_waitDownloadItem>("downloadstate=1").Count == 1);
+            // the page's 下一步 opens when the download has ended
+            Control page = (Control)host.Controls.OfType<IDownloadDetailsView>().Single();
+            Wait(() => page.Controls.OfType<Control>().Any(c => c.Text == "下一步" && c.Enabled));
 
             Sp_item item = session.GetEntityListByWhere<Sp_item>(null).Single();
             Assert.Equal("真丝睡衣", item.Name);

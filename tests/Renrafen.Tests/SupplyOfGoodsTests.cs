@@ -20,7 +20,9 @@ using Renrafen.Tool.ComModule.DbEntity;
 using Renrafen.Tool.SupplyOfGoods.Common;
 using Renrafen.Tool.SupplyOfGoods.DbEntity;
 using Renrafen.Tool.SupplyOfGoods.IPresenter;
+using Renrafen.Tool.SupplyOfGoods.IService;
 using Renrafen.Tool.SupplyOfGoods.IView;
+using Renrafen.Tool.SupplyOfGoods.ViewEntity;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.Tool;
 using Xunit;
@@ -159,9 +161,9 @@ namespace Renrafen.Tests
             Assert.Equal("<p>纯棉</p>", session.GetEntityListByWhere<Sp_itemContent>("itemid={0}", item.Id).Single().Content);
             Assert.Equal(2, session.GetEntityListByWhere<Sp_pictures>("itemid={0}", item.Id).Count);
 
+            // the item page's 导出 runs this service on a worker thread
             string package = Path.Combine(folder, "out.csv");
-            ObjectGetter.GetPresenter<IShowDownloadItemsPresenter>().Export(package);
-            Wait(() => File.Exists(package) && File.ReadAllLines(package, Encoding.Unicode).Length == 4);
+            ObjectGetter.GetService<IExportPackageService>().ExportData(new ExportFileInfo { fileName = package, photoPath = Path.Combine(folder, "out"), isTaobao5 = true, PicOpeType = 1 });
             string[] lines = File.ReadAllLines(package, Encoding.Unicode);
             Assert.Equal("version 1.00", lines[0]);
             Assert.StartsWith("纯棉T恤\t", lines[3]);
