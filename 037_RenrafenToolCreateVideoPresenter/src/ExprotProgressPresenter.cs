@@ -142,7 +142,7 @@ namespace Renrafen.Tool.CreateVideo.Presenter
                         continue;
                     }
                     //文件全路径
-                    string dstPath = dirPath + exprotDate + "\\";
+                    string dstPath = Path.Combine(dirPath, exprotDate);
                     if (!Directory.Exists(dstPath))
                         Directory.CreateDirectory(dstPath);
                     //替换掉用于命名的字符串中的非法字符
@@ -158,7 +158,7 @@ namespace Renrafen.Tool.CreateVideo.Presenter
                     //扩展名
                     string ext = Path.GetExtension(srcPath);
                     //用商品名命名
-                    dstPath = dstPath + p.Name + ext;
+                    dstPath = Path.Combine(dstPath, p.Name + ext);
 
                     if (!string.IsNullOrEmpty(srcPath))
                     {
