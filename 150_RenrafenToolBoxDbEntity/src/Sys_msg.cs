@@ -136,6 +136,24 @@ namespace Renrafen.ToolBox.DbEntity
         }
 
         /// <summary>
+        /// sszgusername：工具箱用户名
+        /// </summary>
+        public string Sszgusername
+        {
+            get { return DataConvert.ToString(entityCus["sszgusername"]); }
+            set { entityCus["sszgusername"] = value; }
+        }
+
+        /// <summary>
+        /// createdate：创建时间
+        /// </summary>
+        public DateTime Createdate
+        {
+            get { return DataConvert.ToDateTime(entityCus["createdate"]); }
+            set { entityCus["createdate"] = value; }
+        }
+
+        /// <summary>
         /// 克隆获得一个新的对象实例
         /// </summary>
         /// <returns></returns>

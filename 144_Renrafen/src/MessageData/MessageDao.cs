@@ -48,7 +48,7 @@ namespace MessageData
             }
            // Ids are joined with commas and no quotes into an IN list. An empty result deletes
            // nothing.
-           string ids= Sys_msgRead.ConnectValuesWithChar(readList, ",",WrapCharType.None,false);
+           string ids= Sys_msgRead.ConnectValuesWithChar(readList, "id",WrapCharType.None,false);
             if (!string.IsNullOrEmpty(ids))
             {
                 // Read marks are deleted by id alone, with no user filter.
@@ -103,7 +103,7 @@ namespace MessageData
             {
                 return;
             }
-            string ids = Sys_msg.ConnectValuesWithChar(msgs, ",", WrapCharType.None, true);
+            string ids = Sys_msg.ConnectValuesWithChar(msgs, "id", WrapCharType.None, true);
             if (string.IsNullOrEmpty(ids))
             {
                 return;

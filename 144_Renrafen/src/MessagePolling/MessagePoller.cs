@@ -77,6 +77,8 @@ namespace MessagePolling
                             model.Sender = m.Sender;
                             model.Sendername = m.SenderName;
                             model.Title = m.Title;
+                            model.Sszgusername = CurrentLoginUser.UserName;
+                            model.Createdate = model.Crtdate;
                             _logicEngine.InsertOrUpdateMsg(model);
                             msgList.Add(model);
                         }
