@@ -52,6 +52,8 @@ namespace Renrafen.ToolBox.Register
             builder.Register<global::ShopAuthForms.ShopEditForm>().As<global::ShopEditing2.IShopEditView>();
             builder.Register<global::ShopManagement3.ShopEditForm>().As<global::ShopEdit.Fcc.IShopAddView>();
             builder.Register<global::CsvIngestion.ShopEditForm>().As<global::App.ShopEditing.IShopEditView>();
+            // 关闭软件时的询问（ExitPrompt.ExitPromptPresenter）
+            builder.Register<global::ExitPrompt.ExitPromptForm>().As<global::App.UsageDialogs.ExitView>();
         }
     }
 }
