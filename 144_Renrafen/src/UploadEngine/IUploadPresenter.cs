@@ -6,7 +6,7 @@ namespace UploadEngine {
     /// <summary>
     /// Presenter for the browser-driven upload of one shop's content.
     /// </summary>
-    internal interface IUploadPresenter : Renrafen.ToolBox.Common.IPresenterBase {
+    internal interface IUploadPresenter : Renrafen.ToolBox.Common.IPresenterBase, Renrafen.ToolBox.Business.IPresenter.Shop.IUploadOnlinePresenter {
         void OnUploadOnline(Renrafen.ToolBox.Engine.MyWebBrowser browser, int shopId, Renrafen.ToolBox.Engine.ContentTypeEnum contentType);
         void OnManualOpe();
         void OnStopUpload();

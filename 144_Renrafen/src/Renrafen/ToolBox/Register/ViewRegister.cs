@@ -54,6 +54,8 @@ namespace Renrafen.ToolBox.Register
             builder.Register<global::CsvIngestion.ShopEditForm>().As<global::App.ShopEditing.IShopEditView>();
             // 关闭软件时的询问（ExitPrompt.ExitPromptPresenter）
             builder.Register<global::ExitPrompt.ExitPromptForm>().As<global::App.UsageDialogs.ExitView>();
+            // 上传在线窗口（App.Uploader.Presenters.UploadPresenter）
+            builder.Register<global::OnlineUpload.OnlineUploadView>().As<global::OnlineUpload.IOnlineUploadView>();
         }
     }
 }
