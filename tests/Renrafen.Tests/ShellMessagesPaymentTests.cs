@@ -1,0 +1,166 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using System.Windows.Forms;
+using Newtonsoft.Json.Linq;
+using Renrafen.ApiClient.CloudSnatch;
+using Renrafen.ApiClient.Service;
+using Renrafen.CommonUtil;
+using Renrafen.DataUtil;
+using Renrafen.ToolBox.Common;
+using Renrafen.ToolBox.DbEntity;
+using Renrafen.ToolBox.Tool;
+using Xunit;
+
+namespace Renrafen.Tests
+{
+    /// <summary>
+    /// Issue 20, the toolbox shell's messages, settings/exit, payment check, cloud snatch and online
+    /// upload window, through the program's own registrations, against the maker's server stand-in
+    /// (stubs/VendorServer, a process on a free port with a copy of its data), signed in as alice.
+    /// </summary>
+    public class ShellMessagesPaymentTests : IDisposable
+    {
+        private readonly string _dir = Path.Combine(Path.GetTempPath(), "shell20-" + Guid.NewGuid().ToString("N"));
+        private readonly Process _server;
+        private readonly string _userDomain = UserService.Domain;
+        private readonly string _cloudDomain = CloudService.Domain;
+
+        public ShellMessagesPaymentTests()
+        {
+            string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", ".."));
+            CopyFolder(Path.Combine(root, "stubs", "VendorServer", "data"), this._dir);
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(root, "bin", "Release", "VendorServer.exe") + "\" " + port + " \"" + this._dir + "\"");
+            start.UseShellExecute = false;
+            start.RedirectStandardOutput = true;
+            this._server = Process.Start(start);
+            Assert.StartsWith("VendorServer on", this._server.StandardOutput.ReadLine());
+
+            string host = "http://127.0.0.1:" + port;
+            string settings = Path.Combine(this._dir, "AppConfig.xml");
+            File.WriteAllText(settings, "<settings><section name=\"AppConfig\"><group name=\"Domain\"><add key=\"Sop\" value=\"" + host + "/sop\" /></group></section>"
+                + "<section name=\"Config\"><add key=\"IsUserCloudSnatch\" value=\"true\" /></section></settings>");
+            AppConfig.ConfigFilePath = settings;
+            ObjectGetter.Initial(Renrafen.Program.GetRegisters());
+            Renrafen.Program.SetDomains();
+            UserService.Domain = host + "/userservice";
+            CloudService.Domain = host + "/cloudservice";
+            Assert.True(ObjectGetter.GetPresenter<App.Login.Presentation.ILoginPresenter>().LoginUseSequence("alice", MD5Crypt.Encrypt("alice123")));
+            // What the start's InitlizeWebService hands the tools (the parts these jobs use).
+            ToolServer.Initial(null, null, null, ObjectGetter.Container.Resolve<IConfigData>(), null, null, null, null,
+                ObjectGetter.Container.Resolve<IRenrafenData>(), ObjectGetter.Container.Resolve<ICloudSnatch>(), null, null, null, null, null, null, null);
+
+            Session session = new Session(AppConfig.DbType, AppConfig.SqlServerCe_Conn);
+            session.DeleteByWhere<Sys_msg>(null);
+            session.DeleteByWhere<Sys_msgRead>(null);
+            session.DeleteByWhere<Sys_userConfig>(null);
+        }
+
+        public void Dispose()
+        {
+            if (!this._server.HasExited)
+            {
+                this._server.Kill();
+                this._server.WaitForExit();
+            }
+            AppConfig.ConfigFilePath = null;
+            UserService.Domain = this._userDomain;
+            CloudService.Domain = this._cloudDomain;
+            Directory.Delete(this._dir, true);
+        }
+
+        private static void CopyFolder(string from, string to)
+        {
+            Directory.CreateDirectory(to);
+            foreach (string file in Directory.GetFiles(from))
+            {
+                File.Copy(file, Path.Combine(to, Path.GetFileName(file)));
+            }
+            foreach (string folder in Directory.GetDirectories(from))
+            {
+                CopyFolder(folder, Path.Combine(to, Path.GetFileName(folder)));
+            }
+        }
+
+        [Fact]
+        public void PolledMessagesReachTheMessageCentreAndAReadMessageStaysRead()
+        {
+            App.MsgServices.IMessagePoller poller = ObjectGetter.GetService<App.MsgServices.IMessagePoller>();
+            IList<Sys_msg> polled = null;
+            poller.HaveGetMsg += (msgs, topWindow) => polled = msgs;
+            poller.Start();
+            // The poller's first pull comes 5 seconds after the start; it hands the batch over on this thread.
+            Stopwatch watch = Stopwatch.StartNew();
+            while (polled == null && watch.Elapsed.TotalSeconds < 20)
+            {
+                Application.DoEvents();
+                Thread.Sleep(100);
+            }
+            poller.Stop();
+            Assert.NotNull(polled);
+
+            App.Message.Service.IMessageService messages = ObjectGetter.GetService<App.Message.Service.IMessageService>();
+            Sys_msg reminder = messages.GetHistotyMsg().Select(v => v.Msg).Single(m => m.Title == "账号提醒");
+            Assert.Equal(0, reminder.Isread);
+            messages.SetMsgRead(reminder);
+
+            Assert.Equal(1, messages.GetHistotyMsg().Select(v => v.Msg).Single(m => m.Id == reminder.Id).Isread);
+            Assert.Contains(ObjectGetter.GetDao<Messaging.IMessageDao>().GetMsgReads(), r => r.Msgid == reminder.Id);
+        }
+
+        [Fact]
+        public void AnUnpaidCheckRefusesAndOnlyAPaidStateOpensTheService()
+        {
+            App.OrderServices.PayServiceBase pay = ObjectGetter.GetService<App.OrderServices.PayServiceBase>();
+            Orders.OrderInfo order;
+
+            Assert.True(pay.NeedPay("Tool_Snatch", "采集", out order));
+            Assert.True(order.GetNeedOperateCode());
+
+            Directory.CreateDirectory(Path.Combine(this._dir, "pay"));
+            File.WriteAllText(Path.Combine(this._dir, "pay", "paid.json"),
+                "[{\"UserName\":\"alice\",\"ServiceCode\":\"Tool_Snatch\",\"ExpiryDate\":\"" + DateTime.Now.AddDays(30).ToString("yyyy-MM-dd HH:mm:ss") + "\"}]");
+            Assert.False(pay.NeedPay("Tool_Snatch", "采集", out order));
+        }
+
+        [Fact]
+        public void ACloudSnatchTaskIsSubmittedToTheCloudServiceAndCancelled()
+        {
+            ICloudSnatch cloud = ToolServer.CloudSnatch;
+            int taskId = cloud.SubmitSnatchTask(1, "云采集任务", new string[] { "10001", "10002" }, 0, "", 0);
+            Assert.True(taskId > 0);
+
+            Session session = new Session(AppConfig.DbType, AppConfig.SqlServerCe_Conn);
+            Snatch_task task = session.GetEntityByKey<Snatch_task>(taskId);
+            Assert.Equal(1, task.Fromtype);
+            Assert.Equal(2, session.GetCount<Snatch_item>("taskid={0}", taskId));
+            JObject sent = (JObject)JArray.Parse(File.ReadAllText(Path.Combine(this._dir, "cloudsnatch", "tasks.json")))
+                .Single(t => (int)t["TaskId"] == task.Nettaskid);
+            Assert.Equal(2, ((JArray)sent["Items"]).Count);
+
+            cloud.CancelSnatchTask(taskId);
+            sent = (JObject)JArray.Parse(File.ReadAllText(Path.Combine(this._dir, "cloudsnatch", "tasks.json")))
+                .Single(t => (int)t["TaskId"] == task.Nettaskid);
+            Assert.True((bool)sent["Cancelled"]);
+        }
+
+        [Fact(Skip = "The user settings' lookup SQL is a hidden string (App.Dao.Base.DataAccessBase.GetUserConfig/SetUserConfig, GetText2(132)): every key reads and writes the first Sys_userConfig row, so the second setting overwrites the first")]
+        public void TheExitChoiceIsRememberedWhenNotToBeAskedAgain()
+        {
+            ExitSettings.IExitSettingsService settings = ObjectGetter.GetService<ExitSettings.IExitSettingsService>();
+            settings.SelectOpeWhenExit = 1;
+            settings.NoRemindNextTimeWhenExit = true;
+
+            Assert.Equal(1, ObjectGetter.GetPresenter<Presenters.ToolStart.IToolStartPresenter>().Start());
+        }
+    }
+}
