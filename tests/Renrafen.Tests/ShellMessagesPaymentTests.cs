@@ -153,6 +153,39 @@ namespace Renrafen.Tests
             Assert.True((bool)sent["Cancelled"]);
         }
 
+        [Fact]
+        public void TheOnlineUploadWindowRunsTheUploadRulesAndClosesWithTheirOutcome()
+        {
+            // The engine's factories, as the start's InitlizeParam sets them.
+            Renrafen.ToolBox.Engine.BaseEngine.Initial(new Renrafen.ToolBox.Tool.Engine.DataOperate.DataOperateFactory(),
+                new Renrafen.ToolBox.Tool.Engine.Operater.UploaderFactory(), new Renrafen.ToolBox.Tool.Engine.Operater.GatherFactory());
+            UploadEngine.IUploadPresenter presenter = ObjectGetter.GetPresenter<UploadEngine.IUploadPresenter>();
+            Form view = (Form)presenter.GetType().GetField("view", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(presenter);
+
+            // Once the run has ended (the window's Tag holds its outcome) the progress window is hidden, as the
+            // window's own timer does when its tick is not held by that modal progress window (under Mono it is).
+            System.Windows.Forms.Timer ended = new System.Windows.Forms.Timer();
+            ended.Interval = 500;
+            ended.Tick += (o, e) =>
+            {
+                foreach (Form open in Application.OpenForms)
+                {
+                    if (view.Tag != null && open is Renrafen.ToolBox.Business.View.Shop.UploadOnlineProgessView && open.Visible)
+                    {
+                        open.Hide();
+                    }
+                }
+            };
+            ended.Start();
+            EntityCustom result = presenter.Start(Renrafen.ToolBox.Engine.ContentTypeEnum.ShopFxAuth, 5);
+            ended.Stop();
+
+            // No upload rules (sys_uploadStep) for the shop-auth content: the window closes with the engine's failure.
+            Assert.Equal(DialogResult.Cancel, view.DialogResult);
+            Assert.Contains("ShopFxAuth", (string)view.Tag);
+            Assert.True(string.IsNullOrEmpty(result.GetString("appkey")));
+        }
+
         [Fact(Skip = "The user settings' lookup SQL is a hidden string (App.Dao.Base.DataAccessBase.GetUserConfig/SetUserConfig, GetText2(132)): every key reads and writes the first Sys_userConfig row, so the second setting overwrites the first")]
         public void TheExitChoiceIsRememberedWhenNotToBeAskedAgain()
         {
