@@ -72,6 +72,11 @@ namespace Renrafen.Tests
                 this._server.Kill();
                 this._server.WaitForExit();
             }
+            // The start's ToolServer is undone: its UI-thread label belongs to this test's thread.
+            typeof(ToolServer).GetField("invokeLabel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+            ToolServer.ConfigData = null;
+            ToolServer.RenrafenData = null;
+            ToolServer.CloudSnatch = null;
             AppConfig.ConfigFilePath = null;
             UserService.Domain = this._userDomain;
             CloudService.Domain = this._cloudDomain;
