@@ -53,6 +53,10 @@ namespace Renrafen.ToolBox.Register
             builder.Register<global::ShopAuthForms.ShopEditForm>().As<global::ShopEditing2.IShopEditView>();
             builder.Register<global::ShopManagement3.ShopEditForm>().As<global::ShopEdit.Fcc.IShopAddView>();
             builder.Register<global::CsvIngestion.ShopEditForm>().As<global::App.ShopEditing.IShopEditView>();
+            // 关闭软件时的询问（ExitPrompt.ExitPromptPresenter）
+            builder.Register<global::ExitPrompt.ExitPromptForm>().As<global::App.UsageDialogs.ExitView>();
+            // 上传在线窗口（App.Uploader.Presenters.UploadPresenter）
+            builder.Register<global::OnlineUpload.OnlineUploadView>().As<global::OnlineUpload.IOnlineUploadView>();
         }
     }
 }
