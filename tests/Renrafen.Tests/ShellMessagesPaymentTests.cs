@@ -191,7 +191,7 @@ namespace Renrafen.Tests
             Assert.True(string.IsNullOrEmpty(result.GetString("appkey")));
         }
 
-        [Fact(Skip = "The user settings' lookup SQL is a hidden string (App.Dao.Base.DataAccessBase.GetUserConfig/SetUserConfig, GetText2(132)): every key reads and writes the first Sys_userConfig row, so the second setting overwrites the first")]
+        [Fact]
         public void TheExitChoiceIsRememberedWhenNotToBeAskedAgain()
         {
             ExitSettings.IExitSettingsService settings = ObjectGetter.GetService<ExitSettings.IExitSettingsService>();

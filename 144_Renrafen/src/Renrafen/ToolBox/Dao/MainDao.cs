@@ -12,7 +12,7 @@ using Tool_rel = Renrafen.ToolBox.DbEntity.Tool_rel;
 
 namespace Renrafen.ToolBox.Dao
 {
-    class MainDao : BaseDao, IMainDao
+    class MainDao : BaseDao, IMainDao, global::ToolUsageContracts.IToolUsageDao
     {
         #region IMainDao成员
 

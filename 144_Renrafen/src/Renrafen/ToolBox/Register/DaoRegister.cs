@@ -69,14 +69,16 @@ namespace Renrafen.ToolBox.Register
             // serves as the service type, while ShopData3.ShopDao2 below is an implementation
             // registered as IShopDao.
             builder.Register<ShopDataAccess>().As<App.ShopDao.ShopDao2>();
-            builder.Register<SysConfigDao>().As<ISysConfigDao>();
+            // The old ConfigDataDao has the same members over plain SQL; SysConfigDao reads and writes by hidden conditions.
+            builder.Register<global::Renrafen.ToolBox.Dao.ToolServer.ConfigDataDao>().As<ISysConfigDao>();
             builder.Register<SystemInfoDao>().As<ISystemInfoDao>();
             builder.Register<AddressDataAccess>().As<ICategoryDao>();
             builder.Register<ContentDao>().As<IComponent06>();
             builder.Register<PropertyDao>().As<IPropertyDao>();
             builder.Register<LoginDao>().As<ILoginDao>();
             builder.Register<ToolBoxDao>().As<ISyncDao>();
-            builder.Register<ToolUsageDao>().As<IToolUsageDao>();
+            // The old MainDao has the same members over plain SQL; ToolUsageDao finds a tool by a hidden condition.
+            builder.Register<global::Renrafen.ToolBox.Dao.MainDao>().As<IToolUsageDao>();
             builder.Register<ToolRelDao>().As<IRelatedToolDao>();
             // The tool versions are read and written by the old DownOrUpgradeToolDao: ToolDao has the
             // same members, but its conditions are hidden strings (GetText2(286)/(1482)).

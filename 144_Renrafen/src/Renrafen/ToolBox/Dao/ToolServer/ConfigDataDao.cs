@@ -9,7 +9,7 @@ using Renrafen.CommonUtil;
 
 namespace Renrafen.ToolBox.Dao.ToolServer
 {
-    internal class ConfigDataDao : BaseDao, IConfigDataDao
+    internal class ConfigDataDao : BaseDao, IConfigDataDao, global::Dao.SysConfig.ISysConfigDao
     {
         /// <summary>
         /// 获取系统配置数据
