@@ -1464,3 +1464,10 @@ CREATE TABLE [dy_dataItem] (
     [dataitemid] int NULL,
     [itemcode] nvarchar(255) NULL
 );
+
+-- sys_shop：店铺的工具箱账号有两个列名，新代码写 sszgusername，旧代码与登录时的店铺同步按 renrafenUserName 查；
+-- 新增一行时没有给 renrafenUserName 就取 sszgusername，两种查法找到的是同一批店铺
+CREATE TRIGGER [sys_shop_renrafenUserName] AFTER INSERT ON [sys_shop] WHEN NEW.[renrafenUserName] IS NULL
+BEGIN
+    UPDATE [sys_shop] SET [renrafenUserName] = NEW.[sszgusername] WHERE [id] = NEW.[id];
+END;

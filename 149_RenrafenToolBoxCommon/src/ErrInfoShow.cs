@@ -8,7 +8,8 @@ namespace Renrafen.ToolBox.Common
     public static class ErrInfoShow
     {
         /// <summary>
-        /// 有错误时弹出错误信息，并把焦点移到出错属性关联的控件上；没有错误时什么也不做
+        /// 有错误时弹出错误信息，并把焦点移到出错属性关联的控件上；没有错误时什么也不做。
+        /// 显示过的错误即被清除，同一实体再次检查时记下新的错误
         /// </summary>
         public static void ShowError(ViewEntityBase viewEntity)
         {
@@ -23,6 +24,7 @@ namespace Renrafen.ToolBox.Common
                 return;
             }
             MessageBox.Show(errInfo, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            viewEntity.SetErrInfo(null, null);
             Control control = errControl as Control;
             if (control != null && control.CanFocus)
             {

@@ -64,6 +64,15 @@ namespace Renrafen.ToolBox.DbEntity
         }
 
         /// <summary>
+        /// del：删除标记（0为有效）
+        /// </summary>
+        public int Del
+        {
+            get { return DataConvert.ToInt(entityCus["del"]); }
+            set { entityCus["del"] = value; }
+        }
+
+        /// <summary>
         /// 克隆获得一个新的对象实例
         /// </summary>
         /// <returns></returns>

@@ -189,13 +189,13 @@ namespace ShopEditor2
 			((Control)btnAdd).Size = new Size(75, 23);
 			((Control)btnAdd).TabIndex = 16;
 			((Control)btnAdd).Text = "保存(&S)";
-			btnAdd.Click += CloseClick;
+			btnAdd.Click += SaveClick;
 			((Control)btnCancel).Location = new Point(257, 240);
 			((Control)btnCancel).Name = "d0Fmt3oJXtwieCGUAlJ";
 			((Control)btnCancel).Size = new Size(75, 23);
 			((Control)btnCancel).TabIndex = 15;
 			((Control)btnCancel).Text = "取消(&Q)";
-			btnCancel.Click += SaveClick;
+			btnCancel.Click += CloseClick;
 			gcMain.BorderStyle = BorderStyles.NoBorder;
 			((Control)gcMain).Controls.Add((Control)(object)Label1);
 			((Control)gcMain).Controls.Add((Control)(object)labelControl12);

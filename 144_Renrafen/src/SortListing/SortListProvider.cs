@@ -101,7 +101,7 @@ namespace SortListing
         /// </summary>
         public IList<Sys_sysSort> GetSortList(int sortType, int parentId)
         {
-            IList<Sys_sysSort> sortList = sortDao.GetSortList(sortType, parentId);
+            IList<Sys_sysSort> sortList = sortDao.GetSortList(parentId, sortType);
             IList<int> noChildSortIds = GetNoChildSortIds(sortType);
             for (int i = 0; i < sortList.Count; i++)
             {

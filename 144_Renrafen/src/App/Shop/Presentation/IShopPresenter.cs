@@ -3,14 +3,10 @@ using Renrafen.ToolBox.Common;
 namespace App.Shop.Presentation
 {
     /// <summary>
-    /// The contract of ShopSetPresenter, as its callers use it.
+    /// The contract of ShopSetPresenter, as its callers use it: the shop list's presenter
+    /// (Renrafen.ToolBox.IPresenter.IShopSetPresenter), which the list view (ShopSetView) calls.
     /// </summary>
-    internal interface IShopPresenter : Renrafen.ToolBox.Common.IPresenterBase
+    internal interface IShopPresenter : Renrafen.ToolBox.IPresenter.IShopSetPresenter, Renrafen.ToolBox.Common.IPresenterBase
     {
-        System.Windows.Forms.UserControl ShopSetView { get; }
-        void InitialView();
-        bool AddNewShopBySys(int[] sysArray);
-        bool AddNewShop();
-        void OnViewShop(int shopId);
     }
 }

@@ -52,6 +52,11 @@ namespace Renrafen.ToolBox.Register
             builder.Register<global::ShopAuthForms.ShopEditForm>().As<global::ShopEditing2.IShopEditView>();
             builder.Register<global::ShopManagement3.ShopEditForm>().As<global::ShopEdit.Fcc.IShopAddView>();
             builder.Register<global::CsvIngestion.ShopEditForm>().As<global::App.ShopEditing.IShopEditView>();
+            // The shop list of the ShopSet tool page, and the category pickers.
+            builder.Register<global::Renrafen.ToolBox.View.ShopSetView>().As<global::cIBWsxW3hg7TWLMR3MZ.IShopListView>();
+            builder.Register<global::SortPicking.SortPickerForm>().As<global::Views.SortUseDialog.ISortUseDialogView>();
+            builder.Register<global::Views.UseDialog.UseDialogForm>().As<global::Views.UseDialog.IUseDialogView>();
+            builder.Register<global::App.ShopDetailing.ShopEditForm>().As<global::App.ShopDetailing.IShopEditView>();
         }
     }
 }

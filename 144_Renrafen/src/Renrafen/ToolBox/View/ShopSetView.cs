@@ -18,7 +18,7 @@ namespace Renrafen.ToolBox.View
     /// Grid view for linked shops; all actions are forwarded to Presenter, which must be set before
     /// any button or cell is clicked.
     /// </summary>
-    class ShopSetView : XtraUserControl, IShopSetView, IViewBase
+    partial class ShopSetView : XtraUserControl, IShopSetView, IViewBase
     {
         #region 控件声明
         private System.Windows.Forms.SplitContainer splitContainer1;
