@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace Renrafen.ToolBox.Dao
 {
-    class SelectShopSortsDao : BaseDao, ISelectShopSortsDao
+    class SelectShopSortsDao : BaseDao, ISelectShopSortsDao, global::Dao.ShopSort.IShopSortDao
     {
         public IList<Sys_shopSort> GetShopSorts(int shopId)
         {

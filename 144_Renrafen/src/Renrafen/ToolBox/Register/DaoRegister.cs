@@ -85,7 +85,7 @@ namespace Renrafen.ToolBox.Register
             builder.Register<ToolCatalogDao>().As<IToolSortDao>();
             builder.Register<ToolBoxProvider>().As<IToolDao>();
             builder.Register<SortDao>().As<ISortDao>();
-            builder.Register<ShopSortDao>().As<IShopSortDao>();
+            builder.Register<Renrafen.ToolBox.Dao.SelectShopSortsDao>().As<IShopSortDao>();
             // Qualified for the same reason: it must not be confused with App.ShopDao.ShopDao2
             // above.
             builder.Register<ShopData3.ShopDao2>().As<IShopDao>();
