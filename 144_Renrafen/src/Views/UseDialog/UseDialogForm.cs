@@ -32,6 +32,11 @@ namespace Views.UseDialog
         /// </summary>
         private IList<int> parentIds;
 
+        /// <summary>
+        /// 确定时所选的类目编号
+        /// </summary>
+        private int selectedId;
+
         public UseDialogForm()
         {
             this.InitializeComponent();
@@ -49,13 +54,14 @@ namespace Views.UseDialog
         {
             this.sysId = sysId;
             this.parentIds = parentIdList;
+            this.selectedId = 0;
             this.textKeyword.Text = string.Empty;
             this.LoadRoots();
-            if (this.ShowDialog() != DialogResult.OK || this.treeSorts.SelectedNode == null)
+            if (this.ShowDialog() != DialogResult.OK)
             {
                 return 0;
             }
-            return ((Sys_sysSort)this.treeSorts.SelectedNode.Tag).Id;
+            return this.selectedId;
         }
 
         /// <summary>
@@ -143,6 +149,7 @@ namespace Views.UseDialog
                 XtraMessageBox.Show("请选择类目");
                 return;
             }
+            this.selectedId = ((Sys_sysSort)this.treeSorts.SelectedNode.Tag).Id;
             this.DialogResult = DialogResult.OK;
             this.Close();
         }
