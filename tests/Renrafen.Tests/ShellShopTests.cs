@@ -76,6 +76,8 @@ namespace Renrafen.Tests
                     + "<add key=\"UserService\" value=\"http://127.0.0.1:" + port + "/userservice\" />"
                     + "</group></section></settings>");
                 AppConfig.ConfigFilePath = settings;
+                // The user service reads its address once, when it is first used.
+                Renrafen.ApiClient.Service.UserService.Domain = "http://127.0.0.1:" + port + "/userservice";
 
                 string store = Path.Combine(this.Dir, "TopStore");
                 Directory.CreateDirectory(store);
@@ -95,6 +97,14 @@ namespace Renrafen.Tests
 
             public void Dispose()
             {
+                // The UI-thread label of ToolServer.Initial belongs to this fixture's thread: later tests must not marshal to it.
+                typeof(ToolServer).GetField("invokeLabel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+                ToolServer.BaseData = null;
+                ToolServer.ProductData = null;
+                ToolServer.ShopData = null;
+                ToolServer.ConfigData = null;
+                ToolServer.SysData = null;
+                ToolServer.Taobao = null;
                 Top.Api.TopStore.Folder = null;
                 if (!this._server.HasExited)
                 {
