@@ -57,6 +57,11 @@ namespace Renrafen.ToolBox.Register
             builder.Register<global::ExitPrompt.ExitPromptForm>().As<global::App.UsageDialogs.ExitView>();
             // 上传在线窗口（App.Uploader.Presenters.UploadPresenter）
             builder.Register<global::OnlineUpload.OnlineUploadView>().As<global::OnlineUpload.IOnlineUploadView>();
+            // The shop list of the ShopSet tool page, and the category pickers.
+            builder.Register<global::Renrafen.ToolBox.View.ShopSetView>().As<global::cIBWsxW3hg7TWLMR3MZ.IShopListView>();
+            builder.Register<global::SortPicking.SortPickerForm>().As<global::Views.SortUseDialog.ISortUseDialogView>();
+            builder.Register<global::Views.UseDialog.UseDialogForm>().As<global::Views.UseDialog.IUseDialogView>();
+            builder.Register<global::App.ShopDetailing.ShopEditForm>().As<global::App.ShopDetailing.IShopEditView>();
         }
     }
 }
