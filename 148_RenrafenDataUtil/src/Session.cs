@@ -710,6 +710,8 @@ namespace Renrafen.DataUtil
         /// </summary>
         private SqliteCommand CreateCommand(SqliteConnection conn, string sql, object[] args, params object[] values)
         {
+            // SQL Server's table hint with(nolock) has no SQLite form (a read takes no lock that blocks a writer).
+            sql = System.Text.RegularExpressions.Regex.Replace(sql, @"\s+with\s*\(\s*nolock\s*\)", " ", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
             SqliteCommand cmd = conn.CreateCommand();
             if (conn == this.tranConnection && this.transaction != null)
             {

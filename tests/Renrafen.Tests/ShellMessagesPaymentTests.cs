@@ -48,7 +48,8 @@ namespace Renrafen.Tests
             string host = "http://127.0.0.1:" + port;
             string settings = Path.Combine(this._dir, "AppConfig.xml");
             File.WriteAllText(settings, "<settings><section name=\"AppConfig\"><group name=\"Domain\"><add key=\"Sop\" value=\"" + host + "/sop\" /></group></section>"
-                + "<section name=\"Config\"><add key=\"IsUserCloudSnatch\" value=\"true\" /></section></settings>");
+                + "<section name=\"Config\"><add key=\"IsUserCloudSnatch\" value=\"true\" /></section>"
+                + "<section name=\"BaseConfig\"><group name=\"CloudSnatchSwitchReadyType\"><add key=\"Value\" value=\"true\" /></group></section></settings>");
             AppConfig.ConfigFilePath = settings;
             ObjectGetter.Initial(Renrafen.Program.GetRegisters());
             Renrafen.Program.SetDomains();
@@ -156,6 +157,63 @@ namespace Renrafen.Tests
             sent = (JObject)JArray.Parse(File.ReadAllText(Path.Combine(this._dir, "cloudsnatch", "tasks.json")))
                 .Single(t => (int)t["TaskId"] == task.Nettaskid);
             Assert.True((bool)sent["Cancelled"]);
+        }
+
+        /// <summary>
+        /// A tool's snatcher for Taobao (sysId 1), as MainPresenter.LoadAndOpenTool registers those of the tool it opens.
+        /// </summary>
+        public class TaobaoTestSnatcher : Renrafen.ToolBox.Tool.CloudSnatch.BaseSnatcher
+        {
+            public override int SysId { get { return 1; } }
+
+            public override string InvokeWebRequestNew(string url, string encode) { return null; }
+
+            public override int GetTotalPage(string shopNick, bool isTmall, long categoryId, out string name) { name = null; return 0; }
+
+            public override IList<Renrafen.ToolBox.Tool.CloudSnatch.ProductInfo> SnatchItemsNew(string shopNick, bool isTmall, long categoryId, int pageNum, string shopId) { return null; }
+
+            public override Top.Api.Response.ItemGetResponse SnatchItem(string itemOnlineKey, bool snatchPromotionPrice)
+            {
+                return new Top.Api.Response.ItemGetResponse { Item = new Top.Api.Domain.Item { Title = "云采集商品" + itemOnlineKey, NumIid = long.Parse(itemOnlineKey) } };
+            }
+        }
+
+        [Fact]
+        public void ACloudTasksItemIsHandedOutGatheredAndItsResultDownloaded()
+        {
+            Session session = new Session(AppConfig.DbType, AppConfig.SqlServerCe_Conn);
+            session.DeleteByWhere<Snatch_localitem>(null);
+            Renrafen.ToolBox.Tool.CloudSnatch.SnatcherFactory.Initial(1, new TaobaoTestSnatcher());
+            int taskId = ToolServer.CloudSnatch.SubmitSnatchTask(1, "云采集任务", new string[] { "10003" }, 0, "", 0);
+
+            // The three cloud-snatch workers MainPresenter starts: hand-out (ItemSnatchWorker), gathering (SnatchWorker), download (TaskSnatchWorker).
+            App.Service.Lifecycle.IStartStopService handOut = ObjectGetter.GetService<App.Service.Lifecycle.IStartStopService>();
+            Services.Background.IBackgroundService gather = ObjectGetter.GetService<Services.Background.IBackgroundService>();
+            ServiceRunner.IServiceRunner download = ObjectGetter.GetService<ServiceRunner.IServiceRunner>();
+            handOut.Start();
+            gather.Start();
+            download.Start();
+            Snatch_item item = null;
+            Stopwatch watch = Stopwatch.StartNew();
+            while ((item == null || string.IsNullOrEmpty(item.Resultcontent)) && watch.Elapsed.TotalSeconds < 90)
+            {
+                Thread.Sleep(1000);
+                item = session.GetFristEntityByWhere<Snatch_item>("taskid={0}", taskId);
+            }
+            // Their contracts name only Start; the workers' own Stop ends their loops.
+            foreach (object worker in new object[] { handOut, gather, download })
+            {
+                worker.GetType().GetMethod("Stop").Invoke(worker, null);
+            }
+            typeof(Renrafen.ToolBox.Tool.CloudSnatch.SnatcherFactory).GetField("dicSnatcher", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)
+                .SetValue(null, new Dictionary<int, Renrafen.ToolBox.Tool.CloudSnatch.BaseSnatcher>());
+
+            JObject sent = (JObject)JArray.Parse(File.ReadAllText(Path.Combine(this._dir, "cloudsnatch", "tasks.json")))
+                .Single(t => (int)t["TaskId"] == session.GetEntityByKey<Snatch_task>(taskId).Nettaskid)["Items"][0];
+            Assert.Equal(2, (int)sent["State"]);
+            Assert.True((bool)sent["Succeeded"]);
+            Assert.Equal((string)sent["SnatchResult"], item.Resultcontent);
+            Assert.Equal(1, item.Snatchstate);
         }
 
         [Fact]

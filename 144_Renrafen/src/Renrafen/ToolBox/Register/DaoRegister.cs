@@ -100,11 +100,14 @@ namespace Renrafen.ToolBox.Register
             // Two classes named SnatchTaskDao2 exist, so both use full namespaces. This one serves
             // IComponent24 and the next one serves ISnatchDao.
             builder.Register<App.Snatch.SnatchTaskDao2>().As<IComponent24>();
-            builder.Register<App.Dao.SnatchTasks.SnatchTaskDao2>().As<ISnatchDao>();
+            // The old SnatchTaskRefreshDao has the same members over plain SQL; SnatchTaskDao2 reads and writes by hidden conditions (GetText2(818)/(880)/(1108)).
+            builder.Register<global::Renrafen.ToolBox.Business.Dao.CloudSnatch.SnatchTaskRefreshDao>().As<ISnatchDao>();
             // The mapping is not by name: ISnatchItemDao is served by LocalItemDao, and
             // SnatchItemDao serves IComponent26.
-            builder.Register<SnatchItemDao>().As<IComponent26>();
-            builder.Register<LocalItemDao>().As<ISnatchItemDao>();
+            // The old SnatchItemGetDao and SnatchItemExcDao have the same members over plain SQL; SnatchItemDao and
+            // LocalItemDao query by hidden strings (GetText2(572)/(678), (314)/(324)/(426)).
+            builder.Register<global::Renrafen.ToolBox.Business.Dao.CloudSnatch.SnatchItemGetDao>().As<IComponent26>();
+            builder.Register<global::Renrafen.ToolBox.Business.Dao.CloudSnatch.SnatchItemExcDao>().As<ISnatchItemDao>();
         }
     }
 }

@@ -12,7 +12,7 @@ namespace Renrafen.ToolBox.Business.Dao.CloudSnatch {
     /// <summary>
     /// CloudTask在计算器上下载后保存下来的信息、结果
     /// </summary>
-    class SnatchItemExcDao : Renrafen.ToolBox.Dao.BaseDao, ISnatchItemExcDao {
+    class SnatchItemExcDao : Renrafen.ToolBox.Dao.BaseDao, ISnatchItemExcDao, global::App.Contracts.LocalItems.ISnatchItemDao {
 
         /// <summary>
         /// 获取一个Item,只获取models数据

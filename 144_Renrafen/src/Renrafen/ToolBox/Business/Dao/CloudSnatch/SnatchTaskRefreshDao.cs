@@ -14,7 +14,7 @@ namespace Renrafen.ToolBox.Business.Dao.CloudSnatch {
     /// <summary>
     /// CloudTask在计算器上下载后保存下来的信息、结果
     /// </summary>
-    class SnatchTaskRefreshDao : Renrafen.ToolBox.Dao.BaseDao, ISnatchTaskRefreshDao {
+    class SnatchTaskRefreshDao : Renrafen.ToolBox.Dao.BaseDao, ISnatchTaskRefreshDao, global::App.Contracts.SnatchTasks.ISnatchDao {
         /// <summary>
         /// 获取任务
         /// </summary>
