@@ -38,6 +38,8 @@ namespace Renrafen.Tests
             ToolServer.SetDdConnString(ToolCode, Path.Combine(folder, "tool.db"));
             CommonData.Initial(ToolCode);
             CurrentLoginUser.UserName = "carol";
+            // No UI thread here: a label left by another test's ToolServer.Initial would take the export's events.
+            typeof(ToolServer).GetField("invokeLabel", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             ToolServer.BaseData = Answer<IBaseData>(Nothing);
             ToolServer.ProductData = Answer<IProductData>(Nothing);
             ToolServer.ConfigData = Answer<IConfigData>((name, method, args) => args.Length == 4 ? args[3] : null);
