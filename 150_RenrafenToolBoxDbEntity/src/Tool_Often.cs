@@ -59,8 +59,17 @@ namespace Renrafen.ToolBox.DbEntity
         /// </summary>
         public string Sszgusername
         {
-            get { return DataConvert.ToString(entityCus["sszgusername"]); }
-            set { entityCus["sszgusername"] = value; }
+            get
+            {
+                string userName = DataConvert.ToString(entityCus["sszgusername"]);
+                return userName.Length > 0 ? userName : DataConvert.ToString(entityCus["renrafenUserName"]);
+            }
+            set
+            {
+                // 两列同名异写：按 renrafenUserName 查询的代码也要找到这一行
+                entityCus["sszgusername"] = value;
+                entityCus["renrafenUserName"] = value;
+            }
         }
 
         /// <summary>

@@ -114,6 +114,40 @@ namespace Renrafen.Tests
         }
 
         [Fact]
+        public void MainPresenterOpensAWebToolInTheBrowserNotInATab()
+        {
+            App.Main.Presentation.IMainPresenter main = ObjectGetter.GetPresenter<App.Main.Presentation.IMainPresenter>();
+            global::ToolViewHost.IToolViewHost host = (global::ToolViewHost.IToolViewHost)main.GetType()
+                .GetField("_View", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(main);
+
+            // Types 1 goes to the browser branch, which needs the tool's index URL (H17WEB has none).
+            Exception error = Record.Exception(() => main.OpenTool("H17WEB", null, null));
+
+            Assert.Contains("网页工具", error.Message);
+            Assert.Null(host.GetToolView("H17WEB", null));
+        }
+
+        [Fact]
+        public void OftenToolsAreAddedMovedAndDeletedForTheStartPage()
+        {
+            this._session.DeleteByWhere<Tool_Often>("renrafenUserName={0}", "alice");
+            global::OftenToolsService.IOftenToolService often = ObjectGetter.GetService<global::OftenToolsService.IOftenToolService>();
+            App.OftenTools.ISortEditorPresenter editor = ObjectGetter.GetPresenter<App.OftenTools.ISortEditorPresenter>();
+            // The start page reads the often tools through StartPageDao (by renrafenUserName).
+            global::Tools.IToolDao startPage = ObjectGetter.GetDao<global::Tools.IToolDao>();
+            Func<string> order = () => string.Join(",", startPage.GetOftenTools().Select(t => t.Toolcode));
+
+            often.SaveOftenTools(new ToolItem { Code = "H17PLUG", Index = 1 });
+            often.SaveOftenTools(new ToolItem { Code = "H17WEB", Index = 2 });
+            Assert.Equal("H17PLUG,H17WEB", order());
+            editor.MoveRightOftenTool("H17PLUG");
+            Assert.Equal("H17WEB,H17PLUG", order());
+            editor.DelOftenTool("H17WEB");
+            Assert.Equal("H17PLUG", order());
+            this._session.DeleteByWhere<Tool_Often>("renrafenUserName={0}", "alice");
+        }
+
+        [Fact]
         public void LoaderFindsTheViewOfAToolInstalledInTheToolsFolder()
         {
             // An installed tool: its view assembly in Tools/<code>/ (its other parts lie beside the program).

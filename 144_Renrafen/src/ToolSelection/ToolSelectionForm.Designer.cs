@@ -258,7 +258,7 @@ namespace ToolSelection
             // ishd
             // 
             this.ishd.HeaderText = "";
-            this.ishd.LinkBehavior = System.Windows.Forms.LinkBehavior.HoverUnderline;
+            // LinkBehavior not set: the column is in no grid, and Mono's setter needs the grid.
             this.ishd.Name = "ishd";
             this.ishd.Resizable = System.Windows.Forms.DataGridViewTriState.True;
             this.ishd.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
@@ -283,7 +283,7 @@ namespace ToolSelection
             // dataGridViewLinkColumn2
             // 
             this.dataGridViewLinkColumn2.HeaderText = "";
-            this.dataGridViewLinkColumn2.LinkBehavior = System.Windows.Forms.LinkBehavior.HoverUnderline;
+            // LinkBehavior not set: the column is in no grid, and Mono's setter needs the grid.
             this.dataGridViewLinkColumn2.Name = "remove";
             this.dataGridViewLinkColumn2.Resizable = System.Windows.Forms.DataGridViewTriState.True;
             this.dataGridViewLinkColumn2.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;

@@ -94,7 +94,9 @@ namespace Renrafen.ToolBox.Register
             // above.
             builder.Register<ShopData3.ShopDao2>().As<IShopDao>();
             builder.Register<global::Renrafen.ToolBox.Dao.ViewToolDao>().As<IToolProductDao>();
-            builder.Register<OftenToolDao>().As<IOftenToolDao>();
+            // The old OftenToolsDao has the same members under renrafenUserName, the column StartPageDao reads; OftenToolDao
+            // looks a neighbour up at the tool's own index, so a move swaps the tool with itself.
+            builder.Register<global::Renrafen.ToolBox.Dao.OftenToolsDao>().As<IOftenToolDao>();
             builder.Register<DatabaseUpdater>().As<IToolDbUpdateDao>();
             builder.Register<MessageDao>().As<IMessageDao>();
             // Two classes named SnatchTaskDao2 exist, so both use full namespaces. This one serves
