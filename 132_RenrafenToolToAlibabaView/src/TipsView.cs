@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using Renrafen.ToolBox.Tool;
 using Renrafen.ToolBox.Common;
+using SelectSnatchSys = Renrafen.Tool.Snatch.View.SelectSnatchSys;
 
 namespace Renrafen.Tool.ToAlibaba.View
 {
