@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Autofac.Builder;
-using Renrafen.Tool.Snatch.IPresenter;
-using Renrafen.Tool.Snatch.IView;
+using System.Linq;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.Tool;
 using Xunit;
@@ -11,17 +9,18 @@ namespace Renrafen.Tests
 {
     /// <summary>
     /// The Register parts of Snatch (230) and SpacePictureClear (231): with them and CommOperate's
-    /// (091) registers in the container, the tools' ToolViews get their IToolPresenter. Snatch has
-    /// no views of its own: its information page is a recording double here.
+    /// (091) registers in the container, the tools' ToolViews get their IToolPresenter, and opening
+    /// Snatch shows its information page in its tab.
     /// </summary>
     public class ToolRegisterTests : IDisposable
     {
-        private readonly WarningInfoView warningInfoView = new WarningInfoView();
         private readonly IUpgradeToolDb upgradeToolDb = ToolServer.UpgradeToolDb;
+        private readonly IConfigData configData = ToolServer.ConfigData;
 
         public ToolRegisterTests()
         {
             ToolServer.UpgradeToolDb = new NoUpgrade();
+            ToolServer.ConfigData = new DefaultConfig();
             ObjectGetter.Initial(new IRegisterBase[]
             {
                 new Renrafen.Tool.ComModule.CommOperate.Register.DaoRegister(),
@@ -30,13 +29,14 @@ namespace Renrafen.Tests
                 new Renrafen.Tool.SpacePictureClear.Register.DaoRegister(),
                 new Renrafen.Tool.SpacePictureClear.Register.ServiceRegister(),
                 new Renrafen.Tool.SpacePictureClear.Register.PresenterRegister(),
-                new PagesRegister(warningInfoView)
+                new Renrafen.Tool.Snatch.Register.ViewRegister()
             });
         }
 
         public void Dispose()
         {
             ToolServer.UpgradeToolDb = upgradeToolDb;
+            ToolServer.ConfigData = configData;
         }
 
         [Fact]
@@ -49,33 +49,23 @@ namespace Renrafen.Tests
                 view.OpenTool();
 
                 Assert.Equal(new[] { ToolBaseDataTypeEnum.淘宝类目 }, baseData);
-                Assert.Equal(1, warningInfoView.Shown);
-                Assert.IsType<Renrafen.Tool.Snatch.Presenter.WarningInfoPresenter>(warningInfoView.Presenter);
+                Renrafen.Tool.Snatch.View.WarningInfoView page = view.Controls.OfType<Renrafen.Tool.Snatch.View.WarningInfoView>().Single();
+                Assert.IsType<Renrafen.Tool.Snatch.Presenter.WarningInfoPresenter>(page.Presenter);
             }
             Assert.IsType<Renrafen.Tool.SpacePictureClear.Presenter.ToolPresenter>(
                 ObjectGetter.GetPresenter<Renrafen.Tool.SpacePictureClear.IPresenter.IToolPresenter>());
         }
 
-        private class PagesRegister : IRegisterBase
+        /// <summary>
+        /// No saved settings: every setting reads as its default.
+        /// </summary>
+        private class DefaultConfig : IConfigData
         {
-            private readonly WarningInfoView warningInfoView;
-
-            public PagesRegister(WarningInfoView warningInfoView)
-            {
-                this.warningInfoView = warningInfoView;
-            }
-
-            public void AddRegister(ContainerBuilder builder)
-            {
-                builder.Register<IWarningInfoView>(c => this.warningInfoView).As<IWarningInfoView>();
-            }
-        }
-
-        private class WarningInfoView : IWarningInfoView
-        {
-            public IWarningInfoPresenter Presenter { get; set; }
-            public int Shown { get; private set; }
-            public void ShowView() { this.Shown++; }
+            public string UpdateLaterDir { get { return string.Empty; } }
+            public string GetSysConfig(string sectionGroup, string section, string configKey, string defaultValue) { return defaultValue; }
+            public string GetUserConfig(string sectionGroup, string section, string configKey, string defaultValue) { return defaultValue; }
+            public Dictionary<string, string> GetUserConfigBySection(string sectionGroup, string section) { return new Dictionary<string, string>(); }
+            public void SetUserConfig(string sectionGroup, string section, string configKey, string configValue) { }
         }
 
         private class NoUpgrade : IUpgradeToolDb
