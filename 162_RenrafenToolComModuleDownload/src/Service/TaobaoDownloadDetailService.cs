@@ -9,11 +9,11 @@ using Top.Api.Response;
 namespace Renrafen.Tool.ComModule.Download.Service
 {
     /// <summary>
-    /// 淘宝、天猫商品：按商品编号调用淘宝API（taobao.item.get）取回商品与主图
+    /// 淘宝、天猫商品：按商品编号调用淘宝API（taobao.item.get）取回商品、描述与主图
     /// </summary>
     public class TaobaoDownloadDetailService : DownloadDetailService
     {
-        private const string ItemFields = "num_iid,title,price,num,cid,pic_url,outer_id,valid_thru,has_showcase,has_discount";
+        private const string ItemFields = "num_iid,title,price,num,cid,pic_url,outer_id,valid_thru,has_showcase,has_discount,desc";
 
         protected override Sp_item GetItem(Sp_waitDownloadItem waitItem, out Sp_itemContent content, out List<Sp_pictures> pictures)
         {
@@ -38,6 +38,7 @@ namespace Renrafen.Tool.ComModule.Download.Service
                 return null;
             }
             Top.Api.Domain.Item topItem = response.Item;
+            content.Content = topItem.Desc ?? string.Empty;
             Sp_item item = new Sp_item();
             item.Name = topItem.Title;
             item.Code = topItem.OuterId;
