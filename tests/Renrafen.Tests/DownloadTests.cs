@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -20,7 +22,8 @@ namespace Renrafen.Tests
 {
     /// <summary>
     /// 162's download services, looked up by the names the tools use: a third-party item page is
-    /// read into sp_item/sp_pictures; an address that is gone is marked on the wait list.
+    /// read into sp_item/sp_pictures; an address that is gone is marked on the wait list; the events
+    /// come through the context of the thread that started the download.
     /// </summary>
     public class DownloadTests : IDisposable
     {
@@ -73,6 +76,50 @@ namespace Renrafen.Tests
             Assert.Equal(12.5m, item.Price);
             Assert.Equal(site + "img/1001.jpg", session.GetEntityListByWhere<Sp_pictures>("itemId={0}", item.Id).Single().Url);
             Assert.Equal("地址已失效", session.GetFristEntityByWhere<Sp_waitDownloadItem>("onlineKey={0}", "1002").Downloadfailmsg);
+        }
+
+        [Fact]
+        public void EventsAreRaisedOnTheContextOfTheStartingThread()
+        {
+            new Session(DbTypeEnum.Sqlite, ToolServer.GetDbConnString(ToolCode)).Insert(new Sp_waitDownloadItem { Onlinekey = "1002", Detailurl = site + "item/1002", Sysid = 9, Sszgusername = "seller", Downloadfailmsg = string.Empty, Modifytime = DateTime.Now });
+            IDownloadDetailService service = ObjectGetter.GetServiceByName<IDownloadDetailService>(DownloadDetailEnum.Service_ThirdPartyItem.ToString());
+            service.ToolCode = ToolCode;
+            List<int> threads = new List<int>();
+            bool ended = false;
+            service.DownloadItemInfoProgressChanged += p => threads.Add(Thread.CurrentThread.ManagedThreadId);
+            service.DownloadEnd += e => { threads.Add(Thread.CurrentThread.ManagedThreadId); ended = true; };
+            QueueContext context = new QueueContext();
+            SynchronizationContext old = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(context);
+            try
+            {
+                service.StartDownload(new DownloadItemInfoViewEntity { SourceShop = new Sys_shop { Sysid = 9 } });
+                Action posted;
+                while (!ended && context.Posted.TryTake(out posted, TimeSpan.FromSeconds(30)))
+                {
+                    posted();
+                }
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(old);
+            }
+
+            Assert.True(ended, "the end event was not raised through the starting thread's context");
+            Assert.Equal(new[] { Thread.CurrentThread.ManagedThreadId, Thread.CurrentThread.ManagedThreadId }, threads);
+        }
+
+        /// <summary>
+        /// A UI thread's context in miniature: what is posted runs when the starting thread takes it.
+        /// </summary>
+        private class QueueContext : SynchronizationContext
+        {
+            public readonly BlockingCollection<Action> Posted = new BlockingCollection<Action>();
+
+            public override void Post(SendOrPostCallback d, object state)
+            {
+                Posted.Add(() => d(state));
+            }
         }
 
         private void Serve()

@@ -18,10 +18,13 @@ namespace Renrafen.Tool.ComModule.Download.Service
     /// 下载商品详细信息：在后台线程中把待下载商品（sp_waitDownloadItem，来源平台为 SourceShop.Sysid；
     /// 给了 OnlineKeyList 时只下载这些商品）逐个取回，存入工具数据库的 sp_item、sp_itemContent、sp_pictures。
     /// 取不到的商品在待下载表中记下失败原因（请求失败 / 地址已失效）。各平台怎样取回一个商品由子类决定。
+    /// 进度和结束事件在开始下载的线程（界面线程）上触发，没有同步上下文时在后台线程上触发。
     /// </summary>
     public abstract class DownloadDetailService : IDownloadDetailService
     {
         private volatile bool _stop;
+
+        private SynchronizationContext _context;
 
         public string ToolCode { get; set; }
 
@@ -38,6 +41,7 @@ namespace Renrafen.Tool.ComModule.Download.Service
         public void StartDownload(DownloadItemInfoViewEntity viewEntity)
         {
             _stop = false;
+            _context = SynchronizationContext.Current;
             Thread thread = new Thread(() => Download(viewEntity));
             thread.IsBackground = true;
             thread.Start();
@@ -90,10 +94,13 @@ namespace Renrafen.Tool.ComModule.Download.Service
             {
                 Log.WriteLog(ex);
             }
-            if (DownloadEnd != null)
+            Raise(() =>
             {
-                DownloadEnd(end);
-            }
+                if (DownloadEnd != null)
+                {
+                    DownloadEnd(end);
+                }
+            });
         }
 
         /// <summary>
@@ -172,9 +179,28 @@ namespace Renrafen.Tool.ComModule.Download.Service
 
         private void OnProgress(ProgressBarViewEntity progress)
         {
-            if (DownloadItemInfoProgressChanged != null)
+            Raise(() =>
             {
-                DownloadItemInfoProgressChanged(progress);
+                if (DownloadItemInfoProgressChanged != null)
+                {
+                    DownloadItemInfoProgressChanged(progress);
+                }
+            });
+        }
+
+        /// <summary>
+        /// 在开始下载时的同步上下文上触发事件；没有上下文时直接在当前线程触发
+        /// </summary>
+        private void Raise(Action raise)
+        {
+            SynchronizationContext context = _context;
+            if (context == null)
+            {
+                raise();
+            }
+            else
+            {
+                context.Post(state => raise(), null);
             }
         }
     }
