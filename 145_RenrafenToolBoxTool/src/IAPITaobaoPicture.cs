@@ -17,5 +17,9 @@ namespace Renrafen.ToolBox.Tool
         PictureUploadResponse UploadPictureByBt(PictureUploadRequest request, int shopId);
 
         PictureCategoryGetResponse GetPictureCategoryByBt(PictureCategoryGetRequest request, int shopId);
+
+        PictureGetResponse GetPicture(PictureGetRequest request, int shopId);
+
+        PictureDeleteResponse DeletePicture(PictureDeleteRequest request, int shopId);
     }
 }

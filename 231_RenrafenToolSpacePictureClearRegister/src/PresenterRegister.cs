@@ -8,8 +8,7 @@ namespace Renrafen.Tool.SpacePictureClear.Register
 {
     /// <summary>
     /// Maps each presenter of the tool to its interface, so the ToolView and the presenters resolve
-    /// them through ObjectGetter. The tool has no view class that implements one of its view
-    /// interfaces, so there is nothing for a ViewRegister.
+    /// them through ObjectGetter.
     /// </summary>
     public class PresenterRegister : IRegisterBase
     {

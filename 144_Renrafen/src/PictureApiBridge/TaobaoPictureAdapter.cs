@@ -28,6 +28,12 @@ namespace PictureApiBridge {
         }
         public PictureCategoryGetResponse GetPictureCategoryByBt(PictureCategoryGetRequest request, int userId) {
             return pictureService.GetPictureCategoryByBt(request, userId);
+        }
+        public PictureGetResponse GetPicture(PictureGetRequest request, int userId) {
+            return pictureService.GetPicture(request, userId);
+        }
+        public PictureDeleteResponse DeletePicture(PictureDeleteRequest request, int userId) {
+            return pictureService.DeletePicture(request, userId);
         }		
     }
 }

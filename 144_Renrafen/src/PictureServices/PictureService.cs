@@ -32,6 +32,20 @@ namespace PictureServices
             return service.Execute<PictureCategoryGetResponse>(request);
         }
 
+        public PictureGetResponse GetPicture(PictureGetRequest request, int account_id)
+        {
+            ShopClient service = ClientFactory.CreateClient(account_id, false);
+
+            return service.Execute<PictureGetResponse>(request);
+        }
+
+        public PictureDeleteResponse DeletePicture(PictureDeleteRequest request, int account_id)
+        {
+            ShopClient service = ClientFactory.CreateClient(account_id, false);
+
+            return service.Execute<PictureDeleteResponse>(request);
+        }
+
         public PictureCategoryGetResponse GetPictureCategoryByBt(PictureCategoryGetRequest request, int account_id)
         {
             ShopClient service = ClientFactory.CreateShopClient(account_id);

@@ -14,5 +14,7 @@ namespace App.PictureServices
         PictureCategoryGetResponse GetPictureCategory(PictureCategoryGetRequest p0, int p1);
         PictureCategoryGetResponse GetPictureCategoryByBt(PictureCategoryGetRequest p0, int p1);
         PictureUploadResponse UploadPictureByBt(PictureUploadRequest p0, int p1);
+        PictureGetResponse GetPicture(PictureGetRequest p0, int p1);
+        PictureDeleteResponse DeletePicture(PictureDeleteRequest p0, int p1);
     }
 }

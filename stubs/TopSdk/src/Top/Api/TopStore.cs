@@ -27,6 +27,9 @@ namespace Top.Api
     ///   items/&lt;num_iid&gt;.json   one item per file, written by item.add/update/listing/delisting,
     ///                         removed by item.delete; item_imgs/ holds the item's uploaded pictures
     ///   pictures/&lt;picture_id&gt;.json and pictures/&lt;picture_id&gt;.&lt;ext&gt;   the picture space
+    ///                         ({"picture_id","picture_category_id","picture_path","title","sizes",
+    ///                         "created","modified","nick"}), written by picture.upload, removed
+    ///                         by picture.delete
     /// A request that needs a seller finds it by its session key in "sessions".
     /// </summary>
     public class TopStore
@@ -110,6 +113,10 @@ namespace Top.Api
                         return Answer(apiName, new JObject { ["picture_categories"] = SellerList(seller, "picture_categories") });
                     case "taobao.picture.upload":
                         return PictureUpload(apiName, parameters, files, seller);
+                    case "taobao.picture.get":
+                        return PictureGet(apiName, parameters, seller);
+                    case "taobao.picture.delete":
+                        return PictureDelete(apiName, parameters, seller);
                     case "taobao.item.add":
                         return ItemAdd(apiName, parameters, seller);
                     case "taobao.items.onsale.get":
@@ -292,6 +299,71 @@ namespace Top.Api
             saved["nick"] = seller["nick"];
             WriteJson(Path.Combine(pictureFolder, pictureId + ".json"), saved);
             return Answer(apiName, new JObject { ["picture"] = picture });
+        }
+
+        /// <summary>
+        /// The seller's pictures (of one category when picture_category_id is given), oldest
+        /// first, one page (page_no from 1, page_size 40 unless given). A picture is referenced
+        /// when one of the seller's items names its picture_path (main picture, item pictures or
+        /// description).
+        /// </summary>
+        private string PictureGet(string apiName, IDictionary<string, string> parameters, JObject seller)
+        {
+            long pageNo = parameters.ContainsKey("page_no") ? ToLong(parameters["page_no"]) : 1;
+            long pageSize = parameters.ContainsKey("page_size") ? ToLong(parameters["page_size"]) : 40;
+            if (pageNo < 1 || pageSize < 1)
+            {
+                return Error("41", "Invalid arguments:page_no,page_size", null, null);
+            }
+            List<JObject> pictures = ReadPictures(seller)
+                .Where(p => !parameters.ContainsKey("picture_category_id") || (long)p["picture_category_id"] == ToLong(parameters["picture_category_id"]))
+                .OrderBy(p => (long)p["picture_id"])
+                .ToList();
+            List<string> items = ReadItems().Where(i => IsSellers(i, seller)).Select(i => i.ToString(Formatting.None)).ToList();
+            JArray page = new JArray();
+            foreach (JObject picture in pictures.Skip((int)((pageNo - 1) * pageSize)).Take((int)pageSize))
+            {
+                picture.Remove("nick");
+                picture["referenced"] = items.Any(i => i.Contains((string)picture["picture_path"]));
+                page.Add(picture);
+            }
+            return Answer(apiName, new JObject { ["pictures"] = page, ["total_results"] = pictures.Count });
+        }
+
+        /// <summary>
+        /// Removes the seller's pictures named in picture_ids (comma separated) with their files;
+        /// an id that is not the seller's picture fails the whole call and nothing is removed.
+        /// </summary>
+        private string PictureDelete(string apiName, IDictionary<string, string> parameters, JObject seller)
+        {
+            string missing = Missing(parameters, "picture_ids");
+            if (missing != null)
+            {
+                return missing;
+            }
+            Dictionary<long, JObject> pictures = ReadPictures(seller).ToDictionary(p => (long)p["picture_id"]);
+            List<long> ids = parameters["picture_ids"].Split(',').Select(ToLong).ToList();
+            if (ids.Any(id => !pictures.ContainsKey(id)))
+            {
+                return Error("15", "Remote service error", "isv.picture-not-exist", "图片空间中没有这些图片：" + parameters["picture_ids"]);
+            }
+            foreach (long id in ids)
+            {
+                File.Delete(new Uri((string)pictures[id]["picture_path"]).LocalPath);
+                File.Delete(Path.Combine(this.folder, "pictures", id + ".json"));
+            }
+            return Answer(apiName, new JObject { ["success"] = true });
+        }
+
+        private IEnumerable<JObject> ReadPictures(JObject seller)
+        {
+            string pictureFolder = Path.Combine(this.folder, "pictures");
+            if (!Directory.Exists(pictureFolder))
+            {
+                return new JObject[0];
+            }
+            return Directory.GetFiles(pictureFolder, "*.json").Select(f => JObject.Parse(File.ReadAllText(f, Encoding.UTF8)))
+                .Where(p => string.Equals((string)p["nick"], (string)seller["nick"], StringComparison.OrdinalIgnoreCase)).ToList();
         }
 
         #endregion

@@ -6,6 +6,17 @@ namespace Top.Api.Domain
     [Serializable]
     public class Picture
     {
+        public long PictureId { get; set; }
+
+        public long PictureCategoryId { get; set; }
+
+        public string Title { get; set; }
+
+        /// <summary>
+        /// True when an item of the seller uses the picture.
+        /// </summary>
+        public bool Referenced { get; set; }
+
         /// <summary>
         /// Where the picture can be read (here a file:// URL into the store).
         /// </summary>

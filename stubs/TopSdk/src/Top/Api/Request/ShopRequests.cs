@@ -28,6 +28,33 @@ namespace Top.Api.Request
         }
     }
 
+    public class PictureGetRequest : BaseTopRequest<PictureGetResponse>
+    {
+        public long? PictureCategoryId { get; set; }
+
+        public long? PageNo { get; set; }
+
+        public long? PageSize { get; set; }
+
+        public override string GetApiName()
+        {
+            return "taobao.picture.get";
+        }
+    }
+
+    public class PictureDeleteRequest : BaseTopRequest<PictureDeleteResponse>
+    {
+        /// <summary>
+        /// The ids of the pictures, comma separated.
+        /// </summary>
+        public string PictureIds { get; set; }
+
+        public override string GetApiName()
+        {
+            return "taobao.picture.delete";
+        }
+    }
+
     public class ShopGetRequest : BaseTopRequest<ShopGetResponse>
     {
         public string Fields { get; set; }

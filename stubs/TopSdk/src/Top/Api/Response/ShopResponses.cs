@@ -14,6 +14,18 @@ namespace Top.Api.Response
         public List<PictureCategory> PictureCategories { get; set; }
     }
 
+    public class PictureGetResponse : TopResponse
+    {
+        public List<Picture> Pictures { get; set; }
+
+        public long TotalResults { get; set; }
+    }
+
+    public class PictureDeleteResponse : TopResponse
+    {
+        public bool Success { get; set; }
+    }
+
     public class ShopGetResponse : TopResponse
     {
         public Shop Shop { get; set; }

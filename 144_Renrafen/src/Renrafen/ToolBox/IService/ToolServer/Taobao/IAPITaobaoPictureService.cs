@@ -13,6 +13,10 @@ namespace Renrafen.ToolBox.IService.ToolServer.Taobao
 
         PictureCategoryGetResponse GetPictureCategory(PictureCategoryGetRequest request, int shopId);
 
+        PictureGetResponse GetPicture(PictureGetRequest request, int shopId);
+
+        PictureDeleteResponse DeletePicture(PictureDeleteRequest request, int shopId);
+
         #region 百川
         /// <summary>
         /// ByBt forms of the two calls above.

@@ -48,6 +48,16 @@ namespace Renrafen.ToolBox.Presenter.ToolServer.Taobao
             return _aPITaobaoPictureService.GetPictureCategoryByBt(request, shopId);
         }
 
+        public PictureGetResponse GetPicture(PictureGetRequest request, int shopId)
+        {
+            return _aPITaobaoPictureService.GetPicture(request, shopId);
+        }
+
+        public PictureDeleteResponse DeletePicture(PictureDeleteRequest request, int shopId)
+        {
+            return _aPITaobaoPictureService.DeletePicture(request, shopId);
+        }
+
         #endregion
     }
 }

@@ -28,6 +28,18 @@ namespace Renrafen.ToolBox.Service.ToolServer.Taobao
             return conn.ExecuteWithRetry(request);
         }
 
+        public PictureGetResponse GetPicture(PictureGetRequest request, int shopId)
+        {
+            DefaultTopClientExtend conn = DefaultTopClientExtendFactory.GetTopClient(shopId, false);
+            return conn.ExecuteWithRetry(request);
+        }
+
+        public PictureDeleteResponse DeletePicture(PictureDeleteRequest request, int shopId)
+        {
+            DefaultTopClientExtend conn = DefaultTopClientExtendFactory.GetTopClient(shopId, false);
+            return conn.ExecuteWithRetry(request);
+        }
+
         public PictureCategoryGetResponse GetPictureCategoryByBt(PictureCategoryGetRequest request, int shopId)
         {
             DefaultTopClientExtend conn = DefaultTopClientExtendFactory.GetTopClientByBt(shopId);
