@@ -21,6 +21,16 @@ namespace Renrafen.Tool.Weidian.ViewEntity
         public int ShopId { get; set; }
 
         /// <summary>
+        /// 转换后的价格
+        /// </summary>
+        public decimal Price { get; set; }
+
+        /// <summary>
+        /// 转换后的所属分类
+        /// </summary>
+        public string ShopSortNames { get; set; }
+
+        /// <summary>
         /// 检测结果（名称重复、编码重复）
         /// </summary>
         public string CheckReuslt { get; set; }

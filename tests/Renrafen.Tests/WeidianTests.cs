@@ -1,9 +1,17 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
+using System.Threading;
+using Renrafen.CommonUtil;
+using Renrafen.DataUtil;
 using Renrafen.Tool.ComModule.DbEntity;
 using Renrafen.Tool.Weidian.Common;
 using Renrafen.Tool.Weidian.Dao;
+using Renrafen.Tool.Weidian.IPresenter;
+using Renrafen.Tool.Weidian.IService;
 using Renrafen.Tool.Weidian.ViewEntity;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.Tool;
@@ -30,6 +38,7 @@ namespace Renrafen.Tests
 
         public void Dispose()
         {
+            ToolServer.ConfigData = null;
             try { Directory.Delete(folder, true); } catch (IOException) { }
         }
 
@@ -68,6 +77,55 @@ namespace Renrafen.Tests
             Assert.Equal("d.jpg", picture.Localpath);
         }
 
+        /// <summary>
+        /// The job, through the registered classes: a downloaded item is converted for the chosen
+        /// Weidian shop with the data settings' price formula (×2 + 1), its merchant code, the first
+        /// main picture only and the ticked shop category.
+        /// </summary>
+        [Fact]
+        public void DownloadedItemIsConvertedByThePriceAndCategoryRules()
+        {
+            ObjectGetter.Initial(new IRegisterBase[]
+            {
+                new Renrafen.Tool.Weidian.Register.DaoRegister(),
+                new Renrafen.Tool.Weidian.Register.ServiceRegister(),
+                new Renrafen.Tool.Weidian.Register.PresenterRegister(),
+                new Renrafen.Tool.Weidian.Register.ViewRegister(),
+                new Renrafen.Tool.ComModule.CommOperate.Register.DaoRegister(),
+                new Renrafen.Tool.ComModule.CommOperate.Register.ServiceRegister()
+            });
+            Dictionary<string, string> settings = new Dictionary<string, string>
+            {
+                { "IsPrice", "true" }, { "Ride", "2" }, { "Add", "1" }, { "IsFillCode", "true" }, { "textStart", "1" }, { "textEnd", "1" }, { "IsCheckItemName", "CancelCheck" }
+            };
+            ToolServer.ConfigData = Fake<IConfigData>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                { "GetUserConfig", a => settings.ContainsKey((string)a[2]) ? settings[(string)a[2]] : a[3] }
+            });
+            Session session = new Session(DbTypeEnum.Sqlite, ToolServer.GetDbConnString(ToolCode));
+            Sp_item source = session.Insert(new Sp_item { Name = "碎花连衣裙", Sysid = 9, Price = 50m, Nums = 3, Code = "A1", Onlinekey = "1001", Sszgusername = "tester" });
+            session.Insert(new Sp_pictures { Itemid = source.Id, Localpath = "pic/1.jpg", Url = "http://img.example/1.jpg", Picindex = 0 });
+            session.Insert(new Sp_pictures { Itemid = source.Id, Localpath = "pic/2.jpg", Url = "http://img.example/2.jpg", Picindex = 1 });
+            session.Insert(new Sp_itemContent { Itemid = source.Id, Content = "<p>详情</p>" });
+            IItemVDService itemVDService = ObjectGetter.GetService<IItemVDService>();
+            itemVDService.InsertShopSort(new Sp_shopSort { Shopsortid = 11, Shopsort = "连衣裙", Itemid = 1 });
+            itemVDService.InsertShopSort(new Sp_shopSort { Shopsortid = 12, Shopsort = "T恤", Itemid = 0 });
+
+            ObjectGetter.GetPresenter<ITransOtherToWeidianPresenter>().Start(5);
+
+            IList<Sp_item> converted = new List<Sp_item>();
+            for (Stopwatch watch = Stopwatch.StartNew(); converted.Count == 0 && watch.Elapsed.TotalSeconds < 20; Thread.Sleep(200))
+            {
+                converted = ObjectGetter.GetService<IVDTransDetailResultService>().GetSpItemList();
+            }
+            Sp_item item = Assert.Single(converted);
+            Assert.Equal(new object[] { "碎花连衣裙", 101m, "A1", 18, 5, "11", "连衣裙", source.Id },
+                new object[] { item.Name, item.Price, item.Code, item.Sysid, item.Shopid, item.Shopsortids, item.Shopsortnames, item.Kcitemid });
+            VDSp_pictures picture = Assert.Single(new ItemVDDao().GetAllSppicturesList(item.Id));
+            Assert.Equal("pic/1.jpg", picture.Localpath);
+            Assert.Equal("<p>详情</p>", itemVDService.GetItemContent(item.Id).Content);
+        }
+
         private static TransDetailViewInfo Converted(string name, params string[] pictures)
         {
             List<VDSp_pictures> picList = new List<VDSp_pictures>();
@@ -83,6 +141,32 @@ namespace Renrafen.Tests
                 SpSellProList = new List<Sp_sellProperty>(),
                 SpItemContent = new Sp_itemContent { Content = "<p>详情</p>" }
             };
+        }
+
+        private class Fake<T> : RealProxy
+        {
+            private readonly Dictionary<string, Func<object[], object>> answers;
+
+            private Fake(Dictionary<string, Func<object[], object>> answers) : base(typeof(T))
+            {
+                this.answers = answers;
+            }
+
+            public static T Create(Dictionary<string, Func<object[], object>> answers)
+            {
+                return (T)new Fake<T>(answers).GetTransparentProxy();
+            }
+
+            public override IMessage Invoke(IMessage msg)
+            {
+                IMethodCallMessage call = (IMethodCallMessage)msg;
+                Func<object[], object> answer;
+                if (!answers.TryGetValue(call.MethodName, out answer))
+                {
+                    return new ReturnMessage(new NotImplementedException(call.MethodName), call);
+                }
+                return new ReturnMessage(answer(call.Args), null, 0, call.LogicalCallContext, call);
+            }
         }
     }
 }

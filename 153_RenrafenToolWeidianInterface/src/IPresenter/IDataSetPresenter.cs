@@ -32,5 +32,10 @@ namespace Renrafen.Tool.Weidian.IPresenter
         /// 下一步：开始转换到该店铺
         /// </summary>
         void OnNext(int shopId);
+
+        /// <summary>
+        /// 显示数据设置页面
+        /// </summary>
+        void Start();
     }
 }

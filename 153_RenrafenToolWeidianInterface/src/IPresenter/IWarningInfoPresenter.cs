@@ -11,5 +11,10 @@ namespace Renrafen.Tool.Weidian.IPresenter
         /// 下一步
         /// </summary>
         void OnNext();
+
+        /// <summary>
+        /// 显示使用须知
+        /// </summary>
+        void Start();
     }
 }

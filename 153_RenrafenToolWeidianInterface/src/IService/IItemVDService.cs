@@ -29,5 +29,20 @@ namespace Renrafen.Tool.Weidian.IService
         /// 获取店铺分类信息
         /// </summary>
         IList<Sp_shopSort> GetShopSortList();
+
+        /// <summary>
+        /// 获取转换后的宝贝列表
+        /// </summary>
+        IList<Sp_item> GetSpItemList();
+
+        /// <summary>
+        /// 获取宝贝详情
+        /// </summary>
+        Sp_itemContent GetItemContent(int itemId);
+
+        /// <summary>
+        /// 修改宝贝详情
+        /// </summary>
+        void UpdateSpItemContent(Sp_itemContent spItemContent);
     }
 }

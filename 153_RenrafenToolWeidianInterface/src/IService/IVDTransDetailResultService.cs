@@ -1,3 +1,4 @@
+using Renrafen.Tool.Weidian.ViewEntity;
 using Renrafen.Tool.ComModule.DbEntity;
 using Renrafen.ToolBox.Common;
 using System.Collections.Generic;
@@ -13,5 +14,10 @@ namespace Renrafen.Tool.Weidian.IService
         /// 获取转换后的宝贝列表
         /// </summary>
         IList<Sp_item> GetSpItemList();
+
+        /// <summary>
+        /// 重复铺货检测：与店铺中名称或编码相同的宝贝
+        /// </summary>
+        IList<VDCheckItemResultViewEntity> OnCheckItemName(int shopId);
     }
 }

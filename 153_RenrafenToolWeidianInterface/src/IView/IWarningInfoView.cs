@@ -1,3 +1,4 @@
+using Renrafen.Tool.Weidian.IPresenter;
 using Renrafen.ToolBox.Common;
 
 namespace Renrafen.Tool.Weidian.IView
@@ -7,5 +8,14 @@ namespace Renrafen.Tool.Weidian.IView
     /// </summary>
     public interface IWarningInfoView : IViewBase
     {
+        /// <summary>
+        /// 页面的Presenter
+        /// </summary>
+        IWarningInfoPresenter Presenter { get; set; }
+
+        /// <summary>
+        /// 显示页面
+        /// </summary>
+        void ShowView();
     }
 }

@@ -17,6 +17,7 @@ namespace VdianSdk.Request.Category
 
 namespace VdianSdk.Request.Product
 {
+    using System.Collections.Generic;
     using VdianSdk.Response.Product;
 
     /// <summary>
@@ -50,10 +51,22 @@ namespace VdianSdk.Request.Product
     }
 
     /// <summary>
-    /// 发布商品 (vdian.item.add).
+    /// 发布商品 (vdian.item.add)：名称、价格、库存、商家编码、图片地址（已上传到微店的）和店铺分类.
     /// </summary>
     public class VWareAddRequest : IRequest<VWareAddResponse>
     {
+        public string ItemName { get; set; }
+
+        public decimal Price { get; set; }
+
+        public int Stock { get; set; }
+
+        public string MerchantCode { get; set; }
+
+        public List<string> Imgs { get; set; }
+
+        public List<string> CateIds { get; set; }
+
         public string GetApiName() { return "vdian.item.add"; }
     }
 
@@ -88,10 +101,14 @@ namespace VdianSdk.Request.Image
     using VdianSdk.Response.Image;
 
     /// <summary>
-    /// 上传图片 (vdian.media.upload).
+    /// 上传图片 (vdian.media.upload)：文件名和图片内容.
     /// </summary>
     public class VImageUploadRequest : IRequest<VImageUploadResponse>
     {
+        public string FileName { get; set; }
+
+        public byte[] Content { get; set; }
+
         public string GetApiName() { return "vdian.media.upload"; }
     }
 

@@ -24,6 +24,10 @@ namespace VdianSdk.Response.Product
 
     public class VWareAddResponse : VResponse
     {
+        /// <summary>
+        /// 新商品的编号.
+        /// </summary>
+        public string ItemId { get; set; }
     }
 
     public class VWareNewAddResponse : VResponse
@@ -64,6 +68,10 @@ namespace VdianSdk.Response.Image
 {
     public class VImageUploadResponse : VResponse
     {
+        /// <summary>
+        /// 图片在微店的地址.
+        /// </summary>
+        public string Url { get; set; }
     }
 
     public class VImageAddResponse : VResponse

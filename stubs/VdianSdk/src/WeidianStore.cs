@@ -8,8 +8,10 @@ using Newtonsoft.Json.Linq;
 using StandIn;
 using VdianSdk.Domain.Category;
 using VdianSdk.Request.Category;
+using VdianSdk.Request.Image;
 using VdianSdk.Request.Product;
 using VdianSdk.Response.Category;
+using VdianSdk.Response.Image;
 using VdianSdk.Response.Product;
 
 namespace VdianSdk
@@ -18,9 +20,11 @@ namespace VdianSdk
     /// The folder that stands in for the Weidian platform (appSettings key "WeidianStore", default
     /// "WeidianStore" beside the program):
     /// shops/&lt;access token&gt;.json — the shop a token opens: {"ShopId","ShopName","Cates":[{CateId,CateName}]};
-    /// items/&lt;ShopId&gt;/&lt;ItemId&gt;.json — the shop's items: {"ItemId","ItemName","MerchantCode","Status"} (1 出售中).
-    /// Both are put there by hand: the add, update, image and SKU requests carry nothing the code
-    /// sets, so the store answers them with a parameter error.
+    /// items/&lt;ShopId&gt;/&lt;ItemId&gt;.json — the shop's items: {"ItemId","ItemName","MerchantCode","Status"} (1 出售中),
+    /// and for an item published here its "Price","Stock","Imgs","CateIds";
+    /// images/&lt;ShopId&gt;/ — the pictures uploaded (vdian.media.upload answers the file's address).
+    /// Shops are put there by hand. The update and SKU requests carry nothing the code sets, so the
+    /// store answers them with a parameter error.
     /// </summary>
     public static class WeidianStore
     {
@@ -60,6 +64,14 @@ namespace VdianSdk
             public string MerchantCode { get; set; }
 
             public int Status { get; set; }
+
+            public decimal Price { get; set; }
+
+            public int Stock { get; set; }
+
+            public List<string> Imgs { get; set; }
+
+            public List<string> CateIds { get; set; }
         }
 
         internal static T Handle<T>(IRequest<T> request, string session) where T : VResponse
@@ -106,6 +118,29 @@ namespace VdianSdk
                         return Fail(response, CodeNotFound, "商品不存在：" + itemId);
                     }
                     return Done(response, JObject.FromObject(item));
+                }
+                if (request is VWareAddRequest)
+                {
+                    VWareAddRequest add = request as VWareAddRequest;
+                    if (string.IsNullOrEmpty(add.ItemName) || add.Imgs == null || add.Imgs.Count == 0)
+                    {
+                        return Fail(response, CodeParamError, "商品名称和图片不能为空");
+                    }
+                    ItemRecord item = new ItemRecord { ItemId = StoreFiles.NextId(itemFolder).ToString(), ItemName = add.ItemName, MerchantCode = add.MerchantCode, Status = 1, Price = add.Price, Stock = add.Stock, Imgs = add.Imgs, CateIds = add.CateIds ?? new List<string>() };
+                    StoreFiles.Write(Path.Combine(itemFolder, item.ItemId + ".json"), item);
+                    (response as VWareAddResponse).ItemId = item.ItemId;
+                    return Done(response, new JObject { { "item_id", item.ItemId } });
+                }
+                if (request is VImageUploadRequest)
+                {
+                    VImageUploadRequest image = request as VImageUploadRequest;
+                    if (image.Content == null || image.Content.Length == 0)
+                    {
+                        return Fail(response, CodeParamError, "图片不能为空");
+                    }
+                    string url = StoreFiles.SavePicture(Path.Combine(Folder, "images", shop.ShopId), image.FileName, image.Content);
+                    (response as VImageUploadResponse).Url = url;
+                    return Done(response, url);
                 }
                 return Fail(response, CodeParamError, "缺少参数：" + request.GetApiName());
             }

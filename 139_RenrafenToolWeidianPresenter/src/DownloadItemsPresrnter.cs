@@ -1,0 +1,210 @@
+using System;
+using System.Collections.Generic;
+using Renrafen.CommonUtil;
+using Renrafen.Tool.ComModule.CommOperate.IService;
+using Renrafen.Tool.ComModule.CommOperate.ViewEntity;
+using Renrafen.Tool.ComModule.DbEntity;
+using Renrafen.Tool.ComModule.Download.IService;
+using Renrafen.Tool.ComModule.Download.Register;
+using Renrafen.Tool.ComModule.Download.ViewEntity;
+using Renrafen.Tool.Weidian.Common;
+using Renrafen.Tool.Weidian.IPresenter;
+using Renrafen.Tool.Weidian.IView;
+using Renrafen.Tool.Weidian.ViewEntity;
+using Renrafen.ToolBox.Common;
+using Renrafen.ToolBox.DbEntity;
+using Renrafen.ToolBox.Tool;
+
+namespace Renrafen.Tool.Weidian.Presenter
+{
+    /// <summary>
+    /// 下载待下载宝贝的详情和图片：按来源平台分批，每批交给按名称注册的下载服务，一批结束再下一批，全部结束后显示已下载宝贝
+    /// </summary>
+    public class DownloadItemsPresrnter : IDownloadItemsPresrnter
+    {
+        private IDownloadItemsView _downloadItemsView;
+        private ISpWaitDownloadItemService _waitDownService;
+        private ISpItemService _spItemService;
+        private IDownloadDetailService _downloadDetailService;
+        private Queue<KeyValuePair<int, List<string>>> _taskQueue;
+        private int _totalItemCount;
+        private int _failItemCount;
+
+        public DownloadItemsPresrnter(IDownloadItemsView downloadItemsView, ISpWaitDownloadItemService waitDownService, ISpItemService spItemService)
+        {
+            _spItemService = spItemService;
+            _spItemService.ToolCode = CommonData.ToolCode;
+            _downloadItemsView = downloadItemsView;
+            _downloadItemsView.Presenter = this;
+            _waitDownService = waitDownService;
+            _waitDownService.ToolCode = CommonData.ToolCode;
+        }
+
+        /// <summary>
+        /// 开始下载：待下载（状态0）的宝贝按平台分批排队
+        /// </summary>
+        public void Start()
+        {
+            _failItemCount = 0;
+            _taskQueue = new Queue<KeyValuePair<int, List<string>>>();
+            IList<Sp_waitDownloadItem> waitList = _waitDownService.GetList(CurrentLoginUser.UserName) ?? new List<Sp_waitDownloadItem>();
+            _totalItemCount = waitList.Count;
+            Dictionary<int, List<string>> onlineKeyDic = new Dictionary<int, List<string>>();
+            foreach (Sp_waitDownloadItem item in waitList)
+            {
+                if (item.Downloadstate != 0)
+                {
+                    continue;
+                }
+                if (!onlineKeyDic.ContainsKey(item.Sysid))
+                {
+                    onlineKeyDic[item.Sysid] = new List<string>();
+                }
+                onlineKeyDic[item.Sysid].Add(item.Onlinekey);
+            }
+            foreach (KeyValuePair<int, List<string>> kv in onlineKeyDic)
+            {
+                _taskQueue.Enqueue(kv);
+            }
+            if (_taskQueue.Count > 0)
+            {
+                _downloadItemsView.InitialProgressBar(_totalItemCount);
+                _downloadItemsView.ShowView();
+                StartTask(_taskQueue.Dequeue());
+            }
+            else
+            {
+                EndDownload();
+            }
+        }
+
+        /// <summary>
+        /// 来源平台对应的下载服务名
+        /// </summary>
+        private DownloadDetailEnum GetDownloadDetailEnum(int sysId)
+        {
+            switch (sysId)
+            {
+                case (int)SysEnumSnatch.Taobao:
+                    return DownloadDetailEnum.TaoBaoDownloadService;
+                case (int)SysEnumSnatch.JingDong:
+                    return DownloadDetailEnum.JdDownloadService;
+                default:
+                    return DownloadDetailEnum.Service_ThirdPartyItem;
+            }
+        }
+
+        /// <summary>
+        /// 下载一批（同一平台）宝贝及其图片；没有该平台的下载服务时这一批计为失败，继续下一批
+        /// </summary>
+        private void StartTask(KeyValuePair<int, List<string>> task)
+        {
+            DownloadItemInfoViewEntity viewEntity = new DownloadItemInfoViewEntity();
+            viewEntity.RecordDownload = true;
+            viewEntity.IsDownLoadCustomPicture = true;
+            viewEntity.OnlineKeyList = task.Value;
+            viewEntity.SourceShop = new Sys_shop() { Sysid = task.Key, Id = 0 };
+            try
+            {
+                _downloadDetailService = ObjectGetter.GetServiceByName<IDownloadDetailService>(GetDownloadDetailEnum(task.Key).ToString());
+                _downloadDetailService.DownloadItemInfoProgressChanged += service_DownloadItemInfoProgressChanged;
+                _downloadDetailService.DownloadEnd += service_DownloadEnd;
+                _downloadDetailService.ToolCode = CommonData.ToolCode;
+                _downloadDetailService.StartDownload(viewEntity);
+            }
+            catch (Exception ex)
+            {
+                Log.WriteLog("下载宝贝出错，平台" + task.Key + "：" + ex);
+                _failItemCount += task.Value.Count;
+                service_DownloadEnd(null);
+            }
+        }
+
+        /// <summary>
+        /// 一批结束（下载服务在自己的线程里报告，转到界面线程）：有下一批就继续，否则显示已下载宝贝
+        /// </summary>
+        private void service_DownloadEnd(DownloadEndViewEntity viewEntity)
+        {
+            if (ToolServer.InvokeLabel != null && ToolServer.InvokeLabel.InvokeRequired)
+            {
+                ToolServer.InvokeLabel.Invoke(new DownloadEndEventHandler(service_DownloadEnd), viewEntity);
+                return;
+            }
+            if (_taskQueue != null && _taskQueue.Count > 0)
+            {
+                StartTask(_taskQueue.Dequeue());
+            }
+            else
+            {
+                EndDownload();
+            }
+        }
+
+        /// <summary>
+        /// 全部结束：按待下载记录的失败信息统计，显示已下载宝贝，待下载记录标为已处理（状态1）
+        /// </summary>
+        private void EndDownload()
+        {
+            try
+            {
+                IList<Sp_waitDownloadItem> waitList = _waitDownService.GetList(CurrentLoginUser.UserName) ?? new List<Sp_waitDownloadItem>();
+                int failDownCount = _failItemCount;
+                int invalidCount = 0;
+                foreach (Sp_waitDownloadItem item in waitList)
+                {
+                    string failMsg = DataConvert.ToString(item.Downloadfailmsg);
+                    if (failMsg.Contains("请求失败"))
+                    {
+                        failDownCount++;
+                    }
+                    else if (failMsg.Contains("地址已失效"))
+                    {
+                        invalidCount++;
+                    }
+                }
+                IList<Sp_item> list = _spItemService.GetList();
+                string msg = "成功抓取宝贝" + (list == null ? 0 : list.Count) + "条";
+                if (failDownCount > 0)
+                {
+                    msg += "，失败" + failDownCount + "条";
+                }
+                if (invalidCount > 0)
+                {
+                    msg += "，地址失效" + invalidCount + "条";
+                }
+                msg += "。";
+                _waitDownService.UpdateByUserName(CurrentLoginUser.UserName, 1);
+                ObjectGetter.GetPresenter<IShowDownloadItemsPresenter>().Start(msg);
+            }
+            catch (Exception ex)
+            {
+                Log.WriteLog(ex);
+            }
+        }
+
+        private void service_DownloadItemInfoProgressChanged(ProgressBarViewEntity viewEntity)
+        {
+            if (viewEntity == null)
+            {
+                return;
+            }
+            VDProgressBarViewEntity progress = new VDProgressBarViewEntity();
+            progress.TaskInfo = viewEntity.TaskInfo;
+            progress.MaxValue = _totalItemCount;
+            progress.CurValue = viewEntity.CurValue;
+            progress.ProgressInfo = viewEntity.ProgressInfo;
+            _downloadItemsView.ShowCurrentProgress(progress);
+        }
+
+        /// <summary>
+        /// 停止当前这一批的下载
+        /// </summary>
+        public void StopDownLoad()
+        {
+            if (_downloadDetailService != null)
+            {
+                _downloadDetailService.StopDownload();
+            }
+        }
+    }
+}
