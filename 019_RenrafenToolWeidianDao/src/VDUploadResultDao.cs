@@ -41,17 +41,6 @@ namespace Renrafen.Tool.Weidian.Dao
             }
         }
 
-        /// <summary>
-        /// 删除当前用户的微店上传任务明细
-        /// </summary>
-        public void ClearUploadTaskDetail()
-        {
-            if (Session != null)
-            {
-                Session.DeleteByWhere<UploadTaskDetail>("renrafenUserName={0} and sysId={1}", CurrentLoginUser.UserName, 18);
-            }
-        }
-
         public IList<UploadTaskDetail> GetUploadTaskDetailList()
         {
             // Returns null with no session; the list overload below returns an empty list instead.

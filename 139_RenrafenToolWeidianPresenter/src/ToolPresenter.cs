@@ -78,13 +78,15 @@ namespace Renrafen.Tool.Weidian.Presenter
         }
 
         /// <summary>
-        /// 数据库连接字符串：工具目录下的 DB/nsdata.sdf
+        /// 数据库连接字符串：工具目录下的 DB/nsdata.sdf（没有 DB 目录时建立）
         /// </summary>
         private string SqlServerCe_Conn
         {
             get
             {
-                string sdfPath = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName), "DB", "nsdata.sdf");
+                string dbPath = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName), "DB");
+                Directory.CreateDirectory(dbPath);
+                string sdfPath = Path.Combine(dbPath, "nsdata.sdf");
                 return "Temp File Max Size = 2048;Data source=" + sdfPath + ";Max Database Size = 2048; Max Buffer Size = 2048";
             }
         }

@@ -140,7 +140,7 @@ namespace Renrafen.Tool.Weidian.Presenter
             viewInfo.SpItem = item;
             viewInfo.SpPicList = new List<VDSp_pictures>();
             IList<VDSp_pictures> pictures = _transOtherToWeidianServer.GetSpPicturesList(source.Id) ?? new List<VDSp_pictures>();
-            for (int i = rule.PicStart; i <= rule.PicEnd && i < pictures.Count; i++)
+            for (int i = Math.Max(rule.PicStart, 0); i <= rule.PicEnd && i < pictures.Count; i++)
             {
                 VDSp_pictures picture = new VDSp_pictures();
                 picture.Localpath = pictures[i].Localpath;

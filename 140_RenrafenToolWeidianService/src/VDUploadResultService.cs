@@ -41,12 +41,8 @@ namespace Renrafen.Tool.Weidian.Service
             return _vdUploadResultDao.GetSpItemList();
         }
 
-        /// <summary>
-        /// 写入本次的上传任务明细（上次的明细不再上传）
-        /// </summary>
         public void InsertUploadTaskDetail(IList<UploadTaskDetail> uploadTaskDetailList)
         {
-            _vdUploadResultDao.ClearUploadTaskDetail();
             _vdUploadResultDao.InsertUploadTaskDetail(uploadTaskDetailList);
         }
 

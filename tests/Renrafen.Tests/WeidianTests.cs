@@ -15,6 +15,10 @@ using Renrafen.Tool.Weidian.IService;
 using Renrafen.Tool.Weidian.ViewEntity;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.Tool;
+using Newtonsoft.Json.Linq;
+using VdianSdk;
+using VdianSdk.Request.Image;
+using VdianSdk.Request.Product;
 using Xunit;
 
 namespace Renrafen.Tests
@@ -39,6 +43,8 @@ namespace Renrafen.Tests
         public void Dispose()
         {
             ToolServer.ConfigData = null;
+            ToolServer.VDianItem = null;
+            WeidianStore.Folder = null;
             try { Directory.Delete(folder, true); } catch (IOException) { }
         }
 
@@ -85,15 +91,7 @@ namespace Renrafen.Tests
         [Fact]
         public void DownloadedItemIsConvertedByThePriceAndCategoryRules()
         {
-            ObjectGetter.Initial(new IRegisterBase[]
-            {
-                new Renrafen.Tool.Weidian.Register.DaoRegister(),
-                new Renrafen.Tool.Weidian.Register.ServiceRegister(),
-                new Renrafen.Tool.Weidian.Register.PresenterRegister(),
-                new Renrafen.Tool.Weidian.Register.ViewRegister(),
-                new Renrafen.Tool.ComModule.CommOperate.Register.DaoRegister(),
-                new Renrafen.Tool.ComModule.CommOperate.Register.ServiceRegister()
-            });
+            InitialContainer();
             Dictionary<string, string> settings = new Dictionary<string, string>
             {
                 { "IsPrice", "true" }, { "Ride", "2" }, { "Add", "1" }, { "IsFillCode", "true" }, { "textStart", "1" }, { "textEnd", "1" }, { "IsCheckItemName", "CancelCheck" }
@@ -124,6 +122,60 @@ namespace Renrafen.Tests
             VDSp_pictures picture = Assert.Single(new ItemVDDao().GetAllSppicturesList(item.Id));
             Assert.Equal("pic/1.jpg", picture.Localpath);
             Assert.Equal("<p>详情</p>", itemVDService.GetItemContent(item.Id).Content);
+        }
+
+        /// <summary>
+        /// The job's last step, through the registered classes: a converted item's picture is moved
+        /// to the Weidian shop and the item is published with it into the stand-in's store
+        /// (items/&lt;ShopId&gt;/), the calls going where the shell sends them: the shop's client.
+        /// </summary>
+        [Fact]
+        public void ConvertedItemIsPublishedWithItsMovedPictureToTheWeidianStore()
+        {
+            InitialContainer();
+            WeidianStore.Folder = Path.Combine(folder, "WeidianStore");
+            Directory.CreateDirectory(Path.Combine(WeidianStore.Folder, "shops"));
+            File.WriteAllText(Path.Combine(WeidianStore.Folder, "shops", "token-5.json"), "{\"ShopId\":\"7001\",\"ShopName\":\"微店\"}");
+            DefaultClient client = new DefaultClient(string.Empty, string.Empty, string.Empty, string.Empty);
+            ToolServer.VDianItem = Fake<IAPIVDianItem>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                { "AddUploadImage", a => client.Execute((VImageUploadRequest)a[0], "token-" + a[1]) },
+                { "UploadAddItem", a => client.Execute((VWareAddRequest)a[0], "token-" + a[1]) }
+            });
+            string picture = Path.Combine(folder, "main.jpg");
+            File.WriteAllBytes(picture, new byte[] { 1, 2, 3 });
+            TransDetailViewInfo viewInfo = Converted("连衣裙 夏季", picture);
+            viewInfo.SpItem.Price = 101m;
+            viewInfo.SpItem.Shopsortids = "101";
+            viewInfo.SpPicList[0].Url = null;
+            int itemId = new TransOtherToWeidianDao().Save(viewInfo);
+
+            IVDPicMoveService picMoveService = ObjectGetter.GetService<IVDPicMoveService>();
+            ManualResetEvent moved = new ManualResetEvent(false);
+            picMoveService.EndAllProgressChanged += () => moved.Set();
+            picMoveService.Start(new Dictionary<int, string> { { itemId, "连衣裙 夏季" } });
+            Assert.True(moved.WaitOne(20000));
+            string failedMsg;
+            string onlineItemId;
+            bool published = ObjectGetter.GetService<IVDUploadResultService>().AddItem(itemId, out failedMsg, out onlineItemId);
+
+            Assert.True(published, failedMsg);
+            JObject item = JObject.Parse(File.ReadAllText(Path.Combine(WeidianStore.Folder, "items", "7001", onlineItemId + ".json")));
+            Assert.Equal(new object[] { "连衣裙 夏季", 101m, "101" }, new object[] { (string)item["ItemName"], (decimal)item["Price"], (string)item["CateIds"][0] });
+            Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(new Uri((string)item["Imgs"][0]).LocalPath));
+        }
+
+        private static void InitialContainer()
+        {
+            ObjectGetter.Initial(new IRegisterBase[]
+            {
+                new Renrafen.Tool.Weidian.Register.DaoRegister(),
+                new Renrafen.Tool.Weidian.Register.ServiceRegister(),
+                new Renrafen.Tool.Weidian.Register.PresenterRegister(),
+                new Renrafen.Tool.Weidian.Register.ViewRegister(),
+                new Renrafen.Tool.ComModule.CommOperate.Register.DaoRegister(),
+                new Renrafen.Tool.ComModule.CommOperate.Register.ServiceRegister()
+            });
         }
 
         private static TransDetailViewInfo Converted(string name, params string[] pictures)

@@ -16,11 +16,6 @@ namespace Renrafen.Tool.Weidian.IDao
         IList<Sp_item> GetSpItemList();
 
         /// <summary>
-        /// 删除当前用户的微店上传任务明细
-        /// </summary>
-        void ClearUploadTaskDetail();
-
-        /// <summary>
         /// 写入上传任务明细
         /// </summary>
         void InsertUploadTaskDetail(IList<UploadTaskDetail> uploadTaskDetailList);
