@@ -59,6 +59,14 @@ namespace Renrafen
                 }
             }
 
+            return GetRegisters(assemblies);
+        }
+
+        /// <summary>
+        /// 这些程序集中的注册器（工具目录下的程序集在运行中加载时，ToolAssemblyService 把它们加入容器）
+        /// </summary>
+        internal static IList<IRegisterBase> GetRegisters(IList<Assembly> assemblies)
+        {
             List<IRegisterBase> registers = new List<IRegisterBase>();
             string commonName = typeof(IRegisterBase).Assembly.GetName().Name;
             foreach (Assembly assembly in assemblies)

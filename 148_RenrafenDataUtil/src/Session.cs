@@ -637,6 +637,11 @@ namespace Renrafen.DataUtil
         private SqliteConnection NewConnection()
         {
             bool isNew = !File.Exists(this.dataSource);
+            if (isNew)
+            {
+                // e.g. a tool's DB/nsdata.sdf in its install folder Tools/<code>/
+                Directory.CreateDirectory(Path.GetDirectoryName(this.dataSource));
+            }
             SqliteConnection conn = new SqliteConnection("Data Source=" + this.dataSource + ";Default Timeout=30");
             conn.Open();
             // 新建的数据库先建好基础表（随主程序发布的 DB/BaseSchema.sql）

@@ -13,6 +13,10 @@ namespace Renrafen.ToolBox.Common
     {
         private static ObjectContext _container;
 
+        private static Autofac.IContainer _root;
+
+        private static HashSet<System.Type> _registerTypes;
+
         /// <summary>
         /// 容器
         /// </summary>
@@ -26,12 +30,31 @@ namespace Renrafen.ToolBox.Common
         /// </summary>
         public static void Initial(IEnumerable<IRegisterBase> registers)
         {
+            _registerTypes = new HashSet<System.Type>();
             ContainerBuilder builder = new ContainerBuilder();
             foreach (IRegisterBase register in registers)
             {
+                _registerTypes.Add(register.GetType());
                 register.AddRegister(builder);
             }
-            _container = new ObjectContext(builder.Build());
+            _root = builder.Build();
+            _container = new ObjectContext(_root);
+        }
+
+        /// <summary>
+        /// 把这些注册器中还没有用过的注册关系加入容器（运行中下载的工具加载时）
+        /// </summary>
+        public static void AddRegisters(IEnumerable<IRegisterBase> registers)
+        {
+            ContainerBuilder builder = new ContainerBuilder();
+            foreach (IRegisterBase register in registers)
+            {
+                if (_registerTypes.Add(register.GetType()))
+                {
+                    register.AddRegister(builder);
+                }
+            }
+            builder.Update(_root);
         }
 
         /// <summary>

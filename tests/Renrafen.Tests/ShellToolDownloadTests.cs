@@ -85,6 +85,8 @@ namespace Renrafen.Tests
         [Fact]
         public void ToolNotInstalledIsDownloadedWithProgressInstalledAndOpens()
         {
+            // the toolbox started before the tool was installed: its registers are not in the container
+            ObjectGetter.Initial(Renrafen.Program.GetRegisters().Where(r => !r.GetType().Namespace.StartsWith("Renrafen.Tool.QrCode")));
             this.OfferTool("1.0.0.1");
             Presenters.ToolDownload.IToolDownloadPresenter download = ObjectGetter.GetPresenter<Presenters.ToolDownload.IToolDownloadPresenter>();
 
@@ -92,7 +94,8 @@ namespace Renrafen.Tests
 
             Assert.True(File.Exists(Path.Combine(AppConfig.CurrentDomainDirectory, "Tools", this._code, "Renrafen.Tool.QrCode.View.dll")));
             Assert.Equal("1.0.0.1", this.InstalledVersion());
-            // the progress page's bar of the tool ran through its files, and the tool's view comes from its installed folder
+            // the progress page's bar of the tool ran through its files, and the tool's view comes from its installed
+            // folder with its presenter (registered when its assemblies were loaded)
             ProgressBar bar = download.DownOrUpgradeToolView.Controls.OfType<Control>().SelectMany(c => c.Controls.OfType<ProgressBar>()).Single();
             Assert.Equal(9, bar.Maximum);
             Assert.Equal(9, bar.Value);

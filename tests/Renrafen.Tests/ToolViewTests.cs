@@ -1,7 +1,9 @@
 using System;
 using System.IO;
 using Renrafen.CommonUtil;
+using Renrafen.DataUtil;
 using Renrafen.ToolBox.Common;
+using Renrafen.ToolBox.DbEntity;
 using Renrafen.ToolBox.Tool;
 using Xunit;
 
@@ -14,6 +16,7 @@ namespace Renrafen.Tests
     public class ToolViewTests : IDisposable
     {
         private readonly string _toolDir = Path.Combine(Path.Combine(AppConfig.CurrentDomainDirectory, "Tools"), "HTVDEL");
+        private readonly string _relDir = Path.Combine(Path.Combine(AppConfig.CurrentDomainDirectory, "Tools"), "HTVREL");
 
         public ToolViewTests()
         {
@@ -22,9 +25,12 @@ namespace Renrafen.Tests
 
         public void Dispose()
         {
-            if (Directory.Exists(this._toolDir))
+            foreach (string dir in new[] { this._toolDir, this._relDir })
             {
-                Directory.Delete(this._toolDir, true);
+                if (Directory.Exists(dir))
+                {
+                    Directory.Delete(dir, true);
+                }
             }
         }
 
@@ -42,6 +48,26 @@ namespace Renrafen.Tests
             ToolViewBase view = loader.GetToolView("HTVDEL");
 
             Assert.Equal("Renrafen.Tool.DeleteShopItem.View.ToolView", view.GetType().FullName);
+        }
+
+        [Fact]
+        public void LoaderLoadsTheToolsAToolDependsOnFirst()
+        {
+            // ToAlibaba's views use Snatch's SelectSnatchSys: the catalogue relates it to Snatch, installed in its own folder
+            Session session = new Session(AppConfig.DbType, AppConfig.SqlServerCe_Conn);
+            session.DeleteByWhere<Tool_rel>("toolCode={0}", "HTVDEL");
+            Tool_rel rel = new Tool_rel();
+            rel.Toolcode = "HTVDEL";
+            rel.Reltoolcode = "HTVREL";
+            session.Insert(rel);
+            Directory.CreateDirectory(this._relDir);
+            File.Copy(Path.Combine(AppConfig.CurrentDomainDirectory, "Renrafen.Tool.Snatch.View.dll"), Path.Combine(this._relDir, "Renrafen.Tool.Snatch.View.dll"));
+            global::Presenters.ToolView.IToolViewPresenter loader = ObjectGetter.GetPresenter<global::Presenters.ToolView.IToolViewPresenter>();
+
+            loader.GetToolView("HTVDEL");
+
+            Assert.True(loader.IsLoaded("HTVREL"));
+            session.DeleteByWhere<Tool_rel>("toolCode={0}", "HTVDEL");
         }
     }
 }

@@ -8,12 +8,19 @@ using Renrafen.ToolBox.Common;
 namespace ToolAssemblyLoading
 {
     /// <summary>
-    /// 工具程序集加载服务：插件工具安装在 程序目录/Tools/工具编码/ 下，加载该目录下的全部程序集，
-    /// 每个工具只加载一次
+    /// 工具程序集加载服务：插件工具安装在 程序目录/Tools/工具编码/ 下，先加载它依赖的工具（Tool_rel），
+    /// 再加载该目录下的全部程序集并把其中的注册器加入容器，每个工具只加载一次
     /// </summary>
     internal class ToolAssemblyService : ToolAssemblies.IToolAssemblyService, IServiceBase
     {
         private readonly Dictionary<string, IList<Assembly>> loadedTools = new Dictionary<string, IList<Assembly>>(StringComparer.OrdinalIgnoreCase);
+
+        private readonly App.Contracts.Tools.IRelatedToolDao relatedToolDao;
+
+        public ToolAssemblyService(App.Contracts.Tools.IRelatedToolDao relatedToolDao)
+        {
+            this.relatedToolDao = relatedToolDao;
+        }
 
         public bool IsLoaded(string toolId)
         {
@@ -45,6 +52,13 @@ namespace ToolAssemblyLoading
                     return assemblies;
                 }
 
+                // A tool's assemblies reference those of the tools it depends on, which are installed
+                // in their own folders: loaded first, they are found by name.
+                foreach (Renrafen.ToolBox.DbEntity.Tool_rel rel in relatedToolDao.GetRelTools(toolId))
+                {
+                    GetToolAsemblys(rel.Reltoolcode);
+                }
+
                 assemblies = new List<Assembly>();
                 string toolPath = Path.Combine(Path.Combine(AppConfig.CurrentDomainDirectory, "Tools"), toolId);
                 if (!Directory.Exists(toolPath))
@@ -66,6 +80,8 @@ namespace ToolAssemblyLoading
                     }
                 }
                 loadedTools[toolId] = assemblies;
+                // A tool downloaded while the program runs was not in the container built at the start.
+                ObjectGetter.AddRegisters(Renrafen.Program.GetRegisters(assemblies));
                 return assemblies;
             }
         }

@@ -46,12 +46,25 @@ namespace Autofac.Builder
         /// </summary>
         internal IContainer Build()
         {
+            return ToAutofacBuilder().Build();
+        }
+
+        /// <summary>
+        /// 把登记的注册关系加入已生成的容器（其中已有的对象不变）
+        /// </summary>
+        internal void Update(IContainer container)
+        {
+            ToAutofacBuilder().Update(container);
+        }
+
+        private global::Autofac.ContainerBuilder ToAutofacBuilder()
+        {
             global::Autofac.ContainerBuilder builder = new global::Autofac.ContainerBuilder();
             foreach (ComponentRegistrar registrar in _registrars)
             {
                 registrar.RegisterTo(builder);
             }
-            return builder.Build();
+            return builder;
         }
     }
 }

@@ -7,7 +7,7 @@ namespace Renrafen.ToolBox.Dao {
     /// <summary>
     /// 工具加载的Dao
     /// </summary>
-    class AssemblyLoaderDao : BaseDao, IAssemblyLoaderDao {
+    class AssemblyLoaderDao : BaseDao, IAssemblyLoaderDao, global::App.Contracts.Tools.IRelatedToolDao {
 
         /// <summary>
         /// 获取工具的关联工具

@@ -79,12 +79,13 @@ namespace Renrafen.ToolBox.Register
             builder.Register<ToolBoxDao>().As<ISyncDao>();
             // The old MainDao has the same members over plain SQL; ToolUsageDao finds a tool by a hidden condition.
             builder.Register<global::Renrafen.ToolBox.Dao.MainDao>().As<IToolUsageDao>();
-            builder.Register<ToolRelDao>().As<IRelatedToolDao>();
+            // The old AssemblyLoaderDao has the same member over plain SQL; ToolRelDao's condition is a hidden string (GetText2(286)).
+            builder.Register<global::Renrafen.ToolBox.Dao.AssemblyLoaderDao>().As<IRelatedToolDao>();
             // The tool versions are read and written by the old DownOrUpgradeToolDao: ToolDao has the
             // same members, but its conditions are hidden strings (GetText2(286)/(1482)).
             builder.Register<Renrafen.ToolBox.Dao.DownOrUpgradeToolDao>().As<IToolVersionDao>();
             builder.Register<ClientToolDao>().As<ILatestToolDao>();
-            builder.Register<ToolRelDao>().As<IRelatedToolDao>();
+            builder.Register<global::Renrafen.ToolBox.Dao.AssemblyLoaderDao>().As<IRelatedToolDao>();
             builder.Register<Component14>().As<IUpdateTimeDao>();
             builder.Register<global::Renrafen.ToolBox.Dao.FindToolDao>().As<IToolSortDao>();
             builder.Register<global::Renrafen.ToolBox.Dao.StartPageDao>().As<IToolDao>();
