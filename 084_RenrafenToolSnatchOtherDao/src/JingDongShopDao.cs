@@ -17,7 +17,7 @@ namespace Renrafen.Tool.SnatchOther.Dao
     /// Scrapes a shop's pages for categories and product listings. Most fetches go through
     /// CommonClass.GetResponseContent, and every later step tolerates empty or missing results.
     /// </summary>
-    public class JingDongShopDao : BaseDao, IJingDongShopDao
+    public partial class JingDongShopDao : BaseDao, IJingDongShopDao
     {
         /// <summary>
         /// Collects every product in the shop by reading the total item count from the first page,

@@ -4,10 +4,12 @@ using System.Linq;
 using System.Reflection;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
+using Renrafen.Tool.ComModule.CommOperate.DbEntity;
 using Renrafen.Tool.ComModule.DbEntity;
 using Renrafen.Tool.SnatchJD.Common;
 using Renrafen.Tool.SnatchJD.IPresenter;
 using Renrafen.Tool.SnatchJD.View;
+using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.Tool;
 using Xunit;
 
@@ -78,6 +80,26 @@ namespace Renrafen.Tests
             ClickNext();
 
             Assert.Equal(new[] { "100002" }, Assert.Single(handedOn).Select(i => i.Onlinekey));
+        }
+
+        [Fact]
+        public void TheRegisteredPresenterTakesJdItemAddressesAndRefusesOthers()
+        {
+            ObjectGetter.Initial(new IRegisterBase[]
+            {
+                new Renrafen.Tool.ComModule.CommOperate.Register.DaoRegister(),
+                new Renrafen.Tool.ComModule.CommOperate.Register.ServiceRegister(),
+                new Renrafen.Tool.SnatchJD.Register.ServiceRegister(),
+                new Renrafen.Tool.SnatchJD.Register.PresenterRegister(),
+                new Renrafen.Tool.SnatchJD.Register.ViewRegister()
+            });
+            IChooseItemPresenter presenter = ObjectGetter.GetPresenter<IChooseItemPresenter>();
+
+            int sysId = 0;
+            ProductInfo item = presenter.GetPrdInfo("https://item.jd.com/100001.html", ref sysId, true);
+            Assert.Equal("100001:9:9", item.ItemCode + ":" + item.SysId + ":" + sysId);
+            Assert.Null(presenter.GetPrdInfo("https://item.taobao.com/item.htm?id=520000000001", false));
+            Assert.Null(presenter.GetPrdInfo("https://www.jd.com/", false));
         }
 
         private class Fake<T> : RealProxy

@@ -4,10 +4,12 @@ using System.Linq;
 using System.Reflection;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
+using Renrafen.Tool.ComModule.CommOperate.DbEntity;
 using Renrafen.Tool.ComModule.DbEntity;
 using Renrafen.Tool.SnatchPDD.Common;
 using Renrafen.Tool.SnatchPDD.IPresenter;
 using Renrafen.Tool.SnatchPDD.View;
+using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.DbEntity;
 using Renrafen.ToolBox.Tool;
 using Xunit;
@@ -88,6 +90,25 @@ namespace Renrafen.Tests
             Sp_waitDownloadItem item = Assert.Single(Assert.Single(handedOn));
             Assert.Equal("8000001", item.Onlinekey);
             Assert.Equal("拼团T恤", item.Name);
+        }
+
+        [Fact]
+        public void TheRegisteredPresenterTakesPinduoduoItemAddressesAndRefusesOthers()
+        {
+            ObjectGetter.Initial(new IRegisterBase[]
+            {
+                new Renrafen.Tool.ComModule.CommOperate.Register.DaoRegister(),
+                new Renrafen.Tool.ComModule.CommOperate.Register.ServiceRegister(),
+                new Renrafen.Tool.SnatchPDD.Register.PresenterRegister(),
+                new Renrafen.Tool.SnatchPDD.Register.ViewRegister()
+            });
+            IChooseItemPresenter presenter = ObjectGetter.GetPresenter<IChooseItemPresenter>();
+
+            int sysId = 0;
+            ProductInfo item = presenter.GetPrdInfo("http://mobile.yangkeduo.com/goods.html?goods_id=8000001", ref sysId, true);
+            Assert.Equal("8000001:26:26", item.ItemCode + ":" + item.SysId + ":" + sysId);
+            Assert.Null(presenter.GetPrdInfo("https://item.jd.com/100001.html", false));
+            Assert.Null(presenter.GetPrdInfo("http://mobile.yangkeduo.com/", false));
         }
 
         private class Fake<T> : RealProxy

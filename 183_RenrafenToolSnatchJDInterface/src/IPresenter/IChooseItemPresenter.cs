@@ -12,6 +12,21 @@ namespace Renrafen.Tool.SnatchJD.IPresenter
     public interface IChooseItemPresenter : IPresenterBase
     {
         /// <summary>
+        /// 开始进入抓取页面
+        /// </summary>
+        void Start();
+
+        /// <summary>
+        /// 重新开始（清除已抓取的商品）
+        /// </summary>
+        void ReStart();
+
+        /// <summary>
+        /// 从抓取结果返回：带回待下载商品
+        /// </summary>
+        void OnReturn(IList<Sp_waitDownloadItem> waitDownLoadItemList);
+
+        /// <summary>
         /// 只显示Url
         /// </summary>
         void ShowUrls();

@@ -11,6 +11,11 @@ namespace Renrafen.Tool.SnatchJD.IPresenter
     public interface IShowDownloadItemsPresenter : IPresenterBase
     {
         /// <summary>
+        /// 显示抓取结果
+        /// </summary>
+        void Start(string downloadMsg);
+
+        /// <summary>
         /// 导出到EXCEL
         /// </summary>
         void OnExportItem(SysEnumSnatch sysEnum, IList<Sp_item> itemList);

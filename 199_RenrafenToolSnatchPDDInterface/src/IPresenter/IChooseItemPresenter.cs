@@ -12,6 +12,16 @@ namespace Renrafen.Tool.SnatchPDD.IPresenter
     public interface IChooseItemPresenter : IPresenterBase
     {
         /// <summary>
+        /// 开始进入抓取页面
+        /// </summary>
+        void Start();
+
+        /// <summary>
+        /// 重新开始（清除已抓取的商品）
+        /// </summary>
+        void ReStart();
+
+        /// <summary>
         /// 只显示Url
         /// </summary>
         void ShowUrls();

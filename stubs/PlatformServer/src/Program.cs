@@ -14,7 +14,8 @@ namespace PlatformServer
 {
     /// <summary>
     /// PlatformServer.exe &lt;port&gt; [dataFolder]: listens on http://127.0.0.1:&lt;port&gt;/ and
-    /// hands /youzan/..., /alibaba/..., /qqbuy/... and /taobao/... (search pages) to their handlers; the data folder (default
+    /// hands /youzan/..., /alibaba/..., /qqbuy/... and /taobao/... (search pages) to their handlers, any other path to the
+    /// shop pages under pages/; the data folder (default
     /// ./PlatformData) holds one sub-folder per platform.
     /// </summary>
     public static class Program
@@ -41,6 +42,7 @@ namespace PlatformServer
             handlers["qqbuy"] = new QQBuyHandler(Path.Combine(dataFolder, "qqbuy")).Handle;
             handlers["taobao"] = new TaobaoSearchHandler(Path.Combine(dataFolder, "taobao")).Handle;
             handlers["supply"] = new SupplyHandler(Path.Combine(dataFolder, "supply")).Handle;
+            Action<HttpListenerContext, string> pages = new PageHandler(Path.Combine(dataFolder, "pages")).Handle;
 
             HttpListener listener = new HttpListener();
             listener.Prefixes.Add(baseUrl);
@@ -49,11 +51,11 @@ namespace PlatformServer
             while (true)
             {
                 HttpListenerContext context = listener.GetContext();
-                ThreadPool.QueueUserWorkItem(delegate { Dispatch(handlers, context); });
+                ThreadPool.QueueUserWorkItem(delegate { Dispatch(handlers, pages, context); });
             }
         }
 
-        private static void Dispatch(Dictionary<string, Action<HttpListenerContext, string>> handlers, HttpListenerContext context)
+        private static void Dispatch(Dictionary<string, Action<HttpListenerContext, string>> handlers, Action<HttpListenerContext, string> pages, HttpListenerContext context)
         {
             try
             {
@@ -66,8 +68,7 @@ namespace PlatformServer
                 Action<HttpListenerContext, string> handler;
                 if (!handlers.TryGetValue(platform, out handler))
                 {
-                    Write(context, 404, "text/plain", "not found");
-                    return;
+                    handler = pages;
                 }
                 handler(context, path);
             }
