@@ -69,7 +69,7 @@ namespace Renrafen.AutoRepair
                 out needMonitorUpgrade, out updateFileClientPath, out files);
 
             //检查本地是否存在文件，如果某个文件缺失了，则需要下载
-            files = GetFilesNotExist(files, toolCode);
+            files = GetFilesNotExist(files, toolCode, hasNewVersion);
             // The server's list is narrowed to files that are missing or changed locally. A
             // non-empty result forces an update even if the server reports none. An update
             // reported by the server stays true even when this list comes back empty.
@@ -109,10 +109,12 @@ namespace Renrafen.AutoRepair
         /// </summary>
         /// <param name="files"></param>
         /// <param name="toolCode"></param>
-        private IList<FileBean> GetFilesNotExist(IList<FileBean> files, string toolCode)
+        private IList<FileBean> GetFilesNotExist(IList<FileBean> files, string toolCode, bool newVersion)
         {
-            // An empty or null server list yields an empty list. Existing files other than .dll
-            // files are always treated as current.
+            // An empty or null server list yields an empty list. In a repair of the same version,
+            // existing files other than .dll files are always treated as current; an upgrade to a
+            // new version also takes its changed files (the program, its settings file AppConfig.xml
+            // with the new CurVer).
             IList<FileBean> filesNeedUpdate = new List<FileBean>();
             if (files == null || files.Count <= 0)
             {
@@ -143,8 +145,8 @@ namespace Renrafen.AutoRepair
                 }
 
 
-                //如果是dll文件，则检测其MD5，如果不一致，则也需要重新下载
-                if (localFullFilePath.EndsWith(".dll", StringComparison.OrdinalIgnoreCase))
+                //如果是dll文件（升级到新版本时每个文件），则检测其MD5，如果不一致，则也需要重新下载
+                if (newVersion || localFullFilePath.EndsWith(".dll", StringComparison.OrdinalIgnoreCase))
                 {
                     // A dll that could not be read is not queued.
                     byte[] fileBytes = GetImageToByteArray(localFullFilePath, ref hasLoadImage);

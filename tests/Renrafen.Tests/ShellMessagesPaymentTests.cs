@@ -139,11 +139,15 @@ namespace Renrafen.Tests
         }
 
         [Fact]
-        public void ACloudSnatchTaskIsSubmittedToTheCloudServiceAndCancelled()
+        public void ACloudSnatchTaskIsSubmittedToTheCloudServicePolledAndCancelled()
         {
             ICloudSnatch cloud = ToolServer.CloudSnatch;
             int taskId = cloud.SubmitSnatchTask(1, "云采集任务", new string[] { "10001", "10002" }, 0, "", 0);
             Assert.True(taskId > 0);
+            // The tools' poll (QrCode's, CreateVideo's, ToAlibaba's): not finished, two items.
+            int total, finished, waiting, failed;
+            Assert.False(cloud.SnatchTaskIsFinish(taskId, out total, out finished, out waiting, out failed));
+            Assert.Equal(2, total);
 
             Session session = new Session(AppConfig.DbType, AppConfig.SqlServerCe_Conn);
             Snatch_task task = session.GetEntityByKey<Snatch_task>(taskId);
@@ -154,6 +158,7 @@ namespace Renrafen.Tests
             Assert.Equal(2, ((JArray)sent["Items"]).Count);
 
             cloud.CancelSnatchTask(taskId);
+            Assert.True(cloud.SnatchTaskIsFinish(taskId, out total, out finished, out waiting, out failed));
             sent = (JObject)JArray.Parse(File.ReadAllText(Path.Combine(this._dir, "cloudsnatch", "tasks.json")))
                 .Single(t => (int)t["TaskId"] == task.Nettaskid);
             Assert.True((bool)sent["Cancelled"]);

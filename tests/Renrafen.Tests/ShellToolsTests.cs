@@ -100,7 +100,7 @@ namespace Renrafen.Tests
         }
 
         [Fact]
-        public void MainPresenterOpensABuiltInToolPageInATabOfTheMainWindow()
+        public void MainPresenterOpensABuiltInToolPageInATabOfTheMainWindowAndTheTabCloses()
         {
             App.Main.Presentation.IMainPresenter main = ObjectGetter.GetPresenter<App.Main.Presentation.IMainPresenter>();
             // The main window the presenter was built with (ToolBoxClient2.MainForm).
@@ -111,6 +111,13 @@ namespace Renrafen.Tests
             main.OpenTool(code, "查找工具", null);
 
             Assert.IsType<global::FindTool.FindToolView>(host.GetToolView(code, null));
+
+            // Closing logs the tool's use first, with the usage account's hidden entries (ConfigTextStore).
+            // The download page stays open, so the start page (which the last closed tab brings back) is not opened.
+            main.OpenTool(SysToolEnum.Tool_DownOrUpgrade.ToString(), "下载", null);
+            host.CloseToolView(code);
+
+            Assert.Null(host.GetToolView(code, null));
         }
 
         [Fact]

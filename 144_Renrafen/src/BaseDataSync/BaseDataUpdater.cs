@@ -177,6 +177,10 @@ namespace BaseDataSync
                     case ToolBaseDataTypeEnum.Amazon:
                         UpdateAmazon();
                         break;
+                    case ToolBaseDataTypeEnum.ShopList:
+                        // The user's shops, synced as at sign-in (UserBaseDataTypeEnum.ShopData).
+                        new ToolSync.ToolDataSyncWorker(ObjectGetter.GetDao<App.Sync.Data.ISyncDao>()).UpdateUserShops();
+                        break;
                     default: throw new Exception(StringTable.GetText2(47024) + task + StringTable.GetText2(47034));
                 }
             }

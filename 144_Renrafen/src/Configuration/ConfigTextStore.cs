@@ -29,12 +29,25 @@ namespace Configuration
         /// </summary>
         public static string ReadConfigTextA()
         {
-            return Base64.FromBase64(Base16.FromBase16(Resources2.StringTable.GetText2(85334)));
+            return ReadConfigText(Resources2.StringTable.GetText2(85334));
         }
         public static string ReadConfigTextB()
         {
             // Decoded the same way as ReadConfigTextA, from a different table entry.
-            return Base64.FromBase64(Base16.FromBase16(Resources2.StringTable.GetText2(85370)));
+            return ReadConfigText(Resources2.StringTable.GetText2(85370));
+        }
+        static string ReadConfigText(string text)
+        {
+            try
+            {
+                return Base64.FromBase64(Base16.FromBase16(text));
+            }
+            catch (System.FormatException)
+            {
+                // Hidden strings stay undecoded in this build (the id's own text), which is no
+                // Base16 text: the entry is then that text as it is.
+                return text;
+            }
         }
     }
 }

@@ -99,9 +99,10 @@ namespace OrderUrlDialogs
     private void HideDialog()
     {
         // The browser is detached from the form on every hide. ShowUseDialog puts it back on tp1,
-        // so any other path that shows this form must reattach it first.
+        // so any other path that shows this form must reattach it first. The modal dialog is
+        // ended through DialogResult, which re-enables its owner (Hide leaves it disabled on Mono).
         cexwb.Parent = null;
-        Hide();
+        this.DialogResult = DialogResult.Cancel;
     }
 
     #region IClickOrderView 成员

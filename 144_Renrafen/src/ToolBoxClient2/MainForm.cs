@@ -945,11 +945,12 @@ namespace ToolBoxClient2
         /// <param name="e"></param>
         private void EnviromentVariableSetting_Click(object sender, System.EventArgs e)
         {
-            // The log file is created empty when it is missing, so opening it with the shell never
-            // fails on a missing file.
-            string filename = AppConfig.CurrentDomainDirectory + @"\_Logs\GlobalError.txt";
+            // The log file and its folder are created when missing, so opening it with the shell
+            // never fails on a missing file.
+            string filename = Path.Combine(AppConfig.CurrentDomainDirectory, "_Logs", "GlobalError.txt");
             if (!File.Exists(filename))
             {
+                Directory.CreateDirectory(Path.GetDirectoryName(filename));
                 File.Create(filename).Close();
             }
 

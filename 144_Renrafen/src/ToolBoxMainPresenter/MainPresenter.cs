@@ -242,7 +242,9 @@ namespace ToolBoxMainPresenter
             {
                 ProcessStartInfo startInfo = new ProcessStartInfo();
                 startInfo.WorkingDirectory = workingDirectory;
-                startInfo.FileName = fileName;
+                // The file is named with its folder: Mono does not look for a bare name in the
+                // working directory.
+                startInfo.FileName = Path.Combine(workingDirectory, fileName);
                 process = Process.Start(startInfo);
             }
             catch (Exception e)

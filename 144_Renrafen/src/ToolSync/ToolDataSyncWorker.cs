@@ -704,7 +704,7 @@ namespace ToolSync
         /// Replaces the user's shops with the server list. A null response returns without changing
         /// the bar. An empty list writes no shops but still completes the bar.
         /// </summary>
-        private void UpdateUserShops()
+        internal void UpdateUserShops()
         {
             Renrafen.ApiClient.Service.GetUserShopListResponse response = Renrafen.ApiClient.Service.UserService.GetUserShopList(CurrentLoginUser.Sequence);
 

@@ -282,7 +282,7 @@ namespace App.Launcher
                 App.Login.Presentation.ILoginPresenter aLogin = ObjectGetter.GetPresenter<App.Login.Presentation.ILoginPresenter>();
                 if (!string.IsNullOrEmpty(pwdMd5) && !string.IsNullOrEmpty(account))
                 {
-                    isLogin = aLogin.LoginUseSequence(pwdMd5, account);
+                    isLogin = aLogin.LoginUseSequence(account, pwdMd5);
                 }
 
                 // A failed or skipped automatic login falls back to the login form.
@@ -293,7 +293,7 @@ namespace App.Launcher
 
                 if (isLogin)
                 {
-                    string skinName = ToolServer.ConfigData.GetUserConfig("Remoting", "Skin", "skins", "Blue");
+                    string skinName = ToolServer.ConfigData.GetUserConfig("TOOLBOX_SYS_SERVER", "COMMON_CONFIG_GROUP", "Skins", "Blue");
                     aMain.OnChangeSkin(skinName);
 
                     #region 分析用户信息

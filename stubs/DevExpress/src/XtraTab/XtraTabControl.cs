@@ -240,7 +240,9 @@ namespace DevExpress.XtraTab
                             index++;
                         }
                     }
-                    TabPage selected = this.SelectedTab;
+                    // While its last page is being removed, Mono's TabControl still holds the old
+                    // selected index, and SelectedTab would read past the pages.
+                    TabPage selected = this.SelectedIndex < base.TabPages.Count ? this.SelectedTab : null;
                     base.TabPages.Insert(index, page);
                     if (selected != null && this.SelectedTab != selected)
                     {

@@ -62,6 +62,10 @@ namespace Renrafen.ToolBox.Register
             builder.Register<global::SortPicking.SortPickerForm>().As<global::Views.SortUseDialog.ISortUseDialogView>();
             builder.Register<global::Views.UseDialog.UseDialogForm>().As<global::Views.UseDialog.IUseDialogView>();
             builder.Register<global::App.ShopDetailing.ShopEditForm>().As<global::App.ShopDetailing.IShopEditView>();
+            // 关于（App.Presentation.Startup.StartupPresenter）
+            builder.Register<global::App.Usage.View.UseDialogForm>().As<global::App.Usage.View.IUseDialogView>();
+            // 外部程序工具：下载或选择已安装的启动文件（MainPresenter）
+            builder.Register<global::Renrafen.ToolBox.Business.View.SelectStartupFileView>().As<global::j1uYWLRh8BrNxLvg2JB.ILoginPromptView>();
         }
     }
 }
