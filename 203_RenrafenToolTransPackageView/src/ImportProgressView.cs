@@ -23,6 +23,7 @@ namespace Renrafen.Tool.TransPackage.View
         public ImportProgressView()
         {
             InitializeComponent();
+            this.ToolCode = CommonData.ToolCode;
         }
 
         private void InitializeComponent()
@@ -54,12 +55,17 @@ namespace Renrafen.Tool.TransPackage.View
         public IImportProgressPresenter Presenter { get; set; }
 
         /// <summary>
+        /// 显示本页面的工具：默认是转包工具，共用本页面的工具（上传到淘宝）设为它自己的编码
+        /// </summary>
+        public string ToolCode { get; set; }
+
+        /// <summary>
         /// 初始化并在工具中显示进度
         /// </summary>
         public void InitialAndShow(ProgressBarViewEntity viewEntity)
         {
             ShowCurrentProgress(viewEntity);
-            ToolViewBase toolView = ToolInfo.GetToolView(CommonData.ToolCode);
+            ToolViewBase toolView = ToolInfo.GetToolView(this.ToolCode);
             if (toolView != null)
             {
                 toolView.DisplayView(this);

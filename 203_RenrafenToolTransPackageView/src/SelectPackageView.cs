@@ -35,6 +35,7 @@ namespace Renrafen.Tool.TransPackage.View
         public SelectPackageView()
         {
             InitializeComponent();
+            this.ToolCode = CommonData.ToolCode;
         }
 
         private void InitializeComponent()
@@ -115,11 +116,16 @@ namespace Renrafen.Tool.TransPackage.View
         public ISelectPackagePresenter Presenter { get; set; }
 
         /// <summary>
+        /// 显示本页面的工具：默认是转包工具，共用本页面的工具（上传到淘宝）设为它自己的编码
+        /// </summary>
+        public string ToolCode { get; set; }
+
+        /// <summary>
         /// 在工具中显示页面
         /// </summary>
         public void ShowView()
         {
-            ToolViewBase toolView = ToolInfo.GetToolView(CommonData.ToolCode);
+            ToolViewBase toolView = ToolInfo.GetToolView(this.ToolCode);
             if (toolView != null)
             {
                 toolView.DisplayView(this);

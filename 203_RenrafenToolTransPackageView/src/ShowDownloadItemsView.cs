@@ -32,6 +32,7 @@ namespace Renrafen.Tool.TransPackage.View
         public ShowDownloadItemsView()
         {
             InitializeComponent();
+            this.ToolCode = CommonData.ToolCode;
         }
 
         private void InitializeComponent()
@@ -115,11 +116,16 @@ namespace Renrafen.Tool.TransPackage.View
         public IShowDownloadItemsPresenter Presenter { get; set; }
 
         /// <summary>
+        /// 显示本页面的工具：默认是转包工具，共用本页面的工具（上传到淘宝）设为它自己的编码
+        /// </summary>
+        public string ToolCode { get; set; }
+
+        /// <summary>
         /// 在工具中显示商品列表；导入结束的通知来自后台线程，转到工具页面的界面线程
         /// </summary>
         public void ShowItem(string msg, IList<Sp_item> itemList, bool isExcludeHistoryData)
         {
-            ToolViewBase toolView = ToolInfo.GetToolView(CommonData.ToolCode);
+            ToolViewBase toolView = ToolInfo.GetToolView(this.ToolCode);
             if (toolView != null && toolView.InvokeRequired)
             {
                 toolView.Invoke(new Action<string, IList<Sp_item>, bool>(ShowItem), msg, itemList, isExcludeHistoryData);

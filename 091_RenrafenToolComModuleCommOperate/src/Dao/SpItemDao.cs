@@ -517,9 +517,12 @@ namespace Renrafen.Tool.ComModule.CommOperate.Dao
 
             string connectedIds = ValuesConnectUtil.ConnectValuesWithComma(itemIds);
 
+            // One session for the whole transaction: each read of Session is a new one, whose
+            // Commit would leave this transaction open and the database locked for other threads.
+            Session session = Session;
             try
             {
-                Session.BeginTransaction();
+                session.BeginTransaction();
 
                 Sp_item yesItem = new Sp_item();
                 yesItem.Del = 0;
@@ -527,17 +530,17 @@ namespace Renrafen.Tool.ComModule.CommOperate.Dao
                 Sp_item noItem = new Sp_item();
                 noItem.Del = 1;
                 //1,将传入此函数中的商品应用更新为Del=0
-                Session.UpdateByWhere<Sp_item>(yesItem, "Id in (" + connectedIds + ") and renrafenUserName={0}", CurrentLoginUser.UserName);
+                session.UpdateByWhere<Sp_item>(yesItem, "Id in (" + connectedIds + ") and renrafenUserName={0}", CurrentLoginUser.UserName);
                 //2,将除此外的数据更新为Del=1
-                Session.UpdateByWhere<Sp_item>(noItem, "Id not in (" + connectedIds + ") and renrafenUserName={0}", CurrentLoginUser.UserName);
+                session.UpdateByWhere<Sp_item>(noItem, "Id not in (" + connectedIds + ") and renrafenUserName={0}", CurrentLoginUser.UserName);
 
-                Session.Commit();
+                session.Commit();
             }
             catch (Exception ex)
             {
                 Log.WriteLog(ex);
 
-                Session.Rollback();
+                session.Rollback();
 
                 throw ex;
             }

@@ -12,6 +12,11 @@ namespace Renrafen.Tool.TransPackage.IView
         IImportProgressPresenter Presenter { get; set; }
 
         /// <summary>
+        /// 显示本页面的工具的编码
+        /// </summary>
+        string ToolCode { get; set; }
+
+        /// <summary>
         /// 初始化并显示进度
         /// </summary>
         void InitialAndShow(ProgressBarViewEntity viewEntity);

@@ -15,6 +15,11 @@ namespace Renrafen.Tool.TransPackage.IView
         ISelectPackagePresenter Presenter { get; set; }
 
         /// <summary>
+        /// 显示本页面的工具的编码
+        /// </summary>
+        string ToolCode { get; set; }
+
+        /// <summary>
         /// 在工具中显示页面
         /// </summary>
         void ShowView();

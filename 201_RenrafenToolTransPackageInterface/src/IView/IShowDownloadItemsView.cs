@@ -13,6 +13,11 @@ namespace Renrafen.Tool.TransPackage.IView
         IShowDownloadItemsPresenter Presenter { get; set; }
 
         /// <summary>
+        /// 显示本页面的工具的编码
+        /// </summary>
+        string ToolCode { get; set; }
+
+        /// <summary>
         /// 显示商品列表和导入结果
         /// </summary>
         void ShowItem(string msg, IList<Sp_item> itemList, bool isExcludeHistoryData);
