@@ -159,32 +159,24 @@ namespace Renrafen.Tests
             Assert.True((bool)sent["Cancelled"]);
         }
 
-        /// <summary>
-        /// A tool's snatcher for Taobao (sysId 1), as MainPresenter.LoadAndOpenTool registers those of the tool it opens.
-        /// </summary>
-        public class TaobaoTestSnatcher : Renrafen.ToolBox.Tool.CloudSnatch.BaseSnatcher
-        {
-            public override int SysId { get { return 1; } }
-
-            public override string InvokeWebRequestNew(string url, string encode) { return null; }
-
-            public override int GetTotalPage(string shopNick, bool isTmall, long categoryId, out string name) { name = null; return 0; }
-
-            public override IList<Renrafen.ToolBox.Tool.CloudSnatch.ProductInfo> SnatchItemsNew(string shopNick, bool isTmall, long categoryId, int pageNum, string shopId) { return null; }
-
-            public override Top.Api.Response.ItemGetResponse SnatchItem(string itemOnlineKey, bool snatchPromotionPrice)
-            {
-                return new Top.Api.Response.ItemGetResponse { Item = new Top.Api.Domain.Item { Title = "云采集商品" + itemOnlineKey, NumIid = long.Parse(itemOnlineKey) } };
-            }
-        }
-
         [Fact]
-        public void ACloudTasksItemIsHandedOutGatheredAndItsResultDownloaded()
+        public void AWholeShopCloudTaskIsHandedOutGatheredByTheTaobaoSnatcherAndItsItemsDownloaded()
         {
+            // A seller of two items in the TOP stand-in's store.
+            Top.Api.TopStore.Folder = Path.Combine(this._dir, "TopStore");
+            Directory.CreateDirectory(Path.Combine(Top.Api.TopStore.Folder, "items"));
+            File.WriteAllText(Path.Combine(Top.Api.TopStore.Folder, "sellers.json"), "[{\"nick\":\"云店铺\",\"user_id\":1001,\"shop\":{\"sid\":6001,\"title\":\"云店铺的小店\"}}]");
+            foreach (long numIid in new long[] { 10000011, 10000012 })
+            {
+                File.WriteAllText(Path.Combine(Top.Api.TopStore.Folder, "items", numIid + ".json"),
+                    "{\"num_iid\":" + numIid + ",\"nick\":\"云店铺\",\"title\":\"商品" + numIid + "\",\"approve_status\":\"onsale\",\"price\":\"9.00\",\"num\":1,\"cid\":1}");
+            }
             Session session = new Session(AppConfig.DbType, AppConfig.SqlServerCe_Conn);
             session.DeleteByWhere<Snatch_localitem>(null);
-            Renrafen.ToolBox.Tool.CloudSnatch.SnatcherFactory.Initial(1, new TaobaoTestSnatcher());
-            int taskId = ToolServer.CloudSnatch.SubmitSnatchTask(1, "云采集任务", new string[] { "10003" }, 0, "", 0);
+            // As MainPresenter.LoadAndOpenTool registers the snatchers of the Snatch tool it opens.
+            Renrafen.ToolBox.Tool.CloudSnatch.SnatcherFactory.Initial(1, new Renrafen.Tool.Snatch.Common.TaobaoSnatcher());
+            // As QrCode's 抓取整店商品 submits a whole shop.
+            int taskId = ToolServer.CloudSnatch.SubmitSnatchTask(1, "QRCODE", new string[] { "0" }, 1, "云店铺", 0);
 
             // The three cloud-snatch workers MainPresenter starts: hand-out (ItemSnatchWorker), gathering (SnatchWorker), download (TaskSnatchWorker).
             App.Service.Lifecycle.IStartStopService handOut = ObjectGetter.GetService<App.Service.Lifecycle.IStartStopService>();
@@ -193,12 +185,11 @@ namespace Renrafen.Tests
             handOut.Start();
             gather.Start();
             download.Start();
-            Snatch_item item = null;
+            int total, finished, remain, failed;
             Stopwatch watch = Stopwatch.StartNew();
-            while ((item == null || string.IsNullOrEmpty(item.Resultcontent)) && watch.Elapsed.TotalSeconds < 90)
+            while (!ToolServer.CloudSnatch.SnatchTaskIsFinish(taskId, out total, out finished, out remain, out failed) && watch.Elapsed.TotalSeconds < 180)
             {
                 Thread.Sleep(1000);
-                item = session.GetFristEntityByWhere<Snatch_item>("taskid={0}", taskId);
             }
             // Their contracts name only Start; the workers' own Stop ends their loops.
             foreach (object worker in new object[] { handOut, gather, download })
@@ -207,13 +198,14 @@ namespace Renrafen.Tests
             }
             typeof(Renrafen.ToolBox.Tool.CloudSnatch.SnatcherFactory).GetField("dicSnatcher", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)
                 .SetValue(null, new Dictionary<int, Renrafen.ToolBox.Tool.CloudSnatch.BaseSnatcher>());
+            Top.Api.TopStore.Folder = null;
 
-            JObject sent = (JObject)JArray.Parse(File.ReadAllText(Path.Combine(this._dir, "cloudsnatch", "tasks.json")))
-                .Single(t => (int)t["TaskId"] == session.GetEntityByKey<Snatch_task>(taskId).Nettaskid)["Items"][0];
-            Assert.Equal(2, (int)sent["State"]);
-            Assert.True((bool)sent["Succeeded"]);
-            Assert.Equal((string)sent["SnatchResult"], item.Resultcontent);
-            Assert.Equal(1, item.Snatchstate);
+            // The shop's one page, gathered and downloaded, as QrCode reads it.
+            Snatch_item page = Assert.Single(ToolServer.CloudSnatch.GetItemNoOperate(taskId));
+            Assert.Equal("0-1", page.Itemonlinekey);
+            List<Renrafen.Tool.ComModule.CommOperate.DbEntity.ProductInfo> products = Newtonsoft.Json.JsonConvert.DeserializeObject<List<Renrafen.Tool.ComModule.CommOperate.DbEntity.ProductInfo>>(Base64.FromBase64(page.Resultcontent));
+            Assert.Equal(new[] { "10000012", "10000011" }, products.Select(p => p.ItemCode));
+            Assert.Equal("商品10000012", products[0].Name);
         }
 
         [Fact]

@@ -25,10 +25,10 @@ namespace Renrafen.ToolBox.Tool.CloudSnatch
         public abstract string InvokeWebRequestNew(string url, string encode);
 
         /// <summary>
-        /// Number of list pages of a shop (or of one shop category) and, through name, the shop's
-        /// name.
+        /// Number of list pages of a shop (or of one shop category) and, through shopId, the shop's
+        /// id, which the page items then carry.
         /// </summary>
-        public abstract int GetTotalPage(string shopNick, bool isTmall, long categoryId, out string name);
+        public abstract int GetTotalPage(string shopNick, bool isTmall, long categoryId, out string shopId);
 
         /// <summary>
         /// The items of one list page of a shop.

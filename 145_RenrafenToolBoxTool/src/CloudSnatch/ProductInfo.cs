@@ -2,18 +2,19 @@ namespace Renrafen.ToolBox.Tool.CloudSnatch
 {
     /// <summary>
     /// One item of a shop's list page, as a snatcher finds it; the toolbox sends the list to the
-    /// cloud snatch service as JSON.
+    /// cloud snatch service as JSON, which the tools read back as CommOperate's ProductInfo (the
+    /// same members).
     /// </summary>
     public class ProductInfo
     {
-        public string ItemOnlineKey { get; set; }
+        public string Url { get; set; }
 
         public string Name { get; set; }
 
-        public string Price { get; set; }
+        public string ImageUrl { get; set; }
 
-        public string PicUrl { get; set; }
+        public string ItemCode { get; set; }
 
-        public string Url { get; set; }
+        public int SysId { get; set; }
     }
 }

@@ -10,12 +10,15 @@ namespace VendorServer
 {
     /// <summary>
     /// tasks.json: [{"TaskId", "UserName", "SysId", "SnatchType", "ShopNick", "IsTmall",
-    /// "Cancelled", "CreateTime", "Items": [{"ItemId", "OnlineKey", "InitialStatus", "State" (0
+    /// "Cancelled", "CreateTime", "Items": [{"ItemId", "OnlineKey", "InitialStatus", "ShopId", "State" (0
     /// waiting, 1 handed out, 2 done), "Taker", "Succeeded", "SnatchResult", "ResultTime"}]}].
     /// SnatchTaskAccept(New) keeps a task with one item per key and answers its TaskId;
     /// WaitSnatchItemGet(New) hands out the next waiting item of any task (ErrorCode 1006 when
-    /// there is none) and NeedStartCloudSnatch tells whether there is one; SnatchItemUpload keeps
-    /// an item's result (a failure with needRetry puts it back to waiting); SnatchTaskDownload
+    /// there is none) and NeedStartCloudSnatch tells a known account to take part; SnatchItemUpload keeps
+    /// an item's result (a failure with needRetry puts it back to waiting): a shop's pages
+    /// "totalPage-shopId" become one waiting item a page ("key-pageNo"), and their list is the shop
+    /// item's result; a gathered result comes back as Base64 (the upload's "s678x", "p675x" and
+    /// "e789x" stand for '+', '/' and '='); SnatchTaskDownload
     /// answers the results of the caller's task kept at or after lastDownloadTime and whether all
     /// its items are done; CancelSnatchTask stops handing out its items. Replies are the JSON of
     /// 144's CloudSnatch responses (ErrorCode 0 is success).
@@ -56,7 +59,7 @@ namespace VendorServer
                         break;
                     case "NeedStartCloudSnatch":
                         reply = Error(0, string.Empty);
-                        reply["NeedStart"] = NextWaiting(tasks) != null;
+                        reply["NeedStart"] = this._accounts.Find(userName) != null;
                         return Reply(reply);
                     case "WaitSnatchItemGet":
                     case "WaitSnatchItemGetNew":
@@ -91,14 +94,7 @@ namespace VendorServer
             int sysId;
             int.TryParse(Field(fields, "sysId"), out sysId);
             JArray items = new JArray();
-            int nextItemId = 1;
-            foreach (JObject one in tasks)
-            {
-                foreach (JObject item in one["Items"])
-                {
-                    nextItemId = Math.Max(nextItemId, (int)item["ItemId"] + 1);
-                }
-            }
+            int nextItemId = NextItemId(tasks);
             foreach (string key in Field(fields, "itemOnlineKeys").Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
             {
                 JObject item = new JObject();
@@ -146,7 +142,7 @@ namespace VendorServer
             reply["ItemOnlineKey"] = item["OnlineKey"];
             reply["SnatchType"] = task["SnatchType"];
             reply["ShopNick"] = task["ShopNick"];
-            reply["ShopId"] = string.Empty;
+            reply["ShopId"] = (string)item["ShopId"] ?? string.Empty;
             reply["IsTmall"] = task["IsTmall"];
             reply["InitialStatus"] = item["InitialStatus"];
             return reply;
@@ -155,6 +151,7 @@ namespace VendorServer
         private static JObject Upload(JArray tasks, Dictionary<string, string> fields)
         {
             JObject item = null;
+            JObject itemTask = null;
             foreach (JObject task in tasks)
             {
                 if ((string)task["TaskId"] == Field(fields, "taskId"))
@@ -164,6 +161,7 @@ namespace VendorServer
                         if ((string)one["ItemId"] == Field(fields, "itemId"))
                         {
                             item = one;
+                            itemTask = task;
                         }
                     }
                 }
@@ -181,9 +179,62 @@ namespace VendorServer
             }
             item["State"] = 2;
             item["Succeeded"] = succeeded;
-            item["SnatchResult"] = succeeded ? Field(fields, "resultContent") : string.Empty;
+            item["SnatchResult"] = succeeded ? Field(fields, "resultContent").Replace("s678x", "+").Replace("p675x", "/").Replace("e789x", "=") : string.Empty;
             item["ResultTime"] = DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss");
+            if (succeeded && (int)itemTask["SnatchType"] == 1 && (int)item["InitialStatus"] == 0)
+            {
+                item["SnatchResult"] = AddShopPages(tasks, itemTask, item, Field(fields, "resultContent"));
+            }
             return Error(0, string.Empty);
+        }
+
+        /// <summary>
+        /// The shop item's pages ("totalPage-shopId") as waiting items of its task; answers their list in the form of
+        /// the toolbox's Snatch_item rows, which the task's download adds to the seller's task.
+        /// </summary>
+        private static string AddShopPages(JArray tasks, JObject task, JObject shopItem, string result)
+        {
+            int separator = result.IndexOf('-');
+            int totalPage;
+            int.TryParse(separator > 0 ? result.Substring(0, separator) : result, out totalPage);
+            string shopId = separator > 0 ? result.Substring(separator + 1) : string.Empty;
+            int nextItemId = NextItemId(tasks);
+            JArray pages = new JArray();
+            for (int pageNo = 1; pageNo <= totalPage; pageNo++)
+            {
+                JObject page = new JObject();
+                page["ItemId"] = nextItemId++;
+                page["OnlineKey"] = shopItem["OnlineKey"] + "-" + pageNo;
+                page["InitialStatus"] = 1;
+                page["ShopId"] = shopId;
+                page["State"] = 0;
+                ((JArray)task["Items"]).Add(page);
+                JObject row = new JObject();
+                row["Itemonlinekey"] = page["OnlineKey"];
+                row["Sysid"] = task["SysId"];
+                row["Username"] = task["UserName"];
+                row["SnatchType"] = task["SnatchType"];
+                row["ShopNick"] = task["ShopNick"];
+                row["IsTmall"] = task["IsTmall"];
+                row["InitialStatus"] = 1;
+                row["TotalPage"] = totalPage;
+                row["ShopId"] = shopId;
+                pages.Add(row);
+            }
+            return pages.ToString(Formatting.None);
+        }
+
+        private static int NextItemId(JArray tasks)
+        {
+            int nextItemId = 1;
+            foreach (JObject one in tasks)
+            {
+                foreach (JObject item in one["Items"])
+                {
+                    nextItemId = Math.Max(nextItemId, (int)item["ItemId"] + 1);
+                }
+            }
+            return nextItemId;
         }
 
         private static JObject Download(JObject task, DateTime lastDownloadTime)

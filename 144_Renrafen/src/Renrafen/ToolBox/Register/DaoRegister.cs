@@ -100,9 +100,9 @@ namespace Renrafen.ToolBox.Register
             builder.Register<global::Renrafen.ToolBox.Dao.OftenToolsDao>().As<IOftenToolDao>();
             builder.Register<DatabaseUpdater>().As<IToolDbUpdateDao>();
             builder.Register<MessageDao>().As<IMessageDao>();
-            // Two classes named SnatchTaskDao2 exist, so both use full namespaces. This one serves
-            // IComponent24 and the next one serves ISnatchDao.
-            builder.Register<App.Snatch.SnatchTaskDao2>().As<IComponent24>();
+            // The old CloudSnatchDao has the same members over plain SQL; App.Snatch.SnatchTaskDao2 counts and lists a
+            // task's items by hidden strings (GetText2(1108)/(13218)).
+            builder.Register<global::Renrafen.ToolBox.Business.Dao.ToolServer.CloudSnatchDao>().As<IComponent24>();
             // The old SnatchTaskRefreshDao has the same members over plain SQL; SnatchTaskDao2 reads and writes by hidden conditions (GetText2(818)/(880)/(1108)).
             builder.Register<global::Renrafen.ToolBox.Business.Dao.CloudSnatch.SnatchTaskRefreshDao>().As<ISnatchDao>();
             // The mapping is not by name: ISnatchItemDao is served by LocalItemDao, and
