@@ -142,6 +142,12 @@ namespace Renrafen.Tests
             shop.Name = "h18test " + account;
             shop.Sszgusername = "alice";
             shop.Isdelete = 0;
+            if (sysId == 1)
+            {
+                // an ordinary Taobao shop authorized with the seller's session (the TOP store's "sessions")
+                shop.Authcode = RijndaelCrypt.EncryptTo("h18session");
+                shop.Awssecret = "0,";
+            }
             return this._session.Insert(shop);
         }
 

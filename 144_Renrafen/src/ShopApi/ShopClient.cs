@@ -133,17 +133,17 @@ namespace ShopApi
             string errorCode = response.ErrCode.Replace(Resources2.StringTable.GetText2(4786), "");
             // The code is put straight inside quotes in a DataTable filter, so a code containing a
             // single quote makes Select throw.
-            DataRow[] rows = table.Select("KEY = '" + errorCode + "'");
+            DataRow[] rows = table.Select("configKey = '" + errorCode + "'");
             if (rows.Length > 0)
             {
-                response.SubErrMsg = rows[0]["VALUE"].ToString();
+                response.SubErrMsg = rows[0]["configValue"].ToString();
             }
             else if (!string.IsNullOrEmpty(response.SubErrCode))
             {
-                rows = table.Select("KEY = '" + response.SubErrCode.Replace(Resources2.StringTable.GetText2(4786), "") + "'");
+                rows = table.Select("configKey = '" + response.SubErrCode.Replace(Resources2.StringTable.GetText2(4786), "") + "'");
                 if (rows.Length > 0)
                 {
-                    string message = rows[0]["VALUE"].ToString();
+                    string message = rows[0]["configValue"].ToString();
                     // When the configured text holds a {0} placeholder and the marketplace sent
                     // its own message, that message is used instead, with '|' replaced by ','.
                     if (message.IndexOf("{0}") >= 0)

@@ -109,7 +109,8 @@ namespace ShopCaching
                     // unknown shop id, does nothing and logs nothing.
                     if (outSysShop.Sysid == 1)
                     {
-                        Notifications.ShopSyncService.GetInstance().SyncShopBaseData(outSysShop);
+                        // the old TaobaoBaseDataService builds its TOP clients in plain code; ShopSync6 takes them from ShopClients.ClientFactory (hidden strings)
+                        Renrafen.ToolBox.Service.ToolServer.Taobao.TaobaoBaseDataService.Singleton().DownloadBaseData(outSysShop);
                     }
                     else if (outSysShop.Sysid == 2)
                     {
@@ -164,7 +165,7 @@ namespace ShopCaching
                     // including platforms where no login step runs.
                     if (ui.Sysid == 1)
                     {
-                        ApiServices.ClientFactory.Login(o, false);
+                        Renrafen.ToolBox.Service.ToolServer.Taobao.DefaultTopClientExtendFactory.GetTopClient(o, false);
                     }
                     else if (ui.Sysid == 2)
                     {
@@ -362,9 +363,9 @@ namespace ShopCaching
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void LoadCatalogKeys(Sys_shop shop, out Dictionary<string, string> aa, out Dictionary<string, string> ab)
         {
-            var taobaoShopSearcher = new ItemSync.ItemCatalogSync();
+            var taobaoShopSearcher = new Renrafen.ToolBox.Business.Service.ToolServer.Taobao.TaobaoItemsGetter();
 
-            taobaoShopSearcher.CollectItemKeys(shop, out aa, out ab);
+            taobaoShopSearcher.DownloadTaobaoItemList(shop, out aa, out ab);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -386,7 +387,7 @@ namespace ShopCaching
                     // other platforms they do nothing.
                     if (outSysShop.Sysid == 1)
                     {
-                        Notifications.ShopSyncService.GetInstance().SyncShopShipping(o, StringTable.GetText2(54968));
+                        Renrafen.ToolBox.Service.ToolServer.Taobao.TaobaoBaseDataService.Singleton().DowndloadTaobaoDeliveryTemplates(o, "BaiTu");
                     }
                 }
             }
@@ -405,7 +406,7 @@ namespace ShopCaching
                 {
                     if (outSysShop.Sysid == 1)
                     {
-                        Notifications.ShopSyncService.GetInstance().SyncShopSorts(outSysShop, StringTable.GetText2(54968));
+                        Renrafen.ToolBox.Service.ToolServer.Taobao.TaobaoBaseDataService.Singleton().DowndloadTaobaoShopSort(outSysShop, "BaiTu");
                     }
                 }
             }
@@ -425,7 +426,7 @@ namespace ShopCaching
                 {
                     if (outSysShop.Sysid == 1)
                     {
-                        Notifications.ShopSyncService.GetInstance().SyncPictureCategories(o, StringTable.GetText2(54968));
+                        Renrafen.ToolBox.Service.ToolServer.Taobao.TaobaoBaseDataService.Singleton().DowndloadTaobaoPictureCategory(o, "BaiTu");
                     }
                 }
             }

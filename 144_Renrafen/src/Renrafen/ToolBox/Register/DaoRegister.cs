@@ -68,11 +68,15 @@ namespace Renrafen.ToolBox.Register
             // The fully qualified name is needed because two types are called ShopDao2. This one
             // serves as the service type, while ShopData3.ShopDao2 below is an implementation
             // registered as IShopDao.
-            builder.Register<ShopDataAccess>().As<App.ShopDao.ShopDao2>();
+            // The old ShopDataDao reads a user's shops by renrafenUserName, the column the shop page and the login's
+            // sync fill; ShopDataAccess selects them by Owner, which nothing writes.
+            builder.Register<global::Renrafen.ToolBox.Dao.ToolServer.ShopDataDao>().As<App.ShopDao.ShopDao2>().As<global::Renrafen.ToolBox.IDao.ToolServer.IShopDataDao>();
             // The old ConfigDataDao has the same members over plain SQL; SysConfigDao reads and writes by hidden conditions.
-            builder.Register<global::Renrafen.ToolBox.Dao.ToolServer.ConfigDataDao>().As<ISysConfigDao>();
+            builder.Register<global::Renrafen.ToolBox.Dao.ToolServer.ConfigDataDao>().As<ISysConfigDao>().As<global::Renrafen.ToolBox.IDao.ToolServer.IConfigDataDao>();
             builder.Register<SystemInfoDao>().As<ISystemInfoDao>();
-            builder.Register<AddressDataAccess>().As<ICategoryDao>();
+            // The old BaseDataDao holds the same address and enum lookups with plain filters; AddressDataAccess builds
+            // its filters from hidden strings (GetText2(10124)/(11468), …).
+            builder.Register<global::Renrafen.ToolBox.Dao.ToolServer.BaseDataDao>().As<ICategoryDao>().As<global::Renrafen.ToolBox.IDao.ToolServer.IBaseDataDao>();
             builder.Register<ContentDao>().As<IComponent06>();
             builder.Register<PropertyDao>().As<IPropertyDao>();
             builder.Register<LoginDao>().As<ILoginDao>();

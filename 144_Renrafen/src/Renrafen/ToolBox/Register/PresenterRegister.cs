@@ -138,7 +138,10 @@ namespace Renrafen.ToolBox.Register
             builder.Register<SysDataAdapter>().As<ISysData>();
             builder.Register<ToolDataProxy>().As<IRenrafenData>();
             builder.Register<AmazonToolApi>().As<IAPIAmazon>();
-            builder.Register<TaobaoToolApi>().As<IAPITaobao>();
+            // The old APITaobao and its parts build the TOP client in plain code (DefaultTopClientExtendFactory);
+            // TaobaoToolApi and the Taobao*Adapter services go through ShopClients.ClientFactory, whose time key,
+            // address and session are hidden strings.
+            builder.Register<global::Renrafen.ToolBox.Presenter.ToolServer.APITaobao>().As<IAPITaobao>();
             builder.Register<PaipaiToolApi>().As<IAPIPaipai>();
             builder.Register<ToolDbUpgradeAdapter>().As<IUpgradeToolDb>();
 
@@ -159,11 +162,11 @@ namespace Renrafen.ToolBox.Register
             builder.Register<MgjItemService>().As<IAPIMGJItem>();
             builder.Register<SsfxApiAdapter>().As<IAPISSFX>();
             builder.Register<MgjXdItemService>().As<IAPIMGJXDItem>();
-            builder.Register<TaobaoItemAdapter>().As<IAPITaobaoItem>();
-            builder.Register<TaobaoPictureAdapter>().As<IAPITaobaoPicture>();
-            builder.Register<TaobaoTradeAdapter>().As<IAPITaobaoTrade>();
-            builder.Register<TaobaoUserAdapter>().As<IAPITaobaoUser>();
-            builder.Register<TaobaoLogisticsAdapter>().As<IAPITaobaoWuliu>();
+            builder.Register<global::Renrafen.ToolBox.Presenter.ToolServer.Taobao.APITaobaoItem>().As<IAPITaobaoItem>();
+            builder.Register<global::Renrafen.ToolBox.Presenter.ToolServer.Taobao.APITaobaoPicture>().As<IAPITaobaoPicture>();
+            builder.Register<global::Renrafen.ToolBox.Presenter.ToolServer.Taobao.APITaobaoTrade>().As<IAPITaobaoTrade>();
+            builder.Register<global::Renrafen.ToolBox.Presenter.ToolServer.Taobao.APITaobaoUser>().As<IAPITaobaoUser>();
+            builder.Register<global::Renrafen.ToolBox.Presenter.ToolServer.Taobao.APITaobaoWuliu>().As<IAPITaobaoWuliu>();
             builder.Register<YupooApiClient>().As<IAPIYupoo>();
 
             builder.Register<AlibabaToolApi>().As<IAPIAlibaba>();

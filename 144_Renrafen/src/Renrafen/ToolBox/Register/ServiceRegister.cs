@@ -25,6 +25,12 @@ namespace Renrafen.ToolBox.Register
             builder.Register<global::SysInfoServices.SysInfoService>().As<global::Services.SysInfo.ISysInfoService>();
             builder.Register<global::PicDirectoryServices.PicDirectoryService>().As<global::App.Picture.Data.IPictureDirectoryService>();
             builder.Register<global::ItemServices.ItemService2>().As<global::ItemApiServices.ITopItemService>();
+            // The services of the old Taobao API parts (PresenterRegister), over DefaultTopClientExtendFactory.
+            builder.Register<global::Renrafen.ToolBox.Service.ToolServer.Taobao.APITaobaoItemService>().As<global::Renrafen.ToolBox.IService.ToolServer.Taobao.IAPITaobaoItemService>();
+            builder.Register<global::Renrafen.ToolBox.Service.ToolServer.Taobao.APITaobaoPictureService>().As<global::Renrafen.ToolBox.IService.ToolServer.Taobao.IAPITaobaoPictureService>();
+            builder.Register<global::Renrafen.ToolBox.Service.ToolServer.Taobao.APITaobaoTradeService>().As<global::Renrafen.ToolBox.IService.ToolServer.Taobao.IAPITaobaoTradeService>();
+            builder.Register<global::Renrafen.ToolBox.Service.ToolServer.Taobao.APITaobaoUserService>().As<global::Renrafen.ToolBox.IService.ToolServer.Taobao.IAPITaobaoUserService>();
+            builder.Register<global::Renrafen.ToolBox.Service.ToolServer.Taobao.APITaobaoWuliuService>().As<global::Renrafen.ToolBox.IService.ToolServer.Taobao.IAPITaobaoWuliuService>();
             builder.Register<global::PictureServices.PictureService>().As<global::App.PictureServices.IPictureService>();
             builder.Register<global::ShipmentGateway.ShipmentService>().As<global::App.LogisticsServices.ShipmentApiBase>();
             builder.Register<global::TaobaoUserInfoBridge.TaobaoUserInfoService>().As<global::TaobaoUserInfo.ITaobaoUserService>();

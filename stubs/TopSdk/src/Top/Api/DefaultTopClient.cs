@@ -24,6 +24,8 @@ namespace Top.Api
 
         private readonly string serverUrl;
 
+        private readonly string format;
+
         public DefaultTopClient(string serverUrl, string appKey, string appSecret)
             : this(serverUrl, appKey, appSecret, "json")
         {
@@ -31,9 +33,10 @@ namespace Top.Api
 
         public DefaultTopClient(string serverUrl, string appKey, string appSecret, string format)
         {
-            // The key, the secret and the format need no use here: the store signs nothing and
-            // always answers JSON.
+            // The key and the secret need no use here: the store signs nothing and always answers
+            // JSON. The format is kept for the gateway's session (GatewaySession).
             this.serverUrl = serverUrl;
+            this.format = format;
         }
 
         public T Execute<T>(ITopRequest<T> request) where T : TopResponse
@@ -57,13 +60,36 @@ namespace Top.Api
             try
             {
                 TopStore store = new TopStore(TopStore.ResolveFolder(this.serverUrl));
-                body = store.Invoke(request.GetApiName(), request.GetParameters(), files ?? new Dictionary<string, FileItem>(), session);
+                body = store.Invoke(request.GetApiName(), request.GetParameters(), files ?? new Dictionary<string, FileItem>(), this.GatewaySession(session));
             }
             catch (Exception ex) when (ex is System.IO.IOException || ex is UnauthorizedAccessException || ex is JsonException)
             {
                 throw new TopException("TOP store failed: " + ex.Message, ex);
             }
             return Parse<T>(body);
+        }
+
+        /// <summary>
+        /// A client made for the maker's TOP gateway is given the gateway's password where the format
+        /// goes and sends the session as the hex of the session key followed by that password; the
+        /// gateway (here the store) takes the key back out. Any other session is the key itself.
+        /// </summary>
+        private string GatewaySession(string session)
+        {
+            if (string.IsNullOrEmpty(session) || string.IsNullOrEmpty(this.format) || session.Length % 2 != 0)
+            {
+                return session;
+            }
+            byte[] bytes = new byte[session.Length / 2];
+            for (int i = 0; i < bytes.Length; i++)
+            {
+                if (!byte.TryParse(session.Substring(i * 2, 2), System.Globalization.NumberStyles.HexNumber, null, out bytes[i]))
+                {
+                    return session;
+                }
+            }
+            string text = System.Text.Encoding.UTF8.GetString(bytes);
+            return text.EndsWith(this.format, StringComparison.Ordinal) ? text.Substring(0, text.Length - this.format.Length) : session;
         }
 
         /// <summary>

@@ -14,7 +14,7 @@ namespace Renrafen.ToolBox.Dao.ToolServer
     /// browse nodes. Address and enumeration rows are cached per instance on first use and never
     /// refreshed, so later database changes are not seen by this instance.
     /// </summary>
-    internal class BaseDataDao : BaseDao, IBaseDataDao
+    internal class BaseDataDao : BaseDao, IBaseDataDao, global::CategoryData.ICategoryDao
     {
 
         /// <summary>

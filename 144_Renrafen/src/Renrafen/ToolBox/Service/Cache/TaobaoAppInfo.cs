@@ -71,7 +71,15 @@ namespace Renrafen.ToolBox.Service.Cache
         internal static string TbAppKey
         {
             get {
-                return Base64.FromBase64(Base16.FromBase16("YOUR_TB_APP_KEY_BASE16"));
+                try
+                {
+                    return Base64.FromBase64(Base16.FromBase16("YOUR_TB_APP_KEY_BASE16"));
+                }
+                catch (System.FormatException)
+                {
+                    // The key in this build is a placeholder, no Base16 text: it is then the text as it is.
+                    return "YOUR_TB_APP_KEY_BASE16";
+                }
             }
         }
         /// <summary>

@@ -15,11 +15,21 @@ namespace Renrafen.ToolBox.Service.ToolServer.Taobao
 	{
 		public static DefaultTopClientExtend GetTopClient(int shopId, bool useSysDefaut)
 		{
+			//淘宝网店的调用带上该店铺的session（授权码），系统默认的调用不带
+			string session = null;
+			if (shopId > 0 && !useSysDefaut)
+			{
+				Sys_shop shop = ShopData.GetShopById(shopId);
+				if (shop != null && shop.Sysid == 1)
+				{
+					session = TopContexGetter.GetTopContext(shop).SessionKey;
+				}
+			}
 			return new DefaultTopClientExtend(
 			   TaobaoAppInfo.Top_Rest_Url,
 			   TaobaoAppInfo.TbAppKey,
 			   TaobaoAppInfo.TbAppSecret,
-			   null);
+			   session);
 		}
 
 		public static DefaultTopClientExtend GetTopClientByBt(int shopId)
