@@ -54,15 +54,15 @@ namespace Renrafen.Tool.SnatchPicture.Service
             {
                 _dataManagerDao.ClearAll(isClearSpWaitDownload);
                 string toolCode = CommonData.ToolCode;
-                // Only the current tool's subfolder is removed, for example "pic\" + toolCode +
-                // "\" under the application directory.
-                string picPath = AppConfig.CurrentDomainDirectory + "pic\\" + toolCode + "\\";
+                // Only the current tool's subfolder is removed, for example pic/<toolCode> under the
+                // application directory.
+                string picPath = Path.Combine(AppConfig.CurrentDomainDirectory, "pic", toolCode);
                 if (Directory.Exists(picPath))
                 {
                     Directory.Delete(picPath, true);
                 }
 
-                string videoPicPath = AppConfig.CurrentDomainDirectory + "videoPic\\" + toolCode + "\\";
+                string videoPicPath = Path.Combine(AppConfig.CurrentDomainDirectory, "videoPic", toolCode);
                 if (Directory.Exists(videoPicPath))
                 {
                     Directory.Delete(videoPicPath, true);

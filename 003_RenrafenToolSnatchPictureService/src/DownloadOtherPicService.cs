@@ -357,14 +357,14 @@ namespace Renrafen.Tool.SnatchPicture.Service
         }
 
         /// <summary>
-        /// 页面标题
+        /// 页面标题；浏览器交来的是页面主体（body），没有 title，取主体中第一个 h1–h3 标题
         /// </summary>
         private static string GetTitle(string content)
         {
-            Match match = Regex.Match(content, @"(?is)<title[^>]*>(?<title>.*?)</title>");
+            Match match = Regex.Match(content, @"(?is)<title[^>]*>(?<title>.*?)</title>|<h[1-3]\b[^>]*>(?<title>.*?)</h[1-3]>");
             if (match.Success)
             {
-                return HttpUtility.HtmlDecode(match.Groups["title"].Value).Trim();
+                return HttpUtility.HtmlDecode(Regex.Replace(match.Groups["title"].Value, "<[^>]+>", string.Empty)).Trim();
             }
             return string.Empty;
         }

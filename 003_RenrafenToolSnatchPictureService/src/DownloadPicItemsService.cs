@@ -477,9 +477,9 @@ namespace Renrafen.Tool.SnatchPicture.Service
                     }
                     else
                     {
-                        if (File.Exists(Application.StartupPath + "\\" + localpath))
+                        if (File.Exists(Path.Combine(Application.StartupPath, localpath)))
                         {
-                            localpathUrl = Application.StartupPath + "\\" + localpath;
+                            localpathUrl = Path.Combine(Application.StartupPath, localpath);
                         }
                     }
                     // Covers names such as "x.jpg_.webp". Removing "_.webp" leaves "x.jpg", and a
@@ -495,7 +495,7 @@ namespace Renrafen.Tool.SnatchPicture.Service
                         }
                         else
                         {
-                            bitmap.Save(Application.StartupPath + "\\" + localpath, ImageFormat.Jpeg);
+                            bitmap.Save(Path.Combine(Application.StartupPath, localpath), ImageFormat.Jpeg);
                         }
                         bitmap.Dispose();
                     }
@@ -509,7 +509,7 @@ namespace Renrafen.Tool.SnatchPicture.Service
                         }
                         else
                         {
-                            bitmap.Save(Application.StartupPath + "\\" + localpath, ImageFormat.Jpeg);
+                            bitmap.Save(Path.Combine(Application.StartupPath, localpath), ImageFormat.Jpeg);
                         }
                         bitmap.Dispose();
                     }
@@ -524,7 +524,7 @@ namespace Renrafen.Tool.SnatchPicture.Service
                         }
                         else
                         {
-                            bitmap.Save(Application.StartupPath + "\\" + localpath, ImageFormat.Jpeg);
+                            bitmap.Save(Path.Combine(Application.StartupPath, localpath), ImageFormat.Jpeg);
                         }
                         bitmap.Dispose();
                     }
@@ -728,15 +728,15 @@ namespace Renrafen.Tool.SnatchPicture.Service
         private string GetDirectoryInfo()
         {
             var directoryInfo = string.Empty;
-            // Avoids a doubled backslash whether or not the configured directory ends in one. The
+            // Avoids a doubled separator whether or not the configured directory ends in one. The
             // result always ends in a separator so a file name can be appended directly.
             if (AppConfig.CurrentDomainDirectory.EndsWith(@"\"))
             {
-                directoryInfo = AppConfig.CurrentDomainDirectory + "pic" + "\\" + CommonData.ToolCode + "\\";
+                directoryInfo = Path.Combine(AppConfig.CurrentDomainDirectory, "pic", CommonData.ToolCode) + Path.DirectorySeparatorChar;
             }
             else
             {
-                directoryInfo = AppConfig.CurrentDomainDirectory + "\\pic" + "\\" + CommonData.ToolCode + "\\";
+                directoryInfo = Path.Combine(AppConfig.CurrentDomainDirectory, "pic", CommonData.ToolCode) + Path.DirectorySeparatorChar;
             }
             return directoryInfo;
         }

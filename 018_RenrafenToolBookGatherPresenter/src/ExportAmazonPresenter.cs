@@ -72,8 +72,8 @@ namespace Renrafen.Tool.BookGather.Presenter
             string NowTime = DateTime.Now.ToString("yyyyMMddHHmm");
             if (!filepath.EndsWith("\\"))
             {
-                exportfilename = filepath + "\\" + "亚马逊助理" +
-                    NowTime + ".xls";
+                exportfilename = System.IO.Path.Combine(filepath, "亚马逊助理" +
+                    NowTime + ".xls");
             }
             else
             {

@@ -89,8 +89,8 @@ namespace Renrafen.Tool.BookGather.Presenter
             // name without .csv.
             if (!tempFilePath.EndsWith("\\"))
             {
-                filefullname = tempFilePath + "\\拍拍助理" + saveTime + ".csv";
-                filePhotoPath = tempFilePath + "\\拍拍助理" + saveTime;
+                filefullname = System.IO.Path.Combine(tempFilePath, "拍拍助理" + saveTime + ".csv");
+                filePhotoPath = System.IO.Path.Combine(tempFilePath, "拍拍助理" + saveTime);
             }
             else
             {

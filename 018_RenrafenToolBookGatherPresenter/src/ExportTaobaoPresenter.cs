@@ -82,8 +82,8 @@ namespace Renrafen.Tool.BookGather.Presenter
             
             if (!exportPath.EndsWith("\\"))
             {
-                fileName = exportPath + "\\淘宝助理" + dateTime + ".csv";
-                iphoto = exportPath + "\\淘宝助理" + dateTime;
+                fileName = System.IO.Path.Combine(exportPath, "淘宝助理" + dateTime + ".csv");
+                iphoto = System.IO.Path.Combine(exportPath, "淘宝助理" + dateTime);
             }
             else
             {

@@ -226,9 +226,9 @@ namespace Renrafen.Tool.SupplyOfGoods.Presenter
                 else
                 {
                     #region 展示目标系统信息
-                    // Without a backslash there is no parent directory to search. The result then
+                    // Without a separator there is no parent directory to search. The result then
                     // stays false even though the file check passed.
-                    if (fileName.Length > 0 && fileName.LastIndexOf("\\") >= 0)
+                    if (fileName.Length > 0 && fileName.LastIndexOf(Path.DirectorySeparatorChar) >= 0)
                     {
                         IList<Sys_sysInfo> sysInfoList = _selectPackageService.GetAimSysList(sysEnum);
                         
@@ -237,7 +237,7 @@ namespace Renrafen.Tool.SupplyOfGoods.Presenter
                         // The picture folder is taken from the package's parent directory. If
                         // there is exactly one subfolder, it is used whatever its name. Otherwise
                         // the path is the file name without its extension.
-                        string[] strs = Directory.GetDirectories(fileName.Substring(0, fileName.LastIndexOf("\\")));
+                        string[] strs = Directory.GetDirectories(fileName.Substring(0, fileName.LastIndexOf(Path.DirectorySeparatorChar)));
                         if (strs.Length == 1)
                         {
                             photoPath = strs[0];

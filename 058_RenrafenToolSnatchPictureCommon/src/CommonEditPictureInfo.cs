@@ -78,9 +78,9 @@ namespace Renrafen.Tool.SnatchPicture.Common
             {
                 localPath = LocPicUrl;
             }
-            else if(File.Exists(Application.StartupPath + @"\" + LocPicUrl))
+            else if(File.Exists(Path.Combine(Application.StartupPath, LocPicUrl)))
             {
-               localPath = Application.StartupPath + @"\" + LocPicUrl;
+               localPath = Path.Combine(Application.StartupPath, LocPicUrl);
             }
             int width;
             int heigth;

@@ -127,7 +127,7 @@ namespace Renrafen.Tool.SnatchPicture.Presenter
                     int picindex = 1;//图片索引
                     foreach (Sp_newpictures sp in sp_newpicturesList)
                     {
-                        string source = System.Windows.Forms.Application.StartupPath + "\\" + sp.Localpath;//图片路径
+                        string source = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, sp.Localpath);//图片路径
                         string target = source.Insert(source.LastIndexOf('.'), "_dmjbs");//缩放后的路径
                         int imageWidth;
                         using (Image image = Image.FromFile(source))//获取图片
@@ -142,7 +142,7 @@ namespace Renrafen.Tool.SnatchPicture.Presenter
                             {   
                                 Sp_newpictures np = new Sp_newpictures();
                                 np.Url = sp.Url;
-                                np.Localpath = tmpTarget.Replace(System.Windows.Forms.Application.StartupPath + "\\", ""); 
+                                np.Localpath = tmpTarget.Replace(System.Windows.Forms.Application.StartupPath + System.IO.Path.DirectorySeparatorChar, ""); 
                                 np.Picindex = picindex++;
                                 np.PicType = (int)PicTypeEnum.Content;
                                 np.IsFilter = 0;

@@ -149,7 +149,7 @@ namespace Renrafen.Tool.SnatchPicture.Presenter
                                     _g.DrawImage(_currentImage, new System.Drawing.Rectangle(0, 0, _currentImage.Width, _currentImage.Height), 0, 0, _currentImage.Width, _currentImage.Height, System.Drawing.GraphicsUnit.Pixel);
                                     _g.Dispose();
 
-                                    string _tempPath = CommonUtil.AppConfig.CurrentDomainDirectory + ("pic\\SNATCHPIC\\" + Guid.NewGuid().ToString() + ".jpg");
+                                    string _tempPath = System.IO.Path.Combine(CommonUtil.AppConfig.CurrentDomainDirectory, "pic", "SNATCHPIC", Guid.NewGuid().ToString() + ".jpg");
                                     _bitmap.Save(_tempPath);
                                     _bitmap.Dispose();
                                     // The first loaded image is replaced here without being
@@ -339,7 +339,7 @@ namespace Renrafen.Tool.SnatchPicture.Presenter
                                     _g.DrawImage(_currentImage, new System.Drawing.Rectangle(0, 0, _currentImage.Width, _currentImage.Height), 0, 0, _currentImage.Width, _currentImage.Height, System.Drawing.GraphicsUnit.Pixel);
                                     _g.Dispose();
 
-                                    string _tempPath = CommonUtil.AppConfig.CurrentDomainDirectory + ("pic\\SNATCHPIC\\" + Guid.NewGuid().ToString() + ".jpg");
+                                    string _tempPath = System.IO.Path.Combine(CommonUtil.AppConfig.CurrentDomainDirectory, "pic", "SNATCHPIC", Guid.NewGuid().ToString() + ".jpg");
                                     _bitmap.Save(_tempPath);
                                     _bitmap.Dispose();
                                     _currentImage = System.Drawing.Image.FromFile(_tempPath);

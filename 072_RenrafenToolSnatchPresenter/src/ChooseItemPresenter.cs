@@ -778,9 +778,9 @@ namespace Renrafen.Tool.Snatch.Presenter
         {
             // The history file lives beside this assembly, not in the process working directory.
             string modulePath = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName);
-            if (!modulePath.EndsWith("\\"))
+            if (!modulePath.EndsWith(Path.DirectorySeparatorChar.ToString()))
             {
-                modulePath += "\\";
+                modulePath += Path.DirectorySeparatorChar;
             }
             return modulePath;
         }

@@ -138,7 +138,7 @@ namespace Renrafen.Tool.QrCode.Presenter
         {
             get
             {
-                return AppConfig.CurrentDomainDirectory + "WaterPic\\" + CommonData.ToolCode;
+                return Path.Combine(AppConfig.CurrentDomainDirectory, "WaterPic", CommonData.ToolCode);
             }
         }
 
@@ -1249,9 +1249,9 @@ namespace Renrafen.Tool.QrCode.Presenter
         private string GetCurrentDomainDirectory()
         {
             // Uses the folder of the running assembly, not the working directory. A trailing
-            // backslash is added so file names can be joined directly.
+            // separator is added so file names can be joined directly.
             string path = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName);
-            if (!path.EndsWith("\\")) { path += "\\"; }
+            if (!path.EndsWith(Path.DirectorySeparatorChar.ToString())) { path += Path.DirectorySeparatorChar; }
 
             return path;
         }

@@ -18,7 +18,7 @@ namespace Renrafen.Tool.SnatchPicture.Dao
 
         public string WaterPicPath
         {
-            get { return AppConfig.CurrentDomainDirectory + @"WaterPic\" + CommonData.ToolCode; }
+            get { return Path.Combine(AppConfig.CurrentDomainDirectory, "WaterPic", CommonData.ToolCode); }
         }
         public void ClearAll(bool isClearSpWaitDownload)
         {
@@ -63,8 +63,8 @@ namespace Renrafen.Tool.SnatchPicture.Dao
             // Folder cleanup failures are only logged, so the database clear stands even if files
             // stay behind.
             ClearTempFolder(WaterPicPath);
-            ClearTempFolder(AppConfig.CurrentDomainDirectory + @"pic\MoblePic\" + CommonData.ToolCode);
-            string _picBasePath = AppConfig.CurrentDomainDirectory + @"pic\" + CommonData.ToolCode;
+            ClearTempFolder(Path.Combine(AppConfig.CurrentDomainDirectory, "pic", "MoblePic", CommonData.ToolCode));
+            string _picBasePath = Path.Combine(AppConfig.CurrentDomainDirectory, "pic", CommonData.ToolCode);
             try
             {
                 if (Directory.Exists(_picBasePath))

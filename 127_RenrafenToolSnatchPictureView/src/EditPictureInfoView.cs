@@ -972,8 +972,8 @@ namespace Renrafen.Tool.SnatchPicture.View
             string path = string.Empty;
             if (File.Exists(filePath))
             { path = filePath; }
-            else if (File.Exists(Application.StartupPath + "\\" + filePath))
-            { path = Application.StartupPath + "\\" + filePath; }
+            else if (File.Exists(Path.Combine(Application.StartupPath, filePath)))
+            { path = Path.Combine(Application.StartupPath, filePath); }
             return path;
         }
 

@@ -171,8 +171,8 @@ namespace Renrafen.Tool.SnatchPicture.View
             // exists, the previous image and caption stay unchanged.
             if (System.IO.File.Exists(_picUrl))
                 finalImage = _picUrl;
-            else if (System.IO.File.Exists(Application.StartupPath + "\\" + _picUrl))
-                finalImage = Application.StartupPath + "\\" + _picUrl;
+            else if (System.IO.File.Exists(System.IO.Path.Combine(Application.StartupPath, _picUrl)))
+                finalImage = System.IO.Path.Combine(Application.StartupPath, _picUrl);
             else
                 return;
 

@@ -217,9 +217,9 @@ namespace Renrafen.Tool.SnatchPicture.View
             {
                 imageUrl = _picUrl;
             }
-            else if (System.IO.File.Exists(Application.StartupPath + "\\" + _picUrl))
+            else if (System.IO.File.Exists(System.IO.Path.Combine(Application.StartupPath, _picUrl)))
             {
-                imageUrl = Application.StartupPath + "\\" + _picUrl;
+                imageUrl = System.IO.Path.Combine(Application.StartupPath, _picUrl);
             }
             else
             {

@@ -65,7 +65,8 @@ namespace Renrafen.Tests
             ObjectGetter.Initial(new IRegisterBase[]
             {
                 new Renrafen.Tool.BookGather.Register.DaoRegister(), new Renrafen.Tool.BookGather.Register.ServiceRegister(),
-                new Renrafen.Tool.BookGather.Register.PresenterRegister(), new Renrafen.Tool.BookGather.Register.ViewRegister()
+                new Renrafen.Tool.BookGather.Register.PresenterRegister(), new Renrafen.Tool.BookGather.Register.ViewRegister(),
+                new Renrafen.Tool.ComModule.CommOperate.Register.DaoRegister(), new Renrafen.Tool.ComModule.CommOperate.Register.ServiceRegister()
             });
         }
 
@@ -110,9 +111,11 @@ namespace Renrafen.Tests
                 IExportTaobaoService export = ObjectGetter.GetService<IExportTaobaoService>();
                 Sp_item item = Assert.Single(export.GetList());
                 Assert.Equal(new object[] { "C#入门经典", "9787302123456", "张三", 55.00m, 5, "BK9787302123456" }, new object[] { item.Name, item.ISBN, item.Author, item.Price, item.Nums, item.Code });
-                string fileName = Path.Combine(folder, "淘宝助理.csv");
-                string photoPath = Path.Combine(folder, "淘宝助理");
-                export.StartExport(SysEnum.TB, export.GetList(), fileName, photoPath, 1);
+                // The export step names the package by the time, inside the export folder (DownloadSet/filePath).
+                ObjectGetter.GetPresenter<Renrafen.Tool.BookGather.IPresenter.IExportTaobaoPresenter>().Start(null);
+                string fileName = userConfig["DownloadSet/TaobaofileName"];
+                string photoPath = userConfig["DownloadSet/TaobaoiphotoPath"];
+                Assert.Equal(folder, Path.GetDirectoryName(fileName));
 
                 string[] rows = File.ReadAllLines(fileName, Encoding.Unicode);
                 Assert.Equal(4, rows.Length);

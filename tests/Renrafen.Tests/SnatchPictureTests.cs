@@ -77,18 +77,16 @@ namespace Renrafen.Tests
             typeof(ToolServer).GetField("invokeLabel", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             ToolServer.ConfigData = null;
             ToolServer.SysData = null;
-            // The pictures go to "pic\<tool code>\" beside the program (one name on Linux).
-            foreach (string path in Directory.GetFileSystemEntries(AppConfig.CurrentDomainDirectory, "pic*" + ToolCode + "*"))
-            {
-                try { if (Directory.Exists(path)) { Directory.Delete(path, true); } else { File.Delete(path); } } catch (IOException) { }
-            }
+            // The pictures go to pic/<tool code>/ beside the program.
+            try { Directory.Delete(Path.Combine(AppConfig.CurrentDomainDirectory, "pic", ToolCode), true); } catch (IOException) { }
             try { Directory.Delete(folder, true); } catch (IOException) { }
         }
 
         /// <summary>
-        /// The job: an item page that the browser loaded gives the item and its picture addresses
-        /// (og:image the main picture, the other pictures the description), then the pictures are
-        /// downloaded and recorded with their local files.
+        /// The job: the body of an item page that the browser loaded (what 127's GetItemContentByWebView
+        /// hands on: no title, no og:image) gives the item's name and its picture addresses (the first
+        /// picture the main picture, the others the description), then the pictures are downloaded
+        /// and recorded with their local files under pic/&lt;tool code&gt;/.
         /// </summary>
         [Fact]
         public void ItemPageGivesTheItemWhosePicturesAreDownloaded()
@@ -104,8 +102,8 @@ namespace Renrafen.Tests
                 Sp_waitDownloadItem waitItem = new Sp_waitDownloadItem { Onlinekey = "100001", Sysid = 9, Detailurl = "https://item.jd.com/100001.html", Downloadstate = 0 };
                 waitItem.EntityCustom.SetValue("renrafenUserName", "tester");
                 new Session(DbTypeEnum.Sqlite, db).Insert(waitItem);
-                string page = "<html><head><title>测试商品</title><meta property=\"og:image\" content=\"" + picBase + "main.jpg\"></head>"
-                    + "<body><img src=\"" + picBase + "main.jpg\"><div><img data-lazyload=\"" + picBase + "desc.jpg\" src=\"blank.gif\"></div></body></html>";
+                string page = "<div><h3 class=\"tb-main-title\">测试商品</h3></div><img src=\"" + picBase + "main.jpg\">"
+                    + "<div><img data-lazyload=\"" + picBase + "desc.jpg\" src=\"blank.gif\"></div>";
 
                 IDwonloadDetailPicService details = ObjectGetter.GetServiceByName<IDwonloadDetailPicService>(DownloadDetailPicEnum.Other.ToString());
                 bool detailsEnd = false;
@@ -125,6 +123,7 @@ namespace Renrafen.Tests
                 IList<Sp_newpictures> saved = pictures.GetSpnewpicturesList(item.Id);
                 Assert.Equal(new[] { picBase + "main.jpg", picBase + "desc.jpg" }, saved.Select(p => p.Url));
                 Assert.Equal(new[] { (int)PicTypeEnum.Main, (int)PicTypeEnum.Content }, saved.Select(p => p.PicType));
+                Assert.Equal(Path.Combine("pic", ToolCode), Path.GetDirectoryName(saved[0].Localpath));
                 Assert.Equal(mainJpg, File.ReadAllBytes(Path.Combine(AppConfig.CurrentDomainDirectory, saved[0].Localpath)));
                 Assert.Equal(descJpg, File.ReadAllBytes(Path.Combine(AppConfig.CurrentDomainDirectory, saved[1].Localpath)));
                 Assert.Equal(1, new Session(DbTypeEnum.Sqlite, db).GetFristEntityByWhere<Sp_waitDownloadItem>("onlineKey={0}", "100001").Downloadstate);

@@ -70,6 +70,7 @@ namespace Renrafen.Tests
         public void Dispose()
         {
             ToolServer.ConfigData = null;
+            File.Delete(Path.Combine(Path.GetDirectoryName(typeof(ChooseItemPresenter).Assembly.Location), "XMLUrl.xml"));
             try { Directory.Delete(folder, true); } catch (IOException) { }
         }
 
@@ -83,6 +84,10 @@ namespace Renrafen.Tests
             DownloadStep download = new DownloadStep();
             presenter.DownLoadPresenter = download;
 
+            // 添加 first keeps the address in the history beside the tool (XMLUrl.xml), then queues it.
+            presenter.OnNavigateNewUrl("https://item.taobao.com/item.htm?spm=a1&id=520000000001");
+            presenter.ShowUrls();
+            Assert.Contains("https://item.taobao.com/item.htm?spm=a1&id=520000000001", view.Urls);
             presenter.OnDownloadCurrentItem(new LinkInfo { LinkUrl = "https://item.taobao.com/item.htm?spm=a1&id=520000000001", LinkName = "纯棉T恤-淘宝网" });
             presenter.OnDownloadCurrentItem(new LinkInfo { LinkUrl = "https://detail.1688.com/offer/600000000002.html", LinkName = "批发帆布包" });
             presenter.OnDownloadCurrentItem(new LinkInfo { LinkUrl = "https://item.taobao.com/item.htm?id=520000000001", LinkName = "纯棉T恤-淘宝网" });
@@ -130,7 +135,8 @@ namespace Renrafen.Tests
         {
             public IChooseItemPresenter Presenter { get; set; }
             public IList<Sp_waitDownloadItem> Bound { get; private set; }
-            public void ShowControl(string[] urls, bool isShowSnatchShop) { }
+            public string[] Urls { get; private set; }
+            public void ShowControl(string[] urls, bool isShowSnatchShop) { this.Urls = urls; }
             public void ShowControl(string[] urls, IList<Sp_waitDownloadItem> waitDownLoadItemList, bool isShowSnatchShop) { }
             public void ShowTipsView() { }
             public void BindGridView(IList<Sp_waitDownloadItem> waitDownLoadList) { this.Bound = waitDownLoadList.ToList(); }

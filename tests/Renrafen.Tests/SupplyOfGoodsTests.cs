@@ -110,6 +110,7 @@ namespace Renrafen.Tests
             ToolServer.ShopData = Answer<IShopData>((name, args) => null);
             ToolServer.ProductData = Answer<IProductData>((name, args) => null);
             ToolServer.BaseData = Answer<IBaseData>((name, args) => null);
+            ToolServer.SysData = Answer<ISysData>((name, args) => new List<Renrafen.ToolBox.DbEntity.Sys_sysInfo>());
             ObjectGetter.Initial(new IRegisterBase[]
             {
                 new CommOperateRegister.DaoRegister(), new CommOperateRegister.ServiceRegister(),
@@ -131,6 +132,8 @@ namespace Renrafen.Tests
             ToolServer.ShopData = null;
             ToolServer.ProductData = null;
             ToolServer.BaseData = null;
+            ToolServer.SysData = null;
+            try { Directory.Delete(Path.Combine(AppConfig.CurrentDomainDirectory, "pic", ToolCode), true); } catch (IOException) { }
             typeof(ToolServer).GetField("invokeLabel", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             host.Dispose();
             try { Directory.Delete(folder, true); } catch (IOException) { }
@@ -167,6 +170,37 @@ namespace Renrafen.Tests
             string[] lines = File.ReadAllLines(package, Encoding.Unicode);
             Assert.Equal("version 1.00", lines[0]);
             Assert.StartsWith("纯棉T恤\t", lines[3]);
+        }
+
+        /// <summary>
+        /// The job: 导入数据包 takes a package whose pictures lie in the one folder beside it; its goods come
+        /// in with their pictures and the item page shows.
+        /// </summary>
+        [Fact]
+        public void APackageIsImportedWithThePicturesOfItsFolder()
+        {
+            string pictures = Path.Combine(folder, "package", "ali");
+            Directory.CreateDirectory(pictures);
+            using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(40, 40))
+            {
+                bitmap.Save(Path.Combine(pictures, "p1.ali"), System.Drawing.Imaging.ImageFormat.Jpeg);
+            }
+            string package = Path.Combine(folder, "package", "ali.csv");
+            File.WriteAllText(package, "产品ID\t标题\t产品图片\t产品属性\tSKU属性\t价格区间\t是否支持网上交易\t是否支持混批\t是否SKU信息\t是否规格报价\t是否加工定制\t是否价格授权\t是否图片授权\r\n"
+                + "5001\t帆布包 批发\tp1:1:0:|;\t\t\t1:25.00\t1\t1\t0\t0\t0\t0\t0\r\n", Encoding.UTF8);
+
+            ISelectPackagePresenter select = ObjectGetter.GetPresenter<ISelectPackagePresenter>();
+            select.Start();
+            Renrafen.Tool.ComModule.Import.ViewEntity.SysEnum sysEnum;
+            Assert.True(select.OnCheckFile(package, out sysEnum));
+            select.OnNextStep(package, pictures);
+            Wait(() => host.Controls.OfType<IShowDownloadItemsView>().Any());
+
+            Session session = new Session(DbTypeEnum.Sqlite, db);
+            Sp_item item = session.GetEntityListByWhere<Sp_item>(null).Single();
+            Assert.Equal("帆布包 批发", item.Name);
+            Sp_pictures picture = session.GetEntityListByWhere<Sp_pictures>("itemid={0}", item.Id).Single();
+            Assert.True(File.Exists(Path.Combine(AppConfig.CurrentDomainDirectory, picture.Localpath)));
         }
 
         /// <summary>

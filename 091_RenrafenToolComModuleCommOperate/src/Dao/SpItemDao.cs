@@ -193,14 +193,14 @@ namespace Renrafen.Tool.ComModule.CommOperate.Dao
             // and runs only after a successful commit.
             ClearTempFolder(waterPicTempFolder);
 
-            string tempPath = AppConfig.CurrentDomainDirectory + @"pic\MoblePic\" + ToolCode;
+            string tempPath = Path.Combine(AppConfig.CurrentDomainDirectory, "pic", "MoblePic", ToolCode);
             //清空临时文件。
             ClearTempFolder(tempPath);
 
             #region 清空淘宝图片附件
             // Unlike the two folders above, this one is removed completely and not recreated; each
             // subfolder failure is logged and the loop goes on.
-            string tempPath1 = AppConfig.CurrentDomainDirectory + @"pic\" + ToolCode;
+            string tempPath1 = Path.Combine(AppConfig.CurrentDomainDirectory, "pic", ToolCode);
             try
             {
                 if (System.IO.Directory.Exists(tempPath1))
@@ -238,7 +238,7 @@ namespace Renrafen.Tool.ComModule.CommOperate.Dao
         {
             // Path is the application directory plus WaterPic and the tool code, so each tool
             // keeps its own folder.
-            get { return AppConfig.CurrentDomainDirectory + @"WaterPic\" + ToolCode; }
+            get { return Path.Combine(AppConfig.CurrentDomainDirectory, "WaterPic", ToolCode); }
         }
 
         /// <summary>

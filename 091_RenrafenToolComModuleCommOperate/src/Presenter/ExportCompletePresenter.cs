@@ -130,10 +130,10 @@ namespace Renrafen.Tool.ComModule.CommOperate.Presenter
             {
                 OperationData operationData = _operationService.GetLastStep();
                 string path = operationData.FilePath;
-                // The folder is everything before the last backslash, so "D:\out\a.csv" opens
-                // "D:\out". A path without a backslash makes LastIndexOf return -1 and Substring
+                // The folder is everything before the last separator, so "/out/a.csv" opens
+                // "/out". A path without a separator makes LastIndexOf return -1 and Substring
                 // throw, and the exception is only logged.
-                string floder = path.Substring(0, path.LastIndexOf('\\'));
+                string floder = path.Substring(0, path.LastIndexOf(Path.DirectorySeparatorChar));
                 _exportCompleteView.OpenFolder(floder);
             }
             catch(Exception ex)

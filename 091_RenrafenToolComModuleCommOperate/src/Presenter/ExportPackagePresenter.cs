@@ -199,10 +199,10 @@ namespace Renrafen.Tool.ComModule.CommOperate.Presenter
                     filePath = _exportPackageService.GetDefaultExportPath(sysEnum);
                 }
 
-                // The trailing backslash makes the concatenation below produce a valid file path.
-                if (!filePath.EndsWith("\\"))
+                // The trailing separator makes the concatenation below produce a valid file path.
+                if (!filePath.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()))
                 {
-                    filePath = filePath + "\\";
+                    filePath = filePath + System.IO.Path.DirectorySeparatorChar;
                 }
                 var t = DateTime.Now.ToString("yyyyMMddHHmm");
                 // The file is named system label plus minute timestamp, for example

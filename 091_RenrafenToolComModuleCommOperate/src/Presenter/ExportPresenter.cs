@@ -211,10 +211,10 @@ namespace Renrafen.Tool.ComModule.CommOperate.Presenter
             {
                 exportFilePath = ExportPackageService.GetDefaultExportPath(se);
             }
-            // A trailing backslash is ensured so the file name joins as a path segment.
-            if (!exportFilePath.EndsWith("\\"))
+            // A trailing separator is ensured so the file name joins as a path segment.
+            if (!exportFilePath.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()))
             {
-                exportFilePath += "\\";
+                exportFilePath += System.IO.Path.DirectorySeparatorChar;
             }
             // The name is the platform label plus a minute timestamp, for example
             // "拍拍202401011230.csv"; for None the label is empty.

@@ -302,11 +302,11 @@ namespace Renrafen.Tool.ComModule.CommOperate.Presenter
         {
             string today;
 
-            // One folder per tool per day, for example WaterPic\<ToolCode>\20240115 under the
+            // One folder per tool per day, for example WaterPic/<ToolCode>/20240115 under the
             // application directory.
             today = DateTime.Now.ToString("yyyyMMdd");
 
-            return AppConfig.CurrentDomainDirectory + "WaterPic\\" + ToolCode + "\\" + today+"";
+            return System.IO.Path.Combine(AppConfig.CurrentDomainDirectory, "WaterPic", ToolCode, today);
         }
         //验证在微博登录状态下，用户输入的用户名或者密码是否正确
         public bool VerifyUserNameAndToken(string weiboUsername,string weiboToken)

@@ -295,9 +295,9 @@ namespace Renrafen.Tool.ComModule.CommOperate.Service
                 IList<int> itemIdList = entity.itemIdList;
                 _isProtectPic = entity.isProtectPic;
                 _photoPath = entity.photoPath;
-                // Ensures a trailing backslash so file names can be appended directly to the
+                // Ensures a trailing separator so file names can be appended directly to the
                 // folder path.
-                _photoPath = _photoPath.EndsWith(@"\") ? _photoPath : _photoPath + @"\";
+                _photoPath = _photoPath.EndsWith(Path.DirectorySeparatorChar.ToString()) ? _photoPath : _photoPath + Path.DirectorySeparatorChar;
                 _isPicAddWater = entity.isPicAddWater;
                 _isFangBaohu = entity.isFangBaohu;
                 _addWaterMarkEntity = entity.addWaterMarkEntity;

@@ -122,14 +122,14 @@ namespace Renrafen.Tool.ComModule.CommOperate.Service
                 string userName = ToolCode;
                 // The folders are per tool code, so clearing removes images only for the current
                 // tool.
-                string directoty = AppConfig.CurrentDomainDirectory+ "pic\\" + userName + "\\";
+                string directoty = Path.Combine(AppConfig.CurrentDomainDirectory, "pic", userName);
                 if (Directory.Exists(directoty))
                 {
                     // Deletes recursively, so every subfolder and file under this tool's picture
                     // folder is removed.
                     Directory.Delete(directoty, true);
                 }
-                string videoDirectory = AppConfig.CurrentDomainDirectory + "videoPic\\" + userName + "\\";
+                string videoDirectory = Path.Combine(AppConfig.CurrentDomainDirectory, "videoPic", userName);
                 if (Directory.Exists(videoDirectory))
                 {
                     Directory.Delete(videoDirectory, true);

@@ -178,12 +178,11 @@ namespace Renrafen.Tool.ComModule.Export.Service
                 }
                 parseService.ToolCode = ToolCode;
 
-                // The export services put "<photoPath>\\<name>" or "<photoPath><name>"; the import
-                // services read "<folder>\\<name>": a folder without a closing separator gets the
-                // backslash here, so the same folder string finds the files again on import.
+                // The export services put "<photoPath><name>": a folder without a closing separator
+                // gets the system's separator here.
                 if (!string.IsNullOrEmpty(photoPath) && !photoPath.EndsWith("\\") && !photoPath.EndsWith("/"))
                 {
-                    photoPath = photoPath + "\\";
+                    photoPath = photoPath + Path.DirectorySeparatorChar;
                 }
                 StringBuilder package = new StringBuilder();
                 package.Append(string.Join(Separator.ToString(), columns)).Append("\r\n");

@@ -249,7 +249,7 @@ namespace Renrafen.Tool.ComModule.Export.Service
             foreach (var photo in photos)
             {
                 var path = photo.Localpath;
-                var index = path.LastIndexOf("\\");
+                var index = path.LastIndexOf(Path.DirectorySeparatorChar);
                 if (index != -1)
                 {
                     var fileName = path.Substring(index + 1);
@@ -281,7 +281,7 @@ namespace Renrafen.Tool.ComModule.Export.Service
                         default:
                             break;
                     }
-                    string newpath = (photoPath.EndsWith("\\") ? photoPath : photoPath + "\\") + fileName + extendName;
+                    string newpath = Path.Combine(photoPath, fileName + extendName);
                     if (File.Exists(AppConfig.CurrentDomainDirectory + path))
                     {
                         // The size limit is 512 * 1024 = 524288.
@@ -606,9 +606,8 @@ namespace Renrafen.Tool.ComModule.Export.Service
             {
                 if (!string.IsNullOrEmpty(custom.PicFile))
                 {
-                    // Custom picture entries are "name:value|absolute path;", built with a
-                    // backslash after the application directory.
-                    var tempstr = custom.Custompropertyname + ":" + custom.Custompropertyvalue + "|" + AppConfig.CurrentDomainDirectory + @"\" + custom.PicFile + ";";
+                    // Custom picture entries are "name:value|absolute path;".
+                    var tempstr = custom.Custompropertyname + ":" + custom.Custompropertyvalue + "|" + Path.Combine(AppConfig.CurrentDomainDirectory, custom.PicFile) + ";";
                     stockPicPath += tempstr;
                 }
             }

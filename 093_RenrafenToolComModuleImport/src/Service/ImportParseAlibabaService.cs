@@ -107,9 +107,9 @@ namespace Renrafen.Tool.ComModule.Import.Service
         {
             
             // File names are appended by string concatenation, so both folders must end in a
-            // backslash. Neither folder may be null, because EndsWith is called before any check.
-            sourcePhotoFolder=sourcePhotoFolder.EndsWith("\\")?sourcePhotoFolder:sourcePhotoFolder+"\\";
-            tempPhotoFolder=tempPhotoFolder.EndsWith("\\")?tempPhotoFolder:tempPhotoFolder+"\\";
+            // separator. Neither folder may be null, because EndsWith is called before any check.
+            sourcePhotoFolder=sourcePhotoFolder.EndsWith(Path.DirectorySeparatorChar.ToString())?sourcePhotoFolder:sourcePhotoFolder+Path.DirectorySeparatorChar;
+            tempPhotoFolder=tempPhotoFolder.EndsWith(Path.DirectorySeparatorChar.ToString())?tempPhotoFolder:tempPhotoFolder+Path.DirectorySeparatorChar;
 
             
             string htmlPhotos = dicItem.ContainsKey("产品图片") ? dicItem["产品图片"] : string.Empty;
