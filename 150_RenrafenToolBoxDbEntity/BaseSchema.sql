@@ -769,6 +769,8 @@ CREATE TABLE [sys_sysSort] (
     [keys] nvarchar(255) NULL,
     [name] nvarchar(255) NULL,
     [parentid] int NULL,
+    [parentKey] nvarchar(255) NULL,
+    [levels] int NULL,
     [path] nvarchar(255) NULL,
     [sizeGroupType] nvarchar(255) NULL,
     [sysId] int NULL,

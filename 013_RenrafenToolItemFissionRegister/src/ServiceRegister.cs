@@ -25,7 +25,8 @@ namespace Renrafen.Tool.ItemFission.Register
 
             builder.Register<ExportParseTaobao5Service>().As<IExportParseTaobao5Service>();
 
-            builder.Register<ImportParseTaobao5Service>().As<IImportParseTaobao5Service>();
+            // 也作为数据包导入模块（ComModule.Import）的淘宝格式解析
+            builder.Register<ImportParseTaobao5Service>().As<IImportParseTaobao5Service>().As<Renrafen.Tool.ComModule.Import.IService.IImportParseService>();
         }
     }
 }

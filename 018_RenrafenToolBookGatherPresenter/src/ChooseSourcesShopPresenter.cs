@@ -132,6 +132,7 @@ namespace Renrafen.Tool.BookGather.Presenter
         /// </summary>
         public void RefreshSourceOrder()
         {
+            GatheSourceSetPresenter.IsSetUserGatherInfo();
             IList<Sp_gatherSourceSet> listSpGatherSourceSet = GatheSourceSetPresenter.GetUserGatherSetInfo();
             string strSourceOrder = "";
             foreach (Sp_gatherSourceSet item in listSpGatherSourceSet)

@@ -530,6 +530,8 @@ namespace Renrafen.Tool.SupplyOfGoods.Presenter
 
             #region   采集
 
+            // The item tables are cleared once, before the threads start saving.
+            _mirilioApiService.ClearAll();
             //分成5线程处理goodList
             IList<GoodView> goodInfo1 = new List<GoodView>();
             IList<GoodView> goodInfo2 = new List<GoodView>();
@@ -694,10 +696,6 @@ namespace Renrafen.Tool.SupplyOfGoods.Presenter
             IList<GoodView> data = itemList as IList<GoodView>;
             if (data.Count > 0)
             {
-                // Each thread calls this before its own loop. Because the threads start close
-                // together, one thread's call can come after another thread has already begun
-                // saving.
-                _mirilioApiService.ClearAll();
                 foreach (var item in data)
                 {
                     try

@@ -23,7 +23,7 @@ namespace Renrafen.Tool.ItemFission.Service
     /// 淘宝助手导入解析服务
     /// 
     /// </summary>
-    public class ImportParseTaobao5Service : IImportParseTaobao5Service, IServiceBase
+    public partial class ImportParseTaobao5Service : IImportParseTaobao5Service, IServiceBase
     {
         #region 变量
 

@@ -115,11 +115,12 @@ namespace Renrafen.Tool.ItemQuery.Presenter
                 }
                 string errorMsg = string.Empty;
                 _searchItem = Service.GetItemInfo(onlineKey, out errorMsg);
-                // With auto select, a failed item lookup ends the search; with typed keywords the
-                // search still runs, and _searchItem may be null.
+                // A failed item lookup ends the view's query (a row with the error, the buttons
+                // back); with auto select it ends the search here.
                 if (_searchItem == null || !string.IsNullOrEmpty(errorMsg))
                 {
                     _queryView.ShowSearchItemInfo(_searchItem, false, errorMsg);
+                    _queryView.ShowSearchOrderInfo(new WordOrderDetailEntity { Success = false, Error = errorMsg }, true);
                     if (isAutoSelect)
                     {
                         return;
@@ -189,6 +190,7 @@ namespace Renrafen.Tool.ItemQuery.Presenter
                 if (_searchItem == null || !string.IsNullOrEmpty(errorMsg))
                 {
                     _queryView.ShowSearchItemInfo(_searchItem, false, errorMsg);
+                    _queryView.ShowSearchOrderInfo(new WordOrderDetailEntity { Success = false, Error = errorMsg }, true);
                     if (isAutoSelect)
                     {
                         return;

@@ -131,6 +131,9 @@ namespace Renrafen.Tool.TransPackage.Presenter
                 case (int)SysEnum.JD:
                     sysEnum = SysEnum.JD;
                     break;
+                case (int)SysEnum.Alibaba:
+                    sysEnum = SysEnum.Alibaba;
+                    break;
                 case (int)SysEnum.PDD:
                     sysEnum = SysEnum.PDD;
                     break;

@@ -21,11 +21,15 @@ namespace Renrafen.ToolBox.Tool
         ShopList,
         SizeCategory,
         SpJianpan,
-        SzgMeasure,
         产品设备型号数据,
         分类信息,
         店铺,
         支付方式,
-        淘宝类目
+        淘宝类目,
+        /// <summary>
+        /// The name GatherSortBrand asks for: its only base data are the Taobao categories, the
+        /// kind the toolbox's service updates as PrdSort.
+        /// </summary>
+        SzgMeasure = PrdSort
     }
 }

@@ -81,6 +81,7 @@ namespace Renrafen.Tool.ItemQuery.Service
             entity.Title = item.Title;
             entity.Pic = item.PicUrl;
             entity.Price = DataConvert.ToDecimal(item.Price);
+            entity.ViewSales = (int)item.SoldQuantity;
             entity.LeftDelete = GetLeftDelete(item.DelistTime);
             if (item.Cid > 0)
             {

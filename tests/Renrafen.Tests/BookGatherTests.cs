@@ -145,6 +145,18 @@ namespace Renrafen.Tests
             Assert.Equal(new object[] { 24.00m, 12 }, new object[] { item.Price, item.Nums });
         }
 
+        /// <summary>
+        /// The rule the search rests on: the first page sets the default gather sources (当当网, 亚马逊,
+        /// 京东商城, 文轩网, in this order) without the source settings being opened first.
+        /// </summary>
+        [Fact]
+        public void TheFirstPageSetsTheDefaultGatherSources()
+        {
+            ObjectGetter.GetPresenter<Renrafen.Tool.BookGather.IPresenter.IChooseSourcesShopPresenter>().RefreshSourceOrder();
+
+            Assert.Equal(new[] { 13, 5, 9, 17 }, ObjectGetter.GetService<IDownloadOtherService>().GetSpGatherSourceSetList().Select(s => s.Sysid));
+        }
+
         private static void Serve(IAsyncResult result)
         {
             object[] state = (object[])result.AsyncState;

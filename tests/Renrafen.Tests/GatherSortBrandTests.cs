@@ -8,6 +8,7 @@ using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
 using System.Threading;
 using System.Windows.Forms;
+using Autofac;
 using Renrafen.Tool.ComModule.CommOperate.Common;
 using Renrafen.Tool.GatherSortBrand.Common;
 using Renrafen.Tool.GatherSortBrand.IService;
@@ -179,6 +180,94 @@ namespace Renrafen.Tests
                 }
                 return new ReturnMessage(answer(call.Args), null, 0, call.LogicalCallContext, call);
             }
+        }
+    }
+
+    /// <summary>
+    /// GatherSortBrand's base data through the toolbox's own registrations: the kind of base data the
+    /// tool asks for brings the Taobao categories from the maker's server stand-in (NetShop, its data
+    /// files of stubs/VendorServer/data/netshop), and a category's properties come on first use.
+    /// </summary>
+    public class GatherSortBrandBaseDataTests : IDisposable
+    {
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "gathersortbrand-data-" + Guid.NewGuid().ToString("N"));
+        private readonly Renrafen.DataUtil.Session session = new Renrafen.DataUtil.Session(Renrafen.CommonUtil.AppConfig.DbType, Renrafen.CommonUtil.AppConfig.SqlServerCe_Conn);
+        private readonly Process server;
+
+        public GatherSortBrandBaseDataTests()
+        {
+            string data = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..", "stubs", "VendorServer", "data", "netshop");
+            Directory.CreateDirectory(Path.Combine(folder, "netshop"));
+            foreach (string file in Directory.GetFiles(data, "*.json"))
+            {
+                File.Copy(file, Path.Combine(folder, "netshop", Path.GetFileName(file)));
+            }
+            File.WriteAllText(Path.Combine(folder, "sessions.json"), "[{\"Sequence\":\"GSBDATA\",\"UserName\":\"alice\"}]");
+            System.Net.Sockets.TcpListener probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..", "bin", "Release", "VendorServer.exe"));
+            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + exe + "\" " + port + " \"" + folder + "\"") { UseShellExecute = false, RedirectStandardOutput = true };
+            server = Process.Start(start);
+            Assert.StartsWith("VendorServer on", server.StandardOutput.ReadLine());
+            Renrafen.ApiClient.NetShop.NetShopService.Domain = "http://127.0.0.1:" + port + "/netshopservice";
+            CurrentLoginUser.Sequence = "GSBDATA";
+            CleanUp();
+        }
+
+        public void Dispose()
+        {
+            CleanUp();
+            typeof(ToolServer).GetField("invokeLabel", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            ToolServer.ProductData = null;
+            ToolServer.ConfigData = null;
+            Renrafen.ApiClient.NetShop.NetShopService.Domain = null;
+            if (!server.HasExited)
+            {
+                server.Kill();
+            }
+            server.Dispose();
+            try { Directory.Delete(folder, true); } catch (IOException) { }
+        }
+
+        private void CleanUp()
+        {
+            session.ExecuteNonQuery("delete from sys_sysSort where id between 1 and 5");
+            session.ExecuteNonQuery("delete from sys_sysProperty where id between 1 and 3");
+            session.ExecuteNonQuery("delete from sys_sysPropertyValue where id between 1 and 4");
+            session.ExecuteNonQuery("delete from sys_downloadPropertyInfo where sortId between 1 and 5");
+            session.ExecuteNonQuery("delete from sys_dataUpdateInfo where tableName in ('sys_sysSort', 'sys_prdSortRel')");
+        }
+
+        /// <summary>
+        /// The job's data: opening the tool updates the kind of base data it asks for, which brings the
+        /// categories with the columns the tool reads; the found category's 品牌 property and its
+        /// values are the brand words the tool gathers.
+        /// </summary>
+        [Fact]
+        public void TheCategoriesTheToolAsksForAreSyncedWithTheirBrandProperty()
+        {
+            ObjectGetter.Initial(Renrafen.Program.GetRegisters());
+            ToolServer.Initial(null, ObjectGetter.Container.Resolve<IProductData>(), null, ObjectGetter.Container.Resolve<IConfigData>(),
+                null, null, null, null, null, null, null, null, null, null, null, null, null);
+            App.ToolBase.Update.IToolBaseDataService sync = ObjectGetter.GetService<App.ToolBase.Update.IToolBaseDataService>();
+            bool finished = false;
+            sync.ToolBaseDataProgressFinish += (success, message) => finished = true;
+            // the kind of base data GatherSortBrand's ToolPresenter asks for when the tool opens
+            sync.StartUpdate(new List<ToolBaseDataTypeEnum> { ToolBaseDataTypeEnum.SzgMeasure });
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!finished && watch.Elapsed < TimeSpan.FromSeconds(30))
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+
+            IGSBService gsb = ObjectGetter.GetService<IGSBService>();
+            Assert.Equal(new Dictionary<int, int> { { 4, 0 }, { 5, 4 } }, gsb.GetUserNewGatherSortLst(gsb.GetSortDataTable(), "手机"));
+            Sys_sysProperty brand = Assert.Single(ToolServer.ProductData.GetPropertyBySortId(5));
+            Assert.Equal(new object[] { "品牌", 0, 1 }, new object[] { brand.Name, brand.Valuetype, brand.Sysid });
+            Assert.Equal("示例品牌", Assert.Single(ToolServer.ProductData.GetPropertyValuesByPropertyId(brand.Id)).Name);
         }
     }
 }

@@ -97,6 +97,35 @@ namespace Renrafen.Tests
             return item;
         }
 
+        /// <summary>
+        /// The rule around the item lookup (taobao.item.get, the TOP stand-in's store): an unknown item
+        /// ends the view's query, so the next one can start, and a found item brings its sales.
+        /// </summary>
+        [Fact]
+        public void AFailedLookupEndsTheQueryAndAFoundItemShowsItsSales()
+        {
+            string store = Path.Combine(Path.GetTempPath(), "ItemQueryTests" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(store, "items"));
+            File.WriteAllText(Path.Combine(store, "items", "10000001.json"), "{\"num_iid\":10000001,\"title\":\"纯棉T恤 男装\",\"price\":\"59.00\",\"sold_quantity\":35}");
+            Top.Api.TopStore.Folder = store;
+            Renrafen.ToolBox.Common.ObjectGetter.Initial(new Renrafen.ToolBox.Common.IRegisterBase[] { new Renrafen.Tool.ItemQuery.Register.ServiceRegister() });
+            FakeQueryView view = new FakeQueryView();
+            try
+            {
+                IDisplayItemQueryPresenter presenter = new DisplayItemQueryPresenter(view);
+                presenter.OnSearchPC("99999999", true, "");
+                Assert.True(view.Finished);
+
+                presenter.OnSearchPC("10000001", false, "");
+                Assert.Equal(35, view.Item.ViewSales);
+            }
+            finally
+            {
+                Top.Api.TopStore.Folder = null;
+                Directory.Delete(store, true);
+            }
+        }
+
         private static string SearchPage(int totalPage, params string[] auctions)
         {
             return "<html><script>\n    g_page_config = {\"mods\":{\"pager\":{\"data\":{\"totalPage\":" + totalPage
@@ -146,6 +175,18 @@ namespace Renrafen.Tests
             {
                 _listener.Close();
             }
+        }
+
+        private sealed class FakeQueryView : IDisplayItemQueryView
+        {
+            public bool Finished;
+            public ItemEntity Item;
+            public IDisplayItemQueryPresenter Presenter { get; set; }
+            public void InitiView() { }
+            public void ShowSearchItemInfo(ItemEntity entity, bool success, string error) { Item = entity; }
+            public void ShowSearchOrderInfo(WordOrderDetailEntity wordsOrderDetail, bool isFinished) { Finished |= isFinished; }
+            public void ShowGetKeyWordsError(string error) { }
+            public void Stop() { }
         }
 
         private sealed class FakeOrderInfoView : IDisplayItemOrderInfoView

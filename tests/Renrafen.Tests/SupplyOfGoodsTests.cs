@@ -79,6 +79,7 @@ namespace Renrafen.Tests
             Directory.CreateDirectory(goods);
             PutGood(goods, "701", "纯棉T恤", "39.00", "<p>纯棉</p>");
             PutGood(goods, "702", "牛仔短裤", "89.00", "<p>牛仔</p>");
+            PutGood(goods, "703", "帆布鞋", "59.00", "<p>帆布</p>");
 
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
@@ -167,6 +168,25 @@ namespace Renrafen.Tests
             string[] lines = File.ReadAllLines(package, Encoding.Unicode);
             Assert.Equal("version 1.00", lines[0]);
             Assert.StartsWith("纯棉T恤\t", lines[3]);
+        }
+
+        /// <summary>
+        /// The rule of the gathering: the chosen goods are gathered on one thread each and all of them stay
+        /// (the item tables are cleared once, before the threads start).
+        /// </summary>
+        [Fact]
+        public void EveryChosenGoodStaysWhenSeveralAreGathered()
+        {
+            ISelectPackagePresenter select = ObjectGetter.GetPresenter<ISelectPackagePresenter>();
+            select.Start();
+            string found = select.GetMirilioPageGoods(new Dictionary<string, string> { { "keyword", "" } });
+            List<GoodView> goods = JObject.Parse(found)["goods"].Select(g => new GoodView { Goods = g.ToObject<Goods>() }).ToList();
+
+            select.Download(goods);
+            Wait(() => host.Controls.OfType<IShowDownloadItemsView>().Any());
+
+            Session session = new Session(DbTypeEnum.Sqlite, db);
+            Assert.Equal(new[] { "帆布鞋", "牛仔短裤", "纯棉T恤" }, session.GetEntityListByWhere<Sp_item>(null).Select(i => i.Name).OrderBy(n => n, StringComparer.Ordinal));
         }
 
         /// <summary>

@@ -1,15 +1,25 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
 using System.Text;
+using System.Threading;
 using System.Xml;
 using Renrafen.CommonUtil;
 using Renrafen.DataUtil;
 using Renrafen.Tool.ComModule.CommOperate.DbEntity;
+using Renrafen.Tool.ComModule.DbEntity;
+using Renrafen.Tool.ComModule.Import.IService;
 using Renrafen.Tool.ComModule.Import.ViewEntity;
 using Renrafen.Tool.TransPackage.Common;
 using Renrafen.Tool.TransPackage.DbEntity;
 using Renrafen.Tool.TransPackage.IDao;
+using Renrafen.Tool.TransPackage.IPresenter;
 using Renrafen.Tool.TransPackage.IService;
+using Renrafen.Tool.TransPackage.IView;
+using Renrafen.Tool.TransPackage.Presenter;
 using Renrafen.Tool.TransPackage.Register;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.Tool;
@@ -80,6 +90,110 @@ namespace Renrafen.Tests
             Assert.Equal(SysEnum.Ali, sys);
             Assert.False(service.CheckFile(empty, out msg, out sys));
             Assert.Equal("数据包不能为空，请重新选择", msg);
+        }
+
+        /// <summary>
+        /// The job's import: an Alibaba package is imported as Alibaba when the last step names its
+        /// platform (SysId 7), a JD package with its banner line reads its rows below the header, and a
+        /// 淘宝助理 package goes through ItemFission's 淘宝助手导入解析; each gives its two items.
+        /// </summary>
+        [Fact]
+        public void PackagesOfAlibabaJdAndTaobaoAreImportedWithTheirItems()
+        {
+            typeof(ToolServer).GetField("invokeLabel", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            ToolServer.BaseData = Answer<IBaseData>();
+            ToolServer.ProductData = Answer<IProductData>();
+            ObjectGetter.Initial(new IRegisterBase[]
+            {
+                new DaoRegister(), new ServiceRegister(),
+                new Renrafen.Tool.ComModule.CommOperate.Register.DaoRegister(), new Renrafen.Tool.ComModule.CommOperate.Register.ServiceRegister(),
+                new Renrafen.Tool.ComModule.Import.Register.DaoRegister(), new Renrafen.Tool.ComModule.Import.Register.ServiceRegister(),
+                new Renrafen.Tool.ItemFission.Register.DaoRegister(), new Renrafen.Tool.ItemFission.Register.ServiceRegister()
+            });
+            try
+            {
+                IImportPackageService import = ObjectGetter.GetService<IImportPackageService>();
+                import.ToolCode = ToolCode;
+                Renrafen.Tool.ComModule.CommOperate.IService.IOperateService operate = ObjectGetter.GetService<Renrafen.Tool.ComModule.CommOperate.IService.IOperateService>();
+                operate.ToolCode = ToolCode;
+                operate.AddStep(new OperationData { SysId = 7, RenrafenUserName = CurrentLoginUser.UserName });
+                RecordingImport recording = new RecordingImport();
+                new ImportProgressPresenter(new NoProgressView(), recording, ObjectGetter.GetService<ICommonService>(), ObjectGetter.GetService<ISelectPackageService>())
+                    .Start(Package("ali.csv", "version:5.2.4.4059", "说明", "产品ID\t标题\t类目\t价格区间\t可售数量\t是否支持网上交易\t是否支持混批\t是否SKU信息\t是否规格报价\t是否加工定制\t是否图片授权\t是否价格授权\t产品属性\tSKU属性",
+                        "5001\t毛巾\t1031910\t10:8.5\t500\t1\t1\t0\t0\t0\t0\t0\t\t", "5002\t浴巾\t1031910\t10:25\t300\t1\t1\t0\t0\t0\t0\t0\t\t"), folder);
+                Assert.Equal(SysEnum.Alibaba, recording.Sys);
+
+                Assert.Equal(new[] { 2, 0 }, Import(import, SysEnum.Alibaba, Path.Combine(folder, "ali.csv")));
+                Assert.Equal(new[] { 2, 0 }, Import(import, SysEnum.Jingdong, Package("jd.csv", "京东商品", "name", "商品名称\t商品编号\t京东分类\tsku编号\tsku信息\t[包装]长\t[包装]宽\t[包装]高\t市场价\t京东价",
+                    "耳机\t7001\t655\tS1\t\t10\t8\t4\t199\t159", "充电宝\t7002\t655\tS2\t\t12\t7\t2\t129\t99")));
+                Assert.Equal(new[] { 2, 0 }, Import(import, SysEnum.Taobao, Package("tb.csv", "version 1.00", "title\tprice", "宝贝名称\t宝贝类目\t出售方式\t宝贝价格\t宝贝数量\t运费承担\t宝贝描述",
+                    "连衣裙\t50010850\tb\t99.00\t10\t1\t<p>裙</p>", "T恤\t50000671\tb\t39.00\t20\t1\t<p>T恤</p>")));
+
+                Session session = new Session(DbTypeEnum.Sqlite, ToolServer.GetDbConnString(ToolCode));
+                Assert.Equal(new[] { "毛巾", "浴巾", "耳机", "充电宝", "连衣裙", "T恤" }, session.GetEntityListByWhere<Sp_item>("1=1 order by id", null).Select(i => i.Name));
+            }
+            finally
+            {
+                ToolServer.BaseData = null;
+                ToolServer.ProductData = null;
+            }
+        }
+
+        private int[] Import(IImportPackageService import, SysEnum sys, string package)
+        {
+            int[] counts = null;
+            ManualResetEvent done = new ManualResetEvent(false);
+            ImportCompletedEventHandler completed = (success, failure) => { counts = new[] { success, failure }; done.Set(); };
+            import.ImportCompleted += completed;
+            import.StartImport(sys, package, folder, folder);
+            Assert.True(done.WaitOne(TimeSpan.FromSeconds(30)), "timed out");
+            import.ImportCompleted -= completed;
+            return counts;
+        }
+
+        /// <summary>
+        /// The import service as the progress page sees it: records the platform the page asks for.
+        /// </summary>
+        private sealed class RecordingImport : IImportPackageService
+        {
+            public SysEnum Sys;
+            public string ToolCode { get; set; }
+            public bool InExc { get { return false; } }
+            public event ProgressChangedEventHandler ProgressChanged { add { } remove { } }
+            public event ImportCompletedEventHandler ImportCompleted { add { } remove { } }
+            public void StartImport(SysEnum sysEnum, string sourcefileName, string sourcePhotoFolder, string tempPhotoFolder) { Sys = sysEnum; }
+            public void Stop() { }
+        }
+
+        private sealed class NoProgressView : IImportProgressView
+        {
+            public IImportProgressPresenter Presenter { get; set; }
+            public void InitialAndShow(ProgressBarViewEntity viewEntity) { }
+            public void ShowCurrentProgress(ProgressBarViewEntity viewEntity) { }
+        }
+
+        /// <summary>
+        /// An interface whose calls all answer null (an empty list where a list is asked for).
+        /// </summary>
+        private static T Answer<T>()
+        {
+            return (T)new AnswerProxy(typeof(T)).GetTransparentProxy();
+        }
+
+        private sealed class AnswerProxy : RealProxy
+        {
+            public AnswerProxy(Type type) : base(type)
+            {
+            }
+
+            public override IMessage Invoke(IMessage msg)
+            {
+                IMethodCallMessage call = (IMethodCallMessage)msg;
+                Type returns = ((MethodInfo)call.MethodBase).ReturnType;
+                object answer = returns.IsGenericType && returns.GetGenericTypeDefinition() == typeof(System.Collections.Generic.IList<>)
+                    ? Activator.CreateInstance(typeof(System.Collections.Generic.List<>).MakeGenericType(returns.GetGenericArguments())) : null;
+                return new ReturnMessage(answer, null, 0, call.LogicalCallContext, call);
+            }
         }
 
         /// <summary>

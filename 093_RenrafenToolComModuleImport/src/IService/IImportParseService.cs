@@ -8,7 +8,7 @@ namespace Renrafen.Tool.ComModule.Import.IService
     /// Conversion steps for a single exported row. The Alibaba implementation saves properties only
     /// after a sort row exists, so ConvertAndSaveSort must run first for the same product id.
     /// </summary>
-    interface IImportParseService : ICommonServiceBase
+    public interface IImportParseService : ICommonServiceBase
     {
 
         /// <summary>

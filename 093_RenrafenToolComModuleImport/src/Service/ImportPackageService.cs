@@ -8,12 +8,13 @@ using Renrafen.Tool.ComModule.Commom;
 using Renrafen.Tool.ComModule.Import.IDao;
 using Renrafen.Tool.ComModule.Import.IService;
 using Renrafen.Tool.ComModule.Import.ViewEntity;
+using Renrafen.ToolBox.Common;
 
 namespace Renrafen.Tool.ComModule.Import.Service
 {
     /// <summary>
-    /// 导入数据包：读出数据包(首行为列名，制表符或逗号分隔的文本)的每一行，
-    /// 由平台的导入服务转换成商品并保存商品、分类、属性与图片。本模块有阿里巴巴与京东两种格式。
+    /// 导入数据包：读出数据包(首行为列名，制表符或逗号分隔的文本；首行为版本行时第三行为列名)的每一行，
+    /// 由平台的导入服务转换成商品并保存商品、分类、属性与图片。本模块有阿里巴巴与京东两种格式，淘宝格式取注册的导入解析。
     /// </summary>
     internal class ImportPackageService : CommonBaseService, IImportPackageService
     {
@@ -78,6 +79,10 @@ namespace Renrafen.Tool.ComModule.Import.Service
                     case SysEnum.Jingdong:
                         parseService = new ImportParseJingdongService(_importPackageDao);
                         break;
+                    case SysEnum.Taobao:
+                        // 淘宝助理数据包由宝贝裂变的淘宝助理导入解析（ImportParseTaobao5Service）转换
+                        parseService = ObjectGetter.GetService<IImportParseService>();
+                        break;
                 }
                 if (parseService == null)
                 {
@@ -141,11 +146,23 @@ namespace Renrafen.Tool.ComModule.Import.Service
         }
 
         /// <summary>
-        /// 按指定分隔符读出数据包；列名不到两列时返回null
+        /// 按指定分隔符读出数据包；列名不到两列时返回null。首行为版本行（“version …”或只有一列）时，
+        /// 第二行为英文列名，第三行才是列名
         /// </summary>
         private List<Dictionary<string, string>> ReadPackage(string fileName, Encoding encoding, char delimiter)
         {
-            using (CsvReader csv = new CsvReader(new StreamReader(fileName, encoding), true, delimiter))
+            StreamReader reader = new StreamReader(fileName, encoding);
+            string firstLine = reader.ReadLine() ?? string.Empty;
+            if (firstLine.StartsWith("version", StringComparison.OrdinalIgnoreCase) || firstLine.Split('|', '\t', ',').Length == 1)
+            {
+                reader.ReadLine();
+            }
+            else
+            {
+                reader.Dispose();
+                reader = new StreamReader(fileName, encoding);
+            }
+            using (CsvReader csv = new CsvReader(reader, true, delimiter))
             {
                 csv.MissingFieldAction = MissingFieldAction.ReplaceByEmpty;
                 if (csv.FieldCount <= 1)

@@ -10,10 +10,11 @@ using Newtonsoft.Json.Linq;
 namespace VendorServer
 {
     /// <summary>
-    /// Each table is a file &lt;table&gt;.json of rows (column names as the entities name them,
-    /// Modifytime "yyyy-MM-ddTHH:mm:ss", Del 1 for a deleted row). The text result is XML:
-    /// &lt;data&gt;&lt;table name="Sys_sysProperty" fields="Id|Sortid|..."&gt;row;row&lt;/table&gt;...
-    /// &lt;lastUpdateTime&gt;yyyy-MM-dd HH:mm:ss.fff&lt;/lastUpdateTime&gt;&lt;/data&gt;, a row being its values
+    /// Each table is a file &lt;table&gt;.json of rows (the table name matched ignoring case; column
+    /// names as the entities name them, Modifytime "yyyy-MM-ddTHH:mm:ss", Del 1 for a deleted row).
+    /// The text result is XML, as the toolbox's readers take it (DownloadOrUpdatePropertyService,
+    /// ToolBaseDataService): &lt;root&gt;&lt;data tableName="Sys_sysProperty" fieldName="Id|Sortid|..."&gt;
+    /// row;row&lt;/data&gt;...&lt;updateTime&gt;yyyy-MM-dd HH:mm:ss.fff&lt;/updateTime&gt;&lt;/root&gt;, a row being its values
     /// joined by "|" (";" written "&amp;#59;", "|" "&amp;#124;"). Download* answer the rows not
     /// deleted, Update* the rows changed at or after lastUpdateTime (deleted ones included):
     /// DownloadBasicData / DownloadBaseData / UpdateBaseData (tableName);
@@ -91,7 +92,7 @@ namespace VendorServer
             StringBuilder text = new StringBuilder();
             using (XmlWriter writer = XmlWriter.Create(text, new XmlWriterSettings { OmitXmlDeclaration = true }))
             {
-                writer.WriteStartElement("data");
+                writer.WriteStartElement("root");
                 foreach (string table in tables)
                 {
                     if (string.IsNullOrEmpty(table) || table.IndexOfAny(new char[] { '/', '\\', '.' }) >= 0)
@@ -101,7 +102,7 @@ namespace VendorServer
                     List<JObject> rows = new List<JObject>();
                     lock (DataFile.Lock)
                     {
-                        foreach (JObject row in DataFile.LoadArray(this._folder, table + ".json"))
+                        foreach (JObject row in DataFile.LoadArray(this._folder, FileOf(table)))
                         {
                             bool deleted = (int?)row["Del"] == 1;
                             bool wanted = since == null ? !deleted : DataFile.ToTime((string)row["Modifytime"]) >= since.Value && (!onlyDeleted || deleted);
@@ -130,16 +131,31 @@ namespace VendorServer
                         }
                         values.Add(string.Join("|", one));
                     }
-                    writer.WriteStartElement("table");
-                    writer.WriteAttributeString("name", table);
-                    writer.WriteAttributeString("fields", string.Join("|", names));
+                    writer.WriteStartElement("data");
+                    writer.WriteAttributeString("tableName", table);
+                    writer.WriteAttributeString("fieldName", string.Join("|", names));
                     writer.WriteString(string.Join(";", values));
                     writer.WriteEndElement();
                 }
-                writer.WriteElementString("lastUpdateTime", now);
+                writer.WriteElementString("updateTime", now);
                 writer.WriteEndElement();
             }
             return text.ToString();
+        }
+
+        /// <summary>
+        /// The data file of a table, its name matched ignoring case (callers write sys_sysSort).
+        /// </summary>
+        private string FileOf(string table)
+        {
+            foreach (string file in System.IO.Directory.Exists(this._folder) ? System.IO.Directory.GetFiles(this._folder, "*.json") : new string[0])
+            {
+                if (string.Equals(System.IO.Path.GetFileNameWithoutExtension(file), table, StringComparison.OrdinalIgnoreCase))
+                {
+                    return System.IO.Path.GetFileName(file);
+                }
+            }
+            return table + ".json";
         }
     }
 }

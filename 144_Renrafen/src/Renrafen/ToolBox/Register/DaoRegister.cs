@@ -85,7 +85,8 @@ namespace Renrafen.ToolBox.Register
             builder.Register<Renrafen.ToolBox.Dao.DownOrUpgradeToolDao>().As<IToolVersionDao>();
             builder.Register<ClientToolDao>().As<ILatestToolDao>();
             builder.Register<ToolRelDao>().As<IRelatedToolDao>();
-            builder.Register<Component14>().As<IUpdateTimeDao>();
+            builder.Register<Component14>().As<IUpdateTimeDao>().As<global::Renrafen.ToolBox.IDao.IToolBaseDataDao>();
+            builder.Register<global::Renrafen.ToolBox.Dao.ToolServer.DownloadOrUpdatePropertyDao>().As<global::Renrafen.ToolBox.IDao.ToolServer.IDownloadOrUpdatePropertyDao>();
             builder.Register<global::Renrafen.ToolBox.Dao.FindToolDao>().As<IToolSortDao>();
             builder.Register<global::Renrafen.ToolBox.Dao.StartPageDao>().As<IToolDao>();
             builder.Register<SortDao>().As<ISortDao>();

@@ -20,7 +20,9 @@ namespace Renrafen.ToolBox.Register
             // SingletonScoped here, so all consumers of ProductDataClient see the same cached
             // instance.
             builder.Register<global::SortPropertyData.SortPropertyDataService>().As<global::App.SortPropertyServices.ProductDataClient>().SingletonScoped();
-            builder.Register<global::PropertySync.PropertySyncService>().As<global::App.Property.Download.IPropertyDownloadService>().SingletonScoped();
+            // The old DownloadOrUpdatePropertyService reads NetShop's property replies in plain code;
+            // PropertySyncService reads them by hidden element names.
+            builder.Register<global::Renrafen.ToolBox.Service.ToolServer.DownloadOrUpdatePropertyService>().As<global::App.Property.Download.IPropertyDownloadService>().SingletonScoped();
             builder.Register<global::ShopCaching.ShopCacheService>().As<global::App.ShopDataServices.ShopRepository>();
             builder.Register<global::SysInfoServices.SysInfoService>().As<global::Services.SysInfo.ISysInfoService>();
             builder.Register<global::PicDirectoryServices.PicDirectoryService>().As<global::App.Picture.Data.IPictureDirectoryService>();
@@ -52,15 +54,17 @@ namespace Renrafen.ToolBox.Register
             // SingletonScoped so that every caller of IToolUpdateService goes through one download
             // manager rather than each holding its own.
             builder.Register<global::ToolDownloading.ToolDownloadManager>().As<global::Services.ToolUpdate.IToolUpdateService>().SingletonScoped();
-            builder.Register<global::BaseDataSync.BaseDataUpdater>().As<global::App.ToolBase.Update.IToolBaseDataService>();
+            // The old ToolBaseDataService reads NetShop's category tables in plain code; BaseDataUpdater
+            // reads them by hidden table and element names.
+            builder.Register<global::Renrafen.ToolBox.Service.ToolBaseDataService>().As<global::App.ToolBase.Update.IToolBaseDataService>();
             builder.Register<global::ToolAssemblyLoading.ToolAssemblyService>().As<global::ToolAssemblies.IToolAssemblyService>().SingletonScoped();
             builder.Register<global::App.ToolErrorReporting.ToolErrorReporter>().As<global::App.Error.Service.IClientService>().SingletonScoped();
             builder.Register<global::BrowserSetup.SetupService>().As<global::BrowserConfig.IBrowserConfigService>();
-            // ToolAssemblyService and BaseDataUpdater are registered again for the same contracts;
+            // ToolAssemblyService and ToolBaseDataService are registered again for the same contracts;
             // when a service has several registrations, Autofac resolves the most recently added
             // one by default.
             builder.Register<global::ToolAssemblyLoading.ToolAssemblyService>().As<global::ToolAssemblies.IToolAssemblyService>().SingletonScoped();
-            builder.Register<global::BaseDataSync.BaseDataUpdater>().As<global::App.ToolBase.Update.IToolBaseDataService>();
+            builder.Register<global::Renrafen.ToolBox.Service.ToolBaseDataService>().As<global::App.ToolBase.Update.IToolBaseDataService>();
             builder.Register<global::ToolCatalog2.ToolCatalogService>().As<global::ToolSearch.IToolSearchService>();
             builder.Register<global::ToolCatalogModule.ToolCatalog3>().As<global::Services.OftenTools.IToolListService>();
             // Sort and shop-sort providers are SingletonScoped, so any list they hold is shared

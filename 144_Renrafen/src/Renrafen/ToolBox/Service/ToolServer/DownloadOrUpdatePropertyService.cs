@@ -20,7 +20,7 @@ namespace Renrafen.ToolBox.Service.ToolServer
     /// fetching everything on first use and only the changes after that. Each kind is done at most
     /// once per category for the life of one instance.
     /// </summary>
-    class DownloadOrUpdatePropertyService : BaseServiceForDataUpdate, IDownloadOrUpdatePropertyService
+    class DownloadOrUpdatePropertyService : BaseServiceForDataUpdate, IDownloadOrUpdatePropertyService, global::App.Property.Download.IPropertyDownloadService
     {
         /// <summary>
         /// Guards the property download so that two callers cannot fetch and write the same

@@ -23,6 +23,8 @@ namespace Top.Api.Domain
 
         public string PicUrl { get; set; }
 
+        public long SoldQuantity { get; set; }
+
         /// <summary>
         /// The item's description (HTML), as taobao.item.get gives it.
         /// </summary>
