@@ -168,6 +168,7 @@ namespace Renrafen.Tests
         private sealed class NoProgressView : IImportProgressView
         {
             public IImportProgressPresenter Presenter { get; set; }
+            public string ToolCode { get; set; }
             public void InitialAndShow(ProgressBarViewEntity viewEntity) { }
             public void ShowCurrentProgress(ProgressBarViewEntity viewEntity) { }
         }
