@@ -120,6 +120,7 @@ namespace Renrafen.Tool.QuaveZa.Presenter
         {
             DownloadItemInfoViewEntity viewEntity = new DownloadItemInfoViewEntity();
             viewEntity.RecordDownload = true;
+            viewEntity.IsDownLoadCustomPicture = true;
             viewEntity.OnlineKeyList = task.Value;
             viewEntity.SourceShop = new Sys_shop() { Sysid = task.Key, Id = 0 };
             try

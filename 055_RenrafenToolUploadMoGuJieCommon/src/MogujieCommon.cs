@@ -43,7 +43,7 @@ namespace Renrafen.Tool.UploadMoGuJie.Common
                             // stripped so the path can be checked on disk and opened.
                             if (img .StartsWith ("file:///"))
                             {
-                                newImg = img.Replace("file:///", "");
+                                newImg = DownloadContentPic.GetLocalPath(img);
                             }
                             newImg = HttpUtility.UrlDecode(newImg);
                             if (File.Exists(newImg))

@@ -361,7 +361,7 @@ namespace Renrafen.Tool.ComModule.Commom
         /// <summary>
         /// 本地图片地址(file:///、绝对路径或相对程序目录的路径)转成本机文件路径
         /// </summary>
-        private static string GetLocalPath(string src)
+        public static string GetLocalPath(string src)
         {
             string path = src;
             if (path.StartsWith("file:", StringComparison.OrdinalIgnoreCase))

@@ -663,7 +663,7 @@ namespace Renrafen.Tool.UploadMoGuJie.Service
                     if (CharsetMatch != null && CharsetMatch.Success)
                     {
                         //长图
-                        string longPicUrl = HttpUtility.UrlDecode(pic_url.Replace("file:///", ""));
+                        string longPicUrl = DownloadContentPic.GetLocalPath(pic_url);
                         // The output name gets a suffix before the extension. For example,
                         // "d:\p\a.jpg" becomes "d:\p\a_dmjbs.jpg".
                         string tempUrl = longPicUrl.Insert(longPicUrl.LastIndexOf('.'), "_dmjbs");

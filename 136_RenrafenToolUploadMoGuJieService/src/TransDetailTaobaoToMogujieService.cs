@@ -847,7 +847,7 @@ namespace Renrafen.Tool.UploadMoGuJie.Service
                         //淘宝居中的图片是750像素的，淘宝通过图片空间传上来的时候，如果图片的宽度大于750 ，淘宝都给你透明的变成750
                         //这样图片的高度就会变得特别长1512像素或者2000多像素，这样就是个大图，</p>需要切图片              
                         //首先将图片的大小变小了之后，在对这个图片进行压缩
-                        string fileDownPath = HttpUtility.UrlDecode(picUrl.Replace("file:///", ""));
+                        string fileDownPath = DownloadContentPic.GetLocalPath(picUrl);
                         //将原来的图片
                         string middlePath = fileDownPath.Insert(fileDownPath.LastIndexOf('.'), "_dmjbs");
 

@@ -1,14 +1,21 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
+using System.Threading;
 using ObdeBex.Request.Product;
 using ObdeBex.Response.Product;
 using Renrafen.CommonUtil;
 using Renrafen.DataUtil;
 using Renrafen.Tool.ComModule.DbEntity;
 using Renrafen.Tool.QuaveZa.Common;
+using Renrafen.Tool.QuaveZa.IPresenter;
 using Renrafen.Tool.QuaveZa.IService;
 using Renrafen.Tool.QuaveZa.ViewEntity;
 using Renrafen.ToolBox.Common;
@@ -28,6 +35,7 @@ namespace Renrafen.Tests
         private const int YouzanShopId = 5;
         private readonly string folder = Path.Combine(Path.GetTempPath(), "quaveza-" + Guid.NewGuid().ToString("N"));
         private readonly Session session;
+        private readonly string workingFolder = Environment.CurrentDirectory;
         private ItemAddRequest uploaded;
 
         public QuaveZaTests()
@@ -40,6 +48,9 @@ namespace Renrafen.Tests
             session = new Session(DbTypeEnum.Sqlite, db);
             ObjectGetter.Initial(new IRegisterBase[]
             {
+                new Renrafen.Tool.ComModule.CommOperate.Register.DaoRegister(),
+                new Renrafen.Tool.ComModule.CommOperate.Register.ServiceRegister(),
+                new Renrafen.Tool.ComModule.Download.Register.ServiceRegister(),
                 new Renrafen.Tool.QuaveZa.Register.DaoRegister(),
                 new Renrafen.Tool.QuaveZa.Register.ServiceRegister(),
                 new Renrafen.Tool.QuaveZa.Register.PresenterRegister(),
@@ -78,7 +89,9 @@ namespace Renrafen.Tests
             ToolServer.ProductData = null;
             ToolServer.ShopData = null;
             ToolServer.QuaveZaItem = null;
+            Environment.CurrentDirectory = workingFolder;
             try { Directory.Delete(folder, true); } catch (IOException) { }
+            try { Directory.Delete(Path.Combine(AppConfig.CurrentDomainDirectory, "pic", ToolCode), true); } catch (IOException) { }
         }
 
         /// <summary>
@@ -128,6 +141,84 @@ namespace Renrafen.Tests
             string content = QuaveZaTransContent.TransContentFunction("<p><a href=\"http://shop.example/x\" target=\"_blank\"><img src=\"http://img.example/1.jpg\"/></a></p>");
 
             Assert.Equal("<p><a><img src=\"http://img.example/1.jpg\"/></a></p>", content);
+        }
+
+        /// <summary>
+        /// The download keeps the item's main picture on disk: the conversion of a 1688 item read
+        /// from its page takes the pictures from there.
+        /// </summary>
+        [Fact]
+        public void DownloadedAlibabaItemKeepsItsMainPictureForTheConversion()
+        {
+            File.WriteAllText(Path.Combine(folder, "1001.html"), "<html><head><meta property=\"og:title\" content=\"碎花连衣裙 夏季\"/>"
+                + "<meta property=\"og:price:amount\" content=\"50\"/><meta property=\"og:image\" content=\"1001.jpg\"/></head></html>");
+            using (Bitmap bitmap = new Bitmap(800, 800))
+            {
+                bitmap.Save(Path.Combine(folder, "1001.jpg"), ImageFormat.Jpeg);
+            }
+            session.Insert(new Sp_waitDownloadItem { Sysid = 7, Onlinekey = "1001", Detailurl = new Uri(Path.Combine(folder, "1001.html")).AbsoluteUri, Sszgusername = "tester", Modifytime = DateTime.Now });
+            // The program runs in its own folder, where the downloaded pictures are kept.
+            Environment.CurrentDirectory = AppConfig.CurrentDomainDirectory;
+
+            ObjectGetter.GetPresenter<IDownloadItemsPresrnter>().Start();
+
+            IList<Sp_pictures> pictures = new List<Sp_pictures>();
+            for (Stopwatch watch = Stopwatch.StartNew(); pictures.Count == 0 && watch.Elapsed.TotalSeconds < 20; Thread.Sleep(200))
+            {
+                pictures = session.GetEntityListByWhere<Sp_pictures>("itemId>0");
+            }
+            Assert.True(File.Exists(Assert.Single(pictures).Localpath));
+            Sp_item source = session.GetEntityByKey<Sp_item>(pictures[0].Itemid);
+            session.Insert(new Sp_transferRecord { Sourceitemid = source.Id, Sourceitemname = source.Name, RenrafenUserName = "tester", Targetsysid = 22, Targetsortid = 77, Targetshopid = YouzanShopId });
+            Assert.True(ObjectGetter.GetServiceByName<IQuaveZaTransDetailService>(QuaveZaTransDetailTypeEnum.Alibaba.ToString()).TransDetail(source, YouzanShopId));
+        }
+
+        /// <summary>
+        /// The shell's Youzan client signs with the app key and secret of the settings
+        /// (AppConfig/QuaveZa): the shop editor's check of an access token passes on the Youzan
+        /// server stand-in and keeps the shop's id.
+        /// </summary>
+        [Fact]
+        public void YouzanShopCheckUsesTheAppKeyOfTheSettings()
+        {
+            string settings = Path.Combine(folder, "AppConfig.xml");
+            File.WriteAllText(settings, "<settings><section name=\"AppConfig\"><group name=\"QuaveZa\"><add key=\"AppKey\" value=\"qz-app\" />"
+                + "<add key=\"AppSecret\" value=\"qz-secret\" /></group></section></settings>");
+            Directory.CreateDirectory(Path.Combine(folder, "platform", "youzan", "apps"));
+            Directory.CreateDirectory(Path.Combine(folder, "platform", "youzan", "shops"));
+            File.WriteAllText(Path.Combine(folder, "platform", "youzan", "apps", "qz-app.json"), "{\"Secret\":\"qz-secret\"}");
+            File.WriteAllText(Path.Combine(folder, "platform", "youzan", "shops", "qz-token.json"), "{\"Sid\":\"70001\",\"Name\":\"qz shop\"}");
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..", "bin", "Release", "PlatformServer.exe"));
+            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + exe + "\" " + port + " \"" + Path.Combine(folder, "platform") + "\"");
+            start.UseShellExecute = false;
+            start.RedirectStandardOutput = true;
+            using (Process server = Process.Start(start))
+            {
+                try
+                {
+                    Assert.StartsWith("PlatformServer on", server.StandardOutput.ReadLine());
+                    AppConfig.ConfigFilePath = settings;
+                    ObdeBex.WebUtils.PlatformServer = "http://127.0.0.1:" + port + "/youzan";
+                    ObjectGetter.Initial(Renrafen.Program.GetRegisters());
+                    ShopConfiguration.ShopConfig shop = new ShopConfiguration.ShopConfig { Acount = "qz" + Guid.NewGuid().ToString("N").Substring(0, 8), ShopName = "qz shop", SystemId = 22, AuthCode = "qz-token" };
+
+                    string failure = ObjectGetter.GetServiceByName<App.ShopChecking.IAccountCheck>(Renrafen.ToolBox.IService.ShopServiceTypeEnum.ShopService_QuaveZa.ToString()).CheckShop(shop);
+
+                    Assert.Equal(string.Empty, failure);
+                    Assert.Equal("70001", shop.GetCategory());
+                }
+                finally
+                {
+                    AppConfig.ConfigFilePath = null;
+                    ObdeBex.WebUtils.PlatformServer = null;
+                    server.Kill();
+                    server.WaitForExit();
+                }
+            }
         }
 
         private Sp_item Gathered(string name, decimal price)

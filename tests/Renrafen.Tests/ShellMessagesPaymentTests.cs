@@ -28,8 +28,8 @@ namespace Renrafen.Tests
     {
         private readonly string _dir = Path.Combine(Path.GetTempPath(), "shell20-" + Guid.NewGuid().ToString("N"));
         private readonly Process _server;
-        private readonly string _userDomain = UserService.Domain;
-        private readonly string _cloudDomain = CloudService.Domain;
+        private readonly string _userDomain = Saved(() => UserService.Domain);
+        private readonly string _cloudDomain = Saved(() => CloudService.Domain);
 
         public ShellMessagesPaymentTests()
         {
@@ -82,6 +82,21 @@ namespace Renrafen.Tests
             UserService.Domain = this._userDomain;
             CloudService.Domain = this._cloudDomain;
             Directory.Delete(this._dir, true);
+        }
+
+        /// <summary>
+        /// A service address as an earlier test left it; null when none is set (reading it throws then).
+        /// </summary>
+        private static string Saved(Func<string> domain)
+        {
+            try
+            {
+                return domain();
+            }
+            catch (Exception)
+            {
+                return null;
+            }
         }
 
         private static void CopyFolder(string from, string to)

@@ -1,16 +1,20 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
+using System.Threading;
 using MGJSDK.Request.Item;
 using MGJSDK.Response.Item;
 using Renrafen.CommonUtil;
 using Renrafen.DataUtil;
 using Renrafen.Tool.ComModule.DbEntity;
 using Renrafen.Tool.UploadMoGuJie.Common;
+using Renrafen.Tool.UploadMoGuJie.IPresenter;
 using Renrafen.Tool.UploadMoGuJie.IService;
 using Renrafen.Tool.UploadMoGuJie.ViewEntity;
 using Renrafen.ToolBox.Common;
@@ -31,6 +35,7 @@ namespace Renrafen.Tests
         private const int MogujieShopId = 6;
         private readonly string folder = Path.Combine(Path.GetTempPath(), "mogujie-" + Guid.NewGuid().ToString("N"));
         private readonly Session session;
+        private readonly string workingFolder = Environment.CurrentDirectory;
         private AddItemRequest uploaded;
 
         public UploadMoGuJieTests()
@@ -43,6 +48,9 @@ namespace Renrafen.Tests
             session = new Session(DbTypeEnum.Sqlite, db);
             ObjectGetter.Initial(new IRegisterBase[]
             {
+                new Renrafen.Tool.ComModule.CommOperate.Register.DaoRegister(),
+                new Renrafen.Tool.ComModule.CommOperate.Register.ServiceRegister(),
+                new Renrafen.Tool.ComModule.Download.Register.ServiceRegister(),
                 new Renrafen.Tool.UploadMoGuJie.Register.DaoRegister(),
                 new Renrafen.Tool.UploadMoGuJie.Register.ServiceRegister(),
                 new Renrafen.Tool.UploadMoGuJie.Register.PresenterRegister(),
@@ -82,7 +90,9 @@ namespace Renrafen.Tests
             ToolServer.ProductData = null;
             ToolServer.ShopData = null;
             ToolServer.MGJItem = null;
+            Environment.CurrentDirectory = workingFolder;
             try { Directory.Delete(folder, true); } catch (IOException) { }
+            try { Directory.Delete(Path.Combine(AppConfig.CurrentDomainDirectory, "pic", ToolCode), true); } catch (IOException) { }
         }
 
         /// <summary>
@@ -147,6 +157,47 @@ namespace Renrafen.Tests
             {
                 Assert.Equal(new Size(400, 600), image.Size);
             }
+        }
+
+        /// <summary>
+        /// A 1688 item read from its page keeps its main picture on disk, and its description
+        /// picture (a local file:/// address once downloaded) is found on a Linux path too: the
+        /// converted item has both pictures for the picture move.
+        /// </summary>
+        [Fact]
+        public void DownloadedAlibabaItemIsConvertedWithItsMainAndDescriptionPictures()
+        {
+            string detail = Path.Combine(folder, "1001d.jpg");
+            File.WriteAllText(Path.Combine(folder, "1001.html"), "<html><head><meta property=\"og:title\" content=\"碎花连衣裙 夏季\"/>"
+                + "<meta property=\"og:price:amount\" content=\"50\"/><meta property=\"og:image\" content=\"1001.jpg\"/>"
+                + "<meta property=\"og:description\" content=\"&lt;p&gt;&lt;img src=&quot;" + new Uri(detail).AbsoluteUri + "&quot;/&gt;&lt;/p&gt;\"/></head></html>");
+            using (Bitmap bitmap = new Bitmap(800, 800))
+            {
+                bitmap.Save(Path.Combine(folder, "1001.jpg"), ImageFormat.Jpeg);
+            }
+            using (Bitmap bitmap = new Bitmap(750, 1000))
+            {
+                bitmap.Save(detail, ImageFormat.Jpeg);
+            }
+            session.Insert(new Sp_waitDownloadItem { Sysid = 7, Onlinekey = "1001", Detailurl = new Uri(Path.Combine(folder, "1001.html")).AbsoluteUri, Sszgusername = "tester", Modifytime = DateTime.Now });
+            // The program runs in its own folder, where the downloaded pictures are kept.
+            Environment.CurrentDirectory = AppConfig.CurrentDomainDirectory;
+
+            ObjectGetter.GetPresenter<IDownloadItemsPresrnter>().Start();
+
+            IList<Sp_pictures> pictures = new List<Sp_pictures>();
+            for (Stopwatch watch = Stopwatch.StartNew(); pictures.Count == 0 && watch.Elapsed.TotalSeconds < 20; Thread.Sleep(200))
+            {
+                pictures = session.GetEntityListByWhere<Sp_pictures>("itemId>0");
+            }
+            Sp_item source = session.GetEntityByKey<Sp_item>(Assert.Single(pictures).Itemid);
+            session.Insert(new Sp_transferRecord { Sourceitemid = source.Id, Sourceitemname = source.Name, RenrafenUserName = "tester", Targetsysid = 20, Targetsortid = 77, Targetshopid = MogujieShopId });
+            Assert.True(ObjectGetter.GetServiceByName<IMogujieTransDetailService>(MogujieTransDetailTypeEnum.Ali1688.ToString()).TransDetail(source, MogujieShopId));
+
+            Sp_item target = Assert.Single(ObjectGetter.GetService<IItemMogujieService>().GetSpItemList());
+            IList<Sp_pictures> moved = session.GetEntityListByWhere<Sp_pictures>("itemId={0}", target.Id);
+            Assert.Equal(new[] { "desc", "main" }, moved.Select(p => p.Keys).OrderBy(k => k));
+            Assert.All(moved, p => Assert.True(File.Exists(p.Localpath), p.Localpath));
         }
 
         private Sp_item Gathered(string name, decimal price)

@@ -23,7 +23,7 @@ namespace MGJSDK
     /// "MogujieStore" beside the program):
     /// shops/&lt;access token&gt;.json — the shop a token opens: {"ShopId","ShopName","Classify":[{Id,Name,SubList}],"Brands":[...]}, put there by hand;
     /// items/&lt;ShopId&gt;/&lt;itemId&gt;.json — the items added (and changed) through the API;
-    /// images/&lt;ShopId&gt;/ — the pictures uploaded.
+    /// images/&lt;ShopId&gt;/ — the pictures uploaded, answered as PictureHost + ShopId/file name.
     /// </summary>
     public static class MogujieStore
     {
@@ -39,6 +39,11 @@ namespace MGJSDK
         public const string CodeParamError = "20001";
 
         public const string CodeNotFound = "20004";
+
+        /// <summary>
+        /// The address an uploaded picture is answered under (followed by ShopId/file name).
+        /// </summary>
+        public const string PictureHost = "https://s11.mogucdn.com/p1/";
 
         private static string folder;
 
@@ -182,7 +187,7 @@ namespace MGJSDK
                     {
                         return Fail(response, CodeParamError, "图片不能为空");
                     }
-                    string url = StoreFiles.SavePicture(Path.Combine(Folder, "images", shop.ShopId), file.GetFileName(), file.GetContent());
+                    string url = PictureHost + shop.ShopId + "/" + Path.GetFileName(new Uri(StoreFiles.SavePicture(Path.Combine(Folder, "images", shop.ShopId), file.GetFileName(), file.GetContent())).LocalPath);
                     (response as ImageUploadResponse).ImageUploadResult = new ImageUploadResult { url = url };
                     return Done(response, "OK", new { url = url });
                 }

@@ -1,13 +1,14 @@
 namespace App.Session
 {
 	/// <summary>
-	/// Process-wide static state, so every caller shares one token and one user.
+	/// Process-wide static state, so every caller shares one token and one user: the Youzan app's
+	/// key and secret, read from the settings (AppConfig/QuaveZa).
 	/// </summary>
 	internal static class SessionState
 	{
-		private static string sessionToken;
+		private static string sessionToken = Renrafen.ToolBox.Service.Cache.QuaveZaAppInfo.QuaveZaAppKey;
 
-		private static string sessionUser;
+		private static string sessionUser = Renrafen.ToolBox.Service.Cache.QuaveZaAppInfo.QuaveZaAppSecret;
 
 		internal static string GetSessionToken()
 		{
