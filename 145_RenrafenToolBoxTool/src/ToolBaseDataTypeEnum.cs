@@ -13,23 +13,26 @@ namespace Renrafen.ToolBox.Tool
         Amazon,
         BaseTrans,
         Brand,
-        Category,
         GongGin,
         JingHuo,
         PostDisAreaTransArea,
-        Shop,
         ShopList,
         SizeCategory,
         SpJianpan,
         产品设备型号数据,
-        分类信息,
-        店铺,
         支付方式,
-        淘宝类目,
         /// <summary>
-        /// The name GatherSortBrand asks for: its only base data are the Taobao categories, the
-        /// kind the toolbox's service updates as PrdSort.
+        /// Names the tools ask for the categories by (GatherSortBrand, Snatch, ItemFission, UploadMoGuJie,
+        /// BookGather, …): the kind the toolbox's service updates as PrdSort.
         /// </summary>
-        SzgMeasure = PrdSort
+        SzgMeasure = PrdSort,
+        淘宝类目 = PrdSort,
+        分类信息 = PrdSort,
+        Category = PrdSort,
+        /// <summary>
+        /// Names the tools ask for the user's shops by (ShopCopy, SupplyOfGoods, DeleteShopItem, UploadOneKey).
+        /// </summary>
+        Shop = ShopList,
+        店铺 = ShopList
     }
 }

@@ -176,6 +176,10 @@ namespace Renrafen.ToolBox.Service
                     case ToolBaseDataTypeEnum.Amazon:
                         this.UpdateAmazonBrowseNode();
                         break;
+                    case ToolBaseDataTypeEnum.ShopList:
+                        // The user's shops, synced as at sign-in (as BaseDataUpdater does).
+                        new ToolSync.ToolDataSyncWorker(ObjectGetter.GetDao<App.Sync.Data.ISyncDao>()).UpdateUserShops();
+                        break;
                     default:
                         throw new Exception("未实现" + typeEnum + "数据的更新");
                 }
