@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using Renrafen.Tool.ComModule.CommOperate.Common;
@@ -45,7 +46,7 @@ namespace Renrafen.Tool.SnatchPDD.Presenter
         /// </summary>
         public void OnInitialTool(out IList<ToolBaseDataTypeEnum> needUpdateBaseDataTypeList, ToolViewBase toolView)
         {
-            string conn = ToolServer.GetDbConnString(toolView.Code);
+            string conn = "Data Source=" + Path.Combine(Path.GetDirectoryName(typeof(ToolPresenter).Assembly.Location), Path.Combine("DB", "nsdata.sdf"));
             needUpdateBaseDataTypeList = new List<ToolBaseDataTypeEnum>();
             needUpdateBaseDataTypeList.Add(ToolBaseDataTypeEnum.淘宝类目);
             ToolInfo.Intial(toolView, conn, new SnatchPDDOperate());
