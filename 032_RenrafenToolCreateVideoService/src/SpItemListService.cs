@@ -9,7 +9,7 @@ namespace Renrafen.Tool.CreateVideo.Service
 {
     /// <summary>
     /// Converts between stored item-list rows and download-queue entries, copying name, online key,
-    /// detail url, system id and user name.
+    /// detail url, system id and user name; a queue entry is not downloaded yet (download state 0).
     /// </summary>
     public class SpItemListService : ISpItemListService
     {
@@ -55,6 +55,7 @@ namespace Renrafen.Tool.CreateVideo.Service
             {
                 returnValue.Add(new Sp_waitDownloadItem
                 {
+                    Downloadstate = 0,
                     Name = l.Name,
                     Onlinekey = l.Onlinekey,
                     Detailurl = l.Detailurl,

@@ -98,6 +98,7 @@ namespace Renrafen.Tests
         {
             form.Dispose();
             ToolServer.ConfigData = null;
+            ToolServer.RenrafenData = null;
             typeof(ToolServer).GetField("invokeLabel", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             try { Directory.Delete(Path.Combine(AppConfig.CurrentDomainDirectory, "Video", ToolCode), true); } catch (IOException) { }
             try { Directory.Delete(folder, true); } catch (IOException) { }
@@ -135,6 +136,30 @@ namespace Renrafen.Tests
             Avi avi = new Avi(Create().VideoPath);
             Assert.All(avi.Frames, f => Assert.True(Colour(f).G > 200 && Colour(f).R < 100));
             Assert.Empty(avi.Sound);
+        }
+
+        /// <summary>
+        /// 重新开始 clears the last run (OperationData by the user, the column the tool's script adds); the
+        /// shop's items chosen on step 2 then wait for their download (state 0), which the download step takes.
+        /// No download service is registered here, so both are tried and fail.
+        /// </summary>
+        [Fact]
+        public void RestartClearsTheLastRunAndTheChosenItemsOfTheShopGoToTheDownload()
+        {
+            AddItem(1, "春季连衣裙");
+            ObjectGetter.GetPresenter<IChooseSourcesShopPresenter>().ReStart();
+            Assert.Empty(session.GetEntityListByWhere<Sp_item>(null, null));
+
+            ISpItemListService shopItems = ObjectGetter.GetService<ISpItemListService>();
+            shopItems.SaveList(new List<Sp_waitDownloadItem>
+            {
+                new Sp_waitDownloadItem { Name = "真丝围巾", Onlinekey = "5001", Sysid = 1, Sszgusername = "bob" },
+                new Sp_waitDownloadItem { Name = "羊毛披肩", Onlinekey = "5002", Sysid = 1, Sszgusername = "bob" }
+            });
+            ToolServer.RenrafenData = Answer<IRenrafenData>((name, method, args) => true);
+            ObjectGetter.GetPresenter<IChooseItemPresenter>().OnNextStep(shopItems.GetWaitDownLoadList());
+
+            Wait(() => host.GetCurrentDisplayView().Controls.Cast<Control>().Any(c => c.Text == "成功下载商品0条，失败2条。"));
         }
 
         /// <summary>

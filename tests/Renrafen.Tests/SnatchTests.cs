@@ -4,12 +4,14 @@ using System.IO;
 using System.Linq;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
+using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using Autofac.Builder;
 using Renrafen.CommonUtil;
 using Renrafen.DataUtil;
 using Renrafen.Tool.ComModule.CommOperate.DbEntity;
+using Renrafen.Tool.ComModule.CommOperate.IDao;
 using Renrafen.Tool.ComModule.CommOperate.IService;
 using Renrafen.Tool.ComModule.CommOperate.ViewEntity;
 using Renrafen.Tool.ComModule.DbEntity;
@@ -95,6 +97,32 @@ namespace Renrafen.Tests
             IList<Sp_waitDownloadItem> queued = waiting.GetList("seller");
             Assert.Equal(new[] { "520000000001:0", "600000000002:0" }, queued.Select(i => i.Onlinekey + ":" + i.Downloadstate).OrderBy(k => k));
             Assert.Equal(1, download.Started);
+        }
+
+        /// <summary>
+        /// 下一步 on the downloaded items keeps the chosen ones (UpdateElseItems, on the UI thread); 重新开始 on
+        /// the pages after it clears the items on the progress bar's thread, which an UpdateElseItems that left
+        /// its transaction open locked out ("database is locked").
+        /// </summary>
+        [Fact]
+        public void RestartAfterTheDownloadedItemsStepClearsTheItems()
+        {
+            Session session = new Session(DbTypeEnum.Sqlite, db);
+            session.Insert(new Sp_item { Id = 1, Name = "纯棉T恤", Sszgusername = "seller" });
+            session.Insert(new Sp_item { Id = 2, Name = "帆布包", Sszgusername = "seller" });
+            ISpItemService items = ObjectGetter.GetService<ISpItemService>();
+            items.ToolCode = ToolCode;
+            items.UpdateElseItems(new List<int> { 1 });
+
+            ISpItemDao dao = ObjectGetter.GetDao<ISpItemDao>();
+            dao.ToolCode = ToolCode;
+            Exception failure = null;
+            Thread restart = new Thread(() => { try { dao.ClearAll(); } catch (Exception ex) { failure = ex; } });
+            restart.Start();
+            restart.Join();
+
+            Assert.Null(failure);
+            Assert.Equal(0, session.GetCount<Sp_item>());
         }
 
         [Fact]

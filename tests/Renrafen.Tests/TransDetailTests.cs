@@ -9,6 +9,7 @@ using Autofac.Builder;
 using Renrafen.CommonUtil;
 using Renrafen.DataUtil;
 using Renrafen.Tool.ComModule.Commom;
+using Renrafen.Tool.ComModule.CommOperate.IService;
 using Renrafen.Tool.ComModule.DbEntity;
 using Renrafen.Tool.ComModule.ItemCheck.IService;
 using Renrafen.Tool.ComModule.TransDetail.IPresenter;
@@ -46,6 +47,8 @@ namespace Renrafen.Tests
                 new Renrafen.Tool.ComModule.TransDetail.Register.ServiceRegister(),
                 new Renrafen.Tool.ComModule.TransDetail.Register.PresenterRegister(),
                 new Renrafen.Tool.ComModule.TransDetail.Register.ViewRegister(),
+                new Renrafen.Tool.ComModule.CommOperate.Register.DaoRegister(),
+                new Renrafen.Tool.ComModule.CommOperate.Register.ServiceRegister(),
                 new PaipaiCheckRegister()
             });
             ToolServer.ConfigData = Fake<IConfigData>.Create(new Dictionary<string, Func<object[], object>>
@@ -100,6 +103,29 @@ namespace Renrafen.Tests
             Assert.Equal(new object[] { 21, "300101", "纯棉" }, new object[] { property.Propertyid, property.Value, property.Name });
             Assert.Equal("a.jpg", session.GetFristEntityByWhere<Sp_pictures>("itemId={0}", target.Id).Localpath);
             Assert.Contains("纯棉面料", session.GetFristEntityByWhere<Sp_itemContent>("itemId={0}", target.Id).Content);
+        }
+
+        /// <summary>
+        /// ToAlibaba's export: the transfer records CommOperate (091) makes for a 1688 package name the
+        /// Taobao-to-Alibaba type, so the item becomes an Alibaba item with its 1688 row (the package's line).
+        /// </summary>
+        [Fact]
+        public void GatheredTaobaoItemRecordedForA1688PackageBecomesAnAlibabaItem()
+        {
+            AddGatheredItemAndRecord(0);
+            ICommonService common = ObjectGetter.GetService<ICommonService>();
+            common.ToolCode = ToolCode;
+            bool sameSystem;
+            List<int> sameSystemItems;
+            common.AddTransferRecord(7, 0, out sameSystem, out sameSystemItems);
+            Sp_transferRecord record = session.GetFristEntityByWhere<Sp_transferRecord>(null);
+            record.Targetsortid = 103;   // the category step's choice
+
+            Convert(record);
+
+            Sp_item target = session.GetEntityByKey<Sp_item>(session.GetEntityByKey<Sp_transferRecord>(record.Id).Targetitemid);
+            Assert.Equal(7, target.Sysid);
+            Assert.Equal("纯棉圆领短袖T恤", session.GetFristEntityByWhere<Sp_alibabaItem>("itemId={0}", target.Id).Subject.Trim());
         }
 
         [Fact]
@@ -170,7 +196,7 @@ namespace Renrafen.Tests
         /// </summary>
         private Sp_transferRecord AddGatheredItemAndRecord(int targetSortId)
         {
-            int itemId = session.Insert(new Sp_item { Name = " 纯棉圆领短袖T恤 ", Sysid = 1, Shopid = 3, Price = 59.9m, Nums = 30, Shipway = "1" }).Id;
+            int itemId = session.Insert(new Sp_item { Name = " 纯棉圆领短袖T恤 ", Sszgusername = "tester", Sysid = 1, Shopid = 3, Price = 59.9m, Nums = 30, Shipway = "1" }).Id;
             session.Insert(new Sp_itemContent { Itemid = itemId, Content = "<p>纯棉面料</p>" });
             session.Insert(new Sp_pictures { Itemid = itemId, Localpath = "a.jpg", Picindex = 0 });
             session.Insert(new Sp_sysSort { Itemid = itemId, Syssortid = 50, Sysid = 1 });
@@ -190,6 +216,7 @@ namespace Renrafen.Tests
             public void AddRegister(ContainerBuilder builder)
             {
                 builder.Register<PassingItemCheck>().As<IItemCheckService>().Named("2");
+                builder.Register<PassingItemCheck>().As<IItemCheckService>().Named("7");
             }
         }
 

@@ -222,6 +222,11 @@ namespace Renrafen.Tool.ComModule.CommOperate.Dao
                 transEntity.Targetshopid = shopId;
                 transEntity.Targetshopsortid = 0;
                 transEntity.Targetshopsortname = string.Empty;
+                // 淘宝商品转到阿里巴巴：TransDetailPresenter 按转移类型取淘宝转阿里的服务
+                if (entity.Sysid == 1 && sysId == 7)
+                {
+                    transEntity.TransDetailType = Sp_transferRecord.TransDetailTypeEnum.Taobao2Alibaba;
+                }
 
                 // Shortcut applies only with no target shop (shopId <= 0): the item maps to
                 // itself, is marked complete, and its id is returned for the code update.

@@ -87,9 +87,11 @@ namespace Renrafen.Tool.ComModule.Export.Service
             _inExc = true;
             _stop = false;
             List<int> itemIds = new List<int>(itemIdList ?? new List<int>());
+            // The end is raised on the thread that started the export (the tool's UI thread), where the next page is made.
+            SynchronizationContext context = SynchronizationContext.Current;
             Thread thread = new Thread(delegate()
             {
-                Export(sysEnum, itemIds, fileName, photoPath);
+                Export(sysEnum, itemIds, fileName, photoPath, context);
             });
             thread.IsBackground = true;
             thread.Start();
@@ -151,7 +153,7 @@ namespace Renrafen.Tool.ComModule.Export.Service
         /// <summary>
         /// 逐个商品转换，结束(或停止)后写入数据包
         /// </summary>
-        private void Export(SysEnum sysEnum, List<int> itemIds, string fileName, string photoPath)
+        private void Export(SysEnum sysEnum, List<int> itemIds, string fileName, string photoPath, SynchronizationContext context)
         {
             int successCount = 0;
             int failureCount = 0;
@@ -226,7 +228,11 @@ namespace Renrafen.Tool.ComModule.Export.Service
             finally
             {
                 _inExc = false;
-                if (IExportCompleted != null)
+                if (IExportCompleted != null && context != null)
+                {
+                    context.Post(state => IExportCompleted(successCount, failureCount), null);
+                }
+                else if (IExportCompleted != null)
                 {
                     IExportCompleted(successCount, failureCount);
                 }

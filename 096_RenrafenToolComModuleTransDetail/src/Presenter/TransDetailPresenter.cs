@@ -320,31 +320,35 @@ namespace Renrafen.Tool.ComModule.TransDetail.Presenter
                     try
                     {
 
-                        if (_dicTransDetailTypeAndCommonTransDetailService == null)
+                        // The five converting threads share the service dictionary: one at a time.
+                        lock (this)
                         {
-                            _dicTransDetailTypeAndCommonTransDetailService = new Dictionary<Sp_transferRecord.TransDetailTypeEnum, ICommonTransDetailService>();
-                        }
-                        //先从字典中读取是否创建过此上传对象，如果创建过直接重用
-                        if (!_dicTransDetailTypeAndCommonTransDetailService.ContainsKey(item.TransDetailType))
-                        {
-                            // The service is looked up by the enum member's name.
-                            curTransDetailService = ObjectGetter.GetServiceByName<ICommonTransDetailService>(item.TransDetailType.ToString());
-                            if (curTransDetailService == null)
+                            if (_dicTransDetailTypeAndCommonTransDetailService == null)
                             {
-                                continue;
+                                _dicTransDetailTypeAndCommonTransDetailService = new Dictionary<Sp_transferRecord.TransDetailTypeEnum, ICommonTransDetailService>();
                             }
-                            _dicTransDetailTypeAndCommonTransDetailService[item.TransDetailType] = curTransDetailService;
-                            curTransDetailService.ToolCode = ToolCode;
-                        }
-                        else if (item.TransDetailType == Sp_transferRecord.TransDetailTypeEnum.Taobao2Alibaba)
-                        {
-                            //淘宝转阿里的时候不复用
-                            curTransDetailService = new TransTaobaoToAlibabaService(new CommonTransDetailDao());
-                            curTransDetailService.ToolCode = ToolCode;
-                        }
-                        else
-                        {
-                            curTransDetailService = _dicTransDetailTypeAndCommonTransDetailService[item.TransDetailType];
+                            //先从字典中读取是否创建过此上传对象，如果创建过直接重用
+                            if (!_dicTransDetailTypeAndCommonTransDetailService.ContainsKey(item.TransDetailType))
+                            {
+                                // The service is looked up by the enum member's name.
+                                curTransDetailService = ObjectGetter.GetServiceByName<ICommonTransDetailService>(item.TransDetailType.ToString());
+                                if (curTransDetailService == null)
+                                {
+                                    continue;
+                                }
+                                _dicTransDetailTypeAndCommonTransDetailService[item.TransDetailType] = curTransDetailService;
+                                curTransDetailService.ToolCode = ToolCode;
+                            }
+                            else if (item.TransDetailType == Sp_transferRecord.TransDetailTypeEnum.Taobao2Alibaba)
+                            {
+                                //淘宝转阿里的时候不复用
+                                curTransDetailService = new TransTaobaoToAlibabaService(new CommonTransDetailDao());
+                                curTransDetailService.ToolCode = ToolCode;
+                            }
+                            else
+                            {
+                                curTransDetailService = _dicTransDetailTypeAndCommonTransDetailService[item.TransDetailType];
+                            }
                         }
                         // Each item is converted on its own, wrapped in a one-item list that
                         // shares the category maps.
