@@ -15,9 +15,9 @@ namespace Renrafen.Tool.ComModule.Upload
         /// <returns></returns>
         public UploadTypeEnum GetUploadTypeEnumByType(int uploadType)
         {
-            // Numbers not listed below keep this default and are not rejected, so a new enum
-            // member needs a case here too.
-            UploadTypeEnum executeServiceType = default(UploadTypeEnum);
+            // A number not listed below is its own member (the tasks of 091 SpUploadService: 1
+            // NewItem_Taobao, 6 NewItem_Paipai).
+            UploadTypeEnum executeServiceType = (UploadTypeEnum)uploadType;
             switch (uploadType)
             {
                 case (int)UploadTypeEnum.AddItem:

@@ -36,7 +36,15 @@ namespace Renrafen.Tool.ItemFission.Service
                 DetailUrl = product.DetailUrl,
                 Photo = product.Photo,
                 RenrafenUserName = product.RenrafenUserName,
-                Content = product.Content
+                Content = product.Content,
+                NewOrOld = product.NewOrOld,
+                Province = product.Province,
+                ProvinceName = product.ProvinceName,
+                City = product.City,
+                CityName = product.CityName,
+                SellType = product.SellType,
+                SellTypeName = product.SellTypeName,
+                OnSell = product.OnSell
             };
         }
 

@@ -415,8 +415,8 @@ namespace Renrafen.Tool.ItemFission.Service
         }
         public void ConvertAndSavePhoto(Dictionary<string, string> dicItem, int productId, string sourcePhotoFolder, string tempPhotoFolder, Dictionary<string, string> dicSourceAndNewPic)
         {
-            sourcePhotoFolder = (sourcePhotoFolder.EndsWith("\\") ? sourcePhotoFolder : sourcePhotoFolder + "\\");
-            tempPhotoFolder = (tempPhotoFolder.EndsWith("\\") ? tempPhotoFolder : tempPhotoFolder + "\\");
+            sourcePhotoFolder = (sourcePhotoFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? sourcePhotoFolder : sourcePhotoFolder + Path.DirectorySeparatorChar);
+            tempPhotoFolder = (tempPhotoFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? tempPhotoFolder : tempPhotoFolder + Path.DirectorySeparatorChar);
             string photoName = dicItem.ContainsKey("新图片") ? dicItem["新图片"] : string.Empty;
             // The trailing separator has already been added, so this check never sees an empty
             // string. A null folder would fail earlier, at EndsWith.
@@ -534,8 +534,8 @@ namespace Renrafen.Tool.ItemFission.Service
 
         public void NewConvertAndSavePhoto(Dictionary<string, string> dicItem, int productId, string sourcePhotoFolder, string tempPhotoFolder, Dictionary<string, string> dicSourceAndNewPic)
         {
-            sourcePhotoFolder = (sourcePhotoFolder.EndsWith("\\") ? sourcePhotoFolder : sourcePhotoFolder + "\\");
-            tempPhotoFolder = (tempPhotoFolder.EndsWith("\\") ? tempPhotoFolder : tempPhotoFolder + "\\");
+            sourcePhotoFolder = (sourcePhotoFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? sourcePhotoFolder : sourcePhotoFolder + Path.DirectorySeparatorChar);
+            tempPhotoFolder = (tempPhotoFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? tempPhotoFolder : tempPhotoFolder + Path.DirectorySeparatorChar);
             string photoName = dicItem.ContainsKey("新图片") ? dicItem["新图片"] : string.Empty;
             if (string.IsNullOrEmpty(sourcePhotoFolder))
             {

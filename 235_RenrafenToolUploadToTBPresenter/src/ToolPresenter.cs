@@ -37,7 +37,8 @@ namespace Renrafen.Tool.UploadToTB.Presenter
             string updateSql = Renrafen.Tool.TransPackage.DbEntity.UpdateDbSql.GetUpdateSql();
             ToolServer.UpgradeToolDb.UpgardeToolDb(toolView.Code, dbConnString, updateSql);
 
-            needUpdateBaseDataTypeList = new List<ToolBaseDataTypeEnum>();
+            // 导入的宝贝类目与类目转换步骤都用系统的淘宝类目
+            needUpdateBaseDataTypeList = new List<ToolBaseDataTypeEnum> { ToolBaseDataTypeEnum.PrdSort };
 
             ToolInfo.Intial(toolView, dbConnString, new TransPackageOperate());
             CommonData.Initial(toolView.Code);

@@ -131,7 +131,7 @@ namespace Renrafen.Tests
         {
             this._session.ExecuteNonQuery("delete from sys_shopSort where shopId in (select id from sys_shop where name like {0})", "h18test%");
             this._session.ExecuteNonQuery("delete from sys_shop where name like {0}", "h18test%");
-            this._session.ExecuteNonQuery("delete from sys_sysSort where sorttype={0}", 918);
+            this._session.ExecuteNonQuery("delete from sys_sysSort where sysId={0}", 918);
         }
 
         private Sys_shop AddShopRow(int sysId, string account)
@@ -250,9 +250,10 @@ namespace Renrafen.Tests
         [Fact]
         public void ProductCategoryPickerListsAPlatformsCategoriesLevelByLevel()
         {
-            string sql = "insert into sys_sysSort (id, name, parentid, sysId, sorttype, isdelete, isbbs) values ({0}, {1}, {2}, {3}, {4}, 0, 0)";
-            this._session.ExecuteNonQuery(sql, 918001, "h18 女装", 0, 918, 918);
-            this._session.ExecuteNonQuery(sql, 918002, "h18 连衣裙", 918001, 918, 918);
+            // the columns the category sync writes (ToolBaseDataService, PrdSort)
+            string sql = "insert into sys_sysSort (id, name, parentid, sysId, del) values ({0}, {1}, {2}, {3}, 0)";
+            this._session.ExecuteNonQuery(sql, 918001, "h18 女装", 0, 918);
+            this._session.ExecuteNonQuery(sql, 918002, "h18 连衣裙", 918001, 918);
             Presenters.SortSelect.ISortSelectPresenter presenter = ObjectGetter.GetPresenter<Presenters.SortSelect.ISortSelectPresenter>();
 
             Assert.Equal(new[] { "h18 女装" }, presenter.GetSortList(918, 0).Select(s => s.Name).ToArray());

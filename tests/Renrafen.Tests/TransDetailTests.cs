@@ -50,7 +50,8 @@ namespace Renrafen.Tests
             });
             ToolServer.ConfigData = Fake<IConfigData>.Create(new Dictionary<string, Func<object[], object>>
             {
-                { "GetUserConfig", a => a[3] }
+                { "GetUserConfig", a => a[3] },
+                { "GetSysConfig", a => a[3] }
             });
             ToolServer.BaseData = Fake<IBaseData>.Create(new Dictionary<string, Func<object[], object>>
             {
@@ -70,7 +71,8 @@ namespace Renrafen.Tests
                 { "ConvertPropertyToOtherSort", a => (int)a[0] == 11 && (int)a[2] == 500 ? new List<Sys_sysProperty> { paipaiMaterial } : new List<Sys_sysProperty>() },
                 { "ConvertPropertyValueToOtherProperty", a => new List<Sys_sysPropertyValue> { new Sys_sysPropertyValue { Id = 31, Name = "纯棉", Value = "300101", Propertyid = 21 } } },
                 { "GetPropertyDtBySortId", a => null },
-                { "GetSellPropertyBySortId", a => null }
+                { "GetSellPropertyBySortId", a => null },
+                { "GetPropertyBySortId", a => new List<Sys_sysProperty>() }
             });
         }
 
@@ -100,6 +102,29 @@ namespace Renrafen.Tests
             Assert.Equal(new object[] { 21, "300101", "纯棉" }, new object[] { property.Propertyid, property.Value, property.Name });
             Assert.Equal("a.jpg", session.GetFristEntityByWhere<Sp_pictures>("itemId={0}", target.Id).Localpath);
             Assert.Contains("纯棉面料", session.GetFristEntityByWhere<Sp_itemContent>("itemId={0}", target.Id).Content);
+        }
+
+        /// <summary>
+        /// A record that 091 makes for a Taobao shop names the conversion to Taobao: the item stays a
+        /// Taobao item with its condition, location and sale type.
+        /// </summary>
+        [Fact]
+        public void RecordForATaobaoShopBecomesATaobaoItem()
+        {
+            Sp_item source = new Sp_item { Name = "纯棉T恤", Sysid = 1, Price = 49m, Nums = 10, Neworold = "5", Province = "浙江", Provincename = "浙江", City = "杭州", Cityname = "杭州", Selltype = "b" };
+            source.EntityCustom.SetValue("renrafenUserName", "tester");
+            int itemId = session.Insert(source).Id;
+            session.Insert(new Sp_sysSort { Itemid = itemId, Syssortid = 50, Sysid = 1 });
+            bool sameSys;
+            List<int> itemIds;
+            new Renrafen.Tool.ComModule.CommOperate.Dao.CommonDao { ToolCode = ToolCode }.AddTransferRecord(1, TargetShopId, out sameSys, out itemIds);
+            Sp_transferRecord record = session.GetFristEntityByWhere<Sp_transferRecord>("sourceItemId={0}", itemId);
+            record.Targetsortid = 50;
+
+            Convert(record);
+
+            Sp_item target = session.GetEntityByKey<Sp_item>(session.GetEntityByKey<Sp_transferRecord>(record.Id).Targetitemid);
+            Assert.Equal(new object[] { 1, TargetShopId, "5", "浙江", "杭州", "b" }, new object[] { target.Sysid, target.Shopid, target.Neworold, target.Province, target.City, target.Selltype });
         }
 
         [Fact]
@@ -183,13 +208,14 @@ namespace Renrafen.Tests
         }
 
         /// <summary>
-        /// The Paipai item check (094) is not under test: a check that finds nothing.
+        /// The Paipai and Taobao item checks (094) are not under test: a check that finds nothing.
         /// </summary>
         private class PaipaiCheckRegister : IRegisterBase
         {
             public void AddRegister(ContainerBuilder builder)
             {
                 builder.Register<PassingItemCheck>().As<IItemCheckService>().Named("2");
+                builder.Register<PassingItemCheck>().As<IItemCheckService>().Named("1");
             }
         }
 

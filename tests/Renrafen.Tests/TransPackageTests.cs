@@ -126,11 +126,19 @@ namespace Renrafen.Tests
                 Assert.Equal(new[] { 2, 0 }, Import(import, SysEnum.Alibaba, Path.Combine(folder, "ali.csv")));
                 Assert.Equal(new[] { 2, 0 }, Import(import, SysEnum.Jingdong, Package("jd.csv", "京东商品", "name", "商品名称\t商品编号\t京东分类\tsku编号\tsku信息\t[包装]长\t[包装]宽\t[包装]高\t市场价\t京东价",
                     "耳机\t7001\t655\tS1\t\t10\t8\t4\t199\t159", "充电宝\t7002\t655\tS2\t\t12\t7\t2\t129\t99")));
-                Assert.Equal(new[] { 2, 0 }, Import(import, SysEnum.Taobao, Package("tb.csv", "version 1.00", "title\tprice", "宝贝名称\t宝贝类目\t出售方式\t宝贝价格\t宝贝数量\t运费承担\t宝贝描述",
-                    "连衣裙\t50010850\tb\t99.00\t10\t1\t<p>裙</p>", "T恤\t50000671\tb\t39.00\t20\t1\t<p>T恤</p>")));
+                using (System.Drawing.Bitmap picture = new System.Drawing.Bitmap(8, 8))
+                {
+                    picture.Save(Path.Combine(folder, "p1.jpg"), System.Drawing.Imaging.ImageFormat.Jpeg);
+                }
+                Assert.Equal(new[] { 2, 0 }, Import(import, SysEnum.Taobao, Package("tb.csv", "version 1.00", "title\tprice", "宝贝名称\t宝贝类目\t出售方式\t宝贝价格\t宝贝数量\t运费承担\t宝贝描述\t省\t城市\t新图片",
+                    "连衣裙\t50010850\tb\t99.00\t10\t1\t<p>裙</p>\t\t\t", "T恤\t50000671\tb\t39.00\t20\t1\t<p>T恤</p>\t浙江\t杭州\tp1:1:0:|;")));
 
                 Session session = new Session(DbTypeEnum.Sqlite, ToolServer.GetDbConnString(ToolCode));
                 Assert.Equal(new[] { "毛巾", "浴巾", "耳机", "充电宝", "连衣裙", "T恤" }, session.GetEntityListByWhere<Sp_item>("1=1 order by id", null).Select(i => i.Name));
+                // the Taobao item keeps its location and sale type, and its picture from the package's folder
+                Sp_item shirt = session.GetFristEntityByWhere<Sp_item>("name={0}", "T恤");
+                Assert.Equal(new object[] { "浙江", "杭州", "b" }, new object[] { shirt.Province, shirt.City, shirt.Selltype });
+                Assert.True(File.Exists(shirt.Photo), shirt.Photo);
             }
             finally
             {

@@ -181,11 +181,12 @@ namespace Renrafen.Tests
         }
 
         /// <summary>
-        /// Runs one upload task through the upload service registered for its type.
+        /// Runs one upload task through the upload service registered for its type, found from the
+        /// task's stored number as UploadService finds it.
         /// </summary>
         private static UploadMessage Upload(UploadTypeEnum type, int itemId)
         {
-            object service = ObjectGetter.Container.Resolve(type.ToString());
+            object service = ObjectGetter.Container.Resolve(new Renrafen.Tool.ComModule.Upload.UploadTypeInfo().GetUploadTypeEnumByType((int)type).ToString());
             ((ICommonServiceBase)service).ToolCode = ToolCode;
             Sp_uploadTaskDetail detail = new Sp_uploadTaskDetail { Uploadentityid = itemId, Shopid = ShopId, Sysid = 1, Uploadtype = (int)type };
             return (UploadMessage)service.GetType().GetMethod("Upload").Invoke(service, new object[] { detail });

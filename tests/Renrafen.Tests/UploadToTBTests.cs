@@ -55,6 +55,8 @@ namespace Renrafen.Tests
                 {
                     IList<ToolBaseDataTypeEnum> baseData;
                     view.InitialTool(out baseData);
+                    // its category steps need the platform's categories
+                    Assert.Contains(ToolBaseDataTypeEnum.PrdSort, baseData);
                     view.OpenTool();
 
                     SelectPackageView page = view.Controls.OfType<SelectPackageView>().Single();

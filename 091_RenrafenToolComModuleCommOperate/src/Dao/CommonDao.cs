@@ -69,6 +69,8 @@ namespace Renrafen.Tool.ComModule.CommOperate.Dao
                 transEntity.RenrafenUserName = userName;
 
                 transEntity.Targetsysid = sysId;
+                // 转到淘宝的明细由“其他平台到淘宝”的服务转换；其他平台的记录不指定类型（New）
+                transEntity.TransDetailType = sysId == 1 ? Sp_transferRecord.TransDetailTypeEnum.TAOBAO : Sp_transferRecord.TransDetailTypeEnum.New;
                 transEntity.Targetshopid = shopId;
                 transEntity.Targetsortid = 0;
                 transEntity.Targetsortname = string.Empty;
@@ -219,6 +221,8 @@ namespace Renrafen.Tool.ComModule.CommOperate.Dao
                 transEntity.RenrafenUserName = userName;
 
                 transEntity.Targetsysid = sysId;
+                // 转到淘宝的明细由“其他平台到淘宝”的服务转换；其他平台的记录不指定类型（New）
+                transEntity.TransDetailType = sysId == 1 ? Sp_transferRecord.TransDetailTypeEnum.TAOBAO : Sp_transferRecord.TransDetailTypeEnum.New;
                 transEntity.Targetshopid = shopId;
                 transEntity.Targetshopsortid = 0;
                 transEntity.Targetshopsortname = string.Empty;

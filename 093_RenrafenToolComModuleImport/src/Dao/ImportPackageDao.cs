@@ -33,6 +33,14 @@ namespace Renrafen.Tool.ComModule.Import.Dao
                 item.Substock = DataConvert.ToInt(productItem.SubStock);
                 item.Detailurl = productItem.DetailUrl;
                 item.Photo = productItem.Photo;
+                item.Neworold = productItem.NewOrOld;
+                item.Province = productItem.Province;
+                item.Provincename = productItem.ProvinceName;
+                item.City = productItem.City;
+                item.Cityname = productItem.CityName;
+                item.Selltype = productItem.SellType;
+                item.Selltypename = productItem.SellTypeName;
+                item.Onsell = productItem.OnSell;
                 item.Sszgusername = productItem.RenrafenUserName;
                 item.EntityCustom.SetValue("renrafenUserName", productItem.RenrafenUserName);
                 item.Del = 0;

@@ -214,5 +214,45 @@ namespace Renrafen.Tool.ComModule.Import.ViewEntity
         /// 商品图片
         /// </summary>
         public string ProductImage { get; set; }
+
+        /// <summary>
+        /// 新旧程度（平台枚举值）
+        /// </summary>
+        public string NewOrOld { get; set; }
+
+        /// <summary>
+        /// 所在省
+        /// </summary>
+        public string Province { get; set; }
+
+        /// <summary>
+        /// 所在省名称
+        /// </summary>
+        public string ProvinceName { get; set; }
+
+        /// <summary>
+        /// 所在城市
+        /// </summary>
+        public string City { get; set; }
+
+        /// <summary>
+        /// 所在城市名称
+        /// </summary>
+        public string CityName { get; set; }
+
+        /// <summary>
+        /// 出售方式
+        /// </summary>
+        public string SellType { get; set; }
+
+        /// <summary>
+        /// 出售方式名称
+        /// </summary>
+        public string SellTypeName { get; set; }
+
+        /// <summary>
+        /// 上架方式
+        /// </summary>
+        public string OnSell { get; set; }
     }
 }

@@ -95,6 +95,7 @@ namespace Renrafen.ToolBox.Register
             builder.Register<global::Renrafen.ToolBox.Dao.FindToolDao>().As<IToolSortDao>();
             builder.Register<global::Renrafen.ToolBox.Dao.StartPageDao>().As<IToolDao>();
             builder.Register<SortDao>().As<ISortDao>();
+            builder.Register<global::Renrafen.ToolBox.Dao.SelectPrdSortDao>().As<global::Renrafen.ToolBox.IDao.ISelectPrdSortDao>();
             builder.Register<Renrafen.ToolBox.Dao.SelectShopSortsDao>().As<IShopSortDao>();
             // Qualified for the same reason: it must not be confused with App.ShopDao.ShopDao2
             // above.

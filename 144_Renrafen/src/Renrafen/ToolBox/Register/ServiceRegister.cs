@@ -75,7 +75,9 @@ namespace Renrafen.ToolBox.Register
             builder.Register<global::ToolCatalogModule.ToolCatalog3>().As<global::Services.OftenTools.IToolListService>();
             // Sort and shop-sort providers are SingletonScoped, so any list they hold is shared
             // across the whole application.
-            builder.Register<global::SortListing.SortListProvider>().As<global::App.Sort.Service.ISortService>().SingletonScoped();
+            // The product-category picker lists sys_sysSort by the old SelectPrdSortService (sysId, parentId, name: the
+            // columns the category sync writes); SortListProvider's SortDao reads sorttype/isdelete/isbbs, which nothing writes.
+            builder.Register<global::Renrafen.ToolBox.Service.SelectPrdSortService>().As<global::App.Sort.Service.ISortService>().SingletonScoped();
             builder.Register<global::ShopSortServices.ShopSortService>().As<global::Services.ShopSort.IShopSortService>().SingletonScoped();
             builder.Register<global::ShopSync2.ShopService>().As<global::Services.ShopList.IShopListService>();
             // Each shop checker is registered as IAccountCheck and also under a name equal to the

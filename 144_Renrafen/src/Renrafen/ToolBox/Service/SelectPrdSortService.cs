@@ -13,7 +13,7 @@ namespace Renrafen.ToolBox.Service
     /// 选择商品类目服务层，为表示层提供获取商品类目的服务。
     /// 此服务中，都利用DAO来操作数据库和网店平台。
     /// </summary>
-    class SelectPrdSortService : ISelectPrdSortService, IServiceBase
+    class SelectPrdSortService : ISelectPrdSortService, IServiceBase, global::App.Sort.Service.ISortService
     {
         /// <summary>
         /// SelectPrdSortDao实现类对像
