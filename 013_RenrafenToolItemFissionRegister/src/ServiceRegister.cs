@@ -23,7 +23,8 @@ namespace Renrafen.Tool.ItemFission.Register
 
             builder.Register<ExportPackageService>().As<IExportPackageService>();
 
-            builder.Register<ExportParseTaobao5Service>().As<IExportParseTaobao5Service>();
+            // 也作为数据包导出模块（ComModule.Export）的淘宝格式
+            builder.Register<ExportParseTaobao5Service>().As<IExportParseTaobao5Service>().As<Renrafen.Tool.ComModule.Export.IService.IExportParseService>();
 
             // 也作为数据包导入模块（ComModule.Import）的淘宝格式解析
             builder.Register<ImportParseTaobao5Service>().As<IImportParseTaobao5Service>().As<Renrafen.Tool.ComModule.Import.IService.IImportParseService>();

@@ -17,6 +17,12 @@ namespace Renrafen.Tool.ItemFission.Dao
             return session.GetEntityListByWhere<Sp_item>("sszgusername={0} and del=0 order by id", renrafenUserName);
         }
 
+        public Sp_item GetItem(int itemId)
+        {
+            Session session = Session;
+            return session.GetFristEntityByWhere<Sp_item>("id={0}", itemId);
+        }
+
         public Sp_itemContent GetItemContent(int itemId)
         {
             Session session = Session;

@@ -191,8 +191,9 @@ namespace Renrafen.Tool.BookGather.Presenter
             amazonItem.quantity = Spitem.Nums;
             amazonItem.condition_type = "全新";
             amazonItem.condition_note = "";
-            // Takes the first sort row as the browse node, so an empty list throws.
-            amazonItem.recommended_browse_nodes1 = sysSortList[0].Syssortid.ToString();
+            // The first sort row (the Amazon export default's node) is the browse node; without
+            // one it stays empty.
+            amazonItem.recommended_browse_nodes1 = sysSortList.Count > 0 ? sysSortList[0].Syssortid.ToString() : "";
             amazonItem.recommended_browse_nodes2 = "";
             // Picture indexes 1 to 5 fill the main image and four extra slots; any other index is
             // ignored.

@@ -118,7 +118,7 @@ namespace Renrafen.Tool.ItemFission.Service
                 writer.WriteLine(string.Join("\t", ToArray(titleNames)));
                 foreach (Sp_item spItem in itemList)
                 {
-                    ItemDetailTaobaoViewEntity item = GetItemDetail(spItem);
+                    ItemDetailTaobaoViewEntity item = GetItemDetail(_exportPackageDao, spItem);
                     string pictures = CopyPictures(item.SpPicturesList, photoFolder);
                     string name = spItem.Name ?? string.Empty;
                     foreach (string brand in brands)
@@ -173,23 +173,23 @@ namespace Renrafen.Tool.ItemFission.Service
             row[titleNames.IndexOf("用户输入名-值对")] = brand;
         }
 
-        private ItemDetailTaobaoViewEntity GetItemDetail(Sp_item spItem)
+        internal static ItemDetailTaobaoViewEntity GetItemDetail(IExportPackageDao exportPackageDao, Sp_item spItem)
         {
             ItemDetailTaobaoViewEntity item = new ItemDetailTaobaoViewEntity();
             item.SpItem = spItem;
-            item.SpItemContent = _exportPackageDao.GetItemContent(spItem.Id);
-            item.SpPicturesList = _exportPackageDao.GetPhotos(spItem.Id);
-            item.SpSysSort = _exportPackageDao.GetSpSysSort(spItem.Id);
-            item.SpPropertyList = _exportPackageDao.GetPropertyListByItemId(spItem.Id);
-            item.SpSellPropertyList = _exportPackageDao.GetSellProperty(spItem.Id);
-            item.SpFodSecurity = _exportPackageDao.GetFoodSecurityByItemId(spItem.Id);
+            item.SpItemContent = exportPackageDao.GetItemContent(spItem.Id);
+            item.SpPicturesList = exportPackageDao.GetPhotos(spItem.Id);
+            item.SpSysSort = exportPackageDao.GetSpSysSort(spItem.Id);
+            item.SpPropertyList = exportPackageDao.GetPropertyListByItemId(spItem.Id);
+            item.SpSellPropertyList = exportPackageDao.GetSellProperty(spItem.Id);
+            item.SpFodSecurity = exportPackageDao.GetFoodSecurityByItemId(spItem.Id);
             return item;
         }
 
         /// <summary>
         /// 把宝贝图片复制到图片文件夹，返回“新图片”列：图片名:1:位置:|;
         /// </summary>
-        private static string CopyPictures(IList<Sp_pictures> pictureList, string photoFolder)
+        internal static string CopyPictures(IList<Sp_pictures> pictureList, string photoFolder)
         {
             StringBuilder pictures = new StringBuilder();
             if (pictureList == null)
@@ -248,7 +248,7 @@ namespace Renrafen.Tool.ItemFission.Service
             return File.Exists(path) ? path : null;
         }
 
-        private static string[] ToArray(IList<string> values)
+        internal static string[] ToArray(IList<string> values)
         {
             return ToArray(values, false);
         }
@@ -256,7 +256,7 @@ namespace Renrafen.Tool.ItemFission.Service
         /// <summary>
         /// 单元格：含制表符、引号或换行的加引号（引号写两次）
         /// </summary>
-        private static string[] ToArray(IList<string> values, bool quote)
+        internal static string[] ToArray(IList<string> values, bool quote)
         {
             string[] cells = new string[values.Count];
             for (int i = 0; i < values.Count; i++)

@@ -15,7 +15,7 @@ namespace Renrafen.Tool.ItemFission.Service
     /// <summary>
     /// 淘宝助理5数据包的导出解析：每个宝贝一行，列与ImportParseTaobao5Service读取的列对应
     /// </summary>
-    public class ExportParseTaobao5Service : IExportParseTaobao5Service, IServiceBase
+    public partial class ExportParseTaobao5Service : IExportParseTaobao5Service, IServiceBase
     {
         /// <summary>
         /// 列：英文列名、中文列名

@@ -160,6 +160,26 @@ namespace Renrafen.Tests
             Assert.Equal(new[] { 13, 5, 9, 17 }, ObjectGetter.GetService<IDownloadOtherService>().GetSpGatherSourceSetList().Select(s => s.Sysid));
         }
 
+        /// <summary>
+        /// The Amazon export with no Amazon export default (no category row for the book): the upload
+        /// file is written with the book and an empty browse node, instead of ending the toolbox.
+        /// </summary>
+        [Fact]
+        public void AnAmazonFileIsWrittenWithoutAnExportDefault()
+        {
+            Session session = new Session(DbTypeEnum.Sqlite, db);
+            Sp_item book = new Sp_item { Name = "数据库原理", ISBN = "9787040123456", Price = 40m, Nums = 2, Sysid = 5, Kcitemid = 0 };
+            book.EntityCustom.SetValue("renrafenUserName", "tester");
+            book = session.Insert(book);
+            session.Insert(new Sp_itemContent { Itemid = book.Id, Content = "<p>数据库原理</p>" });
+
+            ObjectGetter.GetPresenter<Renrafen.Tool.BookGather.IPresenter.IExportAmazonPresenter>().Start(null);
+
+            string[] rows = File.ReadAllLines(Directory.GetFiles(folder, "亚马逊上传文件*.txt").Single());
+            string[] cells = rows[1].Split('\t');
+            Assert.Equal(new[] { "9787040123456", "数据库原理", "" }, new[] { cells[1], cells[3], cells[Array.IndexOf(rows[0].Split('\t'), "recommended_browse_nodes1")] });
+        }
+
         private static void Serve(IAsyncResult result)
         {
             object[] state = (object[])result.AsyncState;

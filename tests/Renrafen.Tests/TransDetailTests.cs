@@ -46,6 +46,8 @@ namespace Renrafen.Tests
                 new Renrafen.Tool.ComModule.TransDetail.Register.ServiceRegister(),
                 new Renrafen.Tool.ComModule.TransDetail.Register.PresenterRegister(),
                 new Renrafen.Tool.ComModule.TransDetail.Register.ViewRegister(),
+                new Renrafen.Tool.ComModule.CommOperate.Register.DaoRegister(),
+                new Renrafen.Tool.ComModule.CommOperate.Register.ServiceRegister(),
                 new PaipaiCheckRegister()
             });
             ToolServer.ConfigData = Fake<IConfigData>.Create(new Dictionary<string, Func<object[], object>>
@@ -65,7 +67,7 @@ namespace Renrafen.Tests
             Sys_sysProperty paipaiMaterial = new Sys_sysProperty { Id = 21, Name = "面料材质", Keys = "3001", Sysid = 2, Valuetype = 1 };
             ToolServer.ProductData = Fake<IProductData>.Create(new Dictionary<string, Func<object[], object>>
             {
-                { "GetSortById", a => new Sys_sysSort { Id = (int)a[0], Name = "T恤", Path = "服装/T恤", Sysid = (int)a[0] == 500 ? 2 : 1 } },
+                { "GetSortById", a => new Sys_sysSort { Id = (int)a[0], Name = "T恤", Path = "服装/T恤", Sysid = (int)a[0] == 500 ? 2 : 1, Keys = "1031920" } },
                 { "GetPropertyById", a => (int)a[0] == 11 ? taobaoMaterial : null },
                 { "ConvertPropertyToOtherSort", a => (int)a[0] == 11 && (int)a[2] == 500 ? new List<Sys_sysProperty> { paipaiMaterial } : new List<Sys_sysProperty>() },
                 { "ConvertPropertyValueToOtherProperty", a => new List<Sys_sysPropertyValue> { new Sys_sysPropertyValue { Id = 31, Name = "纯棉", Value = "300101", Propertyid = 21 } } },
@@ -158,6 +160,31 @@ namespace Renrafen.Tests
             catch (IOException) { }
         }
 
+        /// <summary>
+        /// The export of imported items as an Alibaba package: the transfer records 091 makes for the
+        /// Alibaba platform (7) name the Taobao-to-Alibaba conversion, which stores the item as an
+        /// Alibaba item with the Alibaba row its package line is written from, in the chosen category.
+        /// </summary>
+        [Fact]
+        public void ItemTransferredToAlibabaGetsItsAlibabaRow()
+        {
+            int itemId = session.Insert(new Sp_item { Name = "京东充电宝", Sysid = 9, Price = 99m, Nums = 35, Sszgusername = "tester" }).Id;
+            session.Insert(new Sp_itemContent { Itemid = itemId, Content = "<p>充电宝</p>" });
+            Renrafen.Tool.ComModule.CommOperate.IService.ICommonService common = ObjectGetter.GetService<Renrafen.Tool.ComModule.CommOperate.IService.ICommonService>();
+            common.ToolCode = ToolCode;
+            bool sameSys;
+            List<int> itemIds;
+            common.AddTransferRecord(7, 0, out sameSys, out itemIds);
+            Sp_transferRecord record = session.GetFristEntityByWhere<Sp_transferRecord>("sourceItemId={0}", itemId);
+            record.Targetsortid = 700;
+
+            Convert(record);
+
+            Sp_item target = session.GetFristEntityByWhere<Sp_item>("sysId=7");
+            Sp_alibabaItem alibaba = session.GetFristEntityByWhere<Sp_alibabaItem>("itemId={0}", target.Id);
+            Assert.Equal(new object[] { "京东充电宝", 35, 99m, 1031920 }, new object[] { alibaba.Subject, alibaba.Amountonsale, alibaba.Unitprice, alibaba.Postcategryid });
+        }
+
         private void Convert(Sp_transferRecord record)
         {
             ICommonTransDetailService service = ObjectGetter.GetServiceByName<ICommonTransDetailService>(record.TransDetailType.ToString());
@@ -183,13 +210,14 @@ namespace Renrafen.Tests
         }
 
         /// <summary>
-        /// The Paipai item check (094) is not under test: a check that finds nothing.
+        /// The Paipai and Alibaba item checks (094) are not under test: a check that finds nothing.
         /// </summary>
         private class PaipaiCheckRegister : IRegisterBase
         {
             public void AddRegister(ContainerBuilder builder)
             {
                 builder.Register<PassingItemCheck>().As<IItemCheckService>().Named("2");
+                builder.Register<PassingItemCheck>().As<IItemCheckService>().Named("7");
             }
         }
 

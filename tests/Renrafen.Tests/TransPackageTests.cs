@@ -139,6 +139,49 @@ namespace Renrafen.Tests
             }
         }
 
+        /// <summary>
+        /// The job's export of a Taobao package: 092 takes for the Taobao format ItemFission's 淘宝助理5
+        /// export (registered by ItemFission): a version line, the English and the Chinese column names,
+        /// then a line for each item.
+        /// </summary>
+        [Fact]
+        public void ItemsAreExportedAsATaobaoPackage()
+        {
+            typeof(ToolServer).GetField("invokeLabel", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            ToolServer.BaseData = Answer<IBaseData>();
+            ToolServer.ProductData = Answer<IProductData>();
+            ObjectGetter.Initial(new IRegisterBase[]
+            {
+                new Renrafen.Tool.ComModule.Export.Presenter.DaoRegister(), new Renrafen.Tool.ComModule.Export.Presenter.ServiceRegister(),
+                new Renrafen.Tool.ItemFission.Register.DaoRegister(), new Renrafen.Tool.ItemFission.Register.ServiceRegister()
+            });
+            try
+            {
+                Session session = new Session(DbTypeEnum.Sqlite, ToolServer.GetDbConnString(ToolCode));
+                int[] itemIds = { session.Insert(new Sp_item { Name = "耳机", Sysid = 9, Price = 159m, Nums = 20 }).Id, session.Insert(new Sp_item { Name = "充电宝", Sysid = 9, Price = 99m, Nums = 35 }).Id };
+                Renrafen.Tool.ComModule.Export.IService.IExportPackageService export = ObjectGetter.GetService<Renrafen.Tool.ComModule.Export.IService.IExportPackageService>();
+                export.ToolCode = ToolCode;
+                int[] counts = null;
+                ManualResetEvent done = new ManualResetEvent(false);
+                export.IExportCompleted += (success, failure) => { counts = new[] { success, failure }; done.Set(); };
+                string package = Path.Combine(folder, "tb.csv");
+
+                export.StartExport(Renrafen.Tool.ComModule.Export.ViewEntity.SysEnum.Taobao, itemIds, package, Path.Combine(folder, "tb"), true);
+
+                Assert.True(done.WaitOne(TimeSpan.FromSeconds(30)), "timed out");
+                Assert.Equal(new[] { 2, 0 }, counts);
+                string[] lines = File.ReadAllLines(package);
+                int price = Array.IndexOf(lines[2].Split('\t'), "宝贝价格");
+                Assert.Equal(new[] { "version 1.00", "title", "宝贝名称" }, lines.Take(3).Select(l => l.Split('\t')[0]));
+                Assert.Equal(new[] { "耳机 159.00", "充电宝 99.00" }, lines.Skip(3).Select(l => l.Split('\t')[0] + " " + l.Split('\t')[price]));
+            }
+            finally
+            {
+                ToolServer.BaseData = null;
+                ToolServer.ProductData = null;
+            }
+        }
+
         private int[] Import(IImportPackageService import, SysEnum sys, string package)
         {
             int[] counts = null;

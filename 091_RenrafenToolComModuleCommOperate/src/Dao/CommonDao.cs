@@ -9,6 +9,7 @@ using static Renrafen.ToolBox.Tool.ToolServer;
 using Renrafen.DataUtil;
 using Renrafen.Tool.ComModule.CommOperate.IDao;
 using Renrafen.Tool.ComModule.CommOperate.ViewEntity;
+using Renrafen.Tool.ComModule.CommOperate.DbEntity;
 
 
 namespace Renrafen.Tool.ComModule.CommOperate.Dao
@@ -222,6 +223,9 @@ namespace Renrafen.Tool.ComModule.CommOperate.Dao
                 transEntity.Targetshopid = shopId;
                 transEntity.Targetshopsortid = 0;
                 transEntity.Targetshopsortname = string.Empty;
+                // 转成阿里巴巴(1688)商品的记录由淘宝转阿里巴巴的转件服务处理（它同时建立商品的阿里巴巴信息）
+                if (sysId == (int)ShopSysEnum.Alibaba)
+                    transEntity.TransDetailType = Sp_transferRecord.TransDetailTypeEnum.Taobao2Alibaba;
 
                 // Shortcut applies only with no target shop (shopId <= 0): the item maps to
                 // itself, is marked complete, and its id is returned for the code update.

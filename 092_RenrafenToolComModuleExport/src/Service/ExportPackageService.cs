@@ -7,13 +7,15 @@ using Renrafen.CommonUtil;
 using Renrafen.Tool.ComModule.Export.IDao;
 using Renrafen.Tool.ComModule.Export.IService;
 using Renrafen.Tool.ComModule.Export.ViewEntity;
+using Renrafen.ToolBox.Common;
+using Renrafen.ToolBox.Tool;
 
 namespace Renrafen.Tool.ComModule.Export.Service
 {
     /// <summary>
-    /// 导出数据包：一个文本文件，首行为列名，每个商品一行，单元格以制表符分隔(UTF-8)；
-    /// 每行的单元格由平台的导出服务生成，图片等文件由其复制到图片目录。
-    /// 本模块有拍拍与阿里巴巴两种格式。
+    /// 导出数据包：一个文本文件，先是列名行，每个商品一行，单元格以制表符分隔(UTF-8)；
+    /// 列名行与每行的单元格由平台的导出服务生成，图片等文件由其复制到图片目录。
+    /// 本模块有拍拍与阿里巴巴两种格式，淘宝格式取注册的导出解析。
     /// </summary>
     internal class ExportPackageService : CommonBaseService, IExportPackageService
     {
@@ -21,28 +23,6 @@ namespace Renrafen.Tool.ComModule.Export.Service
         /// 单元格分隔符
         /// </summary>
         private const char Separator = '\t';
-
-        /// <summary>
-        /// 阿里巴巴包的列名，与ExportParseAlibabaService生成的单元格一一对应
-        /// </summary>
-        private static readonly string[] AlibabaColumns = 
-        {
-            "产品ID", "标题", "类目", "产品图片", "发货地", "运费模板", "有效期", "产品详情", "详情补充",
-            "产品属性", "SKU属性", "单位重量", "供货总量", "可售数量", "价格区间", "单价", "是否支持网上交易",
-            "是否支持混批", "是否SKU信息", "是否规格报价", "是否加工定制", "是否价格授权", "是否图片授权"
-        };
-
-        /// <summary>
-        /// 拍拍包的列名，与ExportParsePaipaiService生成的单元格一一对应
-        /// </summary>
-        private static readonly string[] PaipaiColumns = 
-        {
-            "商品编号", "商品名称", "出售方式", "类目", "店铺类目", "数量", "库存计数方式", "有效期", "上架时间",
-            "新旧程度", "价格", "加价幅度", "省份", "城市", "运费方式", "平邮", "快递", "EMS", "限购件数",
-            "支付方式", "是否门票", "是否保修", "是否显示", "是否自动重发", "备用", "图片1", "图片2", "图片3",
-            "图片4", "图片5", "描述文件", "上架方式", "是否推荐", "商品属性", "是否包退换", "是否促销",
-            "是否橱窗推荐", "库存属性文件", "是否拍拍到家", "商家编码", "来源"
-        };
 
         private IExportPackageDao _exportPackageDao;
 
@@ -158,16 +138,17 @@ namespace Renrafen.Tool.ComModule.Export.Service
             try
             {
                 IExportParseService parseService = null;
-                string[] columns = null;
                 switch (sysEnum)
                 {
                     case SysEnum.PaiPai:
                         parseService = new ExportParsePaipaiService(_exportPackageDao);
-                        columns = PaipaiColumns;
                         break;
                     case SysEnum.Alibaba:
                         parseService = new ExportParseAlibabaService(_exportPackageDao);
-                        columns = AlibabaColumns;
+                        break;
+                    case SysEnum.Taobao:
+                        // 淘宝助理数据包由宝贝裂变的淘宝助理5导出解析（ExportParseTaobao5Service）转换
+                        parseService = ObjectGetter.GetService<IExportParseService>();
                         break;
                 }
                 if (parseService == null)
@@ -185,7 +166,10 @@ namespace Renrafen.Tool.ComModule.Export.Service
                     photoPath = photoPath + Path.DirectorySeparatorChar;
                 }
                 StringBuilder package = new StringBuilder();
-                package.Append(string.Join(Separator.ToString(), columns)).Append("\r\n");
+                foreach (string titleLine in parseService.GetTitleLines())
+                {
+                    package.Append(titleLine).Append("\r\n");
+                }
 
                 List<ProductItem> productList = _exportPackageDao.GetProductList(itemIds);
                 failureCount = itemIds.Count - productList.Count;
@@ -225,7 +209,12 @@ namespace Renrafen.Tool.ComModule.Export.Service
             finally
             {
                 _inExc = false;
-                if (IExportCompleted != null)
+                // 完成事件在界面线程上发出：接着显示的完成页由界面线程建立
+                if (IExportCompleted != null && ToolServer.InvokeLabel != null && ToolServer.InvokeLabel.InvokeRequired)
+                {
+                    ToolServer.InvokeLabel.Invoke(IExportCompleted, successCount, failureCount);
+                }
+                else if (IExportCompleted != null)
                 {
                     IExportCompleted(successCount, failureCount);
                 }

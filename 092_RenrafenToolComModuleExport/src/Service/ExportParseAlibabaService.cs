@@ -27,6 +27,22 @@ namespace Renrafen.Tool.ComModule.Export.Service
 
         #region - 接口方法 -
         /// <summary>
+        /// 阿里巴巴包的列名行，与ConvertProductToDic生成的单元格一一对应
+        /// </summary>
+        public string[] GetTitleLines()
+        {
+            return new string[]
+            {
+                string.Join("\t", new string[]
+                {
+                    "产品ID", "标题", "类目", "产品图片", "发货地", "运费模板", "有效期", "产品详情", "详情补充",
+                    "产品属性", "SKU属性", "单位重量", "供货总量", "可售数量", "价格区间", "单价", "是否支持网上交易",
+                    "是否支持混批", "是否SKU信息", "是否规格报价", "是否加工定制", "是否价格授权", "是否图片授权"
+                })
+            };
+        }
+
+        /// <summary>
         /// Fills the Alibaba fields of the product from its stored Alibaba row and returns the row
         /// cells in upload order. The product passed in is modified.
         /// </summary>

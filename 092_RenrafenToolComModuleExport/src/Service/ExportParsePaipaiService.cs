@@ -32,6 +32,24 @@ namespace Renrafen.Tool.ComModule.Export.Service
 
         #region - 接口方法 -
         /// <summary>
+        /// 拍拍包的列名行，与ConvertProductToDic生成的单元格一一对应
+        /// </summary>
+        public string[] GetTitleLines()
+        {
+            return new string[]
+            {
+                string.Join("\t", new string[]
+                {
+                    "商品编号", "商品名称", "出售方式", "类目", "店铺类目", "数量", "库存计数方式", "有效期", "上架时间",
+                    "新旧程度", "价格", "加价幅度", "省份", "城市", "运费方式", "平邮", "快递", "EMS", "限购件数",
+                    "支付方式", "是否门票", "是否保修", "是否显示", "是否自动重发", "备用", "图片1", "图片2", "图片3",
+                    "图片4", "图片5", "描述文件", "上架方式", "是否推荐", "商品属性", "是否包退换", "是否促销",
+                    "是否橱窗推荐", "库存属性文件", "是否拍拍到家", "商家编码", "来源"
+                })
+            };
+        }
+
+        /// <summary>
         /// 将内存中的 商品记录 转成csv、xls 等包中的数据
         /// </summary>
         /// <param name="productItem"></param>

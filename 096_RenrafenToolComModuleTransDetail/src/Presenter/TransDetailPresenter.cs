@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Threading;
 using System.Windows.Forms;
@@ -114,13 +115,14 @@ namespace Renrafen.Tool.ComModule.TransDetail.Presenter
 
         private IList<int> _batchEditTypeList;
         private ITransDetailService _transDetailService;
-        private Dictionary<Sp_transferRecord.TransDetailTypeEnum, ICommonTransDetailService> _dicTransDetailTypeAndCommonTransDetailService;
+        // 转件服务按转移类型缓存，由各转件线程共用
+        private ConcurrentDictionary<Sp_transferRecord.TransDetailTypeEnum, ICommonTransDetailService> _dicTransDetailTypeAndCommonTransDetailService;
 
         public void Start(IList<int> batchEditTypeList)
         {
             // The service cache is rebuilt on every Start, so instances never carry over between
             // runs.
-            _dicTransDetailTypeAndCommonTransDetailService = new Dictionary<Sp_transferRecord.TransDetailTypeEnum, ICommonTransDetailService>();
+            _dicTransDetailTypeAndCommonTransDetailService = new ConcurrentDictionary<Sp_transferRecord.TransDetailTypeEnum, ICommonTransDetailService>();
             _transDetailView.ShowProcessBar(ProgressBarPresenter.ProgressBarView);
             _batchEditTypeList = batchEditTypeList;
             var sptfl = _transDetailService.GetSpTransferRecordList();
@@ -322,7 +324,7 @@ namespace Renrafen.Tool.ComModule.TransDetail.Presenter
 
                         if (_dicTransDetailTypeAndCommonTransDetailService == null)
                         {
-                            _dicTransDetailTypeAndCommonTransDetailService = new Dictionary<Sp_transferRecord.TransDetailTypeEnum, ICommonTransDetailService>();
+                            _dicTransDetailTypeAndCommonTransDetailService = new ConcurrentDictionary<Sp_transferRecord.TransDetailTypeEnum, ICommonTransDetailService>();
                         }
                         //先从字典中读取是否创建过此上传对象，如果创建过直接重用
                         if (!_dicTransDetailTypeAndCommonTransDetailService.ContainsKey(item.TransDetailType))

@@ -136,6 +136,7 @@ namespace Renrafen.Tool.ComModule.TransDetail.Service
                     if (toSort != null)
                     {
                         sysSort = new Sp_sysSort() { Sysid = AlibabaSysId, Syssortid = toSort.Id, Syssortname = toSort.Name, Syssortpath = toSort.Path };
+                        alibabaItem.Postcategryid = DataConvert.ToInt(toSort.Keys);
                     }
 
                     itemId = _transDetailDao.SaveTargetItemInfoOfAlibaba(item, alibabaItem, itemContent, pictureList, sysSort, null, _transDetailDao.GetSpFoodSecurity(fromItemId));

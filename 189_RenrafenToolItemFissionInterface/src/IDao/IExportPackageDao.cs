@@ -15,6 +15,11 @@ namespace Renrafen.Tool.ItemFission.IDao
         IList<Sp_item> GetItemList(string renrafenUserName);
 
         /// <summary>
+        /// 一个商品
+        /// </summary>
+        Sp_item GetItem(int itemId);
+
+        /// <summary>
         /// 商品描述
         /// </summary>
         Sp_itemContent GetItemContent(int itemId);
