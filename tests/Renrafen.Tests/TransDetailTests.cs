@@ -69,7 +69,7 @@ namespace Renrafen.Tests
             Sys_sysProperty paipaiMaterial = new Sys_sysProperty { Id = 21, Name = "面料材质", Keys = "3001", Sysid = 2, Valuetype = 1 };
             ToolServer.ProductData = Fake<IProductData>.Create(new Dictionary<string, Func<object[], object>>
             {
-                { "GetSortById", a => new Sys_sysSort { Id = (int)a[0], Name = "T恤", Path = "服装/T恤", Sysid = (int)a[0] == 500 ? 2 : 1 } },
+                { "GetSortById", a => new Sys_sysSort { Id = (int)a[0], Name = "T恤", Path = "服装/T恤", Sysid = (int)a[0] == 500 ? 2 : 1, Keys = "1031920" } },
                 { "GetPropertyById", a => (int)a[0] == 11 ? taobaoMaterial : null },
                 { "ConvertPropertyToOtherSort", a => (int)a[0] == 11 && (int)a[2] == 500 ? new List<Sys_sysProperty> { paipaiMaterial } : new List<Sys_sysProperty>() },
                 { "ConvertPropertyValueToOtherProperty", a => new List<Sys_sysPropertyValue> { new Sys_sysPropertyValue { Id = 31, Name = "纯棉", Value = "300101", Propertyid = 21 } } },
@@ -105,29 +105,6 @@ namespace Renrafen.Tests
             Assert.Equal(new object[] { 21, "300101", "纯棉" }, new object[] { property.Propertyid, property.Value, property.Name });
             Assert.Equal("a.jpg", session.GetFristEntityByWhere<Sp_pictures>("itemId={0}", target.Id).Localpath);
             Assert.Contains("纯棉面料", session.GetFristEntityByWhere<Sp_itemContent>("itemId={0}", target.Id).Content);
-        }
-
-        /// <summary>
-        /// ToAlibaba's export: the transfer records CommOperate (091) makes for a 1688 package name the
-        /// Taobao-to-Alibaba type, so the item becomes an Alibaba item with its 1688 row (the package's line).
-        /// </summary>
-        [Fact]
-        public void GatheredTaobaoItemRecordedForA1688PackageBecomesAnAlibabaItem()
-        {
-            AddGatheredItemAndRecord(0);
-            ICommonService common = ObjectGetter.GetService<ICommonService>();
-            common.ToolCode = ToolCode;
-            bool sameSystem;
-            List<int> sameSystemItems;
-            common.AddTransferRecord(7, 0, out sameSystem, out sameSystemItems);
-            Sp_transferRecord record = session.GetFristEntityByWhere<Sp_transferRecord>(null);
-            record.Targetsortid = 103;   // the category step's choice
-
-            Convert(record);
-
-            Sp_item target = session.GetEntityByKey<Sp_item>(session.GetEntityByKey<Sp_transferRecord>(record.Id).Targetitemid);
-            Assert.Equal(7, target.Sysid);
-            Assert.Equal("纯棉圆领短袖T恤", session.GetFristEntityByWhere<Sp_alibabaItem>("itemId={0}", target.Id).Subject.Trim());
         }
 
         /// <summary>
@@ -207,6 +184,31 @@ namespace Renrafen.Tests
                 Directory.Delete(Path.Combine(AppConfig.CurrentDomainDirectory, "pic", Path.GetFileName(picFolder)), true);
             }
             catch (IOException) { }
+        }
+
+        /// <summary>
+        /// The export of imported items as an Alibaba package: the transfer records 091 makes for the
+        /// Alibaba platform (7) name the Taobao-to-Alibaba conversion, which stores the item as an
+        /// Alibaba item with the Alibaba row its package line is written from, in the chosen category.
+        /// </summary>
+        [Fact]
+        public void ItemTransferredToAlibabaGetsItsAlibabaRow()
+        {
+            int itemId = session.Insert(new Sp_item { Name = "京东充电宝", Sysid = 9, Price = 99m, Nums = 35, Sszgusername = "tester" }).Id;
+            session.Insert(new Sp_itemContent { Itemid = itemId, Content = "<p>充电宝</p>" });
+            Renrafen.Tool.ComModule.CommOperate.IService.ICommonService common = ObjectGetter.GetService<Renrafen.Tool.ComModule.CommOperate.IService.ICommonService>();
+            common.ToolCode = ToolCode;
+            bool sameSys;
+            List<int> itemIds;
+            common.AddTransferRecord(7, 0, out sameSys, out itemIds);
+            Sp_transferRecord record = session.GetFristEntityByWhere<Sp_transferRecord>("sourceItemId={0}", itemId);
+            record.Targetsortid = 700;
+
+            Convert(record);
+
+            Sp_item target = session.GetFristEntityByWhere<Sp_item>("sysId=7");
+            Sp_alibabaItem alibaba = session.GetFristEntityByWhere<Sp_alibabaItem>("itemId={0}", target.Id);
+            Assert.Equal(new object[] { "京东充电宝", 35, 99m, 1031920 }, new object[] { alibaba.Subject, alibaba.Amountonsale, alibaba.Unitprice, alibaba.Postcategryid });
         }
 
         private void Convert(Sp_transferRecord record)
