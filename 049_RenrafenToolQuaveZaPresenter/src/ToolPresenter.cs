@@ -135,6 +135,8 @@ namespace Renrafen.Tool.QuaveZa.Presenter
 
             needUpdateBaseDataTypeList = new List<ToolBaseDataTypeEnum>();
             needUpdateBaseDataTypeList.Add(ToolBaseDataTypeEnum.PostDisAreaTransArea);
+            // 设置类目步骤用系统的有赞类目
+            needUpdateBaseDataTypeList.Add(ToolBaseDataTypeEnum.PrdSort);
 
             // 更新工具基础信息
             ToolInfo.Intial(

@@ -174,6 +174,30 @@ namespace Renrafen.Tests
         }
 
         /// <summary>
+        /// Opening the tool asks the toolbox for the platforms' categories: its category step picks
+        /// the Youzan category among them.
+        /// </summary>
+        [Fact]
+        public void TheToolAsksForTheCategoriesWhenItOpens()
+        {
+            IUpgradeToolDb upgradeToolDb = ToolServer.UpgradeToolDb;
+            ToolServer.UpgradeToolDb = Fake<IUpgradeToolDb>.Create(new Dictionary<string, Func<object[], object>> { { "UpgardeToolDb", a => null } });
+            try
+            {
+                using (Renrafen.Tool.QuaveZa.View.ToolView view = new Renrafen.Tool.QuaveZa.View.ToolView { Code = ToolCode + "OPEN" })
+                {
+                    IList<ToolBaseDataTypeEnum> baseData;
+                    view.InitialTool(out baseData);
+                    Assert.Contains(ToolBaseDataTypeEnum.PrdSort, baseData);
+                }
+            }
+            finally
+            {
+                ToolServer.UpgradeToolDb = upgradeToolDb;
+            }
+        }
+
+        /// <summary>
         /// The shell's Youzan client signs with the app key and secret of the settings
         /// (AppConfig/QuaveZa): the shop editor's check of an access token passes on the Youzan
         /// server stand-in and keeps the shop's id.
