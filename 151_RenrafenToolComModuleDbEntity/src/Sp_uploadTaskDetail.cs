@@ -82,12 +82,16 @@ namespace Renrafen.Tool.ComModule.DbEntity
         }
 
         /// <summary>
-        /// sszgusername：工具箱用户名
+        /// sszgusername：工具箱用户名(同一用户又记在renrafenUserName，重新开始和上传结果按它查，两个都写)
         /// </summary>
         public string Sszgusername
         {
             get { return DataConvert.ToString(entityCus["sszgusername"]); }
-            set { entityCus["sszgusername"] = value; }
+            set
+            {
+                entityCus["sszgusername"] = value;
+                entityCus["renrafenUserName"] = value;
+            }
         }
 
         /// <summary>

@@ -5,6 +5,9 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
 using System.Text;
 using System.Threading;
 using Renrafen.CommonUtil;
@@ -16,6 +19,7 @@ using Renrafen.Tool.ComModule.Download.ViewEntity;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.DbEntity;
 using Renrafen.ToolBox.Tool;
+using Top.Api;
 using Xunit;
 
 namespace Renrafen.Tests
@@ -51,6 +55,7 @@ namespace Renrafen.Tests
         {
             listener.Close();
             try { Directory.Delete(folder, true); } catch (IOException) { }
+            try { Directory.Delete(Path.Combine(AppConfig.CurrentDomainDirectory, "pic", ToolCode), true); } catch (IOException) { }
         }
 
         [Fact]
@@ -76,6 +81,43 @@ namespace Renrafen.Tests
             Assert.Equal(12.5m, item.Price);
             Assert.Equal(site + "img/1001.jpg", session.GetEntityListByWhere<Sp_pictures>("itemId={0}", item.Id).Single().Url);
             Assert.Equal("地址已失效", session.GetFristEntityByWhere<Sp_waitDownloadItem>("onlineKey={0}", "1002").Downloadfailmsg);
+        }
+
+        /// <summary>
+        /// Snatch's download of a Taobao address (TmallDownloadService, from the TOP store): the item keeps
+        /// its condition and location and its picture is kept locally, which the Taobao check and upload need.
+        /// </summary>
+        [Fact]
+        public void TaobaoItemKeepsConditionLocationAndALocalPicture()
+        {
+            string picture = Path.Combine(folder, "5001.jpg");
+            File.WriteAllBytes(picture, new byte[] { 0xFF, 0xD8, 0xFF, 0xD9 });
+            Directory.CreateDirectory(Path.Combine(folder, "TopStore", "items"));
+            File.WriteAllText(Path.Combine(folder, "TopStore", "items", "5001.json"), "{\"num_iid\":5001,\"title\":\"真丝围巾\",\"nick\":\"carol\",\"price\":\"59.00\",\"num\":5,"
+                + "\"pic_url\":\"" + new Uri(picture).AbsoluteUri + "\",\"stuff_status\":\"new\",\"location\":{\"state\":\"浙江\",\"city\":\"杭州\"}}");
+            TopStore.Folder = Path.Combine(folder, "TopStore");
+            ToolServer.Taobao = TopCalls<IAPITaobao>.Create();
+            Session session = new Session(DbTypeEnum.Sqlite, ToolServer.GetDbConnString(ToolCode));
+            session.Insert(new Sp_waitDownloadItem { Onlinekey = "5001", Sysid = 1, Sszgusername = "seller", Downloadfailmsg = string.Empty, Modifytime = DateTime.Now });
+            IDownloadDetailService service = ObjectGetter.GetServiceByName<IDownloadDetailService>(DownloadDetailEnum.TmallDownloadService.ToString());
+            service.ToolCode = ToolCode;
+            ManualResetEvent done = new ManualResetEvent(false);
+            service.DownloadEnd += e => done.Set();
+            try
+            {
+                service.StartDownload(new DownloadItemInfoViewEntity { SourceShop = new Sys_shop { Sysid = 1 } });
+                Assert.True(done.WaitOne(TimeSpan.FromSeconds(30)), "timed out");
+
+                Sp_item item = session.GetEntityListByWhere<Sp_item>("renrafenUserName={0}", "seller").Single();
+                Assert.Equal("5|浙江|杭州", item.Neworold + "|" + item.Provincename + "|" + item.Cityname);
+                Sp_pictures stored = session.GetEntityListByWhere<Sp_pictures>("itemId={0}", item.Id).Single();
+                Assert.True(File.Exists(Path.Combine(AppConfig.CurrentDomainDirectory, stored.Localpath)), stored.Localpath);
+            }
+            finally
+            {
+                TopStore.Folder = null;
+                ToolServer.Taobao = null;
+            }
         }
 
         [Fact]
@@ -119,6 +161,29 @@ namespace Renrafen.Tests
             public override void Post(SendOrPostCallback d, object state)
             {
                 Posted.Add(() => d(state));
+            }
+        }
+
+        /// <summary>
+        /// ToolServer.Taobao as the shell answers it: each call runs on a DefaultTopClient (the TOP store).
+        /// </summary>
+        private class TopCalls<T> : RealProxy
+        {
+            private TopCalls() : base(typeof(T)) { }
+
+            public static T Create()
+            {
+                return (T)new TopCalls<T>().GetTransparentProxy();
+            }
+
+            public override IMessage Invoke(IMessage msg)
+            {
+                IMethodCallMessage call = (IMethodCallMessage)msg;
+                MethodInfo method = (MethodInfo)call.MethodBase;
+                object answer = call.MethodName == "get_Item" ? (object)TopCalls<IAPITaobaoItem>.Create()
+                    : typeof(DefaultTopClient).GetMethods().Single(m => m.Name == "Execute" && m.GetParameters().Length == 1).MakeGenericMethod(method.ReturnType)
+                        .Invoke(new DefaultTopClient("http://gw.api.taobao.com/router/rest", "key", "secret"), new[] { call.Args[0] });
+                return new ReturnMessage(answer, null, 0, call.LogicalCallContext, call);
             }
         }
 

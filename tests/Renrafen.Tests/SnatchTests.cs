@@ -107,7 +107,7 @@ namespace Renrafen.Tests
         /// <summary>
         /// 下一步 on the downloaded items keeps the chosen ones (UpdateElseItems, on the UI thread); 重新开始 on
         /// the pages after it clears the items on the progress bar's thread, which an UpdateElseItems that left
-        /// its transaction open locked out ("database is locked").
+        /// its transaction open locked out ("database is locked"), and the upload records of the last run.
         /// </summary>
         [Fact]
         public void RestartAfterTheDownloadedItemsStepClearsTheItems()
@@ -115,6 +115,8 @@ namespace Renrafen.Tests
             Session session = new Session(DbTypeEnum.Sqlite, db);
             session.Insert(new Sp_item { Id = 1, Name = "纯棉T恤", Sszgusername = "seller" });
             session.Insert(new Sp_item { Id = 2, Name = "帆布包", Sszgusername = "seller" });
+            // the last run's upload records, which the result page lists (上传成功n条)
+            session.Insert(new Sp_uploadTaskDetail { Id = 1, Uploadentityname = "纯棉T恤", Sszgusername = "seller" });
             ISpItemService items = ObjectGetter.GetService<ISpItemService>();
             items.ToolCode = ToolCode;
             items.UpdateElseItems(new List<int> { 1 });
@@ -128,6 +130,7 @@ namespace Renrafen.Tests
 
             Assert.Null(failure);
             Assert.Equal(0, session.GetCount<Sp_item>());
+            Assert.Equal(0, session.GetCount<Sp_uploadTaskDetail>());
         }
 
         [Fact]

@@ -72,7 +72,7 @@ namespace Renrafen.Tool.ComModule.Download.Service
                 for (int i = 0; i < items.Count && !_stop; i++)
                 {
                     Sp_waitDownloadItem waitItem = items[i];
-                    string failMsg = DownloadOne(session, waitItem, sysId, viewEntity.IsDownLoadCustomPicture);
+                    string failMsg = DownloadOne(session, waitItem, sysId);
                     if (failMsg == null)
                     {
                         end.SuccessCount++;
@@ -106,7 +106,7 @@ namespace Renrafen.Tool.ComModule.Download.Service
         /// <summary>
         /// 下载并保存一个商品；成功时返回 null，否则返回失败原因
         /// </summary>
-        private string DownloadOne(Session session, Sp_waitDownloadItem waitItem, int sysId, bool downloadPicture)
+        private string DownloadOne(Session session, Sp_waitDownloadItem waitItem, int sysId)
         {
             Sp_item item;
             Sp_itemContent content;
@@ -129,12 +129,10 @@ namespace Renrafen.Tool.ComModule.Download.Service
             item.Sszgusername = CurrentLoginUser.UserName;
             item.Crtdate = DateTime.Now;
             item.Modifydate = DateTime.Now;
-            if (downloadPicture)
+            // 图片都下载到本地：转换、检测、上传和导出都读取图片的 Localpath
+            foreach (Sp_pictures picture in pictures)
             {
-                foreach (Sp_pictures picture in pictures)
-                {
-                    picture.Localpath = DownloadPicture(picture.Url);
-                }
+                picture.Localpath = DownloadPicture(picture.Url);
             }
             if (pictures.Count > 0)
             {

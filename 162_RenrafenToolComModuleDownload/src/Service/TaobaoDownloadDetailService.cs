@@ -13,7 +13,7 @@ namespace Renrafen.Tool.ComModule.Download.Service
     /// </summary>
     public class TaobaoDownloadDetailService : DownloadDetailService
     {
-        private const string ItemFields = "num_iid,title,price,num,cid,pic_url,outer_id,valid_thru,has_showcase,has_discount,desc";
+        private const string ItemFields = "num_iid,title,price,num,cid,pic_url,outer_id,valid_thru,has_showcase,has_discount,desc,stuff_status,location";
 
         protected override Sp_item GetItem(Sp_waitDownloadItem waitItem, out Sp_itemContent content, out List<Sp_pictures> pictures)
         {
@@ -47,6 +47,13 @@ namespace Renrafen.Tool.ComModule.Download.Service
             item.Validdate = topItem.ValidThru > 0 ? topItem.ValidThru.ToString() : "7";
             item.Isrmd = topItem.HasShowcase ? "true" : "false";
             item.Discount = topItem.HasDiscount ? "true" : "false";
+            // 新旧程度与所在地照淘宝商品（新旧程度 5 全新、6 二手、8 闲置，上传时的对应）
+            item.Neworold = topItem.StuffStatus == "new" ? "5" : topItem.StuffStatus == "second" ? "6" : topItem.StuffStatus == "unused" ? "8" : string.Empty;
+            if (topItem.Location != null)
+            {
+                item.Province = item.Provincename = topItem.Location.State;
+                item.City = item.Cityname = topItem.Location.City;
+            }
             item.Selltype = "b";
             item.Selltypename = "一口价";
             item.Onsell = "0";

@@ -53,5 +53,23 @@ namespace Top.Api.Domain
         public bool IsTiming { get; set; }
 
         public bool Violation { get; set; }
+
+        /// <summary>
+        /// "new", "second" or "unused".
+        /// </summary>
+        public string StuffStatus { get; set; }
+
+        public Location Location { get; set; }
+    }
+
+    /// <summary>
+    /// Where the item is (所在地).
+    /// </summary>
+    [Serializable]
+    public class Location
+    {
+        public string State { get; set; }
+
+        public string City { get; set; }
     }
 }
