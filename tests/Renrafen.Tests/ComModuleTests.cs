@@ -125,6 +125,14 @@ namespace Renrafen.Tests
                 Productunitweight = 2, Amount = 500, Amountonsale = 300, Priceranges = "1:25.5", Unitprice = 25.5m,
                 Isoffersupportonlinetrade = true, Isprocessingoffer = true, Ispriceauthoffer = true
             });
+            // A downloaded picture: its Localpath is relative to the program folder, with the system's separator.
+            string picture = Path.Combine("pic", ToolCode, "export" + Guid.NewGuid().ToString("N") + ".jpg");
+            Directory.CreateDirectory(Path.Combine(AppConfig.CurrentDomainDirectory, "pic", ToolCode));
+            using (Bitmap bitmap = new Bitmap(20, 20))
+            {
+                bitmap.Save(Path.Combine(AppConfig.CurrentDomainDirectory, picture), ImageFormat.Jpeg);
+            }
+            session.Insert(new Sp_pictures { Itemid = itemId, Localpath = picture, Url = "http://127.0.0.1/p.jpg" });
 
             string package = Path.Combine(folder, "ali.csv");
             IExportPackageService export = ObjectGetter.GetService<IExportPackageService>();
@@ -137,6 +145,7 @@ namespace Renrafen.Tests
                 () => import.StartImport(Renrafen.Tool.ComModule.Import.ViewEntity.SysEnum.Alibaba, package, Path.Combine(folder, "pic"), Path.Combine(folder, "tmp")));
 
             Assert.Equal(new[] { 1, 0 }, exported);
+            Assert.True(File.Exists(Path.Combine(folder, "pic", Path.GetFileNameWithoutExtension(picture) + ".ali")));
             Assert.Equal(new[] { 1, 0 }, imported);
             Sp_alibabaItem source = session.GetFristEntityByWhere<Sp_alibabaItem>("itemId={0}", itemId);
             Sp_alibabaItem copy = session.GetFristEntityByWhere<Sp_alibabaItem>("itemId<>{0}", itemId);

@@ -96,7 +96,7 @@ namespace Renrafen.Tool.ComModule.Export.Service
             foreach (var photo in photos)
             {
                 var path = photo.Localpath;
-                var index = path.LastIndexOf("\\");
+                var index = path.LastIndexOf(Path.DirectorySeparatorChar);
                 if (index != -1)
                 {
                     var filename = path.Substring(index + 1);
@@ -107,20 +107,20 @@ namespace Renrafen.Tool.ComModule.Export.Service
 
                     // Each entry is "name:1:index:|url;" where the name drops its extension and
                     // any remaining dots, and the index counts only photos whose local path holds
-                    // a backslash. Example: "a.b.jpg" as the third such photo gives
+                    // a folder separator. Example: "a.b.jpg" as the third such photo gives
                     // "ab:1:2:|url;".
                     photoStr += filename.Replace(".", "") + ":1:" + (count++) + ":|" + photo.Url + ";";
 
                     // The copy takes the same dot-free name with an ".ali" extension, so two
                     // source files that differ only by dots before the extension land on one
                     // output file.
-                    string newpath = (photoPath.EndsWith("\\") ? photoPath : photoPath + "\\") + filename.Replace(".", "") + ".ali";
-                    if (File.Exists(AppConfig.CurrentDomainDirectory + path))
+                    string newpath = Path.Combine(photoPath, filename.Replace(".", "") + ".ali");
+                    if (File.Exists(Path.Combine(AppConfig.CurrentDomainDirectory, path)))
                     {
                         // The compressed copy is written only when the source exists under the
                         // application directory, but the entry in the list is added either way.
                         // 1048576 is 1024 * 1024.
-                        ImageCompress.ChangeImage(AppConfig.CurrentDomainDirectory + path, 1048576, newpath);
+                        ImageCompress.ChangeImage(Path.Combine(AppConfig.CurrentDomainDirectory, path), 1048576, newpath);
                     }
                 }
             }
