@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using Renrafen.Tool.ComModule.CommOperate.Common;
+using Renrafen.Tool.ComModule.CommOperate.DbEntity;
 using Renrafen.Tool.ComModule.CommOperate.ViewEntity;
 using Renrafen.Tool.ComModule.DbEntity;
 using Renrafen.Tool.Snatch.Common;
@@ -65,17 +66,121 @@ namespace Renrafen.Tool.Snatch.View
         }
 
         /// <summary>
-        /// 显示抓取提示窗口：选中的商品地址填入地址框
+        /// 显示抓取提示窗口：批量抓取（1）、导入抓取地址（4）各自进行，选中的商品地址填入地址框。
+        /// 按店铺分类（2）、整店（3）和关键字搜索在本工具中没有对应的处理，不做任何事。
         /// </summary>
         public void ShowTipsView()
         {
             using (TipsView tips = new TipsView())
             {
                 tips.ShowDialog();
-                if (!string.IsNullOrEmpty(tips.Url))
+                if (tips.SantchType == 1)
+                {
+                    this.tsDownloadBatch_Click(new object(), new EventArgs());
+                }
+                else if (tips.SantchType == 4)
+                {
+                    // The handler ignores its arguments, so null is passed.
+                    this.lnkImport_LinkClicked(null, null);
+                }
+                else if (!string.IsNullOrEmpty(tips.Url))
                 {
                     this.cmbUrl.Text = tips.Url;
                 }
+            }
+        }
+
+        private void tsDownloadBatch_Click(object sender, EventArgs e)
+        {
+            string userOldBatch = ToolServer.ConfigData.GetUserConfig("AppConfig", "Snatch", "UseOldBatch", "false");
+            // Any stored value other than exactly "false" selects the old dialog.
+            ShowBatchSnatch(userOldBatch != "false");
+        }
+
+        private void ShowBatchSnatch(bool showOld)
+        {
+            if (showOld)
+            {
+                BatchSnatchView batchSnatch = new BatchSnatchView();
+                DialogResult dr = batchSnatch.ShowDialog();
+                if (dr == DialogResult.OK)
+                {
+                    AddToDataGrid(batchSnatch.LinkInfoList);
+                }
+                else if (dr == DialogResult.Cancel && batchSnatch.ChangeBatchType)
+                {
+                    //修改配置信息
+                    ToolServer.ConfigData.SetUserConfig("AppConfig", "Snatch", "UseOldBatch", "false");
+                    ShowBatchSnatch(false);
+                }
+            }
+            else
+            {
+                BatchSnatchView_New batchSnatch = new BatchSnatchView_New();
+                DialogResult dr = batchSnatch.ShowDialog();
+                if (dr == DialogResult.OK)
+                {
+                    AddToDataGrid(batchSnatch.LinkInfoList);
+                }
+                else if (dr == DialogResult.Cancel && batchSnatch.ChangeBatchType)
+                {
+                    //修改配置信息
+                    ToolServer.ConfigData.SetUserConfig("AppConfig", "Snatch", "UseOldBatch", "true");
+                    ShowBatchSnatch(true);
+                }
+            }
+        }
+
+        /// <summary>
+        /// 向待抓取列表加商品链接：能抓取的交给呈现器，其余丢弃并提示条数
+        /// </summary>
+        private void AddToDataGrid(List<LinkInfo> listLinkInfo)
+        {
+            if (listLinkInfo == null || listLinkInfo.Count <= 0)
+                return;
+            int invalidCount = 0;
+            Dictionary<string, ProductInfo> dicProductInfo = new Dictionary<string, ProductInfo>();
+            foreach (LinkInfo l in listLinkInfo)
+            {
+                ProductInfo foundProductInfo = string.IsNullOrEmpty(l.LinkUrl) ? null : Presenter.GetPrdInfo(l.LinkUrl, false);
+                if (foundProductInfo != null)
+                {
+                    foundProductInfo.Name = l.LinkName;
+                    dicProductInfo[l.LinkUrl] = foundProductInfo;
+                }
+                else
+                {
+                    invalidCount++;
+                }
+            }
+            Presenter.OnDownLoadPageItems(dicProductInfo);
+            if (invalidCount > 0)
+            {
+                XtraMessageBox.Show("有" + invalidCount + "条商品链接地址不能抓取，已被丢弃。", "提示信息");
+            }
+        }
+
+        /// <summary>
+        /// 导入抓取的商品的地址
+        /// </summary>
+        private void lnkImport_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            OpenFileDialog openFileDlg = new OpenFileDialog();
+            openFileDlg.Filter = "CSV文件(*.csv)|*.csv";
+            if (openFileDlg.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
+            string errMsg = string.Empty;
+            List<LinkInfo> lstProductInfo = Presenter.Import(openFileDlg.FileName, out errMsg);
+            // A non-empty message means nothing is added, and only the message is shown.
+            if (string.IsNullOrEmpty(errMsg))
+            {
+                AddToDataGrid(lstProductInfo);
+            }
+            else
+            {
+                XtraMessageBox.Show(errMsg);
             }
         }
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
 using System.Threading;
@@ -102,6 +103,45 @@ namespace Renrafen.Tests
             IList<Sp_waitDownloadItem> queued = waiting.GetList("seller");
             Assert.Equal(new[] { "520000000001:0", "600000000002:0" }, queued.Select(i => i.Onlinekey + ":" + i.Downloadstate).OrderBy(k => k));
             Assert.Equal(1, download.Started);
+        }
+
+        /// <summary>
+        /// 导入抓取地址 of the guide dialog: the registered page reads a file in the format the registered presenter's
+        /// Export writes through its Import (after its file dialog) and queues the item addresses; 下一步 stores them.
+        /// </summary>
+        [Fact]
+        public void AnAddressFileIsImportedIntoTheQueueThroughTheRegisteredPresenter()
+        {
+            ObjectGetter.Initial(new IRegisterBase[]
+            {
+                new Renrafen.Tool.ComModule.CommOperate.Register.DaoRegister(),
+                new Renrafen.Tool.ComModule.CommOperate.Register.ServiceRegister(),
+                new Renrafen.Tool.Snatch.Register.PresenterRegister(),
+                new Renrafen.Tool.Snatch.Register.ViewRegister()
+            });
+            ChooseItemPresenter presenter = (ChooseItemPresenter)ObjectGetter.GetPresenter<IChooseItemPresenter>();
+            presenter.DownLoadPresenter = new DownloadStep();
+            string file = Path.Combine(folder, "links.csv");
+            presenter.Export(file, new List<LinkInfo>
+            {
+                new LinkInfo { LinkName = "纯棉T恤", LinkUrl = "https://item.taobao.com/item.htm?id=520000000001" },
+                new LinkInfo { LinkName = "帆布包", LinkUrl = "https://item.taobao.com/item.htm?id=520000000002" }
+            });
+            string error;
+            List<LinkInfo> links = presenter.Import(file, out error);
+
+            using (UserControl page = presenter.ChooseItemView)
+            {
+                page.GetType().GetMethod("AddToDataGrid", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, new object[] { links });
+                page.GetType().GetMethod("btnNext_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, new object[] { null, EventArgs.Empty });
+            }
+
+            ISpWaitDownloadItemService waiting = ObjectGetter.GetService<ISpWaitDownloadItemService>();
+            waiting.ToolCode = ToolCode;
+            Assert.Equal(new[] { "520000000001:1:纯棉T恤", "520000000002:1:帆布包" }, waiting.GetList("seller").Select(i => i.Onlinekey + ":" + i.Sysid + ":" + i.Name).OrderBy(k => k));
+            File.WriteAllText(file, "标题,价格\r\n纯棉T恤,10\r\n");
+            Assert.Null(presenter.Import(file, out error));
+            Assert.Equal("请选择正确的商品抓取地址Csv文件。", error);
         }
 
         /// <summary>
