@@ -25,6 +25,8 @@ using Renrafen.ToolBox.Tool;
 using csExWB;
 using System.Web;
 using TipsView = Renrafen.Tool.Snatch.View.TipsView;
+using BatchSnatchView = Renrafen.Tool.Snatch.View.BatchSnatchView;
+using BatchSnatchView_New = Renrafen.Tool.Snatch.View.BatchSnatchView_New;
 
 namespace Renrafen.Tool.SnatchJD.View
 {

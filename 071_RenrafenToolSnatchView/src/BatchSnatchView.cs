@@ -1,4 +1,4 @@
-// Per-tool copy of 008 Renrafen.Tool.SnatchJD.View.BatchSnatchView (namespace changed): 071 cannot reference 008, which references 071.
+// Batch entry of the snatch pages (Snatch, SnatchJD, SnatchPDD and ToAlibaba open this one copy).
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -1,6 +1,8 @@
 namespace Renrafen.Tool.SnatchPDD.View
 {
     using TipsView = Renrafen.Tool.Snatch.View.TipsView;
+    using BatchSnatchView = Renrafen.Tool.Snatch.View.BatchSnatchView;
+    using BatchSnatchView_New = Renrafen.Tool.Snatch.View.BatchSnatchView_New;
     using DevExpress.XtraEditors;
     using DevExpress.XtraEditors.Controls;
     using NetDimension.NanUI;

@@ -27,6 +27,8 @@ using NetDimension.NanUI.HostForm;
 using Renrafen.ToolBox.Common;
 using HtmlAgilityPack;
 using Renrafen.CommonUtil.DataCollect;
+using BatchSnatchView = Renrafen.Tool.Snatch.View.BatchSnatchView;
+using BatchSnatchView_New = Renrafen.Tool.Snatch.View.BatchSnatchView_New;
 
 namespace Renrafen.Tool.ToAlibaba.View
 {
