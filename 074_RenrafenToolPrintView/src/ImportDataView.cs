@@ -611,7 +611,8 @@ namespace Renrafen.Tool.Print.View
 
         private void simpleButton1_Click(object sender, EventArgs e)
         {
-            string str2 = Application.StartupPath + "\\Tool\\PRINT\\Template\\打印模板.xls";
+            // The template is installed with the tool, in its own folder Tools/PRINT/.
+            string str2 = Path.Combine(Application.StartupPath, "Tools", "PRINT", "Template", "打印模板.xls");
             SaveFileDialog m_SaveDialog = new SaveFileDialog();
             m_SaveDialog.Filter = "xls文件(*.xls)|*.xls";
             m_SaveDialog.FileName = m_SaveDialog.InitialDirectory + "打印模板.xls";

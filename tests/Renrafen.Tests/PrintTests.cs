@@ -2,10 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
+using System.Text;
 using System.Windows.Forms;
 using CaiNiaoPrint;
+using Newtonsoft.Json.Linq;
 using Renrafen.CommonUtil;
 using Renrafen.DataUtil;
 using Renrafen.Tool.Print.Common;
@@ -152,6 +155,56 @@ namespace Renrafen.Tests
             Assert.Equal(3, orders.Count);
             Assert.Equal(new[] { zhang1 + "," + zhang2 }, sameIds);
             Assert.Equal(new[] { "A1", "A3" }, same.Select(o => o.Ordercode));
+        }
+
+        /// <summary>
+        /// 导入快递单 with the stand-in's system settings (AppConfig/Print/*: the column names of the
+        /// order file, stubs/VendorServer/data/basedata/Config.SysConfig.json): each row of the CSV
+        /// becomes an order through the import and progress dialogs and the registered data presenter.
+        /// </summary>
+        [Fact]
+        public void ACsvOfOrdersIsImportedByTheColumnNamesOfTheSettings()
+        {
+            JArray settings = JArray.Parse(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..", "stubs", "VendorServer", "data", "basedata", "Config.SysConfig.json")));
+            ToolServer.ConfigData = Fake<IConfigData>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                { "GetSysConfig", args => settings.Where(r => (string)r["Sectiongroup"] == (string)args[0] && (string)r["Sectionname"] == (string)args[1] && (string)r["Configkey"] == (string)args[2]).Select(r => (string)r["Configvalue"]).FirstOrDefault() ?? args[3] }
+            });
+            string csv = Path.Combine(folder, "orders.csv");
+            File.WriteAllLines(csv, new[] { "订单编号,收货人姓名,联系电话,收货地址,商品名称,数量", "T001,张三,13800000001,文三路1号,纯棉T恤,1", "T002,李四,13900000002,科技园2号,连衣裙,2" }, new UTF8Encoding(true));
+            ImportDataView view = new ImportDataView();
+            typeof(ImportDataView).GetField("filePath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(view, csv);
+
+            // A timer presses 确定, then 稍后打印 once every row is imported, and closes any message box.
+            bool pressed = false;
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    Button button = (Button)form.Controls.Find("simpleButton2", true).FirstOrDefault();
+                    if (form is ImportDataView && !pressed)
+                    {
+                        pressed = true;
+                        form.BeginInvoke((MethodInvoker)button.PerformClick);
+                    }
+                    else if (form is ImportProgressView && button.Enabled)
+                    {
+                        button.PerformClick();
+                    }
+                    else if (!(form is ImportDataView) && !(form is ImportProgressView))
+                    {
+                        form.Close();
+                    }
+                }
+            };
+            timer.Start();
+            view.ShowDialog();
+            timer.Stop();
+
+            Assert.Equal(DialogResult.OK, view._dr);
+            Assert.Equal(new[] { "T001|张三|13800000001|文三路1号|纯棉T恤|1", "T002|李四|13900000002|科技园2号|连衣裙|2" },
+                data.GetDyOrderList().OrderBy(o => o.Ordercode).Select(o => o.Ordercode + "|" + o.Receivername + "|" + o.Receivertel + "|" + o.Receiveraddress + "|" + o.Productname + "|" + o.Productcount));
         }
 
         private class Fake<T> : RealProxy
