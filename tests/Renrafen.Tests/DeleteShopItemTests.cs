@@ -139,7 +139,7 @@ namespace Renrafen.Tests
         /// <summary>
         /// Runs the UI thread's queue (the services report through InvokeLabel) until the condition holds.
         /// </summary>
-        private static void Wait(Func<bool> condition)
+        internal static void Wait(Func<bool> condition)
         {
             Stopwatch watch = Stopwatch.StartNew();
             while (!condition())
@@ -171,7 +171,7 @@ namespace Renrafen.Tests
             return execute.Invoke(client, new object[] { args[0], SessionKey });
         }
 
-        private static T Answer<T>(Func<string, MethodInfo, object[], object> answer)
+        internal static T Answer<T>(Func<string, MethodInfo, object[], object> answer)
         {
             return (T)new AnswerProxy(typeof(T), answer).GetTransparentProxy();
         }

@@ -97,6 +97,7 @@ namespace Renrafen.Tests
                 + "\"pic_url\":\"" + new Uri(picture).AbsoluteUri + "\",\"stuff_status\":\"new\",\"location\":{\"state\":\"浙江\",\"city\":\"杭州\"}}");
             TopStore.Folder = Path.Combine(folder, "TopStore");
             ToolServer.Taobao = TopCalls<IAPITaobao>.Create();
+            ToolServer.ProductData = DeleteShopItemTests.Answer<IProductData>((name, method, args) => null);
             Session session = new Session(DbTypeEnum.Sqlite, ToolServer.GetDbConnString(ToolCode));
             session.Insert(new Sp_waitDownloadItem { Onlinekey = "5001", Sysid = 1, Sszgusername = "seller", Downloadfailmsg = string.Empty, Modifytime = DateTime.Now });
             IDownloadDetailService service = ObjectGetter.GetServiceByName<IDownloadDetailService>(DownloadDetailEnum.TmallDownloadService.ToString());
@@ -117,6 +118,7 @@ namespace Renrafen.Tests
             {
                 TopStore.Folder = null;
                 ToolServer.Taobao = null;
+                ToolServer.ProductData = null;
             }
         }
 
@@ -167,7 +169,7 @@ namespace Renrafen.Tests
         /// <summary>
         /// ToolServer.Taobao as the shell answers it: each call runs on a DefaultTopClient (the TOP store).
         /// </summary>
-        private class TopCalls<T> : RealProxy
+        internal class TopCalls<T> : RealProxy
         {
             private TopCalls() : base(typeof(T)) { }
 

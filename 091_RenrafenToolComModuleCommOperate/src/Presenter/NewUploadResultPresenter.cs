@@ -87,6 +87,7 @@ namespace Renrafen.Tool.ComModule.CommOperate.Presenter
                 _operateService.AddStep(step);
             }
             _newUploadResultView.ShowView(UploadPresenter.UploadView);
+            UploadPresenter.ShowView();
         }
     }
 }

@@ -211,6 +211,7 @@ namespace Renrafen.Tool.ComModule.CommOperate.View
                 {
                     item.Name = DataConvert.ToString(row.Cells["ItemName"].Value).Trim();
                     item.Code = DataConvert.ToString(row.Cells["ItemCode"].Value).Trim();
+                    item.Shopid = DataConvert.ToInt(shop.Value);
                 }
             }
             this.DataSetPresenter.UpdateSpItemList(_spItemList);

@@ -27,9 +27,9 @@ namespace RenrafenCommonUtil
             ALEARDY_UPLOADED = 1,
 
             /// <summary>
-            /// 未指定状态（查询时不按状态过滤）
+            /// 未指定状态（查询时不按状态过滤；结果页的“全部”，同 Sp_uploadTaskDetail.UploadStateEnum.All）
             /// </summary>
-            UNKNOWN = 3
+            UNKNOWN = -1
         }
     }
 }

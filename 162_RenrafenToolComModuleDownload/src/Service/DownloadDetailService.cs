@@ -16,7 +16,7 @@ namespace Renrafen.Tool.ComModule.Download.Service
 {
     /// <summary>
     /// 下载商品详细信息：在后台线程中把待下载商品（sp_waitDownloadItem，来源平台为 SourceShop.Sysid；
-    /// 给了 OnlineKeyList 时只下载这些商品）逐个取回，存入工具数据库的 sp_item、sp_itemContent、sp_pictures。
+    /// 给了 OnlineKeyList 时只下载这些商品）逐个取回，存入工具数据库的 sp_item、sp_itemContent、sp_pictures、sp_sysSort。
     /// 取不到的商品在待下载表中记下失败原因（请求失败 / 地址已失效）。各平台怎样取回一个商品由子类决定。
     /// 进度和结束事件在开始下载的线程（界面线程）上触发，没有同步上下文时在后台线程上触发。
     /// </summary>
@@ -33,10 +33,10 @@ namespace Renrafen.Tool.ComModule.Download.Service
         public event DownloadEndEventHandler DownloadEnd;
 
         /// <summary>
-        /// 取回一个商品：返回商品（Sysid、Onlinekey、用户名由调用方填写）、详情和图片；
+        /// 取回一个商品：返回商品（Sysid、Onlinekey、用户名由调用方填写）、详情、图片和类目（没有时为 null）；
         /// 商品不存在时返回 null；请求出错时抛出异常
         /// </summary>
-        protected abstract Sp_item GetItem(Sp_waitDownloadItem waitItem, out Sp_itemContent content, out List<Sp_pictures> pictures);
+        protected abstract Sp_item GetItem(Sp_waitDownloadItem waitItem, out Sp_itemContent content, out List<Sp_pictures> pictures, out Sp_sysSort sysSort);
 
         public void StartDownload(DownloadItemInfoViewEntity viewEntity)
         {
@@ -111,9 +111,10 @@ namespace Renrafen.Tool.ComModule.Download.Service
             Sp_item item;
             Sp_itemContent content;
             List<Sp_pictures> pictures;
+            Sp_sysSort sysSort;
             try
             {
-                item = GetItem(waitItem, out content, out pictures);
+                item = GetItem(waitItem, out content, out pictures, out sysSort);
             }
             catch (Exception ex)
             {
@@ -143,6 +144,11 @@ namespace Renrafen.Tool.ComModule.Download.Service
             content.Itemid = item.Id;
             content.Modifydate = DateTime.Now;
             session.Insert(content);
+            if (sysSort != null)
+            {
+                sysSort.Itemid = item.Id;
+                session.Insert(sysSort);
+            }
             for (int i = 0; i < pictures.Count; i++)
             {
                 pictures[i].Itemid = item.Id;

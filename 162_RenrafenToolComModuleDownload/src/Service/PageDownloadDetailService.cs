@@ -17,10 +17,11 @@ namespace Renrafen.Tool.ComModule.Download.Service
     /// </summary>
     public class PageDownloadDetailService : DownloadDetailService
     {
-        protected override Sp_item GetItem(Sp_waitDownloadItem waitItem, out Sp_itemContent content, out List<Sp_pictures> pictures)
+        protected override Sp_item GetItem(Sp_waitDownloadItem waitItem, out Sp_itemContent content, out List<Sp_pictures> pictures, out Sp_sysSort sysSort)
         {
             content = new Sp_itemContent { Content = string.Empty };
             pictures = new List<Sp_pictures>();
+            sysSort = null;
             string url = (waitItem.Detailurl ?? string.Empty).Trim();
             if (url.Length == 0)
             {

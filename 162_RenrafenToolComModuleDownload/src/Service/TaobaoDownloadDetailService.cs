@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Renrafen.CommonUtil;
 using Renrafen.Tool.ComModule.DbEntity;
+using Renrafen.ToolBox.DbEntity;
 using Renrafen.ToolBox.Tool;
 using Top.Api.Request;
 using Top.Api.Response;
@@ -9,16 +10,17 @@ using Top.Api.Response;
 namespace Renrafen.Tool.ComModule.Download.Service
 {
     /// <summary>
-    /// 淘宝、天猫商品：按商品编号调用淘宝API（taobao.item.get）取回商品、描述与主图
+    /// 淘宝、天猫商品：按商品编号调用淘宝API（taobao.item.get）取回商品、类目、描述与主图
     /// </summary>
     public class TaobaoDownloadDetailService : DownloadDetailService
     {
         private const string ItemFields = "num_iid,title,price,num,cid,pic_url,outer_id,valid_thru,has_showcase,has_discount,desc,stuff_status,location";
 
-        protected override Sp_item GetItem(Sp_waitDownloadItem waitItem, out Sp_itemContent content, out List<Sp_pictures> pictures)
+        protected override Sp_item GetItem(Sp_waitDownloadItem waitItem, out Sp_itemContent content, out List<Sp_pictures> pictures, out Sp_sysSort sysSort)
         {
             content = new Sp_itemContent { Content = string.Empty };
             pictures = new List<Sp_pictures>();
+            sysSort = null;
             long numIid = DataConvert.ToLong(waitItem.Onlinekey);
             if (numIid <= 0)
             {
@@ -53,6 +55,12 @@ namespace Renrafen.Tool.ComModule.Download.Service
             {
                 item.Province = item.Provincename = topItem.Location.State;
                 item.City = item.Cityname = topItem.Location.City;
+            }
+            // 类目照淘宝商品的 cid（淘宝系统 1 的类目），检测和上传读取商品的 sp_sysSort
+            Sys_sysSort sort = ToolServer.ProductData.GetSortBySysIdAndKeys(1, topItem.Cid.ToString());
+            if (sort != null)
+            {
+                sysSort = new Sp_sysSort { Sysid = 1, Syssortid = sort.Id, Syssortname = sort.Name, Syssortpath = sort.Path, Modifytime = DateTime.Now };
             }
             item.Selltype = "b";
             item.Selltypename = "一口价";
