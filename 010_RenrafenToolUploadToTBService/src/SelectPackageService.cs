@@ -316,12 +316,7 @@ namespace Renrafen.Tool.UploadToTB.Service
         {
             get
             {
-                string path = AppDomain.CurrentDomain.BaseDirectory;
-                if (!path.EndsWith("\\"))
-                {
-                    path += "\\";
-                }
-                return path + @"pic\UPLOADTOTB";
+                return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "pic", "UPLOADTOTB");
             }
         }
 
@@ -329,7 +324,7 @@ namespace Renrafen.Tool.UploadToTB.Service
         {
             get
             {
-                return AppConfig.CurrentDomainDirectory + @"WaterPic\" + CommonData.ToolCode;
+                return Path.Combine(AppConfig.CurrentDomainDirectory, "WaterPic", CommonData.ToolCode);
             }
         }
 

@@ -187,7 +187,7 @@ namespace Renrafen.Tool.Weidian.Common
             }
             else
             {
-                directory = AppConfig.CurrentDomainDirectory + @"\pic\" + CommonData.ToolCode + @"\";
+                directory = Path.Combine(AppConfig.CurrentDomainDirectory, "pic", CommonData.ToolCode) + Path.DirectorySeparatorChar;
             }
             return directory;
         }

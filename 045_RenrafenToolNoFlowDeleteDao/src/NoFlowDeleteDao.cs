@@ -174,13 +174,13 @@ namespace Renrafen.Tool.NoFlowDelete.Dao
             #region 清理下载的水印图和手机详情图
 
             //清理下载的水印图和手机详情图
-            this.ClearTempFolder(AppConfig.CurrentDomainDirectory + "WaterPic\\NOFLOWDELETE");
+            this.ClearTempFolder(System.IO.Path.Combine(AppConfig.CurrentDomainDirectory, "WaterPic", "NOFLOWDELETE"));
             // The folder is cleared and then recreated, so it exists afterwards even if it was
             // missing before.
-            this.ClearTempFolder(AppConfig.CurrentDomainDirectory + "pic\\MoblePic\\NOFLOWDELETE");
+            this.ClearTempFolder(System.IO.Path.Combine(AppConfig.CurrentDomainDirectory, "pic", "MoblePic", "NOFLOWDELETE"));
 
             #region 删除保存图片文件夹 没有影像操作
-            string markPicSaveFolder = AppConfig.CurrentDomainDirectory + "pic\\NOFLOWDELETE";
+            string markPicSaveFolder = System.IO.Path.Combine(AppConfig.CurrentDomainDirectory, "pic", "NOFLOWDELETE");
             // Best effort only: errors are logged and swallowed after the commit.
             try
             {

@@ -139,13 +139,13 @@ namespace Renrafen.Tool.NoFlowDelete.Dao
             #region 清理下载的水印图和手机详情图
 
             //清理下载的水印图和手机详情图
-            this.ClearTempFolder(AppConfig.CurrentDomainDirectory + "WaterPic\\NOFLOWDELETE");
+            this.ClearTempFolder(System.IO.Path.Combine(AppConfig.CurrentDomainDirectory, "WaterPic", "NOFLOWDELETE"));
             // Each temp folder is emptied and then made again, so later downloads find it present
             // and empty.
-            this.ClearTempFolder(AppConfig.CurrentDomainDirectory + "pic\\MoblePic\\NOFLOWDELETE");
+            this.ClearTempFolder(System.IO.Path.Combine(AppConfig.CurrentDomainDirectory, "pic", "MoblePic", "NOFLOWDELETE"));
 
             #region 删除保存图片文件夹 没有影像操作
-            string markPicSaveFolder = AppConfig.CurrentDomainDirectory + "pic\\NOFLOWDELETE";
+            string markPicSaveFolder = System.IO.Path.Combine(AppConfig.CurrentDomainDirectory, "pic", "NOFLOWDELETE");
             // The folder cleanup is best effort: failures are logged and never reach the caller,
             // because the data is already committed.
             try

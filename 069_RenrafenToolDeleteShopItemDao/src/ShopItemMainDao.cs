@@ -278,7 +278,7 @@ namespace Renrafen.Tool.DeleteShopItem.Dao
             if (data != null)
             {
                 data.ModifyTime = DateTime.Now;
-                session.Insert<OperationData>(data);
+                session.InsertOrUpdateByKey<OperationData>(data);
             }
         }
 

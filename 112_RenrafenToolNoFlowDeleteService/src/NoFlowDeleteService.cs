@@ -102,12 +102,12 @@ namespace Renrafen.Tool.NoFlowDelete.Service
                 string code = ToolCode;
                 // The folder name depends on ToolCode, so each tool deletes only its own pic and
                 // videoPic subfolders.
-                string picRootPath = AppConfig.CurrentDomainDirectory + "pic\\" + code + "\\";
+                string picRootPath = System.IO.Path.Combine(AppConfig.CurrentDomainDirectory, "pic", code);
                 if (System.IO.Directory.Exists(picRootPath))
                 {
                     System.IO.Directory.Delete(picRootPath, true);
                 }
-                string videoRootPath = AppConfig.CurrentDomainDirectory + "videoPic\\" + code + "\\";
+                string videoRootPath = System.IO.Path.Combine(AppConfig.CurrentDomainDirectory, "videoPic", code);
                 if (System.IO.Directory.Exists(videoRootPath))
                 {
                     System.IO.Directory.Delete(videoRootPath, true);

@@ -76,14 +76,14 @@ namespace Renrafen.Tool.NoFlowDelete.Service
                 // leaves the database emptied.
                 _dao.ClearAll();
                 string code = ToolCode;
-                string picRootPath = AppConfig.CurrentDomainDirectory + "pic\\" + code + "\\";
+                string picRootPath = System.IO.Path.Combine(AppConfig.CurrentDomainDirectory, "pic", code);
                 if (System.IO.Directory.Exists(picRootPath))
                 {
-                    // Recursive delete removes the whole per-tool folder, e.g. "pic\\" + ToolCode
-                    // + "\\" under the app directory, not only its files.
+                    // Recursive delete removes the whole per-tool folder, pic/<ToolCode>
+                    // under the app directory, not only its files.
                     System.IO.Directory.Delete(picRootPath, true);
                 }
-                string videoRootPath = AppConfig.CurrentDomainDirectory + "videoPic\\" + code + "\\";
+                string videoRootPath = System.IO.Path.Combine(AppConfig.CurrentDomainDirectory, "videoPic", code);
                 if (System.IO.Directory.Exists(videoRootPath))
                 {
                     System.IO.Directory.Delete(videoRootPath, true);

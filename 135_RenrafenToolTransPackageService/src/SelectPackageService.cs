@@ -392,15 +392,7 @@ namespace Renrafen.Tool.TransPackage.Service
         {
             get
             {
-                string currentDomainDirectory = AppDomain.CurrentDomain.BaseDirectory;
-                // A separator is added only when missing, so the folder name is never glued onto
-                // the last path segment.
-                if (!currentDomainDirectory.EndsWith(@"\"))
-                {
-                    currentDomainDirectory += @"\";
-                }
-
-                return currentDomainDirectory + @"pic\" + "TRANSPACKAGE";
+                return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "pic", "TRANSPACKAGE");
             }
         }
 
@@ -411,7 +403,7 @@ namespace Renrafen.Tool.TransPackage.Service
         {
             get
             {
-                return AppConfig.CurrentDomainDirectory + @"WaterPic\" + CommonData.ToolCode;
+                return Path.Combine(AppConfig.CurrentDomainDirectory, "WaterPic", CommonData.ToolCode);
             }
         }
 

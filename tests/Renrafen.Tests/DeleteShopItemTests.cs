@@ -12,8 +12,10 @@ using System.Xml;
 using Newtonsoft.Json.Linq;
 using Renrafen.CommonUtil;
 using Renrafen.DataUtil;
+using Renrafen.Tool.ComModule.CommOperate.DbEntity;
 using Renrafen.Tool.DeleteShopItem.Common;
 using Renrafen.Tool.DeleteShopItem.DbEntity;
+using Renrafen.Tool.DeleteShopItem.IPresenter;
 using Renrafen.Tool.DeleteShopItem.IService;
 using Renrafen.Tool.DeleteShopItem.Register;
 using Renrafen.ToolBox.Common;
@@ -68,7 +70,7 @@ namespace Renrafen.Tests
                 name == "GetShopById" ? shop : name == "GetShopSortsByShopId" ? new List<Sys_shopSort>() : null);
             ToolServer.ConfigData = Answer<IConfigData>((name, method, args) => args.Length == 4 ? args[3] : null);
             ToolServer.ProductData = Answer<IProductData>((name, method, args) => null);
-            ObjectGetter.Initial(new IRegisterBase[] { new DaoRegister(), new ServiceRegister() });
+            ObjectGetter.Initial(new IRegisterBase[] { new DaoRegister(), new ServiceRegister(), new PresenterRegister(), new ViewRegister(), new ShellRegister() });
         }
 
         public void Dispose()
@@ -114,6 +116,24 @@ namespace Renrafen.Tests
             Shop_item kept = Listed().Single();
             Assert.Equal("3002", kept.Onlinekey);
             Assert.Equal(keptId, kept.Id);
+        }
+
+        [Fact]
+        public void DownloadingTheListAgainKeepsTheSavedStepOnce()
+        {
+            PutStoreItem(3001, "春季连衣裙");
+            IShopItemMainPresenter presenter = ObjectGetter.GetPresenter<IShopItemMainPresenter>();
+            int finished = 0;
+            presenter.DownloadItemListPresenter.RefreshFinished += () => finished++;
+            string error;
+
+            presenter.StartDownloadShopItemByShop(ShopId, out error);
+            Wait(() => finished == 1);
+            presenter.StartDownloadShopItemByShop(ShopId, out error);
+            Wait(() => finished == 2);
+
+            Assert.Equal(new[] { "春季连衣裙" }, ListedNames());
+            Assert.Equal(1, new Session(DbTypeEnum.Sqlite, ToolServer.GetDbConnString(ToolCode)).GetCount<OperationData>("renrafenUserName={0}", "bob"));
         }
 
         private void Download()
@@ -169,6 +189,17 @@ namespace Renrafen.Tests
                 .Single(m => m.Name == "Execute" && m.GetParameters().Length == 2)
                 .MakeGenericMethod(method.ReturnType);
             return execute.Invoke(client, new object[] { args[0], SessionKey });
+        }
+
+        /// <summary>
+        /// What the shell registers for the tools: the shop data of ToolServer.
+        /// </summary>
+        private class ShellRegister : IRegisterBase
+        {
+            public void AddRegister(Autofac.Builder.ContainerBuilder builder)
+            {
+                builder.Register<IShopData>(c => ToolServer.ShopData).As<IShopData>();
+            }
         }
 
         private static T Answer<T>(Func<string, MethodInfo, object[], object> answer)

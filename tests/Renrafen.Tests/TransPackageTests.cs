@@ -190,6 +190,65 @@ namespace Renrafen.Tests
             }
         }
 
+        /// <summary>
+        /// The job as the tool joins its steps: a 淘宝助理5 package's pictures are copied into the tool's
+        /// picture folder (SelectPackageService.TempFolder) on import, and the Taobao export copies them
+        /// beside the package it writes, each row naming its picture.
+        /// </summary>
+        [Fact]
+        public void AnImportedPackageIsExportedToTaobaoWithItsPictures()
+        {
+            typeof(ToolServer).GetField("invokeLabel", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            ToolServer.BaseData = Answer<IBaseData>();
+            ToolServer.ProductData = Answer<IProductData>();
+            ObjectGetter.Initial(new IRegisterBase[]
+            {
+                new DaoRegister(), new ServiceRegister(),
+                new Renrafen.Tool.ComModule.CommOperate.Register.DaoRegister(), new Renrafen.Tool.ComModule.CommOperate.Register.ServiceRegister(),
+                new Renrafen.Tool.ComModule.Import.Register.DaoRegister(), new Renrafen.Tool.ComModule.Import.Register.ServiceRegister(),
+                new Renrafen.Tool.ComModule.Export.Presenter.DaoRegister(), new Renrafen.Tool.ComModule.Export.Presenter.ServiceRegister(),
+                new Renrafen.Tool.ItemFission.Register.DaoRegister(), new Renrafen.Tool.ItemFission.Register.ServiceRegister()
+            });
+            try
+            {
+                foreach (string name in new[] { "p1", "p2" })
+                {
+                    using (System.Drawing.Bitmap picture = new System.Drawing.Bitmap(8, 8))
+                    {
+                        picture.Save(Path.Combine(folder, name + ".jpg"), System.Drawing.Imaging.ImageFormat.Jpeg);
+                    }
+                }
+                IImportPackageService import = ObjectGetter.GetService<IImportPackageService>();
+                import.ToolCode = ToolCode;
+                ManualResetEvent importDone = new ManualResetEvent(false);
+                import.ImportCompleted += (success, failure) => importDone.Set();
+                import.StartImport(SysEnum.Taobao, Package("tb.csv", "version 1.00", "title\tprice", "宝贝名称\t宝贝类目\t出售方式\t宝贝价格\t宝贝数量\t宝贝描述\t新图片",
+                    "连衣裙\t50010850\tb\t99.00\t10\t<p>裙</p>\tp1:1:0:|;", "T恤\t50000671\tb\t39.00\t20\t<p>T恤</p>\tp2:1:0:|;"), folder, ObjectGetter.GetService<ISelectPackageService>().TempFolder);
+                Assert.True(importDone.WaitOne(TimeSpan.FromSeconds(30)), "timed out");
+
+                Session session = new Session(DbTypeEnum.Sqlite, ToolServer.GetDbConnString(ToolCode));
+                Renrafen.Tool.ComModule.Export.IService.IExportPackageService export = ObjectGetter.GetService<Renrafen.Tool.ComModule.Export.IService.IExportPackageService>();
+                export.ToolCode = ToolCode;
+                ManualResetEvent exportDone = new ManualResetEvent(false);
+                export.IExportCompleted += (success, failure) => exportDone.Set();
+                string package = Path.Combine(folder, "out", "tb.csv");
+                Directory.CreateDirectory(Path.Combine(folder, "out", "tb"));
+                export.StartExport(Renrafen.Tool.ComModule.Export.ViewEntity.SysEnum.Taobao, session.GetIdListByWhere<Sp_item>("1=1"), package, Path.Combine(folder, "out", "tb"), true);
+                Assert.True(exportDone.WaitOne(TimeSpan.FromSeconds(30)), "timed out");
+
+                string[] lines = File.ReadAllLines(package);
+                int pictures = Array.IndexOf(lines[2].Split('\t'), "新图片");
+                string[] names = lines.Skip(3).Select(l => l.Split('\t')[pictures].Split(':')[0]).ToArray();
+                Assert.Equal(2, names.Length);
+                Assert.All(names, name => Assert.True(File.Exists(Path.Combine(folder, "out", "tb", name + ".tbi")), name));
+            }
+            finally
+            {
+                ToolServer.BaseData = null;
+                ToolServer.ProductData = null;
+            }
+        }
+
         private int[] Import(IImportPackageService import, SysEnum sys, string package)
         {
             int[] counts = null;

@@ -789,7 +789,7 @@ namespace Renrafen.Tool.ComModule.PicMove.Service
             ImageFormat imageFormat = GetFormatByExtension(ref qz);
 
             //存储大图
-            string filePath = AppConfig.CurrentDomainDirectory + @"pic\" + ToolCode + @"\";
+            string filePath = Path.Combine(AppConfig.CurrentDomainDirectory, "pic", ToolCode) + Path.DirectorySeparatorChar;
             if (!System.IO.Directory.Exists(filePath))
             {
                 System.IO.Directory.CreateDirectory(filePath);
@@ -869,7 +869,7 @@ namespace Renrafen.Tool.ComModule.PicMove.Service
             ImageFormat imageFormat = GetFormatByExtension(ref qz);
 
             //存储大图
-            string filePath = AppConfig.CurrentDomainDirectory + @"pic\" + ToolCode + @"\";
+            string filePath = Path.Combine(AppConfig.CurrentDomainDirectory, "pic", ToolCode) + Path.DirectorySeparatorChar;
             if (!System.IO.Directory.Exists(filePath))
             {
                 System.IO.Directory.CreateDirectory(filePath);

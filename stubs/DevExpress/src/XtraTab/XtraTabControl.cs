@@ -254,6 +254,12 @@ namespace DevExpress.XtraTab
                 else
                 {
                     base.TabPages.Remove(page);
+                    if (this.SelectedIndex < 0 && base.TabPages.Count > 0)
+                    {
+                        // When its last page goes, Mono's TabControl leaves unselected (and unshown) a page
+                        // that came in meanwhile, from ControlRemoved.
+                        this.SelectedIndex = 0;
+                    }
                 }
             }
             finally
