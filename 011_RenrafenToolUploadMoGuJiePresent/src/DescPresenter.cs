@@ -54,9 +54,9 @@ namespace Renrafen.Tool.UploadMoGuJie.Presenter
                     string localFilePath = descPic.Localpath;
                     // A path relative to the program folder wins; otherwise the stored path is
                     // used, even if that file does not exist.
-                    if (File.Exists(Application.StartupPath + "\\" + descPic.Localpath))
+                    if (File.Exists(Path.Combine(Application.StartupPath, descPic.Localpath)))
                     {
-                        localFilePath = Application.StartupPath + "\\" + descPic.Localpath;
+                        localFilePath = Path.Combine(Application.StartupPath, descPic.Localpath);
                     }
                     else if (File.Exists(descPic.Localpath))
                     {

@@ -64,9 +64,9 @@ namespace Renrafen.Tool.Weidian.Common
                     {
                         filename = filePath;
                     }
-                    else if (File.Exists(System.Windows.Forms.Application.StartupPath + "\\" + filePath))
+                    else if (File.Exists(Path.Combine(System.Windows.Forms.Application.StartupPath, filePath)))
                     {
-                        filename = System.Windows.Forms.Application.StartupPath + "\\" + filePath;
+                        filename = Path.Combine(System.Windows.Forms.Application.StartupPath, filePath);
                     }
 
                     // Handles names like "x.jpg_.webp": the trailing "_.webp" is cut so the image

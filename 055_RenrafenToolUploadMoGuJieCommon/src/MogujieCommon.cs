@@ -101,11 +101,11 @@ namespace Renrafen.Tool.UploadMoGuJie.Common
                 if (!File.Exists(url))
                 {
                     // A relative path is retried against the application folder before giving up.
-                    if (!File.Exists(System.Windows.Forms.Application.StartupPath + "\\" + url))
+                    if (!File.Exists(Path.Combine(System.Windows.Forms.Application.StartupPath, url)))
                     {
                         return flag;
                     }
-                    url = System.Windows.Forms.Application.StartupPath + "\\" + url;
+                    url = Path.Combine(System.Windows.Forms.Application.StartupPath, url);
                 }
                 Image image = Image.FromFile(url);
                 if (image == null)
@@ -158,7 +158,7 @@ namespace Renrafen.Tool.UploadMoGuJie.Common
         {
             if (!File.Exists(filePath))
             {
-                filePath = System.Windows.Forms.Application.StartupPath + "\\" + filePath;
+                filePath = Path.Combine(System.Windows.Forms.Application.StartupPath, filePath);
             }
             if (!File.Exists(filePath))
             {

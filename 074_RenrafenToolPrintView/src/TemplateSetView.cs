@@ -552,7 +552,7 @@ namespace Renrafen.Tool.Print.View
             int tid = DataConvert.ToInt(node.Tag);
             var template = DataOperatePresenter.GetTemplate(tid);
             // Built before the confirmation and passed with the id to DeleteTemplateToTid.
-            string filename = System.Windows.Forms.Application.StartupPath + @"\" + template.Imagepath;
+            string filename = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, template.Imagepath);
             if (XtraMessageBox.Show("请确认是否删除当前运单模板？", "提示信息", MessageBoxButtons.OKCancel) == DialogResult.OK)
             {
                 DataOperatePresenter.DeleteTemplateToTid(tid, filename);

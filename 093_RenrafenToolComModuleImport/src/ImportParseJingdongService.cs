@@ -183,7 +183,7 @@ namespace Renrafen.Tool.ComModule.Import
             Dictionary<string, string> dicOldAndNewProductPic = new Dictionary<string, string>();
             string onlineKey = dicItem.ContainsKey("商品编号") ? dicItem["商品编号"] : string.Empty;
             // Pictures go under the startup folder, in a subfolder named after the listing number.
-            string sFolder = Application.StartupPath + @"\pic\TRANSPACKAGE\" + onlineKey;
+            string sFolder = Path.Combine(Application.StartupPath, "pic", "TRANSPACKAGE", onlineKey);
             if (!Directory.Exists(sourcePhotoFolder))
             {
                 System.IO.Directory.CreateDirectory(sFolder);

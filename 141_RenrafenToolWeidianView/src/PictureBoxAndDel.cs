@@ -193,8 +193,8 @@ namespace Renrafen.Tool.Weidian.View
             }
             else
             {
-                if (System.IO.File.Exists(Application.StartupPath + "\\" + _picUrl))
-                    fullPicUrl = Application.StartupPath + "\\" + _picUrl;
+                if (System.IO.File.Exists(System.IO.Path.Combine(Application.StartupPath, _picUrl)))
+                    fullPicUrl = System.IO.Path.Combine(Application.StartupPath, _picUrl);
                 else
                     return;
             }

@@ -226,9 +226,9 @@ namespace Renrafen.Tool.QuaveZa.Service
                     {
                         SrcImagePath = tempSppicList[i].Localpath;
                     }
-                    else if (System.IO.File.Exists(Application.StartupPath + "\\" + tempSppicList[i].Localpath))
+                    else if (System.IO.File.Exists(System.IO.Path.Combine(Application.StartupPath, tempSppicList[i].Localpath)))
                     {
-                        SrcImagePath = Application.StartupPath + "\\" + tempSppicList[i].Localpath;
+                        SrcImagePath = System.IO.Path.Combine(Application.StartupPath, tempSppicList[i].Localpath);
                     }
 
                     // If neither path exists, SrcImagePath keeps the previous picture's value, or
@@ -464,9 +464,9 @@ namespace Renrafen.Tool.QuaveZa.Service
             {
                 softwareDrectoryPath = imagePath;
             }
-            else if (System.IO.File.Exists(Application.StartupPath + "\\" + imagePath))
+            else if (System.IO.File.Exists(System.IO.Path.Combine(Application.StartupPath, imagePath)))
             {
-                softwareDrectoryPath = Application.StartupPath + "\\" + imagePath;
+                softwareDrectoryPath = System.IO.Path.Combine(Application.StartupPath, imagePath);
             }
 
             long imageFileLength = 0;

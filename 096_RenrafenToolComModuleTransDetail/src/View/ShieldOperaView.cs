@@ -82,8 +82,8 @@ namespace Renrafen.Tool.ComModule.TransDetail.View
 
             if (File.Exists(picUrl))
                 picBoxShield.ImageLocation = picUrl;
-            else if (File.Exists(Application.StartupPath + "\\" + picUrl))
-                picBoxShield.ImageLocation = Application.StartupPath + "\\" + picUrl;
+            else if (File.Exists(Path.Combine(Application.StartupPath, picUrl)))
+                picBoxShield.ImageLocation = Path.Combine(Application.StartupPath, picUrl);
             else if (picUrl.Contains("file:///"))
                 picBoxShield.ImageLocation = picUrl;
             // This is a separate check, not part of the chain above, so a URL containing "http"
