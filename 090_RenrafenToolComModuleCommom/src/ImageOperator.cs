@@ -67,13 +67,13 @@ namespace Renrafen.Tool.ComModule.Commom
                     data = FitTo(data, 500, 500);
                     extension = ".jpg";
                 }
-                string relativeFolder = @"pic\" + toolCode + @"\";
+                string relativeFolder = Path.Combine("pic", toolCode);
                 if (isOnline && !string.IsNullOrEmpty(onlineKey))
                 {
-                    relativeFolder = relativeFolder + onlineKey + @"\";
+                    relativeFolder = Path.Combine(relativeFolder, onlineKey);
                 }
-                string relativePath = relativeFolder + Guid.NewGuid().ToString("N") + extension;
-                string fullPath = Path.Combine(AppConfig.CurrentDomainDirectory, relativePath.Replace('\\', Path.DirectorySeparatorChar));
+                string relativePath = Path.Combine(relativeFolder, Guid.NewGuid().ToString("N") + extension);
+                string fullPath = Path.Combine(AppConfig.CurrentDomainDirectory, relativePath);
                 Directory.CreateDirectory(Path.GetDirectoryName(fullPath));
                 File.WriteAllBytes(fullPath, data);
                 return relativePath;

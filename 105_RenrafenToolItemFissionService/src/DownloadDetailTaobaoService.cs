@@ -14,14 +14,14 @@ using Top.Api.Response;
 namespace Renrafen.Tool.ItemFission.Service
 {
     /// <summary>
-    /// 下载一个淘宝宝贝（淘宝API taobao.item.get）：宝贝、类目、主图
+    /// 下载一个淘宝宝贝（淘宝API taobao.item.get）：宝贝、描述、类目、主图
     /// </summary>
     public class DownloadDetailTaobaoService
     {
         /// <summary>
         /// 宝贝的字段
         /// </summary>
-        private const string ItemFields = "num_iid,title,price,num,cid,pic_url,outer_id,valid_thru,has_showcase,has_discount";
+        private const string ItemFields = "num_iid,title,price,num,cid,pic_url,outer_id,valid_thru,has_showcase,has_discount,desc,stuff_status,location";
 
         /// <summary>
         /// 下载宝贝，取不到时返回null；downloadPicture为true时把主图存到程序的图片目录
@@ -73,6 +73,13 @@ namespace Renrafen.Tool.ItemFission.Service
             spItem.Validdate = item.ValidThru > 0 ? item.ValidThru.ToString() : "7";
             spItem.Isrmd = item.HasShowcase ? "true" : "false";
             spItem.Discount = item.HasDiscount ? "true" : "false";
+            // 新旧程度与所在地照淘宝商品（新旧程度 5 全新、6 二手、8 闲置，上传时的对应）
+            spItem.Neworold = item.StuffStatus == "new" ? "5" : item.StuffStatus == "second" ? "6" : item.StuffStatus == "unused" ? "8" : string.Empty;
+            if (item.Location != null)
+            {
+                spItem.Province = spItem.Provincename = item.Location.State;
+                spItem.City = spItem.Cityname = item.Location.City;
+            }
             spItem.Selltype = "b";
             spItem.Selltypename = "一口价";
             spItem.Onsell = "0";
@@ -85,7 +92,7 @@ namespace Renrafen.Tool.ItemFission.Service
             viewEntity.SpItem = spItem;
 
             Sp_itemContent content = new Sp_itemContent();
-            content.Content = string.Empty;
+            content.Content = item.Desc ?? string.Empty;
             content.Modifydate = DateTime.Now;
             viewEntity.SpItemContent = content;
 

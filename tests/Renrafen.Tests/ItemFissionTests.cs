@@ -7,6 +7,7 @@ using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
 using System.Text;
 using System.Threading;
+using Newtonsoft.Json.Linq;
 using Renrafen.CommonUtil;
 using Renrafen.Tool.ComModule.Commom;
 using Renrafen.Tool.ComModule.DbEntity;
@@ -16,6 +17,7 @@ using Renrafen.Tool.ItemFission.Register;
 using Renrafen.Tool.ItemFission.ViewEntity;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.Tool;
+using Top.Api;
 using Xunit;
 
 namespace Renrafen.Tests
@@ -51,6 +53,8 @@ namespace Renrafen.Tests
             ToolServer.BaseData = null;
             ToolServer.ProductData = null;
             ToolServer.ConfigData = null;
+            ToolServer.Taobao = null;
+            TopStore.Folder = null;
             try { Directory.Delete(folder, true); } catch (IOException) { }
         }
 
@@ -82,6 +86,28 @@ namespace Renrafen.Tests
 
             Assert.Equal("1627207:28341;", row["宝贝属性"]);
             Assert.Equal("20000", row["用户输入ID串"]);
+        }
+
+        /// <summary>
+        /// An item taken by address keeps the TOP item's description, province and city in the package.
+        /// </summary>
+        [Fact]
+        public void AnItemTakenByAddressKeepsItsDescriptionAndLocation()
+        {
+            TopStore.Folder = Path.Combine(folder, "TopStore");
+            Directory.CreateDirectory(Path.Combine(TopStore.Folder, "items"));
+            File.WriteAllText(Path.Combine(TopStore.Folder, "items", "6001.json"), new JObject
+            {
+                ["num_iid"] = 6001, ["title"] = "羊毛围巾", ["nick"] = "bob", ["price"] = "59.00", ["num"] = 3, ["cid"] = 50010850,
+                ["desc"] = "<p>羊毛围巾</p>", ["stuff_status"] = "new", ["location"] = new JObject { ["state"] = "浙江", ["city"] = "杭州" }
+            }.ToString());
+            ToolServer.Taobao = Answer<IAPITaobao>((name, method, args) => Answer<IAPITaobaoItem>((n, m, a) => Top(m, a[0])));
+            Assert.True(ObjectGetter.GetService<ISpeedUploadService>().DownloadItem("https://item.taobao.com/item.htm?id=6001") > 0);
+            SaveBrands("李宁");
+
+            Dictionary<string, string> row = Export(1).Single();
+
+            Assert.Equal(new[] { "<p>羊毛围巾</p>", "浙江", "杭州" }, new[] { row["宝贝描述"], row["省"], row["城市"] });
         }
 
         /// <summary>
@@ -153,6 +179,18 @@ namespace Renrafen.Tests
                 return new System.Data.DataTable();
             }
             return type.IsValueType && type != typeof(void) ? Activator.CreateInstance(type) : null;
+        }
+
+        /// <summary>
+        /// A call of 144's Taobao services: the request runs on the TOP client.
+        /// </summary>
+        private static object Top(MethodInfo method, object request)
+        {
+            DefaultTopClient client = new DefaultTopClient("http://gw.api.taobao.com/router/rest", "key", "secret");
+            MethodInfo execute = typeof(DefaultTopClient).GetMethods()
+                .Single(m => m.Name == "Execute" && m.GetParameters().Length == 1)
+                .MakeGenericMethod(method.ReturnType);
+            return execute.Invoke(client, new object[] { request });
         }
 
         private static T Answer<T>(Func<string, MethodInfo, object[], object> answer)

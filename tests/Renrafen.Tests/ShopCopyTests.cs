@@ -103,11 +103,12 @@ namespace Renrafen.Tests
             typeof(ToolServer).GetField("invokeLabel", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             host.Dispose();
             try { Directory.Delete(folder, true); } catch (IOException) { }
+            try { Directory.Delete(Path.Combine(AppConfig.CurrentDomainDirectory, "pic", ToolCode), true); } catch (IOException) { }
         }
 
         /// <summary>
         /// The job: the source shop's items are listed on the item page, and only the chosen one is
-        /// downloaded, with its price, picture and description.
+        /// downloaded, with its price, picture (kept locally), description, condition and location.
         /// </summary>
         [Fact]
         public void ChosenItemsOfTheSourceShopAreDownloaded()
@@ -133,7 +134,10 @@ namespace Renrafen.Tests
             Sp_item item = session.GetEntityListByWhere<Sp_item>(null).Single();
             Assert.Equal("真丝睡衣", item.Name);
             Assert.Equal(199m, item.Price);
-            Assert.Equal("http://img.example/5002.jpg", session.GetEntityListByWhere<Sp_pictures>("itemid={0}", item.Id).Single().Url);
+            Assert.Equal(new[] { "6", "广东", "深圳" }, new[] { item.Neworold, item.Province, item.City });
+            Sp_pictures picture = session.GetEntityListByWhere<Sp_pictures>("itemid={0}", item.Id).Single();
+            Assert.Equal(new Uri(Path.Combine(folder, "5002.jpg")).AbsoluteUri, picture.Url);
+            Assert.True(File.Exists(Path.Combine(AppConfig.CurrentDomainDirectory, picture.Localpath)));
             Assert.Equal("<p>真丝睡衣</p>", session.GetEntityListByWhere<Sp_itemContent>("itemid={0}", item.Id).Single().Content);
         }
 
@@ -162,11 +166,13 @@ namespace Renrafen.Tests
 
         private void PutStoreItem(long numIid, string title, string price)
         {
+            File.WriteAllBytes(Path.Combine(folder, numIid + ".jpg"), new byte[] { 0xFF, 0xD8, 0xFF, 0xD9 });
             File.WriteAllText(Path.Combine(store, "items", numIid + ".json"), new JObject
             {
                 ["num_iid"] = numIid, ["title"] = title, ["nick"] = "carol", ["price"] = price, ["num"] = 3,
-                ["cid"] = 50010850, ["approve_status"] = "onsale", ["pic_url"] = "http://img.example/" + numIid + ".jpg",
-                ["desc"] = "<p>" + title + "</p>"
+                ["cid"] = 50010850, ["approve_status"] = "onsale", ["pic_url"] = new Uri(Path.Combine(folder, numIid + ".jpg")).AbsoluteUri,
+                ["desc"] = "<p>" + title + "</p>", ["stuff_status"] = "second",
+                ["location"] = new JObject { ["state"] = "广东", ["city"] = "深圳" }
             }.ToString());
         }
 

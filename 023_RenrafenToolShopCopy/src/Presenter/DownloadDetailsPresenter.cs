@@ -2,6 +2,8 @@ namespace Renrafen.Tool.ShopCopy.Presenter
 {
     using System;
     using System.Collections.Generic;
+    using System.IO;
+    using System.Net;
     using System.Threading;
     using Renrafen.CommonUtil;
     using Renrafen.DataUtil;
@@ -22,7 +24,7 @@ namespace Renrafen.Tool.ShopCopy.Presenter
     /// </summary>
     public class DownloadDetailsPresenter : IDownloadDetailsPresenter
     {
-        private const string TaobaoItemFields = "num_iid,title,price,num,cid,pic_url,outer_id,desc,detail_url";
+        private const string TaobaoItemFields = "num_iid,title,price,num,cid,pic_url,outer_id,desc,detail_url,stuff_status,location";
 
         private IDownloadDetailsView _downloadDetailsView;
         private IShopCopyCommonService _shopCopyCommonService;
@@ -175,6 +177,13 @@ namespace Renrafen.Tool.ShopCopy.Presenter
                 spItem.Code = response.Item.OuterId;
                 spItem.Price = DataConvert.ToDecimal(response.Item.Price);
                 spItem.Nums = DataConvert.ToInt(response.Item.Num);
+                // 新旧程度与所在地照淘宝商品（新旧程度 5 全新、6 二手、8 闲置，上传时的对应）
+                spItem.Neworold = response.Item.StuffStatus == "new" ? "5" : response.Item.StuffStatus == "second" ? "6" : response.Item.StuffStatus == "unused" ? "8" : string.Empty;
+                if (response.Item.Location != null)
+                {
+                    spItem.Province = spItem.Provincename = response.Item.Location.State;
+                    spItem.City = spItem.Cityname = response.Item.Location.City;
+                }
                 AddPictureUrl(pictureUrls, response.Item.PicUrl);
                 content = response.Item.Desc;
             }
@@ -237,6 +246,29 @@ namespace Renrafen.Tool.ShopCopy.Presenter
         }
 
         /// <summary>
+        /// 下载图片到 pic/工具编码 目录，返回相对程序目录的路径；失败时为空
+        /// </summary>
+        private static string DownloadPicture(string url)
+        {
+            try
+            {
+                string relativePath = Path.Combine("pic", CommonData.ToolCode.ToUpper(), Guid.NewGuid().ToString("N") + ".jpg");
+                string fileName = Path.Combine(AppConfig.CurrentDomainDirectory, relativePath);
+                Directory.CreateDirectory(Path.GetDirectoryName(fileName));
+                using (WebClient client = new WebClient())
+                {
+                    client.DownloadFile(url, fileName);
+                }
+                return relativePath;
+            }
+            catch (Exception ex)
+            {
+                Log.WriteLog("下载图片" + url + "出错", ex);
+                return string.Empty;
+            }
+        }
+
+        /// <summary>
         /// 在一个事务中保存商品、图片和描述
         /// </summary>
         private static void SaveItem(Sp_item spItem, List<string> pictureUrls, string content)
@@ -252,6 +284,8 @@ namespace Renrafen.Tool.ShopCopy.Presenter
                     picture.Itemid = itemId;
                     picture.Picindex = i;
                     picture.Url = pictureUrls[i];
+                    // 图片下载到本地：转换、检测、上传和导出都读取图片的 Localpath
+                    picture.Localpath = DownloadPicture(pictureUrls[i]);
                     session.Insert(picture);
                 }
                 Sp_itemContent itemContent = new Sp_itemContent();

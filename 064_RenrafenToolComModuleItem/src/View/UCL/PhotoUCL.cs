@@ -173,7 +173,6 @@ namespace Renrafen.Tool.ComModule.Item.View.UCL
             // UpdateView.
             var linkLabel = CreateLinkLabel();
             linkLabel.Tag = new PictureInfo { FullPath = fullPath };
-            picImg.ImageLocation = fullPath;
             flpImg.Controls.Add(linkLabel);
             UpdateView(flpImg.Controls);
             linkLabel.Click += lnkPic_Click;
@@ -193,14 +192,13 @@ namespace Renrafen.Tool.ComModule.Item.View.UCL
             }
             var linkLabel = CreateLinkLabel();
             linkLabel.Tag = pictureInfo;
-            picImg.ImageLocation = pictureInfo.FullPath;
             flpImg.Controls.Add(linkLabel);
             UpdateView(flpImg.Controls);
             // Each added label becomes current, so after a batch the last one is selected until
-            // FillPhotos selects the first.
+            // FillPhotos selects and shows the first. The preview is loaded only there: Mono's
+            // PictureBox cannot start a second load while one is running.
             currentLinkLabel = linkLabel;
             linkLabel.Click += lnkPic_Click;
-            ShowNewView(currentLinkLabel);
         }
 
         private void lnkPic_Click(object sender, EventArgs e)
@@ -425,10 +423,6 @@ namespace Renrafen.Tool.ComModule.Item.View.UCL
                 // 默认显示首张图
                 if (flpImg.Controls.Count > 0)
                 {
-                    if (flpImg.Controls[0].Tag is PictureInfo)
-                    {
-                        picImg.ImageLocation = (flpImg.Controls[0].Tag as PictureInfo).FullPath;
-                    }                    
                     ShowNewView(flpImg.Controls[0]);                    
                 }
             }
