@@ -124,9 +124,9 @@ namespace Renrafen.Tool.ComModule.Item.View.UCL
                 fullPath = imagePath;
             }
             else if (File.Exists(
-                System.Windows.Forms.Application.StartupPath + @"\" + imagePath))
+                Path.Combine(System.Windows.Forms.Application.StartupPath, imagePath)))
             {
-                fullPath = System.Windows.Forms.Application.StartupPath + @"\" + imagePath;
+                fullPath = Path.Combine(System.Windows.Forms.Application.StartupPath, imagePath);
             }
             return fullPath;
         }
