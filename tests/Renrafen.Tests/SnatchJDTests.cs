@@ -1,15 +1,26 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
+using System.Threading;
+using Autofac.Builder;
+using Renrafen.CommonUtil;
+using Renrafen.DataUtil;
 using Renrafen.Tool.ComModule.CommOperate.DbEntity;
+using Renrafen.Tool.ComModule.CommOperate.IPresenter;
+using Renrafen.Tool.ComModule.CommOperate.ViewEntity;
 using Renrafen.Tool.ComModule.DbEntity;
+using Renrafen.Tool.ComModule.Download.IService;
+using Renrafen.Tool.ComModule.Download.Register;
+using Renrafen.Tool.ComModule.Download.ViewEntity;
 using Renrafen.Tool.SnatchJD.Common;
 using Renrafen.Tool.SnatchJD.IPresenter;
 using Renrafen.Tool.SnatchJD.View;
 using Renrafen.ToolBox.Common;
+using Renrafen.ToolBox.DbEntity;
 using Renrafen.ToolBox.Tool;
 using Xunit;
 
@@ -100,6 +111,74 @@ namespace Renrafen.Tests
             Assert.Equal("100001:9:9", item.ItemCode + ":" + item.SysId + ":" + sysId);
             Assert.Null(presenter.GetPrdInfo("https://item.taobao.com/item.htm?id=520000000001", false));
             Assert.Null(presenter.GetPrdInfo("https://www.jd.com/", false));
+        }
+
+        /// <summary>
+        /// A JD page downloaded by the service SnatchJD names (JdDownloadService), then 091's shop step: the step keeps
+        /// a non-Taobao item's pictures numbered textStart..textEnd (1..5), so the download's one picture stays.
+        /// </summary>
+        [Fact]
+        public void TheDownloadedJdPictureIsKeptByTheShopStep()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "snatchjd-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            File.WriteAllBytes(Path.Combine(folder, "100001.jpg"), new byte[] { 0xFF, 0xD8, 0xFF, 0xD9 });
+            File.WriteAllText(Path.Combine(folder, "100001.html"), "<html><head><meta property=\"og:title\" content=\"京东手机\"/><meta property=\"og:price:amount\" content=\"99\"/><meta property=\"og:image\" content=\"100001.jpg\"/></head></html>");
+            ToolServer.SetDdConnString(CommonData.ToolCode, Path.Combine(folder, "tool.db"));
+            ToolServer.RenrafenData = Fake<IRenrafenData>.Create(new Dictionary<string, Func<object[], object>> { { "UploadFunUse", args => null } });
+            ToolServer.ShopData = Fake<IShopData>.Create(new Dictionary<string, Func<object[], object>>());
+            ObjectGetter.Initial(new IRegisterBase[]
+            {
+                new Renrafen.Tool.ComModule.Download.Register.ServiceRegister(),
+                new Renrafen.Tool.ComModule.CommOperate.Register.DaoRegister(),
+                new Renrafen.Tool.ComModule.CommOperate.Register.ServiceRegister(),
+                new Renrafen.Tool.ComModule.CommOperate.Register.PresenterRegister(),
+                new Renrafen.Tool.ComModule.CommOperate.Register.ViewRegister(),
+                new ShopDataRegister()
+            });
+            Session session = new Session(DbTypeEnum.Sqlite, ToolServer.GetDbConnString(CommonData.ToolCode));
+            try
+            {
+                session.Insert(new Sp_waitDownloadItem { Onlinekey = "100001", Detailurl = new Uri(Path.Combine(folder, "100001.html")).AbsoluteUri, Sysid = 9, Sszgusername = CurrentLoginUser.UserName, Downloadfailmsg = string.Empty, Modifytime = DateTime.Now });
+                IDownloadDetailService service = ObjectGetter.GetServiceByName<IDownloadDetailService>(DownloadDetailEnum.JdDownloadService.ToString());
+                service.ToolCode = CommonData.ToolCode;
+                ManualResetEvent done = new ManualResetEvent(false);
+                service.DownloadEnd += e => done.Set();
+                service.StartDownload(new DownloadItemInfoViewEntity { SourceShop = new Sys_shop { Sysid = 9 } });
+                // The end comes through the context of this thread, which the view made a WinForms one.
+                DateTime until = DateTime.Now.AddSeconds(30);
+                while (!done.WaitOne(50) && DateTime.Now < until)
+                {
+                    System.Windows.Forms.Application.DoEvents();
+                }
+                Assert.True(done.WaitOne(0), "timed out");
+
+                IChooseShopPresenter chooseShop = ObjectGetter.GetPresenter<IChooseShopPresenter>();
+                chooseShop.ToolCode = CommonData.ToolCode;
+                chooseShop.OnNext(0, ChooseActionEnum.UploadTaobao);
+
+                Sp_item item = Assert.Single(session.GetEntityListByWhere<Sp_item>(null, null));
+                Sp_pictures picture = Assert.Single(session.GetEntityListByWhere<Sp_pictures>("itemId={0}", item.Id));
+                Assert.True(File.Exists(Path.Combine(AppConfig.CurrentDomainDirectory, picture.Localpath)), picture.Localpath);
+            }
+            finally
+            {
+                ToolServer.RenrafenData = null;
+                ToolServer.ShopData = null;
+                try { Directory.Delete(Path.Combine(AppConfig.CurrentDomainDirectory, "pic", CommonData.ToolCode), true); } catch (IOException) { }
+                try { Directory.Delete(folder, true); } catch (IOException) { }
+            }
+        }
+
+        /// <summary>
+        /// The shell's shop data, which the shop step takes.
+        /// </summary>
+        private class ShopDataRegister : IRegisterBase
+        {
+            public void AddRegister(ContainerBuilder builder)
+            {
+                builder.Register<IShopData>(c => ToolServer.ShopData).As<IShopData>();
+            }
         }
 
         private class Fake<T> : RealProxy

@@ -146,7 +146,8 @@ namespace Renrafen.Tool.ComModule.Download.Service
             for (int i = 0; i < pictures.Count; i++)
             {
                 pictures[i].Itemid = item.Id;
-                pictures[i].Picindex = i;
+                // 序号按选择店铺一步（ChooseShopPresenter）的读法：淘宝、阿里巴巴的从0开始，其他平台的从1开始
+                pictures[i].Picindex = item.Sysid == (int)SysIdEnum.Taobao || item.Sysid == (int)SysIdEnum.Alibaba ? i : i + 1;
                 session.Insert(pictures[i]);
             }
             return null;
