@@ -2,14 +2,13 @@ namespace Renrafen.Tool.ShopCopy.Presenter
 {
     using System;
     using System.Collections.Generic;
-    using System.IO;
-    using System.Net;
     using System.Threading;
     using Renrafen.CommonUtil;
     using Renrafen.DataUtil;
     using Renrafen.Tool.ComModule.CommOperate.DbEntity;
     using Renrafen.Tool.ComModule.CommOperate.IPresenter;
     using Renrafen.Tool.ComModule.CommOperate.IService;
+    using Renrafen.Tool.ComModule.Download.Service;
     using Renrafen.Tool.ComModule.DbEntity;
     using Renrafen.Tool.ShopCopy.Common;
     using Renrafen.Tool.ShopCopy.IPresenter;
@@ -246,29 +245,6 @@ namespace Renrafen.Tool.ShopCopy.Presenter
         }
 
         /// <summary>
-        /// 下载图片到 pic/工具编码 目录，返回相对程序目录的路径；失败时为空
-        /// </summary>
-        private static string DownloadPicture(string url)
-        {
-            try
-            {
-                string relativePath = Path.Combine("pic", CommonData.ToolCode.ToUpper(), Guid.NewGuid().ToString("N") + ".jpg");
-                string fileName = Path.Combine(AppConfig.CurrentDomainDirectory, relativePath);
-                Directory.CreateDirectory(Path.GetDirectoryName(fileName));
-                using (WebClient client = new WebClient())
-                {
-                    client.DownloadFile(url, fileName);
-                }
-                return relativePath;
-            }
-            catch (Exception ex)
-            {
-                Log.WriteLog("下载图片" + url + "出错", ex);
-                return string.Empty;
-            }
-        }
-
-        /// <summary>
         /// 在一个事务中保存商品、图片和描述
         /// </summary>
         private static void SaveItem(Sp_item spItem, List<string> pictureUrls, string content)
@@ -285,7 +261,7 @@ namespace Renrafen.Tool.ShopCopy.Presenter
                     picture.Picindex = i;
                     picture.Url = pictureUrls[i];
                     // 图片下载到本地：转换、检测、上传和导出都读取图片的 Localpath
-                    picture.Localpath = DownloadPicture(pictureUrls[i]);
+                    picture.Localpath = DownloadDetailService.DownloadPicture(pictureUrls[i], CommonData.ToolCode);
                     session.Insert(picture);
                 }
                 Sp_itemContent itemContent = new Sp_itemContent();

@@ -133,7 +133,7 @@ namespace Renrafen.Tool.ComModule.Download.Service
             // 图片都下载到本地：转换、检测、上传和导出都读取图片的 Localpath
             foreach (Sp_pictures picture in pictures)
             {
-                picture.Localpath = DownloadPicture(picture.Url);
+                picture.Localpath = DownloadPicture(picture.Url, ToolCode);
             }
             if (pictures.Count > 0)
             {
@@ -162,11 +162,11 @@ namespace Renrafen.Tool.ComModule.Download.Service
         /// <summary>
         /// 下载图片到 pic/工具编码 目录，返回相对程序目录的路径；失败时为空
         /// </summary>
-        private string DownloadPicture(string url)
+        public static string DownloadPicture(string url, string toolCode)
         {
             try
             {
-                string relativePath = Path.Combine("pic", (ToolCode ?? string.Empty).ToUpper(), Guid.NewGuid().ToString("N") + ".jpg");
+                string relativePath = Path.Combine("pic", (toolCode ?? string.Empty).ToUpper(), Guid.NewGuid().ToString("N") + ".jpg");
                 string fileName = Path.Combine(AppConfig.CurrentDomainDirectory, relativePath);
                 Directory.CreateDirectory(Path.GetDirectoryName(fileName));
                 using (WebClient client = new WebClient())
