@@ -623,6 +623,15 @@ namespace Top.Api
                 {
                     item[parameter.Key] = parameter.Value == "true";
                 }
+                else if (parameter.Key == "location_state" || parameter.Key == "location_city")
+                {
+                    // The item keeps them as location {state, city}, the shape item.get answers.
+                    if (!(item["location"] is JObject))
+                    {
+                        item["location"] = new JObject();
+                    }
+                    item["location"][parameter.Key.Substring("location_".Length)] = parameter.Value;
+                }
                 else
                 {
                     item[parameter.Key] = parameter.Value;
