@@ -21,9 +21,14 @@ namespace Renrafen.DataUtil
         private const string KeyName = "id";
 
         /// <summary>
-        /// 已读取的表结构：数据库文件 -> 表名 -> 列名（不区分大小写）
+        /// 已读取的表结构：数据库文件 -> 表名 -> 列名（不区分大小写）-> 列类型
         /// </summary>
-        private static readonly Dictionary<string, Dictionary<string, HashSet<string>>> dbSchemas = new Dictionary<string, Dictionary<string, HashSet<string>>>(StringComparer.Ordinal);
+        private static readonly Dictionary<string, Dictionary<string, Dictionary<string, string>>> dbSchemas = new Dictionary<string, Dictionary<string, Dictionary<string, string>>>(StringComparer.Ordinal);
+
+        /// <summary>
+        /// 会话插入时给出并写回实体的id：同一实体再插入时是新的一行（和IDENTITY列一样），不是这个id
+        /// </summary>
+        private static readonly System.Runtime.CompilerServices.ConditionalWeakTable<EntityCustom, object> givenIds = new System.Runtime.CompilerServices.ConditionalWeakTable<EntityCustom, object>();
 
         /// <summary>
         /// 本线程中各数据库文件正在进行事务的会话（同一线程里别的会话加入这个事务，不会被它锁住）
@@ -46,6 +51,7 @@ namespace Renrafen.DataUtil
         static Session()
         {
             SqliteFunction.RegisterFunction(typeof(GetDateFunction));
+            SqliteFunction.RegisterFunction(typeof(DateDiffFunction));
         }
 
         /// <summary>
@@ -717,6 +723,10 @@ namespace Renrafen.DataUtil
         {
             // SQL Server's table hint with(nolock) has no SQLite form (a read takes no lock that blocks a writer).
             sql = System.Text.RegularExpressions.Regex.Replace(sql, @"\s+with\s*\(\s*nolock\s*\)", " ", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            // DateDiff(dd, a, b)'s date part is a keyword in SQL Server; SQLite reads it as a column, so it is handed on as text.
+            // Access's isnull(x) with one argument answers True or False, read as text; isnull is an SQLite keyword.
+            sql = System.Text.RegularExpressions.Regex.Replace(sql, @"\bisnull\s*\(\s*([\w\.\[\]]+)\s*\)", "(CASE WHEN $1 IS NULL THEN 'True' ELSE 'False' END)", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            sql = System.Text.RegularExpressions.Regex.Replace(sql, @"\bDateDiff\s*\(\s*(dd|day)\s*,", "DateDiff('dd',", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
             SqliteCommand cmd = conn.CreateCommand();
             if (conn == this.tranConnection && this.transaction != null)
             {
@@ -830,6 +840,21 @@ namespace Renrafen.DataUtil
             return value;
         }
 
+        /// <summary>
+        /// 列值：bit列的文本True/False存为1/0（SQL Server这样转换，SQLite原样存文本，读回时为false）
+        /// </summary>
+        private static object ToColumnValue(Dictionary<string, string> columns, Field field)
+        {
+            string type;
+            bool value;
+            if (field.FieldValue is string && columns != null && columns.TryGetValue(field.FieldName, out type)
+                && type.Trim('[', ']').Equals("bit", StringComparison.OrdinalIgnoreCase) && bool.TryParse((string)field.FieldValue, out value))
+            {
+                return value;
+            }
+            return field.FieldValue;
+        }
+
         private static string Quote(string name)
         {
             return "[" + name + "]";
@@ -905,10 +930,10 @@ namespace Renrafen.DataUtil
         /// <summary>
         /// 表的列名（不区分大小写）；表不存在时为null
         /// </summary>
-        private HashSet<string> GetColumns(SqliteConnection conn, string table)
+        private Dictionary<string, string> GetColumns(SqliteConnection conn, string table)
         {
-            Dictionary<string, HashSet<string>> tables;
-            HashSet<string> columns;
+            Dictionary<string, Dictionary<string, string>> tables;
+            Dictionary<string, string> columns;
             lock (dbSchemas)
             {
                 if (dbSchemas.TryGetValue(this.dataSource, out tables) && tables.TryGetValue(table, out columns))
@@ -916,13 +941,13 @@ namespace Renrafen.DataUtil
                     return columns;
                 }
             }
-            columns = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+            columns = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
             using (SqliteCommand cmd = this.CreateCommand(conn, "PRAGMA table_info('" + table.Replace("'", "''") + "')", null))
             using (SqliteDataReader reader = cmd.ExecuteReader())
             {
                 while (reader.Read())
                 {
-                    columns.Add(Convert.ToString(reader["name"]));
+                    columns[Convert.ToString(reader["name"])] = Convert.ToString(reader["type"]);
                 }
             }
             if (columns.Count == 0)
@@ -933,7 +958,7 @@ namespace Renrafen.DataUtil
             {
                 if (!dbSchemas.TryGetValue(this.dataSource, out tables))
                 {
-                    tables = new Dictionary<string, HashSet<string>>(StringComparer.OrdinalIgnoreCase);
+                    tables = new Dictionary<string, Dictionary<string, string>>(StringComparer.OrdinalIgnoreCase);
                     dbSchemas[this.dataSource] = tables;
                 }
                 tables[table] = columns;
@@ -1004,11 +1029,11 @@ namespace Renrafen.DataUtil
             {
                 return "*";
             }
-            HashSet<string> columns = this.GetColumns(conn, table);
+            Dictionary<string, string> columns = this.GetColumns(conn, table);
             StringBuilder sb = new StringBuilder();
             foreach (string fieldName in fieldNames)
             {
-                if (string.IsNullOrEmpty(fieldName) || (columns != null && !columns.Contains(fieldName)))
+                if (string.IsNullOrEmpty(fieldName) || (columns != null && !columns.ContainsKey(fieldName)))
                 {
                     continue;
                 }
@@ -1074,10 +1099,13 @@ namespace Renrafen.DataUtil
         {
             EntityCustom entityCus = entity.EntityCustom;
             string table = Quote(entityCus.Name);
-            HashSet<string> columns = this.GetColumns(conn, entityCus.Name);
+            Dictionary<string, string> columns = this.GetColumns(conn, entityCus.Name);
             // Given DDL declares "[id] [int] IDENTITY(1,1)", which SQLite does not fill: an id
-            // without a value becomes the largest id plus one, in the same statement.
-            bool newId = columns != null && columns.Contains(KeyName) && DataConvert.ToLong(entityCus[KeyName]) <= 0;
+            // without a value, or the one this session gave the entity before, becomes the largest
+            // id plus one, in the same statement.
+            object givenId;
+            bool newId = columns != null && columns.ContainsKey(KeyName) && (DataConvert.ToLong(entityCus[KeyName]) <= 0
+                || (givenIds.TryGetValue(entityCus, out givenId) && DataConvert.ToLong(givenId) == DataConvert.ToLong(entityCus[KeyName])));
             List<object> values = new List<object>();
             StringBuilder names = new StringBuilder();
             StringBuilder places = new StringBuilder();
@@ -1089,7 +1117,7 @@ namespace Renrafen.DataUtil
             foreach (Field field in entityCus.Fields)
             {
                 if ((newId && field.FieldName.Equals(KeyName, StringComparison.OrdinalIgnoreCase))
-                    || (columns != null && !columns.Contains(field.FieldName)))
+                    || (columns != null && !columns.ContainsKey(field.FieldName)))
                 {
                     continue;
                 }
@@ -1100,7 +1128,7 @@ namespace Renrafen.DataUtil
                 }
                 names.Append(Quote(field.FieldName));
                 places.Append("@v" + values.Count);
-                values.Add(field.FieldValue);
+                values.Add(ToColumnValue(columns, field));
             }
             string sql = names.Length > 0
                 ? "INSERT INTO " + table + " (" + names + ") VALUES (" + places + ")"
@@ -1113,19 +1141,21 @@ namespace Renrafen.DataUtil
             {
                 IList<int> ids = this.ReadIds(conn, "SELECT " + Quote(KeyName) + " FROM " + table + " WHERE rowid=last_insert_rowid()", null, 1);
                 entityCus.SetValue(KeyName, ids[0]);
+                givenIds.Remove(entityCus);
+                givenIds.Add(entityCus, ids[0]);
             }
         }
 
         private int UpdateEntity(SqliteConnection conn, BaseEntity entity, string where, object[] args)
         {
             EntityCustom entityCus = entity.EntityCustom;
-            HashSet<string> columns = this.GetColumns(conn, entityCus.Name);
+            Dictionary<string, string> columns = this.GetColumns(conn, entityCus.Name);
             List<object> values = new List<object>();
             StringBuilder sets = new StringBuilder();
             foreach (Field field in entityCus.Fields)
             {
                 if (field.FieldName.Equals(KeyName, StringComparison.OrdinalIgnoreCase)
-                    || (columns != null && !columns.Contains(field.FieldName)))
+                    || (columns != null && !columns.ContainsKey(field.FieldName)))
                 {
                     continue;
                 }
@@ -1134,7 +1164,7 @@ namespace Renrafen.DataUtil
                     sets.Append(",");
                 }
                 sets.Append(Quote(field.FieldName) + "=@v" + values.Count);
-                values.Add(field.FieldValue);
+                values.Add(ToColumnValue(columns, field));
             }
             if (sets.Length == 0)
             {
