@@ -86,7 +86,8 @@ namespace Renrafen.Tests
         /// <summary>
         /// The job: a Taobao address of another seller is downloaded (from the TOP store, category
         /// T恤 cid 50000671), 下一步 leads to the shared upload page, and 开始上传 with shop 5 starts the
-        /// upload, which reads each item's shop and category.
+        /// upload, which reads each item's shop and category; the shop is kept as the tool's ShopId
+        /// setting, where the result page's 图片存放分类设置 reads it.
         /// </summary>
         [Fact]
         public void DownloadedItemsReachTheUploadWithTheirCategoryAndTheChosenShop()
@@ -100,7 +101,16 @@ namespace Renrafen.Tests
                 name == "GetSortBySysIdAndKeys" && (int)args[0] == 1 && (string)args[1] == "50000671" ? new Sys_sysSort { Id = 3, Name = "T恤", Path = "1,3" } : null);
             ToolServer.ShopData = DeleteShopItemTests.Answer<IShopData>((name, method, args) =>
                 name == "GetShopBeanImgsBySys" ? new List<BeanWithImg> { new BeanWithImg("alicetb", "5", null) } : null);
-            ToolServer.ConfigData = DeleteShopItemTests.Answer<IConfigData>((name, method, args) => args.Length == 4 ? args[3] : null);
+            List<string> settings = new List<string>();
+            ToolServer.ConfigData = DeleteShopItemTests.Answer<IConfigData>((name, method, args) =>
+            {
+                if (name == "SetUserConfig")
+                {
+                    settings.Add(string.Join("/", args));
+                    return null;
+                }
+                return args.Length == 4 ? args[3] : null;
+            });
             NewUploadDataSetView page = new NewUploadDataSetView();
             List<string> upload = new List<string>();
             ObjectGetter.Initial(new IRegisterBase[]
@@ -125,6 +135,7 @@ namespace Renrafen.Tests
             typeof(NewUploadDataSetView).GetMethod("btnNext_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, new object[] { null, EventArgs.Empty });
 
             Assert.Contains("Start", upload);
+            Assert.Contains("AppConfig/" + ToolCode + "/ShopId/5", settings);
             INewUploadResultService uploadService = ObjectGetter.GetService<INewUploadResultService>();
             uploadService.ToolCode = ToolCode;
             NewUploadSpItem item = uploadService.GetSpItemList().Single();

@@ -215,6 +215,7 @@ namespace Renrafen.Tool.ComModule.CommOperate.View
                 }
             }
             this.DataSetPresenter.UpdateSpItemList(_spItemList);
+            ToolServer.ConfigData.SetUserConfig("AppConfig", this.DataSetPresenter.ToolCode.ToUpper(), "ShopId", shop.Value);
             this.DataSetPresenter.OnNext(DataConvert.ToInt(shop.Value));
         }
 
