@@ -253,12 +253,20 @@ namespace DevExpress.XtraTab
                 }
                 else
                 {
+                    int selectedIndex = base.TabPages.IndexOf(page) == this.SelectedIndex ? this.SelectedIndex : -1;
                     base.TabPages.Remove(page);
                     if (this.SelectedIndex < 0 && base.TabPages.Count > 0)
                     {
                         // When its last page goes, Mono's TabControl leaves unselected (and unshown) a page
                         // that came in meanwhile, from ControlRemoved.
                         this.SelectedIndex = 0;
+                    }
+                    else if (selectedIndex >= 0 && this.SelectedIndex == selectedIndex)
+                    {
+                        // When the selected page that is not the last goes, Mono's TabControl keeps the
+                        // selected index and leaves unshown the page that moves into it.
+                        this.SelectedIndex = -1;
+                        this.SelectedIndex = selectedIndex;
                     }
                 }
             }
