@@ -8,6 +8,7 @@ using Renrafen.DataUtil;
 using Renrafen.Tool.ComModule.CommOperate.DbEntity;
 using Renrafen.Tool.ComModule.CommOperate.IService;
 using Renrafen.Tool.ComModule.CommOperate.Register;
+using Renrafen.Tool.ComModule.DbEntity;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.Tool;
 using Xunit;
@@ -97,6 +98,24 @@ namespace Renrafen.Tests
             Assert.Equal(1, new Session(DbTypeEnum.Sqlite, db).GetCount<OperationData>("RenrafenUserName={0}", "tester"));
             CurrentLoginUser.UserName = "other";
             Assert.Null(restarted.GetLastStep());
+        }
+
+        /// <summary>
+        /// 导出淘宝数据包 of Taobao items: each item's code takes its online key, and an item that kept
+        /// no code before keeps the old one in Kcitemname (the given SQL's one-argument isnull).
+        /// </summary>
+        [Fact]
+        public void ItemCodeTakesTheOnlineKeyAndTheOldCodeIsKept()
+        {
+            Session session = new Session(DbTypeEnum.Sqlite, db);
+            int id = session.Insert(new Sp_item { Name = "黄色连衣裙", Code = "HB-003", Onlinekey = "7003" }).Id;
+            ICommonService service = ObjectGetter.GetService<ICommonService>();
+            service.ToolCode = ToolCode;
+
+            service.UpdateSpItemCode(new List<int> { id });
+
+            Sp_item item = session.GetEntityByKey<Sp_item>(id);
+            Assert.Equal(new[] { "7003", "HB-003" }, new[] { item.Code, item.Kcitemname });
         }
 
         private static void WriteItem(string store, long numIid, string nick, string title, string approveStatus, string sellerCids)

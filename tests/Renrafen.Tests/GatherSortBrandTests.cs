@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
@@ -268,6 +269,22 @@ namespace Renrafen.Tests
             Sys_sysProperty brand = Assert.Single(ToolServer.ProductData.GetPropertyBySortId(5));
             Assert.Equal(new object[] { "品牌", 0, 1 }, new object[] { brand.Name, brand.Valuetype, brand.Sysid });
             Assert.Equal("示例品牌", Assert.Single(ToolServer.ProductData.GetPropertyValuesByPropertyId(brand.Id)).Name);
+        }
+
+        /// <summary>
+        /// The server answers a property's 是否销售属性 as the text True/False: the category's 颜色 and
+        /// 尺码 read back as its sell properties (the item editor's 销售属性 tab).
+        /// </summary>
+        [Fact]
+        public void TheSellPropertiesOfACategoryReadBackAsSuch()
+        {
+            ObjectGetter.Initial(Renrafen.Program.GetRegisters());
+            ToolServer.Initial(null, ObjectGetter.Container.Resolve<IProductData>(), null, ObjectGetter.Container.Resolve<IConfigData>(),
+                null, null, null, null, null, null, null, null, null, null, null, null, null);
+
+            IList<Sys_sysProperty> sell = ToolServer.ProductData.GetSellPropertyBySortId(2);
+
+            Assert.Equal(new[] { "颜色", "尺码" }, sell.Select(p => p.Name));
         }
     }
 }

@@ -111,6 +111,31 @@ namespace Renrafen.Tests
         }
 
         /// <summary>
+        /// A package item's main pictures (新图片) are each kept as a picture of the item, in their order.
+        /// </summary>
+        [Fact]
+        public void EveryMainPictureOfAPackageItemIsKept()
+        {
+            int itemId = AddItem("三图连衣裙");
+            string pictures = Path.Combine(folder, "pictures");
+            Directory.CreateDirectory(pictures);
+            foreach (string name in new[] { "a", "b", "c" })
+            {
+                using (System.Drawing.Bitmap picture = new System.Drawing.Bitmap(8, 8))
+                {
+                    picture.Save(Path.Combine(pictures, name + ".tbi"), System.Drawing.Imaging.ImageFormat.Jpeg);
+                }
+            }
+
+            ObjectGetter.GetService<IImportParseTaobao5Service>().ConvertAndSavePhoto(new Dictionary<string, string> { ["新图片"] = "a:1:0:|;b:1:1:|;c:1:2:|;" },
+                itemId, pictures, Path.Combine(folder, "temp"), new Dictionary<string, string>());
+
+            IList<Sp_pictures> saved = new Renrafen.DataUtil.Session(DbTypeEnum.Sqlite, Path.Combine(folder, "tool.db"))
+                .GetEntityListByWhere<Sp_pictures>("itemid={0} order by picindex", itemId);
+            Assert.Equal(new[] { 0, 1, 2 }, saved.Select(p => p.Picindex));
+        }
+
+        /// <summary>
         /// One item as the tool imports a 淘宝助理5 row.
         /// </summary>
         private static int AddItem(string title)

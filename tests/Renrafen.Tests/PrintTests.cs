@@ -158,6 +158,23 @@ namespace Renrafen.Tests
         }
 
         /// <summary>
+        /// 时间 lists the orders by the whole days since their time: 最近一周 leaves out an order of ten
+        /// days ago, which 1个月 lists.
+        /// </summary>
+        [Fact]
+        public void TheTimeChoiceListsTheOrdersOfItsDays()
+        {
+            foreach (int days in new[] { 0, 2, 10 })
+            {
+                data.InsertDyorder(new Dy_order { Ordercode = "D" + days, State = 0, Modifytime = DateTime.Now.AddDays(-days) });
+            }
+
+            Assert.Equal(new[] { "D0" }, data.SelectDyorderList("", 0, "1天").Select(o => o.Ordercode));
+            Assert.Equal(new[] { "D0", "D2" }, data.SelectDyorderList("", 0, "最近一周").Select(o => o.Ordercode));
+            Assert.Equal(new[] { "D0", "D2", "D10" }, data.SelectDyorderList("", 0, "1个月").Select(o => o.Ordercode));
+        }
+
+        /// <summary>
         /// 导入快递单 with the stand-in's system settings (AppConfig/Print/*: the column names of the
         /// order file, stubs/VendorServer/data/basedata/Config.SysConfig.json): each row of the CSV
         /// becomes an order through the import and progress dialogs and the registered data presenter.
