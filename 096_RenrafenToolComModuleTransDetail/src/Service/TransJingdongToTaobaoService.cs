@@ -472,6 +472,7 @@ namespace Renrafen.Tool.ComModule.TransDetail.Service
                                     // looks up each '|' segment of Sellproinfos in this
                                     // dictionary, so the key must match that segment exactly.
                                     dicSellMatch[sysSortProperty.Propertyid + ":0:" + sysSortProperty.Value] = convertedValueBySysSort.Propertyid + ":" + convertedPropertyValueId + ":" + newValue;
+                                    AddTaobaoSellProMatch(dicSellMatch, sysSortProperty, fromPropertyBySysSort);
                                 }
                             }
                         }
@@ -838,9 +839,10 @@ namespace Renrafen.Tool.ComModule.TransDetail.Service
                                     string newValue = string.Empty;
                                     // When the converted name differs from the source value, the
                                     // branches below decide between the standard value, a custom
-                                    // value, or a child value. When they are equal, the standard
-                                    // value is used directly.
-                                    if (!string.Equals(convertedKey, sysSortProperty.Value))
+                                    // value, or a child value. When they are equal, or the source
+                                    // value is that standard value (pid:vid, as a Taobao package
+                                    // item keeps it), the standard value is used directly.
+                                    if (!string.Equals(convertedKey, sysSortProperty.Value) && !string.Equals(convertedValueBySysSort.Value, sysSortProperty.Value))
                                     {
                                         // A size whose standard name ends with the source text,
                                         // for example "XL" inside "170/XL", keeps the standard
@@ -988,6 +990,7 @@ namespace Renrafen.Tool.ComModule.TransDetail.Service
                                     // Variants whose segments are all found here are the only ones
                                     // kept.
                                     dicSellMatch[sysSortProperty.Propertyid + ":0:" + sysSortProperty.Value] = convertedValueBySysSort.Propertyid + ":" + convertedPropertyValueId + ":" + newValue;
+                                    AddTaobaoSellProMatch(dicSellMatch, sysSortProperty, fromPropertyBySysSort);
                                 }
                             }
                         }
@@ -1041,6 +1044,21 @@ namespace Renrafen.Tool.ComModule.TransDetail.Service
                 }
             }
             return result;
+        }
+
+        /// <summary>
+        /// 淘宝商品（淘宝助理数据包导入）的库存组合按“属性ID:属性值ID:属性名:属性值名（有别名时为别名）”保存，
+        /// 销售属性值保存为标准属性值（pid:vid）：这样的一段与“属性ID:0:属性值”一样转换
+        /// </summary>
+        private void AddTaobaoSellProMatch(Dictionary<string, string> dicSellMatch, Sp_property sourceProperty, Sys_sysProperty sourceSysProperty)
+        {
+            IList<Sys_sysPropertyValue> values = ToolServer.ProductData.GetPropertyValuesByPropertyId(sourceProperty.Propertyid);
+            Sys_sysPropertyValue value = values == null ? null : values.FirstOrDefault(v => v.Value == sourceProperty.Value);
+            if (value != null)
+            {
+                string name = string.IsNullOrEmpty(sourceProperty.Aliasname) ? sourceProperty.Name : sourceProperty.Aliasname;
+                dicSellMatch[sourceProperty.Propertyid + ":" + value.Id + ":" + sourceSysProperty.Name + ":" + name] = dicSellMatch[sourceProperty.Propertyid + ":0:" + sourceProperty.Value];
+            }
         }
 
         private IList<Sp_property> TransProductProperty(int fromProductId, int toSysId, int toShopId, int toSortId, string itemName)

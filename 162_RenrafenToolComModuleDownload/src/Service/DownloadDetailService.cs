@@ -33,10 +33,10 @@ namespace Renrafen.Tool.ComModule.Download.Service
         public event DownloadEndEventHandler DownloadEnd;
 
         /// <summary>
-        /// 取回一个商品：返回商品（Sysid、Onlinekey、用户名由调用方填写）、详情、图片和类目（没有时为 null）；
+        /// 取回一个商品：返回商品（Sysid、Onlinekey、用户名由调用方填写）、详情、图片、类目（没有时为 null）、属性和销售属性（库存）；
         /// 商品不存在时返回 null；请求出错时抛出异常
         /// </summary>
-        protected abstract Sp_item GetItem(Sp_waitDownloadItem waitItem, out Sp_itemContent content, out List<Sp_pictures> pictures, out Sp_sysSort sysSort);
+        protected abstract Sp_item GetItem(Sp_waitDownloadItem waitItem, out Sp_itemContent content, out List<Sp_pictures> pictures, out Sp_sysSort sysSort, out List<Sp_property> properties, out List<Sp_sellProperty> sellProperties);
 
         public void StartDownload(DownloadItemInfoViewEntity viewEntity)
         {
@@ -112,9 +112,11 @@ namespace Renrafen.Tool.ComModule.Download.Service
             Sp_itemContent content;
             List<Sp_pictures> pictures;
             Sp_sysSort sysSort;
+            List<Sp_property> properties;
+            List<Sp_sellProperty> sellProperties;
             try
             {
-                item = GetItem(waitItem, out content, out pictures, out sysSort);
+                item = GetItem(waitItem, out content, out pictures, out sysSort, out properties, out sellProperties);
             }
             catch (Exception ex)
             {
@@ -155,6 +157,16 @@ namespace Renrafen.Tool.ComModule.Download.Service
                 // 序号按选择店铺一步（ChooseShopPresenter）的读法：淘宝、阿里巴巴的从0开始，其他平台的从1开始
                 pictures[i].Picindex = item.Sysid == (int)SysIdEnum.Taobao || item.Sysid == (int)SysIdEnum.Alibaba ? i : i + 1;
                 session.Insert(pictures[i]);
+            }
+            foreach (Sp_property property in properties)
+            {
+                property.Itemid = item.Id;
+                session.Insert(property);
+            }
+            foreach (Sp_sellProperty sellProperty in sellProperties)
+            {
+                sellProperty.Itemid = item.Id;
+                session.Insert(sellProperty);
             }
             return null;
         }

@@ -17,11 +17,13 @@ namespace Renrafen.Tool.ComModule.Download.Service
     /// </summary>
     public class PageDownloadDetailService : DownloadDetailService
     {
-        protected override Sp_item GetItem(Sp_waitDownloadItem waitItem, out Sp_itemContent content, out List<Sp_pictures> pictures, out Sp_sysSort sysSort)
+        protected override Sp_item GetItem(Sp_waitDownloadItem waitItem, out Sp_itemContent content, out List<Sp_pictures> pictures, out Sp_sysSort sysSort, out List<Sp_property> properties, out List<Sp_sellProperty> sellProperties)
         {
             content = new Sp_itemContent { Content = string.Empty };
             pictures = new List<Sp_pictures>();
             sysSort = null;
+            properties = new List<Sp_property>();
+            sellProperties = new List<Sp_sellProperty>();
             string url = (waitItem.Detailurl ?? string.Empty).Trim();
             if (url.Length == 0)
             {

@@ -14,13 +14,15 @@ namespace Renrafen.Tool.ComModule.Download.Service
     /// </summary>
     public class TaobaoDownloadDetailService : DownloadDetailService
     {
-        private const string ItemFields = "num_iid,title,price,num,cid,pic_url,outer_id,valid_thru,has_showcase,has_discount,desc,stuff_status,location";
+        private const string ItemFields = "num_iid,title,price,num,cid,pic_url,outer_id,valid_thru,has_showcase,has_discount,desc,stuff_status,location,props,sku";
 
-        protected override Sp_item GetItem(Sp_waitDownloadItem waitItem, out Sp_itemContent content, out List<Sp_pictures> pictures, out Sp_sysSort sysSort)
+        protected override Sp_item GetItem(Sp_waitDownloadItem waitItem, out Sp_itemContent content, out List<Sp_pictures> pictures, out Sp_sysSort sysSort, out List<Sp_property> properties, out List<Sp_sellProperty> sellProperties)
         {
             content = new Sp_itemContent { Content = string.Empty };
             pictures = new List<Sp_pictures>();
             sysSort = null;
+            properties = new List<Sp_property>();
+            sellProperties = new List<Sp_sellProperty>();
             long numIid = DataConvert.ToLong(waitItem.Onlinekey);
             if (numIid <= 0)
             {
@@ -61,6 +63,7 @@ namespace Renrafen.Tool.ComModule.Download.Service
             if (sort != null)
             {
                 sysSort = new Sp_sysSort { Sysid = 1, Syssortid = sort.Id, Syssortname = sort.Name, Syssortpath = sort.Path, Modifytime = DateTime.Now };
+                GetProperties(topItem, sort.Id, properties, sellProperties);
             }
             item.Selltype = "b";
             item.Selltypename = "一口价";
@@ -72,6 +75,45 @@ namespace Renrafen.Tool.ComModule.Download.Service
                 pictures.Add(new Sp_pictures { Url = topItem.PicUrl.StartsWith("//") ? "http:" + topItem.PicUrl : topItem.PicUrl });
             }
             return item;
+        }
+
+        /// <summary>
+        /// 属性和库存照淘宝商品的 props、skus，按淘宝助理数据包导入的形式：属性值为类目的属性值（pid:vid），
+        /// 库存组合为“属性ID:属性值ID:属性名:属性值名”，以“|”相连；类目里没有的属性值不取
+        /// </summary>
+        private static void GetProperties(Top.Api.Domain.Item topItem, int sortId, List<Sp_property> properties, List<Sp_sellProperty> sellProperties)
+        {
+            Dictionary<string, Sys_sysPropertyValue> values = new Dictionary<string, Sys_sysPropertyValue>();
+            Dictionary<int, Sys_sysProperty> sysProperties = new Dictionary<int, Sys_sysProperty>();
+            foreach (Sys_sysProperty sysProperty in ToolServer.ProductData.GetPropertyBySortId(sortId) ?? new List<Sys_sysProperty>())
+            {
+                sysProperties[sysProperty.Id] = sysProperty;
+                foreach (Sys_sysPropertyValue value in ToolServer.ProductData.GetPropertyValuesByPropertyId(sysProperty.Id) ?? new List<Sys_sysPropertyValue>())
+                {
+                    values[value.Value] = value;
+                }
+            }
+            foreach (string pv in (topItem.Props ?? string.Empty).Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                Sys_sysPropertyValue value;
+                if (values.TryGetValue(pv, out value) && sysProperties.ContainsKey(value.Propertyid))
+                {
+                    properties.Add(new Sp_property { Sysid = 1, Propertyid = value.Propertyid, Name = value.Name, Value = pv, Issellpro = sysProperties[value.Propertyid].Issellpro ? 1 : 0, Modifytime = DateTime.Now });
+                }
+            }
+            foreach (Top.Api.Domain.Sku sku in topItem.Skus ?? new List<Top.Api.Domain.Sku>())
+            {
+                List<string> infos = new List<string>();
+                foreach (string pv in (sku.Properties ?? string.Empty).Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
+                {
+                    Sys_sysPropertyValue value;
+                    if (values.TryGetValue(pv, out value) && sysProperties.ContainsKey(value.Propertyid))
+                    {
+                        infos.Add(value.Propertyid + ":" + value.Id + ":" + sysProperties[value.Propertyid].Name + ":" + value.Name);
+                    }
+                }
+                sellProperties.Add(new Sp_sellProperty { Sysid = 1, Sellproinfos = string.Join("|", infos.ToArray()), Nums = (int)sku.Quantity, Price = DataConvert.ToDecimal(sku.Price), Code = sku.OuterId, Modifytime = DateTime.Now });
+            }
         }
     }
 }

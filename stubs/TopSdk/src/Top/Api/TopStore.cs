@@ -623,6 +623,12 @@ namespace Top.Api
                 {
                     item[parameter.Key] = parameter.Value == "true";
                 }
+                else if (parameter.Key.StartsWith("sku_"))
+                {
+                    // The SKUs are kept as skus [{sku_id, properties, quantity, price, outer_id}],
+                    // the shape item.get answers for the field "sku"; see Skus.
+                    continue;
+                }
                 else if (parameter.Key == "location_state" || parameter.Key == "location_city")
                 {
                     // The item keeps them as location {state, city}, the shape item.get answers.
@@ -637,6 +643,30 @@ namespace Top.Api
                     item[parameter.Key] = parameter.Value;
                 }
             }
+            if (parameters.ContainsKey("sku_properties"))
+            {
+                item["skus"] = Skus(parameters);
+            }
+        }
+
+        /// <summary>
+        /// The SKUs of sku_properties ("pid:vid;pid:vid" each, comma-separated), with the same
+        /// place in sku_quantities, sku_prices and sku_outer_ids.
+        /// </summary>
+        private static JArray Skus(IDictionary<string, string> parameters)
+        {
+            string[] properties = parameters["sku_properties"].Split(',');
+            Func<string, int, string> part = (name, i) =>
+            {
+                string[] values = parameters.ContainsKey(name) ? parameters[name].Split(',') : new string[0];
+                return i < values.Length ? values[i] : string.Empty;
+            };
+            JArray skus = new JArray();
+            for (int i = 0; i < properties.Length; i++)
+            {
+                skus.Add(new JObject { ["sku_id"] = i + 1, ["properties"] = properties[i], ["quantity"] = ToLong(part("sku_quantities", i)), ["price"] = part("sku_prices", i), ["outer_id"] = part("sku_outer_ids", i) });
+            }
+            return skus;
         }
 
         private static string CheckNumbers(IDictionary<string, string> parameters)
@@ -736,6 +766,10 @@ namespace Top.Api
                 if (name.IndexOf('.') > 0)
                 {
                     name = name.Substring(0, name.IndexOf('.'));
+                }
+                if (name == "sku")
+                {
+                    name = "skus";
                 }
                 if (source[name] != null && picked[name] == null)
                 {

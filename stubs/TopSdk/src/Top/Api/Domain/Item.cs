@@ -1,5 +1,6 @@
 // Stand-in for the Taobao TOP SDK: the item (宝贝) as the item APIs return it.
 using System;
+using System.Collections.Generic;
 
 namespace Top.Api.Domain
 {
@@ -60,6 +61,36 @@ namespace Top.Api.Domain
         public string StuffStatus { get; set; }
 
         public Location Location { get; set; }
+
+        /// <summary>
+        /// The item's properties, "pid:vid;pid:vid".
+        /// </summary>
+        public string Props { get; set; }
+
+        /// <summary>
+        /// The item's SKUs (the field "sku").
+        /// </summary>
+        public List<Sku> Skus { get; set; }
+    }
+
+    /// <summary>
+    /// One SKU (销售属性组合) of an item.
+    /// </summary>
+    [Serializable]
+    public class Sku
+    {
+        public long SkuId { get; set; }
+
+        /// <summary>
+        /// "pid:vid;pid:vid".
+        /// </summary>
+        public string Properties { get; set; }
+
+        public long Quantity { get; set; }
+
+        public string Price { get; set; }
+
+        public string OuterId { get; set; }
     }
 
     /// <summary>
