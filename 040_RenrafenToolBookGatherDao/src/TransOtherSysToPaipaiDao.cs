@@ -91,6 +91,8 @@ namespace Renrafen.Tool.BookGather.Dao
                 Sp_transferRecord data = new Sp_transferRecord();
                 data.Targetitemid = targetItemId;
                 data.Sszgusername = CurrentLoginUser.UserName;
+                //导入易掌柜(098 TransRenrafenDataDao)按 renrafenUserName 取转移记录
+                data.RenrafenUserName = CurrentLoginUser.UserName;
                 session.Insert<Sp_transferRecord>(data);
             }
         }

@@ -6,13 +6,15 @@ using DevExpress.XtraEditors;
 using Renrafen.CommonUtil;
 using Renrafen.Tool.BookGather.IPresenter;
 using Renrafen.Tool.BookGather.IView;
+using Renrafen.Tool.ComModule.CommOperate.DbEntity;
 using Renrafen.ToolBox.Common;
+using Renrafen.ToolBox.DbEntity;
 using Renrafen.ToolBox.Tool;
 
 namespace Renrafen.Tool.BookGather.View
 {
     /// <summary>
-    /// 下载和导出设置：导出哪些平台的数据包（淘宝助理、拍拍助理、亚马逊），导入易掌柜的平台，导出文件夹，
+    /// 下载和导出设置：导出哪些平台的数据包（淘宝助理、拍拍助理、亚马逊），导入易掌柜的平台和网店，导出文件夹，
     /// 各平台的导出默认值、违禁词、商家编码。设置保存在用户设置 AppConfig/DownloadSet。
     /// </summary>
     public class DownloadSetView : XtraUserControl, IDownloadSetView, IViewBase
@@ -25,6 +27,10 @@ namespace Renrafen.Tool.BookGather.View
         };
 
         private CheckBox[] chkOptions = new CheckBox[Options.Length];
+        /// <summary>
+        /// 导入易掌柜的各平台的网店（导出的选项没有）
+        /// </summary>
+        private ComboBox[] cmbShops = new ComboBox[Options.Length];
         private CheckBox chkFilterISBN;
         private TextEdit txtPath;
         private SimpleButton btnBrowse;
@@ -44,6 +50,11 @@ namespace Renrafen.Tool.BookGather.View
                 lnkSet.LinkClicked += delegate { DownloadSetPresenter.OnExportClick(sysId); };
                 this.Controls.Add(this.chkOptions[i]);
                 this.Controls.Add(lnkSet);
+                if (Options[i][0].StartsWith("isImport"))
+                {
+                    this.cmbShops[i] = new ComboBox { Location = new Point(340, 20 + i * 30), Size = new Size(200, 22), DropDownStyle = ComboBoxStyle.DropDownList, DisplayMember = "Name" };
+                    this.Controls.Add(this.cmbShops[i]);
+                }
             }
             this.chkFilterISBN = new CheckBox { Location = new Point(20, 210), Size = new Size(300, 22), Text = "已采集过的ISBN不再采集" };
             LabelControl lblPath = new LabelControl { Location = new Point(20, 248), Text = "导出文件夹" };
@@ -80,6 +91,18 @@ namespace Renrafen.Tool.BookGather.View
             for (int i = 0; i < Options.Length; i++)
             {
                 this.chkOptions[i].Checked = DataConvert.ToBoolean(GetConfig(Options[i][0], "false"));
+                if (this.cmbShops[i] != null)
+                {
+                    this.cmbShops[i].Items.Clear();
+                    foreach (Sys_shop shop in DownloadSetPresenter.ListShopBySysId(DataConvert.ToInt(Options[i][2])))
+                    {
+                        this.cmbShops[i].Items.Add(shop);
+                    }
+                    if (this.cmbShops[i].Items.Count > 0)
+                    {
+                        this.cmbShops[i].SelectedIndex = 0;
+                    }
+                }
             }
             this.chkFilterISBN.Checked = DataConvert.ToBoolean(GetConfig("isFilterISBN", "false"));
             this.txtPath.Text = GetConfig("filePath", Path.Combine(AppConfig.CurrentDomainDirectory, "ExportPackage"));
@@ -126,6 +149,16 @@ namespace Renrafen.Tool.BookGather.View
             ToolServer.ConfigData.SetUserConfig("AppConfig", "DownloadSet", "isImportUploadSet", isImport.ToString());
             ToolServer.ConfigData.SetUserConfig("AppConfig", "DownloadSet", "isFilterISBN", this.chkFilterISBN.Checked.ToString());
             ToolServer.ConfigData.SetUserConfig("AppConfig", "DownloadSet", "filePath", this.txtPath.Text.Trim());
+            //导入易掌柜的网店：第一个选中的导入平台所选的网店
+            for (int i = 0; i < Options.Length; i++)
+            {
+                Sys_shop shop = this.cmbShops[i] != null && this.chkOptions[i].Checked ? this.cmbShops[i].SelectedItem as Sys_shop : null;
+                if (shop != null)
+                {
+                    DownloadSetPresenter.UpdateOperationData(new OperationData { ShopId = shop.Id, ShopName = shop.Name, RenrafenUserName = CurrentLoginUser.UserName });
+                    break;
+                }
+            }
             DownloadSetPresenter.NextStep();
         }
     }

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using Renrafen.Tool.ComModule.CommOperate.IView;
 using Renrafen.Tool.ComModule.CommOperate.IService;
 using Renrafen.Tool.ComModule.CommOperate.DbEntity;
@@ -225,11 +226,9 @@ namespace Renrafen.Tool.ComModule.CommOperate.Presenter
             // The import runs behind a progress bar; a null or empty result means success, and any
             // other text is shown to the user as the error.
             msg = Renrafen.CommonUtil.DataConvert.ToString(ExcuteUseProgessBar.Excute("将数据导入易掌柜", new ExcuteDelegate(ImportRenrafen), new object[] { dbPathStr, shopId, isFenpi }));
-            // The exe path is built from the part of dbPathStr before the last "\TOOL\" (case
-            // ignored), e.g. "D:\Lorraro\TOOL\a.db" gives "D:\Lorraro\ezhanggui.exe". If the path has no
-            // "\TOOL\", LastIndexOf returns -1 and Substring throws, even after a successful
-            // import.
-            string filePath = dbPathStr.Substring(0, dbPathStr.LastIndexOf("\\TOOL\\", StringComparison.OrdinalIgnoreCase)) + "\\ezhanggui.exe";//导入易掌柜工具启动路径的文件
+            // The exe lies in the folder above the database's TOOL folder, e.g.
+            // "D:\Lorraro\TOOL\a.db" gives "D:\Lorraro\ezhanggui.exe".
+            string filePath = Path.Combine(Path.GetDirectoryName(Path.GetDirectoryName(dbPathStr)), "ezhanggui.exe");//导入易掌柜工具启动路径的文件
             if (string.IsNullOrEmpty(msg))
             {
                 //跳转下一步

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using Renrafen.Tool.ComModule.CommOperate.IView;
 using Renrafen.Tool.ComModule.CommOperate.IService;
 using Renrafen.Tool.ComModule.CommOperate.DbEntity;
@@ -152,10 +153,9 @@ namespace Renrafen.Tool.ComModule.CommOperate.Presenter
             // The import runs behind a progress bar; a null or empty result means success, and any
             // other text is the error shown to the user.
             msg = Renrafen.CommonUtil.DataConvert.ToString(ExcuteUseProgessBar.Excute("将数据导入甩手掌柜", new ExcuteDelegate(ImportRenrafen), new object[] { dbPathStr, shopId }));
-            // The exe path is built from the part of dbPathStr before the last "\DB\", e.g.
-            // "C:\Shop\DB\x.db" gives "C:\Shop\NetShopClient.exe". This match is case-sensitive,
-            // unlike the EZHANGGUI one, and a path without "\DB\" makes Substring throw.
-            string filePath = dbPathStr.Substring(0, dbPathStr.LastIndexOf("\\DB\\")) + "\\NetShopClient.exe";//导出甩手掌柜工具启动路径的文件
+            // The exe lies in the folder above the database's DB folder, e.g. "C:\Shop\DB\x.db"
+            // gives "C:\Shop\NetShopClient.exe".
+            string filePath = Path.Combine(Path.GetDirectoryName(Path.GetDirectoryName(dbPathStr)), "NetShopClient.exe");//导出甩手掌柜工具启动路径的文件
             if (string.IsNullOrEmpty(msg))
             {
                 //跳转下一步

@@ -6,15 +6,18 @@ using Renrafen.Tool.ComModule.CommOperate.Common;
 using Renrafen.Tool.ComModule.CommOperate.IPresenter;
 using Renrafen.Tool.ComModule.CommOperate.IView;
 using Renrafen.ToolBox.Tool;
+using static Renrafen.ToolBox.Tool.ToolServer;
 
 namespace Renrafen.Tool.ComModule.CommOperate.View
 {
     /// <summary>
-    /// 导入易掌柜页面：未安装易掌柜时给出提示；选择易掌柜的网店数据库后导入。
+    /// 导入易掌柜页面：未安装易掌柜时在线安装、自动查找；选择易掌柜的网店数据库后导入。
     /// </summary>
     public class ImportLorraroView : XtraUserControl, IImportLorraroView
     {
         private LabelControl lblSetup;
+        private SimpleButton btnInstall;
+        private SimpleButton btnFind;
         private LabelControl lblDb;
         private TextBox txtDbPath;
         private SimpleButton btnSelect;
@@ -30,6 +33,8 @@ namespace Renrafen.Tool.ComModule.CommOperate.View
         private void InitializeComponent()
         {
             this.lblSetup = new LabelControl();
+            this.btnInstall = new SimpleButton();
+            this.btnFind = new SimpleButton();
             this.lblDb = new LabelControl();
             this.txtDbPath = new TextBox();
             this.btnSelect = new SimpleButton();
@@ -39,7 +44,15 @@ namespace Renrafen.Tool.ComModule.CommOperate.View
             this.SuspendLayout();
 
             this.lblSetup.Location = new Point(20, 15);
-            this.lblSetup.Size = new Size(620, 40);
+            this.lblSetup.Size = new Size(440, 40);
+            this.btnInstall.Location = new Point(470, 15);
+            this.btnInstall.Size = new Size(80, 24);
+            this.btnInstall.Text = "在线安装";
+            this.btnInstall.Click += new EventHandler(this.btnInstall_Click);
+            this.btnFind.Location = new Point(560, 15);
+            this.btnFind.Size = new Size(80, 24);
+            this.btnFind.Text = "自动查找";
+            this.btnFind.Click += new EventHandler(this.btnFind_Click);
 
             this.lblDb.Location = new Point(20, 67);
             this.lblDb.Size = new Size(110, 20);
@@ -66,6 +79,8 @@ namespace Renrafen.Tool.ComModule.CommOperate.View
             this.btnImport.Click += new EventHandler(this.btnImport_Click);
 
             this.Controls.Add(this.lblSetup);
+            this.Controls.Add(this.btnInstall);
+            this.Controls.Add(this.btnFind);
             this.Controls.Add(this.lblDb);
             this.Controls.Add(this.txtDbPath);
             this.Controls.Add(this.btnSelect);
@@ -82,11 +97,13 @@ namespace Renrafen.Tool.ComModule.CommOperate.View
         public IImportLorraroPresenter Presenter { get; set; }
 
         /// <summary>
-        /// isNeedSetup 为 true 时显示 startFile（安装提示）并且不能导入
+        /// isNeedSetup 为 true 时（未安装，startFile 为空）提示在线安装并且不能导入
         /// </summary>
         public void ShowView(bool isNeedSetup, string startFile)
         {
-            this.lblSetup.Text = isNeedSetup ? startFile : "请选择易掌柜的网店数据库（易掌柜安装目录下 TOOL 文件夹中的数据库文件），然后单击“导入”。";
+            this.lblSetup.Text = isNeedSetup ? "未安装易掌柜，请单击“在线安装”，安装完成后单击“自动查找”。" : "请选择易掌柜的网店数据库（易掌柜安装目录下 TOOL 文件夹中的数据库文件），然后单击“导入”。";
+            this.btnInstall.Visible = isNeedSetup;
+            this.btnFind.Visible = isNeedSetup;
             this.btnImport.Enabled = !isNeedSetup;
             ToolViewBase toolView = ToolInfo.GetToolView(this.Presenter.ToolCode);
             if (toolView != null)
@@ -96,6 +113,21 @@ namespace Renrafen.Tool.ComModule.CommOperate.View
         }
 
         #endregion
+
+        private void btnInstall_Click(object sender, EventArgs e)
+        {
+            RenrafenData.SetupTool("EZHANGGUI");
+        }
+
+        /// <summary>
+        /// 自动查找：安装完成后显示为已安装
+        /// </summary>
+        private void btnFind_Click(object sender, EventArgs e)
+        {
+            string startFile = string.Empty;
+            bool isNeedSetup = RenrafenData.NeedSetupTool("EZHANGGUI", out startFile);
+            ShowView(isNeedSetup, startFile);
+        }
 
         private void btnSelect_Click(object sender, EventArgs e)
         {

@@ -129,20 +129,9 @@ namespace Renrafen.Tool.ComModule.CommOperate.View
                 DevExpress.XtraEditors.XtraMessageBox.Show("请选择甩手掌柜启动文件", "提示");
                 return;
             }
-            // Cuts the file name and its separator, so "C:\NS\NetShopClient.exe" gives "C:\NS". If
-            // the path holds no backslash, LastIndexOf returns -1 and Substring throws.
-            string renrafenDataPath = _startupFile.Substring(0, _startupFile.LastIndexOf("\\"));
-            string filePath = string.Empty;
-            // The root of a drive can still end in a separator after the cut, so the join checks
-            // first and never doubles it. For example "C:\NS" becomes "C:\NS\DB\nsdata.sdf".
-            if (renrafenDataPath.EndsWith("\\"))
-            {
-                filePath = renrafenDataPath + "DB\\nsdata.sdf";
-            }
-            else
-            {
-                filePath = renrafenDataPath + "\\DB\\nsdata.sdf";
-            }
+            // The database is DB\nsdata.sdf beside the start file: "C:\NS\NetShopClient.exe" gives
+            // "C:\NS\DB\nsdata.sdf".
+            string filePath = Path.Combine(Path.Combine(Path.GetDirectoryName(_startupFile), "DB"), "nsdata.sdf");
             // The client's local database file is the real check. The startup file only locates
             // it, and only this path reaches the presenter.
             if (!System.IO.File.Exists(filePath))

@@ -35,6 +35,8 @@ namespace Renrafen.Tool.ComModule.TransRenrafenData.Dao
     {
         public string RenrafenDbPathStr { get; set; }
 
+        public IDictionary<int, int> ImportedItemIds { get; private set; }
+
         #region 公共
         /// <summary>
         /// 声明sqlce连接数据库的字符串
@@ -60,9 +62,9 @@ namespace Renrafen.Tool.ComModule.TransRenrafenData.Dao
             get
             {
                 string currentDirectory = AppDomain.CurrentDomain.BaseDirectory;
-                if (!currentDirectory.EndsWith(@"\"))
+                if (!currentDirectory.EndsWith(Path.DirectorySeparatorChar.ToString()))
                 {
-                    currentDirectory += @"\";
+                    currentDirectory += Path.DirectorySeparatorChar;
                 }
                 return currentDirectory;
             }
@@ -275,6 +277,7 @@ namespace Renrafen.Tool.ComModule.TransRenrafenData.Dao
         public string StartImportRenrafen(int shopId)
         {
             string msg = string.Empty;
+            this.ImportedItemIds = new Dictionary<int, int>();
 
             ToolBox.DbEntity.Sys_shop tbshop = ToolServer.ShopData.GetShopById(shopId);
 
@@ -321,6 +324,7 @@ namespace Renrafen.Tool.ComModule.TransRenrafenData.Dao
                 {
                     Dictionary<int, int> dicItemIds = new Dictionary<int, int>();
                     dicItemIds = TransRenrafenSpItem(tbSpItemList, sgShop, dicShopShipIds, dicShopSortIds);
+                    this.ImportedItemIds = dicItemIds;
                     if (dicItemIds.Count <= 0)
                     {
                         msg = "没有需要导入的数据。";
@@ -1085,32 +1089,17 @@ namespace Renrafen.Tool.ComModule.TransRenrafenData.Dao
             {
                 if (!string.IsNullOrEmpty(tbitem.Photo))
                 {
-                    string dirName = tbitem.Photo.Substring(tbitem.Photo.IndexOf(@"\") + 1, tbitem.Photo.IndexOf(@"\", tbitem.Photo.IndexOf(@"\") + 1) - tbitem.Photo.IndexOf(@"\") - 1);
+                    //图片路径(pic\<目录>\<文件>)的第二段
+                    string dirName = tbitem.Photo.Split('\\', '/')[1];
+                    string dbDir = Path.DirectorySeparatorChar + "DB" + Path.DirectorySeparatorChar;
 
                     //数据库路径是工具箱的路径
-                    if (this.RenrafenDbPathStr.IndexOf(@"\DB\") >= 0)
+                    if (this.RenrafenDbPathStr.IndexOf(dbDir) >= 0)
                     {
-                        string strPath = this.RenrafenDbPathStr.Substring(0, this.RenrafenDbPathStr.IndexOf(@"\DB\"));
+                        string strPath = this.RenrafenDbPathStr.Substring(0, this.RenrafenDbPathStr.IndexOf(dbDir));
 
-                        string sourceDir = string.Empty;
-                        string targetDir = string.Empty;
-                        if (strPath.EndsWith(@"\"))
-                        {
-                            targetDir = strPath + @"pic\" + dirName;
-                        }
-                        else
-                        {
-                            targetDir = strPath + @"\pic\" + dirName;
-                        }
-
-                        if (this.CurrentDirectory.EndsWith(@"\"))
-                        {
-                            sourceDir = this.CurrentDirectory + @"pic\" + dirName;
-                        }
-                        else
-                        {
-                            sourceDir = this.CurrentDirectory + @"\pic\" + dirName;
-                        }
+                        string targetDir = Path.Combine(Path.Combine(strPath, "pic"), dirName);
+                        string sourceDir = Path.Combine(Path.Combine(this.CurrentDirectory, "pic"), dirName);
 
                         CopyFiles(sourceDir, targetDir, true, true);
 
@@ -1346,7 +1335,7 @@ namespace Renrafen.Tool.ComModule.TransRenrafenData.Dao
             {
                 try
                 {
-                    string filePath = Path.Combine(targetDir, file.Substring(file.LastIndexOf(@"\") + 1));
+                    string filePath = Path.Combine(targetDir, Path.GetFileName(file));
 
                     if (File.Exists(filePath))
                     {
@@ -1374,7 +1363,7 @@ namespace Renrafen.Tool.ComModule.TransRenrafenData.Dao
                 {
                     try
                     {
-                        string subDir = Path.Combine(targetDir, dirPath.Substring(dirPath.LastIndexOf(@"\") + 1));
+                        string subDir = Path.Combine(targetDir, Path.GetFileName(dirPath));
 
                         if (!Directory.Exists(subDir))
                         {

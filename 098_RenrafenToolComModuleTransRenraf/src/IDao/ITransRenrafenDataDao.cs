@@ -37,5 +37,10 @@ namespace Renrafen.Tool.ComModule.TransRenrafenData.IDao
         /// <param name="shopId"></param>
         /// <returns></returns>
         string StartImportRenrafen(int shopId);
+
+        /// <summary>
+        /// 上一次导入的商品：工具箱商品ID对应导入后的商品ID
+        /// </summary>
+        IDictionary<int, int> ImportedItemIds { get; }
     }
 }

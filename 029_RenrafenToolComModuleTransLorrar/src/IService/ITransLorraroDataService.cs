@@ -3,8 +3,7 @@ using Renrafen.ToolBox.Common;
 namespace Renrafen.Tool.ComModule.TransLorraroData.IService
 {
     /// <summary>
-    /// 数据容器转义服务接口：把迁移好的商品导入易掌柜的数据库
-    /// (ImportLorraroPresenter 的构造参数；本应属于 Renrafen.Tool.ComModule.TransLorraroData 部分)
+    /// 数据容器转义服务接口：把迁移好的商品导入易掌柜的数据库(ImportLorraroPresenter 的构造参数)
     /// </summary>
     public interface ITransLorraroDataService : ICommonServiceBase
     {

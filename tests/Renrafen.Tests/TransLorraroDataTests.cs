@@ -1,0 +1,108 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
+using Renrafen.CommonUtil;
+using Renrafen.DataUtil;
+using Renrafen.Tool.ComModule.DbEntity;
+using Renrafen.Tool.ComModule.TransLorraroData.IService;
+using Renrafen.ToolBox.Common;
+using Renrafen.ToolBox.DbEntity;
+using Renrafen.ToolBox.Tool;
+using Xunit;
+using HostAlibabaItem = Renrafen.Tool.ComModule.TransLorraroData.DbEntity.Sp_alibabaItem;
+
+namespace Renrafen.Tests
+{
+    /// <summary>
+    /// 029 ComModule.TransLorraroData (导入到易掌柜) through its Register classes and 098's DAO: the
+    /// converted items reach the 易掌柜 database the user chose, under the shop, a 1688 item also as
+    /// its sp_alibabaItem row.
+    /// </summary>
+    public class TransLorraroDataTests : IDisposable
+    {
+        private const string ToolCode = "TRANSLORRAROTEST";
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "translorraro-" + Guid.NewGuid().ToString("N"));
+        private readonly string db;
+
+        public TransLorraroDataTests()
+        {
+            Directory.CreateDirectory(folder);
+            db = Path.Combine(folder, "tool.db");
+            ToolServer.SetDdConnString(ToolCode, db);
+            CurrentLoginUser.UserName = "tester";
+            ObjectGetter.Initial(new IRegisterBase[]
+            {
+                new Renrafen.Tool.ComModule.TransRenrafenData.Register.DaoRegister(),
+                new Renrafen.Tool.ComModule.TransLorraroData.Register.DaoRegister(),
+                new Renrafen.Tool.ComModule.TransLorraroData.Register.ServiceRegister()
+            });
+            Sys_shop shop = new Sys_shop { Id = 5, Name = "alice1688", Username = "alice1688", Sysid = 7 };
+            ToolServer.ShopData = Fake<IShopData>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                { "GetShopById", a => (int)a[0] == shop.Id ? shop : null },
+                { "GetShopSortsByShopId", a => new List<Sys_shopSort>() },
+                { "GetShopShipsByShopId", a => new List<Sys_shopShip>() }
+            });
+        }
+
+        public void Dispose()
+        {
+            ToolServer.ShopData = null;
+            try { Directory.Delete(folder, true); } catch (IOException) { }
+        }
+
+        [Fact]
+        public void ConvertedItemsReachTheChosenDatabaseUnderTheShop()
+        {
+            Session tool = new Session(DbTypeEnum.Sqlite, db);
+            int itemId = tool.Insert(new Sp_item { Name = "移动电源", Price = 59m, Nums = 10, Sysid = 7 }).Id;
+            tool.Insert(new Sp_pictures { Itemid = itemId, Localpath = "pic/COPYTO_ALIBABA/a.jpg", Url = "http://pics.example/a.jpg", Picindex = 0 });
+            tool.Insert(new Sp_alibabaItem { Itemid = itemId, Offerid = 1234, Priceranges = "1:59" });
+            tool.Insert(new Sp_transferRecord { Sourceitemid = 1, Targetitemid = itemId, RenrafenUserName = "tester" });
+            // A database file that does not exist yet gets the base schema from the Session.
+            string chosen = Path.Combine(folder, "易掌柜", "TOOL", "nsdata.sdf");
+
+            ITransLorraroDataService service = ObjectGetter.GetService<ITransLorraroDataService>();
+            service.ToolCode = ToolCode;
+            string message = service.StartImportLorraro(chosen, 5, false);
+
+            Assert.Equal(string.Empty, message);
+            Session host = new Session(DbTypeEnum.SqlServerCe, chosen);
+            Sys_shop hostShop = Assert.Single(host.GetEntityListByWhere<Sys_shop>());
+            Assert.Equal(new object[] { "alice1688", 7 }, new object[] { hostShop.Username, hostShop.Sysid });
+            Sp_item item = Assert.Single(host.GetEntityListByWhere<Sp_item>());
+            Assert.Equal(new object[] { "移动电源", 59m, hostShop.Id }, new object[] { item.Name, item.Price, item.Shopid });
+            Assert.Equal("http://pics.example/a.jpg", host.GetFristEntityByWhere<Sp_pictures>("itemId={0}", item.Id).Url);
+            HostAlibabaItem alibabaItem = Assert.Single(host.GetEntityListByWhere<HostAlibabaItem>());
+            Assert.Equal(new object[] { item.Id, 1234L, "1:59" }, new object[] { alibabaItem.ItemId, alibabaItem.OfferId, alibabaItem.PriceRanges });
+        }
+
+        private class Fake<T> : RealProxy
+        {
+            private readonly Dictionary<string, Func<object[], object>> answers;
+
+            private Fake(Dictionary<string, Func<object[], object>> answers) : base(typeof(T))
+            {
+                this.answers = answers;
+            }
+
+            public static T Create(Dictionary<string, Func<object[], object>> answers)
+            {
+                return (T)new Fake<T>(answers).GetTransparentProxy();
+            }
+
+            public override IMessage Invoke(IMessage msg)
+            {
+                IMethodCallMessage call = (IMethodCallMessage)msg;
+                Func<object[], object> answer;
+                if (!answers.TryGetValue(call.MethodName, out answer))
+                {
+                    return new ReturnMessage(new NotImplementedException(call.MethodName), call);
+                }
+                return new ReturnMessage(answer(call.Args), null, 0, call.LogicalCallContext, call);
+            }
+        }
+    }
+}
