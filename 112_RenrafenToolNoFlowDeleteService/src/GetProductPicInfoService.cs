@@ -573,7 +573,7 @@ namespace Renrafen.Tool.NoFlowDelete.Service
             {
                 string originalUrl = "http://item.taobao.com/item.htm?id={0}";
                 originalUrl = string.Format(originalUrl, onlineKey);
-                string urlTemplate = "http://hws.m.taobao.com/cache/wdetail/5.0/?id={0}&ttid=2013@taobao_h5_1.0.0";
+                string urlTemplate = (AppConfig.GetConfig("AppConfig", "Domain", "TaobaoMobileDetail") ?? "http://hws.m.taobao.com") + "/cache/wdetail/5.0/?id={0}&ttid=2013@taobao_h5_1.0.0";
                 string url = string.Format(urlTemplate, onlineKey);
                 int times = 1;
                 // times starts at 1, which allows the ERRCODE_QUERY_DETAIL_FAIL retry inside
@@ -1308,7 +1308,7 @@ namespace Renrafen.Tool.NoFlowDelete.Service
                 string urlTemplate = "{\"itemNumId\":\"" + onlineKey + "\"}";
 
                 urlTemplate = Uri.EscapeDataString(urlTemplate);
-                string url = "http://acs.m.taobao.com/h5/mtop.taobao.detail.getdetail/6.0/?data={0}";
+                string url = (AppConfig.GetConfig("AppConfig", "Domain", "TaobaoMtop") ?? "http://acs.m.taobao.com") + "/h5/mtop.taobao.detail.getdetail/6.0/?data={0}";
 
 
                 url = string.Format(url, urlTemplate);
@@ -1397,8 +1397,8 @@ namespace Renrafen.Tool.NoFlowDelete.Service
                         entity.Data.DescInfo = new DescInfo();
                         // Description URLs are built from the item id instead of being read from
                         // this response.
-                        entity.Data.DescInfo.PcDescUrl = "http://hws.m.taobao.com/cache/wdesc/5.0?id=" + onlineKey;
-                        entity.Data.DescInfo.H5DescUrl = "http://hws.m.taobao.com/cache/mdesc/5.0?id=" + onlineKey;
+                        entity.Data.DescInfo.PcDescUrl = (AppConfig.GetConfig("AppConfig", "Domain", "TaobaoMobileDetail") ?? "http://hws.m.taobao.com") + "/cache/wdesc/5.0?id=" + onlineKey;
+                        entity.Data.DescInfo.H5DescUrl = (AppConfig.GetConfig("AppConfig", "Domain", "TaobaoMobileDetail") ?? "http://hws.m.taobao.com") + "/cache/mdesc/5.0?id=" + onlineKey;
                     }
                     #endregion
                     #region sku属性

@@ -1,14 +1,21 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
 using System.Xml;
+using Newtonsoft.Json.Linq;
 using Renrafen.CommonUtil;
 using Renrafen.DataUtil;
 using Renrafen.Tool.NoFlowDelete.Common;
 using Renrafen.Tool.NoFlowDelete.DbEntity;
+using Renrafen.Tool.NoFlowDelete.IPresenter;
 using Renrafen.Tool.NoFlowDelete.IService;
+using Renrafen.Tool.NoFlowDelete.Presenter;
 using Renrafen.Tool.NoFlowDelete.Register;
 using Renrafen.Tool.NoFlowDelete.ViewEntity;
 using Renrafen.ToolBox.Common;
@@ -58,6 +65,66 @@ namespace Renrafen.Tests
             }
             catch (IOException)
             {
+            }
+        }
+
+        /// <summary>
+        /// The job 清理图片空间 → 获取商品使用的图片: the registered page reads each item on sale from Taobao's mobile
+        /// detail addresses (the settings, here the platform stand-in answering from the TOP stand-in's store) and
+        /// keeps every picture the item uses, main, other and description pictures, for 导出使用中的图片.
+        /// </summary>
+        [Fact]
+        public void GatheringThePicturesOfTheItemsOnSaleKeepsEveryPictureTheyUse()
+        {
+            string items = Path.Combine(folder, "TopStore", "items");
+            Directory.CreateDirectory(items);
+            File.WriteAllText(Path.Combine(items, "20000001.json"), new JObject
+            {
+                ["num_iid"] = 20000001, ["title"] = "连衣裙", ["cid"] = 50010850, ["pic_url"] = "http://127.0.0.1/p/dress.jpg",
+                ["item_imgs"] = new JArray(new JObject { ["url"] = "http://127.0.0.1/p/dress.jpg", ["position"] = 0 }, new JObject { ["url"] = "http://127.0.0.1/p/back.jpg", ["position"] = 1 }),
+                ["desc"] = "<p>细节</p><img src=\"http://127.0.0.1/p/detail.jpg\">"
+            }.ToString());
+            File.WriteAllText(Path.Combine(items, "20000002.json"), new JObject { ["num_iid"] = 20000002, ["title"] = "帽子", ["pic_url"] = "http://127.0.0.1/p/hat.jpg" }.ToString());
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..", "bin", "Release", "PlatformServer.exe"));
+            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + exe + "\" " + port + " \"" + folder + "\" \"" + Path.Combine(folder, "TopStore") + "\"");
+            start.UseShellExecute = false;
+            start.RedirectStandardOutput = true;
+            string oldConfig = AppConfig.ConfigFilePath;
+            string config = Path.Combine(folder, "AppConfig.xml");
+            File.WriteAllText(config, "<settings><section name=\"AppConfig\"><group name=\"Domain\"><add key=\"TaobaoMobileDetail\" value=\"http://127.0.0.1:" + port
+                + "/mtaobao\" /><add key=\"TaobaoMtop\" value=\"http://127.0.0.1:" + port + "/mtaobao\" /></group></section></settings>");
+            using (Process server = Process.Start(start))
+            {
+                try
+                {
+                    Assert.StartsWith("PlatformServer on", server.StandardOutput.ReadLine());
+                    AppConfig.ConfigFilePath = config;
+                    // the program's start makes InvokeLabel on the UI thread: the gathering reports through it
+                    ToolServer.Initial(null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null);
+                    ObjectGetter.Initial(new IRegisterBase[] { new DaoRegister(), new ServiceRegister(), new PresenterRegister(), new ViewRegister() });
+                    IDeletePictureSpacePresenter page = ObjectGetter.GetPresenter<IDeletePictureSpacePresenter>();
+                    page.AddSpItemList(new[] { "20000001", "20000002" }.Select(k => new Sp_itemList { Sysid = 2, Onlinekey = k }).ToList());
+                    int[] counts = null;
+                    ((DeletePictureSpacePresenter)page).GetProductPicInfoService.GatherProductPicCompleted += (success, failure) => counts = new[] { success, failure };
+                    string error;
+
+                    page.GetShopItemPicByOnlinekey(page.GetSpItemList().Select(i => i.Onlinekey).ToList(), out error);
+                    DeleteShopItemTests.Wait(() => counts != null);
+
+                    Assert.Equal(new[] { 2, 0 }, counts);
+                    Assert.Equal(new[] { "20000001=127.0.0.1/p/dress;127.0.0.1/p/back;127.0.0.1/p/detail", "20000002=127.0.0.1/p/hat" },
+                        page.GetSpItemContentLst().Select(c => c.Faultreason + "=" + c.Content).OrderBy(c => c));
+                }
+                finally
+                {
+                    AppConfig.ConfigFilePath = oldConfig;
+                    typeof(ToolServer).GetField("invokeLabel", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+                    server.Kill();
+                }
             }
         }
 

@@ -13,10 +13,10 @@ using Newtonsoft.Json;
 namespace PlatformServer
 {
     /// <summary>
-    /// PlatformServer.exe &lt;port&gt; [dataFolder]: listens on http://127.0.0.1:&lt;port&gt;/ and
-    /// hands /youzan/..., /alibaba/..., /qqbuy/... and /taobao/... (search pages) to their handlers, any other path to the
+    /// PlatformServer.exe &lt;port&gt; [dataFolder] [topStoreFolder]: listens on http://127.0.0.1:&lt;port&gt;/ and
+    /// hands /youzan/..., /alibaba/..., /qqbuy/..., /taobao/... (search pages) and /mtaobao/... (mobile item details) to their handlers, any other path to the
     /// shop pages under pages/; the data folder (default
-    /// ./PlatformData) holds one sub-folder per platform.
+    /// ./PlatformData) holds one sub-folder per platform; the TOP stand-in's store (default TopStore beside the program) the Taobao items.
     /// </summary>
     public static class Program
     {
@@ -30,11 +30,12 @@ namespace PlatformServer
             int port;
             if (args.Length < 1 || !int.TryParse(args[0], out port))
             {
-                Console.Error.WriteLine("usage: PlatformServer.exe <port> [dataFolder]");
+                Console.Error.WriteLine("usage: PlatformServer.exe <port> [dataFolder] [topStoreFolder]");
                 return 2;
             }
             string dataFolder = Path.GetFullPath(args.Length > 1 ? args[1] : "PlatformData");
             string baseUrl = "http://127.0.0.1:" + port + "/";
+            string topStore = Path.GetFullPath(args.Length > 2 ? args[2] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TopStore"));
 
             Dictionary<string, Action<HttpListenerContext, string>> handlers = new Dictionary<string, Action<HttpListenerContext, string>>(StringComparer.OrdinalIgnoreCase);
             handlers["youzan"] = new YouzanHandler(Path.Combine(dataFolder, "youzan"), baseUrl + "youzan/").Handle;
@@ -42,6 +43,7 @@ namespace PlatformServer
             handlers["qqbuy"] = new QQBuyHandler(Path.Combine(dataFolder, "qqbuy")).Handle;
             handlers["taobao"] = new TaobaoSearchHandler(Path.Combine(dataFolder, "taobao")).Handle;
             handlers["supply"] = new SupplyHandler(Path.Combine(dataFolder, "supply")).Handle;
+            handlers["mtaobao"] = new TaobaoDetailHandler(topStore, baseUrl + "mtaobao").Handle;
             Action<HttpListenerContext, string> pages = new PageHandler(Path.Combine(dataFolder, "pages")).Handle;
 
             HttpListener listener = new HttpListener();
@@ -87,13 +89,14 @@ namespace PlatformServer
         }
 
         /// <summary>
-        /// Writes a UTF-8 answer and closes the request.
+        /// Writes an answer (UTF-8 unless another encoding is given) and closes the request.
         /// </summary>
-        internal static void Write(HttpListenerContext context, int status, string contentType, string text)
+        internal static void Write(HttpListenerContext context, int status, string contentType, string text, Encoding encoding = null)
         {
-            byte[] data = Encoding.UTF8.GetBytes(text);
+            encoding = encoding ?? Encoding.UTF8;
+            byte[] data = encoding.GetBytes(text);
             context.Response.StatusCode = status;
-            context.Response.ContentType = contentType + "; charset=utf-8";
+            context.Response.ContentType = contentType + "; charset=" + encoding.WebName;
             context.Response.ContentLength64 = data.Length;
             context.Response.OutputStream.Write(data, 0, data.Length);
             context.Response.OutputStream.Close();
