@@ -19,6 +19,7 @@ using Renrafen.Tool.ShopCopy.IPresenter;
 using Renrafen.Tool.ShopCopy.IView;
 using Renrafen.Tool.ShopCopy.Presenter;
 using Renrafen.ToolBox.Common;
+using Renrafen.ToolBox.DbEntity;
 using Renrafen.ToolBox.Tool;
 using Top.Api;
 using Xunit;
@@ -30,7 +31,7 @@ namespace Renrafen.Tests
     /// <summary>
     /// The ShopCopy tool (005, 023, 025, 047, 050, 122, 215, 216) through its own Register classes and
     /// CommOperate's: a Taobao seller's shop in the TOP stand-in is chosen as the source, its items are
-    /// listed, and the chosen ones are downloaded into the tool's item tables.
+    /// listed, the chosen ones are downloaded into the tool's item tables and exported through the shared steps.
     /// </summary>
     public class ShopCopyTests : IDisposable
     {
@@ -86,12 +87,23 @@ namespace Renrafen.Tests
             ToolServer.Taobao = Answer<IAPITaobao>((name, method, args) =>
                 name == "get_Item" ? Answer<IAPITaobaoItem>((n, m, a) => Top(m, a[0])) : Top(method, args[0]));
             ToolServer.ConfigData = Answer<IConfigData>((name, method, args) => args.Length == 4 ? args[3] : null);
+            ToolServer.BaseData = Answer<IBaseData>((name, method, args) => null);
+            // the Taobao category 连衣裙 with its sell properties 颜色/尺码, as the sign-in and the vendor's data give them
+            Sys_sysSort dress = new Sys_sysSort { Id = 2, Sysid = 1, Name = "连衣裙", Path = "1,2", Keys = "50010850" };
+            List<Sys_sysProperty> properties = new List<Sys_sysProperty> { new Sys_sysProperty { Id = 1, Name = "颜色", Issellpro = true }, new Sys_sysProperty { Id = 2, Name = "尺码", Issellpro = true } };
+            Sys_sysPropertyValue[] values = { new Sys_sysPropertyValue { Id = 1, Propertyid = 1, Name = "红色", Value = "1627207:28326" },
+                new Sys_sysPropertyValue { Id = 2, Propertyid = 1, Name = "黑色", Value = "1627207:28341" }, new Sys_sysPropertyValue { Id = 3, Propertyid = 2, Name = "M", Value = "20509:28315" } };
+            ToolServer.ProductData = Answer<IProductData>((name, method, args) => name == "GetSortBySysIdAndKeys" || name == "GetSortById" ? dress
+                : name == "GetPropertyBySortId" ? properties : name == "GetPropertyValuesByPropertyId" ? values.Where(v => v.Propertyid == (int)args[0]).ToList()
+                : (object)values.FirstOrDefault(v => name == "GetPropertyValueById" && v.Id == (int)args[0]));
             ObjectGetter.Initial(new IRegisterBase[]
             {
                 new CommOperateRegister.DaoRegister(), new CommOperateRegister.ServiceRegister(),
                 new CommOperateRegister.PresenterRegister(), new CommOperateRegister.ViewRegister(),
                 new ShopCopyRegister.DaoRegister(), new ShopCopyRegister.ServiceRegister(),
-                new ShopCopyRegister.PresenterRegister(), new ShopCopyRegister.ViewRegister()
+                new ShopCopyRegister.PresenterRegister(), new ShopCopyRegister.ViewRegister(),
+                new Renrafen.Tool.ComModule.Export.Presenter.DaoRegister(), new Renrafen.Tool.ComModule.Export.Presenter.ServiceRegister(),
+                new Renrafen.Tool.ItemFission.Register.DaoRegister(), new Renrafen.Tool.ItemFission.Register.ServiceRegister()
             });
         }
 
@@ -100,6 +112,8 @@ namespace Renrafen.Tests
             TopStore.Folder = null;
             ToolServer.Taobao = null;
             ToolServer.ConfigData = null;
+            ToolServer.ProductData = null;
+            ToolServer.BaseData = null;
             typeof(ToolServer).GetField("invokeLabel", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             host.Dispose();
             try { Directory.Delete(folder, true); } catch (IOException) { }
@@ -142,6 +156,46 @@ namespace Renrafen.Tests
         }
 
         /// <summary>
+        /// The job's export: a copied item keeps its category, props and SKUs, so 导出淘宝数据包 (no shop)
+        /// finds it converted on the detail step, and the package holds its 宝贝属性 and 销售属性组合.
+        /// </summary>
+        [Fact]
+        public void ACopiedItemIsExportedToATaobaoPackageWithItsPropsAndSkus()
+        {
+            PutStoreItem(5001, "碎花连衣裙", "99.00", new JObject
+            {
+                ["props"] = "1627207:28326;1627207:28341;20509:28315",
+                ["skus"] = new JArray(new JObject { ["sku_id"] = 1, ["properties"] = "1627207:28326;20509:28315", ["quantity"] = 3, ["price"] = "99.00", ["outer_id"] = "D-R-M" },
+                    new JObject { ["sku_id"] = 2, ["properties"] = "1627207:28341;20509:28315", ["quantity"] = 4, ["price"] = "109.00", ["outer_id"] = "D-B-M" })
+            });
+            ObjectGetter.GetPresenter<IChooseSourcesShopPresenter>().Start();
+            ObjectGetter.GetPresenter<IChooseSourcesShopPresenter>().OnNextStep(1, "carol");
+            ObjectGetter.GetPresenter<IChooseItemPresenter>().OnNextStep(ObjectGetter.GetService<Renrafen.Tool.ShopCopy.IService.ISpItemListService>().GetWaitDownLoadList());
+            Session session = new Session(DbTypeEnum.Sqlite, db);
+            Wait(() => session.GetEntityListByWhere<Sp_waitDownloadItem>("downloadstate=1").Count == 1);
+
+            // the shop step's 导出淘宝数据包 (no shop): the detail step opens with the items found converted
+            Renrafen.Tool.ComModule.CommOperate.IService.ICommonService common = ObjectGetter.GetService<Renrafen.Tool.ComModule.CommOperate.IService.ICommonService>();
+            common.ToolCode = ToolCode;
+            bool converted;
+            List<int> itemIds;
+            common.AddTransferRecord(1, 0, out converted, out itemIds);
+            Assert.True(converted);
+            Assert.Single(itemIds);
+            Renrafen.Tool.ComModule.Export.IService.IExportPackageService export = ObjectGetter.GetService<Renrafen.Tool.ComModule.Export.IService.IExportPackageService>();
+            export.ToolCode = ToolCode;
+            ManualResetEvent done = new ManualResetEvent(false);
+            export.IExportCompleted += (success, failure) => done.Set();
+            string package = Path.Combine(folder, "tb.csv");
+            export.StartExport(Renrafen.Tool.ComModule.Export.ViewEntity.SysEnum.Taobao, itemIds, package, Path.Combine(folder, "tb"), true);
+            Wait(() => done.WaitOne(0));
+            string[] lines = File.ReadAllLines(package);
+            string[] titles = lines[2].Split('\t'), row = lines[3].Split('\t');
+            Assert.Equal("1627207:28326;1627207:28341;20509:28315;", row[Array.IndexOf(titles, "宝贝属性")]);
+            Assert.Equal("99.00:3:D-R-M:1627207:28326;20509:28315;109.00:4:D-B-M:1627207:28341;20509:28315;", row[Array.IndexOf(titles, "销售属性组合")]);
+        }
+
+        /// <summary>
         /// The rule it rests on: an account that is no Taobao seller is refused on the first page.
         /// </summary>
         [Fact]
@@ -164,16 +218,18 @@ namespace Renrafen.Tests
             Assert.Same(view, host.Controls.OfType<IChooseSourcesShopView>().Single());
         }
 
-        private void PutStoreItem(long numIid, string title, string price)
+        private void PutStoreItem(long numIid, string title, string price, JObject more = null)
         {
             File.WriteAllBytes(Path.Combine(folder, numIid + ".jpg"), new byte[] { 0xFF, 0xD8, 0xFF, 0xD9 });
-            File.WriteAllText(Path.Combine(store, "items", numIid + ".json"), new JObject
+            JObject item = new JObject
             {
                 ["num_iid"] = numIid, ["title"] = title, ["nick"] = "carol", ["price"] = price, ["num"] = 3,
                 ["cid"] = 50010850, ["approve_status"] = "onsale", ["pic_url"] = new Uri(Path.Combine(folder, numIid + ".jpg")).AbsoluteUri,
                 ["desc"] = "<p>" + title + "</p>", ["stuff_status"] = "second",
                 ["location"] = new JObject { ["state"] = "广东", ["city"] = "深圳" }
-            }.ToString());
+            };
+            item.Merge(more);
+            File.WriteAllText(Path.Combine(store, "items", numIid + ".json"), item.ToString());
         }
 
         private static void Wait(Func<bool> condition)

@@ -19,12 +19,10 @@ namespace Renrafen.Tool.ShopCopy.Presenter
 
     /// <summary>
     /// 第三步：在后台线程中逐个下载待下载商品的详情（淘宝 item.get、拍拍 GetItem、阿里巴巴 offer.get），
-    /// 保存到 sp_item、sp_pictures、sp_itemContent，并记下每个商品的下载状态（1：成功，2：失败）
+    /// 保存到 sp_item、sp_pictures、sp_itemContent（淘宝商品由共用的淘宝下载保存，另有类目、属性和销售属性），并记下每个商品的下载状态（1：成功，2：失败）
     /// </summary>
     public class DownloadDetailsPresenter : IDownloadDetailsPresenter
     {
-        private const string TaobaoItemFields = "num_iid,title,price,num,cid,pic_url,outer_id,desc,detail_url,stuff_status,location";
-
         private IDownloadDetailsView _downloadDetailsView;
         private IShopCopyCommonService _shopCopyCommonService;
         private ISpWaitDownloadItemService _downloadItemService;
@@ -144,6 +142,11 @@ namespace Renrafen.Tool.ShopCopy.Presenter
         /// </summary>
         private bool DownloadSingleItem(Sp_waitDownloadItem waitItem)
         {
+            if (waitItem.Sysid == 1)
+            {
+                Session session = new Session(DbTypeEnum.MySql, ToolServer.GetDbConnString(CommonData.ToolCode));
+                return new TaobaoDownloadDetailService { ToolCode = CommonData.ToolCode }.DownloadOne(session, waitItem, waitItem.Sysid) == null;
+            }
             Sp_item spItem = new Sp_item();
             spItem.Sysid = waitItem.Sysid;
             spItem.Onlinekey = waitItem.Onlinekey;
@@ -161,32 +164,7 @@ namespace Renrafen.Tool.ShopCopy.Presenter
             List<string> pictureUrls = new List<string>();
             string content;
 
-            if (waitItem.Sysid == 1)
-            {
-                Top.Api.Request.ItemGetRequest request = new Top.Api.Request.ItemGetRequest();
-                request.Fields = TaobaoItemFields;
-                request.NumIid = DataConvert.ToLong(waitItem.Onlinekey);
-                Top.Api.Response.ItemGetResponse response = ToolServer.Taobao.Item.Get(request, 0);
-                if (response == null || response.IsError || response.Item == null)
-                {
-                    Log.WriteLog("下载淘宝商品" + waitItem.Onlinekey + "失败：" + (response == null ? "null" : response.ErrMsg + response.SubErrMsg));
-                    return false;
-                }
-                spItem.Name = response.Item.Title;
-                spItem.Code = response.Item.OuterId;
-                spItem.Price = DataConvert.ToDecimal(response.Item.Price);
-                spItem.Nums = DataConvert.ToInt(response.Item.Num);
-                // 新旧程度与所在地照淘宝商品（新旧程度 5 全新、6 二手、8 闲置，上传时的对应）
-                spItem.Neworold = response.Item.StuffStatus == "new" ? "5" : response.Item.StuffStatus == "second" ? "6" : response.Item.StuffStatus == "unused" ? "8" : string.Empty;
-                if (response.Item.Location != null)
-                {
-                    spItem.Province = spItem.Provincename = response.Item.Location.State;
-                    spItem.City = spItem.Cityname = response.Item.Location.City;
-                }
-                AddPictureUrl(pictureUrls, response.Item.PicUrl);
-                content = response.Item.Desc;
-            }
-            else if (waitItem.Sysid == 2)
+            if (waitItem.Sysid == 2)
             {
                 Open.Paipai.Request.GetItemRequest request = new Open.Paipai.Request.GetItemRequest(new Open.Paipai.Request.GetItemDTO { ItemCode = waitItem.Onlinekey });
                 Open.Paipai.Response.GetItemResponse response = ToolServer.Paipai.Item.GetItem(request);

@@ -106,7 +106,7 @@ namespace Renrafen.Tool.ComModule.Download.Service
         /// <summary>
         /// 下载并保存一个商品；成功时返回 null，否则返回失败原因
         /// </summary>
-        private string DownloadOne(Session session, Sp_waitDownloadItem waitItem, int sysId)
+        public string DownloadOne(Session session, Sp_waitDownloadItem waitItem, int sysId)
         {
             Sp_item item;
             Sp_itemContent content;
