@@ -223,31 +223,5 @@ namespace Renrafen.Tests
             Assert.Equal(new[] { "T001|张三|13800000001|文三路1号|纯棉T恤|1", "T002|李四|13900000002|科技园2号|连衣裙|2" },
                 data.GetDyOrderList().OrderBy(o => o.Ordercode).Select(o => o.Ordercode + "|" + o.Receivername + "|" + o.Receivertel + "|" + o.Receiveraddress + "|" + o.Productname + "|" + o.Productcount));
         }
-
-        private class Fake<T> : RealProxy
-        {
-            private readonly Dictionary<string, Func<object[], object>> answers;
-
-            private Fake(Dictionary<string, Func<object[], object>> answers) : base(typeof(T))
-            {
-                this.answers = answers;
-            }
-
-            public static T Create(Dictionary<string, Func<object[], object>> answers)
-            {
-                return (T)new Fake<T>(answers).GetTransparentProxy();
-            }
-
-            public override IMessage Invoke(IMessage msg)
-            {
-                IMethodCallMessage call = (IMethodCallMessage)msg;
-                Func<object[], object> answer;
-                if (!answers.TryGetValue(call.MethodName, out answer))
-                {
-                    return new ReturnMessage(new NotImplementedException(call.MethodName), call);
-                }
-                return new ReturnMessage(answer(call.Args), null, 0, call.LogicalCallContext, call);
-            }
-        }
     }
 }

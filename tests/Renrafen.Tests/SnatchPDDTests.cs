@@ -110,31 +110,5 @@ namespace Renrafen.Tests
             Assert.Null(presenter.GetPrdInfo("https://item.jd.com/100001.html", false));
             Assert.Null(presenter.GetPrdInfo("http://mobile.yangkeduo.com/", false));
         }
-
-        private class Fake<T> : RealProxy
-        {
-            private readonly Dictionary<string, Func<object[], object>> answers;
-
-            private Fake(Dictionary<string, Func<object[], object>> answers) : base(typeof(T))
-            {
-                this.answers = answers;
-            }
-
-            public static T Create(Dictionary<string, Func<object[], object>> answers)
-            {
-                return (T)new Fake<T>(answers).GetTransparentProxy();
-            }
-
-            public override IMessage Invoke(IMessage msg)
-            {
-                IMethodCallMessage call = (IMethodCallMessage)msg;
-                Func<object[], object> answer;
-                if (!answers.TryGetValue(call.MethodName, out answer))
-                {
-                    return new ReturnMessage(new NotImplementedException(call.MethodName), call);
-                }
-                return new ReturnMessage(answer(call.Args), null, 0, call.LogicalCallContext, call);
-            }
-        }
     }
 }

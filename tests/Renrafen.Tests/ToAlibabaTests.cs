@@ -144,31 +144,5 @@ namespace Renrafen.Tests
             Assert.Equal(new[] { "围巾|https://detail.1688.com/offer/600001.html", "T恤|https://item.taobao.com/item.htm?id=500002" },
                 read.Select(l => l.LinkName + "|" + l.LinkUrl).ToArray());
         }
-
-        private class Fake<T> : RealProxy
-        {
-            private readonly Dictionary<string, Func<object[], object>> answers;
-
-            private Fake(Dictionary<string, Func<object[], object>> answers) : base(typeof(T))
-            {
-                this.answers = answers;
-            }
-
-            public static T Create(Dictionary<string, Func<object[], object>> answers)
-            {
-                return (T)new Fake<T>(answers).GetTransparentProxy();
-            }
-
-            public override IMessage Invoke(IMessage msg)
-            {
-                IMethodCallMessage call = (IMethodCallMessage)msg;
-                Func<object[], object> answer;
-                if (!answers.TryGetValue(call.MethodName, out answer))
-                {
-                    return new ReturnMessage(new NotImplementedException(call.MethodName), call);
-                }
-                return new ReturnMessage(answer(call.Args), null, 0, call.LogicalCallContext, call);
-            }
-        }
     }
 }

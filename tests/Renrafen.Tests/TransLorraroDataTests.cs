@@ -78,31 +78,5 @@ namespace Renrafen.Tests
             HostAlibabaItem alibabaItem = Assert.Single(host.GetEntityListByWhere<HostAlibabaItem>());
             Assert.Equal(new object[] { item.Id, 1234L, "1:59" }, new object[] { alibabaItem.ItemId, alibabaItem.OfferId, alibabaItem.PriceRanges });
         }
-
-        private class Fake<T> : RealProxy
-        {
-            private readonly Dictionary<string, Func<object[], object>> answers;
-
-            private Fake(Dictionary<string, Func<object[], object>> answers) : base(typeof(T))
-            {
-                this.answers = answers;
-            }
-
-            public static T Create(Dictionary<string, Func<object[], object>> answers)
-            {
-                return (T)new Fake<T>(answers).GetTransparentProxy();
-            }
-
-            public override IMessage Invoke(IMessage msg)
-            {
-                IMethodCallMessage call = (IMethodCallMessage)msg;
-                Func<object[], object> answer;
-                if (!answers.TryGetValue(call.MethodName, out answer))
-                {
-                    return new ReturnMessage(new NotImplementedException(call.MethodName), call);
-                }
-                return new ReturnMessage(answer(call.Args), null, 0, call.LogicalCallContext, call);
-            }
-        }
     }
 }
