@@ -156,31 +156,7 @@ namespace Renrafen.Tests
 
         private static T Fake<T>(Dictionary<string, Func<object[], object>> answers)
         {
-            return (T)new FakeProxy(typeof(T), answers).GetTransparentProxy();
-        }
-
-        /// <summary>
-        /// An interface whose named methods answer from the given functions; other calls throw.
-        /// </summary>
-        private class FakeProxy : RealProxy
-        {
-            private readonly Dictionary<string, Func<object[], object>> answers;
-
-            public FakeProxy(Type type, Dictionary<string, Func<object[], object>> answers) : base(type)
-            {
-                this.answers = answers;
-            }
-
-            public override IMessage Invoke(IMessage msg)
-            {
-                IMethodCallMessage call = (IMethodCallMessage)msg;
-                Func<object[], object> answer;
-                if (!answers.TryGetValue(call.MethodName, out answer))
-                {
-                    return new ReturnMessage(new NotImplementedException(call.MethodName), call);
-                }
-                return new ReturnMessage(answer(call.Args), null, 0, call.LogicalCallContext, call);
-            }
+            return Renrafen.Tests.Fake<T>.Create(answers);
         }
     }
 

@@ -222,26 +222,5 @@ namespace Renrafen.Tests
         {
             return (T)new AnswerProxy(typeof(T), answer).GetTransparentProxy();
         }
-
-        /// <summary>
-        /// Answers every call on an interface with the given function (method name, method, arguments).
-        /// </summary>
-        private sealed class AnswerProxy : RealProxy
-        {
-            private readonly Func<string, MethodInfo, object[], object> _answer;
-
-            public AnswerProxy(Type type, Func<string, MethodInfo, object[], object> answer)
-                : base(type)
-            {
-                this._answer = answer;
-            }
-
-            public override IMessage Invoke(IMessage msg)
-            {
-                IMethodCallMessage call = (IMethodCallMessage)msg;
-                object[] args = call.Args;
-                return new ReturnMessage(this._answer(call.MethodName, (MethodInfo)call.MethodBase, args), args, args.Length, call.LogicalCallContext, call);
-            }
-        }
     }
 }

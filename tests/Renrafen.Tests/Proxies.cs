@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
 
@@ -31,6 +32,32 @@ namespace Renrafen.Tests
                 return new ReturnMessage(new NotImplementedException(call.MethodName), call);
             }
             return new ReturnMessage(answer(call.Args), call.Args, call.ArgCount, call.LogicalCallContext, call);
+        }
+    }
+
+    /// <summary>
+    /// Answers every call on an interface with the given function (method name, method, arguments).
+    /// </summary>
+    internal sealed class AnswerProxy : RealProxy
+    {
+        private readonly Func<string, MethodInfo, object[], object> _answer;
+
+        public AnswerProxy(Type type, Func<string, MethodInfo, object[], object> answer)
+            : base(type)
+        {
+            this._answer = answer;
+        }
+
+        public AnswerProxy(Type type, Func<string, object[], object> answer)
+            : this(type, (name, method, args) => answer(name, args))
+        {
+        }
+
+        public override IMessage Invoke(IMessage msg)
+        {
+            IMethodCallMessage call = (IMethodCallMessage)msg;
+            object[] args = call.Args;
+            return new ReturnMessage(this._answer(call.MethodName, (MethodInfo)call.MethodBase, args), args, args.Length, call.LogicalCallContext, call);
         }
     }
 }
