@@ -212,7 +212,7 @@ namespace Renrafen.Tests
         {
             session.ExecuteNonQuery("delete from sys_sysSort where id between 1 and 5");
             session.ExecuteNonQuery("delete from sys_sysProperty where id between 1 and 3");
-            session.ExecuteNonQuery("delete from sys_sysPropertyValue where id between 1 and 4");
+            session.ExecuteNonQuery("delete from sys_sysPropertyValue where propertyid between 1 and 3");
             session.ExecuteNonQuery("delete from sys_downloadPropertyInfo where sortId between 1 and 5");
             session.ExecuteNonQuery("delete from sys_dataUpdateInfo where tableName in ('sys_sysSort', 'sys_prdSortRel')");
         }

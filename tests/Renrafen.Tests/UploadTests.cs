@@ -7,6 +7,7 @@ using System.Linq;
 using System.Reflection;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
+using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
 using Renrafen.CommonUtil;
 using Renrafen.DataUtil;
@@ -68,7 +69,8 @@ namespace Renrafen.Tests
             {
                 new Renrafen.Tool.ComModule.Upload.Register.DaoRegister(), new Renrafen.Tool.ComModule.Upload.Register.ServiceRegister(),
                 new Renrafen.Tool.ComModule.ItemCheck.Register.DaoRegister(), new Renrafen.Tool.ComModule.ItemCheck.Register.ServiceRegister(),
-                new Renrafen.Tool.ComModule.PicMove.Register.DaoRegister(), new Renrafen.Tool.ComModule.PicMove.Register.ServiceRegister()
+                new Renrafen.Tool.ComModule.PicMove.Register.DaoRegister(), new Renrafen.Tool.ComModule.PicMove.Register.ServiceRegister(),
+                new Renrafen.Tool.ComModule.Item.Register.ServiceRegister()
             });
         }
 
@@ -97,6 +99,53 @@ namespace Renrafen.Tests
             Assert.True(message.IsOk, message.ErrorMessage);
             JObject online = StoreItem(session.GetEntityByKey<Sp_item>(itemId).Onlinekey);
             Assert.Equal("纯棉T恤 男款", (string)online["title"]);
+        }
+
+        /// <summary>
+        /// The job with SKUs given in the item editor: its 销售属性 tab offers the 连衣裙's 颜色/尺码 values
+        /// of the maker's server stand-in (stubs/VendorServer/data/netshop), 红色, 黑色 and M are ticked, the
+        /// editor's service saves the rows (保存), and the new-item upload sends them as the item's SKUs.
+        /// </summary>
+        [Fact]
+        public void SkusGivenInTheItemEditorReachTheShop()
+        {
+            string data = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..", "stubs", "VendorServer", "data", "netshop");
+            List<Sys_sysProperty> properties = JArray.Parse(File.ReadAllText(Path.Combine(data, "Sys_sysProperty.json"))).ToObject<List<Sys_sysProperty>>().Where(p => p.Sortid == 2).ToList();
+            List<Sys_sysPropertyValue> values = JArray.Parse(File.ReadAllText(Path.Combine(data, "Sys_sysPropertyValue.json"))).ToObject<List<Sys_sysPropertyValue>>();
+            ToolServer.ProductData = Answer<IProductData>((name, method, args) =>
+                name == "GetSortById" ? new Sys_sysSort { Id = 2, Name = "连衣裙", Sysid = 1, Keys = "50010850" }
+                : name == "GetSellPropertyBySortId" ? properties.Where(p => p.Issellpro).ToList()
+                : name == "GetPropertyById" ? properties.FirstOrDefault(p => p.Id == (int)args[0])
+                : name == "GetPropertyValuesByPropertyId" ? values.Where(v => v.Propertyid == (int)args[0]).ToList()
+                : name == "GetPropertyValueById" ? values.FirstOrDefault(v => v.Id == (int)args[0]) : Nothing(name, method, args));
+            int itemId = AddItem("碎花连衣裙", null);
+
+            Renrafen.Tool.ComModule.Item.View.SellPropertyTaobaoCSView tab = new Renrafen.Tool.ComModule.Item.View.SellPropertyTaobaoCSView();
+            tab.SellPropertyTaobaoPresenter = Answer<Renrafen.Tool.ComModule.Item.IPresenter.ISellPropertyTaobaoPresenter>((name, method, args) => { tab.InitSellproperty((int)args[0]); return null; });
+            tab.LoadSellPropertyCS(new Renrafen.Tool.ComModule.Item.ViewEntity.SellPropertyTaobaoViewEntity { SysSortId = 2, SellPropertyList = new List<Renrafen.Tool.ComModule.Item.ViewEntity.PropertyItem>() });
+            Func<Control, IEnumerable<Control>> all = null;
+            all = c => c.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(all(child)));
+            foreach (CheckBox value in all(tab).OfType<CheckBox>().Where(b => b.Text == "红色" || b.Text == "黑色" || b.Text == "M"))
+            {
+                value.Checked = true;
+            }
+            Renrafen.Tool.ComModule.Item.IService.IItemTaobaoService editor = ObjectGetter.GetService<Renrafen.Tool.ComModule.Item.IService.IItemTaobaoService>();
+            editor.ToolCode = ToolCode;
+            Renrafen.Tool.ComModule.Item.ViewEntity.ItemTaobaoViewEntity edit = editor.GetItemDetail(itemId);
+            edit.SellPropertyTaobaoViewEntity = tab.GetCSSellPropertyViewEntity();
+            edit.SellPropertyTaobaoViewEntity.SellPropertyValueList.ForEach(row => { row.Price = 59m; row.Nums = 5; });
+            editor.UpdateItem(edit, itemId);
+            // the item's picture after the save: the editor looks for pictures under Application.StartupPath, the test runner's folder
+            Directory.CreateDirectory(pictures);
+            SavePicture(Path.Combine(pictures, "main.jpg"));
+            session.Insert(new Sp_pictures { Itemid = itemId, Picindex = 0, Shopid = ShopId, Localpath = "pic/" + Path.GetFileName(pictures) + "/main.jpg" });
+
+            UploadMessage message = Upload(UploadTypeEnum.NewItem_Taobao, itemId);
+
+            Assert.True(message.IsOk, message.ErrorMessage);
+            JObject online = StoreItem(session.GetEntityByKey<Sp_item>(itemId).Onlinekey);
+            Assert.Equal(new[] { "1627207:28326;20509:28315|5|59", "1627207:28341;20509:28315|5|59" },
+                online["skus"].Select(sku => sku["properties"] + "|" + sku["quantity"] + "|" + sku["price"]).OrderBy(s => s));
         }
 
         [Fact]

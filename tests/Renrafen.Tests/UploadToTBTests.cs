@@ -126,7 +126,7 @@ namespace Renrafen.Tests
             {
                 main.ExecuteNonQuery("delete from sys_sysSort where id = 2");
                 main.ExecuteNonQuery("delete from sys_sysProperty where id between 1 and 3");
-                main.ExecuteNonQuery("delete from sys_sysPropertyValue where id between 1 and 4");
+                main.ExecuteNonQuery("delete from sys_sysPropertyValue where propertyid between 1 and 3");
                 main.ExecuteNonQuery("delete from sys_downloadPropertyInfo where sortId = 2");
             };
             try
