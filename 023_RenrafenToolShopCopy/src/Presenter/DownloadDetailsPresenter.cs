@@ -236,7 +236,8 @@ namespace Renrafen.Tool.ShopCopy.Presenter
                 {
                     Sp_pictures picture = new Sp_pictures();
                     picture.Itemid = itemId;
-                    picture.Picindex = i;
+                    // 序号按选择店铺一步（ChooseShopPresenter）的读法：阿里巴巴的从0开始，拍拍的从1开始
+                    picture.Picindex = spItem.Sysid == 2 ? i + 1 : i;
                     picture.Url = pictureUrls[i];
                     // 图片下载到本地：转换、检测、上传和导出都读取图片的 Localpath
                     picture.Localpath = DownloadDetailService.DownloadPicture(pictureUrls[i], CommonData.ToolCode);

@@ -156,7 +156,7 @@ namespace Renrafen.Tool.ComModule.CommOperate.Dao
         #endregion
 
         /// <summary>
-        /// 没有给出店铺首页时，用卖家帐号的二级域名
+        /// 没有给出店铺首页时，用卖家帐号的二级域名（设置 AppConfig/Domain/AlibabaShop，{0} 为卖家帐号）
         /// </summary>
         private static string GetHomePage(string nick, string homePageUrl)
         {
@@ -164,7 +164,7 @@ namespace Renrafen.Tool.ComModule.CommOperate.Dao
             {
                 return homePageUrl.TrimEnd('/');
             }
-            return "https://" + nick + ".1688.com";
+            return string.Format(AppConfig.GetConfig("AppConfig", "Domain", "AlibabaShop") ?? "https://{0}.1688.com", nick);
         }
 
         private string GetResponseContent(string url)

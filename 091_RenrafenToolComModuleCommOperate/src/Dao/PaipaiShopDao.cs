@@ -16,9 +16,9 @@ namespace Renrafen.Tool.ComModule.CommOperate.Dao
     public class PaipaiShopDao : BaseDao, IPaipaiShopDao
     {
         /// <summary>
-        /// 店铺商品列表页：{0} 卖家QQ号，{1} 店铺分类（空为全部），{2} 页码（从1开始）
+        /// 店铺商品列表页（店铺网站为设置 AppConfig/Domain/PaipaiShop）：{0} 卖家QQ号，{1} 店铺分类（空为全部），{2} 页码（从1开始）
         /// </summary>
-        private const string ShopListUrl = "http://shop.paipai.com/{0}/search.html?categoryId={1}&page={2}";
+        private const string ShopListUrl = "/{0}/search.html?categoryId={1}&page={2}";
 
         /// <summary>
         /// 商品链接（商品编码为32位十六进制）与名称
@@ -69,7 +69,7 @@ namespace Renrafen.Tool.ComModule.CommOperate.Dao
             }
             for (int page = 1; ; page++)
             {
-                string content = GetResponseContent(string.Format(ShopListUrl, nick, categoryId, page));
+                string content = GetResponseContent(string.Format((AppConfig.GetConfig("AppConfig", "Domain", "PaipaiShop") ?? "http://shop.paipai.com") + ShopListUrl, nick, categoryId, page));
                 int added = 0;
                 foreach (Match match in Regex.Matches(content, ItemPattern))
                 {

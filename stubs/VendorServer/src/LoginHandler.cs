@@ -14,7 +14,7 @@ namespace VendorServer
     /// account, or the MD5 of its password) answer 022's LoginResponse with a login Sequence;
     /// GetLoginInfo (Sequence) answers the same for a signed-in caller; IsActive (UserName,
     /// Sequence) tells whether the sequence is a login of that account. The platforms' app keys
-    /// of the reply stay empty.
+    /// of the reply are the account's own (e.g. AliAppKey, AliAppSecret in users.json), else empty.
     /// </summary>
     public class LoginHandler : SopArea
     {
@@ -81,7 +81,7 @@ namespace VendorServer
             foreach (string key in new string[] { "Key", "IV", "PpAppId", "PpSpId", "PpSeckey", "TbAppKey", "TbAppSecret", "YpAppKey",
                 "YpAppSecret", "AliAppKey", "AliAppSecret", "QQAppOAuthID", "QQSecretOAuthKey" })
             {
-                reply[key] = string.Empty;
+                reply[key] = (string)user[key] ?? string.Empty;
             }
             return reply;
         }
