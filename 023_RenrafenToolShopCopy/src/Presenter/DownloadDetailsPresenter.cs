@@ -166,7 +166,7 @@ namespace Renrafen.Tool.ShopCopy.Presenter
 
             if (waitItem.Sysid == 2)
             {
-                Open.Paipai.Request.GetItemRequest request = new Open.Paipai.Request.GetItemRequest(new Open.Paipai.Request.GetItemDTO { ItemCode = waitItem.Onlinekey });
+                Open.Paipai.Request.GetItemRequest request = new Open.Paipai.Request.GetItemRequest(new Open.Paipai.Request.GetItemDTO { ItemCode = waitItem.Onlinekey, NeedDetailInfo = 1 });
                 Open.Paipai.Response.GetItemResponse response = ToolServer.Paipai.Item.GetItem(request);
                 if (response == null || response.IsError)
                 {
