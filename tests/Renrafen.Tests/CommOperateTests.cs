@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using Renrafen.CommonUtil;
 using Renrafen.DataUtil;
@@ -136,23 +134,16 @@ namespace Renrafen.Tests
                 + "<a href=\"http://auction1.paipai.com/A1B2C3D4E5F60718293A4B5C6D7E8F90\">纯棉短袖T恤</a><a href=\"http://auction1.paipai.com/0F1E2D3C4B5A69788796A5B4C3D2E1F0\">休闲帆布鞋</a>", gbk);
             File.WriteAllText(Path.Combine(pages, "ali1688shop.1688.com", "page", "offerlist.htm?pageNum=1"), "<meta charset=\"gbk\">"
                 + "<a href=\"https://detail.1688.com/offer/600000001.html\">移动电源</a><a href=\"https://detail.1688.com/offer/600000002.html\">数据线</a>", gbk);
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..", "bin", "Release", "PlatformServer.exe"));
-            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + exe + "\" " + port + " \"" + Path.Combine(folder, "platform") + "\"");
-            start.UseShellExecute = false;
-            start.RedirectStandardOutput = true;
+            int port;
+            Process server = StandIns.Start("PlatformServer", out port, Path.Combine(folder, "platform"));
             string config = Path.Combine(folder, "AppConfig.xml");
             File.WriteAllText(config, "<settings><section name=\"AppConfig\"><group name=\"Domain\"><add key=\"PaipaiShop\" value=\"http://127.0.0.1:" + port
                 + "/shop.paipai.com\" /><add key=\"AlibabaShop\" value=\"http://127.0.0.1:" + port + "/{0}.1688.com\" /></group></section></settings>");
             string oldConfig = AppConfig.ConfigFilePath;
-            using (Process server = Process.Start(start))
+            using (server)
             {
                 try
                 {
-                    Assert.StartsWith("PlatformServer on", server.StandardOutput.ReadLine());
                     AppConfig.ConfigFilePath = config;
                     IPaipaiShopService paipai = ObjectGetter.GetService<IPaipaiShopService>();
                     IAlibabaService alibaba = ObjectGetter.GetService<IAlibabaService>();

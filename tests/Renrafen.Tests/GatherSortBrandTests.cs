@@ -180,14 +180,8 @@ namespace Renrafen.Tests
                 File.Copy(file, Path.Combine(folder, "netshop", Path.GetFileName(file)));
             }
             File.WriteAllText(Path.Combine(folder, "sessions.json"), "[{\"Sequence\":\"GSBDATA\",\"UserName\":\"alice\"}]");
-            System.Net.Sockets.TcpListener probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..", "bin", "Release", "VendorServer.exe"));
-            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + exe + "\" " + port + " \"" + folder + "\"") { UseShellExecute = false, RedirectStandardOutput = true };
-            server = Process.Start(start);
-            Assert.StartsWith("VendorServer on", server.StandardOutput.ReadLine());
+            int port;
+            server = StandIns.Start("VendorServer", out port, folder);
             Renrafen.ApiClient.NetShop.NetShopService.Domain = "http://127.0.0.1:" + port + "/netshopservice";
             CurrentLoginUser.Sequence = "GSBDATA";
             CleanUp();

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
 using System.Xml;
@@ -85,23 +83,16 @@ namespace Renrafen.Tests
                 ["desc"] = "<p>细节</p><img src=\"http://127.0.0.1/p/detail.jpg\">"
             }.ToString());
             File.WriteAllText(Path.Combine(items, "20000002.json"), new JObject { ["num_iid"] = 20000002, ["title"] = "帽子", ["pic_url"] = "http://127.0.0.1/p/hat.jpg" }.ToString());
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..", "bin", "Release", "PlatformServer.exe"));
-            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + exe + "\" " + port + " \"" + folder + "\" \"" + Path.Combine(folder, "TopStore") + "\"");
-            start.UseShellExecute = false;
-            start.RedirectStandardOutput = true;
+            int port;
+            Process server = StandIns.Start("PlatformServer", out port, folder, Path.Combine(folder, "TopStore"));
             string oldConfig = AppConfig.ConfigFilePath;
             string config = Path.Combine(folder, "AppConfig.xml");
             File.WriteAllText(config, "<settings><section name=\"AppConfig\"><group name=\"Domain\"><add key=\"TaobaoMobileDetail\" value=\"http://127.0.0.1:" + port
                 + "/mtaobao\" /><add key=\"TaobaoMtop\" value=\"http://127.0.0.1:" + port + "/mtaobao\" /></group></section></settings>");
-            using (Process server = Process.Start(start))
+            using (server)
             {
                 try
                 {
-                    Assert.StartsWith("PlatformServer on", server.StandardOutput.ReadLine());
                     AppConfig.ConfigFilePath = config;
                     // the program's start makes InvokeLabel on the UI thread: the gathering reports through it
                     ToolServer.Initial(null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null);

@@ -4,8 +4,6 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
 using System.Threading;
@@ -212,19 +210,11 @@ namespace Renrafen.Tests
             Directory.CreateDirectory(Path.Combine(folder, "platform", "youzan", "shops"));
             File.WriteAllText(Path.Combine(folder, "platform", "youzan", "apps", "qz-app.json"), "{\"Secret\":\"qz-secret\"}");
             File.WriteAllText(Path.Combine(folder, "platform", "youzan", "shops", "qz-token.json"), "{\"Sid\":\"70001\",\"Name\":\"qz shop\"}");
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..", "bin", "Release", "PlatformServer.exe"));
-            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + exe + "\" " + port + " \"" + Path.Combine(folder, "platform") + "\"");
-            start.UseShellExecute = false;
-            start.RedirectStandardOutput = true;
-            using (Process server = Process.Start(start))
+            int port;
+            using (Process server = StandIns.Start("PlatformServer", out port, Path.Combine(folder, "platform")))
             {
                 try
                 {
-                    Assert.StartsWith("PlatformServer on", server.StandardOutput.ReadLine());
                     AppConfig.ConfigFilePath = settings;
                     ObdeBex.WebUtils.PlatformServer = "http://127.0.0.1:" + port + "/youzan";
                     ObjectGetter.Initial(Renrafen.Program.GetRegisters());

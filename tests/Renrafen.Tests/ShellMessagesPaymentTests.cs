@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
@@ -35,15 +33,8 @@ namespace Renrafen.Tests
         {
             string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", ".."));
             CopyFolder(Path.Combine(root, "stubs", "VendorServer", "data"), this._dir);
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(root, "bin", "Release", "VendorServer.exe") + "\" " + port + " \"" + this._dir + "\"");
-            start.UseShellExecute = false;
-            start.RedirectStandardOutput = true;
-            this._server = Process.Start(start);
-            Assert.StartsWith("VendorServer on", this._server.StandardOutput.ReadLine());
+            int port;
+            this._server = StandIns.Start("VendorServer", out port, this._dir);
 
             string host = "http://127.0.0.1:" + port;
             string settings = Path.Combine(this._dir, "AppConfig.xml");

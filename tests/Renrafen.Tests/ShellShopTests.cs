@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Windows.Forms;
 using Autofac;
 using Renrafen.CommonUtil;
@@ -47,16 +45,8 @@ namespace Renrafen.Tests
                 Directory.CreateDirectory(this.Dir);
                 File.WriteAllText(Path.Combine(this.Dir, "users.json"),
                     "[{\"UserName\":\"alice\",\"Password\":\"alice123\",\"RealName\":\"Alice\",\"UserLevel\":3,\"UsefulLife\":\"2030-12-31T00:00:00\"}]");
-                TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-                probe.Start();
-                int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-                probe.Stop();
-                string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..", "bin", "Release", "VendorServer.exe"));
-                ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + exe + "\" " + port + " \"" + this.Dir + "\"");
-                start.UseShellExecute = false;
-                start.RedirectStandardOutput = true;
-                this._server = Process.Start(start);
-                Assert.StartsWith("VendorServer on", this._server.StandardOutput.ReadLine());
+                int port;
+                this._server = StandIns.Start("VendorServer", out port, this.Dir);
                 try
                 {
                     this.Start(port);

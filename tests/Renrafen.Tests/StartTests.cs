@@ -1,8 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using Renrafen.CommonUtil;
 using Renrafen.ToolBox.Common;
 using Xunit;
@@ -27,16 +25,7 @@ namespace Renrafen.Tests
             Directory.CreateDirectory(this._dir);
             File.WriteAllText(Path.Combine(this._dir, "users.json"),
                 "[{\"UserName\":\"alice\",\"Password\":\"alice123\",\"RealName\":\"Alice\",\"UserLevel\":3,\"UsefulLife\":\"2030-12-31T00:00:00\"}]");
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            this._port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..", "bin", "Release", "VendorServer.exe"));
-            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + exe + "\" " + this._port + " \"" + this._dir + "\"");
-            start.UseShellExecute = false;
-            start.RedirectStandardOutput = true;
-            this._server = Process.Start(start);
-            Assert.StartsWith("VendorServer on", this._server.StandardOutput.ReadLine());
+            this._server = StandIns.Start("VendorServer", out this._port, this._dir);
         }
 
         public void Dispose()

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
@@ -81,16 +79,8 @@ namespace Renrafen.Tests
             PutGood(goods, "702", "牛仔短裤", "89.00", "<p>牛仔</p>");
             PutGood(goods, "703", "帆布鞋", "59.00", "<p>帆布</p>");
 
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..", "bin", "Release", "PlatformServer.exe"));
-            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + exe + "\" " + port + " \"" + Path.Combine(folder, "platform") + "\"");
-            start.UseShellExecute = false;
-            start.RedirectStandardOutput = true;
-            server = Process.Start(start);
-            Assert.StartsWith("PlatformServer on", server.StandardOutput.ReadLine());
+            int port;
+            server = StandIns.Start("PlatformServer", out port, Path.Combine(folder, "platform"));
             ApiRequestUrl.RequestUrl = "http://127.0.0.1:" + port + "/supply/";
 
             db = Path.Combine(folder, "tool.db");

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
 using System.Threading;
@@ -169,17 +167,9 @@ namespace Renrafen.Tests
         /// </summary>
         private Process StartServer()
         {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..", "bin", "Release", "VendorServer.exe"));
-            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + exe + "\" " + port + " \"" + Path.Combine(this._dir, "server") + "\"");
-            start.UseShellExecute = false;
-            start.RedirectStandardOutput = true;
-            Process server = Process.Start(start);
+            int port;
+            Process server = StandIns.Start("VendorServer", out port, Path.Combine(this._dir, "server"));
             this._servers.Add(server);
-            Assert.StartsWith("VendorServer on", server.StandardOutput.ReadLine());
             this._sopUrl = "http://127.0.0.1:" + port + "/sop";
             return server;
         }

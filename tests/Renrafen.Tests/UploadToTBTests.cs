@@ -115,12 +115,8 @@ namespace Renrafen.Tests
                 File.Copy(file, Path.Combine(dir, "netshop", Path.GetFileName(file)));
             }
             File.WriteAllText(Path.Combine(dir, "sessions.json"), "[{\"Sequence\":\"UPLOADTOTBSKU\",\"UserName\":\"alice\"}]");
-            System.Net.Sockets.TcpListener probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..", "bin", "Release", "VendorServer.exe"));
-            Process server = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" " + port + " \"" + Path.Combine(dir, "") + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
+            int port;
+            Process server = StandIns.Start("VendorServer", out port, dir);
             Session main = new Session(DbTypeEnum.Sqlite, AppConfig.SqlServerCe_Conn);
             Action cleanUp = () =>
             {
@@ -131,7 +127,6 @@ namespace Renrafen.Tests
             };
             try
             {
-                Assert.StartsWith("VendorServer on", server.StandardOutput.ReadLine());
                 Renrafen.ApiClient.NetShop.NetShopService.Domain = "http://127.0.0.1:" + port + "/netshopservice";
                 CurrentLoginUser.Sequence = "UPLOADTOTBSKU";
                 CurrentLoginUser.UserName = "alice";
