@@ -179,7 +179,8 @@ namespace Renrafen.Tool.ShopCopy.Presenter
                 AddPictureUrl(pictureUrls, response.PicLink2);
                 AddPictureUrl(pictureUrls, response.PicLink3);
                 AddPictureUrl(pictureUrls, response.PicLink4);
-                content = response.DetailInfo;
+                // 拍拍的详情信息是HTML编码的文本
+                content = System.Net.WebUtility.HtmlDecode(response.DetailInfo);
             }
             else
             {
