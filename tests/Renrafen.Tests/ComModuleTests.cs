@@ -191,7 +191,7 @@ namespace Renrafen.Tests
             ManualResetEvent finished = new ManualResetEvent(false);
             subscribe((s, f) => { result = new[] { s, f }; finished.Set(); });
             start();
-            Assert.True(finished.WaitOne(TimeSpan.FromSeconds(60)));
+            Assert.True(UiThreadTestFramework.Pumped(finished, TimeSpan.FromSeconds(60)));
             return result;
         }
     }

@@ -71,7 +71,7 @@ namespace Renrafen.Tests
             ManualResetEvent done = new ManualResetEvent(false);
             service.DownloadEnd += e => { end = e; done.Set(); };
             service.StartDownload(new DownloadItemInfoViewEntity { SourceShop = new Sys_shop { Sysid = 9 } });
-            Assert.True(done.WaitOne(TimeSpan.FromSeconds(30)), "timed out");
+            Assert.True(UiThreadTestFramework.Pumped(done, TimeSpan.FromSeconds(30)), "timed out");
 
             Assert.Equal(1, end.SuccessCount);
             Assert.Equal(1, end.FailCount);
@@ -107,7 +107,7 @@ namespace Renrafen.Tests
             try
             {
                 service.StartDownload(new DownloadItemInfoViewEntity { SourceShop = new Sys_shop { Sysid = 1 } });
-                Assert.True(done.WaitOne(TimeSpan.FromSeconds(30)), "timed out");
+                Assert.True(UiThreadTestFramework.Pumped(done, TimeSpan.FromSeconds(30)), "timed out");
 
                 Sp_item item = session.GetEntityListByWhere<Sp_item>("renrafenUserName={0}", "seller").Single();
                 Assert.Equal("5|浙江|杭州", item.Neworold + "|" + item.Provincename + "|" + item.Cityname);

@@ -176,7 +176,7 @@ namespace Renrafen.Tests
 
                 export.StartExport(Renrafen.Tool.ComModule.Export.ViewEntity.SysEnum.Taobao, itemIds, package, Path.Combine(folder, "tb"), true);
 
-                Assert.True(done.WaitOne(TimeSpan.FromSeconds(30)), "timed out");
+                Assert.True(UiThreadTestFramework.Pumped(done, TimeSpan.FromSeconds(30)), "timed out");
                 Assert.Equal(new[] { 2, 0 }, counts);
                 string[] lines = File.ReadAllLines(package);
                 int price = Array.IndexOf(lines[2].Split('\t'), "宝贝价格");
@@ -234,7 +234,7 @@ namespace Renrafen.Tests
                 string package = Path.Combine(folder, "out", "tb.csv");
                 Directory.CreateDirectory(Path.Combine(folder, "out", "tb"));
                 export.StartExport(Renrafen.Tool.ComModule.Export.ViewEntity.SysEnum.Taobao, session.GetIdListByWhere<Sp_item>("1=1"), package, Path.Combine(folder, "out", "tb"), true);
-                Assert.True(exportDone.WaitOne(TimeSpan.FromSeconds(30)), "timed out");
+                Assert.True(UiThreadTestFramework.Pumped(exportDone, TimeSpan.FromSeconds(30)), "timed out");
 
                 string[] lines = File.ReadAllLines(package);
                 int pictures = Array.IndexOf(lines[2].Split('\t'), "新图片");
