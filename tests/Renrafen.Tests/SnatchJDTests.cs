@@ -125,6 +125,7 @@ namespace Renrafen.Tests
             File.WriteAllBytes(Path.Combine(folder, "100001.jpg"), new byte[] { 0xFF, 0xD8, 0xFF, 0xD9 });
             File.WriteAllText(Path.Combine(folder, "100001.html"), "<html><head><meta property=\"og:title\" content=\"京东手机\"/><meta property=\"og:price:amount\" content=\"99\"/><meta property=\"og:image\" content=\"100001.jpg\"/></head></html>");
             ToolServer.SetDdConnString(CommonData.ToolCode, Path.Combine(folder, "tool.db"));
+            CurrentLoginUser.UserName = "seller";
             ToolServer.RenrafenData = Fake<IRenrafenData>.Create(new Dictionary<string, Func<object[], object>> { { "UploadFunUse", args => null } });
             ToolServer.ShopData = Fake<IShopData>.Create(new Dictionary<string, Func<object[], object>>());
             ObjectGetter.Initial(new IRegisterBase[]
