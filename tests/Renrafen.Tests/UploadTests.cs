@@ -90,14 +90,9 @@ namespace Renrafen.Tests
         public void NewItemUploadPutsTheItemInTheShop()
         {
             int itemId = AddItem("纯棉T恤 男款", null);
-            Directory.CreateDirectory(pictures);
-            SavePicture(Path.Combine(pictures, "main.jpg"));
-            session.Insert(new Sp_pictures { Itemid = itemId, Picindex = 0, Shopid = ShopId, Localpath = "pic/" + Path.GetFileName(pictures) + "/main.jpg" });
 
-            UploadMessage message = Upload(UploadTypeEnum.NewItem_Taobao, itemId);
+            JObject online = UploadNewWithAPicture(itemId);
 
-            Assert.True(message.IsOk, message.ErrorMessage);
-            JObject online = StoreItem(session.GetEntityByKey<Sp_item>(itemId).Onlinekey);
             Assert.Equal("纯棉T恤 男款", (string)online["title"]);
         }
 
@@ -135,15 +130,10 @@ namespace Renrafen.Tests
             edit.SellPropertyTaobaoViewEntity = tab.GetCSSellPropertyViewEntity();
             edit.SellPropertyTaobaoViewEntity.SellPropertyValueList.ForEach(row => { row.Price = 59m; row.Nums = 5; });
             editor.UpdateItem(edit, itemId);
+
             // the item's picture after the save: the editor looks for pictures under Application.StartupPath, the test runner's folder
-            Directory.CreateDirectory(pictures);
-            SavePicture(Path.Combine(pictures, "main.jpg"));
-            session.Insert(new Sp_pictures { Itemid = itemId, Picindex = 0, Shopid = ShopId, Localpath = "pic/" + Path.GetFileName(pictures) + "/main.jpg" });
+            JObject online = UploadNewWithAPicture(itemId);
 
-            UploadMessage message = Upload(UploadTypeEnum.NewItem_Taobao, itemId);
-
-            Assert.True(message.IsOk, message.ErrorMessage);
-            JObject online = StoreItem(session.GetEntityByKey<Sp_item>(itemId).Onlinekey);
             Assert.Equal(new[] { "1627207:28326;20509:28315|5|59", "1627207:28341;20509:28315|5|59" },
                 online["skus"].Select(sku => sku["properties"] + "|" + sku["quantity"] + "|" + sku["price"]).OrderBy(s => s));
         }
@@ -233,6 +223,19 @@ namespace Renrafen.Tests
         /// Runs one upload task through the upload service registered for its type, found from the
         /// task's stored number as UploadService finds it.
         /// </summary>
+        /// <summary>
+        /// Gives the item a local main picture, uploads it as a new Taobao item and returns the shop's item.
+        /// </summary>
+        private JObject UploadNewWithAPicture(int itemId)
+        {
+            Directory.CreateDirectory(pictures);
+            SavePicture(Path.Combine(pictures, "main.jpg"));
+            session.Insert(new Sp_pictures { Itemid = itemId, Picindex = 0, Shopid = ShopId, Localpath = "pic/" + Path.GetFileName(pictures) + "/main.jpg" });
+            UploadMessage message = Upload(UploadTypeEnum.NewItem_Taobao, itemId);
+            Assert.True(message.IsOk, message.ErrorMessage);
+            return StoreItem(session.GetEntityByKey<Sp_item>(itemId).Onlinekey);
+        }
+
         private static UploadMessage Upload(UploadTypeEnum type, int itemId)
         {
             object service = ObjectGetter.Container.Resolve(new Renrafen.Tool.ComModule.Upload.UploadTypeInfo().GetUploadTypeEnumByType((int)type).ToString());
