@@ -103,6 +103,9 @@ namespace Renrafen.Tool.CreateVideo.Presenter
                 case (int)ShopType.拍拍:
                     name = DownloadDetailEnum.拍拍DownloadDetailService;
                     break;
+                case (int)ShopType.阿里巴巴:
+                    name = DownloadDetailEnum.阿里巴巴DownloadDetailService;
+                    break;
                 default:
                     name = DownloadDetailEnum.Service_ThirdPartyItem;
                     break;

@@ -109,6 +109,8 @@ namespace Renrafen.Tool.ToAlibaba.Presenter
                     return DownloadDetailEnum.TaoBaoDownloadService;
                 case (int)SysEnumSnatch.Paipai:
                     return DownloadDetailEnum.拍拍DownloadDetailService;
+                case (int)SysEnumSnatch.Alibaba:
+                    return DownloadDetailEnum.阿里巴巴DownloadDetailService;
                 default:
                     return DownloadDetailEnum.Service_ThirdPartyItem;
             }
@@ -144,6 +146,7 @@ namespace Renrafen.Tool.ToAlibaba.Presenter
         /// </summary>
         private void service_DownloadEnd(DownloadEndViewEntity viewEntity)
         {
+            _failItemCount += viewEntity == null ? 0 : viewEntity.FailCount;
             if (_taskQueue != null && _taskQueue.Count > 0)
             {
                 StartTask(_taskQueue.Dequeue());

@@ -12,6 +12,7 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
+using Autofac;
 using Renrafen.CommonUtil;
 using Renrafen.DataUtil;
 using Renrafen.Tool.ComModule.CommOperate.Common;
@@ -39,6 +40,12 @@ namespace Renrafen.Tests
         private Session session;
         private readonly Form form = new Form();
         private readonly Host host = new Host { Code = ToolCode, Caption = "主图视频", Dock = DockStyle.Fill };
+        private readonly IRegisterBase[] registers =
+        {
+            new Renrafen.Tool.ComModule.CommOperate.Register.DaoRegister(), new Renrafen.Tool.ComModule.CommOperate.Register.ServiceRegister(),
+            new Renrafen.Tool.CreateVideo.Register.DaoRegister(), new Renrafen.Tool.CreateVideo.Register.ServiceRegister(),
+            new Renrafen.Tool.CreateVideo.Register.PresenterRegister(), new Renrafen.Tool.CreateVideo.Register.ViewRegister()
+        };
 
         /// <summary>
         /// The tab the shell opens the tool in.
@@ -86,12 +93,7 @@ namespace Renrafen.Tests
                 if (name == "SetUserConfig") { config[key] = (string)args[3]; return null; }
                 return config.ContainsKey(key) ? config[key] : args.Length == 4 ? args[3] : null;
             });
-            ObjectGetter.Initial(new IRegisterBase[]
-            {
-                new Renrafen.Tool.ComModule.CommOperate.Register.DaoRegister(), new Renrafen.Tool.ComModule.CommOperate.Register.ServiceRegister(),
-                new Renrafen.Tool.CreateVideo.Register.DaoRegister(), new Renrafen.Tool.CreateVideo.Register.ServiceRegister(),
-                new Renrafen.Tool.CreateVideo.Register.PresenterRegister(), new Renrafen.Tool.CreateVideo.Register.ViewRegister()
-            });
+            ObjectGetter.Initial(registers);
         }
 
         public void Dispose()
@@ -101,6 +103,7 @@ namespace Renrafen.Tests
             ToolServer.RenrafenData = null;
             typeof(ToolServer).GetField("invokeLabel", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             try { Directory.Delete(Path.Combine(AppConfig.CurrentDomainDirectory, "Video", ToolCode), true); } catch (IOException) { }
+            try { Directory.Delete(Path.Combine(AppConfig.CurrentDomainDirectory, "pic", ToolCode), true); } catch (IOException) { }
             try { Directory.Delete(folder, true); } catch (IOException) { }
         }
 
@@ -160,6 +163,68 @@ namespace Renrafen.Tests
             ObjectGetter.GetPresenter<IChooseItemPresenter>().OnNextStep(shopItems.GetWaitDownLoadList());
 
             Wait(() => host.GetCurrentDisplayView().Controls.Cast<Control>().Any(c => c.Text == "成功下载商品0条，失败2条。"));
+        }
+
+        /// <summary>
+        /// The download step of a Paipai seller's item and a 1688 offer: each comes through its platform's API from the
+        /// stand-ins (the Paipai store, the 1688 platform server, the toolbox's own API objects), with its name, price,
+        /// pictures kept locally and the Paipai item's decoded description.
+        /// </summary>
+        [Fact]
+        public void PaipaiItemAnd1688OfferAreDownloadedThroughThePlatformsApis()
+        {
+            string paipai = Path.Combine(folder, "PaipaiStore", "items");
+            Directory.CreateDirectory(Path.Combine(paipai, "A1B2"));
+            File.Copy(Picture("red.png", Color.Red), Path.Combine(paipai, "A1B2", "1.png"));
+            File.WriteAllText(Path.Combine(paipai, "A1B2.json"), "{\"ItemCode\":\"A1B2\",\"SellerUin\":20001,\"Info\":{\"ItemName\":\"纯棉短袖T恤\","
+                + "\"DetailInfo\":\"<p>纯棉 & 舒适</p>\",\"StockInfo\":[\"3900,10\"]},\"PicFiles\":[\"1.png\",null,null,null,null],\"StockImages\":[]}");
+            string alibaba = Path.Combine(folder, "platform", "alibaba");
+            Directory.CreateDirectory(Path.Combine(alibaba, "apps"));
+            Directory.CreateDirectory(Path.Combine(alibaba, "offers"));
+            File.WriteAllText(Path.Combine(alibaba, "apps", "ak1.json"), "{\"Secret\":\"as1\"}");
+            File.WriteAllText(Path.Combine(alibaba, "offers", "600000001.json"), "{\"offerId\":600000001,\"subject\":\"移动电源\",\"unitPrice\":45.5,"
+                + "\"imageList\":[{\"originalImageURI\":\"" + new Uri(Picture("blue.png", Color.Blue)).AbsoluteUri + "\"}]}");
+            int port;
+            using (Process server = StandIns.Start("PlatformServer", out port, Path.Combine(folder, "platform")))
+            {
+                try
+                {
+                    Open.Paipai.PaipaiStore.Folder = Path.Combine(folder, "PaipaiStore");
+                    Alibaba.Api.Util.WebUtils.PlatformServer = "http://127.0.0.1:" + port + "/alibaba";
+                    q2uIqkpiu5WDHT7MIs6.AppCredentials2.SetAppKey("ak1");
+                    q2uIqkpiu5WDHT7MIs6.AppCredentials2.SetAppSecret("as1");
+                    // the toolbox's container (its platform APIs, the shared download services) with the tool's
+                    ObjectGetter.Initial(Renrafen.Program.GetRegisters().Concat(registers));
+                    ToolServer.Paipai = ObjectGetter.Container.Resolve<IAPIPaipai>();
+                    ToolServer.Alibaba = ObjectGetter.Container.Resolve<IAPIAlibaba>();
+                    ToolServer.RenrafenData = Answer<IRenrafenData>((name, method, args) => false);
+                    ISpItemListService shopItems = ObjectGetter.GetService<ISpItemListService>();
+                    shopItems.SaveList(new List<Sp_waitDownloadItem>
+                    {
+                        new Sp_waitDownloadItem { Name = "纯棉短袖T恤", Onlinekey = "A1B2", Sysid = (int)ShopType.拍拍, Sszgusername = "bob" },
+                        new Sp_waitDownloadItem { Name = "移动电源", Onlinekey = "600000001", Sysid = (int)ShopType.阿里巴巴, Sszgusername = "bob" }
+                    });
+                    ObjectGetter.GetPresenter<IChooseItemPresenter>().OnNextStep(shopItems.GetWaitDownLoadList());
+
+                    Wait(() => host.GetCurrentDisplayView().Controls.Cast<Control>().Any(c => c.Text == "成功下载商品2条，失败0条。"));
+                    Sp_item item = session.GetFristEntityByWhere<Sp_item>("onlineKey={0}", "A1B2");
+                    Sp_item offer = session.GetFristEntityByWhere<Sp_item>("onlineKey={0}", "600000001");
+                    Assert.Equal("纯棉短袖T恤 39.00 <p>纯棉 & 舒适</p>", item.Name + " " + item.Price.ToString("0.00") + " " + session.GetFristEntityByWhere<Sp_itemContent>("itemId={0}", item.Id).Content);
+                    Assert.Equal("移动电源 45.50", offer.Name + " " + offer.Price.ToString("0.00"));
+                    Assert.Equal(File.ReadAllBytes(Path.Combine(folder, "red.png")), File.ReadAllBytes(Path.Combine(AppConfig.CurrentDomainDirectory, session.GetFristEntityByWhere<Sp_pictures>("itemId={0}", item.Id).Localpath)));
+                    Assert.Equal(File.ReadAllBytes(Path.Combine(folder, "blue.png")), File.ReadAllBytes(Path.Combine(AppConfig.CurrentDomainDirectory, session.GetFristEntityByWhere<Sp_pictures>("itemId={0}", offer.Id).Localpath)));
+                }
+                finally
+                {
+                    server.Kill();
+                    Open.Paipai.PaipaiStore.Folder = null;
+                    Alibaba.Api.Util.WebUtils.PlatformServer = null;
+                    q2uIqkpiu5WDHT7MIs6.AppCredentials2.SetAppKey(null);
+                    q2uIqkpiu5WDHT7MIs6.AppCredentials2.SetAppSecret(null);
+                    ToolServer.Paipai = null;
+                    ToolServer.Alibaba = null;
+                }
+            }
         }
 
         /// <summary>

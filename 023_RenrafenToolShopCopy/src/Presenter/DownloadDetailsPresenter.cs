@@ -18,8 +18,8 @@ namespace Renrafen.Tool.ShopCopy.Presenter
     using Renrafen.ToolBox.Tool;
 
     /// <summary>
-    /// 第三步：在后台线程中逐个下载待下载商品的详情（淘宝 item.get、拍拍 GetItem、阿里巴巴 offer.get），
-    /// 保存到 sp_item、sp_pictures、sp_itemContent（淘宝商品由共用的淘宝下载保存，另有类目、属性和销售属性），并记下每个商品的下载状态（1：成功，2：失败）
+    /// 第三步：在后台线程中逐个下载待下载商品的详情（淘宝 item.get、拍拍 GetItem、阿里巴巴 offer.get，共用的下载服务），
+    /// 保存到 sp_item、sp_pictures、sp_itemContent（淘宝商品另有类目、属性和销售属性），并记下每个商品的下载状态（1：成功，2：失败）
     /// </summary>
     public class DownloadDetailsPresenter : IDownloadDetailsPresenter
     {
@@ -138,124 +138,15 @@ namespace Renrafen.Tool.ShopCopy.Presenter
         }
 
         /// <summary>
-        /// 下载一个商品的详情并保存
+        /// 下载一个商品的详情并保存：淘宝、拍拍、阿里巴巴的商品由共用的下载服务取回和保存
         /// </summary>
         private bool DownloadSingleItem(Sp_waitDownloadItem waitItem)
         {
-            if (waitItem.Sysid == 1)
-            {
-                Session session = new Session(DbTypeEnum.MySql, ToolServer.GetDbConnString(CommonData.ToolCode));
-                return new TaobaoDownloadDetailService { ToolCode = CommonData.ToolCode }.DownloadOne(session, waitItem, waitItem.Sysid) == null;
-            }
-            Sp_item spItem = new Sp_item();
-            spItem.Sysid = waitItem.Sysid;
-            spItem.Onlinekey = waitItem.Onlinekey;
-            spItem.Name = waitItem.Name;
-            spItem.Detailurl = waitItem.Detailurl;
-            spItem.Showurl = waitItem.Detailurl;
-            spItem.Selltype = "b";
-            spItem.Selltypename = "一口价";
-            spItem.Validdate = "7";
-            spItem.Onsell = "0";
-            spItem.Sszgusername = CurrentLoginUser.UserName;
-            spItem.Crtdate = DateTime.Now;
-            spItem.Modifydate = DateTime.Now;
-            spItem.Del = 0;
-            List<string> pictureUrls = new List<string>();
-            string content;
-
-            if (waitItem.Sysid == 2)
-            {
-                Open.Paipai.Request.GetItemRequest request = new Open.Paipai.Request.GetItemRequest(new Open.Paipai.Request.GetItemDTO { ItemCode = waitItem.Onlinekey, NeedDetailInfo = 1 });
-                Open.Paipai.Response.GetItemResponse response = ToolServer.Paipai.Item.GetItem(request);
-                if (response == null || response.IsError)
-                {
-                    Log.WriteLog("下载拍拍商品" + waitItem.Onlinekey + "失败：" + (response == null ? "null" : response.ErrMsg));
-                    return false;
-                }
-                spItem.Name = response.ItemName;
-                AddPictureUrl(pictureUrls, response.PicLink);
-                AddPictureUrl(pictureUrls, response.PicLink1);
-                AddPictureUrl(pictureUrls, response.PicLink2);
-                AddPictureUrl(pictureUrls, response.PicLink3);
-                AddPictureUrl(pictureUrls, response.PicLink4);
-                // 拍拍的详情信息是HTML编码的文本
-                content = System.Net.WebUtility.HtmlDecode(response.DetailInfo);
-            }
-            else
-            {
-                Alibaba.Api.Request.OfferGetRequest request = new Alibaba.Api.Request.OfferGetRequest();
-                request.OfferId = DataConvert.ToLong(waitItem.Onlinekey);
-                Alibaba.Api.Response.OfferGetResponse response = ToolServer.Alibaba.GetOffer(request);
-                Alibaba.Api.Domain.Offer offer = null;
-                if (response != null && !response.IsError && response.Responses != null && response.Responses.Count > 0
-                    && response.Responses[0].Result != null && response.Responses[0].Result.Result != null
-                    && response.Responses[0].Result.Result.Offers != null && response.Responses[0].Result.Result.Offers.Count > 0)
-                {
-                    offer = response.Responses[0].Result.Result.Offers[0];
-                }
-                if (offer == null)
-                {
-                    Log.WriteLog("下载阿里巴巴商品" + waitItem.Onlinekey + "失败：" + (response == null ? "null" : response.Body));
-                    return false;
-                }
-                spItem.Name = offer.Subject;
-                if (offer.ImageList != null)
-                {
-                    foreach (Alibaba.Api.Domain.ProductImage image in offer.ImageList)
-                    {
-                        AddPictureUrl(pictureUrls, image.OriginalImageURI);
-                    }
-                }
-                content = string.Empty;
-            }
-
-            spItem.Photo = pictureUrls.Count > 0 ? pictureUrls[0] : string.Empty;
-            SaveItem(spItem, pictureUrls, content);
-            return true;
-        }
-
-        private static void AddPictureUrl(List<string> pictureUrls, string url)
-        {
-            if (!string.IsNullOrEmpty(url))
-            {
-                pictureUrls.Add(url.StartsWith("//") ? "http:" + url : url);
-            }
-        }
-
-        /// <summary>
-        /// 在一个事务中保存商品、图片和描述
-        /// </summary>
-        private static void SaveItem(Sp_item spItem, List<string> pictureUrls, string content)
-        {
             Session session = new Session(DbTypeEnum.MySql, ToolServer.GetDbConnString(CommonData.ToolCode));
-            try
-            {
-                session.BeginTransaction();
-                int itemId = session.Insert(spItem).Id;
-                for (int i = 0; i < pictureUrls.Count; i++)
-                {
-                    Sp_pictures picture = new Sp_pictures();
-                    picture.Itemid = itemId;
-                    // 序号按选择店铺一步（ChooseShopPresenter）的读法：阿里巴巴的从0开始，拍拍的从1开始
-                    picture.Picindex = spItem.Sysid == 2 ? i + 1 : i;
-                    picture.Url = pictureUrls[i];
-                    // 图片下载到本地：转换、检测、上传和导出都读取图片的 Localpath
-                    picture.Localpath = DownloadDetailService.DownloadPicture(pictureUrls[i], CommonData.ToolCode);
-                    session.Insert(picture);
-                }
-                Sp_itemContent itemContent = new Sp_itemContent();
-                itemContent.Itemid = itemId;
-                itemContent.Content = content ?? string.Empty;
-                itemContent.Modifydate = DateTime.Now;
-                session.Insert(itemContent);
-                session.Commit();
-            }
-            catch
-            {
-                session.Rollback();
-                throw;
-            }
+            DownloadDetailService service = waitItem.Sysid == 1 ? new TaobaoDownloadDetailService()
+                : waitItem.Sysid == 2 ? (DownloadDetailService)new PaipaiDownloadDetailService() : new AlibabaDownloadDetailService();
+            service.ToolCode = CommonData.ToolCode;
+            return service.DownloadOne(session, waitItem, waitItem.Sysid) == null;
         }
     }
 }

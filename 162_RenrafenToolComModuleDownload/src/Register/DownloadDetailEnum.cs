@@ -54,5 +54,10 @@ namespace Renrafen.Tool.ComModule.Download.Register
         /// 京东
         /// </summary>
         京东DownloadDetailService,
+
+        /// <summary>
+        /// 阿里巴巴
+        /// </summary>
+        阿里巴巴DownloadDetailService,
     }
 }

@@ -6,7 +6,7 @@ using Renrafen.ToolBox.Common;
 namespace Renrafen.Tool.ComModule.Download.Register
 {
     /// <summary>
-    /// 下载服务按 DownloadDetailEnum 的名称注册：淘宝、天猫商品经淘宝API下载，拍拍、京东和第三方商品读取商品页面
+    /// 下载服务按 DownloadDetailEnum 的名称注册：淘宝、天猫、拍拍和阿里巴巴商品经各平台API下载，京东和第三方商品读取商品页面
     /// </summary>
     public class ServiceRegister : IRegisterBase
     {
@@ -19,7 +19,8 @@ namespace Renrafen.Tool.ComModule.Download.Register
             builder.Register<TaobaoDownloadDetailService>().As<IDownloadDetailService>().Named(DownloadDetailEnum.淘宝DownloadDetailService.ToString());
             builder.Register<PageDownloadDetailService>().As<IDownloadDetailService>().Named(DownloadDetailEnum.Service_ThirdPartyItem.ToString());
             builder.Register<PageDownloadDetailService>().As<IDownloadDetailService>().Named(DownloadDetailEnum.JdDownloadService.ToString());
-            builder.Register<PageDownloadDetailService>().As<IDownloadDetailService>().Named(DownloadDetailEnum.拍拍DownloadDetailService.ToString());
+            builder.Register<PaipaiDownloadDetailService>().As<IDownloadDetailService>().Named(DownloadDetailEnum.拍拍DownloadDetailService.ToString());
+            builder.Register<AlibabaDownloadDetailService>().As<IDownloadDetailService>().Named(DownloadDetailEnum.阿里巴巴DownloadDetailService.ToString());
             builder.Register<PageDownloadDetailService>().As<IDownloadDetailService>().Named(DownloadDetailEnum.京东DownloadDetailService.ToString());
         }
     }

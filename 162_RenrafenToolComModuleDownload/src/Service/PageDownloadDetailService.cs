@@ -11,7 +11,7 @@ using Renrafen.Tool.ComModule.DbEntity;
 namespace Renrafen.Tool.ComModule.Download.Service
 {
     /// <summary>
-    /// 拍拍、京东和第三方商品：读取待下载商品的地址（Detailurl）所指的商品页面：
+    /// 京东和第三方商品：读取待下载商品的地址（Detailurl）所指的商品页面：
     /// 标题（og:title、h1 或 title）、价格（og 或 itemprop 价格，或页面上第一个 ¥ 金额）、
     /// 主图（og:image）、详情（description）
     /// </summary>

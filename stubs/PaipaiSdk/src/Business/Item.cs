@@ -358,6 +358,18 @@ namespace Open.Paipai.Business
                 response.PicLink2 = PicUrl(record, 2);
                 response.PicLink3 = PicUrl(record, 3);
                 response.PicLink4 = PicUrl(record, 4);
+                // the stock without sale options is "price,count"; each sale option has its own price
+                List<long> prices = new List<long>();
+                foreach (string stock in record.Info.StockInfo ?? new List<string>())
+                {
+                    long price;
+                    if (long.TryParse(stock.Split(',')[0], out price))
+                    {
+                        prices.Add(price);
+                    }
+                }
+                prices.AddRange((record.Info.StockJsonList ?? new List<StockInfoDTO>()).Select(s => s.Price));
+                response.ItemPrice = prices.Count == 0 ? 0 : prices.Min();
                 if (dto.NeedDetailInfo == 1)
                 {
                     response.DetailInfo = HttpUtility.HtmlEncode(record.Info.DetailInfo ?? string.Empty);

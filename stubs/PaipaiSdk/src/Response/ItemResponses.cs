@@ -97,6 +97,11 @@ namespace Open.Paipai.Response
 
         public string DetailInfo { get; set; }
 
+        /// <summary>
+        /// The item's price in cents: the lowest of its stock.
+        /// </summary>
+        public long ItemPrice { get; set; }
+
         public List<Extend> ExtendInfoList { get; set; }
     }
 }

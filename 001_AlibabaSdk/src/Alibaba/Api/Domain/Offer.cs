@@ -29,6 +29,12 @@ namespace Alibaba.Api.Domain
         public string Subject { get; set; }
 
         /// <summary>
+        /// 单价（元）
+        /// </summary>
+        [XmlElement("unitPrice")]
+        public decimal UnitPrice { get; set; }
+
+        /// <summary>
         /// 产品图片
         /// </summary>
         [XmlElement("imageList")]
