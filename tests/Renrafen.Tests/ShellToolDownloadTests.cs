@@ -4,6 +4,7 @@ using System.Data;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
@@ -35,6 +36,9 @@ namespace Renrafen.Tests
 
         public ShellToolDownloadTests()
         {
+            // the download queue is static and its thread, started by an earlier test's manager, runs a round after
+            // its last finish: a tool queued meanwhile would be taken up by it and finish on that test's presenter
+            Wait(() => !(bool)typeof(App.ToolDownloading.ToolDownloadManager).GetField("isProcessing", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null));
             Directory.CreateDirectory(this._dir);
             File.WriteAllText(Path.Combine(this._dir, "users.json"),
                 "[{\"UserName\":\"alice\",\"Password\":\"alice123\",\"RealName\":\"Alice\",\"UserLevel\":3,\"UsefulLife\":\"2030-12-31T00:00:00\"}]");
