@@ -88,6 +88,7 @@ namespace Renrafen.Tests
             edit.BaseInfoTaobaoViewEntity.Sp_item.Price = 49m;
             edit.Content = "<p>改过的描述</p>";
             edit.PropertyTaobaoViewEntity.PropertyList[0].Value = "阿迪达斯";
+            edit.PropertyTaobaoViewEntity.SysSortId = 50000671;
             edit.SellPropertyTaobaoViewEntity.SellPropertyValueList.RemoveAt(1);
             edit.SellPropertyTaobaoViewEntity.SellPropertyValueList[0].Nums = 7;
             service.UpdateItem(edit, itemId);
@@ -97,6 +98,7 @@ namespace Renrafen.Tests
             Assert.Equal(new object[] { "纯棉圆领T恤", 49m, 0, 3, 1, "seller" },
                 new object[] { item.Name, item.Price, item.Del, item.Shopid, item.Sysid, item.Sszgusername });
             Assert.Same(shop, read.SysShop);
+            Assert.Equal(50000671, read.PropertyTaobaoViewEntity.SysSortId);
             Assert.Equal("<p>改过的描述</p>", read.Content);
             Assert.Equal(new[] { "品牌:阿迪达斯" }, read.PropertyTaobaoViewEntity.PropertyList.Select(p => p.Name + ":" + p.Value).ToArray());
             SellPropertyItem row = Assert.Single(read.SellPropertyTaobaoViewEntity.SellPropertyValueList);

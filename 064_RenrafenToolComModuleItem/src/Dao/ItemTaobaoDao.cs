@@ -500,6 +500,7 @@ namespace Renrafen.Tool.ComModule.Item.Dao
             }
             // One system category row per item: the existing id is reused for an update.
             spSysSort.Id = session.GetFirstIdByWhere<Sp_sysSort>("itemId={0}", itemId);
+            spSysSort.Itemid = itemId;
             spSysSort.Modifytime = DateTime.Now;
             session.InsertOrUpdateByKey<Sp_sysSort>(spSysSort);
         }

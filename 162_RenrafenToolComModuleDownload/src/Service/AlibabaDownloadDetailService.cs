@@ -1,15 +1,18 @@
+using System;
 using System.Collections.Generic;
 using Alibaba.Api.Domain;
 using Alibaba.Api.Request;
 using Alibaba.Api.Response;
 using Renrafen.CommonUtil;
 using Renrafen.Tool.ComModule.DbEntity;
+using Renrafen.ToolBox.Common;
+using Renrafen.ToolBox.DbEntity;
 using Renrafen.ToolBox.Tool;
 
 namespace Renrafen.Tool.ComModule.Download.Service
 {
     /// <summary>
-    /// 阿里巴巴（1688）商品：按产品ID调用阿里巴巴API（offer.get）取回产品标题、单价与图片
+    /// 阿里巴巴（1688）商品：按产品ID调用阿里巴巴API（offer.get）取回产品标题、单价、类目与图片
     /// </summary>
     public class AlibabaDownloadDetailService : DownloadDetailService
     {
@@ -37,6 +40,12 @@ namespace Renrafen.Tool.ComModule.Download.Service
             }
             Sp_item item = PaipaiDownloadDetailService.CreateItem(waitItem, offer.Subject);
             item.Price = offer.UnitPrice;
+            // 类目照产品的 postCategryId（阿里巴巴系统 7 的类目）：转成阿里巴巴商品时，同平台的商品沿用自己的类目
+            Sys_sysSort sort = offer.PostCategryId > 0 ? ToolServer.ProductData.GetSortBySysIdAndKeys((int)SysIdEnum.Alibaba, offer.PostCategryId.ToString()) : null;
+            if (sort != null)
+            {
+                sysSort = new Sp_sysSort { Sysid = (int)SysIdEnum.Alibaba, Syssortid = sort.Id, Syssortname = sort.Name, Syssortpath = sort.Path, Modifytime = DateTime.Now };
+            }
             if (offer.ImageList != null)
             {
                 foreach (ProductImage image in offer.ImageList)

@@ -23,6 +23,12 @@ namespace Alibaba.Api.Domain
         public string DetailsUrl { get; set; }
 
         /// <summary>
+        /// 类目ID
+        /// </summary>
+        [XmlElement("postCategryId")]
+        public long PostCategryId { get; set; }
+
+        /// <summary>
         /// 标题
         /// </summary>
         [XmlElement("subject")]
