@@ -361,7 +361,7 @@ namespace Renrafen.Tool.ComModule.Upload.View
         }
         void _itemFormPresenter_ItemEditComplete(IList<int> modifyItemIdList)
         {
-            OneKeyUploadResultPresenter.OnBatchRefresh(GetSelectedItemIds());
+            OneKeyUploadResultPresenter.OnBatchRefresh(modifyItemIdList);
         }
 
         public IList<int> GetSelectedItemIds()
