@@ -359,6 +359,14 @@ namespace Renrafen.Tool.ComModule.Item.View
                 return;
             }
 
+            // 没有类目的商品不沿用上一个商品的类目（否则再选同一个类目会被当作没有改变）
+            if (propertyTaobaoViewEntity.SysSortId <= 0)
+            {
+                cobSort.SelectedIndexChanged -= new EventHandler(cobSort_SelectedIndexChanged);
+                cobSort.SelectedIndex = -1;
+                cobSort.SelectedIndexChanged += new EventHandler(cobSort_SelectedIndexChanged);
+            }
+
             //加载类目
             this.PropertyTaobaoPresenter.OnShowSysSort(propertyTaobaoViewEntity.SysSortId);
 
