@@ -38,7 +38,7 @@ namespace Renrafen.Tool.ComModule.Download.Service
                 Log.WriteLog("下载阿里巴巴商品" + waitItem.Onlinekey + "失败：" + (response == null ? "null" : response.Body));
                 return null;
             }
-            Sp_item item = PaipaiDownloadDetailService.CreateItem(waitItem, offer.Subject);
+            Sp_item item = CreateItem(waitItem, offer.Subject);
             item.Price = offer.UnitPrice;
             // 类目照产品的 postCategryId（阿里巴巴系统 7 的类目）：转成阿里巴巴商品时，同平台的商品沿用自己的类目
             Sys_sysSort sort = offer.PostCategryId > 0 ? ToolServer.ProductData.GetSortBySysIdAndKeys((int)SysIdEnum.Alibaba, offer.PostCategryId.ToString()) : null;
@@ -50,7 +50,7 @@ namespace Renrafen.Tool.ComModule.Download.Service
             {
                 foreach (ProductImage image in offer.ImageList)
                 {
-                    PaipaiDownloadDetailService.AddPicture(pictures, image.OriginalImageURI);
+                    AddPicture(pictures, image.OriginalImageURI);
                 }
             }
             return item;

@@ -38,33 +38,5 @@ namespace Renrafen.Tool.ComModule.Download.Service
             content.Content = WebUtility.HtmlDecode(response.DetailInfo) ?? string.Empty;
             return item;
         }
-
-        /// <summary>
-        /// 按待下载商品的地址建立一口价商品
-        /// </summary>
-        internal static Sp_item CreateItem(Sp_waitDownloadItem waitItem, string name)
-        {
-            Sp_item item = new Sp_item();
-            item.Name = name;
-            item.Detailurl = waitItem.Detailurl;
-            item.Showurl = waitItem.Detailurl;
-            item.Selltype = "b";
-            item.Selltypename = "一口价";
-            item.Validdate = "7";
-            item.Onsell = "0";
-            item.Del = 0;
-            return item;
-        }
-
-        /// <summary>
-        /// 加入一张图片（“//”开头的地址补上 http:）
-        /// </summary>
-        internal static void AddPicture(List<Sp_pictures> pictures, string url)
-        {
-            if (!string.IsNullOrEmpty(url))
-            {
-                pictures.Add(new Sp_pictures { Url = url.StartsWith("//") ? "http:" + url : url });
-            }
-        }
     }
 }

@@ -70,10 +70,7 @@ namespace Renrafen.Tool.ComModule.Download.Service
             item.Onsell = "0";
             item.Detailurl = string.IsNullOrEmpty(waitItem.Detailurl) ? "http://item.taobao.com/item.htm?id=" + waitItem.Onlinekey : waitItem.Detailurl;
             item.Showurl = item.Detailurl;
-            if (!string.IsNullOrEmpty(topItem.PicUrl))
-            {
-                pictures.Add(new Sp_pictures { Url = topItem.PicUrl.StartsWith("//") ? "http:" + topItem.PicUrl : topItem.PicUrl });
-            }
+            AddPicture(pictures, topItem.PicUrl);
             return item;
         }
 
