@@ -94,7 +94,7 @@ namespace Renrafen.Tool.Snatch.DbEntity
         {
             string content = @"<version value=""1.01.05"">
                             <sql allowFail=""true"">
-                             alter table sp_property add column picUrl nvarchar(250)	null
+                             alter table sp_property add picUrl nvarchar(250)	null
                             </sql>
                         </version>";
             return content;
