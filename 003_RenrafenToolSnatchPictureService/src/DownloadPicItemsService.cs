@@ -63,6 +63,8 @@ namespace Renrafen.Tool.SnatchPicture.Service
     {   
         private static readonly object _objecLock = new object(); //PC端下载加锁
 
+        private readonly object _countLock = new object();
+
         //下载发生异常
         private bool _inExc = false;
 
@@ -388,7 +390,7 @@ namespace Renrafen.Tool.SnatchPicture.Service
                 // reach MaxValue.
                 if (string.IsNullOrEmpty(url))
                 {
-                    _singlePicViewEntity.FailCount += 1;
+                    lock (_countLock) _singlePicViewEntity.FailCount += 1;
                 }
                 else
                 {
@@ -396,31 +398,36 @@ namespace Renrafen.Tool.SnatchPicture.Service
                     bool bl = DownloadPicAndSave(url);
                     if (bl)
                     {
-                        _singlePicViewEntity.SuccessCount += 1;
+                        lock (_countLock) _singlePicViewEntity.SuccessCount += 1;
                     }
                     else
                     {
-                        _singlePicViewEntity.FailCount += 1;
+                        lock (_countLock) _singlePicViewEntity.FailCount += 1;
                     }
                 }
                 
             }
             catch (Exception ex)
             {
-                _singlePicViewEntity.FailCount += 1;
+                lock (_countLock) _singlePicViewEntity.FailCount += 1;
                 Log.WriteLog(ex);
             }
             finally
             {
                 // CurValue is derived from both counters rather than incremented, so it always
                 // equals SuccessCount + FailCount. For example, 3 successes and 1 failure give 4.
-                // The counters are shared by all five workers and updated without a lock, so
-                // concurrent increments can collide and the total may never equal MaxValue.
-                _singlePicViewEntity.CurValue = _singlePicViewEntity.SuccessCount + _singlePicViewEntity.FailCount;
+                // The counters are shared by all five workers, so they are updated and read
+                // under _countLock.
+                bool reachedEnd;
+                lock (_countLock)
+                {
+                    _singlePicViewEntity.CurValue = _singlePicViewEntity.SuccessCount + _singlePicViewEntity.FailCount;
+                    reachedEnd = _singlePicViewEntity.CurValue == _singlePicViewEntity.MaxValue;
+                }
                 FireDownloadSinglePicProgressChangedThreadSafe(_singlePicViewEntity);
                 // Reaching MaxValue is the only place that sets _inExc to true. That flag both
                 // stops the remaining workers and releases the wait loop in DownloadData.
-                if (_singlePicViewEntity.CurValue == _singlePicViewEntity.MaxValue)
+                if (reachedEnd)
                 {
                     _inExc = true;
                 }
@@ -616,6 +623,7 @@ namespace Renrafen.Tool.SnatchPicture.Service
                 {
                     localSuffix = "jpg";
                 }
+                imgSrc.Dispose();
                 // When .jpeg is disabled, real JPEG data is judged by the .jpg setting instead. A
                 // JPEG is therefore dropped only when both settings are false.
                 if (isDownPicJpeg == false && localSuffix == "jpeg")
