@@ -45,6 +45,7 @@ namespace Renrafen.Tool.SnatchPicture.Service.DownloadUseWeb
                 // null.
                 string ruleStr = ToolBox.Tool.ToolServer.ConfigData.GetSysConfig("AppConfig", _sysName, "GetOtherSysItemColorProperty", "");
                 Dictionary<string, string> _colorNameValueDic = null;
+                string pageContent = itemContent;
                 if (!string.IsNullOrEmpty(ruleStr))
                 {
                     string[] tagArr = ruleStr.Split(new string[] { "分隔" }, StringSplitOptions.RemoveEmptyEntries);
@@ -58,16 +59,15 @@ namespace Renrafen.Tool.SnatchPicture.Service.DownloadUseWeb
                             Match tagMatch = reg.Match(itemContent);
                             if (tagMatch != null && tagMatch.Groups != null && tagMatch.Groups["ItemColorProperty"].Success)
                             {
-                                // From here on itemContent holds only the matched fragment, which
-                                // is also the text searched for itemId further down.
+                                // From here on itemContent holds only the matched fragment; the
+                                // itemId lookup further down searches the whole page.
                                 itemContent = tagMatch.Groups["ItemColorProperty"].Value;
                             }
                             else
                             {
-                                // A failed "Match:" step ends the whole method, so the description
-                                // pictures are not fetched either and both lists come back as they
-                                // stood.
-                                return;
+                                // A failed "Match:" step ends the colour rules; the description
+                                // pictures are still fetched below.
+                                break;
                             }
                         }
 
@@ -213,7 +213,7 @@ namespace Renrafen.Tool.SnatchPicture.Service.DownloadUseWeb
                 {
                     #region  获取描述图片
                     //获取真实的宝贝onlineKey
-                    if (!string.IsNullOrEmpty(itemContent))
+                    if (!string.IsNullOrEmpty(pageContent))
                     {
                         // Only an all-digit onlineKey is swapped for the itemId found in the page.
                         // Other keys are used as given.
@@ -224,7 +224,7 @@ namespace Renrafen.Tool.SnatchPicture.Service.DownloadUseWeb
                             // The quotes around the id are optional, and the lazy capture stops at
                             // the first comma that follows.
                             reg = new Regex("(?is)itemId: '?(?<newOnlinekey>.*?)'?,", RegexOptions.IgnoreCase);
-                            numMatch = reg.Match(itemContent);
+                            numMatch = reg.Match(pageContent);
                             if (numMatch != null && numMatch.Success && !string.IsNullOrEmpty(numMatch.Groups["newOnlinekey"].Value))
                             {
                                 onlineKey = numMatch.Groups["newOnlinekey"].Value;
