@@ -92,6 +92,7 @@ namespace Renrafen.Tool.SnatchPicture.Service
 
         #region 数据层
         private bool _inExc;
+        private readonly object _countLock = new object();
         private ProgressBarViewEntity _pBarViewEntity;
         private IDwonloadDetailPicDao _dwonloadDetailPicDao;
         #endregion
@@ -172,6 +173,8 @@ namespace Renrafen.Tool.SnatchPicture.Service
                 _pBarViewEntity.SuccessCount = successCount;
                 _pBarViewEntity.FailCount = failCount;
                 FireDownloadItemInfoProgressChangedThreadSafe(_pBarViewEntity);
+                if (undownloadOnlyKeyList.Count <= 0)
+                    _inExc = true;
                 #endregion
 
                 #region 开始下载
@@ -185,9 +188,9 @@ namespace Renrafen.Tool.SnatchPicture.Service
             finally
             {
                 #region  等待下载结束与退出线程
-                // This polls once a second until the workers set _inExc at CurValue == MaxValue.
-                // If the counters never reach MaxValue, this loop never exits. That can happen
-                // when the unsynchronised ++ calls from five threads lose an update.
+                // This polls once a second until _inExc is set, by the workers at CurValue ==
+                // MaxValue or at once when nothing is queued. If the counters never reach
+                // MaxValue, this loop never exits. The counters are updated under a lock.
                 while (waitDownloadItemList != null && waitDownloadItemList.Count > 0)
                 {
                     if (_inExc) break;
@@ -347,6 +350,7 @@ namespace Renrafen.Tool.SnatchPicture.Service
                 {
                     record = itemResponse.ErrMsg + "，ItemCode为" + onlineKey;
                     Log.WriteLog(record);
+                    itemResponse = null;
                 }
             }
             catch (Exception ex)
@@ -357,7 +361,7 @@ namespace Renrafen.Tool.SnatchPicture.Service
             {
                 // This runs even after an error, so every key adds exactly one to SuccessCount or
                 // FailCount. That keeps CurValue able to reach MaxValue. An error response is
-                // still passed on and is treated as item data.
+                // passed on as null and so counts as a failure.
                 Download(itemResponse);
             }
         }
@@ -393,7 +397,10 @@ namespace Renrafen.Tool.SnatchPicture.Service
                 {
                     // A null response never reaches DownloadPicAndSavePic, so no UpdateSpWaitItem
                     // call is made for that key.
-                    _pBarViewEntity.FailCount++;
+                    lock (_countLock)
+                    {
+                        _pBarViewEntity.FailCount++;
+                    }
                 }
                 else
                 {
@@ -412,24 +419,35 @@ namespace Renrafen.Tool.SnatchPicture.Service
                     itemTaobaoPicEntity.MobileDescPicList = mobileDescPicUrlList;//无手机端
 
                     bool result = DownloadPicAndSavePic(itemTaobaoPicEntity, itemResponse);
-                    if (result)
-                        _pBarViewEntity.SuccessCount++;
-                    else
-                        _pBarViewEntity.FailCount++;
+                    lock (_countLock)
+                    {
+                        if (result)
+                            _pBarViewEntity.SuccessCount++;
+                        else
+                            _pBarViewEntity.FailCount++;
+                    }
                 }
             }
             catch (Exception exc)
             {
-                _pBarViewEntity.FailCount++;
+                lock (_countLock)
+                {
+                    _pBarViewEntity.FailCount++;
+                }
                 Log.WriteLog(exc);
             }
             finally
             {
-                _pBarViewEntity.CurValue = _pBarViewEntity.SuccessCount + _pBarViewEntity.FailCount;
+                bool finished;
+                lock (_countLock)
+                {
+                    _pBarViewEntity.CurValue = _pBarViewEntity.SuccessCount + _pBarViewEntity.FailCount;
+                    finished = _pBarViewEntity.CurValue == _pBarViewEntity.MaxValue;
+                }
                 FireDownloadItemInfoProgressChangedThreadSafe(_pBarViewEntity);
-                // Completion is detected by the count equalling MaxValue. Because the counters are
-                // shared without locking, the equality might be missed or hit early.
-                if (_pBarViewEntity.CurValue == _pBarViewEntity.MaxValue)//下载完毕
+                // Completion is detected by the count equalling MaxValue. The counters are
+                // updated and read under a lock, so the equality is not missed.
+                if (finished)//下载完毕
                 {
                     _inExc = true;//下载完成可以退出线程
                 }
