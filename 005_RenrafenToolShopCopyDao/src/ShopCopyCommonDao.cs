@@ -63,11 +63,12 @@ namespace Renrafen.Tool.ShopCopy.Dao
             }
             else
             {
+                DateTime lastModifyTime = entity.ModifyTime;
                 entity.ModifyTime = DateTime.Now;
                 entity.Option = (int)stepEnum;
-                // The update matches on user name, so every step row of this user gets the new
-                // option and time, not just the newest one.
-                session.UpdateByWhere<OperationData>(entity, "renrafenUserName={0}", CurrentLoginUser.UserName);
+                // The update matches on user name and the row's previous time, so only the newest
+                // step row of this user gets the new option and time.
+                session.UpdateByWhere<OperationData>(entity, "renrafenUserName={0} and ModifyTime={1}", CurrentLoginUser.UserName, lastModifyTime);
             }
         }
     }
