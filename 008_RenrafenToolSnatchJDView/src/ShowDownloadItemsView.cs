@@ -416,7 +416,7 @@ namespace Renrafen.Tool.SnatchJD.View
                     Presenter.OnClearHistoryData();
 
                     XtraMessageBox.Show("清除已完成。", "提示信息");
-                    Presenter.OnShowSpItemList(!ckExcludeHistoryData.Checked, string.Empty);
+                    Presenter.OnShowSpItemList(ckExcludeHistoryData.Checked, string.Empty);
                 }
                 catch (Exception ex)
                 {
