@@ -310,10 +310,10 @@ namespace Renrafen.Tool.UploadMoGuJie.Presenter
                     int nums = 0;
                     foreach (Sp_sellProperty sellpro in detailViewInfo.SpSellProList)
                     {
-                        // Prices of zero or below are skipped as candidates, but the first
-                        // variant's price seeds the minimum even when it is zero or negative.
-                        // Example: prices 0, 59, 49 give 0, while 59, 0, 49 give 49.
-                        if (sellpro.Price > 0 && minPrice > sellpro.Price)
+                        // Prices of zero or below are skipped as candidates, and a seed of zero or
+                        // below is replaced by the first positive price.
+                        // Example: prices 0, 59, 49 give 49, as do 59, 0, 49.
+                        if (sellpro.Price > 0 && (minPrice <= 0 || minPrice > sellpro.Price))
                         {
                             minPrice = sellpro.Price;
                         }
