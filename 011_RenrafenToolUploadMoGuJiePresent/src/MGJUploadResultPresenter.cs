@@ -260,16 +260,23 @@ namespace Renrafen.Tool.UploadMoGuJie.Presenter
             if (uploadTaskDetailList != null && uploadTaskDetailList.Count > 0)
                 MGJPicMovePresenter.Start(uploadTaskDetailList);
 
-            // Unlike the other start methods, the maximum here counts every listed item, including
-            // ones already successful. Those are skipped without counting, so the total can stay
-            // below the maximum.
+            // Like the other start methods, the maximum counts only items not yet successful,
+            // since Upload skips successful ones.
             uploadTaskDetailList = _mgjUploadResultService.GetUploadTaskDetailList(itemIdList);
+            int count = 0;
+            foreach (UploadTaskDetail item in uploadTaskDetailList)
+            {
+                if (item.Uploadstate != 1)
+                {
+                    count = count + 1;
+                }
+            }
             //设置进度条
             _mogujieProgressBarViewEntity = new MogujieProgressBarViewEntity();
-            _mogujieProgressBarViewEntity.MaxValue = uploadTaskDetailList.Count;
+            _mogujieProgressBarViewEntity.MaxValue = count;
             _mogujieProgressBarViewEntity.CurValue = 0;
             _mogujieProgressBarViewEntity.TaskInfo = "正在上传商品";
-            _maxValue = uploadTaskDetailList.Count;
+            _maxValue = count;
             _minValue = 0;
             _currentValue = 0;
             _successCount = 0;
@@ -435,7 +442,7 @@ namespace Renrafen.Tool.UploadMoGuJie.Presenter
                 if (bResult)
                 {
                     uploadTaskDetail.Uploadstate = 1;
-                    _successCount = _successCount + 1;
+                    Interlocked.Increment(ref _successCount);
                 }
                 else
                 {
@@ -443,13 +450,13 @@ namespace Renrafen.Tool.UploadMoGuJie.Presenter
                     // A failed add or update clears any returned marketplace id, so the finally
                     // block leaves Uploadentityid and Remark unchanged.
                     taobaoItemIdStr = string.Empty;
-                    _failCount = _failCount + 1;
+                    Interlocked.Increment(ref _failCount);
                 }
             }
             catch (Exception ex)
             {
                 uploadTaskDetail.Uploadstate = 2;//2是失败
-                _failCount = _failCount + 1;
+                Interlocked.Increment(ref _failCount);
                 Log.WriteLog(ex);
             }
             finally
@@ -475,22 +482,29 @@ namespace Renrafen.Tool.UploadMoGuJie.Presenter
                 }
                 //除失败了，成功了都要更新上传记录
                 _mgjUploadResultService.UpdateUploadTaskDetail(uploadTaskDetail);
-                // Progress is the sum of successes and failures. The counters are plain increments
-                // shared by up to five worker threads, and the end is detected when this sum
-                // reaches _maxValue.
-                _currentValue = _successCount + _failCount;
-
-                _mogujieProgressBarViewEntity.CurValue = _currentValue;
-                _mogujieProgressBarViewEntity.ProgressInfo = "共" + _maxValue + "条商品，已上传" + _currentValue + "，失败" + _failCount + "条";
-
-                //显示当前进度
-                if (_currentValue >= _maxValue)
+                // Progress is the sum of successes and failures. The counters are incremented
+                // atomically by up to five worker threads, and the end is detected once when this
+                // sum reaches _maxValue.
+                lock (_objecLock)
                 {
-                    EndUploadProgressSafe(_mogujieProgressBarViewEntity);
-                }
-                else
-                {
-                    SetUploadCurrentProssessSafe(_mogujieProgressBarViewEntity);
+                    int lastValue = _currentValue;
+                    _currentValue = _successCount + _failCount;
+
+                    _mogujieProgressBarViewEntity.CurValue = _currentValue;
+                    _mogujieProgressBarViewEntity.ProgressInfo = "共" + _maxValue + "条商品，已上传" + _currentValue + "，失败" + _failCount + "条";
+
+                    //显示当前进度
+                    if (_currentValue >= _maxValue)
+                    {
+                        if (lastValue < _maxValue || _maxValue == 0)
+                        {
+                            EndUploadProgressSafe(_mogujieProgressBarViewEntity);
+                        }
+                    }
+                    else
+                    {
+                        SetUploadCurrentProssessSafe(_mogujieProgressBarViewEntity);
+                    }
                 }
             }
         }
