@@ -292,8 +292,8 @@ namespace Renrafen.Tool.UploadMoGuJie.Presenter
         #region IShowDownloadItemsPresenter 成员
 
         /// <summary>
-        /// Runs keyword filtering on the given items, deletes the matches, then redisplays every
-        /// stored item. Errors are only logged, so the view may keep its old list.
+        /// Runs keyword filtering on the given items, deletes the matches, then redisplays the
+        /// stored items, hiding history matches when asked. Errors are only logged, so the view may keep its old list.
         /// </summary>
         public void CapFilter(bool isExcludeHistoryData, IList<Sp_item> spItemList)
         {
@@ -326,10 +326,15 @@ namespace Renrafen.Tool.UploadMoGuJie.Presenter
                     }
 
                     int failNum = 0; //抓取失败的商品总数
-                    // failNum is always 0 here, so the total is simply the stored item count.
-                    int total = _spItemService.GetList().Count - failNum;
+                    // failNum is always 0 here, so the total is simply the shown item count.
+                    IList<Sp_item> showList = _spItemService.GetList();
+                    if (isExcludeHistoryData)
+                    {
+                        showList = GetNewSpItemListByHistoryData(showList);
+                    }
+                    int total = showList.Count - failNum;
                     string downloadMsg = "成功抓取商品" + total + "条，失败" + failNum + "条。";
-                    _showDownloadItemsView.ShowItem(downloadMsg, _spItemService.GetList(), isExcludeHistoryData);
+                    _showDownloadItemsView.ShowItem(downloadMsg, showList, isExcludeHistoryData);
                 }
             }
             catch (Exception ex)
