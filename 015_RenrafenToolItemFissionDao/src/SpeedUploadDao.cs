@@ -67,9 +67,9 @@ namespace Renrafen.Tool.ItemFission.Dao
             {
                 session.Rollback();
                 Log.WriteLog(ex);
+                itemId = 0;
             }
-            // This stays 0 when the item insert itself fails; if a later step fails, it holds the
-            // Id of a row that no longer exists.
+            // This is 0 whenever any step fails and the transaction is rolled back.
             return itemId;
         }
 
