@@ -194,6 +194,14 @@ namespace Renrafen.Tool.ComModule.PicMove.Service
                         {
                             succUrlList.Add(newUrl);
                         }
+
+                        if (!string.IsNullOrEmpty(itemContent.Content))
+                        {
+                            // 替换新url
+                            string newMatch = match.Replace(newSource, newUrl);
+                            itemContent.Content = itemContent.Content.Replace(match, newMatch);
+                            match = newMatch;
+                        }
                     }
                     else
                     {
