@@ -539,12 +539,11 @@ namespace Renrafen.Tool.ComModule.PicMove.Service
             }
         }
         /// <summary>
-        /// Worker body for one product. It counts itself in on entry and always counts itself out
-        /// in finally, which the coordinator's wait loops depend on.
+        /// Worker body for one product. The coordinator counts it in before it starts, and it always
+        /// counts itself out in finally, which the coordinator's wait loops depend on.
         /// </summary>
         private void MoveItemContentPic(object obj)
         {
-            AddThread();
             try
             {
                 KeyValuePair<int, string> itemIdAndName = (KeyValuePair<int, string>)obj;
@@ -623,14 +622,21 @@ namespace Renrafen.Tool.ComModule.PicMove.Service
             finally
             {
                 // After a stop, progress stops advancing; the worker still counts itself out.
-                if (InExc)
+                try
                 {
-                    _curIndex++;
+                    if (InExc)
+                    {
+                        _curIndex++;
                     
-                    // For example, with 10 products and 4 finished it reads 10 in total, 4 moved
-                    // and 6 left.
-                    string curTaskInfo = "共 " + _totalCount + " 条商品,已搬家 " + _curIndex + " 条，剩余 " + (_totalCount - _curIndex) + "条!";
-                    SetCurrentProgressSafe(_curIndex, curTaskInfo);
+                        // For example, with 10 products and 4 finished it reads 10 in total, 4 moved
+                        // and 6 left.
+                        string curTaskInfo = "共 " + _totalCount + " 条商品,已搬家 " + _curIndex + " 条，剩余 " + (_totalCount - _curIndex) + "条!";
+                        SetCurrentProgressSafe(_curIndex, curTaskInfo);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    Log.WriteLog(ex);
                 }
                 RemoveThread();
                 // Aborting inside finally only takes effect once the finally block has finished,
@@ -701,10 +707,10 @@ namespace Renrafen.Tool.ComModule.PicMove.Service
                     }
                     Thread moveItemContentPicThread = new Thread(new ParameterizedThreadStart(MoveItemContentPic));
                     moveItemContentPicThread.IsBackground = true;
+                    AddThread();
                     moveItemContentPicThread.Start(entry);
                 }
-                // Gives the last-started workers time to run AddThread before the count is
-                // checked; without it the loop could see zero and end early.
+                // Pauses briefly before polling the count of workers still running.
                 Thread.Sleep(1000);
                 while (ThreadCount > 0)
                 {
