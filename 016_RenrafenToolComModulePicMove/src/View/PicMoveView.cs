@@ -288,6 +288,9 @@ namespace Renrafen.Tool.ComModule.PicMove.View
             this.cobSpaceType.Enabled = true;
             this.chkAutoClear.Enabled = true;
             this.chkboxAutoNext.Enabled = true;
+            this.chKConfinePicSize.Enabled = true;
+            this.nupdPicSize.Enabled = true;
+            this.lblPictxt.Enabled = true;
             this.btnUpdate.Enabled = true;
             this.txtCategoryQianZui.Enabled = true;
             if (succeeded)
@@ -355,7 +358,7 @@ namespace Renrafen.Tool.ComModule.PicMove.View
             // ValueMember is "Value", so the enum is matched by its number as a string. Example: a
             // space with value 3 is matched with "3".
             this.cobSpaceType.SelectedValue = ((int)spaceType).ToString();
-            // If no item matches, sysId above 1 falls back to the first entry, while sysId 1
+            // If no item matches, sysId above 1 falls back to the first entry; sysId 1 always
             // leaves the combo empty. GetPicSpaceTypeEnum then reports the Paipai space.
             if (sysId > 1 && this.cobSpaceType.SelectedIndex < 0 && this.cobSpaceType.Items.Count > 0)
             {
