@@ -377,11 +377,11 @@ namespace Renrafen.Tool.BookGather.Presenter
                 }
                 isbnList.Add(importExcelItem.Isbn);
                 //判断ISBN是否是数值类型，不是则不保存
-                Regex pattern = new Regex(@"^\d+\.?\d+$");
+                Regex pattern = new Regex(@"^\d+(\.\d+)?$");
                 importExcelItem.Bookname = itemData.ContainsKey("书名") ? itemData["书名"] : string.Empty;
                 importExcelItem.Price = itemData.ContainsKey("价格") ? DataConvert.ToDecimal(itemData["价格"]) : 0;
-                // The price passes only if its text is digits with an optional single dot, at
-                // least two digits long. "12.50" passes. Anything else falls back to 0.
+                // The price passes only if its text is digits, optionally followed by a single dot
+                // and more digits. "12.50" and "5" pass. Anything else falls back to 0.
                 Match matchP = pattern.Match(DataConvert.ToString(importExcelItem.Price));
                 if (!matchP.Success)
                 {
