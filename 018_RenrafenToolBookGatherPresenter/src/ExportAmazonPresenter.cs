@@ -159,12 +159,13 @@ namespace Renrafen.Tool.BookGather.Presenter
             amazonItem.edition = "";
             amazonItem.binding = "平装";
             // The date defaults to today until a matching property is met; with no properties at
-            // all it stays unset. A value DateTime.Parse cannot read throws.
+            // all it stays unset. A value that cannot be read as a date falls back to today.
             foreach (Sp_property property2 in propertyList)
             {
                 if (property2.Name.IndexOf("出版时间") >= 0 || property2.Name.IndexOf("出版日期") >= 0)
                 {
-                    amazonItem.publication_date = DateTime.Parse(property2.Value);
+                    DateTime parsedDate;
+                    amazonItem.publication_date = DateTime.TryParse(property2.Value, out parsedDate) ? parsedDate : DateTime.Now.Date;
                     break;
                 }
                 else
