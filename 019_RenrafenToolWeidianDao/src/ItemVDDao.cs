@@ -123,6 +123,7 @@ namespace Renrafen.Tool.Weidian.Dao
         public void UpdateSpPictures(IList<VDSp_pictures> spPicturesList, int itemId)
         {
             Session session = Session;
+            bool inTransaction = false;
             try
             {
                 // A negative item id leaves the stored pictures as they are.
@@ -133,19 +134,27 @@ namespace Renrafen.Tool.Weidian.Dao
 
                 // Existing pictures are deleted first, so the given list replaces the item's whole
                 // picture set.
+                session.BeginTransaction();
+                inTransaction = true;
                 session.DeleteByWhere<VDSp_pictures>("ItemId={0}", itemId);
 
                 foreach (var item in spPicturesList)
                 {
-                    Session.Insert<VDSp_pictures>(item);
+                    session.Insert<VDSp_pictures>(item);
                 }
 
+                session.Commit();
             }
             catch (Exception ex)
             {
-                // Errors are logged and not thrown, so the caller is not told when the replacement
-                // fails.
+                // Errors are logged, the replacement is rolled back and the error is thrown again
+                // to the caller.
                 Log.WriteLog("删除更新图片信息出错！" + ex);
+                if (inTransaction)
+                {
+                    session.Rollback();
+                }
+                throw;
             }
         }
 
