@@ -121,6 +121,7 @@ namespace Renrafen.Tool.Weidian.Dao
             {
                 // Any failure rolls back the item and its children together.
                 session.Rollback();
+                result = 0;
             }
 
             return result;
