@@ -223,7 +223,7 @@ namespace Renrafen.ApiClient
                 var MyStruct = new IP_Adapter_Addresses();
 
                 // Walks the native linked list through Next until it reaches a null pointer.
-                for (var pTemp = buffer; pTemp != (IntPtr)0; pTemp = MyStruct.Next)
+                for (var pTemp = rt == 0 ? buffer : (IntPtr)0; pTemp != (IntPtr)0; pTemp = MyStruct.Next)
                 {
                     Marshal.PtrToStructure(pTemp, MyStruct);  //把这个非托管的块程序拷贝到.Net的程序中来  
 
