@@ -20,9 +20,9 @@ namespace Renrafen.ApiClient.Response.Sort
         public string ProKeyName { get; set; }
        
         /// <summary>
-        /// This value is read from an XML attribute, not a child element like the other fields.
+        /// This value is read from a child element like the other fields.
         /// </summary>
-        [XmlAttribute("ValueChildName")]
+        [XmlElement("ValueChildName")]
         public string ValueChildName { get; set; }
         
         [XmlElement("Modifytime")]
