@@ -15,10 +15,9 @@ namespace Renrafen.ApiClient.Response.Sort
         public string ProKeyName { get; set; }
 
         /// <summary>
-        /// ValueKeyName is read from an XML attribute, not a child element, so a ValueKeyName
-        /// element is ignored.
+        /// ValueKeyName is read from a child element, like the other fields of the row.
         /// </summary>
-        [XmlAttribute("ValueKeyName")]
+        [XmlElement("ValueKeyName")]
         public string ValueKeyName { get; set; }
 
         [XmlElement("Modifytime")]
