@@ -37,7 +37,7 @@ namespace Renrafen.ApiClient
     /// <summary>
     /// 网卡物理地址  
     /// </summary>
-    [StructLayout(LayoutKind.Sequential)]
+    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
     public struct MIB_IFROW
     {
         /// <summary>
