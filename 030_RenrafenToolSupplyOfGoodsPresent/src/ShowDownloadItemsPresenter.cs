@@ -534,11 +534,10 @@ namespace Renrafen.Tool.SupplyOfGoods.Presenter
             catch (Exception ex)
             {
                 Log.WriteLog(ex);
+                // On failure the screen is restarted here through EndUploadProgressSafe; on
+                // success the completion event restarts it.
+                this.EndUploadProgressSafe();
             }
-            // This runs on the worker thread after success or failure and calls Start directly,
-            // not through EndUploadProgressSafe. The completion event also restarts the screen, so
-            // Start can run twice per export.
-            this.EndUploadProgress();
         }
 
         /// <summary>
