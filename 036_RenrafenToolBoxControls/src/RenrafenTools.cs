@@ -79,7 +79,7 @@ namespace Renrafen.ToolBox.Controls
             _index = index;
             lblName.Text = toolName;
             _toolCode = toolCode;
-            // An empty code marks an empty slot; its picture is left as it is.
+            // An empty code marks an empty slot; its picture is cleared.
             if (!string.IsNullOrEmpty(_toolCode))
             {
                 if (toolImg != null)
@@ -91,6 +91,10 @@ namespace Renrafen.ToolBox.Controls
                     // A tool with no image of its own gets the default picture.
                     this.splitContainer1.Panel1.BackgroundImage = Properties.Resources.主工具栏_教程;
                 }
+            }
+            else
+            {
+                this.splitContainer1.Panel1.BackgroundImage = null;
             }
 
             _canEdit = canEdit;
