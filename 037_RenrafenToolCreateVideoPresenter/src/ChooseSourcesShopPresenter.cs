@@ -113,8 +113,8 @@ namespace Renrafen.Tool.CreateVideo.Presenter
             _chooseSourcesShopView.ChooseSourcesShopPresenter = this;
         }
         /// <summary>
-        /// Filled only by GetAlibabaNick through its out parameter; for other platforms it stays at
-        /// whatever the last Alibaba lookup left, and it is passed on to the category dialog and
+        /// Filled only by GetAlibabaNick through its out parameter; it is reset to empty at the
+        /// start of each single-shop next step, and it is passed on to the category dialog and
         /// ChooseItemPresenter.
         /// </summary>
         private string _homePageUrl = string.Empty;
@@ -224,6 +224,7 @@ namespace Renrafen.Tool.CreateVideo.Presenter
             // holding neither domain also leaves it false.
             bool isTmall = false;
             bool isNick = false;
+            _homePageUrl = string.Empty;
             string shopName = string.Empty;
             string msg;//检查结果消息
 
