@@ -132,10 +132,11 @@ namespace Renrafen.Tool.BookGather.Dao
             }
             catch (Exception ex)
             {
-                // Failures are rolled back and logged but not rethrown, so the caller cannot tell
-                // that nothing was saved.
+                // Failures are rolled back, logged and rethrown, so the caller can tell that
+                // nothing was saved.
                 session.Rollback();
                 Log.WriteLog(ex);
+                throw;
             }
         }
 
