@@ -53,8 +53,9 @@ namespace Renrafen.Tool.BookGather.Dao
             catch (Exception ex)
             {
                 session.Rollback();
-                // Errors are logged and swallowed after rollback.
+                // Errors are logged and rethrown after rollback.
                 Log.WriteLog(ex);
+                throw;
             }
         }
 
