@@ -66,15 +66,15 @@ namespace Renrafen.Tool.BookGather.Dao
                     InsertItemPropertyList(session, targetItemId, transViewEntity.SpPropertyList);
                     //保存转移记录
                     InsertSpTransferRecord(targetItemId);
+                    session.Commit();
                 }
                 catch (Exception ex)
                 {
-                    // Failures are logged and rolled back without rethrow, and Commit then runs
-                    // after the rollback.
+                    // Failures are logged, rolled back and rethrown.
                     Log.WriteLog(ex);
                     session.Rollback();
+                    throw;
                 }
-                session.Commit();
             }
         }
 
