@@ -77,15 +77,15 @@ namespace Renrafen.Tool.BookGather.Dao
                     InsertItemPropertyList(session, targetItemId, transViewEntity.SpPropertyList);
                     //保存转移记录
                     InsertSpTransferRecord(targetItemId);
+                    session.Commit();
                 }
                 catch (Exception ex)
                 {
-                    // The error is logged and rolled back, then Commit below still runs, and
-                    // nothing is rethrown to the caller.
+                    // The error is logged and rolled back, then rethrown to the caller.
                     Log.WriteLog(ex);
                     session.Rollback();
+                    throw;
                 }
-                session.Commit();
             }
         }
 
