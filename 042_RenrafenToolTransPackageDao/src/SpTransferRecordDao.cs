@@ -33,9 +33,9 @@ namespace Renrafen.Tool.TransPackage.Dao
         public IList<Sp_transferRecord> GettransferedList()
         {
             Session s = Session;
-            // Unlike the CommonDao version this returns all of the user's records, transferred or
-            // not; an empty result still gives null.
-            IList<Sp_transferRecord> resultList = s.GetEntityListByWhere<Sp_transferRecord>("renrafenUserName={0}", new object[] { CurrentLoginUser.UserName });
+            // Returns the user's records that have been transferred (target item id not zero);
+            // an empty result still gives null.
+            IList<Sp_transferRecord> resultList = s.GetEntityListByWhere<Sp_transferRecord>("renrafenUserName={0} and targetItemId<>{1}", new object[] { CurrentLoginUser.UserName, 0 });
             if (resultList == null || resultList.Count == 0) return null;
             else return resultList;
         }
