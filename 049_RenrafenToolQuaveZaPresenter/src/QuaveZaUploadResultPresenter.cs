@@ -27,6 +27,7 @@ namespace Renrafen.Tool.QuaveZa.Presenter
         private int _currentValue;
         private int _successCount;
         private int _failCount;
+        private bool _uploadEnded;
         private QuaveZaProgressBarViewEntity _quaveZaProgressBarViewEntity;
 
         private IQuaveZaProgressBarPresenter _quaveZaProgressBarPresenter;
@@ -114,6 +115,7 @@ namespace Renrafen.Tool.QuaveZa.Presenter
             _currentValue = 0;
             _successCount = 0;
             _failCount = 0;
+            _uploadEnded = false;
 
             InitialProgressBarSafe(_maxValue);
             Thread uploadThread = new Thread(new ParameterizedThreadStart(StartUpload));
@@ -228,31 +230,41 @@ namespace Renrafen.Tool.QuaveZa.Presenter
             string failedMsg = string.Empty;
             string outItemEntityId = string.Empty;
             bool outItemTypeMark = false;
-            try
+            // A detail already marked 1 counts as a success without calling the shop service
+            // and without updating the stored row. It returns before the try, so the finally
+            // neither re-saves the row nor counts it a second time.
+            if (uploadTaskDetail.Uploadstate == 1)
             {
-                // A detail already marked 1 counts as a success without calling the shop service
-                // and without updating the stored row. It returns before the try's finally would
-                // count it a second time, because finally still runs on return but the row is not
-                // re-sent.
-                if (uploadTaskDetail.Uploadstate == 1)
+                Interlocked.Increment(ref _successCount);
+                bool endNow = false;
+                bool alreadyEnded;
+                lock (_objecLock)
                 {
-                    Interlocked.Increment(ref _successCount);
                     _currentValue = _successCount + _failCount;
                     _quaveZaProgressBarViewEntity.CurValue = _currentValue;
 
                     _quaveZaProgressBarViewEntity.ProgressInfo = "共" + _maxValue + "条商品，已上传" + _currentValue + "，失败" + _failCount + "条";
-                    // This path ends the progress only when successes alone reach the total. That
-                    // happens when every detail was already uploaded before this run.
-                    if (_successCount >= _maxValue)
+                    alreadyEnded = _uploadEnded;
+                    // Successes plus failures reaching the total ends the progress here too, since a
+                    // detail already uploaded can be the last to finish.
+                    if (!alreadyEnded && _currentValue >= _maxValue)
                     {
-                        EndUploadProgressSafe(_quaveZaProgressBarViewEntity);
+                        _uploadEnded = true;
+                        endNow = true;
                     }
-                    else
-                    {
-                        SetUploadCurrentProssessSafe(_quaveZaProgressBarViewEntity);
-                    }
-                    return;
                 }
+                if (endNow)
+                {
+                    EndUploadProgressSafe(_quaveZaProgressBarViewEntity);
+                }
+                else if (!alreadyEnded)
+                {
+                    SetUploadCurrentProssessSafe(_quaveZaProgressBarViewEntity);
+                }
+                return;
+            }
+            try
+            {
                 int id = DataConvert.ToInt(uploadTaskDetail.Uploadentityid);
                 Sp_item spItem = _quaveZaUploadResultService.GetSpItemById(id);
                 IList<Sp_pictures> spPicturesList = _quaveZaUploadResultService.GetSpPictruesList(id);
@@ -331,16 +343,27 @@ namespace Renrafen.Tool.QuaveZa.Presenter
                 // The row is persisted before the progress is shown, so when the end view appears
                 // every finished detail has already been saved.
                 _quaveZaUploadResultService.UpdateUploadTaskDetail(uploadTaskDetail);
-                _currentValue = _successCount + _failCount;
-                _quaveZaProgressBarViewEntity.CurValue = _currentValue;
-                _quaveZaProgressBarViewEntity.ProgressInfo = "共" + _maxValue + "条商品，已上传" + _currentValue + "，失败" + _failCount + "条";
-                // Successes plus failures reaching the total ends the progress, so the end view
-                // follows the last detail to finish, whichever thread that is.
-                if (_currentValue >= _maxValue)
+                bool endNow = false;
+                bool alreadyEnded;
+                lock (_objecLock)
+                {
+                    _currentValue = _successCount + _failCount;
+                    _quaveZaProgressBarViewEntity.CurValue = _currentValue;
+                    _quaveZaProgressBarViewEntity.ProgressInfo = "共" + _maxValue + "条商品，已上传" + _currentValue + "，失败" + _failCount + "条";
+                    alreadyEnded = _uploadEnded;
+                    // Successes plus failures reaching the total ends the progress, so the end view
+                    // follows the last detail to finish, whichever thread that is.
+                    if (!alreadyEnded && _currentValue >= _maxValue)
+                    {
+                        _uploadEnded = true;
+                        endNow = true;
+                    }
+                }
+                if (endNow)
                 {
                     EndUploadProgressSafe(_quaveZaProgressBarViewEntity);
                 }
-                else
+                else if (!alreadyEnded)
                 {
                     SetUploadCurrentProssessSafe(_quaveZaProgressBarViewEntity);
                 }
