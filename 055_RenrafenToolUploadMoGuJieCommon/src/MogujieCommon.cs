@@ -166,7 +166,7 @@ namespace Renrafen.Tool.UploadMoGuJie.Common
             }
             try
             {
-                Image srcImg = Image.FromFile(filePath);
+                using (Image srcImg = Image.FromFile(filePath))
                 // Exact floating-point comparison, so only an image whose height is exactly 1.5
                 // times its width is returned unchanged.
                 if ((((double)srcImg.Height) / ((double)srcImg.Width)) != 1.5)
