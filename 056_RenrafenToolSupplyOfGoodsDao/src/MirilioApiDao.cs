@@ -48,6 +48,7 @@ namespace Renrafen.Tool.SupplyOfGoods.Dao
             {
                 session.Rollback();
                 Log.WriteLog(ex);
+                itemId = 0;
             }
             // Returns 0 if any insert failed and the transaction was rolled back, so a caller can
             // tell failure only by checking for 0.
