@@ -109,7 +109,7 @@ namespace Renrafen.Tool.SnatchPicture.Common
                 }
             }
 
-            if (_dicSysNameAndSysid.ContainsKey(sysName))
+            if (_dicSysNameAndSysid != null && _dicSysNameAndSysid.ContainsKey(sysName))
             {
                 sysId = _dicSysNameAndSysid[sysName];
             }
