@@ -82,6 +82,10 @@ namespace Renrafen.Tool.SnatchPicture.Common
             {
                localPath = Path.Combine(Application.StartupPath, LocPicUrl);
             }
+            if (localPath == string.Empty)
+            {
+                return ifNeedFilter;
+            }
             int width;
             int heigth;
             // Only the dimensions are kept, and the image is disposed right away so the file is
