@@ -149,7 +149,7 @@ namespace Renrafen.ToolBox.Engine
 		                            return;
 	                            obj.onclick = null;//取消属性事件
 	                            jQuery(obj).unbind(eventName);//取消jquery注册的事件
-	                            obj.detachEvent('on'+eventName);//取消使用js动态绑定的事件
+	                            try{ obj.detachEvent('on'+eventName); }catch(e){}//取消使用js动态绑定的事件
                                 var curUrl = window.location.href;
                                 if(curUrl!=null && curUrl!=undefined
                                     && curUrl.indexOf('taobao')>=0){
@@ -606,7 +606,7 @@ namespace Renrafen.ToolBox.Engine
                                 //小于0，则一次性采集所有数据
 								for(var j=0; j<objArray.length; j++){
 									tmp = objArray[j];
-									if(rs.length==0)
+									if(rs==null || rs.length==0)
 										rs = GatherValueFromDom(tmp,objArray,gatherFromParent,parentLevels,pos,property,true);
 									else
 										rs = rs + '|' + GatherValueFromDom(tmp,objArray,gatherFromParent,parentLevels,pos,property,true);
@@ -767,7 +767,7 @@ namespace Renrafen.ToolBox.Engine
 
 	                    for(var i=0; i<childElements.length; i++){
 		                    var obj = childElements[i];
-		                    var tmpValue = Trim(obj.getAttribute('value').toUpperCase());
+		                    var tmpValue = Trim((obj.getAttribute('value') || '').toUpperCase());
 		                    if(tmpValue == propertyValue){
                                 if(property.toUpperCase()=='INNERHTML'){
                                     return obj.innerHTML;
