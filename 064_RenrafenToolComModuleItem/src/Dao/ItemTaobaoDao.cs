@@ -438,6 +438,7 @@ namespace Renrafen.Tool.ComModule.Item.Dao
                 return;
             }
             spItemContent.Id = session.GetFirstIdByWhere<Sp_itemContent>("itemId={0}", itemId);
+            spItemContent.Itemid = itemId;
             spItemContent.Modifydate = DateTime.Now;
             session.InsertOrUpdateByKey<Sp_itemContent>(spItemContent);
         }
