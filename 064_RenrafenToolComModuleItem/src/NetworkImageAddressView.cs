@@ -143,10 +143,14 @@ namespace Renrafen.Tool.ComModule.Item.View.UCL
                 if (req == null) return false;
                 req.Method = "HEAD";
                 rsp = req.GetResponse() as HttpWebResponse;
-                if (rsp.StatusCode == HttpStatusCode.OK) result = true;
+                using (rsp)
+                {
+                    if (rsp.StatusCode == HttpStatusCode.OK) result = true;
+                }
             }
-            catch (WebException)
+            catch (WebException ex)
             {
+                if (ex.Response != null) ex.Response.Close();
                 // Error statuses such as 404 arrive as WebException, so they also give false.
                 result = false;
             }
