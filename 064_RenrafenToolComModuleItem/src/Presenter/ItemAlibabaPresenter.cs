@@ -348,13 +348,18 @@ namespace Renrafen.Tool.ComModule.Item.Presenter
         private Sp_property  getSpProinAliInfo(string propertyKeys, string[] productFeatureList, IList<Sys_sysProperty> syssysproList,int itemId)
         {
             // Returns the first feature entry containing the key followed by ":" and a quote. The
-            // value is the text after the first colon with all quotes removed, for example
-            // "3939":"red" gives red.
+            // value is the text after the first colon with all quotes and the list's closing brace
+            // removed, for example "3939":"red" gives red.
             foreach (string sliProInfo in productFeatureList)
             {
                 if (sliProInfo.Contains(propertyKeys + "\":\""))
                 {
-                    string custom = sliProInfo.Substring(sliProInfo.IndexOf(':') + 1).Replace("\"", "");
+                    string custom = sliProInfo.Substring(sliProInfo.IndexOf(':') + 1);
+                    if (custom.EndsWith("\"}"))
+                    {
+                        custom = custom.Substring(0, custom.Length - 1);
+                    }
+                    custom = custom.Replace("\"", "");
 
                     // Takes the first system property with the same key; if none matches, the
                     // search moves on to the next feature entry.
