@@ -50,9 +50,8 @@ namespace Renrafen.Tool.ComModule.Item.Presenter
         private IItemPresenter _itemPresenter;
         public IItemPresenter ItemPresenter
         {
-            // The presenter is created once and cached; switching to a listing from another
-            // marketplace keeps the presenter chosen for the first shop, because ModifyItem
-            // replaces _sysShop but never resets this field.
+            // The presenter is created once and cached until ModifyItem or CreateItem sets a new
+            // shop and resets this field.
             get
             {
                 if (_itemPresenter == null)
@@ -79,8 +78,8 @@ namespace Renrafen.Tool.ComModule.Item.Presenter
 
                     _itemPresenter.ToolCode = ToolCode;
 
-                    // Start runs only when a listing id is set at first access; a presenter first
-                    // created from CreateItem (id 0) is returned without Start having run here.
+                    // With a listing id set at first access, Start may pick the supermarket variant;
+                    // a presenter created from CreateItem (id 0) is started with the shop alone.
                     if (_itemId > 0)
                     {
                         if (_itemId > 0)
@@ -119,6 +118,10 @@ namespace Renrafen.Tool.ComModule.Item.Presenter
 
 
                         }
+                    }
+                    else
+                    {
+                        _itemPresenter.Start(_sysShop);
                     }
                 }
 
@@ -402,6 +405,7 @@ namespace Renrafen.Tool.ComModule.Item.Presenter
 
             // Only Id and Sysid are filled; ItemPresenter reads Sysid to choose the marketplace
             // presenter.
+            _itemPresenter = null;
             _sysShop = new Sys_shop();
             _sysShop.Id = spItem.Shopid;
             _sysShop.Sysid = spItem.Sysid;
@@ -497,6 +501,7 @@ namespace Renrafen.Tool.ComModule.Item.Presenter
             _itemId = 0;
 
             IList<Sys_shop> sysShopAllList = ToolServer.ShopData.GetShops();
+            _itemPresenter = null;
             _sysShop = ToolServer.ShopData.GetShopById(shopId);
             _itemFormView.LoadView(ItemPresenter.ItemView, sysShopAllList, shopId, string.Empty);
             ItemPresenter.ShowTab(_tabPageType);
