@@ -325,7 +325,7 @@ namespace Renrafen.Tool.ComModule.Item.Presenter
 
         /// <summary>
         /// Saves an edit. The same temporary item is used for validation and is deleted on every
-        /// path except a cancel. The real item is then written from the form entity, not from the
+        /// path. The real item is then written from the form entity, not from the
         /// temporary item.
         /// </summary>
         public bool Update(int itemId)
@@ -351,7 +351,8 @@ namespace Renrafen.Tool.ComModule.Item.Presenter
                     if (XtraMessageBox.Show("商品名称超过60个字节，一个汉字为两个字节，确定保存吗？", "提示",
                         MessageBoxButtons.OKCancel) == System.Windows.Forms.DialogResult.Cancel)
                     {
-                        // A cancel here returns before the temporary item is deleted.
+                        //删除临时ITEM
+                        _itemTaobaoService.DeleteTestItem(Id);
                         return false;
                     }
                 }
