@@ -495,6 +495,7 @@ namespace Renrafen.Tool.ComModule.Item.Service
             Sp_property spProperty = null;
             Sys_sysProperty sysSysProperty = null;
             IList<Sp_property> spPropertyList = new List<Sp_property>();
+            bool isFile = false;
            
 
             if (propertyList != null)
@@ -515,7 +516,7 @@ namespace Renrafen.Tool.ComModule.Item.Service
                     spProperty.Propertyid = item.PropertyId.Value;
                     spProperty.Shopid = shopId;
                     spProperty.Sysid = sysId;
-                    spProperty.Value = HttpUtility.UrlDecode(item.Value);
+                    spProperty.Value = GetRealValue(item.Value, onlineKey, out isFile);
                     spProperty.Modifytime = DateTime.Now;
                     // The property keys are copied only when the product data knows the id;
                     // otherwise they stay unset.
@@ -561,7 +562,7 @@ namespace Renrafen.Tool.ComModule.Item.Service
                     }
                     else
                     {
-                        spProperty.Value = HttpUtility.UrlDecode(item.Value);
+                        spProperty.Value = GetRealValue(item.Value, onlineKey, out isFile);
                     }
                     #endregion
                     spPropertyList.Add(spProperty);
