@@ -90,18 +90,18 @@ namespace Renrafen.Tool.ComModule.Item.View.Bll
                     {
                         marTop = image.Height - s0.Height;
                     }
-                    // The offsets are multiplied by the image size, so they act as fractions:
-                    // marleft 0.1 on an 800px-wide image gives x = 80.
-                    PointF p = new PointF(width * marleft, height * marTop);
+                    // The offsets are pixels from the left and top edges, as the edge check above
+                    // treats them: marleft 10 gives x = 10.
+                    PointF p = new PointF(marleft, marTop);
                     // Degrees to radians, e.g. 90 gives π/2.
                     double angle = (rotateAngle / 180) * Math.PI;
                     //矫正旋转
-                    g.TranslateTransform((float)((s0.Width + s0.Height * Math.Sin(angle) - s0.Width * Math.Cos(angle)) / 2), (float)((s0.Height - s0.Height * Math.Cos(angle) - s0.Width * Math.Sin(angle)) / 2));
+                    g.TranslateTransform(p.X + (float)((s0.Width + s0.Height * Math.Sin(angle) - s0.Width * Math.Cos(angle)) / 2), p.Y + (float)((s0.Height - s0.Height * Math.Cos(angle) - s0.Width * Math.Sin(angle)) / 2));
                     // The translation must come before the rotation. It shifts the origin so the
                     // rotated text box stays centred on where the unrotated box would be.
                     g.RotateTransform((float)rotateAngle);
                     //将文本绘入图象中
-                    g.DrawString(text, myFont, fBrush, p);
+                    g.DrawString(text, myFont, fBrush, new PointF(0, 0));
                     // Drawing is finished here. The transform is cleared before this Graphics is
                     // released.
                     g.ResetTransform();
