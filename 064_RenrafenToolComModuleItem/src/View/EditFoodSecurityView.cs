@@ -166,7 +166,7 @@ namespace Renrafen.Tool.ComModule.Item.View
                 !string.IsNullOrEmpty(txtperiod.Text.Trim()) || 
                 !string.IsNullOrEmpty(txtplanstorage.Text.Trim()) ||
                 !string.IsNullOrEmpty(txtsupplier.Text.Trim()) || 
-                !string.IsNullOrEmpty(txtsupplier.Text.Trim()))
+                !string.IsNullOrEmpty(txthealthProductNo.Text.Trim()))
             {
                 return true;
             }
@@ -199,6 +199,7 @@ namespace Renrafen.Tool.ComModule.Item.View
                 foodSecurity.Period = System.Math.Ceiling(DataConvert.ToDouble(txtperiod.Text)).ToString();
                 foodSecurity.Planstorage = txtplanstorage.Text.Trim();
                 foodSecurity.Supplier = txtsupplier.Text.Trim();
+                foodSecurity.HealthProductNo = txthealthProductNo.Text.Trim();
                 // A non-blank licence number is kept as typed, untrimmed, while a blank one
                 // becomes the empty string.
                 foodSecurity.Prdlicenseno = string.IsNullOrEmpty(txtprdlicenseno.Text.Trim()) ? string.Empty : txtprdlicenseno.Text;
