@@ -1047,6 +1047,7 @@ namespace Renrafen.Tool.ComModule.Item.View
             dgvProperty.EditingControlShowing -= dgvProperty_EditingControlShowing;
             dgvProperty.EditingControlShowing += dgvProperty_EditingControlShowing;
             dgvProperty.Rows.Clear();
+            DicRowIndex.Clear();
             IList<Sys_sysProperty> properties = ToolServer.ProductData.GetPropertyBySortId(sysSortId);
             IList<Sys_sysProperty> allowNullList = new List<Sys_sysProperty>();
             IList<Sys_sysProperty> notNullList1 = new List<Sys_sysProperty>();
@@ -1350,6 +1351,8 @@ namespace Renrafen.Tool.ComModule.Item.View
             // lacks one, the list item's Values text is tried before giving up.
             if (selectValue.IndexOf(":") < 0)
             {
+                if (cmbBox == null)
+                    return;
                 var item = cmbBox.SelectedItem as ListItem;
                 selectValue = item.Values;
                 if (selectValue.IndexOf(":") < 0)
@@ -1427,6 +1430,11 @@ namespace Renrafen.Tool.ComModule.Item.View
                 (ToolServer.ProductData.GetPropertyValuesByPropertyId(selectProId) as List<Sys_sysPropertyValue>).Find(
                     sysProPer =>
                     sysProPer.Value == selectValue);
+
+            if (propertyValue == null)
+            {
+                return;
+            }
 
             if (DicRowIndex.ContainsKey(propertyValue.Id))
             {
@@ -2049,6 +2057,7 @@ namespace Renrafen.Tool.ComModule.Item.View
                     btnCell.Value = "预览";
                     dgvColor.Rows[index].Cells["PicUrlBtn"] = btnCell;
                     dgvColor.Rows[index].Tag = chk.Tag;
+                    dgvColor.Visible = true;
                     // The grid has no scroll bars, so its height is recomputed to fit every row.
                     // For example, 3 rows of 22 px plus a 30 px header gives 96 px.
                     dgvColor.Height = dgvColor.Rows.Count * dgvColor.RowTemplate.Height + dgvColor.ColumnHeadersHeight;
@@ -2109,6 +2118,7 @@ namespace Renrafen.Tool.ComModule.Item.View
                     btnCell.Value = "预览";
                     dgvColor.Rows[index].Cells["PicUrlBtn"] = btnCell;
                     dgvColor.Rows[index].Tag = txt.Tag;
+                    dgvColor.Visible = true;
                     dgvColor.Height = dgvColor.Rows.Count * dgvColor.RowTemplate.Height + dgvColor.ColumnHeadersHeight;
                 }
                 if (oldText.ContainsKey(DataConvert.ToString(txt.Tag)))
