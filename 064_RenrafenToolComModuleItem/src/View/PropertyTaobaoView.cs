@@ -407,7 +407,7 @@ namespace Renrafen.Tool.ComModule.Item.View
             // corner, so long names that the narrow drop-down cuts off can still be read.
             if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
             {
-                this.fullNameToolTip.Show(cobSort.Items[e.Index].ToString(), this, e.Bounds.X + e.Bounds.Width, e.Bounds.Y + e.Bounds.Height);
+                this.fullNameToolTip.Show(cobSort.Items[e.Index].ToString(), cobSort, e.Bounds.X + e.Bounds.Width, cobSort.Height + e.Bounds.Y + e.Bounds.Height);
             }
             else
             {
