@@ -298,9 +298,9 @@ namespace Renrafen.Tool.ComModule.Item.View
 							{
 								foreach (string rowInfo in dgvSpecificCountrowInfoList)
 								{
-									// Matching is by substring on the names, so a name contained
-									// in another name can pick the wrong saved row.
-									if (rowInfo.Contains(firstParts[1].Replace("\"", "")) && rowInfo.Contains(secondParts[1].Replace("\"", "")))
+									// Matching is on the saved "tag:name," fields, so a name
+									// contained in another name does not pick the wrong saved row.
+									if (rowInfo.Contains(firstParts[0].Replace("\"", "") + ":" + firstParts[1].Replace("\"", "") + ",") && rowInfo.Contains(secondParts[0].Replace("\"", "") + ":" + secondParts[1].Replace("\"", "") + ","))
 									{
 										string[] fields = rowInfo.Split(',');
 										foreach (string field in fields)
@@ -799,11 +799,11 @@ namespace Renrafen.Tool.ComModule.Item.View
 					txtStartTradeCount.Text = feature.Substring(feature.IndexOf(':') + 1).Replace("\"", "").Replace("}", "");
 				}
 			}
-			// Without a tier feature containing ",," the method returns here, so price tiers and
-			// both spec grids are not loaded.
+			// Without a tier feature containing ",," the tier feature is cleared, so price tiers
+			// are skipped while both spec grids are still loaded.
 			if (!priceRangeFeature.Contains(",,"))
 			{
-				return;
+				priceRangeFeature = string.Empty;
 			}
 			if (!string.IsNullOrEmpty(priceRangeFeature))
 			{
@@ -1112,10 +1112,10 @@ namespace Renrafen.Tool.ComModule.Item.View
 			}
 			// With equal stock the total is the row-0 value times the row count, e.g. 50 for each
 			// of 6 rows gives 300.
-			if (chkSameCanSellCount.Checked)
+			if (chkSameCanSellCount.Checked && e.ColumnIndex == 3)
 			{
-				// This uses the edited value even when a price column was edited, giving price
-				// times row count as the total.
+				// Only a stock edit uses the edited value; other edits sum the stock column
+				// below.
 				txtCanSellCount.Text = (DataConvert.ToInt(value) * gdvspecificPrice.Rows.Count).ToString();
 				return;
 			}
