@@ -82,10 +82,11 @@ namespace Renrafen.Tool.ComModule.Item.View
             }
             else
             {
-                // Marks the page as usable so GetSellPropertyViewEntity reads from the page
-                // instead of the cached entity. The three initialisers run in this order: sale
-                // properties, then custom properties, then per-variant values.
-                _documentCompleted = true;
+                // Marks a loaded page other than the blank page as usable so
+                // GetSellPropertyViewEntity reads from the page instead of the cached entity. The
+                // three initialisers run in this order: sale properties, then custom properties,
+                // then per-variant values.
+                _documentCompleted = e.Url.OriginalString != "about:blank";
                 if (_sellPropertyPaipaiViewEntity != null)
                 {
                     InitialSellProperties(_sellPropertyPaipaiViewEntity.SellPropertyList);
