@@ -758,19 +758,20 @@ namespace Renrafen.Tool.ComModule.Item.View
                     }
                 }
                 bool flagsellNull = false;
-                // Only checkboxes count here. The sender is already unchecked, and typed values in
-                // the same panel are not counted.
+                // Checked checkboxes and typed values with text in the same panel count here. The
+                // sender is already unchecked.
                 foreach (Control c in cb.Parent.Controls)
                 {
                     CheckBox tb = c as CheckBox;
+                    TextBox txt = c as TextBox;
 
-                    if (tb != null && tb.Checked)
+                    if ((tb != null && tb.Checked) || (txt != null && !string.IsNullOrEmpty(txt.Text)))
                     {
                         flagsellNull = true;
                         break;
                     }
                 }
-                // If another checkbox in this panel is still checked, rows with this value are
+                // If another value in this panel is still selected, rows with this value are
                 // removed. If none is, the cell is only blanked, so the combinations of the other
                 // properties stay. Unchecking the last colour turns (Red,S),(Red,M) into
                 // ("",S),("",M).
@@ -870,13 +871,14 @@ namespace Renrafen.Tool.ComModule.Item.View
                     txtDic.Remove(tbProperty.Value);
                 }
                 bool flagsellNull = false;
-                // Only text boxes with text count; checked checkboxes in the same panel are not
-                // considered. The cleared box is itself empty, so it is excluded.
+                // Text boxes with text and checked checkboxes in the same panel count. The cleared
+                // box is itself empty, so it is excluded.
                 foreach (Control c in tb.Parent.Controls)
                 {
                     TextBox tbc = c as TextBox;
+                    CheckBox cbc = c as CheckBox;
                    
-                    if (tbc != null && !string.IsNullOrEmpty(tbc.Text))
+                    if ((tbc != null && !string.IsNullOrEmpty(tbc.Text)) || (cbc != null && cbc.Checked))
                     {
                         flagsellNull = true;
                         break;
