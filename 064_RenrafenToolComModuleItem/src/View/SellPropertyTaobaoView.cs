@@ -100,7 +100,10 @@ namespace Renrafen.Tool.ComModule.Item.View
             }
             // Set only after the real page finishes, so GetSellPropertyViewEntity reads from the
             // page only when it can answer.
-            _documentCompleted = true;
+            if (e.Url.OriginalString != "about:blank")
+            {
+                _documentCompleted = true;
+            }
             if (_sellPropertyTaobaoViewEntity != null)
             {
                 // Properties go in before their values; the page script receives them in this
