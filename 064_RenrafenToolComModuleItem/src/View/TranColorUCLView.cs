@@ -292,7 +292,15 @@ namespace Renrafen.Tool.ComModule.Item.View
         {
             bool IsValid = false;
             //从集合中获取所有的控件
-            Control[] controls = newColorPanel.Controls.Find("ComboBox", true);
+            List<Control> found = new List<Control>();
+            foreach (Control c in comparePanel.Controls)
+            {
+                if (c is ComboBox)
+                {
+                    found.Add(c);
+                }
+            }
+            Control[] controls = found.ToArray();
             Sp_customPropertyValue colorEntity;
 
             foreach (Control con in controls)
