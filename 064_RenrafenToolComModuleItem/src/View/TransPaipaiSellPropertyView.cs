@@ -73,6 +73,7 @@ namespace Renrafen.Tool.ComModule.Item.View
         private void TransPaipaiSellPropertyView_Load(object sender, EventArgs e)
         {
             step = 1;
+            spItemId = itemId;
             btnPreStep.Visible = false;
 
             transColorUCL = new TranColorUCLView();
@@ -101,6 +102,7 @@ namespace Renrafen.Tool.ComModule.Item.View
             else if (step == 1)
             {
                 transColorUCL = new TranColorUCLView();
+                transColorUCL.itemId = itemId;
                 transColorUCL.Dock = DockStyle.Fill;
                 stepPanel.Controls.Add(transColorUCL);
                 btnPreStep.Visible = false;
@@ -121,6 +123,7 @@ namespace Renrafen.Tool.ComModule.Item.View
                 if (transColorUCL.Check())  //颜色属性值如果出现错误直接返回
                 {
                     step--;
+                    btnPreStep.Visible = false;
                     return;
                 }
                 // The panel is cleared only after the check passes, so the current step stays on
