@@ -80,11 +80,19 @@ namespace Renrafen.Tool.ComModule.Item.View.UCL
             // address between clicks.
             if (!string.IsNullOrEmpty(_imageLocation))
             {
-                string itemPhoto = ImageFullPath(_imageLocation);
-                Edit(itemPhoto);   
-                if (PhotoModified != null)
+                try
                 {
-                    PhotoModified();
+                    string itemPhoto = ImageFullPath(_imageLocation);
+                    Edit(itemPhoto);   
+                    if (PhotoModified != null)
+                    {
+                        PhotoModified();
+                    }
+                }
+                catch (Exception ex)
+                {
+                    Log.WriteLog("修改图片失败", ex);
+                    ShowErrorInfo("修改图片失败");
                 }
             }  
         }
