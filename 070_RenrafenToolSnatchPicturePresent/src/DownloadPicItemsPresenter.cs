@@ -157,12 +157,17 @@ namespace Renrafen.Tool.SnatchPicture.Presenter
                 {
                     _queueItem.Enqueue(item);
                 }
-                // Handlers are subscribed on every run without being removed, so starting again on
-                // the same instance adds them a second time.
+                // Handlers are removed before being subscribed, so starting again on the same
+                // instance keeps a single subscription.
+                _downloadPicItemsService.DownloadSinglePicInfoProgressChanged -=
+                    _downloadPicItemsService_DownloadSinglePicInfoProgressChanged;
                 _downloadPicItemsService.DownloadSinglePicInfoProgressChanged +=
                     _downloadPicItemsService_DownloadSinglePicInfoProgressChanged;
+                _downloadPicItemsService.DownloadSinglePicEnd -=
+                    _downloadPicItemsService_DownloadSinglePicEnd;
                 _downloadPicItemsService.DownloadSinglePicEnd +=
                     _downloadPicItemsService_DownloadSinglePicEnd;
+                _downloadPicItemsService.InitialViewPic -= _downloadPicItemsService_InitialViewPic;
                 _downloadPicItemsService.InitialViewPic += _downloadPicItemsService_InitialViewPic;
                 StartDownload();
             }
@@ -241,9 +246,9 @@ namespace Renrafen.Tool.SnatchPicture.Presenter
             }
             else
             {
-                // Last item done: moves on to picture handling. This call is not marshalled to the
+                // Last item done: moves on to picture handling. This call is marshalled to the
                 // UI thread the way the start in StartDownload is.
-                PictureHandlePresenter.Start();
+                FireDownloadItemInfoProgressChangedThreadSafe();
             }
         }
         #endregion
