@@ -152,9 +152,10 @@ namespace Renrafen.Tool.SnatchPicture.Presenter
                                     string _tempPath = System.IO.Path.Combine(CommonUtil.AppConfig.CurrentDomainDirectory, "pic", "SNATCHPIC", Guid.NewGuid().ToString() + ".jpg");
                                     _bitmap.Save(_tempPath);
                                     _bitmap.Dispose();
-                                    // The first loaded image is replaced here without being
-                                    // disposed, so its file stays locked. The temporary JPEG is
+                                    // The first loaded image is disposed before it is replaced,
+                                    // so its file is released. The temporary JPEG is
                                     // never deleted.
+                                    _currentImage.Dispose();
                                     _currentImage = System.Drawing.Image.FromFile(_tempPath);
                                 }
                                 #endregion
@@ -342,6 +343,7 @@ namespace Renrafen.Tool.SnatchPicture.Presenter
                                     string _tempPath = System.IO.Path.Combine(CommonUtil.AppConfig.CurrentDomainDirectory, "pic", "SNATCHPIC", Guid.NewGuid().ToString() + ".jpg");
                                     _bitmap.Save(_tempPath);
                                     _bitmap.Dispose();
+                                    _currentImage.Dispose();
                                     _currentImage = System.Drawing.Image.FromFile(_tempPath);
                                 }
                                 #endregion
