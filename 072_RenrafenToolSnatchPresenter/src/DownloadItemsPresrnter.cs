@@ -100,10 +100,9 @@ namespace Renrafen.Tool.Snatch.Presenter
             Dictionary<int, List<string>> onlineKeyDic = new Dictionary<int, List<string>>();
             Dictionary<int, int> _dic = new Dictionary<int, int>();
             _taskQueue = new Queue<KeyValuePair<int, List<string>>>();
-            IList<Sp_waitDownloadItem> onlineKeyList = _waitDownService.GetList(CurrentLoginUser.UserName);
+            IList<Sp_waitDownloadItem> onlineKeyList = _waitDownService.GetList(CurrentLoginUser.UserName) ?? new List<Sp_waitDownloadItem>();
 
-            // This is dereferenced before the null check further down, so a null list from GetList
-            // throws here and the fallback to an empty list never runs.
+            // A null list from GetList is treated as an empty list before it is counted.
             _totalItemCount = onlineKeyList.Count;
             int failDownCount = 0;
             int invalidCount = 0;
