@@ -149,6 +149,7 @@ namespace Renrafen.AutoRepair
                 if (newVersion || localFullFilePath.EndsWith(".dll", StringComparison.OrdinalIgnoreCase))
                 {
                     // A dll that could not be read is not queued.
+                    hasLoadImage = false;
                     byte[] fileBytes = GetImageToByteArray(localFullFilePath, ref hasLoadImage);
                     if (fileBytes != null && !hasLoadImage)
                     {
@@ -177,7 +178,7 @@ namespace Renrafen.AutoRepair
 
             try
             {
-                fs = new FileStream(fileName, FileMode.Open);
+                fs = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                 int iLen = (int)fs.Length;
                 byData = new byte[iLen];
                 fs.Read(byData, 0, iLen);
