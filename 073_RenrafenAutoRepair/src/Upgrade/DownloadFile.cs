@@ -86,7 +86,7 @@ namespace Renrafen.AutoRepair.Upgrade
                 {
                     System.Threading.Thread.Sleep(1000);
                 }
-                _threadCount++;
+                System.Threading.Interlocked.Increment(ref _threadCount);
                 DownloadUseMultiThreadDelegate fun = new DownloadUseMultiThreadDelegate(this.DownloadUseMultiThreadFact);
                 fun.BeginInvoke(file, url, from, to, i + 1, true, new AsyncCallback(this.DownloadUseMultiThreadCallBack), fun);
             }
@@ -205,10 +205,13 @@ namespace Renrafen.AutoRepair.Upgrade
                 }
                 else
                 {
-                    this._partData[ret.PartIndex] = ret;
-                    if (_partData.Count == _partCount)
+                    lock (this._partData)
                     {
-                        _inDownload = false;
+                        this._partData[ret.PartIndex] = ret;
+                        if (_partData.Count == _partCount)
+                        {
+                            _inDownload = false;
+                        }
                     }
                 }
             }
@@ -222,7 +225,7 @@ namespace Renrafen.AutoRepair.Upgrade
                 {
                 }
             }
-            _threadCount--;
+            System.Threading.Interlocked.Decrement(ref _threadCount);
         }
         private byte[] GetDataFromUrl(string url, int from, int to)
         {
