@@ -257,8 +257,8 @@ namespace Renrafen.Tool.Print.View
                 entity.EditState = EditStateEnum.NoEdit;
             }
             UpdateView(orderList);
-            // VerifyViewValue rejects a template value of -1, so Save stays blocked until a
-            // template is picked again.
+            // This clears the selection. VerifyViewValue rejects an empty template value, so Save
+            // stays blocked until a template is picked again.
             cmbTemplateName.SelectedValue = -1;
         }
         #endregion
@@ -270,7 +270,7 @@ namespace Renrafen.Tool.Print.View
             // a row.
             bool result = true;
 
-            if (DataConvert.ToInt(cmbTemplateName.SelectedValue) == -1)
+            if (cmbTemplateName.SelectedValue == null || DataConvert.ToInt(cmbTemplateName.SelectedValue) == -1)
             {
                 XtraMessageBox.Show("请选择快递单模板！");
                 result = false;
