@@ -222,6 +222,10 @@ namespace Renrafen.Tool.Print.View
         private void ResetChange()
         {
             IList<BatchEditOrderViewEntity> newList = dgvOrders.DataSource as List<BatchEditOrderViewEntity>;
+            if (newList == null)
+            {
+                return;
+            }
             foreach (BatchEditOrderViewEntity iBatchEditOrderViewEntity in newList)
             {
                 // Reset only clears the local preview; nothing is sent to the presenter.
