@@ -347,7 +347,7 @@ namespace Renrafen.Tool.Print.View
                 if (!string.IsNullOrEmpty(str))
                 {
                     XtraMessageBox.Show(str);
-                    return result;
+                    return new List<Dy_order>();
                 }
                 if (result.Count <= 0)
                 {
