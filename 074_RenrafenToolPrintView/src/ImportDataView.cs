@@ -272,25 +272,34 @@ namespace Renrafen.Tool.Print.View
                     if (rtFlag)
                     {
                         string lastOrderCode = string.Empty;
+                        Row lastRow = null;
                         // LastRowNum is the zero-based index of the last row, hence <=.
                         for (int j = recordNum; j <= rowCount; j++)
                         {
                             dic = new Dictionary<string, string>();
                             Row nowRow = sheet.GetRow(j);
+                            if (nowRow == null)
+                            {
+                                continue;
+                            }
                             int nowIndex = headList.Count;
                             int nullNum = 0;
                             for (int i = 0; i < nowIndex; i++)
                             {
                                 // Fill-down for orders spread over several rows: when this row has
-                                // no order-code cell, cache the code from the row above, once per
-                                // run of gaps. The first data row never looks up, so the header is
-                                // never copied.
-                                if (j - 1 >= recordNum && lastOrderCode == string.Empty && nowRow.GetCell(headIndex) == null)
+                                // no order-code cell, cache the code from the row above (empty rows
+                                // skipped), once per run of gaps. The first data row never looks up,
+                                // so the header is never copied.
+                                if (lastRow != null && lastOrderCode == string.Empty && nowRow.GetCell(headIndex) == null)
                                 {
-                                    lastOrderCode = DataConvert.ToString(sheet.GetRow(j - 1).GetCell(headIndex));
+                                    lastOrderCode = DataConvert.ToString(lastRow.GetCell(headIndex));
                                 }
                                 if (nowRow.GetCell(i) != null && nowRow.GetCell(i).CellType == CellType.NUMERIC)
                                 {
+                                    if (i == headIndex)
+                                    {
+                                        lastOrderCode = string.Empty;
+                                    }
                                     try
                                     {
                                         // Numeric cells with a date format are stored as
@@ -360,6 +369,7 @@ namespace Renrafen.Tool.Print.View
                             {
                                 dataList.Add(dic);
                             }
+                            lastRow = nowRow;
                         }
                     }
                 }               
