@@ -281,12 +281,8 @@ namespace Renrafen.Tool.Print.View
                         newDyOrder.Ordercode = "";
                     }
                 }
-            }
-            // This tests only the value left by the last row. When that row had none of the
-            // order-code headers, one more is added for every row in the list.
-            if (newDyOrder.Ordercode == "")
-            {
-                foreach (Dictionary<string, string> dataRow in this._list)
+                // A row without any order-code header counts as one row, as in the import loop.
+                if (newDyOrder.Ordercode == "")
                 {
                     sumResult++;
                 }
@@ -652,16 +648,20 @@ namespace Renrafen.Tool.Print.View
                     viewEntityp.ProgressInfo += "剩余" + DataConvert.ToString(viewEntityp.MaxValue - viewEntityp.CurValue) + "条";
                     this.RenrafenSetCurrentProgressSafe(viewEntityp);
                     // Both print buttons stay disabled until the imported count reaches the total.
-                    if (import < sumResult)
+                    bool importing = import < sumResult;
+                    this.Invoke((MethodInvoker)delegate
                     {
-                        this.simpleButton2.Enabled = false;
-                        this.simpleButton1.Enabled = false;
-                    }
-                    else
-                    {
-                        this.simpleButton2.Enabled = true;
-                        this.simpleButton1.Enabled = true;
-                    }
+                        if (importing)
+                        {
+                            this.simpleButton2.Enabled = false;
+                            this.simpleButton1.Enabled = false;
+                        }
+                        else
+                        {
+                            this.simpleButton2.Enabled = true;
+                            this.simpleButton1.Enabled = true;
+                        }
+                    });
                     // Cancel is checked only after a row has been inserted. Rows stored before the
                     // cancel stay in the database.
                     if (!_flag)
