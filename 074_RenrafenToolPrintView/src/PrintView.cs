@@ -210,6 +210,11 @@ namespace Renrafen.Tool.Print.View
                 return;
             }
             Dy_Template dyTemplate = PrintPresenter.GetDyTemplateByTempId(CommonUtil.DataConvert.ToInt(cbmTemplate.SelectedValue));
+            if (dyTemplate == null || string.IsNullOrEmpty(dyTemplate.Cnprintencryptionstring))
+            {
+                XtraMessageBox.Show("请选择快递单模板！并点击'模板设置'设置运单打印项！");
+                return;
+            }
             foreach (DyOrderItem item in dyOrderList)
             {
                 item.Sendername = _sendName;
@@ -224,7 +229,7 @@ namespace Renrafen.Tool.Print.View
                     try
                     {
                         // Printing comes before any order is changed. If it throws, the catch
-                        // below only logs, nothing is saved, and the dialog stays open.
+                        // below logs and shows a message, nothing is saved, and the dialog stays open.
                         PrintOrPreview(needPrintList, dyTemplate, true);
                         string startValue = string.Empty;
                         startValue = txtStartShipNum.Text.Trim();
@@ -278,6 +283,7 @@ namespace Renrafen.Tool.Print.View
                     catch (Exception ex)
                     {
                         Log.WriteLog("打印快递单出错！" + ex.Message);
+                        XtraMessageBox.Show("打印快递单出错！" + ex.Message);
                     }
                 }
             }
@@ -729,12 +735,10 @@ namespace Renrafen.Tool.Print.View
                     // The placeholders only go into the display text. An empty name or postcode
                     // stays empty, so VerifyViewValue still rejects it.
                     _sendName = item.Sendername;
-                    // _sendTel holds the displayed segment, placeholder and trailing slash
-                    // included. Once a default sender is found it is never empty, so its check in
-                    // VerifyViewValue passes.
-                    _sendTel = item.Sendertel == string.Empty ?
-                        item.Sendertel2 == string.Empty ? "电话/" : item.Sendertel2 + "/" : item.Sendertel + "/";
-                    sendStr += _sendTel;
+                    // _sendTel holds the telephone only, falling back to the second number. When
+                    // both are empty it stays empty, so VerifyViewValue still rejects it.
+                    _sendTel = item.Sendertel == string.Empty ? item.Sendertel2 : item.Sendertel;
+                    sendStr += string.IsNullOrEmpty(_sendTel) ? "电话/" : _sendTel + "/";
                     sendStr += item.Senderaddress == string.Empty ? "地址/" : item.Province + item.City + item.Area + item.Senderaddress + "/";
                     // The address printed is province, city, area and street joined without
                     // separators.
