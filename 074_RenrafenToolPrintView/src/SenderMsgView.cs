@@ -317,9 +317,10 @@ namespace Renrafen.Tool.Print.View
                     else
                     {
                         DataGridViewRow dgvSenderRow = null;
+                        int newId = dgvSender.Rows.Cast<DataGridViewRow>().Select(r => DataConvert.ToInt(r.Cells["id"].Value)).DefaultIfEmpty(0).Max() + 1;
                         int rowIndex = dgvSender.Rows.Add();
                         dgvSenderRow = dgvSender.Rows[rowIndex];
-                        dgvSenderRow.Cells["id"].Value = dgvSender.Rows.Count + 1;
+                        dgvSenderRow.Cells["id"].Value = newId;
                         dgvSenderRow.Cells["defalut"].Value = senderMsgEntity.Isdefalut == true ? "是" : "否";
                         dgvSenderRow.Cells["senderName"].Value = senderMsgEntity.Sendername;
                         dgvSenderRow.Cells["senderAddress"].Value = senderMsgEntity.Province + senderMsgEntity.City + senderMsgEntity.Area + senderMsgEntity.Senderaddress;
