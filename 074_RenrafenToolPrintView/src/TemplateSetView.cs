@@ -198,7 +198,11 @@ namespace Renrafen.Tool.Print.View
         private Dy_Template ResetView()
         {
             TreeNode node = tvTemplate.SelectedNode;
-            // Needs a selected node; ShowView leaves none when the list is empty.
+            // Returns null when no node is selected; ShowView leaves none when the list is empty.
+            if (node == null)
+            {
+                return null;
+            }
             int tid = DataConvert.ToInt(node.Tag);
             Dy_Template template = DataOperatePresenter.GetTemplate(tid);
             int off = DataConvert.ToInt(txtVtOff.Text);
@@ -464,7 +468,7 @@ namespace Renrafen.Tool.Print.View
             }
             else
             {
-                // Reached when the selected template could not be fetched.
+                // Reached when no template is selected or it could not be fetched.
                 XtraMessageBox.Show("保存失败！", "提示消息");
                 this.DialogResult = DialogResult.Cancel;
             }
