@@ -111,9 +111,9 @@ namespace Renrafen.Tool.UploadMoGuJie.Dao
         /// </summary> 
         public void UpdateSpPictures(IList<Sp_pictures> spPicturesList, int itemId)
         {
-            // Delete-then-insert replaces the whole picture set. This runs without a transaction,
-            // and errors are only logged, not rethrown.
-            _ = this.Session;
+            // Delete-then-insert replaces the whole picture set inside one transaction. Errors are
+            // logged, rolled back and rethrown.
+            Session session = this.Session;
             try
             {
                 // Negative ids return with nothing changed. An id of 0 still runs the delete.
@@ -121,19 +121,23 @@ namespace Renrafen.Tool.UploadMoGuJie.Dao
                 {
                     return;
                 }
+                session.BeginTransaction();
                 // 删除图片信息
-                this.Session.DeleteByWhere<Sp_pictures>(@"ItemId={0}", itemId);
+                session.DeleteByWhere<Sp_pictures>(@"ItemId={0}", itemId);
 
                 // 添加最新的数据信息
                 foreach (Sp_pictures item in spPicturesList)
                 {
                     // Inserts the items as given. Their Itemid is not set here.
-                    this.Session.Insert<Sp_pictures>(item);
+                    session.Insert<Sp_pictures>(item);
                 }
+                session.Commit();
             }
             catch (Exception exc)
             {
                 Log.WriteLog("删除更新图片信息出错！" + exc);
+                session.Rollback();
+                throw exc;
             }
         }
 
@@ -692,8 +696,8 @@ namespace Renrafen.Tool.UploadMoGuJie.Dao
                 if(spTransferRecord != null)
                 {
                     spTransferRecord.Integrity = 1;
+                    this.UpdateSptransferRecord(spTransferRecord);
                 }
-                this.UpdateSptransferRecord(spTransferRecord);
 
                 session.Commit();
             }
