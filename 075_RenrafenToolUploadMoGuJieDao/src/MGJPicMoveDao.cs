@@ -156,10 +156,10 @@ namespace Renrafen.Tool.UploadMoGuJie.Dao
                 {
                     uploadTaskDetail = new UploadTaskDetail();
                     // The new instance from the line above is always replaced by this result. The
-                    // ids are matched against the detail's own id column, not uploadEntityId. The
+                    // ids are matched against the detail's uploadEntityId column. The
                     // constants 20 and 1 are the sysId and the uploadState value to exclude.
                     uploadTaskDetail = session.GetFristEntityByWhere<UploadTaskDetail>
-                    ("renrafenUserName={0} and sysId={1} and uploadState!={2} and id={3}",
+                    ("renrafenUserName={0} and sysId={1} and uploadState!={2} and uploadEntityId={3}",
                     CurrentLoginUser.UserName, 20, 1, itemId);
                     // Ids with no matching row are skipped, so the result can be shorter than the
                     // input and may be empty, but it is never null.
