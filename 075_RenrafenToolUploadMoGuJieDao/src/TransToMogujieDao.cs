@@ -94,9 +94,6 @@ namespace Renrafen.Tool.UploadMoGuJie.Dao
                     Sp_itemContent itemContent = viewInfo.ItemContent;
                     itemContent.Id = 0;
                     itemContent.Itemid = spItem.Id;
-                    // result is set before the child inserts, so if a later step throws, the id is
-                    // still returned even though the rollback has removed the row.
-                    result = spItem.Id;
                     session.Insert<Sp_itemContent>(itemContent);
 
                     //图片信息
@@ -120,12 +117,14 @@ namespace Renrafen.Tool.UploadMoGuJie.Dao
                     UpdateSptransferRecord(spTransfer, spItem.Id);
 
                     //商品分类
-                    Sp_sysSort sysSort = this.TransProductSort(spTransfer.Targetsortid, spTransfer.Targetsortid, spItem.Id);
+                    Sp_sysSort sysSort = this.TransProductSort(spTransfer.Targetsortid, spTransfer.Targetshopid, spItem.Id);
                     // TransProductSort returns null when either id is not positive, and the insert
                     // then receives null.
                     session.Insert<Sp_sysSort>(sysSort);
 
                     session.Commit();
+                    // result is set only after the commit, so a failed save returns 0.
+                    result = spItem.Id;
                 }
             }
             catch (Exception ex)
