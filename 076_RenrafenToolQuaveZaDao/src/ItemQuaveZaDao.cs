@@ -125,18 +125,18 @@ namespace Renrafen.Tool.QuaveZa.Dao
                 {
                     return;
                 }
+                session.BeginTransaction();
                 // Old pictures are deleted before the new set is inserted, so the item's pictures
-                // end up as exactly the given list. A null list throws in the loop after the
-                // delete has already run, and the exception is only logged.
-                this.Session.DeleteByWhere<Sp_pictures>("ItemId={0}", itemId);
+                // end up as exactly the given list. A null list throws in the loop, and the
+                // delete is rolled back.
+                session.DeleteByWhere<Sp_pictures>("ItemId={0}", itemId);
                 foreach (Sp_pictures pic in spPicturesList)
                 {
-                    this.Session.Insert<Sp_pictures>(pic);
+                    session.Insert<Sp_pictures>(pic);
                 }
-                // Each this.Session read opens its own session, so the delete, the inserts and
-                // this update are not one transaction. A failure partway leaves the earlier steps
-                // in place.
-                Sp_item spItem = this.Session.GetFristEntityByWhere<Sp_item>("id={0}", itemId);
+                // The delete, the inserts and this update share one session and one transaction.
+                // A failure partway rolls back the earlier steps.
+                Sp_item spItem = session.GetFristEntityByWhere<Sp_item>("id={0}", itemId);
 
                 //取第一张图片本地路径作为商品属性中的照片
                 IList<Sp_pictures> list = session.GetEntityListByWhere<Sp_pictures>("itemid={0} order by picindex ", itemId);
@@ -147,13 +147,18 @@ namespace Renrafen.Tool.QuaveZa.Dao
                     spItem.Photo = list[0].Localpath;
                 }
 
-                this.Session.UpdateByKey<Sp_item>(spItem);
+                session.UpdateByKey<Sp_item>(spItem);
+                session.Commit();
             }
             catch (Exception e)
             {
                 // Errors are logged and swallowed, so callers cannot tell whether the pictures
                 // were replaced.
                 Log.WriteLog("删除更新图片信息出错！" + e);
+                if (session != null)
+                {
+                    session.Rollback();
+                }
             }
         }
 
