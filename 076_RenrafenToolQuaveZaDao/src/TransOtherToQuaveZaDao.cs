@@ -108,9 +108,9 @@ namespace Renrafen.Tool.QuaveZa.Dao
                     // exists, trans is null and the next lines throw, which rolls back the save.
                     Sp_transferRecord trans = GetSptransferRecord(viewInfo.SpItem.Kcitemid);
                     UpdateSptransferRecord(trans, item.Id);
-                    // Targetsortid is passed as both the sort id and the shop id. An unknown sort
+                    // Targetsortid is passed as the sort id and Targetshopid as the shop id. An unknown sort
                     // makes TransProductSort return null, which is then passed to Insert.
-                    Sp_sysSort sort = TransProductSort(trans.Targetsortid,trans.Targetsortid, item.Id);
+                    Sp_sysSort sort = TransProductSort(trans.Targetsortid,trans.Targetshopid, item.Id);
                     session.Insert<Sp_sysSort>(sort);
                     #endregion
 
@@ -120,6 +120,7 @@ namespace Renrafen.Tool.QuaveZa.Dao
             catch (Exception)
             {
                 session.Rollback();
+                throw;
             }
 
         }
