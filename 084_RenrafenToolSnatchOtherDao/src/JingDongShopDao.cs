@@ -318,14 +318,15 @@ namespace Renrafen.Tool.SnatchOther.Dao
                 if (!string.IsNullOrEmpty(classValue))
                 {
                     HtmlNodeCollection onHtml = this.GetHtmlAgilityPack(responsecontent, new object[] { "div", "class", classValue });
+                    int countBefore = (listproduct == null) ? 0 : listproduct.Count;
                     if (((onHtml != null) && (onHtml.Count > 0)) && (onHtml.Count > 0))
                     {
                         responsecontent = onHtml[0].InnerHtml;
                         this.RegexProduct(responsecontent, listproduct);
                     }
-                    // The second block is tried only while the shared list is still empty, which
-                    // means only on the first page that yields nothing.
-                    if ((listproduct == null) || (listproduct.Count == 0))
+                    // The second block is tried whenever the first block added nothing on this
+                    // page.
+                    if ((listproduct == null) || (listproduct.Count == countBefore))
                     {
                         if ((onHtml != null) && (onHtml.Count > 1))
                         {
@@ -409,9 +410,9 @@ namespace Renrafen.Tool.SnatchOther.Dao
             responsecontent = CommonClass.GetResponseContent(shopUrl);
             if (!string.IsNullOrEmpty(responsecontent))
             {
-                // The greedy [\s\S]* can span several anchors, so fewer matches may be found than
-                // there are links.
-                string pattern = "<a\\s*title=\"[\\s\\S]*\" href=\"http://item.jd.com/(?<itemCode>\\w*)\">";
+                // The title is matched only up to its closing quote, so each anchor gives its own
+                // match.
+                string pattern = "<a\\s*title=\"[^\"]*\" href=\"http://item.jd.com/(?<itemCode>\\w*)\">";
                 Regex regex = new Regex(pattern, RegexOptions.IgnoreCase);
                 MatchCollection matchs = regex.Matches(responsecontent);
                 if ((matchs == null) || (matchs.Count < 0))
@@ -429,9 +430,8 @@ namespace Renrafen.Tool.SnatchOther.Dao
                             item.ItemCode = str3;
                         }
                         item.SysId = DataConvert.ToInt(SysEnumSnatch.SnatchJingDongShop);
-                        // The pattern has one named group and no unnamed ones, so Groups[1] is the
-                        // itemCode group and Url ends up holding the item code.
-                        item.Url = match.Groups[1].Value.Trim();
+                        // The Url is rebuilt from the item code as it appeared in the link.
+                        item.Url = "http://item.jd.com/" + match.Groups["itemCode"].Value.Trim();
                         // If the itemCode group fails, ItemCode stays unset and is used as the key
                         // anyway.
                         dictionary[item.ItemCode] = item;
