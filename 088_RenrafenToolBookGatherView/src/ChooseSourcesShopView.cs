@@ -336,6 +336,7 @@ namespace Renrafen.Tool.BookGather.View
                 }
                 else
                 {
+                    RestoreCheckedSource();
                     returen = false;
                 }
             }
@@ -344,6 +345,38 @@ namespace Renrafen.Tool.BookGather.View
                 returen = true;
             }
             return returen;
+        }
+
+        /// <summary>
+        /// 按当前显示的面板恢复单选按钮
+        /// </summary>
+        private void RestoreCheckedSource()
+        {
+            if (pnlMain.Controls.Count == 0)
+            {
+                return;
+            }
+            Control current = pnlMain.Controls[0];
+            if (current is ExcelGatheUC)
+            {
+                rdoExcelGathe.Checked = true;
+            }
+            else if (current is URLGatheUC)
+            {
+                rdoURLGathe.Checked = true;
+            }
+            else if (current is ConditionGatheUC)
+            {
+                rdoConditionGathe.Checked = true;
+            }
+            else if (current is DangDangActivityGatheUC)
+            {
+                rdoDangDangActivityGathe.Checked = true;
+            }
+            else
+            {
+                rdoISBNGathe.Checked = true;
+            }
         }
         /// <summary>
         /// 点击按钮时，提示是否清楚已输入地址，
