@@ -252,8 +252,8 @@ namespace Renrafen.Tool.BookGather.View
                 e.Handled = false;
                 return;
             }
-            // Other keys are swallowed once 13 characters, the longer valid length, are present.
-            if (txtBISBN.Text.Length >= 13)
+            // Other keys are swallowed once 13 unselected characters, the longer valid length, are present.
+            if (txtBISBN.Text.Length - txtBISBN.SelectionLength >= 13)
             {
                 e.Handled = true;
             }
