@@ -53,9 +53,9 @@ namespace Renrafen.Tool.BookGather.View
             {
                 foreach (var item in list)
                 {
-                    // Each address is followed by \n, so the text ends with a line break. A null
+                    // Each address is followed by a line break, so the text ends with a line break. A null
                     // address adds only the line break.
-                    detailUrls += item.Detailurl + "\n";
+                    detailUrls += item.Detailurl + Environment.NewLine;
                 }
                 rtxtBUrls.Text = detailUrls;
             }
