@@ -55,21 +55,22 @@ namespace Renrafen.Tool.ComModule.Batch.Dao
                 return;
             }
 
+            var session = Session;
             try
             {
                 // All updates share one transaction: if any fails, every earlier update in the
                 // batch is rolled back, and the exception is logged and passed on.
-                Session.BeginTransaction();
+                session.BeginTransaction();
                 foreach (Sp_item sp_item in sp_itemList)
                 {
-                    Session.UpdateByKey<Sp_item>(sp_item);
+                    session.UpdateByKey<Sp_item>(sp_item);
                 }
-                Session.Commit();
+                session.Commit();
             }
             catch (Exception ex)
             {
                 Log.WriteLog(ex);
-                Session.Rollback();
+                session.Rollback();
                 throw ex;
             }
         }
@@ -84,20 +85,21 @@ namespace Renrafen.Tool.ComModule.Batch.Dao
             {
                 return;
             }
+            var session = Session;
             try
             {
                 // Same all-or-nothing rule as SaveChange.
-                Session.BeginTransaction();
+                session.BeginTransaction();
                 foreach (Sp_sellProperty sp_sellProperty in sp_sellPropertyList)
                 {
-                    Session.UpdateByKey<Sp_sellProperty>(sp_sellProperty);
+                    session.UpdateByKey<Sp_sellProperty>(sp_sellProperty);
                 }
-                Session.Commit();
+                session.Commit();
             }
             catch (Exception ex)
             {
                 Log.WriteLog(ex);
-                Session.Rollback();
+                session.Rollback();
                 throw ex;
             }
         }
