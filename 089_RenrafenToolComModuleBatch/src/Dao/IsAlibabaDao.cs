@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text;
 using Renrafen.CommonUtil;
 using Renrafen.ToolBox.DbEntity;
 using Renrafen.Tool.ComModule.DbEntity;
@@ -250,11 +251,11 @@ namespace Renrafen.Tool.ComModule.Batch.Dao
                 {
                     foreach (NeedEditEntity editEntity in viewEntity.NeedEditEntityList)
                     {
-                        // The tier's quantity is taken from ShowName after "~" or "≥", e.g. "1~9"
-                        // gives "9" and "≥10" gives "10". With neither sign it stays empty.
+                        // The tier's quantity is taken from ShowName before "~" or after "≥", e.g.
+                        // "10~50" gives "10" and "≥50" gives "50". With neither sign it stays empty.
                         string shuliang= string.Empty;
                         if(editEntity.ShowName.IndexOf("~")>-1){
-                            shuliang= editEntity.ShowName.Substring(editEntity.ShowName.IndexOf("~")+1);
+                            shuliang= editEntity.ShowName.Substring(0, editEntity.ShowName.IndexOf("~"));
                         }else if(editEntity.ShowName.IndexOf("≥")>-1){
                             shuliang= editEntity.ShowName.Substring(editEntity.ShowName.IndexOf("≥")+1);
                         }
@@ -278,13 +279,15 @@ namespace Renrafen.Tool.ComModule.Batch.Dao
                         // The first tier's price, e.g. "12.5" from "9:12.5`10:11". The first
                         // tier's SKU price is moved to this value and every other SKU price moves
                         // by the same amount.
-                        string m01PriceStr = modItem.Priceranges.Substring(modItem.Priceranges.IndexOf(":")+1);
+                        string m01PriceStr = modItem.Priceranges.Split('`')[0];
+                        m01PriceStr = m01PriceStr.Substring(m01PriceStr.IndexOf(":")+1);
                         decimal m01Price = CommonUtil.DataConvert.ToDecimal(m01PriceStr);
                         string skuStr = modItem.Skuarray;
                         if (!string.IsNullOrEmpty(skuStr))
                         {
                             bool isCompute = false;
                             decimal t1 = 0;
+                            List<string> prices = new List<string>();
                             // Each pass cuts skuStr after the next "price":" marker. The offset t1
                             // is worked out once, from the first SKU price. For example, if the
                             // first tier is 12.5 and the first SKU price is 10, then t1 = 2.5 and
@@ -305,12 +308,12 @@ namespace Renrafen.Tool.ComModule.Batch.Dao
                                         isCompute = true;
                                     }
                                 }
-                                // Replace edits every SKU with the same price text, and matching
-                                // retailPrice values are shifted too. Because it edits Skuarray
-                                // while skuStr still scans the old text, repeated prices are
-                                // shifted again on later passes.
-                                modItem.Skuarray = modItem.Skuarray.Replace("\"price\":\"" + t1Str + "\"", "\"price\":\"" + (t2 + t1).ToString() + "\"").Replace("\"retailPrice\":\"" + t1Str + "\"", "\"retailPrice\":\"" + (t2 + t1).ToString() + "\"");
+                                // Each price text is recorded. Afterwards every SKU with that
+                                // price text, and matching retailPrice values, is shifted once,
+                                // working from the original text.
+                                prices.Add(t1Str);
                             }
+                            modItem.Skuarray = ShiftSkuPrices(modItem.Skuarray, prices, t1);
                         }
                         decimal alibabaPirce = 0;                      
                         this.Session.InsertOrUpdateByKey<Sp_alibabaItem>(modItem);
@@ -349,6 +352,33 @@ namespace Renrafen.Tool.ComModule.Batch.Dao
 
         #endregion
         #region 私有方法
+        private static string ShiftSkuPrices(string sku, IList<string> prices, decimal offset)
+        {
+            StringBuilder sb = new StringBuilder();
+            int pos = 0;
+            while (pos < sku.Length)
+            {
+                int p1 = sku.IndexOf("\"price\":\"", pos);
+                int p2 = sku.IndexOf("\"retailPrice\":\"", pos);
+                if (p1 < 0 && p2 < 0)
+                {
+                    break;
+                }
+                int vStart = (p1 > -1 && (p2 < 0 || p1 < p2)) ? p1 + 9 : p2 + 15;
+                int vEnd = sku.IndexOf("\"", vStart);
+                if (vEnd < 0)
+                {
+                    break;
+                }
+                string v = sku.Substring(vStart, vEnd - vStart);
+                sb.Append(sku, pos, vStart - pos);
+                sb.Append(prices.Contains(v) ? (CommonUtil.DataConvert.ToDecimal(v) + offset).ToString() : v);
+                pos = vEnd;
+            }
+            sb.Append(sku.Substring(pos));
+            return sb.ToString();
+        }
+
         private void UpdateAlibabaSkuArray(int itemId)
         {
             // The SKU array is rebuilt from scratch out of the item's current sell properties, so
