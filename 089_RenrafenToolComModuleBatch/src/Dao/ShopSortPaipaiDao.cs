@@ -76,11 +76,10 @@ namespace Renrafen.Tool.ComModule.Batch.Dao
                         foreach (var spShopSort in pair.Value)
                         {
                             //保存的类目ID总长度不能超过50
-                            if (sbAttrIds.Length >= 50 || sbAttrIds.Length + DataConvert.ToString(ssOutput.Shopsortid).Length >= 50)
+                            if (sbAttrIds.Length >= 50 || sbAttrIds.Length + DataConvert.ToString(spShopSort.Shopsortid).Length + 2 > 50)
                             {
                                 // Categories from here on are neither inserted nor named. The test
-                                // uses the id inserted last, since the next id exists only after
-                                // Insert.
+                                // counts the next id with its leading comma and the closing comma.
                                 break;
                             }
                             ssOutput = session.Insert<Sp_shopSort>(spShopSort);
