@@ -89,14 +89,12 @@ namespace Renrafen.Tool.ComModule.Batch.Service
             {
                 // source元素
                 List<string> sourceElement = Match(ignoreCase, ignoreBSD, ignoreBlank, ignoreBreakLine, list[i].CurrentContent, fragment);
-                // Matched elements are copied from the source text itself, so a plain Replace
-                // finds them even when case, width or blanks were ignored while matching.
+                // Matched elements are copied from the source text itself, so replacing them as
+                // plain text finds them even when case, width or blanks were ignored while
+                // matching. All are replaced in one pass, so a replacement is not matched again.
                 if (sourceElement.Count > 0)
                 {
-                    foreach (string element in sourceElement)
-                    {
-                        list[i].EditedContent = list[i].CurrentContent.Replace(element, replace);
-                    }
+                    list[i].EditedContent = Regex.Replace(list[i].CurrentContent, string.Join("|", sourceElement.ConvertAll(Regex.Escape)), m => replace);
                     continue;
                 }
 
@@ -104,10 +102,7 @@ namespace Renrafen.Tool.ComModule.Batch.Service
                 sourceElement = Match(ignoreCase, ignoreBSD, ignoreBlank, ignoreBreakLine, list[i].CurrentContentFormat, fragment);
                 if (sourceElement.Count > 0)
                 {
-                    foreach (string element in sourceElement)
-                    {
-                        list[i].EditedContent = list[i].CurrentContentFormat.Replace(element, replace);
-                    }
+                    list[i].EditedContent = Regex.Replace(list[i].CurrentContentFormat, string.Join("|", sourceElement.ConvertAll(Regex.Escape)), m => replace);
                     continue;
                 }
 
@@ -494,8 +489,9 @@ namespace Renrafen.Tool.ComModule.Batch.Service
                         indexTarget++;
                     }
                 }
-                else if (indexSource == matchEnd + 1)
+                else if (indexTarget > 0)
                 {
+                    indexSource = matchStart;
                     indexTarget = 0;
                 }
             }
