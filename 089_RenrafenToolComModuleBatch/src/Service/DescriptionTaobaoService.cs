@@ -65,25 +65,18 @@ namespace Renrafen.Tool.ComModule.Batch.Service
                 var results = Match(ignoreCase, ignoreBSD, ignoreBlank, ignoreBreakLine, list[i].CurrentContent, fragment);
                 if (results.Count > 0)
                 {
-                    foreach (var temp in results)
-                    {
-                        // Each pass replaces from CurrentContent again, so only the last match's
-                        // text ends up replaced in EditedContent. Replace still changes every
-                        // occurrence of that text.
-                        list[i].EditedContent = list[i].CurrentContent.Replace(temp, replace);
-                    }
+                    // Every match's text is replaced, each occurrence of it, in one pass over
+                    // CurrentContent, so a replacement is not matched again.
+                    list[i].EditedContent = Regex.Replace(list[i].CurrentContent, string.Join("|", results.ConvertAll(Regex.Escape)), m => replace);
                 }
                 else
                 {
                     results = Match(ignoreCase, ignoreBSD, ignoreBlank, ignoreBreakLine, list[i].CurrentContentFormat, fragment);
                     if (results.Count > 0)
                     {
-                        foreach (var temp in results)
-                        {
-                            // The replacement runs on CurrentContentFormat, so EditedContent is
-                            // based on the formatted text and not the raw content.
-                            list[i].EditedContent = list[i].CurrentContentFormat.Replace(temp, replace);
-                        }
+                        // The replacement runs on CurrentContentFormat, so EditedContent is
+                        // based on the formatted text and not the raw content.
+                        list[i].EditedContent = Regex.Replace(list[i].CurrentContentFormat, string.Join("|", results.ConvertAll(Regex.Escape)), m => replace);
                     }
                     else
                     {
@@ -463,9 +456,10 @@ namespace Renrafen.Tool.ComModule.Batch.Service
                     continue;
                 }
                 // 串联记号误判
-                else if (sourceIndex == fragmentBreakIndex + 1)
+                else if (fragmentIndex > 0)
                 {
                     fragmentIndex = 0;
+                    sourceIndex = sourceStartIndex;
                 }
             }
 
