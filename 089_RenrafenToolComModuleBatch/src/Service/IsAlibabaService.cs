@@ -278,36 +278,30 @@ namespace Renrafen.Tool.ComModule.Batch.Service
                     string[] sArray = item.Priceranges.Split('`');
                     if (sArray.Length > 0)
                     {
-                        // Holds the previous pair's quantity, so each tier except the last is
-                        // shown as "previous~current"; the first tier starts from 0.
-                        int before = 0;
+                        // Each tier except the last is shown as "current~next", from its own
+                        // quantity to the next pair's.
                         for (int i = 0; i < sArray.Length; i++)
                         {
                             string t = sArray[i];
                             string[] sArray1 = t.Split(':');
-                            // Pairs that do not split into exactly two parts are skipped, and
-                            // "before" is then not moved on.
+                            // Pairs that do not split into exactly two parts are skipped.
                             if (sArray1.Length == 2)
                             {
                                 needEntity = new NeedEditEntity();
                                 // Here KeyId is the item id, unlike the quantity rows, which use
                                 // the sell property id.
                                 needEntity.KeyId = item.Itemid;
-                                // Example: "10:5`50:4" shows "0~10" at 5 and "≥50" at 4.
+                                // Example: "10:5`50:4" shows "10~50" at 5 and "≥50" at 4.
                                 if (i == sArray.Length - 1)
                                 {
                                     needEntity.ShowName = "≥" + sArray1[0];
                                 }
                                 else
                                 {
-                                    needEntity.ShowName = before + "~" + sArray1[0];
+                                    needEntity.ShowName = sArray1[0] + "~" + sArray[i + 1].Split(':')[0];
                                 }
                                 needEntity.CurrentValue = sArray1[1];
                                 needEntity.EditedValue = sArray1[1];
-                                // A quantity that is not numeric becomes whatever
-                                // DataConvert.ToInt returns, and the next label starts from that
-                                // value.
-                                before = DataConvert.ToInt(sArray1[0]);
                                 needEntitys.Add(needEntity);
                             }
                         }
