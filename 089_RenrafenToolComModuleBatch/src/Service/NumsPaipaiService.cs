@@ -102,9 +102,9 @@ namespace Renrafen.Tool.ComModule.Batch.Service
                         sp.Nums = num;
                         updateSellProList.Add(sp);
                     }
-                    // This product is an int and can overflow when a large quantity meets many
-                    // variants.
-                    SpItem.Nums = num * tmpSellProList.Count;
+                    // The product is computed as long and capped at the int range so a large
+                    // quantity across many variants cannot wrap around.
+                    SpItem.Nums = (int)Math.Min((long)num * tmpSellProList.Count, int.MaxValue);
                 }
                 sp_itemList.Add(SpItem);
             }
