@@ -45,7 +45,7 @@ namespace Renrafen.Tool.ComModule.Batch.Service
                 // so the integer check follows.
                 info = "输入商品数量错误，数量必须为0至1,000,000之间的整数 (如果有库存配置，请在库存配置中修改数量)";
             }
-            else if (!IsPositiveInteger(nums))
+            else if (nums != "0" && !IsPositiveInteger(nums))
             {
                 info = "输入商品数量错误，数量必须为0至1,000,000之间的整数 (如果有库存配置，请在库存配置中修改数量)";
             }
