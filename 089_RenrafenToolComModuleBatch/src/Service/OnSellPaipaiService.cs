@@ -31,20 +31,21 @@ namespace Renrafen.Tool.ComModule.Batch.Service
             // value (trimmed, as an int) to its display name.
             IList<Sp_item> items = this._onSellPaipaiDao.GetSpItemList(itemIdList);
             IList<Sys_sysEnumItem> onSellList = BaseData.GetEnumItemByCode(2, "sjsj");
+            IList<Sys_sysEnumItem> onSellListNoTimed = new List<Sys_sysEnumItem>(onSellList);
             foreach (Sp_item si in items)
             {
-                // Any item not in state 2 takes out of the shared list every entry whose name
-                // contains "定时", so the scheduled label is lost for all items, not just that one.
+                // Items not in state 2 use a copy of the list without the entries whose name
+                // contains "定时"; the shared list keeps them for the other items.
                 if (si.State != 2)
                 {
-                    for (int i = 0; i < onSellList.Count; i++)
+                    for (int i = 0; i < onSellListNoTimed.Count; i++)
                     {
-                        if (onSellList[i] != null && !string.IsNullOrEmpty(onSellList[i].Enumitemname) && onSellList[i].Enumitemname.IndexOf("定时") >= 0)
+                        if (onSellListNoTimed[i] != null && !string.IsNullOrEmpty(onSellListNoTimed[i].Enumitemname) && onSellListNoTimed[i].Enumitemname.IndexOf("定时") >= 0)
                         {
                             // Remove inside a forward index loop moves the next entry into slot i,
                             // which the loop then skips; two neighbouring matching entries would
                             // leave the second one in place.
-                            onSellList.Remove(onSellList[i]);
+                            onSellListNoTimed.Remove(onSellListNoTimed[i]);
                         }
                     }
                 }
@@ -58,9 +59,10 @@ namespace Renrafen.Tool.ComModule.Batch.Service
                 bive = new BatchItemViewEntity();
                 bive.ItemId = si.Id;
                 bive.ItemName = si.Name;
+                IList<Sys_sysEnumItem> itemOnSellList = si.State != 2 ? onSellListNoTimed : onSellList;
                 // Stored values that are no longer in the enum list show as an empty current
                 // value.
-                if (this.GetEnumItemName(onSellList).ContainsKey(DataConvert.ToInt(si.Onsell)))
+                if (this.GetEnumItemName(itemOnSellList).ContainsKey(DataConvert.ToInt(si.Onsell)))
                 {
                     if (this.GetOnSellTypeEnum(DataConvert.ToInt(si.Onsell.Trim())) == OnSellPaipaiViewEntity.OnSellTypeEnum.SaleOnTime)
                     {
@@ -68,11 +70,11 @@ namespace Renrafen.Tool.ComModule.Batch.Service
                         // the separate text fields.
                         DateTime date = new DateTime(si.Onselldate.Year, si.Onselldate.Month, si.Onselldate.Day, DataConvert.ToInt(si.Onsellhour.Trim()),
                             DataConvert.ToInt(si.Onsellmin.Trim()), 0);
-                        bive.CurrentValue = this.GetEnumItemName(onSellList)[DataConvert.ToInt(si.Onsell)] + "(" + date.ToString("yyyy-MM-dd HH:mm") + ")";
+                        bive.CurrentValue = this.GetEnumItemName(itemOnSellList)[DataConvert.ToInt(si.Onsell)] + "(" + date.ToString("yyyy-MM-dd HH:mm") + ")";
                     }
                     else
                     {
-                        bive.CurrentValue = this.GetEnumItemName(onSellList)[DataConvert.ToInt(si.Onsell.Trim())];
+                        bive.CurrentValue = this.GetEnumItemName(itemOnSellList)[DataConvert.ToInt(si.Onsell.Trim())];
                     }
                 }
                 else
@@ -115,11 +117,10 @@ namespace Renrafen.Tool.ComModule.Batch.Service
         public string CheckUserOpt(OnSellPaipaiViewEntity viewEntity)
         {
             string result = string.Empty;
-            // This check sets the message but does not return, and the switch below overwrites it;
-            // the switch also reads viewEntity, so a null argument is not handled.
             if (viewEntity == null || string.IsNullOrEmpty(viewEntity.OnSell) || viewEntity.OnSellType == OnSellPaipaiViewEntity.OnSellTypeEnum.None)
             {
                 result = "请选择上架类型";
+                return result;
             }
             switch (viewEntity.OnSellType)
             {
@@ -243,9 +244,12 @@ namespace Renrafen.Tool.ComModule.Batch.Service
                     currentValue = actualSaleTime.ToString();
                 }
                 viewEntityTempItem.EditedValue = currentValue;
-                // The check looks only at the shared input, not at the spaced time, so later items
-                // can pass even when their shifted time falls beyond the 20-day limit.
+                // The shared input is checked first, then each item's own spaced time.
                 itemCheckMsg = this.CheckUserOpt(viewEntity);
+                if (string.IsNullOrEmpty(itemCheckMsg) && viewEntity.OnSellType == OnSellPaipaiViewEntity.OnSellTypeEnum.SaleOnTime)
+                {
+                    itemCheckMsg = this.CheckOnSaleDateTime(onSaleDate);
+                }
                 if (string.IsNullOrEmpty(itemCheckMsg))
                 {
                     viewEntityTempItem.EditState = EditStateEnum.Success;
@@ -269,6 +273,17 @@ namespace Renrafen.Tool.ComModule.Batch.Service
                 }
                 targetViewEntityList.Add(viewEntityTempItem);
             }
+        }
+
+        private string CheckOnSaleDateTime(DateTime onSaleDateTime)
+        {
+            DateTime maxDateTime = DateTime.Now.AddDays(20);
+            DateTime minDateTime = DateTime.Now.AddMinutes(10);
+            if (onSaleDateTime < minDateTime || onSaleDateTime > maxDateTime)
+            {
+                return "定时上架时间必须大于" + minDateTime.ToString("yyyy-MM-dd HH:mm") + ",小于" + maxDateTime.ToString("yyyy-MM-dd");
+            }
+            return string.Empty;
         }
 
         /// <summary>
