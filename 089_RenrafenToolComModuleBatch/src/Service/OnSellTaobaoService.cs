@@ -109,6 +109,7 @@ namespace Renrafen.Tool.ComModule.Batch.Service
             if (viewEntity == null || string.IsNullOrEmpty(viewEntity.OnSell) || viewEntity.OnSellType == OnSellTaobaoViewEntity.OnSellTypeEnum.None)
             {
                 errorInfo = "请选择上架类型";
+                return errorInfo;
             }
             // The switch sets errorInfo again for every type, so the result comes from OnSellType
             // alone.
@@ -253,9 +254,17 @@ namespace Renrafen.Tool.ComModule.Batch.Service
                 }
                 ptEntity.EditedValue = editedValue;
 
-                // The check uses the user's chosen time, not each shifted nextDay, so an interval
-                // can push later items past the 20-day limit without failing.
+                // The check uses the user's chosen time, and each shifted nextDay is then held to
+                // the same 20-day limit.
                 checkResult = CheckUserOpt(viewEntity);
+                if (string.IsNullOrEmpty(checkResult) && viewEntity.OnSellType == OnSellTaobaoViewEntity.OnSellTypeEnum.SaleOnTime)
+                {
+                    DateTime maxLimit = DateTime.Now.AddDays(20);
+                    if (nextDay > maxLimit)
+                    {
+                        checkResult = "定时上架时间必须小于" + maxLimit.ToString("yyyy-MM-dd");
+                    }
+                }
                 if (string.IsNullOrEmpty(checkResult))
                 {
                     ptEntity.EditState = EditStateEnum.Success;
