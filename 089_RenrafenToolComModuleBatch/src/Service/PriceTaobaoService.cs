@@ -246,7 +246,10 @@ namespace Renrafen.Tool.ComModule.Batch.Service
                 foreach (Sp_sellProperty sp_sellProperty in sp_sellPropertyList)
                 {
                     newPrice = GetEditedValue(viewEntity, DataConvert.ToString(sp_sellProperty.Price));
-                    sp_sellProperty.Price = DataConvert.ToDecimal(newPrice);
+                    if (string.IsNullOrEmpty(CheckEditValue(newPrice)))
+                    {
+                        sp_sellProperty.Price = DataConvert.ToDecimal(newPrice);
+                    }
                 }
             }
             // Item prices and sell-property prices are handed to the dao together in one call.
