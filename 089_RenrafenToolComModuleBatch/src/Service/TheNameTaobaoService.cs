@@ -336,6 +336,11 @@ namespace Renrafen.Tool.ComModule.Batch.Service
                 // a category with at least one term.
                 string[] sysSortNameArr = spSysSort.Syssortname.Split(
                     new char[] { '/', ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                // When every term equals the whole title, no replacement can change it.
+                if (sysSortNameArr.Length > 0 && sysSortNameArr.All(s => s == resultStr))
+                {
+                    break;
+                }
                 string randomSortName = sysSortNameArr[0];
                 if (sysSortNameArr.Length > 1)
                 {
