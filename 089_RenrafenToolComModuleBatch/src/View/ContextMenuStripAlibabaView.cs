@@ -204,8 +204,8 @@ namespace Renrafen.Tool.ComModule.Batch.View
                 menuItem.Visible = false;
             }
 
-            // Everything starts hidden and only the types listed here are shown again; only the
-            // name edit type has a case, so every other item stays hidden.
+            // Everything starts hidden and only the types listed here are shown again; items whose
+            // type is not listed stay hidden.
             foreach (var item in batchEditTypeList)
             {
                 var type = (BatchEditTypeEnum)item;
@@ -214,6 +214,21 @@ namespace Renrafen.Tool.ComModule.Batch.View
                     //编辑标题
                     case BatchEditTypeEnum.BatchEdit_Name_Alibaba:
                         tsMenuEditName.Visible = true;
+                        break;
+                    case BatchEditTypeEnum.BatchEdit_Price_Alibaba:
+                        tsMenuPrice.Visible = true;
+                        break;
+                    case BatchEditTypeEnum.BatchEdit_Content_Taobao:
+                        tsMenuContent.Visible = true;
+                        break;
+                    case BatchEditTypeEnum.BatchEdit_Nums_Alibaba:
+                        tsMenuNums.Visible = true;
+                        break;
+                    case BatchEditTypeEnum.BatchEdit_IsSupportMix_Alibaba:
+                        tsMenuIsSupportMix.Visible = true;
+                        break;
+                    case BatchEditTypeEnum.BatchEdit_IsPicAndPriceAuthOffer_Alibaba:
+                        tsMenuIsPicAndPriceAuthOffer.Visible = true;
                         break;
 
                     default:
