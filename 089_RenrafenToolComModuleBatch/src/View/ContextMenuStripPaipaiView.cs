@@ -60,8 +60,8 @@ namespace Renrafen.Tool.ComModule.Batch.View
         private ToolStripMenuItem tsMenuTJ;
 
         /// <summary>
-        /// These three items live only under tsMenuOthers, not in this.Items, so the hide-all loop
-        /// in InitializeItemsVisible never resets them.
+        /// These three items live only under tsMenuOthers, not in this.Items, so InitializeItemsVisible
+        /// resets them through the dropdown of tsMenuOthers.
         /// </summary>
         private ToolStripMenuItem tsMenuAutoPub;
         private ToolStripMenuItem tsMenuReturn;
@@ -434,11 +434,14 @@ namespace Renrafen.Tool.ComModule.Batch.View
             }
 
             // Reset first so entries shown for an earlier listing do not carry over. The reset
-            // covers top-level items only; sub-items under tsMenuOthers keep whatever Visible
-            // value they had before.
+            // covers top-level items and the sub-items under tsMenuOthers.
             foreach (ToolStripMenuItem tsMenu in this.Items)
             {
                 tsMenu.Visible = false;
+            }
+            foreach (ToolStripItem tsSubMenu in this.tsMenuOthers.DropDownItems)
+            {
+                tsSubMenu.Visible = false;
             }
 
             foreach (int enumValue in batchEditTypeList)
