@@ -496,6 +496,10 @@ namespace Renrafen.Tool.ComModule.Batch.View
             {
                 childItem.Visible = false;
             }
+            foreach (ToolStripItem subItem in this.tsMenuOthers.DropDownItems)
+            {
+                subItem.Visible = false;
+            }
 
 
             //进行可见性处理
