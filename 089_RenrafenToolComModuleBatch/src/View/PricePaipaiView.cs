@@ -302,7 +302,7 @@ namespace Renrafen.Tool.ComModule.Batch.View
 
             if (ckYuan.Checked)
             {
-                return PricePaipaiViewEntity.RoundTypeEnum.None;
+                return PricePaipaiViewEntity.RoundTypeEnum.Yuan;
             }
 
             return PricePaipaiViewEntity.RoundTypeEnum.Fen;
