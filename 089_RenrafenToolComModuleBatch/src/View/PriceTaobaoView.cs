@@ -234,7 +234,7 @@ namespace Renrafen.Tool.ComModule.Batch.View
             }
             if (this.ckYuan.Checked)
             {
-                return PriceTaobaoViewEntity.RoundTypeEnum.None;
+                return PriceTaobaoViewEntity.RoundTypeEnum.Yuan;
             }
             return PriceTaobaoViewEntity.RoundTypeEnum.Fen;
         }
