@@ -727,8 +727,8 @@ namespace Renrafen.Tool.ComModule.Batch.View
                                             {
                                                 continue;
                                             }
-                                            propertyName = (tmpControl as TextBox).Text;
-                                            if (propertyName.Equals("不打算修改") || String.IsNullOrEmpty(propertyName))
+                                            string childText = (tmpControl as TextBox).Text;
+                                            if (childText.Equals("不打算修改") || String.IsNullOrEmpty(childText))
                                             {
                                                 msg = "“" + tmps[3] + "”必须填写";
                                                 // This break leaves only the inner scan. The message
@@ -755,8 +755,8 @@ namespace Renrafen.Tool.ComModule.Batch.View
                                             {
                                                 continue;
                                             }
-                                            propertyName = (tmpControl as ComboBox).Text;
-                                            if (propertyName.Equals("不打算修改") || String.IsNullOrEmpty(propertyName))
+                                            string childText = (tmpControl as ComboBox).Text;
+                                            if (childText.Equals("不打算修改") || String.IsNullOrEmpty(childText))
                                             {
                                                 msg = "“" + tmps[3] + "”必须填写";
                                                 break;
@@ -837,8 +837,8 @@ namespace Renrafen.Tool.ComModule.Batch.View
                                                     {
                                                         continue;
                                                     }
-                                                    propertyName = (tmpControl as TextBox).Text;
-                                                    if (propertyName.Equals("不打算修改") || String.IsNullOrEmpty(propertyName))
+                                                    string childText = (tmpControl as TextBox).Text;
+                                                    if (childText.Equals("不打算修改") || String.IsNullOrEmpty(childText))
                                                     {
                                                         msg = "“" + tmps[3] + "”必须填写";
                                                         break;
