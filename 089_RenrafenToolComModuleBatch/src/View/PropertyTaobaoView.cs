@@ -697,8 +697,8 @@ namespace Renrafen.Tool.ComModule.Batch.View
                                                 {
                                                     continue;
                                                 }
-                                                proName = (childProControl as TextBox).Text;
-                                                if (!proName.Equals("不打算修改") && !string.IsNullOrEmpty(proName))
+                                                string childText = (childProControl as TextBox).Text;
+                                                if (!childText.Equals("不打算修改") && !string.IsNullOrEmpty(childText))
                                                 {
                                                     continue;
                                                 }
@@ -722,8 +722,8 @@ namespace Renrafen.Tool.ComModule.Batch.View
                                                 {
                                                     continue;
                                                 }
-                                                proName = (childProControl as ComboBox).Text;
-                                                if (proName.Equals("不打算修改") || string.IsNullOrEmpty(proName))
+                                                string childText = (childProControl as ComboBox).Text;
+                                                if (childText.Equals("不打算修改") || string.IsNullOrEmpty(childText))
                                                 {
                                                     errorMessage = "“" + proInfos[3] + "”必须填写";
                                                     break;
@@ -792,8 +792,8 @@ namespace Renrafen.Tool.ComModule.Batch.View
                                                 {
                                                     continue;
                                                 }
-                                                proName = (childProControl as TextBox).Text;
-                                                if (proName.Equals("不打算修改") || string.IsNullOrEmpty(proName))
+                                                string childText = (childProControl as TextBox).Text;
+                                                if (childText.Equals("不打算修改") || string.IsNullOrEmpty(childText))
                                                 {
                                                     errorMessage = "“" + proInfos[3] + "”必须填写";
                                                     break;
