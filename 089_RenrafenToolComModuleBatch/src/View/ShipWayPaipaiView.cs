@@ -208,7 +208,7 @@ namespace Renrafen.Tool.ComModule.Batch.View
             // full-width conversion.
             this.ShowError(string.Empty);
             IList<BatchItemViewEntity> list = dgvItems.DataSource as IList<BatchItemViewEntity>;
-            ShipWayPaipaiPresenter.OnBtnSaveClick(list, DataConvert.ToString(cbxShipWay.SelectedValue), cbxShipWay.Text, TransToHalfChar(txtSlow.Text), TransToHalfChar(txtFast.Text), TransToHalfChar(txtEMS.Text), DataConvert.ToString(cbxShipMb.SelectedValue), DataConvert.ToString(cbxShipMb.SelectedValue));
+            ShipWayPaipaiPresenter.OnBtnSaveClick(list, DataConvert.ToString(cbxShipWay.SelectedValue), cbxShipWay.Text, TransToHalfChar(txtSlow.Text), TransToHalfChar(txtFast.Text), TransToHalfChar(txtEMS.Text), DataConvert.ToString(cbxShipMb.SelectedValue), cbxShipMb.Text);
         }
 
         /// <summary>
