@@ -580,6 +580,10 @@ namespace Renrafen.Tool.ComModule.Batch.View
             }
             else
             {
+                if ((e.Node.Tag as Sys_shopSort).Id == -1)
+                {
+                    _shopSortList.Clear();
+                }
                 foreach (TreeNode node in tvMain.Nodes)
                 {
                     if (!node.Checked)
