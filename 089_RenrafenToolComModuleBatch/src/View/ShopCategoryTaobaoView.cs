@@ -313,6 +313,11 @@ namespace Renrafen.Tool.ComModule.Batch.View
             }
             else
             {
+                // "Uncategorised" is held as a single blank entry, so unchecking it empties the list.
+                if ((e.Node.Tag as Sys_shopSort).Id == -1)
+                {
+                    this._shopSortList.Clear();
+                }
                 // The node's category is removed if at least one root node is unchecked; removing
                 // an absent entry does nothing.
                 foreach (TreeNode node in this.tvMain.Nodes)
