@@ -503,8 +503,8 @@ namespace Renrafen.Tool.ComModule.Commom
                     }
                 }
                 // Replace changes every occurrence of the URL. After a failure webPath is empty,
-                // so the URL is replaced by nothing.
-                if (sourceUrl != webPath && !string.IsNullOrEmpty(desc))
+                // so the URL keeps its original address.
+                if (!string.IsNullOrEmpty(webPath) && sourceUrl != webPath && !string.IsNullOrEmpty(desc))
                    desc = desc.Replace(sourceUrl, webPath);
             }
             Log.WriteLog("没有找到的图片个数：" + notFind);
