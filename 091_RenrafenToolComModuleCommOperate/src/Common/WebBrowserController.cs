@@ -16,7 +16,7 @@ namespace Renrafen.Tool.ComModule.CommOperate.Common
 			{
 				url = "http://"+url;
 			}
-			if (!url.ToLower().StartsWith("http://"))
+			if (!url.ToLower().StartsWith("http://") && !url.ToLower().StartsWith("https://"))
 			{
 				url = "http://" + url;
 			}
