@@ -220,7 +220,7 @@ namespace Renrafen.Tool.ComModule.CommOperate.Dao
                     QuaveZaSnatchViewEntity yzSnatchViewEntity = null;
                     try
                     {
-                        yzSnatchViewEntity = JsonConvert.DeserializeObject<QuaveZaSnatchViewEntity>(json);
+                        yzSnatchViewEntity = new JsonSerializer().Deserialize<QuaveZaSnatchViewEntity>(new JsonTextReader(new System.IO.StringReader(json)));
                     }
                     catch (Exception)
                     {
