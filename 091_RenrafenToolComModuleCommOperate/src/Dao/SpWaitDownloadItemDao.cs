@@ -51,7 +51,7 @@ namespace Renrafen.Tool.ComModule.CommOperate.Dao
                 {
                     downloadItem.Detailurl = downloadItem.Detailurl.Substring(0, 254);
                 }
-                downloadItem.Id = session.GetFirstIdByWhere<Sp_waitDownloadItem>("Onlinekey={0}", downloadItem.Onlinekey);
+                downloadItem.Id = session.GetFirstIdByWhere<Sp_waitDownloadItem>("renrafenUserName={0} and Onlinekey={1}", CurrentLoginUser.UserName, downloadItem.Onlinekey);
                 session.InsertOrUpdateByKey(downloadItem);
             }
         }
