@@ -54,8 +54,11 @@ namespace Renrafen.Tool.ComModule.CommOperate.Dao
             // Add below never sees a null from that path.
             Dictionary<long, string> dic = GetUserSelfCatFromHomepageUrl(nick);
             // Category id 0 is added for products with no shop category. If the shop already
-            // returned an id of 0, Add throws on the duplicate key.
-            dic.Add(0, "未分类");
+            // returned an id of 0, that entry is kept.
+            if (!dic.ContainsKey(0))
+            {
+                dic.Add(0, "未分类");
+            }
             foreach (var item in dic)
             {
                 // Pages hold 10 items here, while the category-filtered overload uses 100.
