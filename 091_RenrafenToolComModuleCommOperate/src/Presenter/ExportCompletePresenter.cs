@@ -81,8 +81,7 @@ namespace Renrafen.Tool.ComModule.CommOperate.Presenter
         /// </summary>
         public void Start()
         {
-            // GetLastStep may return null; the view calls below still read operationData.Action
-            // and would throw on null.
+            // GetLastStep may return null; the summary and default view are then not set.
             OperationData operationData = _operationService.GetLastStep();
             //准备插入历史数据
             if (operationData != null)
@@ -103,8 +102,11 @@ namespace Renrafen.Tool.ComModule.CommOperate.Presenter
                 // service.
                 _operationService.AddStep(operationData);
             }
-            _exportCompleteView.SetCompleteSummary(operationData);
-            _exportCompleteView.SetDefaultShow(operationData.Action);
+            if (operationData != null)
+            {
+                _exportCompleteView.SetCompleteSummary(operationData);
+                _exportCompleteView.SetDefaultShow(operationData.Action);
+            }
             _exportCompleteView.ShowView();
         }
 
@@ -187,6 +189,7 @@ namespace Renrafen.Tool.ComModule.CommOperate.Presenter
                     // The kept-image list is rebuilt for every description, so each folder is
                     // checked only against the images of that one description.
                     mobileDescImgs = new List<string>();
+                    imgFilePath = string.Empty;
                     Regex r = new Regex(strRegex);
                     MatchCollection mc = r.Matches(mobileDesc);
                     bool isFirst = false;
@@ -209,6 +212,10 @@ namespace Renrafen.Tool.ComModule.CommOperate.Presenter
                         }
 
 
+                        if(string.IsNullOrEmpty(imgFilePath))
+                        {
+                            continue;
+                        }
                         //打开媒体图片存放文件夹
                         DirectoryInfo dirInfo = new DirectoryInfo(imgFilePath);
                         // Files are gathered first and deleted afterwards, so the folder is not
