@@ -133,9 +133,10 @@ namespace Renrafen.Tool.ComModule.CommOperate.Presenter
             }
             catch (Exception error)
             {
-                // On failure the error is logged and the service is told to stop, but the buttons
-                // are not re-enabled here.
+                // On failure the error is logged, the buttons are re-enabled and the service is
+                // told to stop.
                 CommonUtil.Log.WriteLog(error);
+                _exportView.SetBtnEnable(true);
                 ExportPackageService.Stop();
             }
         }
