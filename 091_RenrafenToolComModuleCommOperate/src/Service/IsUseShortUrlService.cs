@@ -467,19 +467,22 @@ namespace Renrafen.Tool.ComModule.CommOperate.Service
                         {
                             break;
                         }
-                        foreach (var userLoginWeiboInfo in _userLoginWeiboInfoList)
+                        lock (_lockObj)
                         {
-                            _weiboUsername = userLoginWeiboInfo.Key;
-                            _weiboToken = userLoginWeiboInfo.Value;
-                            var isLogin = _oAuth.ClientLoginTopassport(_weiboUsername, _weiboToken);
-                            if (isLogin)
+                            foreach (var userLoginWeiboInfo in _userLoginWeiboInfoList)
                             {
-                                _client = new Client(_oAuth);
-                            }
+                                _weiboUsername = userLoginWeiboInfo.Key;
+                                _weiboToken = userLoginWeiboInfo.Value;
+                                var isLogin = _oAuth.ClientLoginTopassport(_weiboUsername, _weiboToken);
+                                if (isLogin)
+                                {
+                                    _client = new Client(_oAuth);
+                                }
 
-                            _userLoginWeiboInfoList.Remove(userLoginWeiboInfo);
-                            k--;
-                            break;
+                                _userLoginWeiboInfoList.Remove(userLoginWeiboInfo);
+                                k--;
+                                break;
+                            }
                         }
                     }
                     count = 0;
@@ -495,19 +498,22 @@ namespace Renrafen.Tool.ComModule.CommOperate.Service
                         {
                             break;
                         }
-                        foreach (var userLoginWeiboInfo in _userLoginWeiboInfoList)
+                        lock (_lockObj)
                         {
-                            _weiboUsername = userLoginWeiboInfo.Key;
-                            _weiboToken = userLoginWeiboInfo.Value;
-                            var isLogin = _oAuth.ClientLoginTopassport(_weiboUsername, _weiboToken);
-                            if (isLogin)
+                            foreach (var userLoginWeiboInfo in _userLoginWeiboInfoList)
                             {
-                                _client = new Client(_oAuth);
-                            }
+                                _weiboUsername = userLoginWeiboInfo.Key;
+                                _weiboToken = userLoginWeiboInfo.Value;
+                                var isLogin = _oAuth.ClientLoginTopassport(_weiboUsername, _weiboToken);
+                                if (isLogin)
+                                {
+                                    _client = new Client(_oAuth);
+                                }
 
-                            _userLoginWeiboInfoList.Remove(userLoginWeiboInfo);
-                            k--;
-                            break;
+                                _userLoginWeiboInfoList.Remove(userLoginWeiboInfo);
+                                k--;
+                                break;
+                            }
                         }
                     }
                 }
