@@ -227,6 +227,7 @@ namespace Renrafen.Tool.ComModule.CommOperate.Service
                 }
                 // The workers count up to this total; it must be set before any worker starts.
                 _totalItemCount = allDetailstemList.Count;
+                Interlocked.Exchange(ref this._finishItemCount, 0);
                 #region
 
                 IList<Sp_itemContent> allDetailsItemListOne = new List<Sp_itemContent>();
@@ -363,7 +364,10 @@ namespace Renrafen.Tool.ComModule.CommOperate.Service
             {
                 spitemContent = new List<Sp_itemContent>();
                 spitemContent = _PicHandleDao.GetSpitemContent(id);
-                spitemContents.Add(spitemContent[0]);
+                if (spitemContent != null && spitemContent.Count > 0)
+                {
+                    spitemContents.Add(spitemContent[0]);
+                }
             }
             return spitemContents;
 
