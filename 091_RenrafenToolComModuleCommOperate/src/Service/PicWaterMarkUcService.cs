@@ -108,6 +108,7 @@ namespace Renrafen.Tool.ComModule.CommOperate.Service
 
         private int _totalItemCount;
         private int _finishItemCount;
+        private int _successCount;
         private bool _isFangBaohu;
         private bool _isProtectPic;
         private bool _isPicAddWater;
@@ -287,6 +288,7 @@ namespace Renrafen.Tool.ComModule.CommOperate.Service
         {
             _inExc = true;
             _uccorError = false;
+            _successCount = 0;
             int successCount = 0;
             int totalCount = 0;
             try
@@ -402,6 +404,7 @@ namespace Renrafen.Tool.ComModule.CommOperate.Service
                     //no cover
                 }
 
+                successCount = _successCount;
                 if (_inExc)
                 {
                     // Cleared before firing so the outer catch cannot report completion a second
@@ -416,6 +419,7 @@ namespace Renrafen.Tool.ComModule.CommOperate.Service
                 //no cover
                 if (_inExc)
                 {
+                    successCount = _successCount;
                     _inExc = false;
                     FireImportCompletedThreadSafe(successCount, totalCount - successCount);
                 }
@@ -461,6 +465,7 @@ namespace Renrafen.Tool.ComModule.CommOperate.Service
                         // The database write is marshalled to the UI thread when needed, so DAO
                         // updates from workers run one at a time there.
                         UpdateContentThreadSafe(entity.Id, entity.Content);
+                        Interlocked.Increment(ref _successCount);
                     }                   
                 }
             }
