@@ -70,9 +70,9 @@ namespace Renrafen.Tool.ComModule.CommOperate.Service
             foreach (Sp_item item in list)
             {
                 taskDetail = new Sp_uploadTaskDetail();
-                int sysId = item.Sysid;
-                // Here the upload type comes from the item's own platform, so items in one batch
-                // can get different types.
+                int sysId = operationData.SysId;
+                // The upload type comes from the last step's platform, so every task in one batch
+                // gets the same type.
                 switch (sysId)
                 {
                     case 1:
@@ -128,6 +128,7 @@ namespace Renrafen.Tool.ComModule.CommOperate.Service
 
             IList<Sp_transferRecord> spTransferRecordList = list;
             IList<Sp_uploadTaskDetail> insertTaskDetailList = new List<Sp_uploadTaskDetail>();
+            HashSet<string> matchedKeys = new HashSet<string>();
             Sp_uploadTaskDetail taskDetail = null;
             foreach (Sp_transferRecord item in spTransferRecordList)
             {
@@ -137,7 +138,7 @@ namespace Renrafen.Tool.ComModule.CommOperate.Service
                 taskDetail.Shopid = operationData.ShopId;
                 taskDetail.Shopname = operationData.ShopName;
                 taskDetail.Uploadtypename = ToolInfo.GetToolName(ToolCode);
-                // Unlike the item overload, the type comes from the last step's platform, so every
+                // As in the item overload, the type comes from the last step's platform, so every
                 // task in one call gets the same type.
                 int sysId = operationData.SysId;
                 switch (sysId)
@@ -166,8 +167,9 @@ namespace Renrafen.Tool.ComModule.CommOperate.Service
                     // A matched key is removed, so whatever remains afterwards is a stored task
                     // that is no longer in the list.
                     dicTaskDetail.Remove(key);
+                    matchedKeys.Add(key);
                 }
-                else
+                else if (!matchedKeys.Contains(key))
                 {
                     insertTaskDetailList.Add(taskDetail);
                 }
