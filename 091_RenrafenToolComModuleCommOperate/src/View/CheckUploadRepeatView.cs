@@ -25,7 +25,9 @@ namespace Renrafen.Tool.ComModule.CommOperate.View
             // marshalled back; as a background thread it will not keep the process alive.
             Thread thread = new Thread(this.StartCheckRepeatThread);
             thread.IsBackground = true;
-            thread.Start();
+            System.EventHandler startOnShown = null;
+            startOnShown = (s, e) => { this.Shown -= startOnShown; thread.Start(); };
+            this.Shown += startOnShown;
             this.ShowDialog();
         }
 
