@@ -214,11 +214,14 @@ namespace Renrafen.Tool.ComModule.CommOperate.View
                 int itemID = DataConvert.ToInt(this.dgvExportItem.Rows[i].Cells["Id"].Value);
                 itemList.Add(itemID);
             }
-            // The flag is only ever set to true here. Any other selection leaves its current value
-            // unchanged.
+            // The flag is set from the current selection on every export.
             if (cmbSysInfo.Text.Equals("淘宝助理5CSV"))
             {
                 _exportViewEntity.isTaobao5 = true;
+            }
+            else
+            {
+                _exportViewEntity.isTaobao5 = false;
             }
             // The presenter performs the export and reports back through the progress and
             // SetBtnEnable members below.
