@@ -65,8 +65,11 @@ namespace Renrafen.Tool.ComModule.CommOperate.View
                 // before closing.
                 if (!url.Contains("login"))
                 {
-                    SaveShieldChkInfo();
-                    this.Close();
+                    this.BeginInvoke(new Action(() =>
+                    {
+                        SaveShieldChkInfo();
+                        this.Close();
+                    }));
                 }
             }
             
