@@ -135,7 +135,7 @@ namespace Renrafen.Tool.ComModule.CommOperate.View
                 this.DocumentSource = doc.Body.InnerHtml;
                 // Matching ignores query parameters and case and is a substring test. Only the
                 // first matching target raises the event.
-                for (int i = 0; i < _aimUrls.Count; i++)
+                for (int i = 0; _aimUrls != null && i < _aimUrls.Count; i++)
                 {
                     url = UrlUtil.RemoveParmFromUrl(url);
                     if (url.IndexOf(UrlUtil.RemoveParmFromUrl(_aimUrls[i]), StringComparison.OrdinalIgnoreCase) >= 0)
