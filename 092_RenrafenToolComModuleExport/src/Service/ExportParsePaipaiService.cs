@@ -449,12 +449,14 @@ namespace Renrafen.Tool.ComModule.Export.Service
                                 propertyValue += _pchValue + ":" + pptyVal + "|";
                                 // Numeric input values also go into the coded part in hex, unless
                                 // the value type is Number. A decimal such as "1.5" passes this
-                                // regex but then fails in Convert.ToInt32.
+                                // regex but is left out of the coded part.
                                 if (System.Text.RegularExpressions.Regex.IsMatch(pptyVal, @"^\d+(?:\.\d+){0,1}$"))
                                 {
                                     //除文本以外需要注意电压和功率
                                     if (myVtp == DataConvert.ToInt(EnumValueType.Number).ToString()) continue;
-                                    pchValue += _pchValue + ":" + Convert.ToString(Convert.ToInt32(pptyVal), 16) + "|";
+                                    int _inputValue = 0;
+                                    if (int.TryParse(pptyVal, out _inputValue))
+                                        pchValue += _pchValue + ":" + Convert.ToString(_inputValue, 16) + "|";
                                 }
                                 continue;
                             }
