@@ -184,7 +184,7 @@ namespace Renrafen.Tool.ComModule.Import
             string onlineKey = dicItem.ContainsKey("商品编号") ? dicItem["商品编号"] : string.Empty;
             // Pictures go under the startup folder, in a subfolder named after the listing number.
             string sFolder = Path.Combine(Application.StartupPath, "pic", "TRANSPACKAGE", onlineKey);
-            if (!Directory.Exists(sourcePhotoFolder))
+            if (!Directory.Exists(sFolder))
             {
                 System.IO.Directory.CreateDirectory(sFolder);
             }
@@ -194,9 +194,8 @@ namespace Renrafen.Tool.ComModule.Import
                 string tempFilePath = string.Empty;
                 bool hadFullForOtherUser = false;
                 string oldPath = string.Empty;
-                // The file name is the text after the last "//", which for a plain URL is
-                // everything after the scheme.
-                string fileName = item2.Value.Substring(item2.Value.LastIndexOf("//") + 1);
+                // The file name is the text after the last "/" of the URL.
+                string fileName = item2.Value.Substring(item2.Value.LastIndexOf("/") + 1);
                 bool success = DownloadContentPic.DownLoadPicture(item2.Value, sFolder, fileName, out tempFilePath, ref hadFullForOtherUser, out oldPath);
                 if (success)
                 {
@@ -357,10 +356,9 @@ namespace Renrafen.Tool.ComModule.Import
             string[] cspv = propsStr.Split(';');
             for (int i = 0; i < cspv.Length; i++)
             {
-                // The filter text is built by concatenating the raw property token, so a token
-                // containing a single quote breaks the filter expression and throws; a token with
-                // no match saves nothing.
-                DataRow[] valueRows = dtPropertyValue.Select("sortId=" + sortId + " and value='" + cspv[i] + "'");
+                // The filter text is built from the property token with single quotes doubled; a
+                // token with no match saves nothing.
+                DataRow[] valueRows = dtPropertyValue.Select("sortId=" + sortId + " and value='" + cspv[i].Replace("'", "''") + "'");
                 if (valueRows != null && valueRows.Length > 0)
                 {
                     Sp_property propInf = new Sp_property();
@@ -629,11 +627,11 @@ namespace Renrafen.Tool.ComModule.Import
                     string propVaule = items[2];
                     // A match here is a value row of an input-type property whose key or parent
                     // value equals the name:value pair.
-                    DataRow[] dr = dtProperty.Select("sortId='" + model.Id + "' and (keys='" + propKeyValue + "' or parentPropertyValue='" + propKeyValue + "') and valueType=2");
+                    DataRow[] dr = dtProperty.Select("sortId='" + model.Id + "' and (keys='" + propKeyValue.Replace("'", "''") + "' or parentPropertyValue='" + propKeyValue.Replace("'", "''") + "') and valueType=2");
                     int propId = 0;
                     if (dr == null || dr.Length == 0)
                     {
-                        DataRow[] dr2 = dtProperty.Select("sortId='" + model.Id + "' and (keys='" + items[0] + "' or parentPropertyValue='" + propKeyValue + "')");
+                        DataRow[] dr2 = dtProperty.Select("sortId='" + model.Id + "' and (keys='" + items[0].Replace("'", "''") + "' or parentPropertyValue='" + propKeyValue.Replace("'", "''") + "')");
                         if (dr2 != null && dr2.Length > 0)
                         {
                             propId = DataConvert.ToInt(dr2[0]["Id"]);
