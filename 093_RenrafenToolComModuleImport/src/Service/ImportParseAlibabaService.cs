@@ -87,9 +87,9 @@ namespace Renrafen.Tool.ComModule.Import.Service
             //是否加工定制
             productItem.IsProcessingOffer = (item["是否加工定制"] == "1") ? true : false;
             //是否价格授权
-            productItem.IsPicAuthOffer = (item["是否价格授权"] == "1") ? true : false;
+            productItem.IsPriceAuthOffer = (item["是否价格授权"] == "1") ? true : false;
             //是否图片授权
-            productItem.IsPriceAuthOffer = (item["是否图片授权"] == "1") ? true : false;
+            productItem.IsPicAuthOffer = (item["是否图片授权"] == "1") ? true : false;
             productItem.RenrafenUserName = CurrentLoginUser.UserName;
             // DetailUrl is only built when the row has a product ID.
             if (!string.IsNullOrEmpty(productItem.OnlineKey))
@@ -516,11 +516,11 @@ namespace Renrafen.Tool.ComModule.Import.Service
                                     strProAlian = arrKV[0].Replace("\"", string.Empty);
                                     strProVal = arrKV[1].Replace("\"", string.Empty);
 
-                                    // Each pair becomes key_value:key:value, and only the first
-                                    // pair is followed by "|". For example:
+                                    // Each pair becomes key_value:key:value, and every pair but
+                                    // the last is followed by "|". For example:
                                     // Purity_999:Purity:999|Color_Gold:Color:Gold.
                                     proStr = strProAlian + "_" + strProVal + ":" + strProAlian + ":" + strProVal;
-                                    if (i == 0)
+                                    if (i < arrPropertyArray.Length - 1)
                                     {
                                         proStr += "|";
                                     }
