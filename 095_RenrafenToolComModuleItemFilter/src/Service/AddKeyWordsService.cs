@@ -35,7 +35,7 @@ namespace Renrafen.Tool.ComModule.ItemFilter.Service
             {
                 foreach (Gather_keyWord item in gatherKeyWord)
                 {
-                    if (item.Name.Contains(name))
+                    if (item.Name == name)
                     {
                         thisCommentList.Add(item);
                         break;
