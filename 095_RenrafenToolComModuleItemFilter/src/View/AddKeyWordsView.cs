@@ -54,6 +54,14 @@ namespace Renrafen.Tool.ComModule.ItemFilter.View
                 lbllinkPreviousPage.Enabled = true;
                 lbllinkBackPage.Enabled = true;
             }
+            else
+            {
+                lbllinkNextPage.Enabled = false;
+                lbllinkPage.Enabled = false;
+                lbllinkPreviousPage.Enabled = true;
+                lbllinkBackPage.Enabled = true;
+            }
+            pageIndex = 1;
             this.ShowGatherKeyWord(pageIndex, pageSize);
 
             // totalPage 0 means no library keyword matched the filter.
