@@ -138,7 +138,7 @@ namespace Renrafen.Tool.ComModule.ItemFilter.View
                         return;
                     }
                     else
-                        if (XtraMessageBox.Show("有" + totalFilter + "条商品符合过滤条件，需要删除。您确定要删除这些商品吗？", "提示") == DialogResult.OK)
+                        if (XtraMessageBox.Show("有" + totalFilter + "条商品符合过滤条件，需要删除。您确定要删除这些商品吗？", "提示", MessageBoxButtons.OKCancel) == DialogResult.OK)
                         {
                             // Only an OK answer closes as Yes. Any other answer leaves the dialog
                             // open with the ticks as they are.
