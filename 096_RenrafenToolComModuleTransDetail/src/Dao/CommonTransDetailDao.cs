@@ -298,9 +298,8 @@ namespace Renrafen.Tool.ComModule.TransDetail.Dao
                            from sp_property  
                            where itemid={0} and issellpro=1 ";
             int count = this.Session.GetCount(sql, new object[] { itemId });
-            // This is true only when more than one distinct property id is a sell property. A
-            // single one returns false.
-            return count > 1;
+            // This is true when at least one distinct property id is a sell property.
+            return count > 0;
         }
 
         /// <summary>
