@@ -89,6 +89,7 @@ namespace Renrafen.Tool.ComModule.TransDetail.Presenter
                             compressPicSize = 1782579;
                             break;
                         default:
+                            compressPicSize = 2097152;
                             break;
                     }
                 }
@@ -205,6 +206,7 @@ namespace Renrafen.Tool.ComModule.TransDetail.Presenter
                             compressPicSize = 1782579;
                             break;
                         default:
+                            compressPicSize = 2097152;
                             break;
                     }
                 }
