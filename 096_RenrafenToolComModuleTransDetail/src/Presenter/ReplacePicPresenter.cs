@@ -56,7 +56,7 @@ namespace Renrafen.Tool.ComModule.TransDetail.Presenter
                     Log.WriteLog(e);
                 }
             }
-            else if ((_currViewEntity.spPictureList == null || _currViewEntity.spPictureList.Count == 0))
+            else if (_currViewEntity != null && (_currViewEntity.spPictureList == null || _currViewEntity.spPictureList.Count == 0))
             {
                 Sp_pictures spItem2Pic = new Sp_pictures();
                 spItem2Pic.Itemid = _currViewEntity.ItemId;
