@@ -114,9 +114,10 @@ namespace Renrafen.Tool.ComModule.TransDetail.Service
                             // as relative paths.
                             if (!item.Key.Contains("spaceball.gif") && item.Key.Contains("//"))
                             {
-                                imgRe = new Regex(Regex.Escape(item.Key), RegexOptions.IgnoreCase);
+                                imgRe = new Regex(Regex.Escape(item.Value), RegexOptions.IgnoreCase);
                                 content = imgRe.Replace(content, (j + 1).ToString(), 1);//存储sp_contentpic替换的时候Id改变
                                 mDic.Add(j + 1,item.Key);
+                                break;
 
                             }
                         }
