@@ -639,7 +639,7 @@ namespace Renrafen.Tool.ComModule.TransDetail.Service
 
 
                 //无匹配
-                if (desPropertyList.Count <= 0)
+                if (desPropertyList == null || desPropertyList.Count <= 0)
                 {
                     if (!alredyMapedPropertyList.Contains(spPro.Propertyid))
                         alredyMapedPropertyList.Add(spPro.Propertyid);
