@@ -325,7 +325,7 @@ namespace Renrafen.Tool.ComModule.TransDetail.Service
                         }
                     }
 
-                    if (toSortValues.Count <= 0)
+                    if (toSortValues == null || toSortValues.Count <= 0)
                     {
                         deleteParentProvalueId.Add(sysSortProperty.Propertyid);
                     }
@@ -737,7 +737,7 @@ namespace Renrafen.Tool.ComModule.TransDetail.Service
                         }
                     }
 
-                    if (toSortValues.Count <= 0)
+                    if (toSortValues == null || toSortValues.Count <= 0)
                     {
                         deleteParentProvalueId.Add(sysSortProperty.Propertyid);
                     }
@@ -899,7 +899,8 @@ namespace Renrafen.Tool.ComModule.TransDetail.Service
                                                     p.Issellpro = 1;      //为了匹配淘宝修改销售属性那块逻辑，转传成销售属性处理
                                                     p.Modifytime = DateTime.Now;
                                                     p.Name = sysSortProperty.Value;
-                                                    p.Propertyid = convertedValueBySysSort.Id;
+                                                    if (commonParent.ContainsKey(convertedValueBySysSort.Id))
+                                                        p.Propertyid = commonParent[convertedValueBySysSort.Id];
                                                     p.Sysid = toSysId;
                                                     p.Shopid = toShopId;
                                                     p.Value = oldPropertyValue;
