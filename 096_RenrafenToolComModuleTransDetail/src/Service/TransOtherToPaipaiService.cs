@@ -517,9 +517,9 @@ namespace Renrafen.Tool.ComModule.TransDetail.Service
                         }
                     }
                 }
-                // resPas is not checked for null here. The name-based fallback only replaces it
+                // resPas may still be null here. The name-based fallback only replaces it
                 // when a match is found.
-                if (resPas.Count <= 0)
+                if (resPas == null || resPas.Count <= 0)
                 {
                     proValueInfo.Add(sp.Propertyid);
                     continue;
