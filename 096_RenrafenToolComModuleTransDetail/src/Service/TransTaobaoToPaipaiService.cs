@@ -486,7 +486,7 @@ namespace Renrafen.Tool.ComModule.TransDetail.Service
                         }
                     }
 
-                    if (toSubSysProperties.Count <= 0)
+                    if (toSubSysProperties == null || toSubSysProperties.Count <= 0)
                     {
                         exceptProIds.Add(sourceSpPro.Propertyid);//不能转过去的属性放在这里
                         continue;
@@ -724,7 +724,7 @@ namespace Renrafen.Tool.ComModule.TransDetail.Service
                                                 int tempIndex = sourceSpPro.Value.IndexOf('-');
                                                 if (!string.IsNullOrEmpty(sourceSpPro.Aliasname))
                                                 {
-                                                    dicTargetAndSourceSellProInfos[sourceSpPro.Propertyid + ":" + sourceSpPro.Value.Substring(tempIndex) + ":" + sourceSpPro.SysProperty.Name + ":" + sourceSpPro.Aliasname]
+                                                    dicTargetAndSourceSellProInfos[sourceSpPro.Propertyid + ":" + sourceSpPro.Value.Substring(tempIndex) + ":" + sourceSpPro.SysProperty.Name + ":" + sourceSpPro.Name]
                                                         = string.IsNullOrEmpty(formatPic) ? toSysProperty.Keys + ":" + toSysProperyValue.Value : toSysProperty.Keys + ":" + toSysProperyValue.Value + formatPic;
                                                 }
                                                 else
