@@ -194,7 +194,7 @@ namespace Renrafen.Tool.ComModule.TransDetail.View
 
                     // Skipped ids (zero or below) are counted too, so the progress can still reach
                     // the total.
-                    _curIndex++;
+                    Interlocked.Increment(ref _curIndex);
                 }
             }
             catch (Exception e)
@@ -204,7 +204,7 @@ namespace Renrafen.Tool.ComModule.TransDetail.View
             }
             finally
             {
-                if (_curIndex >= _maxCount - 1)
+                if (_curIndex >= _maxCount)
                 {
                     _inCheck = false;
                 }
