@@ -134,6 +134,7 @@ namespace Renrafen.Tool.ComModule.TransDetail.View
         {
             if (ClickBtnReplace!=null&&!string.IsNullOrEmpty (_picUrl ))
             {
+                _newPicUrl = string.Empty;
                 ReplaceVideoPic();
                 // Replace is reported only if one of the dialog's OK callbacks has set a new URL
                 // by this point.
