@@ -37,7 +37,7 @@ namespace Renrafen.Tool.ComModule.TransDetail.View
 
         /// <summary>
         /// Set by any replace or delete. Cleared only in SaveModify. While true, closing, clicking
-        /// a grid row or pressing Previous first asks whether to save.
+        /// a grid row or pressing Previous or Next first asks whether to save.
         /// </summary>
         private bool _isModify;
 
@@ -200,7 +200,7 @@ namespace Renrafen.Tool.ComModule.TransDetail.View
         {
             // When the caller is not on the thread that owns InvokeLabel, binding is marshalled
             // there with a synchronous Invoke. The batch worker threads reach this through
-            // ReBindData.
+            // ReBindData on that thread.
             if (ToolServer.InvokeLabel.InvokeRequired)
             {
                 StartBindBindMainPicDelagate startBind = StartBindBindMainPic;
@@ -678,6 +678,10 @@ namespace Renrafen.Tool.ComModule.TransDetail.View
         }
         else
         {
+            if (e.RowIndex < 0 || e.ColumnIndex < 0)
+            {
+                return;
+            }
             // Besides disabling the buttons, this empties the four picture panels, so it must run
             // before the new item is bound.
             BtnEnabledFlase();
@@ -818,8 +822,7 @@ namespace Renrafen.Tool.ComModule.TransDetail.View
         /// <param name="e"></param>
         private void btnItemPicLast_Click(object sender, EventArgs e)
         {
-            // Previous asks about unsaved changes before leaving the item. Next has no such
-            // prompt.
+            // Previous and Next ask about unsaved changes before leaving the item.
             if (_isModify)
             {
                 DialogResult res = DevExpress.XtraEditors.XtraMessageBox.Show("检测到上一个商品做了修改，是否保存!", "提示", MessageBoxButtons.YesNo);
@@ -879,6 +882,14 @@ namespace Renrafen.Tool.ComModule.TransDetail.View
         /// <param name="e"></param>
         private void btnItemPicNext_Click(object sender, EventArgs e)
         {
+            if (_isModify)
+            {
+                DialogResult res = DevExpress.XtraEditors.XtraMessageBox.Show("检测到上一个商品做了修改，是否保存!", "提示", MessageBoxButtons.YesNo);
+                if (DialogResult.Yes == res)
+                {
+                    SaveModify();
+                }
+            }
             try
             {
                 BtnEnabledFlase();
@@ -989,7 +1000,7 @@ namespace Renrafen.Tool.ComModule.TransDetail.View
         private void ReBindData(IList<ShieldCheckEntity> shieldChkEtyList)
         {
             // Same setup as ShowView, but it reselects the first returned item and does not open
-            // the dialog. It runs on the batch worker threads.
+            // the dialog. The batch worker threads run it on InvokeLabel's thread.
             flpMainPics.Controls.Clear();
             flpSellPics.Controls.Clear();
             flpContentPics.Controls.Clear();
@@ -1005,6 +1016,10 @@ namespace Renrafen.Tool.ComModule.TransDetail.View
             if (shieldChkEtyList.Count == 1)
             {
                 btnItemPicNext.Enabled = false;
+                btnItemPicLast.Enabled = false;
+            }
+            else
+            {
                 btnItemPicLast.Enabled = false;
             }
             if (shieldChkEtyList == null || shieldChkEtyList.Count <= 0)
@@ -1272,15 +1287,18 @@ namespace Renrafen.Tool.ComModule.TransDetail.View
             // An empty reload leaves every button and the grid disabled.
             if (resList != null && resList.Count > 0)
             {
-                btnItemPicLast.Enabled = true;
-                btnItemPicNext.Enabled = true;
-                btnSave.Enabled = true;
-                btnKeyClearSPic.Enabled = true;
-                btnKeyClearSItem.Enabled = true;
-                dgvItemInfo.Enabled = true;
-                // ReBindData marshals only the picture binding through Invoke. The grid and
-                // buttons are changed directly from this thread.
-                ReBindData(resList);
+                // The grid, buttons and pictures are changed on InvokeLabel's thread, which
+                // outlives this dialog.
+                ToolServer.InvokeLabel.Invoke((MethodInvoker)delegate
+                {
+                    btnItemPicLast.Enabled = true;
+                    btnItemPicNext.Enabled = true;
+                    btnSave.Enabled = true;
+                    btnKeyClearSPic.Enabled = true;
+                    btnKeyClearSItem.Enabled = true;
+                    dgvItemInfo.Enabled = true;
+                    ReBindData(resList);
+                });
             }
         }
         /// <summary>
@@ -1302,29 +1320,35 @@ namespace Renrafen.Tool.ComModule.TransDetail.View
             // emptied and left disabled.
             if (allItemIdLst != null && allItemIdLst.Count == 1 && allItemIdLst[0] == 0)
             {
-                dgvItemInfo.Rows.Clear();
-                flpMainPics.Controls.Clear();
-                flpSellPics.Controls.Clear();
-                flpContentPics.Controls.Clear();
-                flpContWPics.Controls.Clear();
-                btnItemPicLast.Enabled = false;
-                btnItemPicNext.Enabled = false;
-                btnSave.Enabled = false;
-                btnKeyClearSPic.Enabled = false;
-                btnKeyClearSItem.Enabled = false;
+                ToolServer.InvokeLabel.Invoke((MethodInvoker)delegate
+                {
+                    dgvItemInfo.Rows.Clear();
+                    flpMainPics.Controls.Clear();
+                    flpSellPics.Controls.Clear();
+                    flpContentPics.Controls.Clear();
+                    flpContWPics.Controls.Clear();
+                    btnItemPicLast.Enabled = false;
+                    btnItemPicNext.Enabled = false;
+                    btnSave.Enabled = false;
+                    btnKeyClearSPic.Enabled = false;
+                    btnKeyClearSItem.Enabled = false;
+                });
                 return;
             }
             // Only the unticked items are reloaded, so the deleted ones drop out of the grid.
             IList<ShieldCheckEntity> resList = ShieldQuickCheckPresenter.GetPicShieldByItemId(allItemIdLst);
             if (resList != null && resList.Count > 0)
             {
-                btnItemPicLast.Enabled = true;
-                btnItemPicNext.Enabled = true;
-                btnSave.Enabled = true;
-                btnKeyClearSPic.Enabled = true;
-                btnKeyClearSItem.Enabled = true;
-                dgvItemInfo.Enabled = true;
-                ReBindData(resList);
+                ToolServer.InvokeLabel.Invoke((MethodInvoker)delegate
+                {
+                    btnItemPicLast.Enabled = true;
+                    btnItemPicNext.Enabled = true;
+                    btnSave.Enabled = true;
+                    btnKeyClearSPic.Enabled = true;
+                    btnKeyClearSItem.Enabled = true;
+                    dgvItemInfo.Enabled = true;
+                    ReBindData(resList);
+                });
             }
         }
         #endregion
