@@ -26,6 +26,10 @@ namespace Renrafen.Tool.ComModule.TransSort.Service
         /// </summary>
         private Dictionary<int, IList<Sys_sysSort>> _dicSysSysSortList = new Dictionary<int, IList<Sys_sysSort>>();
         /// <summary>
+        /// Target system and shop that each cached candidate list was built for, keyed by source category id.
+        /// </summary>
+        private Dictionary<int, string> _dicSysSortListTarget = new Dictionary<int, string>();
+        /// <summary>
         /// Layered categories for target system 8, keyed by Syssortid. Entries are only
         /// overwritten, never removed.
         /// </summary>
@@ -148,7 +152,8 @@ namespace Renrafen.Tool.ComModule.TransSort.Service
                 if (transferRecord.Targetsortid == 0)
                 {
                     IList<Sys_sysSort> sysSortList = new List<Sys_sysSort>();
-                    if (_dicSysSysSortList.ContainsKey(sourceSortId))
+                    string targetKey = targetSysId + "_" + transferRecord.Targetshopid;
+                    if (_dicSysSysSortList.ContainsKey(sourceSortId) && _dicSysSortListTarget.ContainsKey(sourceSortId) && _dicSysSortListTarget[sourceSortId] == targetKey)
                     {
                         sysSortList = _dicSysSysSortList[sourceSortId];
                     }
@@ -170,10 +175,10 @@ namespace Renrafen.Tool.ComModule.TransSort.Service
                             }
                             sysSortList = sysSortListNoAutio;
                         }
-                        // The cache is keyed only by source category, so two records that share a
-                        // source category but have different target systems get the first one's
-                        // list.
+                        // The cache is keyed by source category and is only reused when the
+                        // cached list was built for the same target system and shop.
                         _dicSysSysSortList[sourceSortId] = sysSortList;
+                        _dicSysSortListTarget[sourceSortId] = targetKey;
                     }
                     foreach (Sys_sysSort sysSort in sysSortList)
                     {
@@ -272,7 +277,8 @@ namespace Renrafen.Tool.ComModule.TransSort.Service
                 if (transferRecord.Targetsortid == 0)
                 {
                     IList<Sys_sysSort> sysSortList = new List<Sys_sysSort>();
-                    if (_dicSysSysSortList.ContainsKey(sourceSortId))
+                    string targetKey = targetSysId + "_" + transferRecord.Targetshopid;
+                    if (_dicSysSysSortList.ContainsKey(sourceSortId) && _dicSysSortListTarget.ContainsKey(sourceSortId) && _dicSysSortListTarget[sourceSortId] == targetKey)
                     {
                         sysSortList = _dicSysSysSortList[sourceSortId];
                     }
@@ -293,6 +299,7 @@ namespace Renrafen.Tool.ComModule.TransSort.Service
                             sysSortList = sysSortListNoAutio;
                         }
                         _dicSysSysSortList[sourceSortId] = sysSortList;
+                        _dicSysSortListTarget[sourceSortId] = targetKey;
                     }
                     foreach (Sys_sysSort sysSort in sysSortList)
                     {
