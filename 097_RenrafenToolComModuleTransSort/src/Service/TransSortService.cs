@@ -39,6 +39,8 @@ namespace Renrafen.Tool.ComModule.TransSort.Service
 
         private List<Sys_sysSort2sysSortRelDTO> _pp2QQSortRel = null;
 
+        private Thread _transThread;
+
         /// <summary>
         /// Maps a source category id to the target id chosen by fuzzy matching. It is created
         /// lazily and never cleared, so results carry over between runs.
@@ -101,7 +103,22 @@ namespace Renrafen.Tool.ComModule.TransSort.Service
         {
             // The run happens on a new foreground thread. Progress and end events are marshalled
             // onto the UI thread through ToolServer.InvokeLabel.
-            Thread thread = new Thread(new ThreadStart(TransSort));
+            // A run still going on is not started twice. A stopped run may still be finishing
+            // its record; the new run waits for it, so the two never run at once.
+            if (_transThread != null && _transThread.IsAlive && _inExc)
+            {
+                return;
+            }
+            Thread previous = _transThread;
+            Thread thread = new Thread(delegate()
+            {
+                if (previous != null)
+                {
+                    previous.Join();
+                }
+                TransSort();
+            });
+            _transThread = thread;
             thread.Start();
         }
 
