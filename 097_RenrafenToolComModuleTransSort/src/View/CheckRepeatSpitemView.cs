@@ -27,11 +27,11 @@ namespace Renrafen.Tool.ComModule.TransSort.View
         /// <summary>
         /// Progress state is written by the worker thread and read by the timer on the UI thread.
         /// </summary>
-        private static int _dot = 0;
-        private static int _maxCount;
-        private static int _curIndex;
-        private static bool _inCheck;
-        private static Exception _err;
+        private int _dot = 0;
+        private int _maxCount;
+        private int _curIndex;
+        private volatile bool _inCheck;
+        private Exception _err;
         private IContainer components;
         private SimpleButton btnCancel;
         private RenrafenProgressBar renrafenProgressBar;
