@@ -128,9 +128,9 @@ namespace Renrafen.Tool.ComModule.TransSort.View
             if (((DataGridView)grdTransSortResult.RenrafenDataGridView).Columns[e.ColumnIndex].Name.Equals("OperateName"))
             {
                 int itemId = DataConvert.ToInt(((DataGridView)grdTransSortResult.RenrafenDataGridView).Rows[e.RowIndex].Cells["ItemId"].Value);
-                IList<int> itemIds = GetSelectedItemIds();
-                // The presenter receives all checked item ids. The clicked row only decides which
-                // combo box shows the result.
+                IList<int> itemIds = new List<int> { itemId };
+                // The presenter receives the clicked row's item id, and that row's combo box shows
+                // the result.
                 Sys_sysSort sysSort = Presenter.OnBatchAssignSort(itemIds);
                 if (sysSort != null)
                 {
