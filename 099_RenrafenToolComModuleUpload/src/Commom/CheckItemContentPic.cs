@@ -260,7 +260,7 @@ namespace Renrafen.Tool.ComModule.Upload.Commom
                 else
                 {
                     //本地图片的情况
-                    matches = Regex.Matches(mValue, PATTERN_SRC);
+                    matches = Regex.Matches(mValue, PATTERN_SRC, RegexOptions.IgnoreCase);
                     if (matches != null)
                     {
                         foreach (Match m in matches)
@@ -275,7 +275,7 @@ namespace Renrafen.Tool.ComModule.Upload.Commom
 
                     // strContent holds the last src/alt match; if there was none, nothing is
                     // returned.
-                    if (string.IsNullOrEmpty(strContent) || !Regex.IsMatch(strContent, PATTERN_SRC))
+                    if (string.IsNullOrEmpty(strContent) || !Regex.IsMatch(strContent, PATTERN_SRC, RegexOptions.IgnoreCase))
                     {
                         return source;
                     }
