@@ -55,8 +55,8 @@ namespace Renrafen.Tool.ComModule.Upload.Dao
         }
 
         /// <summary>
-        /// Both lists are written in one transaction. On failure it rolls back and only logs, so
-        /// the caller is not told anything went wrong.
+        /// Both lists are written in one transaction. On failure it rolls back, logs and rethrows, so
+        /// the caller is told the save failed.
         /// </summary>
         public void UpdateSpItemListAndSellProList(IList<NewUploadSpItem> spItemList, IList<Sp_sellProperty> spSellProList)
         {
@@ -84,6 +84,7 @@ namespace Renrafen.Tool.ComModule.Upload.Dao
             {
                 session.Rollback();
                 Log.WriteLog(ex);
+                throw;
             }
         }
 
@@ -215,7 +216,7 @@ namespace Renrafen.Tool.ComModule.Upload.Dao
             Session session = this.Session;
             if (session != null)
             {
-                entity = session.GetFristEntityByWhere<Sp_sysSort>("id={0}", itemId);
+                entity = session.GetFristEntityByWhere<Sp_sysSort>("itemId={0}", itemId);
             }
             return entity;
         }
