@@ -494,10 +494,9 @@ namespace Renrafen.Tool.ComModule.Upload.Service
                     }
                 }
 
-                // When the last picture failed, its response is null, so this returns success even
-                // if msg holds earlier failures. msg is only checked when the last upload did not
-                // end in a logged failure.
-                if (uploadEditItemPicResponse == null)
+                // When the last picture failed, its response is null. Success is returned only
+                // when msg holds no failures; otherwise msg is reported below.
+                if (uploadEditItemPicResponse == null && string.IsNullOrEmpty(msg))
                 {
                     return new UploadMessage(true, string.Empty); ;
                 }
