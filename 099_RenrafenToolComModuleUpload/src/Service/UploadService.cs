@@ -16,8 +16,8 @@ namespace Renrafen.Tool.ComModule.Upload.Service
     class UploadService : CommonBaseService, IUploadService
     {
         /// <summary>
-        /// The counters are shared by all upload threads and updated with plain ++, so concurrent
-        /// increments from different threads are not synchronized.
+        /// The counters are shared by all upload threads and updated with Interlocked.Increment,
+        /// so concurrent increments from different threads are not lost.
         /// </summary>
         private int _successCount = 0;
         private int _failCount = 0;
@@ -257,9 +257,12 @@ namespace Renrafen.Tool.ComModule.Upload.Service
         public void StartUpload(int uploadType)
         {
             IList<Sp_uploadTaskDetail> detailList = new List<Sp_uploadTaskDetail>();
-            // Unlike the parameterless overload, this does not reset the counters or total, and it
-            // does not fire the end event when the list is empty.
+            // The counters are reset and the total is the waiting details of this type; unlike the
+            // parameterless overload, it does not fire the end event when the list is empty.
             detailList = _uploadDao.GetUploadTaskDetails(Sp_uploadTaskDetail.UploadStateEnum.Wait, uploadType, string.Empty);
+            _successCount = 0;
+            _failCount = 0;
+            _uploadCount = detailList == null ? 0 : detailList.Count;
             ////上架/编辑前的移图操作
             OperateMovePhotoBeforeUpload(detailList);
 
@@ -379,14 +382,14 @@ namespace Renrafen.Tool.ComModule.Upload.Service
                             if (uploadResult != null && (bool)uploadResult.IsOk)
                             {
                                 //成功
-                                _successCount++;
+                                Interlocked.Increment(ref _successCount);
                                 detail.Uploadstate = (int)Sp_uploadTaskDetail.UploadStateEnum.Success;
                                 detail.Uploadfailmsg = uploadResult.ErrorMessage;
                             }
                             else
                             {
                                 //失败
-                                _failCount++;
+                                Interlocked.Increment(ref _failCount);
                                 detail.Uploadstate = (int)Sp_uploadTaskDetail.UploadStateEnum.Fail;
                                 detail.Uploadfailmsg = uploadResult.ErrorMessage;
 
