@@ -47,8 +47,6 @@ namespace Renrafen.Tool.ComModule.Upload.View
 
         private void btnRefreshPicSpace_Click(object sender, EventArgs e)
         {
-            int shopId = Convert.ToInt32(Renrafen.ToolBox.Tool.ToolServer.ConfigData.GetUserConfig("AppConfig", this.UploadPresenter.ToolCode.ToUpper(), "ShopId", ""));
-
             InitialShopPicSpace();
         }
 
@@ -87,6 +85,7 @@ namespace Renrafen.Tool.ComModule.Upload.View
             // This must run after InitialShopPicSpace, because the saved value can only be matched
             // once the list is bound.
             cobPicCategories.SelectedValue = Renrafen.ToolBox.Tool.ToolServer.ConfigData.GetUserConfig("AppConfig", UploadPresenter.ToolCode.ToUpper(), "PicCategory", "");
+            chkAutoClear.Checked = DataConvert.ToBoolean(Renrafen.ToolBox.Tool.ToolServer.ConfigData.GetUserConfig("AppConfig", UploadPresenter.ToolCode.ToUpper(), "AutoClearFailPic", DataConvert.ToString(true)));
 
             ShowDialog();
         }
