@@ -215,9 +215,8 @@ namespace Renrafen.Tool.DeleteShopItem.Service
                             }
                             Thread.Sleep(1000);
                         }
-                        // Completion is reported with zero counts on this path; the real totals
-                        // reach the UI only through the progress events.
-                        FireImportCompletedThreadSafe(0, 0);
+                        // Completion is reported with the totals counted by the workers.
+                        FireImportCompletedThreadSafe(_successCount, _errorCount);
                     }
                     else
                     {
