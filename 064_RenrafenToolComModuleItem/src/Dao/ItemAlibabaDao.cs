@@ -302,6 +302,7 @@ namespace Renrafen.Tool.ComModule.Item.Dao
             // Same lookup-then-upsert as the Alibaba row, keeping at most one content row per item
             // through this path.
             spItemContent.Id = session.GetFirstIdByWhere<Sp_itemContent>("itemId={0}", itemId);
+            spItemContent.Itemid = itemId;
             spItemContent.Modifydate = DateTime.Now;
             session.InsertOrUpdateByKey<Sp_itemContent>(spItemContent);
         }
