@@ -132,13 +132,20 @@ namespace Renrafen.Tool.UploadMoGuJie.View
                 // HEAD asks for headers only, so the image body is not downloaded.
                 req.Method = "HEAD";
                 resp = req.GetResponse() as System.Net.HttpWebResponse;
-                if (resp.StatusCode == System.Net.HttpStatusCode.OK)
+                using (resp)
                 {
-                    res = true;
+                    if (resp.StatusCode == System.Net.HttpStatusCode.OK)
+                    {
+                        res = true;
+                    }
                 }
             }
             catch (System.Net.WebException ex)
             {
+                if (ex.Response != null)
+                {
+                    ex.Response.Close();
+                }
                 // Error statuses and connection failures arrive as WebException and count as
                 // missing. Other exception types are not caught here.
                 res = false;
