@@ -747,9 +747,9 @@ namespace Renrafen.Tool.ComModule.Item.View
 			InitCountUnit(viewEntity.SysSortId);
 			_itemId = viewEntity.sp_AlibabaItem.Itemid;
 			skuArry = viewEntity.sp_AlibabaItem.Skuarray;
-			// The feature list is split on "," between quoted values, so each part holds one
-			// "id":"value" pair.
-			string[] features = viewEntity.sp_AlibabaItem.Productfeaturelist.Replace("\",\"", "θ").Split('θ');
+			// The list's closing brace is trimmed and the list is split on "," between quoted
+			// values, so each part holds one "id":"value" pair.
+			string[] features = viewEntity.sp_AlibabaItem.Productfeaturelist.TrimEnd('}').Replace("\",\"", "θ").Split('θ');
 			isSkuOffer = viewEntity.sp_AlibabaItem.Isskuoffer;
 			string priceRangeFeature = string.Empty;
 			// Selecting the spec tab here fires tbPriceReglure_SelectedPageChanged, which clears
