@@ -381,6 +381,7 @@ namespace Renrafen.Tool.ComModule.Item.Service
                 Factory = sp_foodSecurity.Factory,
                 Factorysite = sp_foodSecurity.Factorysite,
                 Foodadditive = sp_foodSecurity.Foodadditive,
+                HealthProductNo = sp_foodSecurity.HealthProductNo,
                 Itemid = sp_foodSecurity.Itemid,
                 Mix = sp_foodSecurity.Mix,
                 Period = sp_foodSecurity.Period,
