@@ -73,25 +73,25 @@ namespace Renrafen.ToolBox.Service.Shop
 
                     //测量文字区域       
                     SizeF SizeText = g.MeasureString(text, font);
-                    // The margin clamps compare pixel sizes, but the point below multiplies the
-                    // margins by the image size, so they act as fractions there.
+                    // The margins are pixels from the left and top edges, clamped so the text
+                    // ends at the right or bottom edge.
                     if (SizeText.Width + marleft > img.Width) marleft = img.Width - SizeText.Width;
                     if (SizeText.Height + marTop > img.Height) marTop = img.Height - SizeText.Height;
 
                     //绘制水印文字   
-                    PointF pointText = new PointF(imgWidth * marleft, imgHeight * marTop);
+                    PointF pointText = new PointF(marleft, marTop);
                     double radians = rotateAngle / 180 * System.Math.PI;
 
-                    // Shifts the origin so the rotated text box stays roughly where the unrotated
-                    // box was; at 0 degrees both offsets are zero.
+                    // Shifts the origin to the text point so the rotated text box stays roughly
+                    // where the unrotated box was; at 0 degrees only the text point remains.
                     g.TranslateTransform(
-                        (SizeText.Width + (float)(SizeText.Height * Math.Sin(radians))
+                        pointText.X + (SizeText.Width + (float)(SizeText.Height * Math.Sin(radians))
                         - (float)( SizeText.Width * Math.Cos(radians) )) / 2,
-                        (SizeText.Height - (float)(SizeText.Height * Math.Cos(radians))
+                        pointText.Y + (SizeText.Height - (float)(SizeText.Height * Math.Cos(radians))
                         - (float)(SizeText.Width * Math.Sin(radians))) / 2
                         );
                     g.RotateTransform((float)rotateAngle);
-                    g.DrawString(text, font, brush, pointText);
+                    g.DrawString(text, font, brush, new PointF(0, 0));
                     g.ResetTransform();
                     // The graphics must be disposed before saving the bitmap, so all drawing is
                     // flushed into it.
