@@ -565,7 +565,7 @@ namespace Renrafen.Tool.ComModule.Item.View
             // long category paths are cut off in the list.
             if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
             {
-                fullNameToolTip.Show(cobSort.Items[e.Index].ToString(), this, e.Bounds.X + e.Bounds.Width, e.Bounds.Y + e.Bounds.Height);
+                fullNameToolTip.Show(cobSort.Items[e.Index].ToString(), cobSort, e.Bounds.X + e.Bounds.Width, cobSort.Height + e.Bounds.Y + e.Bounds.Height);
             }
             else
             {
