@@ -142,7 +142,7 @@ namespace Renrafen.Tool.UploadMoGuJie.View
             if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
             {
                 //创建显示Tooltips的函数，相应鼠标滑过事件
-                this.fullNameToolTip.Show(cobSort.Items[e.Index].ToString(), this, e.Bounds.X + e.Bounds.Width, e.Bounds.Y + e.Bounds.Height);
+                this.fullNameToolTip.Show(cobSort.Items[e.Index].ToString(), cobSort, e.Bounds.X + e.Bounds.Width, cobSort.Height + e.Bounds.Y + e.Bounds.Height);
             }
             else
             {
