@@ -107,6 +107,22 @@ namespace Renrafen.Tests
         }
 
         [Fact]
+        public void DescriptionOfAnItemWithoutOneIsSaved()
+        {
+            // An item written by another tool without a description row.
+            Sp_item stored = session.Insert(new Sp_item { Name = "纯棉T恤", Shopid = shop.Id, Sysid = 1, Price = 59m, Nums = 8 });
+            session.Insert(new Sp_sysSort { Itemid = stored.Id, Shopid = shop.Id, Sysid = 1, Syssortid = 50000671, Syssortname = "T恤" });
+            IItemTaobaoService service = ObjectGetter.GetService<IItemTaobaoService>();
+            service.ToolCode = ToolCode;
+
+            ItemTaobaoViewEntity edit = service.GetItemDetail(stored.Id);
+            edit.Content = "<p>新写的描述</p>";
+            service.UpdateItem(edit, stored.Id);
+
+            Assert.Equal("<p>新写的描述</p>", service.GetItemDetail(stored.Id).Content);
+        }
+
+        [Fact]
         public void SellPropertyRowsWhoseQuantitiesMissTheItemTotalAreRejected()
         {
             ItemTaobaoViewEntity entity = Item("纯棉T恤", 59m, 9, Row("颜色:白色", 3, 59m), Row("颜色:黑色", 5, 69m));
