@@ -123,6 +123,23 @@ namespace Renrafen.Tests
         }
 
         [Fact]
+        public void HealthProductNumberGivenInTheEditorIsSaved()
+        {
+            IItemTaobaoService service = ObjectGetter.GetService<IItemTaobaoService>();
+            service.ToolCode = ToolCode;
+            int itemId = service.CreateTestItem(Item("蛋白粉", 159m, 5));
+            service.UpdateTestItem(itemId);
+
+            Renrafen.Tool.ComModule.Item.View.EditFoodSecurityView tab = new Renrafen.Tool.ComModule.Item.View.EditFoodSecurityView();
+            tab.ShowView(new Sp_foodSecurity { HealthProductNo = "国食健字G20100001" });
+            ItemTaobaoViewEntity edit = service.GetItemDetail(itemId);
+            edit.FoodSecurity = tab.GetViewEntity();
+            service.UpdateItem(edit, itemId);
+
+            Assert.Equal("国食健字G20100001", service.GetItemDetail(itemId).FoodSecurity.HealthProductNo);
+        }
+
+        [Fact]
         public void SellPropertyRowsWhoseQuantitiesMissTheItemTotalAreRejected()
         {
             ItemTaobaoViewEntity entity = Item("纯棉T恤", 59m, 9, Row("颜色:白色", 3, 59m), Row("颜色:黑色", 5, 69m));
