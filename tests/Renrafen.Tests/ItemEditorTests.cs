@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
+using System.Windows.Forms;
 using Renrafen.CommonUtil;
 using Renrafen.DataUtil;
 using Renrafen.Tool.ComModule.DbEntity;
@@ -137,6 +138,43 @@ namespace Renrafen.Tests
             service.UpdateItem(edit, itemId);
 
             Assert.Equal("国食健字G20100001", service.GetItemDetail(itemId).FoodSecurity.HealthProductNo);
+        }
+
+        [Fact]
+        public void UncheckingAColourBesideATypedColourLeavesNoRowWithoutAColour()
+        {
+            Sys_sysProperty colour = new Sys_sysProperty { Id = 1, Name = "颜色", Keys = "1627207", Valuetype = 1, Issellpro = true };
+            Sys_sysProperty size = new Sys_sysProperty { Id = 2, Name = "尺码", Keys = "20509", Valuetype = 1, Issellpro = true };
+            ToolServer.ProductData = Fake<IProductData>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                { "GetSortById", a => new Sys_sysSort { Id = (int)a[0], Name = "连衣裙", Path = "女装", IsNewSellPro = true } },
+                { "GetSellPropertyBySortId", a => new List<Sys_sysProperty> { colour, size } },
+                { "GetPropertyValuesByPropertyId", a => (int)a[0] == 1
+                    ? new List<Sys_sysPropertyValue> { new Sys_sysPropertyValue { Id = 11, Propertyid = 1, Name = "红色", Value = "1627207:28326" } }
+                    : new List<Sys_sysPropertyValue> { new Sys_sysPropertyValue { Id = 21, Propertyid = 2, Name = "M", Value = "20509:28315" } } }
+            });
+            Renrafen.Tool.ComModule.Item.View.SellPropertyTaobaoCSView tab = new Renrafen.Tool.ComModule.Item.View.SellPropertyTaobaoCSView();
+            tab.SellPropertyTaobaoPresenter = Fake<Renrafen.Tool.ComModule.Item.IPresenter.ISellPropertyTaobaoPresenter>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                { "OnShowSellPropertyCS", a => { tab.InitSellproperty((int)a[0]); return null; } }
+            });
+            using (Form form = new Form())
+            {
+                form.Controls.Add(tab);
+                form.Show();
+                tab.LoadSellPropertyCS(new SellPropertyTaobaoViewEntity { SysSortId = 2, SellPropertyList = new List<PropertyItem>() });
+                Func<Control, IEnumerable<Control>> all = null;
+                all = c => c.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(all(child)));
+                CheckBox red = all(tab).OfType<CheckBox>().Single(b => b.Text == "红色");
+                all(tab).OfType<CheckBox>().Single(b => b.Text == "M").Checked = true;
+                all(tab).OfType<Button>().First(b => b.Parent.Tag == colour).PerformClick();
+                all(tab).OfType<TextBox>().Single(b => b.Parent.Tag == colour).Text = "藏青";
+                red.Checked = true;
+                red.Checked = false;
+
+                Assert.Equal(new[] { "1:-1001:藏青|2:28315:M" },
+                    tab.GetCSSellPropertyViewEntity().SellPropertyValueList.Select(row => row.SellProInfos).ToArray());
+            }
         }
 
         [Fact]
