@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Runtime.Remoting.Messaging;
@@ -197,6 +198,41 @@ namespace Renrafen.Tests
             Assert.Contains("销售属性数量之和与商品总数量不一致", shown[ValidatorTaobaoEnum.CheckSingleNum]);
             // The test item that the check read is deleted again.
             Assert.Equal(0, session.GetCount<Sp_item>(null));
+        }
+
+        [Fact]
+        public void WatermarkLandsAtTheViewersOffset()
+        {
+            string picture = Path.Combine(folder, "photo.jpg");
+            using (Bitmap bitmap = new Bitmap(300, 200))
+            {
+                using (Graphics g = Graphics.FromImage(bitmap))
+                {
+                    g.Clear(Color.White);
+                }
+                bitmap.Save(picture, System.Drawing.Imaging.ImageFormat.Jpeg);
+            }
+            using (Renrafen.Tool.ComModule.Item.View.UCL.PhotoViewerView viewer = new Renrafen.Tool.ComModule.Item.View.UCL.PhotoViewerView(
+                new List<PictureInfo> { new PictureInfo { FullPath = picture, PicIndex = 0 } }, 0, 1))
+            {
+                viewer.Show();
+                viewer.Controls.Find("txtWaterMark", true)[0].Text = "SALE";
+                ((Button)viewer.Controls.Find("sbWaterMark", true)[0]).PerformClick();
+            }
+
+            // The viewer asks for the text 10 pixels from the left and top edges.
+            using (Bitmap marked = new Bitmap(picture))
+            {
+                int darkest = 255;
+                for (int x = 10; x < 60; x++)
+                {
+                    for (int y = 10; y < 40; y++)
+                    {
+                        darkest = Math.Min(darkest, marked.GetPixel(x, y).R);
+                    }
+                }
+                Assert.True(darkest < 220, "no watermark near (10,10): darkest red " + darkest);
+            }
         }
 
         private ItemTaobaoViewEntity Item(string name, decimal price, int nums, params SellPropertyItem[] rows)
