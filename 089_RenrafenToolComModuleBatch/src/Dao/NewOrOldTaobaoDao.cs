@@ -62,23 +62,24 @@ namespace Renrafen.Tool.ComModule.Batch.Dao
                 return;
             }
 
+            var session = Session;
             try
             {
                 // All updates share one transaction, so if any update fails none are kept. The
                 // error is logged, rolled back and rethrown to the caller.
-                Session.BeginTransaction();
+                session.BeginTransaction();
 
                 foreach (var entity in list)
                 {
-                    Session.UpdateByKey<Sp_item>(entity);
+                    session.UpdateByKey<Sp_item>(entity);
                 }
 
-                Session.Commit();
+                session.Commit();
             }
             catch (Exception ex)
             {
                 Log.WriteLog(ex);
-                Session.Rollback();
+                session.Rollback();
 
                 throw ex;
             }
