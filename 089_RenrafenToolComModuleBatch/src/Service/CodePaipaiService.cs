@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Text.RegularExpressions;
 using Renrafen.Tool.ComModule.Batch.IService;
 using Renrafen.Tool.ComModule.Batch.IDao;
 using Renrafen.Tool.ComModule.Batch.ViewEntity;
@@ -208,11 +209,9 @@ namespace Renrafen.Tool.ComModule.Batch.Service
                                 //有的话可以全部替换，判断代码中的编&&译是否影响替换
                                 if (viewEntity.IgnoreCase)
                                 {
-                                    // Ignore-case only replaces the all-lowercase and
-                                    // all-uppercase forms of the search text; mixed-case matches
-                                    // are left alone.
-                                    itemCode = sp_sell.Code.Replace(viewEntity.FindText.ToLower(), viewEntity.ReplaceText);
-                                    itemCode = itemCode.Replace(viewEntity.FindText.ToUpper(), viewEntity.ReplaceText);
+                                    // Ignore-case replaces every match of the search text,
+                                    // whatever its case.
+                                    itemCode = Regex.Replace(sp_sell.Code, Regex.Escape(viewEntity.FindText), m => viewEntity.ReplaceText, RegexOptions.IgnoreCase);
                                 }
                                 else
                                 {
@@ -288,8 +287,7 @@ namespace Renrafen.Tool.ComModule.Batch.Service
                     //有的话可以全部替换，判断代码中的编&&译是否影响替换
                     if (viewEntity.IgnoreCase)
                     {
-                        editValue = currentValue.Replace(viewEntity.FindText.ToLower(), viewEntity.ReplaceText);
-                        editValue = editValue.Replace(viewEntity.FindText.ToUpper(), viewEntity.ReplaceText);
+                        editValue = Regex.Replace(currentValue, Regex.Escape(viewEntity.FindText), m => viewEntity.ReplaceText, RegexOptions.IgnoreCase);
                     }
                     else
                     {
