@@ -289,10 +289,13 @@ namespace Renrafen.Tool.ComModule.Batch.Service
       {
         foreach (Sp_sellProperty property in spSellPropertyList)
         {
-          // Each sell property price gets the same formula applied to its own price and is not
-          // checked against the price range.
+          // Each sell property price gets the same formula applied to its own price; a result
+          // outside the price range leaves that price as it was.
           string editValue = GetEditedValue(viewEntity, DataConvert.ToString(property.Price));
-          property.Price = DataConvert.ToDecimal(editValue);
+          if (string.IsNullOrEmpty(CheckEditValue(editValue)))
+          {
+            property.Price = DataConvert.ToDecimal(editValue);
+          }
         }
       }
 
