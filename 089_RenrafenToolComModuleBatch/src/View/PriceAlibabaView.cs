@@ -171,11 +171,11 @@ namespace Renrafen.Tool.ComModule.Batch.View
             // Any operator other than "加" subtracts.
             bool isAdd = false;
             var sourceNum = DataConvert.ToDecimal(txtFormula.Text);
-            if (cmbFormula.SelectedItem.Equals("加"))
+            if ("加".Equals(cmbFormula.SelectedItem))
             {
                 isAdd = true;
             }
-            else if (cmbFormula.SelectedItem.Equals("减"))
+            else if ("减".Equals(cmbFormula.SelectedItem))
             {
                 isAdd = false;
             }
