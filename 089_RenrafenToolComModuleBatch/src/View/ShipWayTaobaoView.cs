@@ -627,7 +627,6 @@ namespace Renrafen.Tool.ComModule.Batch.View
             this.ShowError(string.Empty);
 
             IList<BatchItemViewEntity> list = this.dgvItems.DataSource as IList<BatchItemViewEntity>;
-            // The template's selected value is passed for both of the last two arguments.
             this.ShipWayTaobaoPresenter.OnBtnSaveClick(list,
                                                       DataConvert.ToString(this.cbxShipWay.SelectedValue),
                                                       TransToHalfChar(this.cbxShipWay.Text),
@@ -635,7 +634,7 @@ namespace Renrafen.Tool.ComModule.Batch.View
                                                       TransToHalfChar(this.txtFast.Text),
                                                       TransToHalfChar(this.txtEMS.Text),
                                                       DataConvert.ToString(this.cbxShipMb.SelectedValue),
-                                                      DataConvert.ToString(this.cbxShipMb.SelectedValue));
+                                                      this.cbxShipMb.Text);
         }
 
         /// <summary>
