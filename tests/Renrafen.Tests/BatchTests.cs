@@ -1,7 +1,15 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
+using Renrafen.CommonUtil;
+using Renrafen.DataUtil;
+using Renrafen.Tool.ComModule.Batch.Dao;
 using Renrafen.Tool.ComModule.Batch.Service;
 using Renrafen.Tool.ComModule.Batch.ViewEntity;
+using Renrafen.Tool.ComModule.DbEntity;
+using Renrafen.ToolBox.Tool;
 using Xunit;
 
 namespace Renrafen.Tests
@@ -90,6 +98,34 @@ namespace Renrafen.Tests
             Assert.Equal("<p>NEW</p><p>cotton</p><p>Free shipping</p>", list[0].EditedContent);
             Assert.Equal(string.Empty, service.CheckSpContent(list[0].EditedContent));
             Assert.Equal("商品描述最多50000个字节", service.CheckSpContent(list[1].EditedContent));
+        }
+
+        private const string ToolCode = "BATCHTEST";
+
+        /// <summary>A new tool database (the Session gives a new file the base schema).</summary>
+        private static string NewToolDb()
+        {
+            string db = Path.Combine(Path.GetTempPath(), "batch-" + Guid.NewGuid().ToString("N") + ".db");
+            ToolServer.SetDdConnString(ToolCode, db);
+            return db;
+        }
+
+        [Fact]
+        public void PaipaiCodeReplaceAll_IsSavedForGood()
+        {
+            string db = NewToolDb();
+            Sp_item item = new Session(DbTypeEnum.Sqlite, db).Insert(new Sp_item { Name = "cap", Code = "A-01" });
+            CodePaipaiService service = new CodePaipaiService(new CodePaipaiDao()) { ToolCode = ToolCode };
+
+            service.SaveChange(new CodePaipaiViewEntity
+            {
+                ChangeType = CodePaipaiViewEntity.CodeChangeTypeEnum.ReplaceAll,
+                NewCode = "B-01",
+                SourceViewEntityList = service.GetSourceViewEntityList(new List<int> { item.Id })
+            });
+
+            // Read through a connection of another thread: it sees only committed rows.
+            Assert.Equal("B-01", Task.Run(() => new Session(DbTypeEnum.Sqlite, db).GetEntityByKey<Sp_item>(item.Id).Code).Result);
         }
     }
 }
