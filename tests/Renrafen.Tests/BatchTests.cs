@@ -127,5 +127,29 @@ namespace Renrafen.Tests
             // Read through a connection of another thread: it sees only committed rows.
             Assert.Equal("B-01", Task.Run(() => new Session(DbTypeEnum.Sqlite, db).GetEntityByKey<Sp_item>(item.Id).Code).Result);
         }
+
+        [Fact]
+        public void AlibabaTierPrices_KeepTheirQuantities_AndMoveSkuPricesByTheFirstTier()
+        {
+            Session session = new Session(DbTypeEnum.Sqlite, NewToolDb());
+            Sp_item item = session.Insert(new Sp_item { Name = "cap", Price = 5m });
+            session.Insert(new Sp_alibabaItem
+            {
+                Itemid = item.Id,
+                Priceranges = "10:5`50:4",
+                Skuarray = "[{\"price\":\"5\",\"retailPrice\":\"8\"},{\"price\":\"6\",\"retailPrice\":\"9\"}]"
+            });
+            IsAlibabaService service = new IsAlibabaService(new IsAlibabaDao()) { ToolCode = ToolCode };
+            IList<AlibabaViewEntity> list = service.GetAlibabaPriceViewEntityList(new List<int> { item.Id });
+            list[0].NeedEditEntityList[0].EditedValue = "4.5";
+            list[0].NeedEditEntityList[1].EditedValue = "3.5";
+
+            string error;
+            service.SavePriceResult(list, out error);
+
+            Sp_alibabaItem saved = session.GetEntityListByWhere<Sp_alibabaItem>("itemId={0}", item.Id)[0];
+            Assert.Equal("10:4.5`50:3.5", saved.Priceranges);
+            Assert.Equal("[{\"price\":\"4.5\",\"retailPrice\":\"8\"},{\"price\":\"5.5\",\"retailPrice\":\"9\"}]", saved.Skuarray);
+        }
     }
 }
