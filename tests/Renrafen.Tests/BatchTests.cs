@@ -151,5 +151,19 @@ namespace Renrafen.Tests
             Assert.Equal("10:4.5`50:3.5", saved.Priceranges);
             Assert.Equal("[{\"price\":\"4.5\",\"retailPrice\":\"8\"},{\"price\":\"5.5\",\"retailPrice\":\"9\"}]", saved.Skuarray);
         }
+
+        [Fact]
+        public void NameOptimisation_OfATitleThatIsItsOnlyCategoryTerm_Finishes()
+        {
+            Session session = new Session(DbTypeEnum.Sqlite, NewToolDb());
+            Sp_item item = session.Insert(new Sp_item { Name = "连衣裙" });
+            session.Insert(new Sp_sysSort { Itemid = item.Id, Syssortname = "连衣裙" });
+            TheNameTaobaoService service = new TheNameTaobaoService(new TheNameTaobaoDao()) { ToolCode = ToolCode };
+
+            Task<IList<BatchItemViewEntity>> run = Task.Run(() => service.OptimizationName(new List<int> { item.Id }));
+
+            Assert.True(run.Wait(TimeSpan.FromSeconds(30)), "the name optimisation did not finish");
+            Assert.Equal("连衣裙", run.Result.Single().EditedValue);
+        }
     }
 }
