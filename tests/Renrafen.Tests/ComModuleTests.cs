@@ -157,6 +157,33 @@ namespace Renrafen.Tests
                 session.GetFristEntityByWhere<Sp_itemContent>("itemId={0}", copy.Itemid).Content);
         }
 
+        /// <summary>
+        /// A 1688 package read by its column names: 是否价格授权 and 是否图片授权 go to their own flags,
+        /// and a SKU of three spec pairs keeps a "|" between every two of them.
+        /// </summary>
+        [Fact]
+        public void ImportedAlibabaPackageKeepsEachAuthorisationFlagAndEverySkuPair()
+        {
+            ToolServer.ProductData = Fake<IProductData>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                { "GetSortBySysIdAndKeys", a => null }
+            });
+            Directory.CreateDirectory(Path.Combine(folder, "pic"));
+            string package = Path.Combine(folder, "ali.csv");
+            File.WriteAllText(package, "产品ID\t标题\t类目\t价格区间\t可售数量\t是否支持网上交易\t是否支持混批\t是否SKU信息\t是否规格报价\t是否加工定制\t是否价格授权\t是否图片授权\t产品属性\tSKU属性\r\n"
+                + "5001\t纯棉T恤\t1031910\t1:25.5\t100\t1\t0\t1\t1\t0\t1\t0\t\t[{\"specAttributes\":{\"颜色\":\"红色\",\"尺码\":\"L\",\"款式\":\"圆领\"},\"price\":\"25.50\",\"amountOnSale\":\"100\"}]\r\n", System.Text.Encoding.UTF8);
+            IImportPackageService import = ObjectGetter.GetService<IImportPackageService>();
+            import.ToolCode = ToolCode;
+
+            int[] imported = Run(done => import.ImportCompleted += (s, f) => done(s, f),
+                () => import.StartImport(Renrafen.Tool.ComModule.Import.ViewEntity.SysEnum.Alibaba, package, Path.Combine(folder, "pic"), Path.Combine(folder, "tmp")));
+
+            Assert.Equal(new[] { 1, 0 }, imported);
+            Sp_alibabaItem item = session.GetEntityListByWhere<Sp_alibabaItem>(null).Single();
+            Assert.Equal(new[] { true, false }, new[] { item.Ispriceauthoffer, item.Ispicauthoffer });
+            Assert.Equal("颜色_红色:颜色:红色|尺码_L:尺码:L|款式_圆领:款式:圆领", session.GetFristEntityByWhere<Sp_sellProperty>("itemId={0}", item.Itemid).Sellproinfos);
+        }
+
         private static User_keyWord KeyWord(string name, bool selected)
         {
             return new User_keyWord { Name = name, Selected = selected, SysId = 1 };
