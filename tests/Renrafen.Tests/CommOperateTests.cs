@@ -120,6 +120,31 @@ namespace Renrafen.Tests
         }
 
         /// <summary>
+        /// 上传 after the transfer: the upload tasks of the transfer records are written once, and the same
+        /// records given again (two with no target item yet, so one key) add no task.
+        /// </summary>
+        [Fact]
+        public void UploadTasksOfTheSameTransferRecordsAreNotAddedAgain()
+        {
+            IOperateService operate = ObjectGetter.GetService<IOperateService>();
+            operate.ToolCode = ToolCode;
+            operate.AddStep(new OperationData { Option = (int)StepEnum.TransDetail, ShopId = 3, ShopName = "我的店", SysId = 1, Action = 4, RenrafenUserName = "tester" });
+            ISpUploadTaskDetailService service = ObjectGetter.GetService<ISpUploadTaskDetailService>();
+            service.ToolCode = ToolCode;
+            List<Sp_transferRecord> records = new List<Sp_transferRecord>
+            {
+                new Sp_transferRecord { Sourceitemname = "红色上衣", RenrafenUserName = "tester" },
+                new Sp_transferRecord { Sourceitemname = "牛仔裤", RenrafenUserName = "tester" }
+            };
+            service.InsertUploadTaskDetailList(records);
+            int written = new Session(DbTypeEnum.Sqlite, db).GetCount<Sp_uploadTaskDetail>();
+
+            service.InsertUploadTaskDetailList(records);
+
+            Assert.Equal(written, new Session(DbTypeEnum.Sqlite, db).GetCount<Sp_uploadTaskDetail>());
+        }
+
+        /// <summary>
         /// 店铺复制/主图视频 of a Paipai or 1688 seller: the shop's item list is read from the shop sites of the settings
         /// PaipaiShop and AlibabaShop (here the platform stand-in's GBK pages), with the items' readable names.
         /// </summary>
