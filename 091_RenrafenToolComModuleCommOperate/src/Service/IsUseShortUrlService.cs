@@ -41,6 +41,7 @@ namespace Renrafen.Tool.ComModule.CommOperate.Service
         private string _weiboToken = string.Empty;
         private int _totalItemCount;
         private int _finishItemCount;
+        private int _successCount;
         /// <summary>
         /// Tick counter for the animated "&gt;" suffix in the progress text; it cycles from 0 to
         /// 15.
@@ -249,7 +250,7 @@ namespace Renrafen.Tool.ComModule.CommOperate.Service
         private void UseShortUrl(object fileObj)
         {
             _inExc = true;
-            int successCount = 0;
+            _successCount = 0;
             int failureCount = 0;
             try
             {
@@ -287,9 +288,8 @@ namespace Renrafen.Tool.ComModule.CommOperate.Service
 
                     if (proList != null)
                     {
-                        // Every loaded item starts as a failure. successCount is never incremented
-                        // here, so the completion event reports 0 successes and all items as
-                        // failures.
+                        // Every loaded item starts as a failure; each item a worker finishes
+                        // without an error counts as a success.
                         failureCount = proList.Count;
                     }
 
@@ -346,13 +346,13 @@ namespace Renrafen.Tool.ComModule.CommOperate.Service
                 }
 
                 _inExc = false;
-                FireImportCompletedThreadSafe(successCount, failureCount - successCount);
+                FireImportCompletedThreadSafe(_successCount, failureCount - _successCount);
             }
             catch (Exception e)
             {
                 Log.WriteLog(e);
                 _inExc = false;
-                FireImportCompletedThreadSafe(successCount, failureCount - successCount);
+                FireImportCompletedThreadSafe(_successCount, failureCount - _successCount);
             }
             finally
             {
@@ -384,6 +384,7 @@ namespace Renrafen.Tool.ComModule.CommOperate.Service
                         UpdateContentThreadSafe(fileItem.Id, fileItem.Content);
                     }
                 }
+                Interlocked.Increment(ref _successCount);
             }
             catch (Exception ex)
             {
