@@ -311,8 +311,7 @@ namespace Renrafen.Tool.ComModule.TransDetail.Service
                             }
                         }
 
-                        // The list returned by the conversion is assumed non-null.
-                        if (targetSysPropertyList.Count > 0)
+                        if (targetSysPropertyList != null && targetSysPropertyList.Count > 0)
                         {
                             Sys_sysProperty targetSysProperty = null;
                             foreach (Sys_sysProperty tempProperty in targetSysPropertyList)
