@@ -316,6 +316,7 @@ namespace Renrafen.Tool.SnatchPicture.View
             // the replace view's OK callback.
             if (null != this.ClickBtnReplacePic && !String.IsNullOrEmpty(_picUrl))
             {
+                _iamgeLocation = string.Empty;
                 ReplaceVideoPic();
 
                 // An empty location means no new picture was chosen, so nothing is raised.
