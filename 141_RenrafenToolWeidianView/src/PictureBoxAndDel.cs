@@ -312,9 +312,9 @@ namespace Renrafen.Tool.Weidian.View
         {
             if (ClickBtnReplacePic != null && !string.IsNullOrEmpty(_picUrl))
             {
-                // _iamgeLocation is set only by the dialog's OK and local-picture callbacks and is
-                // never cleared here, so it holds the last choice, or an empty string if none was
-                // made.
+                // _iamgeLocation is cleared here and set only by the dialog's OK and local-picture
+                // callbacks, so it holds this choice, or an empty string if none was made.
+                _iamgeLocation = string.Empty;
                 ReplaceVideoPic();
                 if (!string.IsNullOrEmpty(_iamgeLocation))
                 {
