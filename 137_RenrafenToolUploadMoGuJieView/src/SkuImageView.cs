@@ -153,6 +153,7 @@ namespace Renrafen.Tool.UploadMoGuJie.View
         /// </summary>
         private bool SkuImageChange()
         {
+            this._iamgeLocation = string.Empty;
             ReplaceVideoPic();
             var picPath = this._iamgeLocation;
             if (string.IsNullOrEmpty(picPath))
