@@ -35,26 +35,26 @@ namespace Renrafen.Tool.ComModule.TransDetail.View
         /// <summary>
         /// 需要检测的总数
         /// </summary>
-        private static int _maxCount;
+        private int _maxCount;
 
         /// <summary>
         /// 已经检测的数量
         /// </summary>
-        private static int _curIndex;
+        private int _curIndex;
         /// <summary>
         /// 如果需要停止检测，则设置该值为假
         /// </summary>
-        private static bool _inCheck;
+        private bool _inCheck;
 
         /// <summary>
         /// 记录可能会出现的异常
         /// </summary>
-        private static Exception _err;
+        private Exception _err;
 
         /// <summary>
         /// 在提示信息后应当显示的“>”的次数
         /// </summary>
-        private static int _dot;
+        private int _dot;
 
         private IContainer components;
         private RenrafenProgressBar renrafenProgressBar;
