@@ -374,7 +374,7 @@ namespace Renrafen.Tool.ComModule.CommOperate.Service
                 // property whose id exists in the source list. Properties with no match are left
                 // out of the dictionary.
                 convertProList = ToolServer.ProductData.ConvertPropertyToOtherSort(targetSortPro.Id, null, sourceSortId, 0, string.Empty);//属性转换
-                if (convertProList.Count > 0)
+                if (convertProList != null && convertProList.Count > 0)
                 {
                     foreach (Sys_sysProperty temp in convertProList)
                     {
