@@ -49,7 +49,7 @@ namespace Renrafen.Tool.ComModule.TransSort.Service
 
         private Dictionary<int, string> _targetSortNameDic;
 
-        private Dictionary<int, IList<Bean>> _dicIlistBean = new Dictionary<int, IList<Bean>>();
+        private Dictionary<string, IList<Bean>> _dicIlistBean = new Dictionary<string, IList<Bean>>();
 
         private Dictionary<int, Qq_precedence> _dicQQPrecedence = new Dictionary<int, Qq_precedence>();
 
@@ -133,7 +133,7 @@ namespace Renrafen.Tool.ComModule.TransSort.Service
 
             try
             {
-                Dictionary<int, IList<Renrafen.ToolBox.DbEntity.Sys_sysSort>> sortIdRelDic = new Dictionary<int, IList<Renrafen.ToolBox.DbEntity.Sys_sysSort>>();
+                Dictionary<string, IList<Renrafen.ToolBox.DbEntity.Sys_sysSort>> sortIdRelDic = new Dictionary<string, IList<Renrafen.ToolBox.DbEntity.Sys_sysSort>>();
                 IList<Sp_transferRecord> sptrlist = _transSortDao.GetNotAssingedSortTranferRecords();//获取未进行类目分配的记录
 
                 //获得当前类目分配的目标店铺，获得目标店铺QQ分销类目与平台销售属性优先级设置，并存到字典
@@ -180,12 +180,13 @@ namespace Renrafen.Tool.ComModule.TransSort.Service
                         FireProgressChangedThreadSafe(i + 1, "正在转换第" + (i + 1).ToString() + "条类目");
 
                         IList<Sys_sysSort> oneRow = new List<Sys_sysSort>();
-                        // sortIdRelDic caches the lookup result per source category for this run
-                        // only, so every category goes through the conversion or the
-                        // recommendation lookup at most once.
-                        if (sortIdRelDic.ContainsKey(sptr.Sourcesortid))
+                        // sortIdRelDic caches the lookup result per source category and target
+                        // system and shop for this run only, so every such pair goes through the
+                        // conversion or the recommendation lookup at most once.
+                        string sortKey = sptr.Sourcesortid + "_" + sptr.Targetsysid + "_" + sptr.Targetshopid;
+                        if (sortIdRelDic.ContainsKey(sortKey))
                         {
-                            oneRow = sortIdRelDic[sptr.Sourcesortid];
+                            oneRow = sortIdRelDic[sortKey];
                         }
                         else
                         {
@@ -209,7 +210,7 @@ namespace Renrafen.Tool.ComModule.TransSort.Service
                             {
                                 oneRow = ToolServer.ProductData.ConvertSortToOtherSys(sptr.Sourcesortid, sptr.Targetsysid);
                             }
-                            sortIdRelDic[sptr.Sourcesortid] = oneRow;
+                            sortIdRelDic[sortKey] = oneRow;
                         }
 
                         if (oneRow.Count == 1)
@@ -257,10 +258,10 @@ namespace Renrafen.Tool.ComModule.TransSort.Service
                                 _transSortDao.UpdateTransDetail(sptr);
                             }
 
-                            // The candidate list is kept per source category.
+                            // The candidate list is kept per source category and target.
                             // GetItemSortTransResult uses it to offer choices for records that are
                             // still unassigned.
-                            _dicIlistBean[sptr.Sourcesortid] = beanlist;
+                            _dicIlistBean[sortKey] = beanlist;
 
 
 
@@ -1096,9 +1097,10 @@ namespace Renrafen.Tool.ComModule.TransSort.Service
                 // exist only after TransSort has run in this instance.
                 if (sptr.Targetsortid <= 0)
                 {
-                    if (_dicIlistBean.ContainsKey(sourceSortId))
+                    string sortKey = sourceSortId + "_" + targetSysid + "_" + sptr.Targetshopid;
+                    if (_dicIlistBean.ContainsKey(sortKey))
                     {
-                        oneRow = _dicIlistBean[sourceSortId];
+                        oneRow = _dicIlistBean[sortKey];
                     }
                 }
                 else
