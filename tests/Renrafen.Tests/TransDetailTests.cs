@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
 using Autofac.Builder;
@@ -184,6 +185,26 @@ namespace Renrafen.Tests
                 Directory.Delete(Path.Combine(AppConfig.CurrentDomainDirectory, "pic", Path.GetFileName(picFolder)), true);
             }
             catch (IOException) { }
+        }
+
+        /// <summary>
+        /// The quick check of description pictures: a picture ticked for removal leaves the
+        /// description, also when its address holds an encoded ampersand as Taobao writes it.
+        /// </summary>
+        [Fact]
+        public void PictureTickedInTheQuickCheckLeavesTheDescription()
+        {
+            Type presenterType = typeof(Renrafen.Tool.ComModule.TransDetail.Register.PresenterRegister).Assembly.GetType("Renrafen.Tool.ComModule.TransDetail.IPresenter.IQuickCheckPicturePresenter");
+            object presenter = typeof(ObjectGetter).GetMethod("GetPresenter").MakeGenericMethod(presenterType).Invoke(null, null);
+            string content = "<p>纯棉面料</p><img src=\"http://img.example.com/a.jpg?w=750&amp;h=750\"><img src=\"http://img.example.com/b.jpg\">";
+            object[] args = { content, null };
+            Dictionary<int, string> pictures = (Dictionary<int, string>)presenterType.GetMethod("GetAllPicUrlByItemContent").Invoke(presenter, args);
+            int ticked = pictures.Single(p => p.Value.Contains("a.jpg")).Key;
+
+            string description = (string)presenterType.GetMethod("GetUpdateItemDescription").Invoke(presenter, new object[] { args[1], new List<int> { ticked }, pictures });
+
+            Assert.DoesNotContain("a.jpg", description);
+            Assert.Contains("<img src=\"http://img.example.com/b.jpg\">", description);
         }
 
         /// <summary>
