@@ -3,9 +3,11 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
 using System.Threading;
+using System.Windows.Forms;
 using Renrafen.ApiClient.Request.SortMapping;
 using Renrafen.ApiClient.Response.SortMapping;
 using Renrafen.CommonUtil;
@@ -100,6 +102,50 @@ namespace Renrafen.Tests
             UserSortRelDTO rel = Assert.Single(this.GetUserSortRels());
             Assert.Equal(101, rel.Sortid1);
             Assert.Equal(201, rel.Sortid2);
+        }
+
+        /// <summary>
+        /// The automatic conversion over records of one category bound for two platforms: each
+        /// record gets a category of its own platform.
+        /// </summary>
+        [Fact]
+        public void OneCategoryForTwoPlatforms_EachRecordGetsItsOwnPlatformsCategory()
+        {
+            string db = ToolServer.GetDbConnString(ToolCode);
+            this.AddRecord(db, 3, 101, "T恤");
+            new Session(DbTypeEnum.MySql, db).ExecuteNonQuery("update sp_transferRecord set targetSysId = {0}, targetShopId = {1} where sourceItemId = {2}", 1, 6, 3);
+            this.AddSort(1, 111, "短袖T恤");
+            ToolServer.ProductData = Answer<IProductData>((name, args) =>
+                name == "ConvertSortToOtherSys" ? new List<Sys_sysSort> { this._sorts[(int)args[1] == 2 ? 201 : 111] } : null);
+            // the program's start makes InvokeLabel on the UI thread: the run reports through it
+            FieldInfo invokeLabel = typeof(ToolServer).GetField("invokeLabel", BindingFlags.NonPublic | BindingFlags.Static);
+            using (Label label = new Label())
+            {
+                IntPtr handle = label.Handle;
+                invokeLabel.SetValue(null, label);
+                try
+                {
+                    ITransSortService service = this.NewRun<ITransSortService>();
+                    bool ended = false;
+                    service.TransEnded += () => ended = true;
+                    service.StartTrans();
+                    Stopwatch watch = Stopwatch.StartNew();
+                    while (!ended)
+                    {
+                        Assert.True(watch.Elapsed < TimeSpan.FromSeconds(30), "timed out");
+                        Application.DoEvents();
+                        Thread.Sleep(20);
+                    }
+
+                    IList<AssignSortItemViewEntity> result = service.GetItemSortTransResult();
+                    Assert.Equal("男装T恤", result.Single(r => r.ItemId == 1).AfterSortName);
+                    Assert.Equal("短袖T恤", result.Single(r => r.ItemId == 3).AfterSortName);
+                }
+                finally
+                {
+                    invokeLabel.SetValue(null, null);
+                }
+            }
         }
 
         [Fact]
