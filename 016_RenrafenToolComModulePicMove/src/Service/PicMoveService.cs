@@ -576,13 +576,11 @@ namespace Renrafen.Tool.ComModule.PicMove.Service
 
                         if (picMoveItemEntity != null && picMoveItemEntity.MoveState == PicMoveItemViewEntity.MoveStateEnum.AllSuccess)
                         {
-                            // These counters are updated by several workers at once without a
-                            // lock.
-                            _successCount++;
+                            Interlocked.Increment(ref _successCount);
                         }
                         else
                         {
-                            _errorCount++;
+                            Interlocked.Increment(ref _errorCount);
                             if (picMoveItemEntity != null && picMoveItemEntity.UrgentErrOccor)
                             {
                                 // An urgent error stops the coordinator from launching further
@@ -594,7 +592,7 @@ namespace Renrafen.Tool.ComModule.PicMove.Service
                     }
                     catch
                     {
-                        _errorCount++;
+                        Interlocked.Increment(ref _errorCount);
                         picMoveItemEntity.ItemId = itemIdAndName.Key;
                         picMoveItemEntity.ItemName = itemIdAndName.Value;
                         picMoveItemEntity.MovedMsg = "出现异常错误";
@@ -626,7 +624,7 @@ namespace Renrafen.Tool.ComModule.PicMove.Service
                 {
                     if (InExc)
                     {
-                        _curIndex++;
+                        Interlocked.Increment(ref _curIndex);
                     
                         // For example, with 10 products and 4 finished it reads 10 in total, 4 moved
                         // and 6 left.
