@@ -193,7 +193,7 @@ namespace Renrafen.Tool.DeleteShopItem.Service
                             Thread.Sleep(1000);
                         }
                         //处理完成
-                        FireImportCompletedThreadSafe(0, 0);
+                        FireImportCompletedThreadSafe(_successCount, _errorCount);
                     }
                     else
                     {
