@@ -1140,7 +1140,7 @@ namespace Renrafen.Tool.NoFlowDelete.Service
                 #region 处理background=,<val img_src... 和url(img_src//) 内容中图片的相对地址
                 //url中可能存在单引号、双引号地址或者不带引号的地址 依据优先次序进行处理
                 string mstr = string.Empty;
-                MatchCollection regmatchcollection1 = Regex.Matches(mValue, @"alt=(?([""\'])[""\']([^""\']+?)[""\']|\s*[^\s?]*)|src=(?([""\'])[""\']([^""\']+?)[""\']|\s*[^\s>]*)|url\((?([""\'])[""\']([^""\']+?)[""\']|\s*[^\s?]*)\)");
+                MatchCollection regmatchcollection1 = Regex.Matches(mValue, @"alt=(?([""\'])[""\']([^""\']+?)[""\']|\s*[^\s?]*)|src=(?([""\'])[""\']([^""\']+?)[""\']|\s*[^\s>]*)|url\((?([""\'])[""\']([^""\']+?)[""\']|\s*[^\s?]*)\)", RegexOptions.IgnoreCase);
                 if (regmatchcollection1 != null && regmatchcollection1.Count > 0)
                 {
                     foreach (Match matchcollect1 in regmatchcollection1)
@@ -1152,7 +1152,7 @@ namespace Renrafen.Tool.NoFlowDelete.Service
                         }
                     }
                     //这条件是用来判断 提取出来的值不进入 否则就包含
-                    if (string.IsNullOrEmpty(mstr) || !Regex.IsMatch(mstr, @"alt=(?([""\'])[""\']([^""\']+?)[""\']|\s*[^\s?]*)|src=(?([""\'])[""\']([^""\']+?)[""\']|\s*[^\s>]*)|url\((?([""\'])[""\']([^""\']+?)[""\']|\s*[^\s?]*)\)"))
+                    if (string.IsNullOrEmpty(mstr) || !Regex.IsMatch(mstr, @"alt=(?([""\'])[""\']([^""\']+?)[""\']|\s*[^\s?]*)|src=(?([""\'])[""\']([^""\']+?)[""\']|\s*[^\s>]*)|url\((?([""\'])[""\']([^""\']+?)[""\']|\s*[^\s?]*)\)", RegexOptions.IgnoreCase))
                     {
                         return dicurlValueFormSourceCode;
                     }
