@@ -189,9 +189,8 @@ namespace Renrafen.Tool.GatherSortBrand.Service
                             Thread.Sleep(1000);
                         }
 
-                        // This completion reports 0 and 0 rather than the counts; the later
-                        // branches report real counts only when _inExc is still set.
-                        FireImportCompletedThreadSafe(0, 0);
+                        // Completion is reported with the totals counted by the workers.
+                        FireImportCompletedThreadSafe(_successCount, _errorCount);
                     }
                 }
                 catch (Exception ex)
