@@ -182,6 +182,58 @@ namespace Renrafen.Tests
         }
 
         /// <summary>
+        /// Two items of one move (one shared list of moved pictures) show the same picture: the Paipai
+        /// album gets it once, and the second item's description points at that copy too.
+        /// </summary>
+        [Fact]
+        public void PictureSharedByTwoItemsMovedToPaipaiIsReplacedInBothDescriptions()
+        {
+            string picture = Path.Combine(folder, "banner.jpg");
+            using (Bitmap bitmap = new Bitmap(120, 90))
+            {
+                for (int x = 0; x < bitmap.Width; x++)
+                {
+                    for (int y = 0; y < bitmap.Height; y++)
+                    {
+                        bitmap.SetPixel(x, y, Color.FromArgb(x * 2, y * 2, (x * y) % 256));
+                    }
+                }
+                bitmap.Save(picture, ImageFormat.Jpeg);
+            }
+            string source = new Uri(picture).AbsoluteUri;
+            int first = AddItem("纯棉T恤 男款", null, "<img src=\"" + source + "\" />");
+            int second = AddItem("纯棉T恤 女款", null, "<p>说明</p><img src=\"" + source + "\" />");
+            Directory.CreateDirectory(Path.Combine(folder, "PaipaiStore", "users"));
+            File.WriteAllText(Path.Combine(folder, "PaipaiStore", "users", "20001.json"), "{\"Uin\":20001,\"Nick\":\"alice\",\"Token\":\"paipai-token\"}");
+            Open.Paipai.PaipaiStore.Folder = Path.Combine(folder, "PaipaiStore");
+            Open.Paipai.Request.PaiPaiToken token = new Open.Paipai.Request.PaiPaiToken { Uin = 20001, Token = "paipai-token" };
+            // the move saves its folder settings; every setting still answers its default
+            ToolServer.ConfigData = Answer<IConfigData>((name, method, args) => name == "SetUserConfig" ? Nothing(name, method, args) : args.Length == 4 ? args[3] : null);
+            // 144's Paipai picture service uploads into the shop's album under the shop's token
+            ToolServer.Paipai = Answer<IAPIPaipai>((name, method, args) => name == "get_Picture" ? Answer<IAPIPaipaiPicture>((n, m, a) =>
+                new Open.Paipai.Business.Album().UploadPaiPaiAlbumImage((Open.Paipai.Request.UploadPaiPaiAlbumImageRequest)a[0], token)) : null);
+            try
+            {
+                IPicMoveBaseService service = ObjectGetter.GetServiceByName<IPicMoveBaseService>(PicMoveViewEntity.PicSpaceTypeEnum.PicMove_PaipaiSpace.ToString());
+                service.ToolCode = ToolCode;
+                List<Bean> moved = new List<Bean>();
+                PicMoveViewEntity move = new PicMoveViewEntity { PhotoSpaceType = PicMoveViewEntity.PicSpaceTypeEnum.PicMove_PaipaiSpace, PicCategoryId = "根目录" };
+                service.PicMove(new KeyValuePair<int, string>(first, "纯棉T恤 男款"), move, ref moved);
+                service.PicMove(new KeyValuePair<int, string>(second, "纯棉T恤 女款"), move, ref moved);
+
+                string copy = moved.Single().Value;
+                string content = session.GetFristEntityByWhere<Sp_itemContent>("itemId={0}", second).Content;
+                Assert.Contains(copy, content);
+                Assert.DoesNotContain(source, content);
+            }
+            finally
+            {
+                Open.Paipai.PaipaiStore.Folder = null;
+                ToolServer.Paipai = null;
+            }
+        }
+
+        /// <summary>
         /// A Taobao item of the tool's database in shop ShopId, with its category and description.
         /// </summary>
         private int AddItem(string name, string onlineKey, string content = "<p>好商品</p>")
