@@ -247,9 +247,10 @@ namespace Renrafen.Tool.Print.View
         #region private void ResetChange()
         private void ResetChange()
         {
-            // The same list is edited in place and rebound. This throws if the grid holds a
+            // The same list is edited in place and rebound. Nothing is reset if the grid holds a
             // non-List source.
             IList<BatchEditOrderViewEntity> orderList = dgvOrders.DataSource as List<BatchEditOrderViewEntity>;
+            if (orderList == null) { return; }
             foreach (BatchEditOrderViewEntity entity in orderList)
             {
                 entity.EditedTemplate = string.Empty;
