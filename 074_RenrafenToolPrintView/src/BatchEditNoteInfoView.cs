@@ -178,6 +178,10 @@ namespace Renrafen.Tool.Print.View
             // The presenter writes its results into these same entity objects, so clearing them
             // here discards the preview.
             IList<BatchEditOrderViewEntity> viewEntityList = this.dgvOrders.DataSource as List<BatchEditOrderViewEntity>;
+            if (viewEntityList == null)
+            {
+                return;
+            }
             foreach (BatchEditOrderViewEntity viewEntity in viewEntityList)
             {
                 viewEntity.EditedNoteAndMessage = String.Empty;
