@@ -186,13 +186,12 @@ namespace App.ToolDownloading
                 {
                     res.Add(files[i]);
                 }
-                else if (appValidateInvalidFile && localPath.EndsWith(".dll", StringComparison.OrdinalIgnoreCase) && validateFail == false)
+                else if (appValidateInvalidFile && localPath.EndsWith(".dll", StringComparison.OrdinalIgnoreCase))
                 {
                     //某些客户端不能及时更新工具，导致工具不可用；
                     //现在强制将.dll文件输入成md5文件检查，一旦发现错误，即认为工具损坏
                     byte[] dllBytes = this.ReadFileBytes(localPath, ref validateFail);
-                    // Once one read fails, validateFail stays true, and no further .dll files are
-                    // hashed in this loop. A file whose read failed is not added to the list.
+                    // A file whose read failed is not added to the list.
                     if (dllBytes != null)
                     {
                         //文件md5值
@@ -217,7 +216,7 @@ namespace App.ToolDownloading
             {
                 // Any exception while opening or reading, including a locked or missing file, sets
                 // validateFail instead of being thrown.
-                fs = new FileStream(localPath, FileMode.Open);
+                fs = new FileStream(localPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                 int fileSize = (int)fs.Length;
                 dllBytes = new byte[fileSize];
                 fs.Read(dllBytes, 0, fileSize);
