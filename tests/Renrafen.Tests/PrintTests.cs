@@ -223,5 +223,56 @@ namespace Renrafen.Tests
             Assert.Equal(new[] { "T001|张三|13800000001|文三路1号|纯棉T恤|1", "T002|李四|13900000002|科技园2号|连衣裙|2" },
                 data.GetDyOrderList().OrderBy(o => o.Ordercode).Select(o => o.Ordercode + "|" + o.Receivername + "|" + o.Receivertel + "|" + o.Receiveraddress + "|" + o.Productname + "|" + o.Productcount));
         }
+
+        /// <summary>
+        /// The last row of the order file leaves its order code empty: once every row is imported,
+        /// 稍后打印 is enabled.
+        /// </summary>
+        [Fact]
+        public void ARowWithoutAnOrderCodeStillLetsTheImportedOrdersBePrinted()
+        {
+            JArray settings = JArray.Parse(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..", "stubs", "VendorServer", "data", "basedata", "Config.SysConfig.json")));
+            ToolServer.ConfigData = Fake<IConfigData>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                { "GetSysConfig", args => settings.Where(r => (string)r["Sectiongroup"] == (string)args[0] && (string)r["Sectionname"] == (string)args[1] && (string)r["Configkey"] == (string)args[2]).Select(r => (string)r["Configvalue"]).FirstOrDefault() ?? args[3] }
+            });
+            string csv = Path.Combine(folder, "orders.csv");
+            File.WriteAllLines(csv, new[] { "订单编号,收货人姓名,联系电话,收货地址,商品名称,数量", "T001,张三,13800000001,文三路1号,纯棉T恤,1", "T002,李四,13900000002,科技园2号,连衣裙,2", ",王五,13700000003,建国路3号,帽子,1" }, new UTF8Encoding(true));
+            ImportDataView view = new ImportDataView();
+            typeof(ImportDataView).GetField("filePath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(view, csv);
+
+            // As above; after 10 s without 稍后打印 enabled the progress dialog is closed.
+            bool pressed = false;
+            bool printable = false;
+            int ticks = 0;
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    Button button = (Button)form.Controls.Find("simpleButton2", true).FirstOrDefault();
+                    if (form is ImportDataView && !pressed)
+                    {
+                        pressed = true;
+                        form.BeginInvoke((MethodInvoker)button.PerformClick);
+                    }
+                    else if (form is ImportProgressView && (button.Enabled || ++ticks > 50))
+                    {
+                        printable = button.Enabled;
+                        form.Close();
+                    }
+                    else if (!(form is ImportDataView) && !(form is ImportProgressView))
+                    {
+                        form.Close();
+                    }
+                }
+            };
+            timer.Start();
+            view.ShowDialog();
+            timer.Stop();
+
+            Assert.True(printable);
+            Assert.Equal(3, data.GetDyOrderList().Count);
+        }
     }
 }
