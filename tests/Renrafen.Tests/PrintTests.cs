@@ -274,5 +274,77 @@ namespace Renrafen.Tests
             Assert.True(printable);
             Assert.Equal(3, data.GetDyOrderList().Count);
         }
+
+        /// <summary>
+        /// 导入快递单 of an .xls whose orders have numeric codes, each with a row below that leaves the
+        /// code out (a further item of the same order), the first after an empty row: each further
+        /// item joins its own order.
+        /// </summary>
+        [Fact]
+        public void AnXlsOfOrdersWithNumericCodesKeepsEachFurtherRowWithItsOwnOrder()
+        {
+            JArray settings = JArray.Parse(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..", "stubs", "VendorServer", "data", "basedata", "Config.SysConfig.json")));
+            ToolServer.ConfigData = Fake<IConfigData>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                { "GetSysConfig", args => settings.Where(r => (string)r["Sectiongroup"] == (string)args[0] && (string)r["Sectionname"] == (string)args[1] && (string)r["Configkey"] == (string)args[2]).Select(r => (string)r["Configvalue"]).FirstOrDefault() ?? args[3] }
+            });
+            string xls = Path.Combine(folder, "orders.xls");
+            NPOI.HSSF.UserModel.HSSFWorkbook workbook = new NPOI.HSSF.UserModel.HSSFWorkbook();
+            NPOI.SS.UserModel.ISheet sheet = workbook.CreateSheet("Sheet1");
+            object[][] rows = { new object[] { "订单编号", "收货人姓名", "联系电话", "收货地址", "商品名称" }, new object[] { 1001, "张三", "13800000001", "文三路1号", "纯棉T恤" }, null, new object[] { null, null, null, null, "袜子" }, new object[] { 1002, "李四", "13900000002", "科技园2号", "连衣裙" }, new object[] { null, null, null, null, "帽子" }, new object[] { 1003, "王五", "13700000003", "建国路3号", "围巾" } };
+            for (int r = 0; r < rows.Length; r++)
+            {
+                for (int c = 0; rows[r] != null && c < rows[r].Length; c++)
+                {
+                    NPOI.SS.UserModel.IRow row = sheet.GetRow(r) ?? sheet.CreateRow(r);
+                    if (rows[r][c] is int)
+                    {
+                        row.CreateCell(c).SetCellValue((int)rows[r][c]);
+                    }
+                    else if (rows[r][c] != null)
+                    {
+                        row.CreateCell(c).SetCellValue((string)rows[r][c]);
+                    }
+                }
+            }
+            using (FileStream stream = File.Create(xls))
+            {
+                workbook.Write(stream);
+            }
+            ImportDataView view = new ImportDataView();
+            typeof(ImportDataView).GetField("filePath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(view, xls);
+
+            // As above; a failed import leaves the import dialog open alone, and it is closed.
+            bool pressed = false;
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                List<Form> forms = Application.OpenForms.Cast<Form>().ToList();
+                foreach (Form form in forms)
+                {
+                    Button button = (Button)form.Controls.Find("simpleButton2", true).FirstOrDefault();
+                    if (form is ImportDataView && !pressed)
+                    {
+                        pressed = true;
+                        form.BeginInvoke((MethodInvoker)button.PerformClick);
+                    }
+                    else if (form is ImportProgressView && button.Enabled)
+                    {
+                        button.PerformClick();
+                    }
+                    else if (!(form is ImportProgressView) && (!(form is ImportDataView) || forms.Count == 1))
+                    {
+                        form.Close();
+                    }
+                }
+            };
+            timer.Start();
+            view.ShowDialog();
+            timer.Stop();
+
+            Assert.Equal(DialogResult.OK, view._dr);
+            Assert.Equal(new[] { "1001|张三|纯棉T恤，袜子", "1002|李四|连衣裙，帽子", "1003|王五|围巾" },
+                data.GetDyOrderList().OrderBy(o => o.Ordercode).Select(o => o.Ordercode + "|" + o.Receivername + "|" + o.Productname));
+        }
     }
 }
