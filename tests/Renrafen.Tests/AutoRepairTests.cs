@@ -77,5 +77,54 @@ namespace Renrafen.Tests
                 Directory.Delete(localFolder, true);
             }
         }
+
+        /// <summary>
+        /// A dll that cannot be read (held open by another program) is skipped, and the dlls after
+        /// it on the list are still checked.
+        /// </summary>
+        [Fact]
+        public void CheckStillListsTheChangedDllsAfterOneThatCannotBeRead()
+        {
+            string folder = "AutoRepairTests" + Guid.NewGuid().ToString("N");
+            string installFolder = Path.GetDirectoryName(AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
+            string localFolder = Path.Combine(installFolder, folder);
+            Directory.CreateDirectory(localFolder);
+            File.WriteAllText(Path.Combine(localFolder, "locked.dll"), "locked");
+            File.WriteAllText(Path.Combine(localFolder, "changed.dll"), "broken");
+
+            string reply = "{\"ErrorCode\":\"0\",\"IsError\":false,\"NeedUpdate\":false,\"LatestVer\":\"1.0.0.0\",\"UpgradeFileInfoList\":["
+                + Bean("locked.dll", folder, "locked") + "," + Bean("changed.dll", folder, "good") + "]}";
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            string url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
+            probe.Stop();
+            HttpListener listener = new HttpListener();
+            listener.Prefixes.Add(url);
+            listener.Start();
+            Thread server = new Thread(() =>
+            {
+                HttpListenerContext ctx = listener.GetContext();
+                byte[] answer = Encoding.UTF8.GetBytes(reply);
+                ctx.Response.OutputStream.Write(answer, 0, answer.Length);
+                ctx.Response.Close();
+            });
+            server.IsBackground = true;
+            server.Start();
+            FileStream locked = new FileStream(Path.Combine(localFolder, "locked.dll"), FileMode.Open, FileAccess.Read, FileShare.None);
+            try
+            {
+                UpgradeService.Domain = url + "upgrade";
+                DownOrUpgradeToolService.NeedDownloadOrUpdateResult result = new DownOrUpgradeToolService().NeedDownloadOrUpdateInternal();
+
+                Assert.Equal(new[] { "changed.dll" }, result.Files.Select(f => f.Name).ToArray());
+            }
+            finally
+            {
+                locked.Close();
+                server.Join(5000);
+                listener.Close();
+                Directory.Delete(localFolder, true);
+            }
+        }
     }
 }
