@@ -54,12 +54,11 @@ namespace Renrafen.Tool.SnatchJD.DbEntity
 
         private static string GetUpdateSqlOf10008()
         {
-            // Unlike the other statements, this one uses "add column" and has a tab before null.
-            // It is marked allowFail, so a parse or duplicate-column error here does not stop
-            // later statements.
+            // It is marked allowFail, so a duplicate-column error here does not stop later
+            // statements.
             string sql = @"<version value=""1.00.08"">
                             <sql allowFail=""true"">
-                             alter table sp_property add column picUrl nvarchar(250)	null
+                             alter table sp_property add picUrl nvarchar(250)	null
                             </sql>
                         </version>";
             return sql;
