@@ -55,7 +55,7 @@ namespace Renrafen.Tool.SnatchOther.DbEntity
         {
             string strXml = @"<version value=""1.01.05"">
                             <sql allowFail=""true"">
-                             alter table sp_property add column picUrl nvarchar(250)	null
+                             alter table sp_property add picUrl nvarchar(250)	null
                             </sql>
                         </version>";
             return strXml;
