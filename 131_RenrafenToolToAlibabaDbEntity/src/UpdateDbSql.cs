@@ -38,7 +38,7 @@ namespace Renrafen.Tool.ToAlibaba.DbEntity
         {
             string returnStr = @"<version value=""1.01.05"">
                             <sql allowFail=""true"">
-                             alter table sp_property add column picUrl nvarchar(250)	null
+                             alter table sp_property add picUrl nvarchar(250)	null
                             </sql>
                         </version>";
             return returnStr;
