@@ -90,10 +90,9 @@ namespace Renrafen.Tool.ShopCopy.DbEntity
         //升级到1.00.59版本
         static string GetUpdateSqlOf10059()
         {
-            // Unlike the other alter statements in this script, this one spells out "add column".
             string result = @"<version value=""1.00.59"">
                             <sql allowFail=""true"">
-                             alter table sp_property add column picUrl nvarchar(250)	null
+                             alter table sp_property add picUrl nvarchar(250)	null
                             </sql>
                         </version>";
             return result;
