@@ -44,7 +44,7 @@ namespace Renrafen.Tool.SnatchPDD.Common
                 }
             }
 
-            if (_dicSysNameAndSysid.ContainsKey(sysName))
+            if (_dicSysNameAndSysid != null && _dicSysNameAndSysid.ContainsKey(sysName))
             {
                 sysId = _dicSysNameAndSysid[sysName];
             }
