@@ -96,7 +96,7 @@ namespace Renrafen.Tool.SnatchOther.Common
                 }
             }
 
-            if (_dicSysNameAndSysid.ContainsKey(sysName))
+            if (_dicSysNameAndSysid != null && _dicSysNameAndSysid.ContainsKey(sysName))
             {
                 sysId = _dicSysNameAndSysid[sysName];
             }
