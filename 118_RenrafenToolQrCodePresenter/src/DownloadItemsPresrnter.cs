@@ -95,7 +95,7 @@ namespace Renrafen.Tool.QrCode.Presenter
             _taskQueue = new Queue<KeyValuePair<int, List<string>>>();
 
             //淘宝online.
-            IList<Sp_waitDownloadItem> spList = _waitDownService.GetList(CurrentLoginUser.UserName);
+            IList<Sp_waitDownloadItem> spList = _waitDownService.GetList(CurrentLoginUser.UserName) ?? new List<Sp_waitDownloadItem>();
             _totalItemCount = spList.Count;
             int failDownCount = 0;
             int InvalidCount = 0;
