@@ -105,7 +105,7 @@ namespace Renrafen.Tool.UploadOneKey.Presenter
             //接口的需要到的数据
             Dictionary<int, int> downListjk = new Dictionary<int, int>();
             _taskQueue = new Queue<KeyValuePair<int, List<string>>>();
-            IList<Sp_waitDownloadItem> dataSource = _waitDownService.GetList(CurrentLoginUser.UserName);
+            IList<Sp_waitDownloadItem> dataSource = _waitDownService.GetList(CurrentLoginUser.UserName) ?? new List<Sp_waitDownloadItem>();
             _totalItemCount = dataSource.Count;
             int falseCount = 0;
             int InvalidCount = 0;
