@@ -60,11 +60,12 @@ namespace Renrafen.Tool.CreateVideo.Dao
                 session.Insert<OperationData>(operationData);
                 return;
             }
+            DateTime lastModifyTime = operationData.ModifyTime;
             operationData.ModifyTime = DateTime.Now;
             operationData.Option = (int)stepEnum;
-            // The update filter covers every row of the user, so all of the user's step rows get
-            // the same step and time.
-            session.UpdateByWhere<OperationData>(operationData, "renrafenUserName={0}", CurrentLoginUser.UserName);
+            // The update matches on user name and the row's previous time, so only the newest
+            // step row of this user gets the new step and time.
+            session.UpdateByWhere<OperationData>(operationData, "renrafenUserName={0} and ModifyTime={1}", CurrentLoginUser.UserName, lastModifyTime);
         }
     }
 }
