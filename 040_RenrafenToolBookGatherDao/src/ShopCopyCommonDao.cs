@@ -80,11 +80,12 @@ namespace Renrafen.Tool.BookGather.Dao
                 session.Insert<OperationData>(step);
                 return;
             }
+            DateTime lastModifyTime = step.ModifyTime;
             step.ModifyTime = DateTime.Now;
             step.Option = (int)stepEnum;
-            // The update is filtered by user name only, so every step row of this user gets the
-            // same option and time.
-            session.UpdateByWhere<OperationData>(step, "renrafenUserName={0}", CurrentLoginUser.UserName);
+            // The update matches on user name and the row's previous time, so only the newest
+            // step row of this user gets the new option and time.
+            session.UpdateByWhere<OperationData>(step, "renrafenUserName={0} and ModifyTime={1}", CurrentLoginUser.UserName, lastModifyTime);
         }
     }
 }
