@@ -283,8 +283,8 @@ namespace Renrafen.Tool.DeleteShopItem.Dao
         }
 
         /// <summary>
-        /// Only the user's newest step is read, yet the update filters by user name alone, so every
-        /// step row of that user gets the same Option and ModifyTime.
+        /// Only the user's newest step is read and updated; the update matches on user name and
+        /// that row's previous ModifyTime.
         /// </summary>
         public void UpdateOperation(StepEnum stepEnum)
         {
@@ -300,9 +300,10 @@ namespace Renrafen.Tool.DeleteShopItem.Dao
             }
             else
             {
+                DateTime lastModifyTime = data.ModifyTime;
                 data.ModifyTime = DateTime.Now;
                 data.Option = (int)stepEnum;
-                session.UpdateByWhere<OperationData>(data, "renrafenUserName={0}", CurrentLoginUser.UserName);
+                session.UpdateByWhere<OperationData>(data, "renrafenUserName={0} and ModifyTime={1}", CurrentLoginUser.UserName, lastModifyTime);
             }
 
         }
