@@ -131,6 +131,25 @@ namespace Renrafen.Tests
         }
 
         /// <summary>
+        /// A resumed Paipai run whose waiting items were all downloaded before still ends, with
+        /// them counted as done.
+        /// </summary>
+        [Fact]
+        public void ResumedPaipaiRunWithEveryItemDoneEnds()
+        {
+            Sp_waitDownloadItem waitItem = new Sp_waitDownloadItem { Onlinekey = "200001", Sysid = 2, Downloadstate = 1 };
+            IDwonloadDetailPicService details = ObjectGetter.GetServiceByName<IDwonloadDetailPicService>(DownloadDetailPicEnum.Paipai.ToString());
+            ProgressBarViewEntity end = null;
+            details.DownloadEnd += e => end = e;
+
+            details.StartDowndload(new List<Sp_waitDownloadItem> { waitItem }, new Dictionary<string, string>(), 2);
+            Pump(() => end != null);
+
+            Assert.Equal(1, end.SuccessCount);
+            Assert.Equal(0, end.FailCount);
+        }
+
+        /// <summary>
         /// The rule the item choice rests on: an address of a known site becomes a waiting item
         /// with the site's id and the item code the site's pattern picks out, once; other
         /// addresses are handed back.
