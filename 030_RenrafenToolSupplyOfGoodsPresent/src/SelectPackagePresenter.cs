@@ -703,7 +703,13 @@ namespace Renrafen.Tool.SupplyOfGoods.Presenter
                         ItemDetailTaobaoViewEntity tbViewEntity = _mirilioApiService.GetTaobaoDetails(item);
                         if (tbViewEntity != null && tbViewEntity.SpItem != null && !string.IsNullOrEmpty(tbViewEntity.SpItem.Name))
                         {
-                            _mirilioApiService.SaveItemDetail(tbViewEntity);
+                            if (_mirilioApiService.SaveItemDetail(tbViewEntity) <= 0)
+                            {
+                                lock (_unDoList)
+                                {
+                                    _unDoList.Add(item);
+                                }
+                            }
                         }
                     }
                     catch (Exception e)
