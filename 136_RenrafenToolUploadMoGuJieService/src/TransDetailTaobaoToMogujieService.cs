@@ -105,7 +105,7 @@ namespace Renrafen.Tool.UploadMoGuJie.Service
                 //将宝贝的商品的属性图片设置为转换后的，刷新结果
 
                 UpdatePicture(newItemId);
-                isRuccess = true;
+                isRuccess = newItemId > 0;
             }
             catch (Exception ex)
             {
