@@ -100,7 +100,7 @@ namespace Renrafen.Tool.UploadMoGuJie.Service
                 // new item id.
                 int newItemId = TransToMogujieService.Save(viewInfo);
                 UpdatePicture(newItemId);
-                result = true;
+                result = newItemId > 0;
             }
             catch (Exception e)
             {
