@@ -363,16 +363,19 @@ namespace Renrafen.Tool.QuaveZa.Presenter
                     DeleteFilterItems(deleteItemIds);
                 }
 
-                // successNum and sum_defeat are always 0, so the message reports the stored item
+                IList<Sp_item> showList = _spItemService.GetList();
+                if (isExcludeHistoryData)
+                {
+                    showList = GetNewSpItemListByHistoryData(showList);
+                }
+                // successNum and sum_defeat are always 0, so the message reports the shown item
                 // count as succeeded and 0 as failed. For example, 12 items left after filtering
                 // gives "12 succeeded, 0 failed".
                 int successNum = 0;
                 int sum_defeat = 0;
-                int sum_success = _spItemService.GetList().Count - successNum;
+                int sum_success = showList.Count - successNum;
 
-                // GetList is called a second time here, so the list shown is read after the count
-                // above.
-                _showDownloadItemsView.ShowItem(String.Format("成功抓取商品{0}条，失败{1}条。", sum_success, sum_defeat), _spItemService.GetList(), isExcludeHistoryData);
+                _showDownloadItemsView.ShowItem(String.Format("成功抓取商品{0}条，失败{1}条。", sum_success, sum_defeat), showList, isExcludeHistoryData);
 
             }
             catch (Exception ex)
