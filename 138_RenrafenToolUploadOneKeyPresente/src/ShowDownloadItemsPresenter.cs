@@ -361,10 +361,15 @@ namespace Renrafen.Tool.UploadOneKey.Presenter
                         DeleteFilterItems(failList);
                     }
 
+                    IList<Sp_item> showList = _spItemService.GetList();
+                    if (isExcludeHistoryData)
+                    {
+                        showList = GetNewSpItemListByHistoryData(showList);
+                    }
                     int success = 0;
-                        int fail = _spItemService.GetList().Count - success;
+                        int fail = showList.Count - success;
                         string message = "成功抓取商品" + fail+ "条，失败" + success + "条。";
-                        _showDownloadItemsView.ShowItem(message, _spItemService.GetList(), isExcludeHistoryData);
+                        _showDownloadItemsView.ShowItem(message, showList, isExcludeHistoryData);
                 }
             }
             catch (Exception ex)
