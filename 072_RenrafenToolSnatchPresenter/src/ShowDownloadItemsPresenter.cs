@@ -322,13 +322,18 @@ namespace Renrafen.Tool.Snatch.Presenter
                         DeleteFilterItems(deleteIdList);                      
                     }
                     int failCount = 0;
-                    // failCount is always 0 here, so the success count is simply the number of
-                    // items still stored after the filtered ones were deleted.
-                    int successCount = _spItemService.GetList().Count - failCount;
-                    string srcItemMsg = "成功抓取商品" + successCount + "条，失败" + failCount + "条。";
                     // The view is refilled from storage rather than from spItemList, so the items
-                    // just deleted no longer appear.
-                    _showDownloadItemsView.ShowItem(srcItemMsg, _spItemService.GetList(), isExcludeHistoryData);
+                    // just deleted no longer appear; history matches stay hidden when asked.
+                    IList<Sp_item> showList = _spItemService.GetList();
+                    if (isExcludeHistoryData)
+                    {
+                        showList = GetNewSpItemListByHistoryData(showList);
+                    }
+                    // failCount is always 0 here, so the success count is simply the number of
+                    // items shown.
+                    int successCount = showList.Count - failCount;
+                    string srcItemMsg = "成功抓取商品" + successCount + "条，失败" + failCount + "条。";
+                    _showDownloadItemsView.ShowItem(srcItemMsg, showList, isExcludeHistoryData);
                 }
             }
             catch (Exception ex)
