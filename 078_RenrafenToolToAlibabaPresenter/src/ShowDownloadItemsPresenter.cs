@@ -372,11 +372,16 @@ namespace Renrafen.Tool.ToAlibaba.Presenter
                 DeleteFilterItems(itemIds);
             }
 
+            IList<Sp_item> showList = _spItemService.GetList();
+            if (isExcludeHistoryData)
+            {
+                showList = GetNewSpItemListByHistoryData(showList);
+            }
             int noSuccessNum = 0;
-            int successNum = _spItemService.GetList().Count - noSuccessNum;
+            int successNum = showList.Count - noSuccessNum;
             //更新商品列表展示
             string downloadMsg = "成功抓取商品" + successNum + "条，失败" + noSuccessNum + "条。";
-            _showDownloadItemsView.ShowItem(downloadMsg, _spItemService.GetList(), isExcludeHistoryData);
+            _showDownloadItemsView.ShowItem(downloadMsg, showList, isExcludeHistoryData);
         }
         /// <summary>
         /// 第一次进入采集状态进行标题过滤动作
