@@ -259,7 +259,12 @@ namespace Renrafen.Tool.TransPackage.Presenter
                     {
                         DeleteFilterItems(filterItemIds);
                     }
-                    _showDownloadItemsView.ShowItem("", _spItemService.GetList(),isExcludeHistoryData);
+                    IList<Sp_item> showList = _spItemService.GetList();
+                    if (isExcludeHistoryData)
+                    {
+                        showList = this.GetNewSpItemListByHistoryData(showList);
+                    }
+                    _showDownloadItemsView.ShowItem("", showList,isExcludeHistoryData);
                 }
             }
             catch (Exception ex)
