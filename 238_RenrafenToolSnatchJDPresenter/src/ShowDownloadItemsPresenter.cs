@@ -69,11 +69,19 @@ namespace Renrafen.Tool.SnatchJD.Presenter
             }
             else if (isExcludeHistoryData)
             {
-                IList<Historydata> history = _commonService.GetAllHistoryData() ?? new List<Historydata>();
-                spItemList = spItemList.Where(i => (string.IsNullOrEmpty(i.Name) || !history.Any(h => h.Itemname == i.Name))
-                    && (string.IsNullOrEmpty(i.Onlinekey) || !history.Any(h => h.Onlinekey == i.Onlinekey))).ToList();
+                spItemList = GetNewSpItemListByHistoryData(spItemList);
             }
             _showDownloadItemsView.ShowItem(downloadMsg, spItemList, isExcludeHistoryData);
+        }
+
+        /// <summary>
+        /// 剔除名称或商品编号在历史数据中的商品
+        /// </summary>
+        private IList<Sp_item> GetNewSpItemListByHistoryData(IList<Sp_item> spItemList)
+        {
+            IList<Historydata> history = _commonService.GetAllHistoryData() ?? new List<Historydata>();
+            return spItemList.Where(i => (string.IsNullOrEmpty(i.Name) || !history.Any(h => h.Itemname == i.Name))
+                && (string.IsNullOrEmpty(i.Onlinekey) || !history.Any(h => h.Onlinekey == i.Onlinekey))).ToList();
         }
 
         public void OnExportItem(SysEnumSnatch sysEnum, IList<Sp_item> itemList)
@@ -111,7 +119,8 @@ namespace Renrafen.Tool.SnatchJD.Presenter
                     DeleteFilterItems(deleteIdList);
                     IList<Sp_item> newItemList = spItemList.Where(i => !deleteIdList.Contains(i.Id)).ToList();
                     isSuccess = false;
-                    _showDownloadItemsView.ShowItem("成功抓取商品" + newItemList.Count + "条，失败0条。", _spItemService.GetList(), isExcludeHistoryData);
+                    IList<Sp_item> showList = _spItemService.GetList();
+                    _showDownloadItemsView.ShowItem("成功抓取商品" + newItemList.Count + "条，失败0条。", isExcludeHistoryData ? GetNewSpItemListByHistoryData(showList) : showList, isExcludeHistoryData);
                     return newItemList;
                 }
             }
@@ -134,7 +143,12 @@ namespace Renrafen.Tool.SnatchJD.Presenter
                 {
                     DeleteFilterItems(deleteIdList);
                 }
-                _showDownloadItemsView.ShowItem("成功抓取商品" + _spItemService.GetList().Count + "条，失败0条。", _spItemService.GetList(), isExcludeHistoryData);
+                IList<Sp_item> showList = _spItemService.GetList();
+                if (isExcludeHistoryData)
+                {
+                    showList = GetNewSpItemListByHistoryData(showList);
+                }
+                _showDownloadItemsView.ShowItem("成功抓取商品" + showList.Count + "条，失败0条。", showList, isExcludeHistoryData);
             }
             catch (Exception ex)
             {
