@@ -200,6 +200,22 @@ namespace Renrafen.Tests
             Assert.All(moved, p => Assert.True(File.Exists(p.Localpath), p.Localpath));
         }
 
+        /// <summary>
+        /// The picture move lists its items again by their item ids after a move: a converted item
+        /// is found by its upload detail, whose own id differs from the item's.
+        /// </summary>
+        [Fact]
+        public void ThePictureMoveFindsAConvertedItemByItsId()
+        {
+            Sp_item source = Gathered("碎花连衣裙 夏季", 50m);
+            Assert.True(ObjectGetter.GetServiceByName<IMogujieTransDetailService>(MogujieTransDetailTypeEnum.Taobao.ToString()).TransDetail(source, MogujieShopId));
+            Sp_item target = Assert.Single(ObjectGetter.GetService<IItemMogujieService>().GetSpItemList());
+            ObjectGetter.GetPresenter<IMGJUploadResultPresenter>().InsertUploadTaskDetail();
+
+            Renrafen.Tool.UploadMoGuJie.DbEntity.UploadTaskDetail detail = Assert.Single(ObjectGetter.GetPresenter<IMGJPicMovePresenter>().GetMoveTaskDetailList(new List<int> { target.Id }));
+            Assert.Equal(target.Id, detail.Uploadentityid);
+        }
+
         private Sp_item Gathered(string name, decimal price)
         {
             Sp_item item = session.Insert(new Sp_item { Name = name, Sysid = 1, Price = price, Nums = 10, Sszgusername = "tester", Onlinekey = "5001" });
