@@ -236,31 +236,8 @@ namespace Renrafen.Tool.QuaveZa.Presenter
             if (uploadTaskDetail.Uploadstate == 1)
             {
                 Interlocked.Increment(ref _successCount);
-                bool endNow = false;
-                bool alreadyEnded;
-                lock (_objecLock)
-                {
-                    _currentValue = _successCount + _failCount;
-                    _quaveZaProgressBarViewEntity.CurValue = _currentValue;
-
-                    _quaveZaProgressBarViewEntity.ProgressInfo = "共" + _maxValue + "条商品，已上传" + _currentValue + "，失败" + _failCount + "条";
-                    alreadyEnded = _uploadEnded;
-                    // Successes plus failures reaching the total ends the progress here too, since a
-                    // detail already uploaded can be the last to finish.
-                    if (!alreadyEnded && _currentValue >= _maxValue)
-                    {
-                        _uploadEnded = true;
-                        endNow = true;
-                    }
-                }
-                if (endNow)
-                {
-                    EndUploadProgressSafe(_quaveZaProgressBarViewEntity);
-                }
-                else if (!alreadyEnded)
-                {
-                    SetUploadCurrentProssessSafe(_quaveZaProgressBarViewEntity);
-                }
+                // A detail already uploaded can be the last to finish, so it ends the progress too.
+                ShowUploadProgress();
                 return;
             }
             try
@@ -343,30 +320,7 @@ namespace Renrafen.Tool.QuaveZa.Presenter
                 // The row is persisted before the progress is shown, so when the end view appears
                 // every finished detail has already been saved.
                 _quaveZaUploadResultService.UpdateUploadTaskDetail(uploadTaskDetail);
-                bool endNow = false;
-                bool alreadyEnded;
-                lock (_objecLock)
-                {
-                    _currentValue = _successCount + _failCount;
-                    _quaveZaProgressBarViewEntity.CurValue = _currentValue;
-                    _quaveZaProgressBarViewEntity.ProgressInfo = "共" + _maxValue + "条商品，已上传" + _currentValue + "，失败" + _failCount + "条";
-                    alreadyEnded = _uploadEnded;
-                    // Successes plus failures reaching the total ends the progress, so the end view
-                    // follows the last detail to finish, whichever thread that is.
-                    if (!alreadyEnded && _currentValue >= _maxValue)
-                    {
-                        _uploadEnded = true;
-                        endNow = true;
-                    }
-                }
-                if (endNow)
-                {
-                    EndUploadProgressSafe(_quaveZaProgressBarViewEntity);
-                }
-                else if (!alreadyEnded)
-                {
-                    SetUploadCurrentProssessSafe(_quaveZaProgressBarViewEntity);
-                }
+                ShowUploadProgress();
             }
         }
 
@@ -519,6 +473,37 @@ namespace Renrafen.Tool.QuaveZa.Presenter
         #endregion 委托 
 
         #region 方法
+        /// <summary>
+        /// 显示上传进度
+        /// </summary>
+        private void ShowUploadProgress()
+        {
+            bool endNow = false;
+            bool alreadyEnded;
+            lock (_objecLock)
+            {
+                _currentValue = _successCount + _failCount;
+                _quaveZaProgressBarViewEntity.CurValue = _currentValue;
+                _quaveZaProgressBarViewEntity.ProgressInfo = "共" + _maxValue + "条商品，已上传" + _currentValue + "，失败" + _failCount + "条";
+                alreadyEnded = _uploadEnded;
+                // Successes plus failures reaching the total ends the progress, so the end view
+                // follows the last detail to finish, whichever thread that is.
+                if (!alreadyEnded && _currentValue >= _maxValue)
+                {
+                    _uploadEnded = true;
+                    endNow = true;
+                }
+            }
+            if (endNow)
+            {
+                EndUploadProgressSafe(_quaveZaProgressBarViewEntity);
+            }
+            else if (!alreadyEnded)
+            {
+                SetUploadCurrentProssessSafe(_quaveZaProgressBarViewEntity);
+            }
+        }
+
         /// <summary>
         /// These plain versions touch UI controls and must run on the UI thread. The "Safe"
         /// wrappers below ensure that.
