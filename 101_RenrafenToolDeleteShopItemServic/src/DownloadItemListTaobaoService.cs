@@ -400,6 +400,7 @@ namespace Renrafen.Tool.DeleteShopItem.Service
                     spItem.Listtime = CommonUtil.DataConvert.ToDateTime(temp.ListTime);
                     spItem.Delisttime = CommonUtil.DataConvert.ToDateTime(temp.DelistTime);
                     GetStateForTaobao(temp, ref spItem);
+                    GetShopSortIdAndNamesForTaobao(temp.SellerCids, shopId, ref spItem, sysShopSortList);
                     spItem.Photo = temp.PicUrl;
                     spItem.Sysid = 1;
                     spItem.Del = 0;
