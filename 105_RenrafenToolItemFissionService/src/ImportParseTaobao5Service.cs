@@ -1500,7 +1500,7 @@ namespace Renrafen.Tool.ItemFission.Service
                         // the running counter i, one for each unmatched entry that gets saved, so
                         // the order of entries decides which row each one is paired with.
                         drs = dtProperty.Select("sortId='" + sortId + "' and (keys like('%" + pathArray[0] + "%') or parentPropertyValue like('%" + pathArray[0] + "%')) and valueType=2");
-                        if (!_importPackageDao.IsContainsProperty(DataConvert.ToInt(drs[i]["id"]), productId))
+                        if (drs.Length > i && !_importPackageDao.IsContainsProperty(DataConvert.ToInt(drs[i]["id"]), productId))
                         {
                             Sp_property cpItem = new Sp_property();
                             cpItem.Itemid = productId;
@@ -1687,13 +1687,17 @@ namespace Renrafen.Tool.ItemFission.Service
                 drCP = dtProperty.Select("sortId='" + sortId + "' and (keys='" + value + "' or parentPropertyValue='" + value + "') and valueType=3");
                 if (drCP == null || drCP.Length == 0)
                 {
-                    if (drCP.Length > 0 || _sourceProAndTargetPro.Count <= 0)
+                    if (drCP.Length > 0 || !_sourceProAndTargetPro.ContainsKey(value))
                     {
                         continue;
                     }
                     // Retries the lookup through the custom-to-standard map filled by
-                    // CustomPropertySales. This runs only when that map is not empty.
+                    // CustomPropertySales. This runs only when that map holds the key.
                     drCP = dtProperty.Select("sortId='" + sortId + "' and (keys='" + _sourceProAndTargetPro[value] + "' or parentPropertyValue='" + _sourceProAndTargetPro[value] + "') and valueType=3");
+                    if (drCP.Length == 0)
+                    {
+                        continue;
+                    }
                 }
                 Sp_property cpItem = new Sp_property();
                 cpItem.Itemid = productId;
@@ -1802,6 +1806,10 @@ namespace Renrafen.Tool.ItemFission.Service
                 // found by the key part, and the value id is taken from the input text;
                 // GetNewSellProAlias may then replace that id.
                 DataRow[] parentRows = dtProperty.Select("sortId='" + sortId + "' and keys='" + propValue.Split(':')[0] + "' and parentId = 0 ");
+                if (parentRows.Length == 0)
+                {
+                    return;
+                }
                 int parentPropId = DataConvert.ToInt(parentRows[0]["id"]);
                 string propValueId = DataConvert.ToString(propValue.Split(':')[1]);
                 string parentName = DataConvert.ToString(parentRows[0]["name"]);
@@ -1844,7 +1852,7 @@ namespace Renrafen.Tool.ItemFission.Service
                 // Only group 4 is looked up without checking for emptiness. Per the pattern, the
                 // first pair is required, while groups 5 to 7 are optional.
                 var item = dtPropertyValue.Select("sortId='" + sortId + "' and value='" + match.Groups[4].Value + "'");
-                if (item.Length <= 0 && _sourceProAndTargetPro.Count > 0)
+                if (item.Length <= 0 && _sourceProAndTargetPro.ContainsKey(match.Groups[4].Value))
                 {
                     // Falls back to the standard value that a custom key was mapped to.
                     item = dtPropertyValue.Select("sortId='" + sortId + "' and value='" + _sourceProAndTargetPro[match.Groups[4].Value] + "'");
@@ -1865,7 +1873,7 @@ namespace Renrafen.Tool.ItemFission.Service
                 if (!string.IsNullOrEmpty(match.Groups[5].Value.Trim()))
                 {
                     item = dtPropertyValue.Select("sortId='" + sortId + "' and value='" + match.Groups[5].Value.TrimEnd(';') + "'");
-                    if (item.Length <= 0 && _sourceProAndTargetPro.Count > 0)
+                    if (item.Length <= 0 && _sourceProAndTargetPro.ContainsKey(match.Groups[5].Value.TrimEnd(';')))
                     {
                         item = dtPropertyValue.Select("sortId='" + sortId + "' and value='" + _sourceProAndTargetPro[match.Groups[5].Value.TrimEnd(';')] + "'");
                     }
@@ -1887,7 +1895,7 @@ namespace Renrafen.Tool.ItemFission.Service
                 if (!string.IsNullOrEmpty(match.Groups[6].Value.Trim()))
                 {
                     item = dtPropertyValue.Select("sortId='" + sortId + "' and value='" + match.Groups[6].Value.TrimEnd(';') + "'");
-                    if (item.Length <= 0 && _sourceProAndTargetPro.Count > 0)
+                    if (item.Length <= 0 && _sourceProAndTargetPro.ContainsKey(match.Groups[6].Value.TrimEnd(';')))
                     {
                         item = dtPropertyValue.Select("sortId='" + sortId + "' and value='" + _sourceProAndTargetPro[match.Groups[6].Value.TrimEnd(';')] + "'");
                     }
@@ -1909,7 +1917,7 @@ namespace Renrafen.Tool.ItemFission.Service
                 if (!string.IsNullOrEmpty(match.Groups[7].Value.Trim()))
                 {
                     item = dtPropertyValue.Select("sortId='" + sortId + "' and value='" + match.Groups[7].Value.TrimEnd(';') + "'");
-                    if (item.Length <= 0 && _sourceProAndTargetPro.Count > 0)
+                    if (item.Length <= 0 && _sourceProAndTargetPro.ContainsKey(match.Groups[7].Value.TrimEnd(';')))
                     {
                         item = dtPropertyValue.Select("sortId='" + sortId + "' and value='" + _sourceProAndTargetPro[match.Groups[7].Value.TrimEnd(';')] + "'");
                     }
