@@ -34,9 +34,9 @@ namespace Renrafen.Tool.ItemQuery.Presenter
         {
             get
             {
-                // Only the Running state is checked; a thread that is blocked or sleeping is not
-                // aborted here and keeps writing into the dictionary.
-                if (_searchPCItemOrderThread != null && _searchPCItemOrderThread.ThreadState == ThreadState.Running)
+                // A thread that is still alive, whether running, blocked or sleeping, is aborted
+                // here so it stops writing into the dictionary.
+                if (_searchPCItemOrderThread != null && _searchPCItemOrderThread.IsAlive)
                 {
                     _searchPCItemOrderThread.Abort();
                 }
@@ -47,14 +47,14 @@ namespace Renrafen.Tool.ItemQuery.Presenter
 
         private Thread _searchMobileItemOrderThread;
         /// <summary>
-        /// Same rule as SearchPCItemOrderThread: every read replaces the thread, aborting a running
-        /// mobile search first.
+        /// Same rule as SearchPCItemOrderThread: every read replaces the thread, aborting a mobile
+        /// search that is still alive first.
         /// </summary>
         private Thread SearchMobileItemOrderThread
         {
             get
             {
-                if (_searchMobileItemOrderThread != null && _searchMobileItemOrderThread.ThreadState == ThreadState.Running)
+                if (_searchMobileItemOrderThread != null && _searchMobileItemOrderThread.IsAlive)
                 {
                     _searchMobileItemOrderThread.Abort();
                 }
@@ -310,9 +310,9 @@ namespace Renrafen.Tool.ItemQuery.Presenter
                     {
                         _wordsOrderDetailDic.Add(keyWords[i], value);
                     }
-                    // The finished flag depends on the index, so if the last word is empty and
-                    // skipped, the view is never told the search is done.
-                    if (i == keyWords.Count - 1)
+                    // The finished flag is sent with the last non-empty word, since empty words
+                    // are skipped.
+                    if (i == keyWords.FindLastIndex(w => !string.IsNullOrEmpty(w)))
                     {
                         Log.WriteLog("完成");
                         _queryView.ShowSearchOrderInfo(value, true);
@@ -326,6 +326,11 @@ namespace Renrafen.Tool.ItemQuery.Presenter
             catch (Exception ex)
             {
                 Log.WriteLog(ex);
+                if (!(ex is ThreadAbortException))
+                {
+                    _queryView.ShowSearchOrderInfo(new WordOrderDetailEntity(), true);
+                    _queryView.ShowGetKeyWordsError("查询排名失败，请联系客服！");
+                }
             }
         }
 
@@ -357,7 +362,7 @@ namespace Renrafen.Tool.ItemQuery.Presenter
                     {
                         _wordsOrderDetailDic.Add(keyWords[i], value);
                     }
-                    if (i == keyWords.Count - 1)
+                    if (i == keyWords.FindLastIndex(w => !string.IsNullOrEmpty(w)))
                     {
                         Log.WriteLog("完成");
                         _queryView.ShowSearchOrderInfo(value, true);
@@ -371,6 +376,11 @@ namespace Renrafen.Tool.ItemQuery.Presenter
             catch (Exception ex)
             {
                 Log.WriteLog(ex);
+                if (!(ex is ThreadAbortException))
+                {
+                    _queryView.ShowSearchOrderInfo(new WordOrderDetailEntity(), true);
+                    _queryView.ShowGetKeyWordsError("查询排名失败，请联系客服！");
+                }
             }
         }
     }
