@@ -474,7 +474,7 @@ namespace Renrafen.Tool.ItemQuery.View
 		{
 			// Row 1 is the average row. It exists only when the searched item did not rank first.
 			int count = dgv_itemInfo.RowCount;
-			if (count > 1)
+			if (count > 1 && dgv_itemInfo.Columns.Contains("SoldQuntity"))
 			{
 				dgv_itemInfo.Rows[1].Cells["SoldQuntity"].Value = value;
 			}
