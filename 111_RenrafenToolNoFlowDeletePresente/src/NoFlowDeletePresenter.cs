@@ -361,13 +361,13 @@ namespace Renrafen.Tool.NoFlowDelete.Presenter
             if (_selectItemList != null && _selectItemList.Count > 0)
             {
                 spItems = new List<Sp_item>(itemList);
+                // The counter grows before the window is computed; batch n covers selected
+                // items from (n-1) times the batch size up to n times the batch size, minus
+                // one.
+                _exportCount++;
                 if (spItems != null && spItems.Count > 0)
                 {
                     int i = 0;
-                    // The counter grows before the window is computed; batch n covers selected
-                    // items from (n-1) times the batch size up to n times the batch size, minus
-                    // one.
-                    _exportCount++;
                     bool isDuo = false;
                     for (int k = (_exportCount - 1) * _maxPackageCount; k < _selectItemList.Count; k++)
                     {
@@ -391,10 +391,10 @@ namespace Renrafen.Tool.NoFlowDelete.Presenter
                     // batch writes to the configured names unchanged.
                     if (_exportCount > 1||isDuo)
                     {
-                        if (Directory.Exists(photoPath))
+                        if (Directory.Exists(photoPath) && Directory.GetFileSystemEntries(photoPath).Length == 0)
                         {
-                            // This removes the unnumbered photo folder; it throws if that folder
-                            // is not empty.
+                            // This removes the unnumbered photo folder only when that folder
+                            // is empty.
                             Directory.Delete(photoPath);
                         }
                         // The file path must contain ".csv", or the substring call throws; for
