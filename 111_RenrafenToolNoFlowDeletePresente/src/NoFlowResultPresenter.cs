@@ -406,7 +406,7 @@ namespace Renrafen.Tool.NoFlowDelete.Presenter
                     // single batch that fits whole keeps the configured names.
                     if (_exportCount > 1 || isFenpi)
                     {
-                        if (System.IO.Directory.Exists(photoPath))
+                        if (System.IO.Directory.Exists(photoPath) && System.IO.Directory.GetFileSystemEntries(photoPath).Length == 0)
                         {
                             System.IO.Directory.Delete(photoPath);
                         }
