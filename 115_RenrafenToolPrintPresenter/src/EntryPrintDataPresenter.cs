@@ -85,12 +85,12 @@ namespace Renrafen.Tool.Print.Presenter
                                     //正则匹配出收件人电话
 
                                     Regex r = new Regex(@"(?is)\d+");
-                                    // Only the first run of digits is kept, so "138-0000" yields
-                                    // "138". With no digits the phone stays unset.
-                                    Match m = r.Match(splitTemp[1]);
-                                    if (m.Success && m != null)
+                                    // All runs of digits are joined, so "138-0000" yields
+                                    // "1380000". With no digits the phone stays unset.
+                                    MatchCollection ms = r.Matches(splitTemp[1]);
+                                    if (ms.Count > 0)
                                     {
-                                        dyOrder.Receivertel = m.Value;
+                                        dyOrder.Receivertel = string.Join(string.Empty, ms.Cast<Match>().Select(x => x.Value).ToArray());
                                     }
                                 }
                                 else if (i == 2)
