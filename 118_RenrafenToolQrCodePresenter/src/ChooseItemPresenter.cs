@@ -691,6 +691,15 @@ namespace Renrafen.Tool.QrCode.Presenter
             if (parms.Length > 1)
             {
                 List<long> categoryIdList = parms[1] as List<long>;
+                List<string> categoryIdStrList = parms[1] as List<string>;
+                if (categoryIdList == null && categoryIdStrList != null && categoryIdStrList.Count > 0)
+                {
+                    categoryIdList = new List<long>();
+                    foreach (string id in categoryIdStrList)
+                    {
+                        categoryIdList.Add(DataConvert.ToLong(id));
+                    }
+                }
                 items = _paipaiShopService.GetItems(nick, categoryIdList);
             }
             else
@@ -1283,6 +1292,7 @@ namespace Renrafen.Tool.QrCode.Presenter
         /// <param name="sysId"></param>
         public void OnDownLoadShopItems(string nick, int sysId, bool isTmall, List<string> categoryIdList, string _homePageUrl)
         {
+            this._homePageUrl = _homePageUrl;
             IList<ProductInfo> productInfoList = new List<ProductInfo>();
             if (!string.IsNullOrEmpty(nick))
             {
@@ -1300,8 +1310,8 @@ namespace Renrafen.Tool.QrCode.Presenter
                     case (int)SysEnumSnatch.PP:
                         {
                             string excTitle = "获取拍拍店铺商品";
-                            // GetPaipaiItems casts the category list to List<long>, but a
-                            // List<string> is passed here, so the cast gives null.
+                            // A List<string> is passed here; GetPaipaiItems converts it to
+                            // List<long>.
                             productInfoList = ExcuteUseProgessBar.Excute(excTitle, new ExcuteDelegate(GetPaipaiItems), nick, categoryIdList) as IList<ProductInfo>;
                             break;
                         }
