@@ -65,6 +65,8 @@ namespace Renrafen.Tool.QrCode.Presenter
             _qrCodeProgressView.ShowView(this);
 
             //绑定监听
+            FireProgressChanged -= new FireProgressHandler(QrCodeProgressPresenter_FireProgressChanged);
+            ProgressEnd -= new ProgressEndHandler(QrCodeProgressPresenter_ProgressEnd);
             FireProgressChanged += new FireProgressHandler(QrCodeProgressPresenter_FireProgressChanged);
             ProgressEnd += new ProgressEndHandler(QrCodeProgressPresenter_ProgressEnd);
 
