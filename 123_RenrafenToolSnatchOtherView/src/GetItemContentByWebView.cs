@@ -234,6 +234,17 @@ namespace Renrafen.Tool.SnatchOther.View
                                 }
                             }
                         }
+                        if (this._sysid == 10)      // 有户网
+                        {
+                            foreach (var item in _onlinekeyAndUrl)
+                            {
+                                if (item.Key == this._currOnlineKey && item.Value.ToLower().Contains("t.yhd.com"))
+                                {
+                                    this._currUrl = item.Value;
+                                    break;
+                                }
+                            }
+                        }
                     }
 
                     NavigateDel onNav;
@@ -405,8 +416,8 @@ namespace Renrafen.Tool.SnatchOther.View
                             }
                         }
                     }
-                    // Sys id 10 gets this URL override only for the first item.
-                    // GetWebBadyAndToNext has no such branch.
+                    // Sys id 10 gets this URL override here for the first item.
+                    // GetWebBadyAndToNext applies the same branch to later items.
                     if (this._sysid == 10)      // 有户网
                     {
                         foreach (var item in onlinekeyAndUrl)
@@ -439,6 +450,12 @@ namespace Renrafen.Tool.SnatchOther.View
                 {
                     e.Cancel = true;
                 }
+            }
+            if (!e.Cancel && _timer != null)
+            {
+                _timer.Stop();
+                _timer.Dispose();
+                _timer = null;
             }
         }
 
