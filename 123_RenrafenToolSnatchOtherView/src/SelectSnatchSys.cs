@@ -36,6 +36,7 @@ namespace Renrafen.Tool.SnatchOther.View
             if (arrsysname != null && arrsysname.Length > 0)
             {
                 int top = 0;
+                int added = 0;
                 for (int i = 0; i < arrsysname.Length; i++)
                 {
                     string sysName = arrsysname[i];
@@ -43,17 +44,17 @@ namespace Renrafen.Tool.SnatchOther.View
                     Sys_sysInfo sysInfo = ToolServer.SysData.GetSysInfoById(sysId);
                     if (sysInfo != null)
                     {
-                        // Buttons go two per row. Every even index starts a row 40 px lower, and x
-                        // is 20 or 145. For example, i=0 gives (20,40), i=1 gives (145,40) and i=2
-                        // gives (20,80). Row and column follow i rather than the count of buttons
-                        // added, so a skipped name leaves its slot empty.
-                        if (i % 2 == 0)
+                        // Buttons go two per row. Every even count of added buttons starts a row
+                        // 40 px lower, and x is 20 or 145. For example, added=0 gives (20,40),
+                        // added=1 gives (145,40) and added=2 gives (20,80). Row and column follow
+                        // the count of buttons added, so a skipped name leaves no gap.
+                        if (added % 2 == 0)
                         {
                             top += 40;
                         }
                         SimpleButton sb = new SimpleButton();
                         sb.Anchor = ((System.Windows.Forms.AnchorStyles)(AnchorStyles.None));
-                        sb.Location = new System.Drawing.Point(125 * (i % 2) + 20, top);
+                        sb.Location = new System.Drawing.Point(125 * (added % 2) + 20, top);
                         sb.Name = "btnSnatch" + sysName;
                         sb.Size = new System.Drawing.Size(105, 23);
                         sb.Text = "到" + sysInfo.Name + "抓取";
@@ -61,6 +62,7 @@ namespace Renrafen.Tool.SnatchOther.View
                         sb.Tag = sysInfo.Id;
                         sb.Click += new EventHandler(addbtn_Click);
                         this.Controls.Add(sb);
+                        added++;
                     }
                 }
             }
