@@ -36,10 +36,9 @@ namespace Renrafen.Tool.SnatchPicture.Dao
                 Sp_transferRecord transferRecord = _session.GetFristEntityByWhere<Sp_transferRecord>("renrafenUserName={0}", _renrafenUserName);
                 if (transferRecord != null&&transferRecord.Targetsysid==7)//淘宝数据中有所属供应商的概念，需要删除无用的
                 {
-                    // This runs on a fresh session from the Session property, outside the open
-                    // transaction, so it does not see the uncommitted item deletes and is not
-                    // rolled back with them.
-                    DeleteSpAlibabaItem();
+                    // This runs on the same session inside the open transaction, so it sees the
+                    // uncommitted item deletes and is rolled back with them.
+                    _session.DeleteByWhere<Sp_alibabaItem>("itemId not in (select id from sp_item)", null);
                 }
                 _session.DeleteByWhere<Sp_transferRecord>("renrafenUserName={0}", _renrafenUserName);
                 _session.DeleteByWhere<Sp_uploadTaskDetail>("renrafenUserName={0}", _renrafenUserName);
