@@ -17,8 +17,8 @@ namespace Renrafen.Tool.SnatchPicture.View
         IConditionsSettingView
     {
         /// <summary>
-        /// Snapshot of the stored settings, taken once in the constructor and compared by
-        /// CheckIsChange. Order: main, PC, mobile, sell, then .jpg, .jpeg, .png, .bmp, .gif.
+        /// Snapshot of the stored settings, taken in the constructor and refreshed on each save,
+        /// compared by CheckIsChange. Order: main, PC, mobile, sell, then .jpg, .jpeg, .png, .bmp, .gif.
         /// TagsPic is not part of it.
         /// </summary>
         private bool reDownPic1=false, reDownPic2 = false, reDownPic3 = false,
@@ -84,8 +84,8 @@ namespace Renrafen.Tool.SnatchPicture.View
         #endregion
 
         /// <summary>
-        /// True as soon as any one of the nine boxes differs from the snapshot taken at
-        /// construction.
+        /// True as soon as any one of the nine boxes differs from the snapshot of the last
+        /// saved settings.
         /// </summary>
         private bool CheckIsChange()
         {
@@ -146,8 +146,9 @@ namespace Renrafen.Tool.SnatchPicture.View
                 ckbBmp.Checked == true ||
                 ckbGif.Checked == true)
                 {
-                    // Saving first does not affect the change check, because CheckIsChange
-                    // compares the controls with the snapshot, not with the stored settings.
+                    // The change check runs before saving, because saving also refreshes the
+                    // snapshot that CheckIsChange compares with.
+                    bool isChange = CheckIsChange();
                     SetConfigurationFile();
 
                     // Set only by ReShowView. Once true, Next compares the boxes with the snapshot
@@ -155,7 +156,6 @@ namespace Renrafen.Tool.SnatchPicture.View
                     // Next always rebuilds the queue.
                     if (_restart)
                     {
-                        bool isChange = CheckIsChange();
 
                         if (isChange)
                         {
@@ -287,6 +287,16 @@ namespace Renrafen.Tool.SnatchPicture.View
                 ".bmp", ckbBmp.Checked.ToString());
             ToolServer.ConfigData.SetUserConfig("AppConfig", "SnatchPicType",
                 ".gif", ckbGif.Checked.ToString());
+
+            reDownPic1 = ckbMainPic.Checked;
+            reDownPic2 = ckbPcPic.Checked;
+            reDownPic3 = ckbMobilePic.Checked;
+            reDownPic4 = ckbSellPic.Checked;
+            reDownPic5 = ckbJpg.Checked;
+            reDownPic6 = ckbJpeg.Checked;
+            reDownPic7 = ckbPng.Checked;
+            reDownPic8 = ckbBmp.Checked;
+            reDownPic9 = ckbGif.Checked;
 
         }
 
