@@ -353,7 +353,7 @@ namespace Renrafen.Tool.SnatchPicture.View
             // removals 3 rows remain, so index becomes 2, the row that was 4.
             if (index > dgvItemInfo.Rows.Count - 1)
             {
-                index = index - 1;
+                index = dgvItemInfo.Rows.Count - 1;
             }
             // With no rows left, the panels are emptied and navigation is turned off instead of
             // selecting a product.
@@ -385,10 +385,10 @@ namespace Renrafen.Tool.SnatchPicture.View
             IList<int> picIdList = new List<int>();
             IList<PictureBoxAndDel> picBoxList = new List<PictureBoxAndDel>();
             int itemId = 0;
-            for (int i = 0; i < _flpControl.Controls.Count; i++)
+            for (int i = 0; _flpControl != null && i < _flpControl.Controls.Count; i++)
             {
                 PictureBoxAndDel pictureBox = _flpControl.Controls[i] as PictureBoxAndDel;
-                if (pictureBox.CheckBox.Checked)//如果图片中的checkbox被选中的话
+                if (pictureBox != null && pictureBox.CheckBox.Checked)//如果图片中的checkbox被选中的话
                 {
                     // itemId ends as the last checked box's product. All boxes in one panel belong
                     // to the current product.
@@ -845,11 +845,11 @@ namespace Renrafen.Tool.SnatchPicture.View
 
             _count = spNewPicList.Count;
             _selectCount = 0;
-            RefreshLblSelectPicResult(_count, _selectCount);
+            this.Invoke(new MethodInvoker(delegate { RefreshLblSelectPicResult(_count, _selectCount); }));
 
             _picType = picType;
             _flpControl = flowLayoutPanel;
-            flowLayoutPanel.Controls.Clear();
+            this.Invoke(new MethodInvoker(delegate { flowLayoutPanel.Controls.Clear(); }));
             try
             {
                 foreach (var spNewPic in spNewPicList)
@@ -881,11 +881,14 @@ namespace Renrafen.Tool.SnatchPicture.View
                 // Runs even if a picture failed. It removes and disposes the spinner, turns the
                 // grid and tabs back on, and ends the wait in StartSingleTabPage.
                 _inExc = true;
-                threadPicBox.Visible = false;
-                panelControl1.Controls.Remove(threadPicBox);
-                threadPicBox.Dispose();
-                dgvItemInfo.Enabled = true;
-                tabControl2.Enabled = true;
+                this.Invoke(new MethodInvoker(delegate
+                {
+                    threadPicBox.Visible = false;
+                    panelControl1.Controls.Remove(threadPicBox);
+                    threadPicBox.Dispose();
+                    dgvItemInfo.Enabled = true;
+                    tabControl2.Enabled = true;
+                }));
             }
         }
 
@@ -1189,7 +1192,7 @@ namespace Renrafen.Tool.SnatchPicture.View
         /// <param name="e"></param>
         private void dgvItemInfo_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.ColumnIndex == 1 && e.RowIndex == -1)
+            if (e.RowIndex == -1)
             {
                 return;
             }
