@@ -175,11 +175,11 @@ namespace Renrafen.Tool.SnatchPicture.View
                         }
                     }
                 }
-                // For sysid 9 the page counts as complete as soon as navigation is requested.
-                // DocumentComplete may still set the scroll flag later.
+                // For sysid 9 the page counts as complete only once DocumentComplete reports it.
+                // DocumentComplete also sets the scroll flag.
                 if (_sysid == 9)
                 {
-                    _documentComplete = true;
+                    _documentComplete = false;
                     _needScroll = false;
                 }
                 NavigateDel NavigateDel = new NavigateDel(NavigateUrl);
@@ -220,7 +220,14 @@ namespace Renrafen.Tool.SnatchPicture.View
                 viewEntity.ProgressInfo = "共" + DataConvert.ToString(viewEntity.MaxValue) + "条商品,";
                 viewEntity.ProgressInfo = viewEntity.ProgressInfo + "已获取" + DataConvert.ToString(viewEntity.CurValue) + "条,";
                 viewEntity.ProgressInfo = viewEntity.ProgressInfo + "剩余" + DataConvert.ToString(viewEntity.MaxValue - viewEntity.CurValue) + "条待获取";
-                this.RenrafenSetCurrentProgressSafe(viewEntity);
+                try
+                {
+                    this.RenrafenSetCurrentProgressSafe(viewEntity);
+                }
+                catch (InvalidOperationException)
+                {
+                    return;
+                }
                 System.Threading.Thread.Sleep(1000);
             } while (_currCount < _onlinekeyList.Count - 1);
         }
@@ -356,7 +363,7 @@ namespace Renrafen.Tool.SnatchPicture.View
                     }
                    if (_sysid == 9)
                    {
-                       _documentComplete = true;
+                       _documentComplete = false;
                        _needScroll = false;
                    }
                 }
@@ -379,6 +386,11 @@ namespace Renrafen.Tool.SnatchPicture.View
                 {
                     e.Cancel = true;
                 }
+            }
+            if (!e.Cancel && _timer != null)
+            {
+                _timer.Stop();
+                _timer.Dispose();
             }
         }
 
