@@ -1337,7 +1337,7 @@ namespace Renrafen.Tool.ToAlibaba.View
                     document.LoadHtml(bodyContent);
                     if (document != null && document.DocumentNode.SelectNodes("a") != null)
                     {
-                        string id = document.DocumentNode.SelectNodes("a").First().Attributes["trace-nid"].Value;
+                        string id = document.DocumentNode.SelectNodes("a").First().GetAttributeValue("trace-nid", string.Empty);
                         if (!string.IsNullOrEmpty(id))
                         {
                             // If trace-nid is empty, the original redirect URL is passed to
@@ -1601,7 +1601,7 @@ namespace Renrafen.Tool.ToAlibaba.View
                             var imgNode = document.GetElementbyId(id);
                             if (imgNode != null)
                             {
-                                currentProductInfo.ImageUrl = DataConvert.ToString(imgNode.GetAttributeValue("src", 0));
+                                currentProductInfo.ImageUrl = DataConvert.ToString(imgNode.GetAttributeValue("src", string.Empty));
                                 dicKeyAndProductInfo[currentProductInfo.ItemCode] = currentProductInfo;
                                 break;
                             }
