@@ -257,12 +257,13 @@ namespace Renrafen.Tool.UploadMoGuJie.Service
                 {
                     foreach (Sp_sellProperty tempSellProperty in spSellProperties)
                     {
-                        // A zero price adds a message but leaves integrity unchanged, so the item
-                        // can still be marked complete. The loop breaks after the first match, so
+                        // A zero price adds a message and marks the item incomplete. The loop
+                        // breaks after the first match, so
                         // the message appears only once however many prices are zero. It has no
                         // trailing ；.
                         if (tempSellProperty.Price == 0)
                         {
+                            integrity = false;
                             errInfo += "销售属性价格不能为0";
                             break;
                         }
