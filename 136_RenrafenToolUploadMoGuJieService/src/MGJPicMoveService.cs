@@ -307,7 +307,7 @@ namespace Renrafen.Tool.UploadMoGuJie.Service
                 // block still runs, so progress is reported for it.
                 if (!System.IO.File.Exists(path))
                 {
-                    _singleFailCount++;
+                    Interlocked.Increment(ref _singleFailCount);
                     return;
                 }
                 if (string.IsNullOrEmpty(pictures.Url)) // 先处理上传图片
@@ -323,11 +323,11 @@ namespace Renrafen.Tool.UploadMoGuJie.Service
                     {
                         pictures.Url = imgUploadResponse.ImageUploadResult.url;
                         _mgjPicMoveDao.UpdateSppictures(pictures);
-                        _singleSuccessCount++;
+                        Interlocked.Increment(ref _singleSuccessCount);
                     }
                     else
                     {
-                        _singleFailCount++;
+                        Interlocked.Increment(ref _singleFailCount);
                         if (imgUploadResponse != null && imgUploadResponse.status !=null)
                         {
                             Renrafen.CommonUtil.Log.WriteLog(imgUploadResponse.status.ErrMsg);
@@ -339,28 +339,27 @@ namespace Renrafen.Tool.UploadMoGuJie.Service
                     // 检查图片
                     if (pictures.Url.Contains("mogucdn.com"))
                     {
-                        _singleSuccessCount++;
+                        Interlocked.Increment(ref _singleSuccessCount);
                     }
                     else
                     {
-                        _singleFailCount++;
+                        Interlocked.Increment(ref _singleFailCount);
                     }
                 }
             }
             catch (Exception ex)
             {
-                this._singleFailCount++;
+                Interlocked.Increment(ref this._singleFailCount);
                 Log.WriteLog(ex);
             }
             finally
             {
                 lock (_lock)
                 {
-                    // The counters are updated outside this lock by up to five worker threads, so
-                    // the total is recomputed here from the two counters rather than incremented,
-                    // and the item counts as finished once that total reaches the number of
-                    // pictures it was given.
-                    _singleCurrentCount = _singleFailCount + _singleSuccessCount;
+                    // The counters are updated atomically outside this lock by up to five worker
+                    // threads; the total is incremented once per picture here, and the item counts
+                    // as finished once that total reaches the number of pictures it was given.
+                    _singleCurrentCount++;
                     if (_singleCurrentCount >= _singleMaxCount)
                     {
                         // 搬家完成
@@ -431,6 +430,7 @@ namespace Renrafen.Tool.UploadMoGuJie.Service
             try
             {
                 this._failCount++;
+                this._currentCount++;
             }
             catch (Exception ex)
             {
@@ -445,9 +445,8 @@ namespace Renrafen.Tool.UploadMoGuJie.Service
                 "条，失败" + this._failCount + "条";
                 SetMoveState(this._picMoveItemViewEntity);
                 EndProgressSafe(_currentCount, progresInfo, this._picMoveItemViewEntity);
-                // Here finished products and failed products together are compared with the total,
-                // because this path increases _failCount without increasing _currentCount.
-                if (_currentCount + _failCount >= _maxCount)
+                // Here finished products are compared with the total, as in UploadPic.
+                if (_currentCount >= _maxCount)
                 {
                     EndAllProgressSafe();
                 }
