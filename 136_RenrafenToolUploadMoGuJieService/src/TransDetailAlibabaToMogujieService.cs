@@ -655,10 +655,10 @@ namespace Renrafen.Tool.UploadMoGuJie.Service
                 {
                     int bigPicNumber = 0;
                     int newPicNumber = 0;
-                    // Only parentheses in the URL are escaped before it is placed in the pattern.
+                    // The URL is escaped as a whole before it is placed in the pattern.
                     // The match covers the whole <img> tag, so the whole tag is replaced further
                     // down.
-                    Regex CharsetRegex = new Regex("(?is)<img[^>]*?src=\"" + pic_url.Replace("(", "\\(").Replace(")", "\\)") + "\"[^>]*?>");
+                    Regex CharsetRegex = new Regex("(?is)<img[^>]*?src=\"" + Regex.Escape(pic_url) + "\"[^>]*?>");
                     Match CharsetMatch = CharsetRegex.Match(downLoadPicContent);
                     if (CharsetMatch != null && CharsetMatch.Success)
                     {
@@ -673,11 +673,13 @@ namespace Renrafen.Tool.UploadMoGuJie.Service
                         {
                             picWidth = img.Width;
                         }
+                        int imgHeight = img.Height;
+                        img.Dispose();
                         decimal picHeigh = 4000;
                         // Only images taller than 4000 pixels are split. The pieces keep the
                         // original width, are at most 4000 pixels high and target 204800 bytes
                         // (200 KB).
-                        if (img.Height > picHeigh)
+                        if (imgHeight > picHeigh)
                         {
                             List<string> list = DownloadContentPic.CompressDescJpegBig(longPicUrl, tempUrl, picWidth, 4000, 204800L, out newPicNumber, bigPicNumber);
                             string newPicsContent = string.Empty;
