@@ -834,10 +834,8 @@ namespace Renrafen.Tool.UploadMoGuJie.Service
                 {
                     int maxHeight = 0;
                     int maxSize = 0;
-                    // Only the parentheses in the URL are escaped. Other regex characters in the
-                    // URL stay active, which can cause the img tag to be missed so the picture is
-                    // left as it is.
-                    Regex picRegex = new Regex(@"(?is)<img[^>]*?src=""" + picUrl.Replace("(", "\\(").Replace(")", "\\)") + @"""[^>]*?>");
+                    // The URL is escaped, so it is matched as literal text inside the img tag.
+                    Regex picRegex = new Regex(@"(?is)<img[^>]*?src=""" + Regex.Escape(picUrl) + @"""[^>]*?>");
                     Match pMatch = picRegex.Match(updateContent);
                     if (pMatch != null && pMatch.Success)
                     {
@@ -851,19 +849,28 @@ namespace Renrafen.Tool.UploadMoGuJie.Service
                         //将原来的图片
                         string middlePath = fileDownPath.Insert(fileDownPath.LastIndexOf('.'), "_dmjbs");
 
-                        // The image is opened without being disposed, so the file stays locked
-                        // while this process runs.
+                        // The image is disposed once its size is read, so the file is not kept
+                        // locked.
                         Image currImage = Image.FromFile(fileDownPath);
                         int zoomWidth = 640;//默认是640像素
+                        int currHeight = 0;
                         if (currImage != null)
                         {
-                            zoomWidth = currImage.Width;
+                            try
+                            {
+                                zoomWidth = currImage.Width;
+                                currHeight = currImage.Height;
+                            }
+                            finally
+                            {
+                                currImage.Dispose();
+                            }
                         }
                         int errorImgHeightPixel = 4000;
                         // Pictures taller than 4000 px are split into a list of smaller pictures,
                         // and the single img tag is replaced by one tag for each piece. Shorter
                         // pictures are left unchanged.
-                        if (currImage.Height > errorImgHeightPixel)
+                        if (currHeight > errorImgHeightPixel)
                         {
                             //进行图片的压缩
                             List<string> resultList = DownloadContentPic.CompressDescJpegBig(fileDownPath, middlePath,
