@@ -375,6 +375,22 @@ namespace Renrafen.Tool.UploadMoGuJie.View
 
                     string sign = Renrafen.CommonUtil.DataConvert.ToString(cboSign.SelectedItem);
                     decimal numValue = Renrafen.CommonUtil.DataConvert.ToDecimal(txtOperand.Text.Trim());
+                    if ("-".Equals(sign))
+                    {
+                        foreach (var item in _itemViews)
+                        {
+                            bool tooLow = RoundPrice(Math.Round(item.Price - numValue, 2)) < 0.01m;
+                            foreach (var sp in BatchEditPresenter.GetSpsellPropertyList(item.Id))
+                            {
+                                tooLow = tooLow || RoundPrice(Math.Round(sp.Price - numValue, 2)) < 0.01m;
+                            }
+                            if (tooLow)
+                            {
+                                lblError.Text = "输入价格错误，价格必须是0.01至100,000,000.00元";
+                                return;
+                            }
+                        }
+                    }
                     // The formula is applied to each item's stored Price, not to the preview grid.
                     // Variant prices are computed separately, each from its own price, so they can
                     // differ from the item price.
@@ -464,6 +480,11 @@ namespace Renrafen.Tool.UploadMoGuJie.View
                 // Closing is the last step, after both save paths.
                 this.Close();
           
+        }
+
+        private decimal RoundPrice(decimal price)
+        {
+            return ckJiao.Checked ? Math.Round(price, 1) : ckYuan.Checked ? Math.Round(price, 0) : price;
         }
 
         private void btnCancel_Click(object sender, EventArgs e)
