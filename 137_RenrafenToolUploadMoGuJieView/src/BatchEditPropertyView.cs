@@ -209,7 +209,7 @@ namespace Renrafen.Tool.UploadMoGuJie.View
                     cbx.Left = showPropertyRect.Left;
                     cbx.Top = showPropertyRect.Top + 1;
                     string allownull = null;
-                    if (!(bool)propertyRow["allowNull"])
+                    if ((bool)propertyRow["allowNull"])
                     {
                         allownull = "true";
 
@@ -663,8 +663,8 @@ namespace Renrafen.Tool.UploadMoGuJie.View
                                             if (!parentId.Equals(pid)) continue;
                                             string ifNull = controlname[4];
                                             if (!ifNull.Equals("true")) continue;
-                                            value = ((TextBox)c).Text;
-                                            if (value.Equals("不打算修改") || string.IsNullOrEmpty(value))
+                                            string childValue = ((TextBox)c).Text;
+                                            if (childValue.Equals("不打算修改") || string.IsNullOrEmpty(childValue))
                                             {
                                                 strDisplay = "“" + controlname[3] + "”" + "必须填写";
                                                 break;
@@ -679,8 +679,8 @@ namespace Renrafen.Tool.UploadMoGuJie.View
                                             if (!parentId.Equals(pid)) continue;
                                             string ifNull = controlname[4];
                                             if (!ifNull.Equals("true")) continue;
-                                            value = ((ComboBox)c).Text;
-                                            if (value.Equals("不打算修改") || string.IsNullOrEmpty(value))
+                                            string childValue = ((ComboBox)c).Text;
+                                            if (childValue.Equals("不打算修改") || string.IsNullOrEmpty(childValue))
                                             {
                                                 strDisplay = "“" + controlname[3] + "”" + "必须填写";
                                                 break;
@@ -756,8 +756,8 @@ namespace Renrafen.Tool.UploadMoGuJie.View
                                                 if (!parentId.Equals(pid)) continue;
                                                 string ifNull = controlname[4];
                                                 if (!ifNull.Equals("true")) continue;
-                                                name = ((TextBox)c).Text;
-                                                if (name.Equals("不打算修改") || string.IsNullOrEmpty(name))
+                                                string childText = ((TextBox)c).Text;
+                                                if (childText.Equals("不打算修改") || string.IsNullOrEmpty(childText))
                                                 {
                                                     strDisplay = "“" + controlname[3] + "”" + "必须填写";
                                                     break;
