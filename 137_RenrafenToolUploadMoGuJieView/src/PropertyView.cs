@@ -335,9 +335,11 @@ namespace Renrafen.Tool.UploadMoGuJie.View
         {
             dgvProperty.Rows.Clear();
 
-            // sysSort must not be null here. Its Id selects the attribute definitions for the
-            // grid.
-            IList<Sys_sysProperty> propertyList = ToolServer.ProductData.GetPropertyBySortId(sysSort.Id);
+            // The category's Id selects the attribute definitions for the grid. With no category,
+            // the one currently selected in the combo is used.
+            IList<Sys_sysProperty> propertyList = sysSort != null
+                ? ToolServer.ProductData.GetPropertyBySortId(sysSort.Id)
+                : ToolServer.ProductData.GetPropertyBySortId(DataConvert.ToInt(cobSort.SelectedValue));
             if (spPropertyList == null)
             {
                 spPropertyList = new List<Sp_property>();
