@@ -34,8 +34,11 @@ namespace Renrafen.Tool.UploadMoGuJie.View
             // property and the picture box. It uses the prop passed to the constructor.
             this.callback = (fileName) =>
              {
-                 prop.PicUri = fileName;
-                 this.picSkuImg.ImageLocation = fileName;
+                 this.BeginInvoke(new MethodInvoker(() =>
+                 {
+                     prop.PicUri = fileName;
+                     this.picSkuImg.ImageLocation = fileName;
+                 }));
              };
             // Runs after callback is assigned and after InitializeComponent, because InitSkuImg
             // reads picSkuImg.Width.
