@@ -172,11 +172,11 @@ namespace Renrafen.Tool.Weidian.Service
                                         }
                                     }
                                 }
-                                else if(checkedTypeStr.Contains("CheckItemCode") && keys.ContainsValue(shopItem.MerchantCode))//类型是编码 存在点击编码
+                                else if(checkedTypeStr.Contains("CheckItemCode") && !string.IsNullOrEmpty(shopItem.MerchantCode) && keys.ContainsValue(shopItem.MerchantCode))//类型是编码 存在点击编码
                                 {
                                     // Same substring rule as the name check, applied to the
-                                    // merchant code. A local item with a null Code throws here,
-                                    // which ends the whole check through the catch below.
+                                    // merchant code. A shop item without a code matches no local
+                                    // item, so local items without a code are not reported.
                                     var reList = (sourceList as List<Sp_item>).FindAll(x => x.Code.Contains(shopItem.MerchantCode));
                                     if (reList != null && reList.Count > 0)
                                     {
