@@ -216,8 +216,8 @@ namespace Renrafen.Tool.QuaveZa.Service
                 _itemId = itemId;
                 _picMoveItemViewEntity = new QuaveZaPicMoveItemViewEntity();
                 var spPicsList = _quaveZaPicMoveDao.GetSpPicturesList(itemId);
-                // A product with no pictures starts no thread, so nothing ever reaches the end
-                // event. The queue stops there and the all-done event is not raised.
+                // A product with no pictures starts no thread, so it is finished here at once and
+                // the queue goes on from its end event.
                 if (spPicsList != null && spPicsList.Count > 0)
                 {
                     // Every picture of the product is assumed to belong to the shop of the first
@@ -231,6 +231,17 @@ namespace Renrafen.Tool.QuaveZa.Service
                     Thread thread = new Thread(new ParameterizedThreadStart(PicMoveThread));
                     thread.IsBackground = true;
                     thread.Start(spPicsList);
+                }
+                else
+                {
+                    this.SetPicMoveItemViewEntity(0, 0, true);
+                    UpdateUploadTaskDetail(_itemId, 0, 0);
+                    this.EndProgressSafe(0, "共0张图片，已上传0张，失败0张", _picMoveItemViewEntity);
+                    _currentCount++;
+                    if (_currentCount >= _maxCount)
+                    {
+                        this.EndAllProgressSafe();
+                    }
                 }
             }
         }
@@ -330,6 +341,8 @@ namespace Renrafen.Tool.QuaveZa.Service
         {
             var filePath = string.Empty;
             var retried = false;
+            var succeeded = false;
+            var failed = false;
             try
             {
                 filePath = GetFilePath(pictures.Localpath);
@@ -350,7 +363,7 @@ namespace Renrafen.Tool.QuaveZa.Service
                                 pictures.Url = uploadImageResult.Response.ImageUrl;
                                 pictures.Keys = uploadImageResult.Response.ImageId;
                                 _quaveZaPicMoveDao.UpdateSppictures(pictures);
-                                _singleSuccessCount++;
+                                succeeded = true;
                             }
                             else
                             {
@@ -382,25 +395,25 @@ namespace Renrafen.Tool.QuaveZa.Service
                                 }
                                 else
                                 {
-                                    _singleFailCount++;
+                                    failed = true;
                                     Log.WriteLog(uploadImageResult.Body);
                                 }
                             }
                         }
                         else
                         {
-                            _singleFailCount++;
+                            failed = true;
                         }
                     }
                     else
                     {
-                        _singleSuccessCount++;
+                        succeeded = true;
                     }
                 }
                 else
                 {
                     // A local file that does not exist counts as a success, not a failure.
-                    _singleSuccessCount++;
+                    succeeded = true;
                 }
             }
             catch (Exception ex)
@@ -413,7 +426,7 @@ namespace Renrafen.Tool.QuaveZa.Service
                     UploadPic(pictures, retryNum + 1);
                     return;
                 }
-                _singleFailCount++;
+                failed = true;
                 Log.WriteLog(ex);
             }
             finally
@@ -422,31 +435,42 @@ namespace Renrafen.Tool.QuaveZa.Service
                 // would be counted once per attempt.
                 if (!retried)
                 {
-                    // Runs on up to five upload threads at once with no lock, so the counters and
-                    // the check below are shared between them. Example: 12 pictures, 9 uploaded
+                    // Runs on up to five upload threads at once, so the counters and the check
+                    // below are updated under the lock. Example: 12 pictures, 9 uploaded
                     // and 3 failed gives 12, which ends this product.
-                    _singleCurrentCount = _singleFailCount + _singleSuccessCount;
-                    var curTaskInfo = "共" + _singleMaxCount + "张图片，已上传" + _singleSuccessCount + "张，失败" + _singleFailCount + "张";
-                    if (_singleCurrentCount >= _singleMaxCount)
+                    lock (_lock)
                     {
-                        // Order matters: the view entity and the task detail row are finished
-                        // before the end event, because the end handler dequeues and starts the
-                        // next product, which replaces _itemId and _picMoveItemViewEntity.
-                        this.SetPicMoveItemViewEntity(_singleSuccessCount, _singleFailCount, true);
-                        UpdateUploadTaskDetail(_itemId, _singleFailCount, _singleSuccessCount);
-                        this.EndProgressSafe(_singleCurrentCount, curTaskInfo, _picMoveItemViewEntity);
-                        // Counts finished products; when it reaches the number passed to Start,
-                        // the all-done event fires once.
-                        _currentCount++;
-                        if (_currentCount >= _maxCount)
+                        if (succeeded)
                         {
-                            this.EndAllProgressSafe();
+                            _singleSuccessCount++;
                         }
-                    }
-                    else
-                    {
-                        this.SetPicMoveItemViewEntity(_singleSuccessCount, _singleFailCount, false);
-                        this.SetCurrentProgressSafe(_singleSuccessCount, curTaskInfo, _picMoveItemViewEntity);
+                        if (failed)
+                        {
+                            _singleFailCount++;
+                        }
+                        _singleCurrentCount = _singleFailCount + _singleSuccessCount;
+                        var curTaskInfo = "共" + _singleMaxCount + "张图片，已上传" + _singleSuccessCount + "张，失败" + _singleFailCount + "张";
+                        if (_singleCurrentCount >= _singleMaxCount)
+                        {
+                            // Order matters: the view entity and the task detail row are finished
+                            // before the end event, because the end handler dequeues and starts the
+                            // next product, which replaces _itemId and _picMoveItemViewEntity.
+                            this.SetPicMoveItemViewEntity(_singleSuccessCount, _singleFailCount, true);
+                            UpdateUploadTaskDetail(_itemId, _singleFailCount, _singleSuccessCount);
+                            this.EndProgressSafe(_singleCurrentCount, curTaskInfo, _picMoveItemViewEntity);
+                            // Counts finished products; when it reaches the number passed to Start,
+                            // the all-done event fires once.
+                            _currentCount++;
+                            if (_currentCount >= _maxCount)
+                            {
+                                this.EndAllProgressSafe();
+                            }
+                        }
+                        else
+                        {
+                            this.SetPicMoveItemViewEntity(_singleSuccessCount, _singleFailCount, false);
+                            this.SetCurrentProgressSafe(_singleSuccessCount, curTaskInfo, _picMoveItemViewEntity);
+                        }
                     }
                 }
             }
