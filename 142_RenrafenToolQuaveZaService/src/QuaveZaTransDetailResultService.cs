@@ -157,20 +157,17 @@ namespace Renrafen.Tool.QuaveZa.Service
                                 if (checkType.Contains("CheckItemName") && dicCheckType.ContainsValue(inventoryShopItem.Title))
                                 {
                                     // ContainsValue is an exact match on the trimmed title. The
-                                    // predicate then uses Contains, so every local product whose
-                                    // name contains the title is reported, including ones already
-                                    // reported for an earlier item. For example, title "Tea" also
-                                    // matches "Green Tea".
-                                    CheckItem(listSpItem, listCheckItem, dicCheckType, inventoryShopItem, x => x.Name.Contains(inventoryShopItem.Title), "名称重复");
+                                    // predicate then reports only local products still in
+                                    // dicCheckType whose trimmed name equals the title.
+                                    CheckItem(listSpItem, listCheckItem, dicCheckType, inventoryShopItem, x => dicCheckType.ContainsKey(x.Id) && dicCheckType[x.Id] == inventoryShopItem.Title, "名称重复");
                                 }
                                 //检测编码重复
                                 else if (checkType.Contains("CheckItemCode") && !string.IsNullOrEmpty(inventoryShopItem.Outer_id) && dicCheckType.ContainsValue(inventoryShopItem.Outer_id))
                                 {
                                     // The lookup needs an exact code, and the predicate then
-                                    // reports every local product whose code contains Outer_id.
-                                    // Products with an empty code are excluded because the
-                                    // Contains call would be made on null.
-                                    CheckItem(listSpItem, listCheckItem, dicCheckType, inventoryShopItem, x => !string.IsNullOrEmpty(x.Code) && x.Code.Contains(inventoryShopItem.Outer_id), "编码重复");
+                                    // reports only local products still in dicCheckType whose
+                                    // trimmed code equals Outer_id.
+                                    CheckItem(listSpItem, listCheckItem, dicCheckType, inventoryShopItem, x => dicCheckType.ContainsKey(x.Id) && dicCheckType[x.Id] == inventoryShopItem.Outer_id, "编码重复");
                                 }
                             }
                         }
@@ -230,12 +227,12 @@ namespace Renrafen.Tool.QuaveZa.Service
                                     //检测商品名称重复
                                     if (checkType.Contains("CheckItemName") && dicCheckType.ContainsValue(onsaleShopItem.Title))
                                     {
-                                        CheckItem(listSpItem, listCheckItem, dicCheckType, onsaleShopItem, x => x.Name.Contains(onsaleShopItem.Title), "名称重复");
+                                        CheckItem(listSpItem, listCheckItem, dicCheckType, onsaleShopItem, x => dicCheckType.ContainsKey(x.Id) && dicCheckType[x.Id] == onsaleShopItem.Title, "名称重复");
                                     }
                                     //检测编码重复
                                     else if (checkType.Contains("CheckItemCode") && !string.IsNullOrEmpty(onsaleShopItem.Outer_id) && dicCheckType.ContainsValue(onsaleShopItem.Outer_id))
                                     {
-                                        CheckItem(listSpItem, listCheckItem, dicCheckType, onsaleShopItem, x => !string.IsNullOrEmpty(x.Code) && x.Code.Contains(onsaleShopItem.Outer_id), "编码重复");
+                                        CheckItem(listSpItem, listCheckItem, dicCheckType, onsaleShopItem, x => dicCheckType.ContainsKey(x.Id) && dicCheckType[x.Id] == onsaleShopItem.Outer_id, "编码重复");
                                     }
                                 }
                             }
