@@ -854,6 +854,8 @@ namespace Renrafen.Tool.QuaveZa.Service
                                                 break;
                                             }
                                         }
+                                        if (null == sysSellPro)
+                                            continue;
 
                                         // Each property narrows the candidates left by the
                                         // previous one, so a local SKU must match every property
