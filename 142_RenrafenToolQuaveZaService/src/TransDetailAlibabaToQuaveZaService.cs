@@ -62,8 +62,14 @@ namespace Renrafen.Tool.QuaveZa.Service
 
                 Sp_item transSpItem = this.TransSpItem(spItem);
                 Sp_itemContent transItemContent = this.TransSpItemContent(spItem);
-                // If the item has no content, TransSpItemContent returns null and this line
-                // throws. The catch then logs it and the whole transfer reports false.
+                // If the item has no content, TransSpItemContent returns null and an empty
+                // content is saved in its place.
+                if (transItemContent == null)
+                {
+                    transItemContent = new Sp_itemContent();
+                    transItemContent.Content = string.Empty;
+                    transItemContent.Modifydate = DateTime.Now;
+                }
                 transItemContent.Content = Renrafen.Tool.QuaveZa.Common.QuaveZaTransContent.TransContentFunction(transItemContent.Content);
 
 
@@ -233,8 +239,9 @@ namespace Renrafen.Tool.QuaveZa.Service
 
                     // If neither path exists, SrcImagePath keeps the previous picture's value, or
                     // stays empty on the first picture. On an empty path, or one with no '.',
-                    // LastIndexOf returns -1 and Insert throws, which fails the whole transfer.
-                    string DestImagePath = SrcImagePath.Insert(SrcImagePath.LastIndexOf('.'), "_dmjbs");
+                    // "_dmjbs" is appended at the end instead.
+                    int dotIndex = SrcImagePath.LastIndexOf('.');
+                    string DestImagePath = dotIndex >= 0 ? SrcImagePath.Insert(dotIndex, "_dmjbs") : SrcImagePath + "_dmjbs";
                     // The size comes from the raw Localpath, which GetImageSize resolves the same
                     // way, so a missing file counts as 0 bytes and is kept without compression.
                     long sizeImage = this.GetImageSize(tempSppicList[i].Localpath);
