@@ -450,6 +450,10 @@ namespace Renrafen.Tool.QuaveZa.View
                     e.Cancel = true;
                 }
             }
+            if (!e.Cancel && _timer != null)
+            {
+                _timer.Stop();
+            }
 
         }
 
@@ -475,6 +479,12 @@ namespace Renrafen.Tool.QuaveZa.View
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing && _timer != null)
+            {
+                _timer.Stop();
+                _timer.Dispose();
+                _timer = null;
             }
             base.Dispose(disposing);
         }
