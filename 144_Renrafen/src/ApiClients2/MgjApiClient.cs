@@ -67,11 +67,11 @@ namespace ApiClients2
             return Execute<T>(request, null, 0);
         }
         /// <summary>
-        /// The accessToken argument is not passed on; this behaves exactly like Send.
+        /// Sends the request using the given accessToken.
         /// </summary>
         public T SendWithSession<T>(IRequest<T> request, string accessToken) where T : BaseResponse
         {
-            return Execute<T>(request, null, 0);
+            return Execute<T>(request, accessToken, 0);
         }
     }
 }
