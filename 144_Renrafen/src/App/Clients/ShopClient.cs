@@ -67,7 +67,7 @@ namespace App.Clients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public T ExecuteWithAuth<T>(IRequest<T> request, string auth) where T: VResponse
         {
-            return this.ExecuteCore<T>(request, null, 0);
+            return this.ExecuteCore<T>(request, auth, 0);
         }
     }
 }
