@@ -19,10 +19,10 @@ internal class ContentDao:DataAccessBase,IComponent06,IDaoBase {[MethodImpl(Meth
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public IList<Pic_directory> GetPicDirectoryByParentId(int ParentId) {
-			// Binds 0 to ParentId and the argument to UserName, so the ParentId argument is
-			// matched against UserName and only top-level folders are read.
+			// Binds the argument to ParentId and the logged-in user to UserName, so the child
+			// folders of the given parent owned by that user are read.
 			string whereStr="where ParentId=? and UserName=?";
-			object[] values=new object[] {0,ParentId};
+			object[] values=new object[] {ParentId,Renrafen.ToolBox.Common.CurrentLoginUser.UserName};
 			return CreateSession().GetEntityListByWhere<Pic_directory>(whereStr, values);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
