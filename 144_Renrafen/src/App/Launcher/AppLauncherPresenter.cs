@@ -76,10 +76,9 @@ namespace App.Launcher
             string currentExeName = System.Diagnostics.Process.GetCurrentProcess().ProcessName;
             System.Diagnostics.Process[] pArr = System.Diagnostics.Process.GetProcessesByName(currentExeName);
 
-            // The process list includes this instance, so this branch needs at least two other
-            // processes with the same name; with exactly one other, startup continues without
-            // prompting.
-            if (pArr.Length > 2)
+            // The process list includes this instance, so this branch needs at least one other
+            // process with the same name; with none, startup continues without prompting.
+            if (pArr.Length > 1)
             {
                 // In repair mode other instances are killed without asking, so the repair run
                 // always proceeds.
