@@ -704,9 +704,8 @@ namespace App.Properties
             {
                 return null;
             }
-            // A convert row must be a selling row for this value id and also have sysid 27; that
-            // means the value's Id must itself be 27.
-            DataRow[] rows = table.Select(" issell=1 and sysid=" + value.Id + " and sysid=27");
+            // A convert row must be a selling row in the value's sort and have sysid 27.
+            DataRow[] rows = table.Select(" issell=1 and sortid=" + value.Sortid + " and sysid=27");
             //需要有料价属性
             if (rows.Length > 0)
             {
