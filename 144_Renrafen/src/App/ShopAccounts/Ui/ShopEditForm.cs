@@ -133,6 +133,7 @@ namespace App.ShopAccounts.Ui
 			// Clearing here makes BuildShopConfig create a new config instead of reusing the last
 			// edited one.
 			SetCurrentShop(null);
+			isManualApp = false;
 			base.ShowDialog();
 			if (base.DialogResult != System.Windows.Forms.DialogResult.OK)
 			{
@@ -150,6 +151,7 @@ namespace App.ShopAccounts.Ui
 			txtAuthCode.Text = "";
 			txtShopName.Text = config.ShopName;
 			SetCurrentShop(config);
+			isManualApp = false;
 			base.ShowDialog();
 			if (base.DialogResult != System.Windows.Forms.DialogResult.OK)
 			{
