@@ -322,61 +322,71 @@ namespace App.ToolDownloading
                 return;
             }
 
-            // Queuing the same tool code again replaces its name and file list instead of adding a
-            // second entry.
-            waitingTools[toolCode] = toolName;
-            waitingFiles[toolCode] = list;
-
-            // Only one queue thread runs at a time. The flag is set before the thread starts and
-            // cleared in ProcessQueue's finally block.
-            if (isProcessing == false)
+            lock (queueLock)
             {
-                isProcessing = true;
-                Thread thread = new Thread(new ThreadStart(this.ProcessQueue));
-                thread.IsBackground = true;
-                thread.Start();
+                // Queuing the same tool code again replaces its name and file list instead of adding a
+                // second entry.
+                waitingTools[toolCode] = toolName;
+                waitingFiles[toolCode] = list;
+
+                // Only one queue thread runs at a time. The flag is set before the thread starts and
+                // cleared by the queue thread, under the same lock, once the queue is empty or it fails.
+                if (isProcessing == false)
+                {
+                    isProcessing = true;
+                    Thread thread = new Thread(new ThreadStart(this.ProcessQueue));
+                    thread.IsBackground = true;
+                    thread.Start();
+                }
             }
         }
         //控件下载完灭有，通知调用者 
         public event DownOrUpgradeFinishEventHandler DownOrUpgradeFinish;
         public event DownOrUpgradeProgressChangedEventHandler DownOrUpgradeProgressChanged;
         private static bool isProcessing;
+        private static readonly object queueLock = new object();
         //下载
         private void ProcessQueue()
         {
             try
             {
                 // The loop ends only when nothing is waiting and nothing is downloading.
-                while (waitingTools.Count > 0 || workingTasks.Count > 0)
+                while (HasPendingWork())
                 {
                     //最大同时下载2个工具，如果没有超出就进行下载
                     if (workingTasks.Count < 2 && waitingTools.Count > 0)
                     {
-                        string[] keys = new string[waitingTools.Count];
-                        waitingTools.Keys.CopyTo(keys, 0);
-
-                        // Dictionary key order is not defined, so tools are not guaranteed to
-                        // start in the order they were queued.
-                        string toolCode = keys[0];
-                        string toolName = waitingTools[toolCode];
-
-                        //下载文件
-                        DownloadTask DownAndPatch = new DownloadTask(this.toolVersionDao);
-
+                        string toolCode;
+                        string toolName;
+                        DownloadTask DownAndPatch;
                         IList<FileBean> fileList = null;
-                        if (waitingFiles.ContainsKey(toolCode))
+                        lock (queueLock)
                         {
-                            fileList = waitingFiles[toolCode];
-                        }
+                            string[] keys = new string[waitingTools.Count];
+                            waitingTools.Keys.CopyTo(keys, 0);
 
-                        // The tool leaves the waiting set before it enters workingTasks, so it is
-                        // never counted in both.
-                        waitingTools.Remove(toolCode);
-                        if (waitingFiles.ContainsKey(toolCode))
-                        {
-                            waitingFiles.Remove(toolCode);
+                            // Dictionary key order is not defined, so tools are not guaranteed to
+                            // start in the order they were queued.
+                            toolCode = keys[0];
+                            toolName = waitingTools[toolCode];
+
+                            //下载文件
+                            DownAndPatch = new DownloadTask(this.toolVersionDao);
+
+                            if (waitingFiles.ContainsKey(toolCode))
+                            {
+                                fileList = waitingFiles[toolCode];
+                            }
+
+                            // The tool leaves the waiting set before it enters workingTasks, so it is
+                            // never counted in both.
+                            waitingTools.Remove(toolCode);
+                            if (waitingFiles.ContainsKey(toolCode))
+                            {
+                                waitingFiles.Remove(toolCode);
+                            }
+                            workingTasks[toolCode] = DownAndPatch;
                         }
-                        workingTasks[toolCode] = DownAndPatch;
 
                         DownAndPatch.Start(toolCode, toolName, fileList);
                     }
@@ -422,7 +432,12 @@ namespace App.ToolDownloading
                         }
                     }
 
-                    foreach (KeyValuePair<string, string> kvp in waitingTools)
+                    KeyValuePair<string, string>[] waitingSnapshot;
+                    lock (queueLock)
+                    {
+                        waitingSnapshot = waitingTools.ToArray();
+                    }
+                    foreach (KeyValuePair<string, string> kvp in waitingSnapshot)
                     {
                         //等待客户端依次升级	
                         this.ReportProgress(kvp.Key, 100, 0, @"正在等待升级：" + kvp.Value + @" ...", "");
@@ -433,11 +448,27 @@ namespace App.ToolDownloading
             catch (Exception ex)
             {
                 Log.WriteLog("Check download file fail", ex);
+                lock (queueLock)
+                {
+                    isProcessing = false;
+                }
             }
             finally
             {
-                isProcessing = false;
                 Thread.CurrentThread.Abort();
+            }
+        }
+
+        private static bool HasPendingWork()
+        {
+            lock (queueLock)
+            {
+                if (waitingTools.Count > 0 || workingTasks.Count > 0)
+                {
+                    return true;
+                }
+                isProcessing = false;
+                return false;
             }
         }
 
