@@ -19,6 +19,11 @@ namespace CloudSnatchWorkers
         /// </summary>
         bool isRunning;
 
+        /// <summary>
+        /// The thread that owns the loop; an older loop thread exits once it is replaced.
+        /// </summary>
+        volatile System.Threading.Thread loopThread;
+
         App.Contracts.LocalItems.ISnatchItemDao itemDao;
 
         App.Sync.Data.ISyncDao dataSyncDao;
@@ -46,6 +51,7 @@ namespace CloudSnatchWorkers
                 isRunning = true;
                 var thread = new System.Threading.Thread(RunLoop);
                 thread.IsBackground = true;
+                loopThread = thread;
                 thread.Start();
             }
         }
@@ -84,7 +90,7 @@ namespace CloudSnatchWorkers
                 {
                 }
             }
-            while (isRunning)
+            while (isRunning && loopThread == System.Threading.Thread.CurrentThread)
             {
                 Snatch_localitem localItem = null;
                 try
@@ -103,10 +109,24 @@ namespace CloudSnatchWorkers
                 }
                 // A job whose plugin is not initialised is deleted, not retried, so it never
                 // blocks the queue.
-                if (localItem != null && !(SnatcherFactory.IsInitial(localItem.Sysid)))
+                try
                 {
-                    itemDao.DeleteLocalItemById(localItem.Id);
+                    if (localItem != null && !(SnatcherFactory.IsInitial(localItem.Sysid)))
+                    {
+                        itemDao.DeleteLocalItemById(localItem.Id);
+                        localItem = null;
+                    }
+                }
+                catch (Exception deleteError)
+                {
                     localItem = null;
+                    try
+                    {
+                        Renrafen.CommonUtil.Log.WriteLog(deleteError);
+                    }
+                    catch
+                    {
+                    }
                 }
                 // While waiting, GetItem still runs on every pass; a job fetched before the
                 // interval has passed is only read now and is fetched again on a later pass.
@@ -287,8 +307,8 @@ namespace CloudSnatchWorkers
 
         /// <summary>
         /// Copies same-named properties whatever their case, converting each value with
-        /// Convert.ChangeType. On a failed conversion, null is set, which throws for value-type
-        /// targets.
+        /// Convert.ChangeType (to a nullable target's underlying type; enums through
+        /// Enum.ToObject). On a failed conversion, null is set.
         /// </summary>
         protected void CopyMatchingProperties(object source, System.Reflection.PropertyInfo[] sourceProperties, object target, Dictionary<string, System.Reflection.PropertyInfo> targetProperties)
         {
@@ -307,7 +327,8 @@ namespace CloudSnatchWorkers
                     sourceValue = sourceProperties[i].GetValue(source, null);
                     try
                     {
-                        targetValue = Convert.ChangeType(sourceValue, targetProperties[propertyName].PropertyType);
+                        Type targetType = Nullable.GetUnderlyingType(targetProperties[propertyName].PropertyType) ?? targetProperties[propertyName].PropertyType;
+                        targetValue = (targetType.IsEnum && sourceValue != null) ? Enum.ToObject(targetType, sourceValue) : Convert.ChangeType(sourceValue, targetType);
                     }
                     catch (Exception ex)
                     {
