@@ -64,10 +64,10 @@ namespace ImageWatermark
                     SizeF sizef = g.MeasureString(str, font);
                     // Keeps the measured text inside the image by pulling the position back when
                     // it would run past the right or bottom edge.
-                    if (sizef.Width + xPos > image.Width)
-                        xPos = image.Width - sizef.Width;
-                    if (sizef.Height + yPos > image.Height)
-                        yPos = image.Height - sizef.Height;
+                    if (sizef.Width + xPos * width > image.Width)
+                        xPos = (image.Width - sizef.Width) / image.Width;
+                    if (sizef.Height + yPos * height > image.Height)
+                        yPos = (image.Height - sizef.Height) / image.Height;
                     System.Drawing.PointF pointf = new PointF(width * xPos, height * yPos);
                     // Shifts the origin so that rotating by angle degrees turns the text about its
                     // own box rather than the image corner.
