@@ -28,6 +28,7 @@ namespace ItemSnatching
         /// flight.
         /// </summary>
         private bool _isRun = false;
+        private volatile Thread _workerThread;
         private IComponent26 _snatchDataSource;
         /// <summary>
         /// Static, so a suspend applies to every instance of this worker in the process; it blocks
@@ -60,7 +61,7 @@ namespace ItemSnatching
 
         /// <summary>
         /// A second Start while running does nothing; after Stop, the old thread may still be
-        /// within its last sleep when a new one is started.
+        /// within its last sleep when a new one is started, and it then ends without another pass.
         /// </summary>
         public void Start()
         {
@@ -70,6 +71,7 @@ namespace ItemSnatching
 
                 Thread thread = new Thread(new ThreadStart(ThreadStartMethod));
                 thread.IsBackground = true;
+                _workerThread = thread;
                 thread.Start();
             }
         }
@@ -137,7 +139,7 @@ namespace ItemSnatching
             // loopNum counts one-second ticks; with an interval of 10, the ticks with values 0 to
             // 9 only increment, and the tick that sees 10 does the work, so attempts are about 11
             // seconds apart.
-            while (_isRun)
+            while (_isRun && _workerThread == Thread.CurrentThread)
             {
                 //用于控制循环请求云抓接口任务的
                 if (loopNum >= loopGetReadyCloudSnatchItemInterval && (SnatcherFactory.IsInitial(1) == true))
