@@ -7,6 +7,7 @@ namespace PddClientCore
 
         internal PddShopClient(string serverUrl, string appKey, string appSecret, string accessToken) : base(serverUrl, appKey, appSecret, accessToken)
         {
+            _accessToken = accessToken;
             // The base constructor may already have set a positive limit; only a missing or
             // non-positive value is replaced with 2.
             if (GetMaxAttempts() <= 0)
@@ -17,6 +18,7 @@ namespace PddClientCore
         
 		internal PddShopClient(string serverUrl, string appKey, string appSecret, string accessToken, string authUrl) : base(serverUrl, appKey, appSecret, accessToken, authUrl)
         {
+            _accessToken = accessToken;
             if (GetMaxAttempts() <= 0)
             {
                 SetMaxAttempts(2);
