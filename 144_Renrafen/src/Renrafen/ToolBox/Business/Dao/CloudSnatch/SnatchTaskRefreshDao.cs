@@ -173,9 +173,9 @@ namespace Renrafen.ToolBox.Business.Dao.CloudSnatch {
         /// </summary>
         /// <returns></returns>
         public bool IsSnatchItem(int taskId) {
-            // The count covers every item with snatchType=0, whatever taskId is passed.
-            string sql = "select count(*) from snatch_item where snatchType=0";
-            int num = Session.ExecuteScalarToInt(sql);
+            // The count covers the items of the given task with snatchType=0.
+            string sql = "select count(*) from snatch_item where snatchType=0 and taskId={0}";
+            int num = Session.ExecuteScalarToInt(sql, taskId);
             if (num > 0) {
                 return true;
             }
