@@ -135,8 +135,9 @@ namespace Renrafen.ToolBox.Business.Presenter.Shop
         {
             if (showAutoGetView)
             {
-                // A handler is added on every call with showAutoGetView true and never removed, so
-                // repeated calls attach it again.
+                // The handler is removed before it is added, so repeated calls with showAutoGetView
+                // true keep a single subscription.
+                _shopNewTaobaoService.StartAutoGetApi -= new EventHandler(_shopTaobaoService_StartAutoGetApi);
                 _shopNewTaobaoService.StartAutoGetApi += new EventHandler(_shopTaobaoService_StartAutoGetApi);
             }
 
