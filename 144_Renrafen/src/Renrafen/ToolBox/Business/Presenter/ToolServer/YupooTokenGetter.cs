@@ -288,6 +288,10 @@ namespace Renrafen.ToolBox.Business.Presenter.ToolServer
         /// <returns></returns>
         private static YpToken GetYpTokenInternal()
         {
+            if (Renrafen.ToolBox.Tool.ToolServer.InvokeLabel.InvokeRequired)
+            {
+                return Renrafen.ToolBox.Tool.ToolServer.InvokeLabel.Invoke(new GetTokenFactDelegate(GetYpTokenInternal)) as YpToken ?? CreateYpToken("", "");
+            }
             YpToken ypToken = null;
             if (_ypToken == null)
             {
@@ -295,8 +299,8 @@ namespace Renrafen.ToolBox.Business.Presenter.ToolServer
                 {
                     if (_ypToken == null)
                     {
-                        // GetTokenFact runs on the thread that owns InvokeLabel. Invoke blocks
-                        // this thread while it still holds _lockObj.
+                        // GetTokenFact runs on the thread that owns InvokeLabel; a call from
+                        // another thread was sent there above, before it took _lockObj.
                         if (Renrafen.ToolBox.Tool.ToolServer.InvokeLabel.InvokeRequired)
                         {
                             GetTokenFactDelegate call = new GetTokenFactDelegate(GetTokenFact);
@@ -320,7 +324,7 @@ namespace Renrafen.ToolBox.Business.Presenter.ToolServer
             // A null result becomes a token with an empty Token, so callers never receive null.
             if (ypToken == null)
             {
-                return CreateYpToken("", "");
+                return _ypToken ?? CreateYpToken("", "");
             }
             if (string.IsNullOrEmpty(ypToken.Token))
             {
