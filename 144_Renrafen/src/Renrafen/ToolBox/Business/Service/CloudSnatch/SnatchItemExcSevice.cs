@@ -26,6 +26,7 @@ namespace Renrafen.ToolBox.Business.Service.CloudSnatch
         private ISnatchItemExcDao _dao = null;
         private ISysBaseDataDao _sysBaseDataDao = null;
         private DateTime _lastUpdateConfigTime = DateTime.Now;
+        private Thread _workThread = null;
 
         public SnatchItemExcSevice(ISnatchItemExcDao dao, ISysBaseDataDao sysBaseDataDao)
         {
@@ -42,6 +43,7 @@ namespace Renrafen.ToolBox.Business.Service.CloudSnatch
                 _inExc = true;
                 Thread t = new Thread(SnatchItemExc);
                 t.IsBackground = true;
+                _workThread = t;
                 t.Start();
             }
         }
@@ -81,7 +83,7 @@ namespace Renrafen.ToolBox.Business.Service.CloudSnatch
                 }
             }
 
-            while (_inExc)
+            while (_inExc && _workThread == Thread.CurrentThread)
             {
                 Snatch_localitem item = null;
                 try
@@ -105,7 +107,14 @@ namespace Renrafen.ToolBox.Business.Service.CloudSnatch
                     // removed from the local queue rather than fetched again on every pass.
                     if (!SnatcherFactory.IsInitial(item.Sysid))
                     {
-                        _dao.DeleteLocalItemById(item.Id);
+                        try
+                        {
+                            _dao.DeleteLocalItemById(item.Id);
+                        }
+                        catch (Exception ex)
+                        {
+                            Log.WriteLog(ex);
+                        }
                         item = null;
                     }
                 }
@@ -260,7 +269,8 @@ namespace Renrafen.ToolBox.Business.Service.CloudSnatch
                 Thread.Sleep(2000);
             }
 
-            // This aborts this worker thread itself once Stop clears _inExc, so no code after this
+            // This aborts this worker thread itself once Stop clears _inExc or a newer worker
+            // replaces it, so no code after this
             // line runs.
             Thread.CurrentThread.Abort();
         }
@@ -334,7 +344,7 @@ namespace Renrafen.ToolBox.Business.Service.CloudSnatch
                     //数据转换
                     try
                     {
-                        convertedValue = Convert.ChangeType(value, desProDic[sourceProName].PropertyType);
+                        convertedValue = Convert.ChangeType(value, Nullable.GetUnderlyingType(desProDic[sourceProName].PropertyType) ?? desProDic[sourceProName].PropertyType);
                     }
                     catch (Exception e)
                     {
