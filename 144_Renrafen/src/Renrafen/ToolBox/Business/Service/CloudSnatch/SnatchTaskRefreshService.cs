@@ -217,11 +217,10 @@ namespace Renrafen.ToolBox.Business.Service.CloudSnatch
                                                 _dao.SetTaskFinish(localTaskId);
                                             }
                                         }
-                                        // Any successful download clears the counters of every
-                                        // task, not just this one, so a single healthy task resets
-                                        // the thresholds for all.
-                                        dicNotChangeCount.Clear();
-                                        dicFailCount.Clear();
+                                        // A successful download clears the counters of this task
+                                        // only.
+                                        dicNotChangeCount.Remove(localTaskId);
+                                        dicFailCount.Remove(localTaskId);
                                     }
                                 }
                                 else
