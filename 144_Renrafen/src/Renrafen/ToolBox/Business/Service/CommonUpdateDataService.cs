@@ -27,7 +27,7 @@ namespace Renrafen.ToolBox.Business.Service
         public static void OperateUpdateData(string tableName, string[] fieldNameArr, string dataStr, ref IList<EntityCustom> listEntityCus)
         {
             // Split never returns an empty array, so this guard never fires; an empty dataStr
-            // still yields one record whose fields all come out null.
+            // still yields one empty record, which is not added.
             string[] dataStrArr = dataStr.Split(';');
             if (dataStrArr.Length <= 0)
             {
@@ -54,7 +54,7 @@ namespace Renrafen.ToolBox.Business.Service
                 {
                     // A record with fewer values than field names is not parsed; every field is
                     // still set, carrying the last value assigned (null for a fresh record), so
-                    // short rows produce all-null entities.
+                    // short rows produce all-null entities, which are not added to the list.
                     if (valueStrArr.Length >= fieldNameArr.Length)
                     {
                         valueStr = valueStrArr[j];
@@ -84,7 +84,10 @@ namespace Renrafen.ToolBox.Business.Service
                 }
                 // Records are appended to the caller's list, so entries added before a failure
                 // stay in it.
-                listEntityCus.Add(entityCus);
+                if (valueStrArr.Length >= fieldNameArr.Length && dataStrArr[i].Length > 0)
+                {
+                    listEntityCus.Add(entityCus);
+                }
             }
         }
 
@@ -143,7 +146,7 @@ namespace Renrafen.ToolBox.Business.Service
                 // Records whose table name matches no known entity type come back null and are
                 // dropped silently.
                 BaseEntity entity = GetBaseEntity(entityCus);
-                if (entity != null)
+                if (entity != null && valueStrArr.Length >= fieldNameArr.Length && dataStrArr[i].Length > 0)
                 {
                     listEntity.Add(entity);
                 }
