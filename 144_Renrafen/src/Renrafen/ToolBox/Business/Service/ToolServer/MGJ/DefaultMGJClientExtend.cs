@@ -72,7 +72,7 @@ namespace Renrafen.ToolBox.Business.Service.ToolServer.MGJ
         }
         public T ExecuteWithRetryTime<T>(IRequest<T> request, string authCode) where T : MResponse
         {
-            return ExecuteWithRetryTime(request, null, 0);
+            return ExecuteWithRetryTime(request, authCode, 0);
         }
     }
 }
