@@ -179,10 +179,12 @@ namespace Renrafen.ToolBox.Business.Service.ToolServer.QQ {
             // 最大等待时间（秒）
             int maxWaitTime = 240;      // 4分钟
             int waitTime = 0;
+            CurrentGetToken current = _currentGetToken;
+            if (current == null) return;
 
             // Polls once per second until the engine callback or timer_Tick clears InExc, for at
             // most 240 seconds.
-            while (waitTime < maxWaitTime && _currentGetToken.InExc)
+            while (waitTime < maxWaitTime && current.InExc)
             {
                 waitTime++;
                 System.Threading.Thread.Sleep(1000);
@@ -190,26 +192,26 @@ namespace Renrafen.ToolBox.Business.Service.ToolServer.QQ {
 
             // Only the waiter whose shop owns the current fetch reports timeout or error; a waiter
             // for another shop just clears the slot so its own fetch can start.
-            if (shopId == _currentGetToken.Shop.Id) {
+            if (current.Shop != null && shopId == current.Shop.Id) {
                 // 如果等待超时
                 if (!(waitTime < maxWaitTime)) {
                     // Clearing on timeout lets the next call start a new fetch instead of staying
                     // blocked on this one.
-                    _currentGetToken = null;
+                    System.Threading.Interlocked.CompareExchange(ref _currentGetToken, null, current);
                     throw new Exception("QQ网购接口授权超时");
                 }
 
                 // 如果有异常
-                if (_currentGetToken != null && !string.IsNullOrEmpty(_currentGetToken.Error)) {
-                    string error = _currentGetToken.Error;
-                    _currentGetToken = null;
+                if (!string.IsNullOrEmpty(current.Error)) {
+                    string error = current.Error;
+                    System.Threading.Interlocked.CompareExchange(ref _currentGetToken, null, current);
                     throw new Exception("QQ网购接口授权失败，" + error);
                 }
 
-                _currentGetToken = null;
+                System.Threading.Interlocked.CompareExchange(ref _currentGetToken, null, current);
             }
             else {
-                _currentGetToken = null;
+                System.Threading.Interlocked.CompareExchange(ref _currentGetToken, null, current);
             }
         }
 
