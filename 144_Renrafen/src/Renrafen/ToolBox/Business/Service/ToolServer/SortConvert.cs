@@ -192,7 +192,7 @@ namespace Renrafen.ToolBox.Business.Service.ToolServer
                 // on the other platform; otherwise matching goes straight to the name, title and
                 // similarity searches.
                 IList<Sys_sysSort> childSortList = GetChildSortList(parentSysSort, otherSysId);
-                if (childSortList.Count > 0)
+                if (childSortList.Count > 0 && !string.IsNullOrEmpty(curSortName))
                 {
                     IList<Sys_sysSort> resultSortList = new List<Sys_sysSort>();
                     //先根据父级类目怎么进行洗类目
