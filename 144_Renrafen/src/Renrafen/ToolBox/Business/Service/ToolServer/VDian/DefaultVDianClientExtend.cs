@@ -57,8 +57,8 @@ namespace Renrafen.ToolBox.Business.Service.ToolServer.VDian
         /// </summary>
         public new T ExecuteWithRetryTime<T>(IRequest<T> request,string authCode) where T : VResponse
         {
-            // authCode is not passed on; this call is the same as the one-argument overload.
-            return this.ExecuteWithRetryTime<T>(request, null, 0);
+            // authCode is passed on to the base-class overload.
+            return this.ExecuteWithRetryTime<T>(request, authCode, 0);
         }
     }
 
