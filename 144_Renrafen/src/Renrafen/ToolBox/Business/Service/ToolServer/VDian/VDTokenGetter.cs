@@ -107,7 +107,7 @@ namespace Renrafen.ToolBox.Business.Service.ToolServer.VDian
         private static string ResolveToken(Sys_shop shop)
         {
             string decryptOAuthToken = null;
-            if (shop == null)
+            if (string.IsNullOrEmpty(shop.Authcode))
             {
                 IShopEditPresenter ease = ObjectGetter.GetPresenter<IShopEditPresenter>();
                 if (ease.EditShop(shop))
@@ -120,7 +120,7 @@ namespace Renrafen.ToolBox.Business.Service.ToolServer.VDian
                 }
                 return decryptOAuthToken;
             }
-            // A shop with an empty auth code returns null without prompting.
+            // A shop with an empty auth code was handled by the edit prompt above.
             if (!string.IsNullOrEmpty(shop.Authcode))
             {
                 int shopId = shop.Id;
