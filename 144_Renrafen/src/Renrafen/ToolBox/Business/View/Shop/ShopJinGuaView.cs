@@ -127,7 +127,15 @@ namespace Renrafen.ToolBox.Business.View.Shop
                 return;
             }
 
-            _shopToken = GetAcessToken(authCode);
+            try
+            {
+                _shopToken = GetAcessToken(authCode);
+            }
+            catch (Exception ex)
+            {
+                DevExpress.XtraEditors.XtraMessageBox.Show("获取授权信息失败：" + ex.Message);
+                return;
+            }
 
             ViewEntity.ShopName = txtShopName.Text.Trim();
             ViewEntity.Acount = txtAcount.Text.Trim();
