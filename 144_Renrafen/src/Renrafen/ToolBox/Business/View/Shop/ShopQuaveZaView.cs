@@ -604,28 +604,35 @@ namespace Renrafen.ToolBox.Business.View.Shop
 
             string strHotIPJson = "";
             strHotIPJson = u;
-            System.Net.WebClient MyWebClient = new System.Net.WebClient();
-            Byte[] pageData = MyWebClient.DownloadData(strHotIPJson);
-            strHotIPJson = Encoding.UTF8.GetString(pageData);
-            if (!string.IsNullOrEmpty(strHotIPJson))
+            try
             {
-                JObject jo = (JObject)JsonConvert.DeserializeObject(strHotIPJson);
-                JValue jv = (JValue)jo["access_token"];
-                if (jv != null)
+                System.Net.WebClient MyWebClient = new System.Net.WebClient();
+                Byte[] pageData = MyWebClient.DownloadData(strHotIPJson);
+                strHotIPJson = Encoding.UTF8.GetString(pageData);
+                if (!string.IsNullOrEmpty(strHotIPJson))
                 {
-                    token = Renrafen.CommonUtil.DataConvert.ToString(jv.Value);
-                }
-                JValue jv1 = (JValue)jo["expires_in"];
-                if (jv1 != null)
-                {
-                    expires_in = Renrafen.CommonUtil.DataConvert.ToInt(jv1.Value);
-                }
-                JValue jv2 = (JValue)jo["refresh_token"];
-                if (jv2 != null)
-                {
-                    refresh_token = Renrafen.CommonUtil.DataConvert.ToString(jv2.Value);
-                }
+                    JObject jo = (JObject)JsonConvert.DeserializeObject(strHotIPJson);
+                    JValue jv = (JValue)jo["access_token"];
+                    if (jv != null)
+                    {
+                        token = Renrafen.CommonUtil.DataConvert.ToString(jv.Value);
+                    }
+                    JValue jv1 = (JValue)jo["expires_in"];
+                    if (jv1 != null)
+                    {
+                        expires_in = Renrafen.CommonUtil.DataConvert.ToInt(jv1.Value);
+                    }
+                    JValue jv2 = (JValue)jo["refresh_token"];
+                    if (jv2 != null)
+                    {
+                        refresh_token = Renrafen.CommonUtil.DataConvert.ToString(jv2.Value);
+                    }
 
+                }
+            }
+            catch (Exception res)
+            {
+                Log.WriteLog(res);
             }
 
         }
