@@ -60,7 +60,7 @@ namespace Renrafen.ToolBox.Dao
                         WHERE     (p.del = 0) AND (p.isPub = 1)";
             object[] param = new object[] { mainSort };
             Session session = Session;
-            int count = session.GetCount(sql, param);
+            int count = FindAllToolNoPage(0).Count;
             totalPage = GetTotalPage(count);
             return count;
         }
@@ -272,7 +272,8 @@ namespace Renrafen.ToolBox.Dao
             }
             object[] param = new object[] { mainSort };
             Session session = Session;
-            int count = session.GetCount(sql, param);
+            IList<Tool_productsInfo> tools = Tool_productsInfo.TransDataTableToEntityList(session.GetDataTable(sql, param, 1, 100000));
+            int count = tools.Count <= 0 ? 0 : GetToolByIds(Tool_productsInfo.ConnectValuesWithChar(tools, "id", WrapCharType.None, true), 0, -1).Count;
             totalPage = GetTotalPage(count);
             return count;
         }
