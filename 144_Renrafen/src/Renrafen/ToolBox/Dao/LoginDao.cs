@@ -27,7 +27,7 @@ namespace Renrafen.ToolBox.Dao
                 user = new Sys_user();
                 user.Username = userName;
                 user.Rememberpwd = rememberPwd;
-                user.Password = userPwd;
+                user.Password = rememberPwd ? userPwd : string.Empty;
                 user.Latestlogintime = DateTime.Now;
                 Session.Insert<Sys_user>(user);
             }
@@ -35,7 +35,7 @@ namespace Renrafen.ToolBox.Dao
             {
                 user.Username = userName;
                 user.Rememberpwd = rememberPwd;
-                user.Password = userPwd;
+                user.Password = rememberPwd ? userPwd : string.Empty;
                 user.Latestlogintime = DateTime.Now;
                 Session.UpdateByKey<Sys_user>(user);
             }
