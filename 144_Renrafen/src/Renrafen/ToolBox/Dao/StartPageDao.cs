@@ -121,10 +121,10 @@ namespace Renrafen.ToolBox.Dao
             //获取禁止使用的账号
             string canUserStr = Tool.ToolServer.ConfigData.GetSysConfig
                 ("AppConfig", "ToolBox", "CanUseCode", "");
-            // A plain substring test against the configured string, so any user name contained
-            // anywhere in it is refused. Unlike CanUse, the name is not trimmed.
+            // Each comma-separated entry is compared whole and case-insensitively, so only a listed
+            // user name is refused. Unlike CanUse, the name is not trimmed.
             string userName = CurrentLoginUser.UserName.ToLower();
-            if (canUserStr.Contains(userName))
+            if (canUserStr.Split(',').Any(u => u.Trim().ToLower() == userName))
                 return false;
             return true;
         }
