@@ -140,8 +140,12 @@ namespace Renrafen.ToolBox.Dao.ToolServer
         /// <param name="sysId">平台Id（为-1时表示查询所有平台的搜索关键词）</param>
         public int GetUserKeyWordTotal(int sysId)
         {
-            string where = "sysId={0}";
-            return this.Session.GetCount<User_keyWord>(where, new object[] { sysId });
+            if (sysId > 0)
+            {
+                string where = "sysId={0}";
+                return this.Session.GetCount<User_keyWord>(where, new object[] { sysId });
+            }
+            return this.Session.GetCount<User_keyWord>((string)null, (object[])null);
         }
 
         /// <summary>
