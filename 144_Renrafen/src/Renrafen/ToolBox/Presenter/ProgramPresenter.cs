@@ -75,9 +75,9 @@ namespace Renrafen.ToolBox.Presenter
         {
             string processName = Process.GetCurrentProcess().ProcessName;
             Process[] processes = Process.GetProcessesByName(processName);
-            // More than two processes with this name counts as already running, so one other copy
-            // alone does not trigger this.
-            if (processes.Length > 2)
+            // More than one process with this name counts as already running, so one other copy
+            // alone triggers this.
+            if (processes.Length > 1)
             {
                 int currentId = Process.GetCurrentProcess().Id;
                 // A normal start asks the user; a restart kills the other copies without asking.
