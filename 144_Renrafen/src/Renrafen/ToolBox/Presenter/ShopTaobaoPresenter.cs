@@ -109,8 +109,8 @@ namespace Renrafen.ToolBox.Presenter
         {
             if (showAutoGetView)
             {
-                // Each call with showAutoGetView true adds another handler, and none is ever
-                // removed.
+                // Any earlier handler is removed first, so at most one stays subscribed.
+                _shopTaobaoService.StartAutoGetApi -= new EventHandler(_shopTaobaoService_StartAutoGetApi);
                 _shopTaobaoService.StartAutoGetApi += new EventHandler(_shopTaobaoService_StartAutoGetApi);
             }
 
