@@ -59,7 +59,7 @@ namespace Renrafen.ToolBox.Service
                         // If the conversion fails, null is written instead. For a value-type
                         // destination, SetValue(null) then stores that type's default, e.g. 0 for
                         // an int.
-                        value2 = Convert.ChangeType(value, desProDic[tName].PropertyType);
+                        value2 = Convert.ChangeType(value, Nullable.GetUnderlyingType(desProDic[tName].PropertyType) ?? desProDic[tName].PropertyType);
                     }
                     catch (Exception ex)
                     {
