@@ -43,7 +43,7 @@ namespace Renrafen.ToolBox.Service.Shop
             {
                 // The source stays open while the image loads; GDI+ images read from a stream need
                 // it open, and the picture is copied into a new bitmap before the stream closes.
-                using (FileStream fs = new FileStream(srcImgAddr, FileMode.Open))
+                using (FileStream fs = new FileStream(srcImgAddr, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                 {
                     //加载要做成水印图片
                     img = Image.FromStream(fs);
