@@ -284,10 +284,13 @@ namespace Renrafen.ToolBox.Service
             // Entries for tools that left the often-used set are cleared before reading the list.
             _startPageDao.DeleteOtherToolsFroomOften();
             IList<Tool_Often> oftenToolList = _startPageDao.GetOftenTools();
-            // A null list from the DAO makes the Add calls below throw; an empty list gets the six
-            // defaults.
+            // A null or empty list from the DAO gets the six defaults.
             if (oftenToolList == null || oftenToolList.Count <= 0)
             {
+                if (oftenToolList == null)
+                {
+                    oftenToolList = new List<Tool_Often>();
+                }
                 // 默认的6个
                 Tool_Often tempOften = SaveOftenTool("SNATCH",1);
                 oftenToolList.Add(tempOften);
