@@ -347,6 +347,8 @@ namespace Renrafen.ToolBox.Service.ToolServer
                 // Incremental path. The rows are merged one at a time, since they may already
                 // exist locally.
                 thisUpdateTime = OperateDownloadData(rs, false, sysSortId);
+                if (thisUpdateTime == DateTime.MinValue)
+                    thisUpdateTime = lastUpdateTime;
                 flag = true;
             }
             catch (Exception ex)
@@ -405,6 +407,8 @@ namespace Renrafen.ToolBox.Service.ToolServer
                 string rs = NetShop.NetShopService.UpdatePropertyBySysSortId(CurrentLoginUser.Sequence,lastUpdateTime,sysSortId); 
                 OpeResult(rs);
                 thisUpdateTime = OperateDownloadData(rs, false,sysSortId);
+                if (thisUpdateTime == DateTime.MinValue)
+                    thisUpdateTime = lastUpdateTime;
                 flag = true;
             }
             catch (Exception ex)
@@ -619,9 +623,10 @@ namespace Renrafen.ToolBox.Service.ToolServer
 
                 if (xmlChidren == null || xmlChidren.Length <= 0)
                 {
-                    // With no child nodes under root, nothing is written and the local clock is
-                    // returned as the new last-update time.
-                    return DateTime.Now; 
+                    // With no child nodes under root, nothing is written. An incremental update
+                    // returns DateTime.MinValue so the caller keeps its last-update time; a full
+                    // download returns the local clock.
+                    return update ? DateTime.MinValue : DateTime.Now; 
                 }
 
                 string tableName = null;
