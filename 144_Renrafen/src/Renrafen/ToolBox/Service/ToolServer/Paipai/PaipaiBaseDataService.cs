@@ -216,8 +216,9 @@ namespace Renrafen.ToolBox.Service.ToolServer.Paipai
                     return;
                 }
                     //4100 超出访问上限，多尝试几次
-                else if (paiImageDirRsp.ErrCode == "4100")
+                else if (paiImageDirRsp.ErrCode == "4100" && tryNum < 3)
                 {
+                    Thread.Sleep(1000 * tryNum);
                     tryNum = tryNum + 1;
                     // Asks again for the same folder with the same parent id.
                     DownLoadPictureCategory(path, categoryParentId, shop, ref totalDirectorys, tryNum);
