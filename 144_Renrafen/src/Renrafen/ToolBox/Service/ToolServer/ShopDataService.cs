@@ -31,6 +31,8 @@ namespace Renrafen.ToolBox.Service.ToolServer {
         /// slow first download.
         /// </summary>
         private static object _lockObj = new object();
+        // 保护缓存字典本身的读写
+        private object _cacheLock = new object();
 
 
 
@@ -317,17 +319,19 @@ namespace Renrafen.ToolBox.Service.ToolServer {
             itemNameCache = null;
 
             // 如果缓存中已经存在指定网店的商品缓存（商品货号和商品名称至少有一个存在）
-            if (_shopItemCodeCache.ContainsKey(shopId) || _shopItemNameCache.ContainsKey(shopId)) {
-                if (_shopItemCodeCache.ContainsKey(shopId)) {
-                    itemCodeCache = _shopItemCodeCache[shopId];
-                }
+            lock (_cacheLock) {
+                if (_shopItemCodeCache.ContainsKey(shopId) || _shopItemNameCache.ContainsKey(shopId)) {
+                    if (_shopItemCodeCache.ContainsKey(shopId)) {
+                        itemCodeCache = _shopItemCodeCache[shopId];
+                    }
 
-                if (_shopItemNameCache.ContainsKey(shopId)) {
-                    itemNameCache = _shopItemNameCache[shopId];
+                    if (_shopItemNameCache.ContainsKey(shopId)) {
+                        itemNameCache = _shopItemNameCache[shopId];
+                    }
                 }
             }
             // 如果缓存中还不存在
-            else {
+            if (itemCodeCache == null && itemNameCache == null) {
                 // 则需要下载该网店的商品列表
 
                 lock (_lockObj) {
@@ -387,8 +391,10 @@ namespace Renrafen.ToolBox.Service.ToolServer {
 
             // Cached even when empty, so other shop types, or a failed download that returned
             // nothing, are never retried during this service's lifetime.
-            _shopItemCodeCache[shopId] = itemCodeCache;
-            _shopItemNameCache[shopId] = itemNameCache;
+            lock (_cacheLock) {
+                _shopItemCodeCache[shopId] = itemCodeCache;
+                _shopItemNameCache[shopId] = itemNameCache;
+            }
         }
 
 
