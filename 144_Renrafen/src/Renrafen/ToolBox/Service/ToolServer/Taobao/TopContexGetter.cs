@@ -127,10 +127,14 @@ namespace Renrafen.ToolBox.Service.ToolServer.Taobao
                 throw new Exception("必须是淘宝网店，才能使用淘宝接口");
             }
             int shopId = shop.Id;
-            // Read without the lock, so it can race with writers that hold _lockObj.
-            if (_dicContext.ContainsKey(shopId))
+            // Read under the lock, so it cannot race with writers that hold _lockObj.
+            lock (_lockObj)
             {
-                return _dicContext[shopId];
+                TopContext cached;
+                if (_dicContext.TryGetValue(shopId, out cached))
+                {
+                    return cached;
+                }
             }
             string authCode = shop.Authcode;
             if (!string.IsNullOrEmpty(authCode))
@@ -285,14 +289,14 @@ namespace Renrafen.ToolBox.Service.ToolServer.Taobao
             {
                 return GetContext(shop);//等于0时可能上次获取的是商品,而当前的例外是订单
             }
-            if (_dicContext.ContainsKey(shop.Id))
+            lock (_lockObj)
             {
-                return _dicContext[shop.Id];
+                if (_dicContext.ContainsKey(shop.Id))
+                {
+                    return _dicContext[shop.Id];
+                }
             }
-            else
-            {
-                return CreateTopContext(null, null, null, null, null);
-            }
+            return CreateTopContext(null, null, null, null, null);
         }
         private static object WaitAuthCodeGetFinish(params object[] parms)
         {
@@ -325,9 +329,12 @@ namespace Renrafen.ToolBox.Service.ToolServer.Taobao
             // InExc.
             while (interval < 240 && _currentGetContext != null && _currentGetContext.InExc)
             {
-                if (_dicContext.ContainsKey(shopId))
+                lock (_lockObj)
                 {
-                    return;
+                    if (_dicContext.ContainsKey(shopId))
+                    {
+                        return;
+                    }
                 }
                 interval++;
                 System.Threading.Thread.Sleep(1 * 1000); //最大查询240秒
