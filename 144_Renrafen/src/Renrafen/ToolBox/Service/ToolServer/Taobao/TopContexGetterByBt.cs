@@ -318,10 +318,11 @@ namespace Renrafen.ToolBox.Service.ToolServer.Taobao
 
         private static void timer_Tick(object sender, EventArgs e)
         {
-            if (_currentGetContext != null && _currentGetContext.Shop != null && !_currentGetContext.HasSart)
+            CurrentGetContext current = _currentGetContext;
+            if (current != null && current.Shop != null && !current.HasSart)
             {
-                _currentGetContext.HasSart = true;
-                DbEntity.Sys_shop shop = _currentGetContext.Shop;
+                current.HasSart = true;
+                DbEntity.Sys_shop shop = current.Shop;
                 try
                 {
                     ReGetAuthCode(shop);
@@ -329,8 +330,8 @@ namespace Renrafen.ToolBox.Service.ToolServer.Taobao
                 catch (Exception ex)
                 {
                     Log.WriteLog("启动淘宝接口授权失败", ex);
-                    _currentGetContext.InExc = false;
-                    _currentGetContext.Error = ex.Message;
+                    current.InExc = false;
+                    current.Error = ex.Message;
                 }
             }
         }
