@@ -59,7 +59,7 @@ namespace Renrafen.ToolBox.Service
                         // Repair mode keeps only schema statements. Data deletes, inserts and
                         // updates are skipped because they would repeat on every repair, while
                         // schema statements are run with every failure allowed.
-                        if (!string.IsNullOrEmpty(sql) && (sql.StartsWith("DELETE FROM", StringComparison.OrdinalIgnoreCase) || sql.StartsWith("Insert", StringComparison.OrdinalIgnoreCase) || sql.StartsWith("Update", StringComparison.OrdinalIgnoreCase))) continue;
+                        if (!string.IsNullOrEmpty(sql) && (sql.Trim().StartsWith("DELETE FROM", StringComparison.OrdinalIgnoreCase) || sql.Trim().StartsWith("Insert", StringComparison.OrdinalIgnoreCase) || sql.Trim().StartsWith("Update", StringComparison.OrdinalIgnoreCase))) continue;
 
                         lstSql.Add(sql);
                     }
