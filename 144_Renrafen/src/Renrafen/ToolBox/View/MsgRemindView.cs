@@ -103,7 +103,7 @@ namespace Renrafen.ToolBox.View
                 }
                 contentHtml = contentHtml +
                     @"<div>" +
-                    @"<a href=""javascript:window:external:ViewDetail('" + msgList[i].Id + @"')"">" + WebUtility.HtmlEncode(title) + @"</a>" +
+                    @"<a href=""javascript:window.external.ViewDetail('" + msgList[i].Id + @"')"">" + WebUtility.HtmlEncode(title) + @"</a>" +
                     @"</div>";
             }
             this.Browser.DocumentText = headHtml + contentHtml + endHtml;
