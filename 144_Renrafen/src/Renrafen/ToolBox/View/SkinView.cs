@@ -95,10 +95,10 @@ namespace Renrafen.ToolBox.View
                     left = INTERVAL;
                 }
 
-                // Tiles that would pass the bottom edge are dropped rather than scrolled to.
+                // Tiles that would pass the bottom edge are still added and reached by scrolling.
                 if (top + tools.Height + INTERVAL > this.Height)
                 {
-                    return;
+                    this.AutoScroll = true;
                 }
 
                 // A missing preview file gives a null image, not an exception.
