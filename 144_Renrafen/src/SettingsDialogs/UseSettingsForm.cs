@@ -163,9 +163,8 @@ namespace SettingsDialogs
 
         private void SaveButton_Click(object o, EventArgs aa)
         {
-            // Only the page whose caption is selected in the side list is copied back into the
-            // view model; edits made on other pages before switching are not collected and go to
-            // the presenter as they were loaded.
+            // Every loaded page is copied back into the view model before it goes to the
+            // presenter.
             this.Presenter.OnSave(this.CollectSettings());
             base.Close();
         }
@@ -190,10 +189,8 @@ namespace SettingsDialogs
             {
                 this.viewModel = new MainViewModel();
             }
-            // The selected caption must match one of the page tags exactly. With no selection it
-            // is an empty string, no branch matches, and the view model is returned unchanged.
-            string str = this.GetSelectedCategory();
-            if (str == "General")
+            // Every page that was loaded is copied back, whichever caption is selected.
+            if (this.exitBackControl != null)
             {
                 // Missing settings groups are created before writing so the setters below never
                 // act on null.
@@ -212,9 +209,8 @@ namespace SettingsDialogs
                     this.viewModel.BackData.SetPrimaryOption(this.exitBackControl.GetBackDataPrimaryOption());
                     this.viewModel.BackData.SetSecondaryOption(this.exitBackControl.GetBackDataSecondaryOption());
                 }
-                return this.viewModel;
             }
-            if (str == "PicSet")
+            if (this.picSetControl != null)
             {
                 if (this.viewModel.GetDownloadOptions() == null)
                 {
@@ -228,9 +224,8 @@ namespace SettingsDialogs
                     this.viewModel.GetDownloadOptions().FirstMianPic = this.picSetControl.FirstMianPic;
                     this.viewModel.GetDownloadOptions().SellProperyPic = this.picSetControl.SellProperyPic;
                 }
-                return this.viewModel;
             }
-            if (str == "Filter")
+            if (this.filterSetControl != null)
             {
                 if (this.viewModel.GetSmartFilter() == null)
                 {
@@ -240,9 +235,8 @@ namespace SettingsDialogs
                 {
                     this.viewModel.GetSmartFilter().SmartFilter = this.filterSetControl.SmartFilter;
                 }
-                return this.viewModel;
             }
-            if (str == "Tool")
+            if (this.toolSpeedSetControl != null)
             {
                 if (this.viewModel.GetExtraProfile() == null)
                 {
