@@ -23,6 +23,9 @@ namespace ShopAuthForms
     internal partial class ShopEditForm : DevExpress.XtraEditors.XtraForm, IShopEditView    
     {
         ShopConfig editingShop = null;
+        // Last code returned by a successful exchange, and the shop name that came with it.
+        string exchangedAuthCode = null;
+        string exchangedShopName = string.Empty;
         /// <summary>
         /// Creates and binds a fresh shop on first use, so every later call returns the same
         /// instance until SetEditingShop replaces it.
@@ -91,6 +94,11 @@ namespace ShopAuthForms
             // this method only returns.
             bool isGetAuthCode = GetAuthCodeBySession(out authCode, out session, out winExp, out expTime, out shopName, out authTime);
             if(!isGetAuthCode) return;
+            if (!isUit && exchangedAuthCode != null && authCode == exchangedAuthCode)
+            {
+                isUit = true;
+                shopName = exchangedShopName;
+            }
 
             GetEditingShop().ShopName = nicknameEdit1.Text.Trim();
             GetEditingShop().Acount = accountEdit.Text.Trim();
@@ -101,8 +109,8 @@ namespace ShopAuthForms
             GetEditingShop().AppKey = AppCredentials2.VQHRz4XJ0o();
             GetEditingShop().SystemId = 20;
 
-            // Only input that contained the marker marks the shop enabled; a code typed or pasted
-            // on its own saves the shop disabled.
+            // Only input that contained the marker, or the code it was exchanged for, marks the
+            // shop enabled; any other code typed or pasted on its own saves the shop disabled.
             if (isUit)
             {
                 GetEditingShop().nRIIDUlluR(shopName);
@@ -227,6 +235,8 @@ namespace ShopAuthForms
                 // The box is rewritten with the plain code, so a second save takes the no-marker
                 // path above and skips the remote call.
                 txtSession.Text = authCode;
+                exchangedAuthCode = authCode;
+                exchangedShopName = shopName;
             }
 
             return rd;
