@@ -237,8 +237,8 @@ namespace ShopAuthUi
                 str = str.Substring(0, num2);
             }
             string refreshExpiredMsg = string.Empty;
-            // A stored user setting chooses between the GET and POST exchange. The GET path has no
-            // try/catch, so its network and JSON errors reach the caller.
+            // A stored user setting chooses between the GET and POST exchange. Both paths catch and
+            // log their network and JSON errors, which leaves the access token empty.
             if (DataConvert.ToBoolean(Renrafen.ToolBox.Tool.ToolServer.ConfigData.GetUserConfig(Resources2.StringTable.GetText2(0x6C0), Resources2.StringTable.GetText2(0x1A030), Resources2.StringTable.GetText2(0x1A03C), Resources2.StringTable.GetText2(0x5AB0))))
             {
                 this.RequestTokenByGet(str, out reserved, out authCode, out authExpired, out refreshExpiredMsg, out expiresIn, out refreshToken, out refreshExpiresIn);
@@ -467,26 +467,36 @@ namespace ShopAuthUi
             url = UrlUtil.AddParmToUrl(url, Resources2.StringTable.GetText2(0x18AEA), Resources2.StringTable.GetText2(0x18B02));
             string str8 = "";
             string str9 = url;
-            byte[] bytes = new WebClient().DownloadData(str9);
-            str8 = Encoding.UTF8.GetString(bytes);
-            if (!string.IsNullOrEmpty(str8))
+            try
             {
-                Newtonsoft.Json.Linq.JObject obj4 = (Newtonsoft.Json.Linq.JObject) Newtonsoft.Json.JsonConvert.DeserializeObject(str8);
-                Newtonsoft.Json.Linq.JValue item = (Newtonsoft.Json.Linq.JValue) obj4[Resources2.StringTable.GetText2(0xB63A)];
-                if (item != null)
+                byte[] bytes = new WebClient().DownloadData(str9);
+                str8 = Encoding.UTF8.GetString(bytes);
+                if (!string.IsNullOrEmpty(str8))
                 {
-                    accessToken = DataConvert.ToString(item.Value);
+                    Newtonsoft.Json.Linq.JObject obj4 = (Newtonsoft.Json.Linq.JObject) Newtonsoft.Json.JsonConvert.DeserializeObject(str8);
+                    Newtonsoft.Json.Linq.JValue item = (Newtonsoft.Json.Linq.JValue) obj4[Resources2.StringTable.GetText2(0xB63A)];
+                    if (item != null)
+                    {
+                        accessToken = DataConvert.ToString(item.Value);
+                    }
+                    item = (Newtonsoft.Json.Linq.JValue) obj4[Resources2.StringTable.GetText2(0x19608)];
+                    if (item != null)
+                    {
+                        expiresIn = DataConvert.ToInt(item.Value);
+                    }
+                    item = (Newtonsoft.Json.Linq.JValue) obj4[Resources2.StringTable.GetText2(0xBE3C)];
+                    if (item != null)
+                    {
+                        refreshToken = DataConvert.ToString(item.Value);
+                    }
                 }
-                item = (Newtonsoft.Json.Linq.JValue) obj4[Resources2.StringTable.GetText2(0x19608)];
-                if (item != null)
-                {
-                    expiresIn = DataConvert.ToInt(item.Value);
-                }
-                item = (Newtonsoft.Json.Linq.JValue) obj4[Resources2.StringTable.GetText2(0xBE3C)];
-                if (item != null)
-                {
-                    refreshToken = DataConvert.ToString(item.Value);
-                }
+            }
+            catch (Exception exception)
+            {
+                accessToken = string.Empty;
+                expiresIn = 0;
+                refreshToken = string.Empty;
+                Renrafen.CommonUtil.Log.WriteLog(exception);
             }
         }
 
