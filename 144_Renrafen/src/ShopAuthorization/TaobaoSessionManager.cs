@@ -457,7 +457,7 @@ namespace ShopAuthorization
         {
             string strTag = string.Empty;
             string t1 = Taobao.TaobaoTime.ToString("yyyy-MM-dd HH:mm:ss");
-            t1 = t1 + "000";
+            t1 = t1 + ".000";
             DateTime oT1 = DateTime.Parse(t1);
             TimeSpan tsp = Taobao.TaobaoTime.Subtract(oT1);
             double dblV = tsp.TotalMinutes;
@@ -625,7 +625,7 @@ namespace ShopAuthorization
             string strContent = string.Empty;
             if (dictTemp != null && dictTemp.Count > 0)
             {
-                string strUrl = "http://api.synora.com/auth/" + url;
+                string strUrl = url.StartsWith("http://", StringComparison.OrdinalIgnoreCase) ? url : "http://api.synora.com/auth/" + url;
                 var dictionary = dictTemp.GetEnumerator();
                 while (dictionary.MoveNext())
                 {
