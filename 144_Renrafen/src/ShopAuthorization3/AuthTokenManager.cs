@@ -171,25 +171,27 @@ namespace ShopAuthorization3
         private static void WaitForLogin(int shopId)
         {
             if (shopId <= 0) { return; }
+            TokenRequest request = currentRequest;
+            if (null == request) { return; }
 
             int seconds = 0;
-            while (seconds < 240 && currentRequest.IsWaiting())
+            while (seconds < 240 && request.IsWaiting())
             {
                 seconds++;
                 Thread.Sleep(1000);
             }
             // Only the caller whose shop owns the request reports timeout or error; in every
             // branch the request is cleared so the next caller can start a new one.
-            if (shopId == currentRequest.GetShop().Id)
+            if (shopId == request.GetShop().Id)
             {
                 if (seconds >= 240)
                 {
                     currentRequest = null;
                     throw new Exception(Resources2.StringTable.GetText2(54700));
                 }
-                else if (null != currentRequest && !string.IsNullOrEmpty(currentRequest.Error))
+                else if (!string.IsNullOrEmpty(request.Error))
                 {
-                    string error = currentRequest.Error;
+                    string error = request.Error;
                     currentRequest = null;
                     throw new Exception(Resources2.StringTable.GetText2(54724) + error);
                 }
