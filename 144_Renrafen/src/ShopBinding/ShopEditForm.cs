@@ -117,7 +117,15 @@ namespace ShopBinding
                 return;
             }
             //检测连通性
-            _credential = CheckSid(sSessionKey);
+            try
+            {
+                _credential = CheckSid(sSessionKey);
+            }
+            catch (Exception ex)
+            {
+                XtraMessageBox.Show(ex.Message);
+                return;
+            }
 
             // ShopInfo creates and binds a config on first read if none is set.
             ShopInfo.ShopName = txtSenderName.Text.Trim();
@@ -704,9 +712,13 @@ namespace ShopBinding
         /// </summary>
         private class ApiResponse
         {
+            [JsonProperty]
             private bool success;
+            [JsonProperty]
             private int code;
+            [JsonProperty]
             private string message;
+            [JsonProperty]
             private string data;
 
             public bool IsSuccess() { return success; }
@@ -729,8 +741,10 @@ namespace ShopBinding
             private string appKey;
             private string sessionToken;
             private string requestId;
+            [JsonProperty]
             private string authCode;
             private DateTime issuedAt;
+            [JsonProperty]
             private string shopToken;
             private DateTime expiresAt;
             private DateTime updatedAt;
