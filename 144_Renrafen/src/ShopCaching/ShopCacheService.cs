@@ -210,7 +210,10 @@ namespace ShopCaching
                 {
                     // When ab is given and the item-id cache exists, its answer is final: a miss
                     // here returns false without ever checking the outer-id cache against aa.
-                    return ac.ContainsKey(ab);
+                    lock (cacheLock)
+                    {
+                        return ac.ContainsKey(ab);
+                    }
                 }
             }
 
@@ -220,7 +223,10 @@ namespace ShopCaching
 
                 if (aa.Length > 0)
                 {
-                    return ad.ContainsKey(aa);
+                    lock (cacheLock)
+                    {
+                        return ad.ContainsKey(aa);
+                    }
                 }
             }
 
@@ -235,29 +241,32 @@ namespace ShopCaching
                 return;
             }
 
-            // Only adds to a shop that already has a cache entry. If the shop was never looked up,
-            // the id is dropped, and the next lookup builds the cache from the platform instead.
-            if (!string.IsNullOrEmpty(ab) && itemIdCache.ContainsKey(o))
+            lock (cacheLock)
             {
-                ab = ab.Trim();
-
-                Dictionary<string, string> ac = itemIdCache[o];
-                if (ac != null && ab.Length > 0)
+                // Only adds to a shop that already has a cache entry. If the shop was never looked up,
+                // the id is dropped, and the next lookup builds the cache from the platform instead.
+                if (!string.IsNullOrEmpty(ab) && itemIdCache.ContainsKey(o))
                 {
-                    // Key and value are the same trimmed id; only the key is ever read, and
-                    // re-adding a duplicate just overwrites it.
-                    ac[ab] = ab;
+                    ab = ab.Trim();
+
+                    Dictionary<string, string> ac = itemIdCache[o];
+                    if (ac != null && ab.Length > 0)
+                    {
+                        // Key and value are the same trimmed id; only the key is ever read, and
+                        // re-adding a duplicate just overwrites it.
+                        ac[ab] = ab;
+                    }
                 }
-            }
 
-            if (!string.IsNullOrEmpty(aa) && outerIdCache.ContainsKey(o))
-            {
-                aa = aa.Trim();
-
-                Dictionary<string, string> ad = outerIdCache[o];
-                if (ad != null && aa.Length > 0)
+                if (!string.IsNullOrEmpty(aa) && outerIdCache.ContainsKey(o))
                 {
-                    ad[aa] = aa;
+                    aa = aa.Trim();
+
+                    Dictionary<string, string> ad = outerIdCache[o];
+                    if (ad != null && aa.Length > 0)
+                    {
+                        ad[aa] = aa;
+                    }
                 }
             }
         }
@@ -268,21 +277,24 @@ namespace ShopCaching
             aa = null;
             ab = null;
 
-            // Fast path without the lock. Once a shop has an entry here, later reads never refetch
+            // Fast path. Once a shop has an entry here, later reads never refetch
             // it; the cache for that shop lives as long as this service.
-            if (itemIdCache.ContainsKey(o) || outerIdCache.ContainsKey(o))
+            lock (cacheLock)
             {
-                if (itemIdCache.ContainsKey(o))
+                if (itemIdCache.ContainsKey(o) || outerIdCache.ContainsKey(o))
                 {
-                    aa = itemIdCache[o];
-                }
+                    if (itemIdCache.ContainsKey(o))
+                    {
+                        aa = itemIdCache[o];
+                    }
 
-                if (outerIdCache.ContainsKey(o))
-                {
-                    ab = outerIdCache[o];
-                }
+                    if (outerIdCache.ContainsKey(o))
+                    {
+                        ab = outerIdCache[o];
+                    }
 
-                return;
+                    return;
+                }
             }
 
             bool lockTaken = false;
@@ -290,7 +302,7 @@ namespace ShopCaching
 
             try
             {
-                // Double-checked lookup: the unlocked check above can miss, so two callers may
+                // Double-checked lookup: the check above can miss, so two callers may
                 // both get here for the same shop; re-checking under the lock makes only the first
                 // one build, and the second returns what the first stored.
                 Monitor.Enter(lockObject = cacheLock, ref lockTaken);
@@ -311,7 +323,7 @@ namespace ShopCaching
                 }
 
                 // The build runs inside the lock, so the catalog fetch holds cacheLock and blocks
-                // cache misses for every other shop until it returns.
+                // cache lookups for every other shop until it returns.
                 BuildItemCache(o, out aa, out ab);
             }
             finally
