@@ -360,6 +360,7 @@ namespace ShopData2
                     for (int i = 0; i < sorts.Count; i++)
                     {
                         // Categories match on Apikey, ignoring case, and on Shopid.
+                        sorts[i].Shopid = shopId;
                         sys_shopSort = this.FindShopSort(entityListByWhere, sorts[i]);
                         if (sys_shopSort == null)
                         {
