@@ -125,6 +125,8 @@ namespace ShopManagement3
         {
             txt_ShopName.Enabled = true;
             txt_ShopName.Text = "";
+            txt_Account.Enabled = true;
+            txt_Account.Text = "";
             txt_AppSceret.Text = "";
             // Setting null here makes the next ShopInfo read create and bind a fresh ShopConfig,
             // so an earlier edited object is not reused.
