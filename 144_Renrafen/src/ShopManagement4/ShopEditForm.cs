@@ -330,6 +330,7 @@ namespace ShopManagement4
             this.userText.Enabled = true;
             this.userText.Text = "";
             this.shopText.Text = "";
+            this.remarkMentText.Text = "";
             // Clearing the current account makes the next save build a new ShopConfig instead of
             // overwriting the one last edited.
             this.SetCurrentAccount(null);
@@ -348,6 +349,7 @@ namespace ShopManagement4
             this.userText.Enabled = false;
             this.userText.Text = o.Acount;
             this.shopText.Text = o.ShopName;
+            this.remarkMentText.Text = "";
             this.SetCurrentAccount(o);
             // The note is shown only for accounts that have no auth code yet.
             if (string.IsNullOrEmpty(o.AuthCode))
