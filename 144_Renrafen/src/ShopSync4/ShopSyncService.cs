@@ -21,6 +21,8 @@ namespace ShopSync4
     {
         private static ShopSyncService _instance;
         private ShopDao2 shopDao;
+        private const int MaxAlbumListAttempts = 3;
+        private const int AlbumListRetryDelayMs = 1000;
         public static ShopSyncService GetInstance()
         {
             return _instance;
@@ -187,10 +189,11 @@ namespace ShopSync4
                 {
                     return;
                 }
-                else if (response.ErrCode == "29")
+                else if (response.ErrCode == "29" && loopCount < MaxAlbumListAttempts)
                 {
-                    // On error 29 the same path is requested again straight away. loopCount only
-                    // counts up and is never checked, so repeated 29 responses keep recursing.
+                    // On error 29 the same path is requested again after a short wait. loopCount
+                    // caps the attempts; once reached, the error is logged and thrown below.
+                    Thread.Sleep(AlbumListRetryDelayMs * loopCount);
                     loopCount++;
                     LoadCategory(levelFloor, parentId, shop, ref shopSorts, loopCount);
                 }
