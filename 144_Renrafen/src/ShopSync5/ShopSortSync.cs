@@ -63,6 +63,7 @@ namespace ShopSync5
                 {
                     //versionId为空，则从shop.get中获取版本id
                     string versionId = string.Empty;
+                    bool clearSorts = false;
                  
                     MGJSDK.Request.Order.ShopGetRequest versionGetRequest = new MGJSDK.Request.Order.ShopGetRequest();
                     // The remote shop id is looked up first because the category request needs it.
@@ -84,8 +85,7 @@ namespace ShopSync5
                             // The remote shop id arrives as a string and is converted to long
                             // below; an empty value leaves versionId empty.
                             versionId = versionResponse.ShopGetResult.ShopGetData.ShopId;
-                            //清空指定店铺分类数据
-                            shopSortDao.DeleteMGJXDShopSortByShopId(ShopId);
+                            clearSorts = true;
                         }
 
                         // Runs even when no shop data came back, and then sends the converted
@@ -106,6 +106,11 @@ namespace ShopSync5
                         {
                             List<MGJSDK.Response.Shop.Classify> myshopList
                                 = myShopsGetResponse.GetItemClassifyListResult.ClassifyData.Classify;
+                            if (clearSorts)
+                            {
+                                //清空指定店铺分类数据
+                                shopSortDao.DeleteMGJXDShopSortByShopId(ShopId);
+                            }
 
                             Sys_shopSort myshop = null;
                             foreach (MGJSDK.Response.Shop.Classify shop in myshopList)
