@@ -118,6 +118,7 @@ namespace SnatchTaskManagement
                     }
                 } else {
                     Log.WriteLog("任务保存失败");
+                    return taskId;
                 }
 
                 //删除商铺任务
