@@ -236,8 +236,8 @@ namespace TaskSnatching
                                         }
 
                                         //重置清零
-                                        cloudSnatchNoWaitItemCount.Clear();
-                                        cloudSnatchFailedDownloadCount.Clear();
+                                        cloudSnatchNoWaitItemCount.Remove(dataBaseTaskId);
+                                        cloudSnatchFailedDownloadCount.Remove(dataBaseTaskId);
                                         #endregion
                                     }
                                     #endregion
