@@ -76,6 +76,11 @@ namespace Text.Similarity
                     int secondStart = match.GetSecondStart();
                     int matchLength = match.GetLength();
 
+                    bool occluded = false;
+                    for (int k = 0; k < matchLength && !occluded; k++)
+                        occluded = firstMarked[firstStart + k] == 1 || secondMarked[secondStart + k] == 1;
+                    if (occluded) continue;
+
                     for (int k = 0; k < matchLength; k++)
                     {
                         firstMarked[firstStart + k] = 1;
