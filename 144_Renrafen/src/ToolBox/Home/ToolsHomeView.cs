@@ -147,17 +147,28 @@ namespace ToolBox.Home
 
 		#region 私有方法
 
+		private static void ClearAndDispose(PanelControl panel)
+		{
+			var old = new Control[panel.Controls.Count];
+			panel.Controls.CopyTo(old, 0);
+			panel.Controls.Clear();
+			foreach (var c in old)
+			{
+				c.Dispose();
+			}
+		}
+
 		/// <summary>
 		/// Rebuilds all five tabs from scratch. It runs again on every size change of the hosting
 		/// panels, so clearing first keeps tiles from stacking up.
 		/// </summary>
 		private void InitOftenToolsList() 
         {
-			this.panelSale.Controls.Clear();
-			this.panelFinancial.Controls.Clear();
-			this.panelWebsite.Controls.Clear();
-			this.panelCustomer.Controls.Clear();
-			this.panelSoftware.Controls.Clear();
+			ClearAndDispose(this.panelSale);
+			ClearAndDispose(this.panelFinancial);
+			ClearAndDispose(this.panelWebsite);
+			ClearAndDispose(this.panelCustomer);
+			ClearAndDispose(this.panelSoftware);
 
 			string saleIds = ToolServer.ConfigData.GetSysConfig(ConfigNames.EexMenuType, ConfConfigNames.conf_BackStageConfig, RenrafenResource.personalViewIni, "");
 			string financialIds = ToolServer.ConfigData.GetSysConfig(ConfigNames.EexMenuType, ConfConfigNames.conf_BackStageConfig, RenrafenResource.personalViewIni1, "");
