@@ -153,9 +153,9 @@ namespace ToolBoxClient
         {
             if (toolEntity == null) { return false; }
             //阿里特殊处理
-            if (toolEntity.Code != "OnlyFor_TB")
+            if (toolEntity.Code == "OnlyFor_TB")
             {
-                if (!this.IsUserNotRestricted())
+                if (this.IsUserNotRestricted())
                 {
                     return false;
                 }
