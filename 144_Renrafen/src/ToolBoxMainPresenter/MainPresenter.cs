@@ -73,6 +73,9 @@ namespace ToolBoxMainPresenter
         private IStartStopService _StartStopService = null;
 
         private bool _OrderInfoLoaded = false;
+        private bool _HasOrder = false;
+        private string _OrderInfo = string.Empty;
+        private int _OrderDays = 0;
 
         public MainPresenter(IAccountService service, ServiceLifecycle.IServiceLifecycle serviceLifecycle, Services.Lifecycle.IServiceLifecycle baseServiceLifecycle,
             IClickOrderPresenter orderPresenter, IToolDownloadPresenter downloadPresenter, IToolViewPresenter toolViewPresenter,
@@ -134,15 +137,18 @@ namespace ToolBoxMainPresenter
             int orderDays = 0;
             string orderInfo = string.Empty;
             // Order information is read from the service only on the first refresh. Later
-            // refreshes pass no order. This avoids querying again on every skin change or message.
+            // refreshes reuse the stored order. This avoids querying again on every skin change or message.
             if (_OrderInfoLoaded)
             {
-                _View.Initial(notReadCount, version, versionText, skinBackFile, false, "", 0);
+                _View.Initial(notReadCount, version, versionText, skinBackFile, _HasOrder, _OrderInfo, _OrderDays);
             }
             else
             {
                 bool hasOrder = _Service.GetToolBoxOrderInfo(out orderInfo, out orderDays);
                 _View.Initial(notReadCount, version, versionText, skinBackFile, hasOrder, orderInfo, orderDays);
+                _HasOrder = hasOrder;
+                _OrderInfo = orderInfo;
+                _OrderDays = orderDays;
                 _OrderInfoLoaded = true;
             }
         }
