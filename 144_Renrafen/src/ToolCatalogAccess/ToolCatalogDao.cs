@@ -231,9 +231,9 @@ namespace ToolCatalogAccess
             }
             else
             {
-                if (tool.Code != "acKlgLcsset")  // 百货号工具过滤。 
+                if (tool.Code == "acKlgLcsset")  // 百货号工具过滤。 
                 {
-                    if (!FilterPermision())
+                    if (FilterPermision())
                     {
                         return false;
                     }
