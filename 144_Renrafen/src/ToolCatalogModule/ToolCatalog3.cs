@@ -216,12 +216,12 @@ namespace ToolCatalogModule
             {
                 return null;
             }
-            // Only the searched code is upper-cased and trimmed. Item codes are compared exactly
-            // as stored, so a stored code in mixed case never matches.
+            // Only the searched code is upper-cased and trimmed. Item codes are compared ignoring
+            // case, so a stored code in mixed case still matches.
             aa = aa.ToUpper().Trim();
             for (int i = 0; i < o.Count; i++)
             {
-                if (o[i].Code == aa)
+                if (string.Equals(o[i].Code, aa, StringComparison.OrdinalIgnoreCase))
                 {
                     return o[i];
                 }
