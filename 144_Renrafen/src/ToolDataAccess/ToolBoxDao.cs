@@ -783,7 +783,7 @@ namespace ToolDataAccess
             //删除类目
             string strSort = "where del=0";
 
-            // Tool codes of categories with del=0 are gathered to remove the product-category
+            // Ids of categories with del=0 are gathered to remove the product-category
             // links whose Tool_sortid matches them.
             IList<Tool_sort> sortList = session.GetEntityListByWhere<Tool_sort>(strSort, new object[0], "Toolid", "Toolcode");
 
@@ -792,7 +792,7 @@ namespace ToolDataAccess
                 return;
             }
 
-            string sortIdStr = Tool_sort.ConnectValuesWithChar(sortList, "Toolcode", WrapCharType.SingleQuotation, true);
+            string sortIdStr = Tool_sort.ConnectValuesWithChar(sortList, "Toolid", WrapCharType.SingleQuotation, true);
 
             if (string.IsNullOrEmpty(sortIdStr))
             {
