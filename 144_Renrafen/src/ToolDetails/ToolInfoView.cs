@@ -91,9 +91,9 @@ namespace ToolDetails
                 string platformCode = toolCode.ToUpper().Trim().Replace(Resources2.StringTable.GetText2(28292), "");
 
                 // The seller test runs first and wins over every platform match; when it hits, the
-                // badge stays empty whatever the code is. This line reads wangwang directly, so a
-                // null seller with a non-null toolCode throws here.
-                if (wangwang == Resources2.StringTable.GetText2(89130) || wangwang.IndexOf(Resources2.StringTable.GetText2(21704), StringComparison.OrdinalIgnoreCase) >= 0)
+                // badge stays empty whatever the code is. A null seller never hits this test and
+                // falls through to the platform matches.
+                if (wangwang == Resources2.StringTable.GetText2(89130) || (wangwang != null && wangwang.IndexOf(Resources2.StringTable.GetText2(21704), StringComparison.OrdinalIgnoreCase) >= 0))
                 {
                     platformImage = "";
                 }
