@@ -228,10 +228,10 @@ namespace YpSession {
                 }
             }
 
-            // Never returns null: a caller that lost the race or got no token receives an empty
-            // token instead.
+            // Never returns null: a caller that lost the race receives the cached token, and one
+            // that got no token receives an empty token instead.
             if (token == null) {
-                return CreateYpToken(string.Empty, string.Empty);
+                return cachedToken ?? CreateYpToken(string.Empty, string.Empty);
             }
 
             // A failed login is not cached, so the next call tries again.
