@@ -115,17 +115,26 @@ namespace ObdeBex
             webRequest.Method = method.ToString();
             try
             {
-                WebResponse webResponse = webRequest.GetResponse();
-                Stream responseStram = webResponse.GetResponseStream();
-                StreamReader streamReader = new StreamReader(responseStram);
-                return streamReader.ReadToEnd();
+                using (WebResponse webResponse = webRequest.GetResponse())
+                using (Stream responseStram = webResponse.GetResponseStream())
+                using (StreamReader streamReader = new StreamReader(responseStram))
+                {
+                    return streamReader.ReadToEnd();
+                }
             }
             catch (WebException ex)
             {
                 WebResponse webResponse = ex.Response;
-                Stream responseStram = webResponse.GetResponseStream();
-                StreamReader streamReader = new StreamReader(responseStram);
-                return streamReader.ReadToEnd();
+                if (webResponse == null)
+                {
+                    throw;
+                }
+                using (webResponse)
+                using (Stream responseStram = webResponse.GetResponseStream())
+                using (StreamReader streamReader = new StreamReader(responseStram))
+                {
+                    return streamReader.ReadToEnd();
+                }
             }
         }
 
