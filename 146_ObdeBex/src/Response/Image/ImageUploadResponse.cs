@@ -10,7 +10,7 @@ namespace ObdeBex.Response.Image
         /// <summary>
         /// Details of the upload reply are read from the info element.
         /// </summary>
-        [XmlArray("info"), XmlArrayItem("info")]
+        [XmlElement("info")]
         public ImageUploadInfo Info { get; set; }
 
         [XmlElement("response")]
