@@ -337,11 +337,12 @@ namespace Renrafen.Tool.DeleteShopItem.Service
         {
             
             string onlinekey = onlinekeyInfo as string;
-            // An empty key counts as an error before the Stop check, so it is counted even after a
-            // stop.
+            // An empty key counts as both an error and a finished item before the Stop check, so it
+            // is counted even after a stop and still advances the wait loop.
             if (string.IsNullOrEmpty(onlinekey))
             {
                 Interlocked.Increment(ref _errorCount);
+                Interlocked.Increment(ref _finishItemCount);
                 return;
             }
             if (!InExc)
