@@ -273,7 +273,7 @@ namespace Renrafen.Tool.GatherSortBrand.Service
             // loop can then end only through Stop.
             if (sortId <= 0)
             {
-                _errorCount++;
+                Interlocked.Increment(ref _errorCount);
                 return;
             }
 
@@ -287,7 +287,7 @@ namespace Renrafen.Tool.GatherSortBrand.Service
 
                 if (string.IsNullOrEmpty(sortBrandInfo))
                 {
-                    _errorCount++;
+                    Interlocked.Increment(ref _errorCount);
                     return;
                 }
 
@@ -295,23 +295,23 @@ namespace Renrafen.Tool.GatherSortBrand.Service
                 if (sp_itemContent == null || sp_itemContent.Id <= 0)
                 {
                     //当修改的商品跟数据库相同时，返回的影响行数为0
-                    _successCount--;
+                    Interlocked.Decrement(ref _successCount);
                 }
                 else
                 {
-                    _successCount++;
+                    Interlocked.Increment(ref _successCount);
                 }
             }
             catch (Exception ex)
             {
-                _errorCount++;
+                Interlocked.Increment(ref _errorCount);
                 Log.WriteLog(ex);
             }
             finally
             {
                 // Runs on every path past the flag check, so each handled id counts once toward
                 // the finish count that ends the wait loop.
-                _finishItemCount++;
+                Interlocked.Increment(ref _finishItemCount);
             }
         }
 
