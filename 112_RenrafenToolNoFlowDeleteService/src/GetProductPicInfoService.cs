@@ -316,7 +316,8 @@ namespace Renrafen.Tool.NoFlowDelete.Service
             string onlinekey = onlinekeyInfo as string;
             if (string.IsNullOrEmpty(onlinekey))
             {
-                _errorCount++;
+                Interlocked.Increment(ref _errorCount);
+                Interlocked.Increment(ref _finishItemCount);
                 return;
             }
             if (!InExc)
@@ -421,7 +422,7 @@ namespace Renrafen.Tool.NoFlowDelete.Service
                 // the key as finished, so progress keeps moving when keys fail.
                 if (itemTaobaoEntity == null || itemTaobaoEntity.Data == null)
                 {
-                    _errorCount++;
+                    Interlocked.Increment(ref _errorCount);
                     return;
                 }
                 Sp_itemContent newSpItemContent = new Sp_itemContent();
@@ -432,16 +433,16 @@ namespace Renrafen.Tool.NoFlowDelete.Service
                 newSpItemContent.Content = GetPicUrlsByContent(itemTaobaoEntity, responseContent);
                 if (string.IsNullOrEmpty(newSpItemContent.Content))
                 {
-                    _errorCount++;
+                    Interlocked.Increment(ref _errorCount);
                     Log.WriteLog("失败onlinekey：" + onlinekey);
                     return;
                 }
                 _deletePictureSpaceDao.AddSpItemContent(newSpItemContent);
-                _successCount++;
+                Interlocked.Increment(ref _successCount);
             }
             catch (Exception ex)
             {
-                _errorCount++;
+                Interlocked.Increment(ref _errorCount);
                 Log.WriteLog(ex);
             }
             finally
@@ -453,7 +454,7 @@ namespace Renrafen.Tool.NoFlowDelete.Service
                     if (!idList.Contains(onlinekey))
                     {
                         idList.Add(onlinekey);
-                        _finishItemCount++;
+                        Interlocked.Increment(ref _finishItemCount);
                     }
 
                 }
