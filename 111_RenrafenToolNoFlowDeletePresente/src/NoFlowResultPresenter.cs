@@ -371,13 +371,13 @@ namespace Renrafen.Tool.NoFlowDelete.Presenter
             if (_selectItemList != null && _selectItemList.Count > 0)
             {
                 spItemList_List = new List<Sp_item>(spItemList);
+                // _exportCount is incremented before the range is computed, so it is the
+                // 1-based number of the batch now being exported. The progress text and the
+                // batch check in service_ExportEnd both rely on that.
+                _exportCount++;
                 if (spItemList_List != null && spItemList_List.Count > 0)
                 {
                     int count = 0;
-                    // _exportCount is incremented before the range is computed, so it is the
-                    // 1-based number of the batch now being exported. The progress text and the
-                    // batch check in service_ExportEnd both rely on that.
-                    _exportCount++;
                     bool isFenpi = false;
                     Sp_item item;
                     // The start index is (_exportCount - 1) * _maxPackageCount, so with batches of
