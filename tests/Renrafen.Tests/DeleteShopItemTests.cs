@@ -40,6 +40,7 @@ namespace Renrafen.Tests
         private readonly string folder = Path.Combine(Path.GetTempPath(), "deleteshopitem-" + Guid.NewGuid().ToString("N"));
         private readonly string store;
         private readonly Sys_shop shop = new Sys_shop { Id = ShopId, Sysid = 1, Username = "bob", Name = "bob的店" };
+        private readonly List<Sys_shopSort> shopSorts = new List<Sys_shopSort>();
 
         public DeleteShopItemTests()
         {
@@ -67,7 +68,7 @@ namespace Renrafen.Tests
             ToolServer.Initial(null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null);
             ToolServer.Taobao = Answer<IAPITaobao>((name, method, args) => name == "get_Item" ? Answer<IAPITaobaoItem>(Top) : null);
             ToolServer.ShopData = Answer<IShopData>((name, method, args) =>
-                name == "GetShopById" ? shop : name == "GetShopSortsByShopId" ? new List<Sys_shopSort>() : null);
+                name == "GetShopById" ? shop : name == "GetShopSortsByShopId" ? shopSorts : null);
             ToolServer.ConfigData = Answer<IConfigData>((name, method, args) => args.Length == 4 ? args[3] : null);
             ToolServer.ProductData = Answer<IProductData>((name, method, args) => null);
             ObjectGetter.Initial(new IRegisterBase[] { new DaoRegister(), new ServiceRegister(), new PresenterRegister(), new ViewRegister(), new ShellRegister() });
@@ -136,6 +137,39 @@ namespace Renrafen.Tests
             Assert.Equal(1, new Session(DbTypeEnum.Sqlite, ToolServer.GetDbConnString(ToolCode)).GetCount<OperationData>("renrafenUserName={0}", "bob"));
         }
 
+        /// <summary>
+        /// The shop's own categories of an item (seller_cids) come down with the item's listing.
+        /// </summary>
+        [Fact]
+        public void DownloadingKeepsTheShopCategoriesOfAnItem()
+        {
+            shopSorts.Add(new Sys_shopSort { Id = 12, Shopid = ShopId, Keyinshop = "501", Sortname = "上衣" });
+            shopSorts.Add(new Sys_shopSort { Id = 34, Shopid = ShopId, Keyinshop = "502", Sortname = "裙子" });
+            PutStoreItem(3001, "春季连衣裙", ",502,");
+
+            Download();
+
+            Shop_item item = Listed().Single();
+            Assert.Equal(new[] { ",34,", "裙子" }, new[] { item.Shopsortids, item.Shopsortnames });
+        }
+
+        /// <summary>
+        /// An empty key among the chosen items counts as a failure, and the delisting still ends.
+        /// </summary>
+        [Fact]
+        public void DelistingWithAnEmptyKeyAmongTheItemsStillEnds()
+        {
+            PutStoreItem(3001, "春季连衣裙");
+            IDelistingListTaobaoService delisting = ObjectGetter.GetService<IDelistingListTaobaoService>();
+            int[] counts = null;
+            delisting.DeleteShopItemCompleted += (success, failure) => counts = new[] { success, failure };
+
+            delisting.StartDelisting(new List<string> { "3001", "" }, ShopId, shop);
+            Wait(() => counts != null);
+
+            Assert.Equal(new[] { 1, 1 }, counts);
+        }
+
         private void Download()
         {
             IDownloadItemListTaobaoService download = ObjectGetter.GetService<IDownloadItemListTaobaoService>();
@@ -170,13 +204,18 @@ namespace Renrafen.Tests
             }
         }
 
-        private void PutStoreItem(long numIid, string title)
+        private void PutStoreItem(long numIid, string title, string sellerCids = null)
         {
-            File.WriteAllText(Path.Combine(store, "items", numIid + ".json"), new JObject
+            JObject item = new JObject
             {
                 ["num_iid"] = numIid, ["title"] = title, ["nick"] = "bob", ["price"] = "88.00", ["num"] = 5,
                 ["cid"] = 50010850, ["approve_status"] = "onsale", ["list_time"] = "2024-03-01 10:00:00"
-            }.ToString());
+            };
+            if (sellerCids != null)
+            {
+                item["seller_cids"] = sellerCids;
+            }
+            File.WriteAllText(Path.Combine(store, "items", numIid + ".json"), item.ToString());
         }
 
         /// <summary>
