@@ -126,6 +126,49 @@ namespace Renrafen.Tests
             }
         }
 
+        /// <summary>
+        /// Typed keywords that end with a comma: the search still tells the view it has finished.
+        /// </summary>
+        [Fact]
+        public void TypedKeywordsEndingWithACommaStillFinishTheSearch()
+        {
+            Dictionary<string, string> pages = new Dictionary<string, string>
+            {
+                { "0", SearchPage(1, "{\"nid\":\"10000001\",\"raw_title\":\"纯棉T恤 男装\",\"view_price\":\"59.00\",\"view_sales\":\"35人付款\"}") }
+            };
+            string store = Path.Combine(Path.GetTempPath(), "ItemQueryTests" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(store, "items"));
+            File.WriteAllText(Path.Combine(store, "items", "10000001.json"), "{\"num_iid\":10000001,\"title\":\"纯棉T恤 男装\",\"price\":\"59.00\"}");
+            Top.Api.TopStore.Folder = store;
+            Renrafen.ToolBox.Common.ObjectGetter.Initial(new Renrafen.ToolBox.Common.IRegisterBase[] { new Renrafen.Tool.ItemQuery.Register.ServiceRegister() });
+            string oldConfig = AppConfig.ConfigFilePath;
+            FakeQueryView view = new FakeQueryView();
+            using (PageServer server = new PageServer(pages))
+            {
+                try
+                {
+                    string config = Path.Combine(store, "AppConfig.xml");
+                    File.WriteAllText(config, "<settings><section name=\"AppConfig\"><group name=\"Domain\"><add key=\"TaobaoSearch\" value=\"" + server.Url + "search\" /></group></section></settings>");
+                    AppConfig.ConfigFilePath = config;
+
+                    new DisplayItemQueryPresenter(view).OnSearchPC("10000001", false, "T恤,");
+
+                    DateTime end = DateTime.Now.AddSeconds(20);
+                    while (!view.Finished && DateTime.Now < end)
+                    {
+                        Thread.Sleep(50);
+                    }
+                    Assert.True(view.Finished);
+                }
+                finally
+                {
+                    AppConfig.ConfigFilePath = oldConfig;
+                    Top.Api.TopStore.Folder = null;
+                    Directory.Delete(store, true);
+                }
+            }
+        }
+
         private static string SearchPage(int totalPage, params string[] auctions)
         {
             return "<html><script>\n    g_page_config = {\"mods\":{\"pager\":{\"data\":{\"totalPage\":" + totalPage
