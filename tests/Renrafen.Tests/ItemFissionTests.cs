@@ -136,6 +136,48 @@ namespace Renrafen.Tests
         }
 
         /// <summary>
+        /// A variant value that is neither in the category's value table nor mapped from a custom
+        /// value (here another custom value is mapped) is left out; the variant row is still saved.
+        /// </summary>
+        [Fact]
+        public void AVariantWithAnUnknownValueIsStillSaved()
+        {
+            int itemId = AddItem("雪纺连衣裙");
+            System.Data.DataTable properties = new System.Data.DataTable();
+            properties.Columns.Add("id", typeof(int));
+            properties.Columns.Add("sortId", typeof(int));
+            properties.Columns.Add("keys", typeof(string));
+            properties.Columns.Add("parentPropertyValue", typeof(string));
+            properties.Columns.Add("valueType", typeof(int));
+            properties.Columns.Add("name", typeof(string));
+            properties.Columns.Add("parentId", typeof(int));
+            properties.Columns.Add("isSellPro", typeof(int));
+            properties.Rows.Add(1, 9, "1627207", "", 2, "颜色", 0, 1);
+            properties.Rows.Add(2, 9, "20509", "", 2, "尺码", 0, 1);
+            System.Data.DataTable values = new System.Data.DataTable();
+            values.Columns.Add("id", typeof(int));
+            values.Columns.Add("sortId", typeof(int));
+            values.Columns.Add("value", typeof(string));
+            values.Columns.Add("name", typeof(string));
+            values.Columns.Add("propertyId", typeof(int));
+            values.Rows.Add(21, 9, "20509:28315", "M", 2);
+            ToolServer.ProductData = Answer<IProductData>((name, method, args) =>
+                name == "GetSortBySysIdAndKeys" ? new Renrafen.ToolBox.DbEntity.Sys_sysSort { Id = 9 }
+                : name == "GetPropertyDtBySortId" ? properties
+                : name == "GetPropertyValueDtBySortId" ? values
+                : Nothing(name, method, args));
+
+            ObjectGetter.GetService<IImportParseTaobao5Service>().ConvertAndSaveProperty(SysImportEnum.speed, new Dictionary<string, string>
+            {
+                ["宝贝类目"] = "50010850", ["自定义属性值"] = "1627207:-1001:酒红", ["销售属性组合"] = "12.50:3:A1:20509:28315;1627207:28341;"
+            }, itemId, folder);
+
+            Sp_sellProperty saved = new Renrafen.DataUtil.Session(DbTypeEnum.Sqlite, Path.Combine(folder, "tool.db"))
+                .GetEntityListByWhere<Sp_sellProperty>("itemid={0}", itemId).Single();
+            Assert.Equal("2:21:尺码:M", saved.Sellproinfos);
+        }
+
+        /// <summary>
         /// One item as the tool imports a 淘宝助理5 row.
         /// </summary>
         private static int AddItem(string title)
