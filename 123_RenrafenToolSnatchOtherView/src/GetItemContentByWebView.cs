@@ -292,7 +292,14 @@ namespace Renrafen.Tool.SnatchOther.View
                 viewEntity.ProgressInfo = "共" + DataConvert.ToString(viewEntity.MaxValue) + "条商品,";
                 viewEntity.ProgressInfo += "已获取" + DataConvert.ToString(viewEntity.CurValue) + "条,";
                 viewEntity.ProgressInfo += "剩余" + DataConvert.ToString(viewEntity.MaxValue - viewEntity.CurValue) + "条待获取";
-                RenrafenSetCurrentProgressSafe(viewEntity);
+                try
+                {
+                    RenrafenSetCurrentProgressSafe(viewEntity);
+                }
+                catch (InvalidOperationException)
+                {
+                    return;
+                }
 
                 System.Threading.Thread.Sleep(1000);
             } while (this._currCount < _onlinekeyList.Count - 1);
