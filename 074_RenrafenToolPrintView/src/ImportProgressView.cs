@@ -319,8 +319,8 @@ namespace Renrafen.Tool.Print.View
                         if (dataRow.ContainsKey(receiverTelEntity))
                         {
                             newDyOrder.Receivertel = dataRow[receiverTelEntity];
-                            // Keeps only the first run of digits. For example, "Tel 138-0000"
-                            // gives "138". If there is no digit, the raw value stays. When no
+                            // Keeps all the digits. For example, "Tel 138-0000" gives
+                            // "1380000". If there is no digit, the raw value stays. When no
                             // phone header is present, Receivertel is not assigned.
                             string pattern = @"(?is)\d+";  //这里写的是正则表达式
                             Regex rg = new Regex(pattern);  //创建正则对象
@@ -330,7 +330,7 @@ namespace Renrafen.Tool.Print.View
                                 break;
                             }
 
-                            newDyOrder.Receivertel = m.Value;
+                            newDyOrder.Receivertel = Regex.Replace(newDyOrder.Receivertel, @"\D+", string.Empty);
                             break;
                         }
                     }
