@@ -149,9 +149,9 @@ namespace Renrafen.Tool.NoFlowDelete.Dao
                 Sp_transferRecord model = session.GetFristEntityByWhere<Sp_transferRecord>("renrafenUserName={0}", renrafenUserName);
                 if (model!=null &&model.Targetsysid == 7)
                 {
-                    // Runs on a separate Session outside this transaction and hides its errors, so
-                    // a rollback does not undo it.
-                    this.DeleteSpAlibabaItem();
+                    // Runs on this session inside the transaction, so it sees the deletes above
+                    // and is rolled back with them.
+                    session.DeleteByWhere<Sp_alibabaItem>("itemId not in (select id from sp_item)", null);
                 }
                 session.DeleteByWhere<Sp_transferRecord>("renrafenUserName={0}", renrafenUserName);
                 session.DeleteByWhere<Sp_uploadTaskDetail>("renrafenUserName={0}", renrafenUserName);
