@@ -114,9 +114,9 @@ namespace Renrafen.Tool.NoFlowDelete.Dao
                 Sp_transferRecord model = session.GetFristEntityByWhere<Sp_transferRecord>("renrafenUserName={0}", renrafenUserName);
                 if (model != null && model.Targetsysid == 7)
                 {
-                    // This gets a new Session from the property, outside the open transaction, and
-                    // it hides its own errors, so its delete is neither rolled back nor reported.
-                    this.DeleteSpAlibabaItem();
+                    // This runs on this session inside the open transaction, so it sees the deletes
+                    // above and is rolled back with them.
+                    session.DeleteByWhere<Sp_alibabaItem>("itemId not in (select id from sp_item)", null);
                 }
                 session.DeleteByWhere<Sp_transferRecord>("renrafenUserName={0}", renrafenUserName);
                 session.DeleteByWhere<Sp_uploadTaskDetail>("renrafenUserName={0}", renrafenUserName);
