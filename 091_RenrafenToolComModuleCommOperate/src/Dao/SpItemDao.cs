@@ -160,7 +160,7 @@ namespace Renrafen.Tool.ComModule.CommOperate.Dao
                 Sp_transferRecord tf = session.GetFristEntityByWhere<Sp_transferRecord>("renrafenUserName={0}", userName);
                 if (tf != null && tf.Targetsysid == 7)
                 {
-                    DeleteSpAlibabaItem();
+                    session.DeleteByWhere<Sp_alibabaItem>("itemId not in (select id from sp_item)", null);
                 }
                 session.DeleteByWhere<Sp_transferRecord>("renrafenUserName={0}", userName);
 
