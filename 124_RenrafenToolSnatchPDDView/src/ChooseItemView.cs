@@ -1545,7 +1545,7 @@ namespace Renrafen.Tool.SnatchPDD.View
                         focusedDocument.LoadHtml(focusedHtml);
                         if ((focusedDocument != null) && (focusedDocument.DocumentNode.SelectNodes("a") != null))
                         {
-                            string traceNid = focusedDocument.DocumentNode.SelectNodes("a").First<HtmlAgilityPack.HtmlNode>().Attributes["trace-nid"].Value;
+                            string traceNid = focusedDocument.DocumentNode.SelectNodes("a").First<HtmlAgilityPack.HtmlNode>().GetAttributeValue("trace-nid", string.Empty);
                             if (!string.IsNullOrEmpty(traceNid))
                             {
                                 prdUrl = string.Format("http://detail.taobao.com/item.htm?id={0}", traceNid);
