@@ -147,7 +147,16 @@ namespace Renrafen.Tool.SnatchPicture.View
                 InitiPic(_picUrl);
                 // This setter reads PicType and IsFilter, so both must be set before PicUrl or the
                 // size check and warning use stale values.
-                InitiPicBorder(CommonEditPictureInfo.PicIfNeedFilter(_picUrl, this.PicType));
+                bool isFilterPicSize = false;
+                try
+                {
+                    isFilterPicSize = CommonEditPictureInfo.PicIfNeedFilter(_picUrl, this.PicType);
+                }
+                catch (OutOfMemoryException)
+                {
+                    // Not a readable image: its size is unknown, so no size warning.
+                }
+                InitiPicBorder(isFilterPicSize);
             }
         }
 
@@ -234,17 +243,25 @@ namespace Renrafen.Tool.SnatchPicture.View
             panel1.Dock = DockStyle.Bottom;
             // The image is opened only to read its size. Disposing it releases the file lock that
             // Image.FromFile holds.
-            using (System.Drawing.Image img = System.Drawing.Image.FromFile(imageUrl))
+            try
             {
-                lblWidth.Text = img.Width.ToString();
-                // Each digit widens the label by one pixel and moves it one pixel left. For width
-                // 1920 (4 digits), the size is 38x14 at x = 75.
-                lblWidth.Size = new System.Drawing.Size(34 + lblWidth.Text.Length, 14);
-                lblWidth.Location = new System.Drawing.Point(79 - lblWidth.Text.Length, 9);
-                lblHeight.Text = img.Height.ToString();
-                lblHeight.Size = new System.Drawing.Size(34 + lblHeight.Text.Length, 14);
-                // Height moves right by one pixel per digit. For 1080, x = 138.
-                lblHeight.Location = new System.Drawing.Point(134 + lblHeight.Text.Length, 9);
+                using (System.Drawing.Image img = System.Drawing.Image.FromFile(imageUrl))
+                {
+                    lblWidth.Text = img.Width.ToString();
+                    // Each digit widens the label by one pixel and moves it one pixel left. For width
+                    // 1920 (4 digits), the size is 38x14 at x = 75.
+                    lblWidth.Size = new System.Drawing.Size(34 + lblWidth.Text.Length, 14);
+                    lblWidth.Location = new System.Drawing.Point(79 - lblWidth.Text.Length, 9);
+                    lblHeight.Text = img.Height.ToString();
+                    lblHeight.Size = new System.Drawing.Size(34 + lblHeight.Text.Length, 14);
+                    // Height moves right by one pixel per digit. For 1080, x = 138.
+                    lblHeight.Location = new System.Drawing.Point(134 + lblHeight.Text.Length, 9);
+                }
+            }
+            catch (OutOfMemoryException)
+            {
+                // GDI+ reports a file that is not a readable image this way; the size labels keep
+                // their text.
             }
             // Adding a control to a new parent removes it from its old one. Parenting these to
             // picBox lets their transparent backs show the image.
