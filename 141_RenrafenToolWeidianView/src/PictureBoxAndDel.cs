@@ -218,6 +218,7 @@ namespace Renrafen.Tool.Weidian.View
             {
                 picLeft.Image = Resources.pre2;
                 picLeft.Cursor = System.Windows.Forms.Cursors.Hand;
+                picLeft.Click -= new EventHandler(picLeft_Click);
                 picLeft.Click += new EventHandler(picLeft_Click);
             }
             picLeft.BackColor = System.Drawing.Color.Transparent;
@@ -237,6 +238,7 @@ namespace Renrafen.Tool.Weidian.View
             {
                 picRight.Image = Resources.next2;
                 picRight.Cursor = System.Windows.Forms.Cursors.Hand;
+                picRight.Click -= new EventHandler(picRight_Click);
                 picRight.Click += new EventHandler(picRight_Click);
             }
             picRight.BackColor = System.Drawing.Color.Transparent;
