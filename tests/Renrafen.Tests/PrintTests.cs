@@ -225,6 +225,20 @@ namespace Renrafen.Tests
         }
 
         /// <summary>
+        /// A receiver pasted from the clipboard whose phone number is written with a dash and a
+        /// space keeps all its digits.
+        /// </summary>
+        [Fact]
+        public void APastedPhoneNumberWithDashesKeepsAllItsDigits()
+        {
+            Clipboard.SetText("张三,138-0000 0001,文三路1号");
+
+            Dy_order order = Assert.Single(ObjectGetter.GetPresenter<IEntryPrintDataPresenter>().GetCopyContent());
+
+            Assert.Equal("13800000001", order.Receivertel);
+        }
+
+        /// <summary>
         /// The last row of the order file leaves its order code empty: once every row is imported,
         /// 稍后打印 is enabled.
         /// </summary>
