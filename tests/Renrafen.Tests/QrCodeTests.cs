@@ -1,15 +1,22 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
 using System.Xml;
 using Renrafen.CommonUtil;
 using Renrafen.DataUtil;
 using Renrafen.Tool.ComModule.DbEntity;
 using Renrafen.Tool.QrCode.Common;
 using Renrafen.Tool.QrCode.DbEntity;
+using Renrafen.Tool.QrCode.IPresenter;
 using Renrafen.Tool.QrCode.IService;
+using Renrafen.Tool.QrCode.IView;
+using Renrafen.Tool.QrCode.Presenter;
 using Renrafen.Tool.QrCode.Register;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.Tool;
@@ -103,6 +110,68 @@ namespace Renrafen.Tests
             Assert.Empty(ObjectGetter.GetService<IQrCodeItemServcie>().GetSpQrCodeList());
             CurrentLoginUser.UserName = "seller";
             Assert.Equal("纯棉T恤", ObjectGetter.GetService<IQrCodeItemServcie>().GetSpQrCodeList().Single().Name);
+        }
+
+        /// <summary>
+        /// Generating a second time on the same progress presenter opens the list of codes once
+        /// more, not once for every run so far.
+        /// </summary>
+        [Fact]
+        public void EachGenerationOpensTheListOfCodesOnce()
+        {
+            int listStarts = 0;
+            IQrCodeProgressView view = Fake<IQrCodeProgressView>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                { "ShowView", a => null }, { "InitialProgressBar", a => null }, { "SetProgressBar", a => null }
+            });
+            QrCodeProgressPresenter presenter = new QrCodeProgressPresenter(ObjectGetter.GetService<IQrCodeProgressService>(), view);
+            typeof(QrCodeProgressPresenter).GetField("_qrCodeItemPresenter", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(presenter,
+                Fake<IQrCodeItemPresenter>.Create(new Dictionary<string, Func<object[], object>>
+                {
+                    { "ClearAllSpqrcode", a => null }, { "Start", a => { listStarts++; return null; } }
+                }));
+            // The generating thread reports through the toolbox's UI-thread label.
+            Label label = new Label();
+            IntPtr handle = label.Handle;
+            FieldInfo invokeLabel = typeof(ToolServer).GetField("invokeLabel", BindingFlags.NonPublic | BindingFlags.Static);
+            invokeLabel.SetValue(null, label);
+            try
+            {
+                presenter.Start();
+                Pump(() => listStarts >= 1);
+                presenter.Start();
+                Pump(() => listStarts >= 2);
+            }
+            finally
+            {
+                invokeLabel.SetValue(null, null);
+                foreach (Sp_qrcode code in ObjectGetter.GetService<IQrCodeItemServcie>().GetSpQrCodeList())
+                {
+                    images.Add(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, code.Qrpic));
+                }
+            }
+
+            Assert.Equal(2, listStarts);
+        }
+
+        /// <summary>
+        /// Runs the UI thread's messages until done, then half a second more for late reports.
+        /// </summary>
+        private static void Pump(Func<bool> done)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!done() && watch.Elapsed < TimeSpan.FromSeconds(30))
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            Assert.True(done(), "timed out");
+            watch.Restart();
+            while (watch.Elapsed < TimeSpan.FromMilliseconds(500))
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
         }
     }
 }
