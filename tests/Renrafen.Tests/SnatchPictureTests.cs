@@ -20,6 +20,7 @@ using Renrafen.Tool.SnatchPicture.Common;
 using Renrafen.Tool.SnatchPicture.DbEntity;
 using Renrafen.Tool.SnatchPicture.IPresenter;
 using Renrafen.Tool.SnatchPicture.IService;
+using Renrafen.Tool.SnatchPicture.View;
 using Renrafen.Tool.SnatchPicture.ViewEntity;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.DbEntity;
@@ -169,6 +170,104 @@ namespace Renrafen.Tests
             presenter.OnAddItemUrls("https://detail.tmall.com/item.htm?id=5201314", out fail);
             Assert.Single(fail);
             Assert.Equal(1, new Session(DbTypeEnum.Sqlite, db).GetCount<Sp_waitDownloadItem>("renrafenUserName={0}", "tester"));
+        }
+
+        /// <summary>
+        /// Sys id 9 (JD HK) item pages that are slow to load: each key gets the body of its own
+        /// page, not the page shown before it.
+        /// </summary>
+        [Fact]
+        public void SlowJdHkItemPagesAreEachReadOnceLoaded()
+        {
+            int port = FreePort();
+            string itemUrl = "http://127.0.0.1:" + port + "/{0}.html";
+            ToolServer.ConfigData = Fake<IConfigData>(new Dictionary<string, Func<object[], object>>
+            {
+                { "GetSysConfig", a => (string)a[1] == "Jingdong" && (string)a[2] == "ItemShowUrl" ? itemUrl : a[3] }
+            });
+            using (HttpListener server = new HttpListener())
+            {
+                server.Prefixes.Add("http://127.0.0.1:" + port + "/");
+                server.Start();
+                new Thread(() =>
+                {
+                    while (server.IsListening)
+                    {
+                        HttpListenerContext context;
+                        try { context = server.GetContext(); } catch (Exception) { return; }
+                        // Each page takes 2.5 s, longer than the form's 1 s tick.
+                        new Thread(() =>
+                        {
+                            Thread.Sleep(2500);
+                            byte[] body = System.Text.Encoding.UTF8.GetBytes("<html><body><p>page " + context.Request.Url.AbsolutePath + "</p></body></html>");
+                            try
+                            {
+                                context.Response.ContentType = "text/html; charset=utf-8";
+                                context.Response.OutputStream.Write(body, 0, body.Length);
+                                context.Response.Close();
+                            }
+                            catch (Exception)
+                            {
+                            }
+                        }) { IsBackground = true }.Start();
+                    }
+                }) { IsBackground = true }.Start();
+
+                Dictionary<string, string> urls = new Dictionary<string, string> { { "1", string.Format(itemUrl, "1") }, { "2", string.Format(itemUrl, "2") } };
+                using (GetItemContentByWebView form = new GetItemContentByWebView(new List<string> { "1", "2" }, 9, urls))
+                {
+                    form.ShowDialog();
+
+                    Assert.Contains("page /1.html", form._dicOnlineKeyAndWebBady["1"]);
+                    Assert.Contains("page /2.html", form._dicOnlineKeyAndWebBady["2"]);
+                }
+            }
+        }
+
+        /// <summary>
+        /// A picture file that is not a readable image (a page saved under a picture's name) still
+        /// gets its tile in the picture editor.
+        /// </summary>
+        [Fact]
+        public void AFileThatIsNotAnImageStillGetsItsPictureTile()
+        {
+            string file = Path.Combine(folder, "page.jpg");
+            File.WriteAllText(file, "<html><body>404</body></html>");
+            using (PictureBoxAndDel tile = new PictureBoxAndDel { PicType = (int)PicTypeEnum.Main })
+            {
+                tile.PicUrl = file;
+
+                Assert.Equal(file, tile.PicUrl);
+            }
+        }
+
+        /// <summary>
+        /// Options changed and saved, the download paused and the settings shown again: Next with
+        /// no further change resumes the download instead of clearing and rebuilding its queue.
+        /// </summary>
+        [Fact]
+        public void NextAfterAPauseWithTheSavedOptionsResumesTheDownload()
+        {
+            List<string> calls = new List<string>();
+            using (ConditionsSettingView view = new ConditionsSettingView())
+            {
+                view.ConditionsSettingPresenter = Fake<IConditionsSettingPresenter>(new Dictionary<string, Func<object[], object>>
+                {
+                    { "ClearAll", a => { calls.Add("ClearAll"); return null; } },
+                    { "UpdateWaitDownloadItem", a => { calls.Add("UpdateWaitDownloadItem"); return null; } },
+                    { "NextStep", a => { calls.Add("NextStep"); return null; } }
+                });
+                typeof(ConditionsSettingView).GetField("_pictureHandlePresenter", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(view,
+                    Fake<IPictureHandlePresenter>(new Dictionary<string, Func<object[], object>> { { "Start", a => { calls.Add("Start"); return null; } } }));
+                MethodInfo next = typeof(ConditionsSettingView).GetMethod("btnNext_Click", BindingFlags.NonPublic | BindingFlags.Instance);
+                ((CheckBox)view.Controls.Find("ckbGif", true).Single()).Checked = false;
+
+                next.Invoke(view, new object[] { null, EventArgs.Empty });
+                view.ReShowView();
+                next.Invoke(view, new object[] { null, EventArgs.Empty });
+            }
+
+            Assert.Equal(new[] { "ClearAll", "UpdateWaitDownloadItem", "NextStep", "Start" }, calls);
         }
 
         private static void Serve(IAsyncResult result)
