@@ -270,6 +270,20 @@ namespace Renrafen.Tests
             Assert.Equal(new[] { "ClearAll", "UpdateWaitDownloadItem", "NextStep", "Start" }, calls);
         }
 
+        /// <summary>
+        /// A click on the header of the picture editor's check box column leaves the products as
+        /// they are.
+        /// </summary>
+        [Fact]
+        public void ClickingTheHeaderOfTheProductsCheckBoxColumnDoesNothing()
+        {
+            using (EditPictureInfoView view = new EditPictureInfoView())
+            {
+                typeof(EditPictureInfoView).GetMethod("dgvItemInfo_CellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(view, new object[] { null, new DataGridViewCellEventArgs(0, -1) });
+            }
+        }
+
         private static void Serve(IAsyncResult result)
         {
             object[] state = (object[])result.AsyncState;
