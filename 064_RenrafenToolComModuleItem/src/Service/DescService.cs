@@ -200,7 +200,7 @@ namespace Renrafen.Tool.ComModule.Item.Service
                 // This is the fallback for when the first pass left no image, or only spacer
                 // images. It reruns from the untouched copy in tempCurrentdesc using narrower
                 // table patterns. A single link is enough to drop a block here.
-                if (!desc.Contains("src=") || (desc.Contains("spaceball.gif") && (!desc.Contains(".jpg") || !desc.Contains(".png"))))
+                if (!desc.Contains("src=") || (desc.Contains("spaceball.gif") && (!desc.Contains(".jpg") && !desc.Contains(".png"))))
                 {
                     // content keeps the original desc for the third pattern. tempCurrentdesc is
                     // changed by the second pattern.
@@ -226,7 +226,7 @@ namespace Renrafen.Tool.ComModule.Item.Service
                     }
 
                     string tempCurrentdesc2 = string.Empty;
-                    if (!tempCurrentdesc.Contains("src=") || (tempCurrentdesc.Contains("spaceball.gif") && (!tempCurrentdesc.Contains(".jpg") || !tempCurrentdesc.Contains(".png"))))
+                    if (!tempCurrentdesc.Contains("src=") || (tempCurrentdesc.Contains("spaceball.gif") && (!tempCurrentdesc.Contains(".jpg") && !tempCurrentdesc.Contains(".png"))))
                     {
                         tempCurrentdesc2 = content;
                         patern = @"(?is)<(table|TABLE)[^>]*?>(?<SalesPromotionInfo>.*?)</p>";
@@ -250,7 +250,7 @@ namespace Renrafen.Tool.ComModule.Item.Service
                         }
                     }
 
-                    if (!content.Contains("src=") || (content.Contains("spaceball.gif") && (!content.Contains(".jpg") || !content.Contains(".png"))))
+                    if (!content.Contains("src=") || (content.Contains("spaceball.gif") && (!content.Contains(".jpg") && !content.Contains(".png"))))
                     {
                         patern = @"(?is)<(table|TABLE)[^>]*?>(?<SalesPromotionInfo>.*?)<p>";
                         regexPatern = new Regex(patern, RegexOptions.IgnoreCase);
@@ -333,7 +333,7 @@ namespace Renrafen.Tool.ComModule.Item.Service
                             var aInfo = am.Groups["AInfo"].Value.ToString();
                             if (!aInfo.Contains("src"))
                             {
-                                regexPatern = new Regex(aInfo);
+                                regexPatern = new Regex(Regex.Escape(aInfo));
                                 desc = regexPatern.Replace(desc, string.Empty);
                             }
                         }
@@ -355,7 +355,7 @@ namespace Renrafen.Tool.ComModule.Item.Service
                             if (imgStr.Contains("usemap"))
                             {
                                 patern = "<img" + imgStr + ">";
-                                regexPatern = new Regex(patern);
+                                regexPatern = new Regex(Regex.Escape(patern));
                                 desc = regexPatern.Replace(desc, string.Empty);
                             }
                         }
