@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
 using System.Threading;
@@ -90,6 +91,7 @@ namespace Renrafen.Tests
             ToolServer.ProductData = null;
             ToolServer.ShopData = null;
             ToolServer.MGJItem = null;
+            typeof(ToolServer).GetField("invokeLabel", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             Environment.CurrentDirectory = workingFolder;
             try { Directory.Delete(folder, true); } catch (IOException) { }
             try { Directory.Delete(Path.Combine(AppConfig.CurrentDomainDirectory, "pic", ToolCode), true); } catch (IOException) { }
@@ -214,6 +216,95 @@ namespace Renrafen.Tests
 
             Renrafen.Tool.UploadMoGuJie.DbEntity.UploadTaskDetail detail = Assert.Single(ObjectGetter.GetPresenter<IMGJPicMovePresenter>().GetMoveTaskDetailList(new List<int> { target.Id }));
             Assert.Equal(target.Id, detail.Uploadentityid);
+        }
+
+        /// <summary>
+        /// A converted item whose saved sale property has no price is reported with that error and
+        /// marked incomplete in its transfer record, like every other error.
+        /// </summary>
+        [Fact]
+        public void ZeroSalePropertyPriceMarksTheItemIncomplete()
+        {
+            Sp_item source = Gathered("碎花连衣裙 夏季", 50m);
+            Assert.True(ObjectGetter.GetServiceByName<IMogujieTransDetailService>(MogujieTransDetailTypeEnum.Taobao.ToString()).TransDetail(source, MogujieShopId));
+            Sp_item target = Assert.Single(ObjectGetter.GetService<IItemMogujieService>().GetSpItemList());
+            session.Insert(new Sp_sellProperty { Itemid = target.Id, Price = 0m, Nums = 10, Sellproinfos = string.Empty });
+            ToolServer.ProductData = Fake<IProductData>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                { "GetSortById", a => new Sys_sysSort { Id = (int)a[0], Name = "T恤", Sysid = 20 } },
+                { "GetBasicPropertyBySortIdOnlyTopLevel", a => new List<Sys_sysProperty>() },
+                { "GetSellPropertyBySortId", a => new List<Sys_sysProperty>() }
+            });
+
+            ObjectGetter.GetService<ICommonCheckService>().CheckIntegrity(new List<Sp_item> { target });
+
+            Assert.Equal("销售属性价格不能为0", session.GetEntityByKey<Sp_item>(target.Id).SellPoint);
+            Assert.Equal(0, session.GetFristEntityByWhere<Sp_transferRecord>("targetItemId={0}", target.Id).Integrity);
+        }
+
+        /// <summary>
+        /// The picture move ends once, after its last item: here an item whose picture is missing
+        /// (failed), one without pictures and one whose picture is already on mogucdn.com.
+        /// </summary>
+        [Fact]
+        public void ThePictureMoveEndsAfterItsLastItem()
+        {
+            // the program's start makes InvokeLabel on the UI thread: the picture move reports through it
+            ToolServer.Initial(null, ToolServer.ProductData, ToolServer.ShopData, ToolServer.ConfigData, null, null, null, null, null, null, null, null, null, ToolServer.MGJItem, null, null, null);
+            string picture = Path.Combine(folder, "moved.jpg");
+            File.WriteAllBytes(picture, new byte[] { 1, 2, 3 });
+            Sp_item failed = session.Insert(new Sp_item { Name = "缺图", Sysid = 20, Sszgusername = "tester" });
+            session.Insert(new Sp_pictures { Itemid = failed.Id, Localpath = Path.Combine(folder, "missing.jpg"), Keys = "main" });
+            Sp_item empty = session.Insert(new Sp_item { Name = "无图", Sysid = 20, Sszgusername = "tester" });
+            Sp_item moved = session.Insert(new Sp_item { Name = "已搬家", Sysid = 20, Sszgusername = "tester" });
+            session.Insert(new Sp_pictures { Itemid = moved.Id, Localpath = picture, Url = "http://s11.mogucdn.com/p1/moved.jpg", Keys = "main" });
+            IMGJPicMoveService picMove = ObjectGetter.GetService<IMGJPicMoveService>();
+            int ended = 0;
+            int endedAtEndAll = -1;
+            ManualResetEvent endAll = new ManualResetEvent(false);
+            picMove.EndProgressChanged += (count, info, item) => ended++;
+            picMove.EndAllProgressChanged += () => { endedAtEndAll = ended; endAll.Set(); };
+
+            picMove.Start(new Dictionary<int, string> { { failed.Id, failed.Name }, { empty.Id, empty.Name }, { moved.Id, moved.Name } });
+
+            Assert.True(UiThreadTestFramework.Pumped(endAll, TimeSpan.FromSeconds(20)), "the picture move never ended");
+            Assert.Equal(3, endedAtEndAll);
+        }
+
+        /// <summary>
+        /// 批量修改价格 by the formula "-" with more than a variant's price: nothing is saved, the
+        /// price range message shows.
+        /// </summary>
+        [Fact]
+        public void SubtractingMoreThanAVariantPriceSavesNothing()
+        {
+            Sp_item item = new Sp_item { Id = 1, Name = "碎花连衣裙 夏季", Price = 80m };
+            List<string> saved = new List<string>();
+            Renrafen.Tool.UploadMoGuJie.View.BatchEditPriceView view = new Renrafen.Tool.UploadMoGuJie.View.BatchEditPriceView();
+            view.BatchEditPresenter = Fake<IBatchEditPresenter>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                { "GetSpsellPropertyList", a => new List<Sp_sellProperty> { new Sp_sellProperty { Itemid = 1, Price = 50m } } },
+                { "OnSaveChangeSellPro", a => { saved.Add("sellPro"); return null; } },
+                { "OnSaveChange", a => { saved.Add("items"); return null; } },
+                { "CheckIntegrity", a => null }
+            });
+            List<Sp_item> items = new List<Sp_item> { item };
+            Field(view, "_itemViews").SetValue(view, items);
+            view.IntialView(items);
+            ((System.Windows.Forms.RadioButton)Field(view, "rdoFormula").GetValue(view)).Checked = true;
+            ((System.Windows.Forms.ComboBox)Field(view, "cboSign").GetValue(view)).SelectedItem = "-";
+            ((System.Windows.Forms.Control)Field(view, "txtOperand").GetValue(view)).Text = "60";
+
+            view.GetType().GetMethod("btnSave_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { null, EventArgs.Empty });
+
+            Assert.Empty(saved);
+            Assert.Equal(80m, item.Price);
+            Assert.Equal("输入价格错误，价格必须是0.01至100,000,000.00元", ((System.Windows.Forms.Control)Field(view, "lblError").GetValue(view)).Text);
+        }
+
+        private static FieldInfo Field(object view, string name)
+        {
+            return view.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
         }
 
         private Sp_item Gathered(string name, decimal price)
