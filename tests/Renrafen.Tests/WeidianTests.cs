@@ -165,6 +165,70 @@ namespace Renrafen.Tests
             Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(new Uri((string)item["Imgs"][0]).LocalPath));
         }
 
+        /// <summary>
+        /// The duplicate check by merchant code, with a converted item that has no code and a shop
+        /// item without one: only the item whose code the shop already has is reported.
+        /// </summary>
+        [Fact]
+        public void TheCodeCheckReportsADuplicateBesideItemsWithoutCodes()
+        {
+            InitialContainer();
+            ToolServer.ConfigData = Fake<IConfigData>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                { "GetUserConfig", a => (string)a[2] == "IsCheckItemName" ? "CheckItemCode" : a[3] }
+            });
+            WeidianStore.Folder = Path.Combine(folder, "WeidianStore");
+            Directory.CreateDirectory(Path.Combine(WeidianStore.Folder, "shops"));
+            File.WriteAllText(Path.Combine(WeidianStore.Folder, "shops", "token-5.json"), "{\"ShopId\":\"7001\",\"ShopName\":\"微店\"}");
+            Directory.CreateDirectory(Path.Combine(WeidianStore.Folder, "items", "7001"));
+            File.WriteAllText(Path.Combine(WeidianStore.Folder, "items", "7001", "1.json"), "{\"ItemId\":\"1\",\"ItemName\":\"T恤\",\"MerchantCode\":\"\",\"Status\":1}");
+            File.WriteAllText(Path.Combine(WeidianStore.Folder, "items", "7001", "2.json"), "{\"ItemId\":\"2\",\"ItemName\":\"连衣裙\",\"MerchantCode\":\"A1\",\"Status\":1}");
+            DefaultClient client = new DefaultClient(string.Empty, string.Empty, string.Empty, string.Empty);
+            ToolServer.VDianItem = Fake<IAPIVDianItem>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                { "GetProductAllItem", a => client.Execute((VGetProductItemListRequest)a[0], "token-" + a[1]) }
+            });
+            new TransOtherToWeidianDao().Save(Converted("衬衫"));
+            TransDetailViewInfo coded = Converted("连衣裙 夏季");
+            coded.SpItem.Code = "A1";
+            new TransOtherToWeidianDao().Save(coded);
+
+            IList<VDCheckItemResultViewEntity> duplicates = ObjectGetter.GetService<IVDTransDetailResultService>().OnCheckItemName(5);
+
+            VDCheckItemResultViewEntity duplicate = Assert.Single(duplicates);
+            Assert.Equal(new object[] { "连衣裙 夏季", "A1", "编码重复" }, new object[] { duplicate.SourceItemName, duplicate.ShopItemCode, duplicate.CheckReuslt });
+        }
+
+        /// <summary>
+        /// 移除外链 on a description with a spacer gif beside a real jpg picture: the picture stays,
+        /// its table with a single link too.
+        /// </summary>
+        [Fact]
+        public void ClearingLinksKeepsTheRealPicturesBesideASpacer()
+        {
+            string desc = "<table border=\"1\"><tr><td><a href=\"http://shop.example/1\">购买</a><img src=\"http://img.example/a.jpg\"></td></tr></table>"
+                + "<p><img src=\"http://img.example/spaceball.gif\"></p>";
+
+            new Renrafen.Tool.Weidian.Service.DescService().ClearATag(ref desc);
+
+            Assert.Contains("<img src=\"http://img.example/a.jpg\">", desc);
+        }
+
+        /// <summary>
+        /// 移除外链 takes a link's text and an image-map picture as they are written, brackets and
+        /// question marks included.
+        /// </summary>
+        [Fact]
+        public void ClearingLinksTakesLinkTextsAndMapPicturesLiterally()
+        {
+            string desc = "<p>正文</p><a href=\"http://shop.example/2\">满100减10(限时)</a>"
+                + "<img src=\"http://img.example/m.jpg?x=1\" usemap=\"#m\"><img src=\"http://img.example/b.jpg\">";
+
+            new Renrafen.Tool.Weidian.Service.DescService().ClearATag(ref desc);
+
+            Assert.Equal("<p>正文</p><a href=\"http://shop.example/2\"></a><img src=\"http://img.example/b.jpg\">", desc);
+        }
+
         private static void InitialContainer()
         {
             ObjectGetter.Initial(new IRegisterBase[]
