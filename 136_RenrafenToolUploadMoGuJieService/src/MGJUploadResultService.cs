@@ -1190,6 +1190,8 @@ namespace Renrafen.Tool.UploadMoGuJie.Service
                                             break;
                                         }
                                     }
+                                    if (null == sysPropertyKey)
+                                        continue;
 
                                     // If a SKU has several attributes and any of them fails to
                                     // convert, lstSpSellProTemp stays from the earlier attributes,
