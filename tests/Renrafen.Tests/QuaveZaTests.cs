@@ -4,10 +4,13 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Reflection;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
 using System.Threading;
+using System.Windows.Forms;
 using ObdeBex.Request.Product;
+using ObdeBex.Response.Image;
 using ObdeBex.Response.Product;
 using Renrafen.CommonUtil;
 using Renrafen.DataUtil;
@@ -77,7 +80,8 @@ namespace Renrafen.Tests
                         uploaded = (ItemAddRequest)a[0];
                         return new ItemAddResponse { Response = new ItemAddResponseChlid { Item = new Item { ItemId = "9001", Alias = "2x9001" } } };
                     }
-                }
+                },
+                { "UploadImage", a => new ImageUploadResponse { Response = new ImageUploadResponseChild { ImageId = "m1", ImageUrl = "https://img.yzcdn.example/m1.jpg" } } }
             });
         }
 
@@ -233,6 +237,88 @@ namespace Renrafen.Tests
                     server.WaitForExit();
                 }
             }
+        }
+
+        /// <summary>
+        /// A gathered item whose description was not stored is still converted, with an empty one.
+        /// </summary>
+        [Fact]
+        public void GatheredItemWithoutDescriptionIsStillConverted()
+        {
+            Sp_item source = Gathered("碎花连衣裙 夏季", 50m);
+            session.DeleteByWhere<Sp_itemContent>("itemId={0}", source.Id);
+
+            Assert.True(ObjectGetter.GetServiceByName<IQuaveZaTransDetailService>(QuaveZaTransDetailTypeEnum.Taobao.ToString()).TransDetail(source, YouzanShopId));
+            Sp_item target = Assert.Single(ObjectGetter.GetService<IQuaveZaTransDetailResultService>().GetSpItemList());
+            Assert.Equal(string.Empty, session.GetFristEntityByWhere<Sp_itemContent>("itemId={0}", target.Id).Content);
+        }
+
+        /// <summary>
+        /// The duplicate check by name reports only the local items whose name is the title of an
+        /// item of the shop: "Tea" in the shop is not "Green Tea".
+        /// </summary>
+        [Fact]
+        public void DuplicateCheckByNameReportsOnlyTheSameName()
+        {
+            foreach (string name in new[] { "Tea", "Green Tea" })
+            {
+                Sp_item item = session.Insert(new Sp_item { Name = name, Sysid = 22, Shopid = YouzanShopId, Sszgusername = "tester" });
+                session.Insert(new Sp_transferRecord { Sourceitemid = item.Id, Sourceitemname = name, Targetitemid = item.Id, RenrafenUserName = "tester", Targetsysid = 22, Targetshopid = YouzanShopId });
+            }
+            ToolServer.ConfigData = Fake<IConfigData>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                { "GetUserConfig", a => (string)a[1] == "YZataHandSet" ? "CheckItemName" : a[3] }
+            });
+            ToolServer.QuaveZaItem = Fake<IAPIQuaveZaItem>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                { "GetInventoryItems", a => new ObdeBex.Response.Item.GetInventoryItemsResponse { Body = "{\"response\":{\"items\":[{\"num_iid\":\"801\",\"title\":\"Tea\"}],\"total_results\":1}}" } },
+                { "GetOnsaleItems", a => new ObdeBex.Response.Item.GetOnsaleItemsResponse { Body = "{\"response\":{\"items\":[],\"total_results\":0}}" } }
+            });
+
+            IList<QuaveZaCheckItemResultViewEntity> duplicates = ObjectGetter.GetService<IQuaveZaTransDetailResultService>().OnCheckItemName(YouzanShopId);
+
+            Assert.Equal("Tea", Assert.Single(duplicates).SourceItemName);
+        }
+
+        /// <summary>
+        /// Moving the pictures of the items to upload: an item without pictures is finished at once
+        /// and the move goes on to the next item, whose picture lands in the Youzan shop, until all
+        /// are done.
+        /// </summary>
+        [Fact]
+        public void PictureMoveGoesOnPastAnItemWithoutPictures()
+        {
+            Sp_item bare = session.Insert(new Sp_item { Name = "无图商品", Sysid = 22, Shopid = YouzanShopId, Sszgusername = "tester" });
+            Sp_item withPicture = session.Insert(new Sp_item { Name = "有图商品", Sysid = 22, Shopid = YouzanShopId, Sszgusername = "tester" });
+            string localPath = Path.Combine(AppConfig.CurrentDomainDirectory, "pic", ToolCode, "move.jpg");
+            Directory.CreateDirectory(Path.GetDirectoryName(localPath));
+            File.WriteAllBytes(localPath, new byte[] { 1, 2, 3 });
+            Sp_pictures picture = session.Insert(new Sp_pictures { Itemid = withPicture.Id, Shopid = YouzanShopId, Localpath = localPath, Picindex = 0 });
+            // the program's start makes InvokeLabel on the UI thread: the upload threads report through it
+            FieldInfo invokeLabel = typeof(ToolServer).GetField("invokeLabel", BindingFlags.NonPublic | BindingFlags.Static);
+            object before = invokeLabel.GetValue(null);
+            try
+            {
+                using (Label label = new Label())
+                using (ManualResetEvent allDone = new ManualResetEvent(false))
+                {
+                    IntPtr handle = label.Handle;
+                    invokeLabel.SetValue(null, label);
+                    IQuaveZaPicMoveService service = ObjectGetter.GetService<IQuaveZaPicMoveService>();
+                    // the picture move presenter's handlers: the next item starts from the end of one
+                    service.EndProgressChanged += (count, info, item) => { };
+                    service.EndAllProgressChanged += () => allDone.Set();
+
+                    service.Start(new Dictionary<int, string> { { bare.Id, bare.Name }, { withPicture.Id, withPicture.Name } });
+
+                    Assert.True(UiThreadTestFramework.Pumped(allDone, TimeSpan.FromSeconds(20)), "the move did not end");
+                }
+            }
+            finally
+            {
+                invokeLabel.SetValue(null, before);
+            }
+            Assert.Equal("https://img.yzcdn.example/m1.jpg", session.GetEntityByKey<Sp_pictures>(picture.Id).Url);
         }
 
         private Sp_item Gathered(string name, decimal price)
