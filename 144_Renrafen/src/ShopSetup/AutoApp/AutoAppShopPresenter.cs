@@ -121,10 +121,11 @@ namespace ShopSetup.AutoApp
 
         public ShopConfig OnAutoGetApp(string uri, bool hasTakeLoginUi)
         {
-            // The handler is added on each call with hasTakeLoginUi set, so repeated calls attach
-            // it again and it then runs more than once.
+            // The handler is removed before it is added, so repeated calls with hasTakeLoginUi set
+            // keep a single subscription.
             if (hasTakeLoginUi)
             {
+                taobaoService.StartAutoGetApi -= new EventHandler(OnStartAutoGetApi);
                 taobaoService.StartAutoGetApi += new EventHandler(OnStartAutoGetApi);
             }
 
