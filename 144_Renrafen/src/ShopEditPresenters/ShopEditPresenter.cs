@@ -185,8 +185,9 @@ namespace ShopEditPresenters
         {
             if (autoMode)
             {
-                // The browser callback is hooked up only in auto mode. Manual mode gets the result
-                // straight from AutoGetApi.
+                // The browser callback is hooked up only in auto mode, once however often this is
+                // called. Manual mode gets the result straight from AutoGetApi.
+                SysShopService.StartAutoGetApi -= new EventHandler(OnStartAutoGetApi);
                 SysShopService.StartAutoGetApi += new EventHandler(OnStartAutoGetApi);
             }
             return SysShopService.AutoGetApi(account, autoMode);
