@@ -171,6 +171,11 @@ namespace ShopAuthUi
                 {
                     return;
                 }
+                if (!flag2 && this.exchangedAuthCode != null && empty == this.exchangedAuthCode)
+                {
+                    flag2 = true;
+                    str4 = this.exchangedRefreshToken;
+                }
                 // GetCurrentShop creates and binds a new ShopConfig when none is set, which is the
                 // case when adding a shop.
                 this.GetCurrentShop().ShopName = this.txtShopName.Text.Trim();
@@ -181,8 +186,9 @@ namespace ShopAuthUi
                 // exchange. It is empty when no exchange took place.
                 this.GetCurrentShop().SetTag(str4);
                 this.GetCurrentShop().AppKey = App.Session.SessionState.GetSessionToken();
-                // Only a code that went through the exchange stores a refresh token and enables
-                // the shop. A token pasted directly is saved, but disabled.
+                // Only a code that went through the exchange, or the token it was exchanged for,
+                // stores a refresh token and enables the shop. A token pasted directly is saved,
+                // but disabled.
                 if (flag2)
                 {
                     this.GetCurrentShop().SetRefreshToken(str4);
@@ -286,6 +292,8 @@ namespace ShopAuthUi
                 return false;
             }
             this.txtAuthCode.Text = authCode;
+            this.exchangedAuthCode = authCode;
+            this.exchangedRefreshToken = refreshToken;
             return flag;
         }
 
@@ -705,6 +713,10 @@ namespace ShopAuthUi
         
         
         private ShopConfig currentShop;
+        // Last access token returned by a successful exchange, and the refresh token that came
+        // with it.
+        private string exchangedAuthCode;
+        private string exchangedRefreshToken = string.Empty;
 
         
         /// <summary>
