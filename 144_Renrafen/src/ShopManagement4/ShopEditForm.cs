@@ -28,6 +28,11 @@ namespace ShopManagement4
     internal partial class ShopEditForm : DevExpress.XtraEditors.XtraForm, IShopEditView
     {
         private ShopConfig _currentShop;
+        // Last code returned by a successful exchange, with the refresh time and sub-account that
+        // came with it.
+        private string _exchangedAuthCode;
+        private int _exchangedRefreshTime;
+        private string _exchangedSubAcount = string.Empty;
 
         /// <summary>
         /// ShopEditForm
@@ -88,6 +93,12 @@ namespace ShopManagement4
             // GetAuthFromText has already shown its own message, so nothing is saved here.
             if (!getAuthSucc)
                 return;
+            if (!isPenguin && _exchangedAuthCode != null && authCode == _exchangedAuthCode)
+            {
+                isPenguin = true;
+                refreshTime2 = _exchangedRefreshTime;
+                sysSubAcountText = _exchangedSubAcount;
+            }
             this.GetCurrentAccount().ShopName = shopText.Text.Trim();
             this.GetCurrentAccount().Acount = userText.Text.Trim();
             this.GetCurrentAccount().AuthCode = authCode;
@@ -96,7 +107,7 @@ namespace ShopManagement4
             this.GetCurrentAccount().AppKey = EndpointSelector.GetHostName();
 
             // The refresh time returned by the service is stored as text in the category; it is 0
-            // when the direct-code path was taken.
+            // for a code pasted on its own.
             this.GetCurrentAccount().SetCategory(DataConvert.ToString(refreshTime2));
             if (isPenguin)
             {
@@ -201,8 +212,11 @@ namespace ShopManagement4
                 return false;
             }
             // On success the box is replaced with the code. A later OK then takes the direct path
-            // above and sends no request.
+            // above and sends no request, and reuses what this exchange returned.
             this.remarkMentText.Text = authCode;
+            _exchangedAuthCode = authCode;
+            _exchangedRefreshTime = refreshTime;
+            _exchangedSubAcount = subAcount;
             return bRet;
         }
 
