@@ -16,6 +16,10 @@ namespace ShopManagement
 {
     partial class ShopEditForm : DevExpress.XtraEditors.XtraForm, IShopEditView
     {
+        // Last code returned by a successful exchange, and the refresh token that came with it.
+        private string exchangedAuthCode = null;
+        private string exchangedRefreshToken = string.Empty;
+
         /// <summary>
         /// Creates the dialog with no shop attached, so the first GetCurrentShop call builds a
         /// fresh one.
@@ -106,7 +110,8 @@ namespace ShopManagement
 
 
             // Checked before resolving, because TryResolveAuthCode rewrites the text box with the
-            // resolved code. Only link-style input turns on automatic authorization below.
+            // resolved code. Only link-style input, or the code it was exchanged for, turns on
+            // automatic authorization below.
             bool isZiShouQuanEx = tbAuthCode.Text.Trim().IndexOf(Resources2.StringTable.GetText2(100676), StringComparison.OrdinalIgnoreCase) >= 0;
             // The out values match by position. Here accessToken receives the resolved code, and
             // isSub receives the expiry flag.
@@ -114,6 +119,11 @@ namespace ShopManagement
             if (v == false)
             {
                 return;
+            }
+            if (!isZiShouQuanEx && exchangedAuthCode != null && accessToken == exchangedAuthCode)
+            {
+                isZiShouQuanEx = true;
+                accessTokenRefreshToken = exchangedRefreshToken;
             }
 
             GetCurrentShop().ShopName = (tbShopName.Text.Trim());
@@ -225,8 +235,10 @@ namespace ShopManagement
             else
             {
                 // Puts the resolved code back in the box, so a second confirm treats it as plain
-                // input and makes no new request.
+                // input, makes no new request and reuses this exchange's refresh token.
                 tbAuthCode.Text = (authCode);
+                exchangedAuthCode = authCode;
+                exchangedRefreshToken = refreshToken;
                 return rc;
             }
 
