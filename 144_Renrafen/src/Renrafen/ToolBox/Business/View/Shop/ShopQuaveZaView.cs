@@ -152,6 +152,9 @@ namespace Renrafen.ToolBox.Business.View.Shop
 
         #region 属性
         Renrafen.ToolBox.ViewEntity.ShopViewEntity _viewEntity = null;
+        // Last token returned by a successful exchange, and the refresh token that came with it.
+        string _exchangedToken = null;
+        string _exchangedRefreshToken = string.Empty;
         /// <summary>
         /// 将实例中的数据绑定到控件上
         /// </summary>
@@ -279,6 +282,11 @@ namespace Renrafen.ToolBox.Business.View.Shop
 
                 bool bl = this.BaseCheck(out token, out userName, out needOrder, out expires_in, out refresh_token, out re_expires_in);
                 if (!bl) return;
+                if (!bOld && _exchangedToken != null && token == _exchangedToken)
+                {
+                    bOld = true;
+                    refresh_token = _exchangedRefreshToken;
+                }
 
                 this.ViewEntity.ShopName = this.txtShopName.Text.Trim();
                 this.ViewEntity.Acount = this.txtAcount.Text.Trim();
@@ -414,6 +422,8 @@ namespace Renrafen.ToolBox.Business.View.Shop
                 else
                 {
                     txtAuthCode.Text = token;
+                    _exchangedToken = token;
+                    _exchangedRefreshToken = refresh_token;
                 }
             }
             return bl;
