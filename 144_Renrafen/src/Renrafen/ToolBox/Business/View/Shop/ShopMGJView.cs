@@ -24,6 +24,9 @@ namespace Renrafen.ToolBox.Business.View.Shop
     {
         private Renrafen.ToolBox.Business.IPresenter.Shop.IShopMGJPresenter km;
         private ShopViewEntity _viewEntity = null;
+        // Last token returned by a successful exchange, and the refresh token that came with it.
+        private string _exchangedToken = null;
+        private string _exchangedRefreshToken = string.Empty;
 
         /// <summary>
         /// 初始化
@@ -90,6 +93,11 @@ namespace Renrafen.ToolBox.Business.View.Shop
 
             bool btRet = BaseCheck(out token, out userName, out needOrder, out expires_in, out refresh_token, out re_expires_in);            
             if (btRet == false) return;
+            if (!hasCode && _exchangedToken != null && token == _exchangedToken)
+            {
+                hasCode = true;
+                refresh_token = _exchangedRefreshToken;
+            }
 
             this.ViewEntity.ShopName = txtShopName.Text.Trim();
             this.ViewEntity.Acount = txtAcount.Text.Trim();
@@ -98,8 +106,8 @@ namespace Renrafen.ToolBox.Business.View.Shop
             this.ViewEntity.AppKey = MGJAppInfo.MGJAppKey;
             this.ViewEntity.SysId = 20;
 
-            // Only a fresh code exchange yields a refresh token and expiry data. A pasted token
-            // keeps HasExpiryInfo false.
+            // Only a code exchange (or the token it gave) yields a refresh token and expiry data.
+            // A pasted token keeps HasExpiryInfo false.
             if (hasCode)
             {// 授权码为 授权码并且填写了账户信息
                 this.ViewEntity.Remark = refresh_token;
@@ -200,8 +208,11 @@ namespace Renrafen.ToolBox.Business.View.Shop
                 }
             }
             // Replacing the code with the token means a second save after a failed OnSave sends
-            // the token back. A used code is not exchanged again.
+            // the token back. A used code is not exchanged again; the save reuses this
+            // exchange's refresh token.
             this.txtAuthCode.Text = token;
+            _exchangedToken = token;
+            _exchangedRefreshToken = refresh_token;
 
             return ret;
         }
