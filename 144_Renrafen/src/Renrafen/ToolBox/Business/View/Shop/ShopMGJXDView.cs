@@ -51,6 +51,9 @@ namespace Renrafen.ToolBox.Business.View.Shop
         }
 
         private ShopViewEntity _viewEntity = null;
+        // Last token returned by a successful exchange, and the refresh token that came with it.
+        private string _exchangedToken = null;
+        private string _exchangedRefreshToken = string.Empty;
         private IShopMGJXDPresenter _presenter;
         private Controls.RenrafenLabel renrafenLabel6;
         private DevExpress.XtraEditors.GroupControl groupBox1;
@@ -114,6 +117,11 @@ namespace Renrafen.ToolBox.Business.View.Shop
             {
                 return;
             }
+            if (!isInputCode && _exchangedToken != null && token == _exchangedToken)
+            {
+                isInputCode = true;
+                refresh_token = _exchangedRefreshToken;
+            }
 
             this.ViewEntity.ShopName = this.txtShopName.Text.Trim();
             this.ViewEntity.Acount = this.txtAcount.Text.Trim();
@@ -123,8 +131,8 @@ namespace Renrafen.ToolBox.Business.View.Shop
             // This is the fixed system id this dialog stamps on every shop it saves.
             this.ViewEntity.SysId = 20;
 
-            // Expiry data exists only when a code was exchanged just now. A pasted token carries
-            // no refresh token or expiry times.
+            // Expiry data exists only when a code was exchanged in this dialog. A pasted token
+            // carries no refresh token or expiry times.
             if (isInputCode)
             {
                 this.ViewEntity.Remark = refresh_token;
@@ -248,6 +256,8 @@ namespace Renrafen.ToolBox.Business.View.Shop
             
             //把返回的token设置为当前text框里的值，以方便用户查看
             this.txtAuthCode.Text = token;
+            _exchangedToken = token;
+            _exchangedRefreshToken = refresh_token;
                       
             return ret;
         }
