@@ -62,6 +62,11 @@ namespace Renrafen.ToolBox.Business.View.Shop
         /// 视图数据对象
         /// </summary>
         private ShopViewEntity _viewEntity = null;
+        // Last token returned by a successful exchange, with the openid and refresh token that
+        // came with it.
+        private string _exchangedToken = null;
+        private int _exchangedUserId = 0;
+        private string _exchangedRefreshToken = string.Empty;
 
         /// <summary>
         /// 必需的设计器变量。
@@ -146,6 +151,12 @@ namespace Renrafen.ToolBox.Business.View.Shop
             {
                 return;
             }
+            if (!isTyping && _exchangedToken != null && token == _exchangedToken)
+            {
+                isTyping = true;
+                userId = _exchangedUserId;
+                dt = _exchangedRefreshToken;
+            }
 
 
             this.ViewEntity.ShopName = this.txtShopName.Text.Trim();
@@ -157,13 +168,13 @@ namespace Renrafen.ToolBox.Business.View.Shop
             this.ViewEntity.RefreshCode = dt;
 
             this.ViewEntity.AppKey = VDianAppInfo.VDAppKey;
-            // This is the openid returned by the exchange. It is 0 when a token was entered
-            // directly.
+            // This is the openid returned by the exchange. It is 0 when a token was pasted on its
+            // own.
             this.ViewEntity.ShopKey = DataConvert.ToString(userId);
 
 
-            // Only the URL path comes with token data from the exchange. A token typed directly is
-            // saved with HasExpiryInfo false.
+            // Only the URL path (or the token it gave) comes with token data from the exchange. A
+            // token typed directly is saved with HasExpiryInfo false.
             if (isTyping)
             {
                 this.ViewEntity.Remark = dt;
@@ -280,8 +291,12 @@ namespace Renrafen.ToolBox.Business.View.Shop
                 else
                 {
                     // The box now holds the token instead of the pasted URL. A second save
-                    // therefore takes the direct-token path and skips the exchange.
+                    // therefore takes the direct-token path, skips the exchange and reuses what
+                    // it returned.
                     txtAuthCode.Text = token;
+                    _exchangedToken = token;
+                    _exchangedUserId = userId;
+                    _exchangedRefreshToken = refresh_token;
                     return true;
                 }
 
