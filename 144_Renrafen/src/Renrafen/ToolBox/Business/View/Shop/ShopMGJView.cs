@@ -401,6 +401,7 @@ namespace Renrafen.ToolBox.Business.View.Shop
             this.txtAcount.Enabled = true;
             this.txtAcount.Text = "";
             this.txtShopName .Text = "";
+            this.txtAuthCode.Text = "";
 
             // Setting null makes the next ViewEntity read create and bind a fresh entity, so an
             // add never reuses the entity from an earlier edit.
@@ -424,6 +425,7 @@ namespace Renrafen.ToolBox.Business.View.Shop
             this.txtAcount.Enabled = false ;
             this.txtAcount.Text = viewEntity.Acount;
             this.txtShopName.Text = viewEntity.ShopName;
+            this.txtAuthCode.Text = "";
 
             this.ViewEntity = viewEntity;
             // The expiry notice is shown when the stored shop has no access token.
