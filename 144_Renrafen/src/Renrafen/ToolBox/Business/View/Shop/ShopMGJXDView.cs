@@ -455,6 +455,7 @@ namespace Renrafen.ToolBox.Business.View.Shop
             
             this.txtAcount.Text = String.Empty;
             this.txtShopName.Text = string.Empty;
+            this.txtAuthCode.Text = string.Empty;
            
 
             // Resets to null so an add starts from a new entity instead of one left by an earlier
@@ -482,6 +483,7 @@ namespace Renrafen.ToolBox.Business.View.Shop
             this.txtAcount.Enabled = false;
             this.txtAcount.Text = viewEntity.Acount;
             this.txtShopName.Text = viewEntity.ShopName;
+            this.txtAuthCode.Text = string.Empty;
             
 
             this.ViewEntity = viewEntity;
