@@ -483,6 +483,7 @@ namespace Renrafen.ToolBox.Business.View.Shop
             this.txtAcount.Enabled = true;
             this.txtAcount.Text = "";
             this.txtShopName.Text = "";
+            this.txtAuthCode.Text = "";
             // Dropping the entity makes the next access build a new one. Add mode therefore never
             // saves into an entity left over from an earlier edit.
             this.ViewEntity = null;
@@ -507,6 +508,7 @@ namespace Renrafen.ToolBox.Business.View.Shop
             this.txtAcount.Enabled = false;
             this.txtAcount.Text = viewEntity.Acount;
             this.txtShopName.Text = viewEntity.ShopName;
+            this.txtAuthCode.Text = "";
             this.ViewEntity = viewEntity;
             // An empty stored token shows the red "authorization expired" notice.
             if (string.IsNullOrEmpty(viewEntity.AuthCode))
