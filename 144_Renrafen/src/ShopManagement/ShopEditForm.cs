@@ -422,6 +422,7 @@ namespace ShopManagement
             tbEcNick.Enabled = (true);
             tbEcNick.Text = ("");
             tbShopName.Text = ("");
+            tbAuthCode.Text = ("");
             SetCurrentShop(null);
 
             lblNewUserTip.Visible = false;
@@ -446,6 +447,7 @@ namespace ShopManagement
             tbEcNick.Enabled = (false);
             tbEcNick.Text = (shop.Acount);
             tbShopName.Text = (shop.ShopName);
+            tbAuthCode.Text = ("");
             SetCurrentShop(shop);
             if (string.IsNullOrEmpty(shop.AuthCode))
             {
