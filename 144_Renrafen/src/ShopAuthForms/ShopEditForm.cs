@@ -411,6 +411,7 @@ namespace ShopAuthForms
             accountEdit.Enabled = true;
             accountEdit.Text = "";
             nicknameEdit1.Text = "";
+            txtSession.Text = "";
 
             // Clears any shop left from an earlier use of this form; a new one is created only
             // when Save is clicked.
@@ -434,6 +435,7 @@ namespace ShopAuthForms
             accountEdit.Enabled = false;
             accountEdit.Text = o.Acount;
             nicknameEdit1.Text = o.ShopName;
+            txtSession.Text = "";
 
             SetEditingShop( o);
 
