@@ -261,5 +261,39 @@ namespace Renrafen.Tests
 
             Assert.Equal(1, ObjectGetter.GetPresenter<Presenters.ToolStart.IToolStartPresenter>().Start());
         }
+
+        /// <summary>
+        /// Settings (92044): 最小化到系统托盘 is chosen on the first page, then the page Tool is selected in the
+        /// side list and the settings saved: the exit choice is kept.
+        /// </summary>
+        [Fact]
+        public void AnExitChoiceIsSavedAfterSwitchingToAnotherSettingsPage()
+        {
+            ExitSettings.IExitSettingsService settings = ObjectGetter.GetService<ExitSettings.IExitSettingsService>();
+            settings.SelectOpeWhenExit = 0;
+
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (o, e) =>
+            {
+                SettingsDialogs.UseSettingsForm form = Application.OpenForms.OfType<SettingsDialogs.UseSettingsForm>().FirstOrDefault();
+                if (form == null)
+                {
+                    return;
+                }
+                timer.Stop();
+                Func<Control, IEnumerable<Control>> all = null;
+                all = c => c.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(all(child)));
+                all(form).OfType<SettingsDialogs.ExitBackSettingsControl>().Single().SetExitPrimaryOption(1);
+                DevExpress.XtraTreeList.TreeList pages = all(form).OfType<DevExpress.XtraTreeList.TreeList>().Single();
+                pages.SelectedNode = pages.Nodes[3];
+                Button save = (Button)typeof(SettingsDialogs.UseSettingsForm).GetField("saveButton", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+                form.BeginInvoke((MethodInvoker)save.PerformClick);
+            };
+            timer.Start();
+            ObjectGetter.GetPresenter<App.ShopEditPresentation.ISettingsPresenter>().Start();
+            timer.Stop();
+
+            Assert.Equal(1, settings.SelectOpeWhenExit);
+        }
     }
 }
