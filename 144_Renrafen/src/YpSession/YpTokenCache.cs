@@ -203,12 +203,15 @@ namespace YpSession {
         /// Double-checked lock so only one thread runs the login flow at a time.
         /// </summary>
         static YpToken GetYpToken() {
+            if (Renrafen.ToolBox.Tool.ToolServer.InvokeLabel.InvokeRequired) {
+                return Renrafen.ToolBox.Tool.ToolServer.InvokeLabel.Invoke(new TokenFactoryDelegate(GetYpToken)) as YpToken ?? CreateYpToken(string.Empty, string.Empty);
+            }
             YpToken token = null;
             if (cachedToken == null) {
                 lock (syncRoot) {
                     if (cachedToken == null) {
-                        // The login is run on the UI thread through the label's Invoke when called
-                        // from another thread.
+                        // The login runs on the UI thread: a call from another thread was sent
+                        // there above, before it took the lock.
                         if (Renrafen.ToolBox.Tool.ToolServer.InvokeLabel.InvokeRequired) {
                             TokenFactoryDelegate factory = new TokenFactoryDelegate(CreateYpToken);
                             var res = Renrafen.ToolBox.Tool.ToolServer.InvokeLabel.Invoke(factory);
