@@ -72,13 +72,12 @@ namespace ShopSync.Clients
         }
 
         /// <summary>
-        /// The session argument is not passed on; the call is identical to the single-argument
-        /// Execute.
+        /// Runs the request with the given session.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public T ExecuteWithKey<T>(IRequest<T> request, string session) where T : MResponse
         {
-            return Execute<T>(request, null, 0);
+            return Execute<T>(request, session, 0);
         }
     }
 }
