@@ -154,9 +154,12 @@ namespace Renrafen.ToolBox.Service.ToolServer.Taobao
          
             int shopId = shop.Id;
             bool reGetAuthCode = NeedReGetAuthCode(userInfo, needR2Right, needW2Right);
-            if (!reGetAuthCode&&_dicContext!=null && _dicContext.ContainsKey(shopId))
+            lock (_lockObj)
             {
-                return _dicContext[shopId];
+                if (!reGetAuthCode&&_dicContext!=null && _dicContext.ContainsKey(shopId))
+                {
+                    return _dicContext[shopId];
+                }
             }
 
             string authCode = userInfo.result.Authcode;
@@ -226,10 +229,13 @@ namespace Renrafen.ToolBox.Service.ToolServer.Taobao
 
             while (_currentGetContext != null && _currentGetContext.InExc)
             {
-                if (_dicContext.ContainsKey(shopId))
+                lock (_lockObj)
                 {
-                    _currentGetContext = null;
-                    return;
+                    if (_dicContext.ContainsKey(shopId))
+                    {
+                        _currentGetContext = null;
+                        return;
+                    }
                 }
 
                 System.Threading.Thread.Sleep(1000);
@@ -306,14 +312,14 @@ namespace Renrafen.ToolBox.Service.ToolServer.Taobao
                 return GetContext(shop);
             }
 
-            if (_dicContext.ContainsKey(shop.Id))
+            lock (_lockObj)
             {
-                return _dicContext[shop.Id];
+                if (_dicContext.ContainsKey(shop.Id))
+                {
+                    return _dicContext[shop.Id];
+                }
             }
-            else
-            {
-                return CreateTopContext(null, null, null, 0, null);
-            }
+            return CreateTopContext(null, null, null, 0, null);
         }
 
         private static void timer_Tick(object sender, EventArgs e)
