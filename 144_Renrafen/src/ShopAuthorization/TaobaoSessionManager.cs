@@ -142,9 +142,12 @@ namespace ShopAuthorization
             }
             int ShopId = o.Id;
             bool bolTimeOut = _CheckContextTimeOut(model, r2, w2);//校验时间是否已经超时了
-            if (!bolTimeOut && _TopContextDict != null && _TopContextDict.ContainsKey(ShopId))
+            lock (_lockObject)
             {
-                return _TopContextDict[ShopId];
+                if (!bolTimeOut && _TopContextDict != null && _TopContextDict.ContainsKey(ShopId))
+                {
+                    return _TopContextDict[ShopId];
+                }
             }
             string strCode = model.result.Authcode;
             if (!bolTimeOut && !string.IsNullOrEmpty(strCode))
@@ -209,10 +212,13 @@ namespace ShopAuthorization
             while (_ViewSetTaoBaoAccountForm != null &&  _ViewSetTaoBaoAccountForm.IsBusy())
             {
                 //如果当前已经获取到这个ID的Context了，那么直接返回
-                if (_TopContextDict.ContainsKey(ShopId))
+                lock (_lockObject)
                 {
-                    _ViewSetTaoBaoAccountForm = null;
-                    return;
+                    if (_TopContextDict.ContainsKey(ShopId))
+                    {
+                        _ViewSetTaoBaoAccountForm = null;
+                        return;
+                    }
                 }
                 //否则线程等待
                 Thread.Sleep(1000);
@@ -295,15 +301,15 @@ namespace ShopAuthorization
             }
             //如果真不是OldShopId,则说明是新的店铺授权生成的TopContext
             //如果缓存中拿取到相应的Context
-            if (_TopContextDict.ContainsKey(o.Id))
+            lock (_lockObject)
             {
-                return _TopContextDict[o.Id];
+                if (_TopContextDict.ContainsKey(o.Id))
+                {
+                    return _TopContextDict[o.Id];
+                }
             }
             //最后万不得已的情况下，只有返回空的TopContext了。
-            else
-            {
-                return GetTopContext(null, null, null, 0, null);
-            }
+            return GetTopContext(null, null, null, 0, null);
         }
         #endregion
         #region 定时事件的处理核心逻辑方法
