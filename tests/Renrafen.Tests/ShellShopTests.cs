@@ -251,6 +251,21 @@ namespace Renrafen.Tests
         }
 
         [Fact]
+        public void TaobaoShopAuthorizedBySessionAloneGivesItsSession()
+        {
+            Sys_shop shop = new Sys_shop();
+            shop.Sysid = 1;
+            shop.Username = Nick;
+            shop.Name = "h18test session";
+            shop.Authcode = RijndaelCrypt.EncryptTo("h18session");
+            shop.Awssecret = "{\"Session\":\"h18session\"}";
+
+            Renrafen.ToolBox.Business.ViewEntity.TaoBaoUserInfoViewEntity info = ShopAuthorization.TaobaoSessionManager.LoadUserInfo(shop);
+
+            Assert.Equal("h18session", info.result.Authcode);
+        }
+
+        [Fact]
         public void AccountCheckerAcceptsAQQNumber()
         {
             Assert.Equal(string.Empty, QQChecker().CheckShop(QQShop("18180004", "h18test accept")));
