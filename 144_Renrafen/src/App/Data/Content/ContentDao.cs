@@ -89,6 +89,9 @@ internal class ContentDao:DataAccessBase,IComponent06,IDaoBase {[MethodImpl(Meth
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public int GetUserKeyWordTotal(int sysId) {
+			if (sysId <= 0) {
+				return CreateSession().GetCount<User_keyWord>(null, null);
+			}
 			string whereStr="where SysId=?";
 			return CreateSession().GetCount<User_keyWord>(whereStr, new object[] {sysId});
 		}
