@@ -41,7 +41,7 @@ namespace Renrafen.Tool.ComModule.Item.View.Bll
             try
             {
                 // 建立Image对象 
-                using (FileStream IMGFile = new FileStream(srcImgAddr, FileMode.Open))
+                using (FileStream IMGFile = new FileStream(srcImgAddr, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                 {
                     image = Image.FromStream(IMGFile);
                     //获取原图片宽高
