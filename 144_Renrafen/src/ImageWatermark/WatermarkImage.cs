@@ -38,7 +38,7 @@ namespace ImageWatermark
             Graphics g = null;
             try
             {
-                using (System.IO.FileStream fs = new FileStream(path, FileMode.Open))
+                using (System.IO.FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                 {
                     image = Image.FromStream(fs);
                     int width = image.Width;
