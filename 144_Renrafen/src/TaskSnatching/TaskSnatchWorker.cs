@@ -31,6 +31,7 @@ namespace TaskSnatching
         private const int ItemSnatchStateInit = 0;
 
         private bool _isRun = false;
+        private volatile Thread _workerThread;
         private ISnatchDao _snatchDataSource;
 
         public TaskSnatchWorker(ISnatchDao dataSouce)
@@ -50,6 +51,7 @@ namespace TaskSnatching
 
                 Thread thread = new Thread(new ThreadStart(ThreadStartMethod));
                 thread.IsBackground = true;
+                _workerThread = thread;
                 thread.Start();
             }
         }
@@ -93,7 +95,7 @@ namespace TaskSnatching
                 cloudSnatchDownloadInterval = 20;
             }
 
-            while (_isRun)
+            while (_isRun && _workerThread == Thread.CurrentThread)
             {
                 // Same tick scheme as the item worker: with an interval of 20, a pass over the
                 // tasks runs roughly every 21 seconds.
