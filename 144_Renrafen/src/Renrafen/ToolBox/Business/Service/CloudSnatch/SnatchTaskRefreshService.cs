@@ -26,6 +26,7 @@ namespace Renrafen.ToolBox.Business.Service.CloudSnatch
         /// reads; it is not synchronized across threads.
         /// </summary>
         private bool _inExc = false;       //是否工作
+        private volatile Thread _workThread;
         private ISnatchTaskRefreshDao _dao = null; //依赖注入
         public SnatchTaskRefreshService(ISnatchTaskRefreshDao dao)
         {
@@ -36,7 +37,7 @@ namespace Renrafen.ToolBox.Business.Service.CloudSnatch
 
         /// <summary>
         /// Calling Start again while running does nothing; after Stop, the old thread may still be
-        /// inside its one-second sleep when a new one starts.
+        /// inside its one-second sleep when a new one starts, and it then ends without another pass.
         /// </summary>
         public void Start()
         {
@@ -45,6 +46,7 @@ namespace Renrafen.ToolBox.Business.Service.CloudSnatch
                 _inExc = true;
                 Thread thr = new Thread(new ThreadStart(TaskRefresh));
                 thr.IsBackground = true;
+                _workThread = thr;
                 thr.Start();
             }
         }
@@ -95,7 +97,7 @@ namespace Renrafen.ToolBox.Business.Service.CloudSnatch
                 maxCountOfNoChangeDownload = 20;
                 refreshInterval = 20;
             }
-            while (_inExc)
+            while (_inExc && _workThread == Thread.CurrentThread)
             {
                 // The first pass waits a full interval because jumpCount starts at zero.
                 if (jumpCount >= refreshInterval)
