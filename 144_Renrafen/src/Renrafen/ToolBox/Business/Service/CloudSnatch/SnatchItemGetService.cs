@@ -29,6 +29,7 @@ namespace Renrafen.ToolBox.Business.Service.CloudSnatch
         private static bool _hasQuestionWhenExc = false;
 
         private bool _inExc = false;
+        private volatile Thread _workThread;
         private ISnatchItemGetDao _dao = null;
 
         public SnatchItemGetService(ISnatchItemGetDao dao)
@@ -43,6 +44,7 @@ namespace Renrafen.ToolBox.Business.Service.CloudSnatch
                 _inExc = true;
                 Thread t = new Thread(SnatchItemGet);
                 t.IsBackground = true;
+                _workThread = t;
                 t.Start();
             }
         }
@@ -94,7 +96,7 @@ namespace Renrafen.ToolBox.Business.Service.CloudSnatch
                 }
             }
 
-            while (_inExc)
+            while (_inExc && _workThread == Thread.CurrentThread)
             {
                 // Tasks are only pulled once platform 1's snatcher is set up. The counter rises by
                 // 1 per 1-second pass, so ItemGetInterval is roughly in seconds.
