@@ -54,7 +54,7 @@ namespace PropertyCopying
                     try
                     {
                         //如果字段不存在或值为null,该句会出现异常
-                        destPropValue = Convert.ChangeType(sourcePropValue, destEntityPIDic[tempName].PropertyType);
+                        destPropValue = Convert.ChangeType(sourcePropValue, Nullable.GetUnderlyingType(destEntityPIDic[tempName].PropertyType) ?? destEntityPIDic[tempName].PropertyType);
                     }
                     catch (Exception ex)
                     {
