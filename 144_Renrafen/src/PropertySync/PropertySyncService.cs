@@ -364,6 +364,8 @@ namespace PropertySync
                 CheckTrycatchMessages(infoXml);
 
                 newUpdateTime = SetDownloadInfo(infoXml, false, _curSysSortId, true);
+                if (newUpdateTime == DateTime.MinValue)
+                    newUpdateTime = latestupdatetime;
 
                 blSuccess = true;
             }
@@ -422,6 +424,8 @@ namespace PropertySync
                 CheckTrycatchMessages(retXml);
 
                 newUpdateTime = SetDownloadInfo(retXml, false, _curSysSortId, true);
+                if (newUpdateTime == DateTime.MinValue)
+                    newUpdateTime = latestupdatetime;
 
                 blSuccess = true;
             }
@@ -631,12 +635,12 @@ namespace PropertySync
 
                 XmlGetter g = new XmlGetter(doc);
 
-                // If the root node has no children, the current local time is returned as the new
-                // update time and nothing is written, so the next incremental request starts from
-                // that moment.
+                // If the root node has no children, nothing is written. An incremental update
+                // returns DateTime.MinValue so the caller keeps its last update time; a full
+                // download returns the local clock.
                 var lst = g.GetSelectedNodeChildren(StringTable.GetText2(47494));
                 if (lst == null || lst.Length <= 0)
-                {  return DateTime.Now; }
+                {  return formUpdate ? DateTime.MinValue : DateTime.Now; }
                 string entityName = null;
                 string[] opArray = null;
                 bool IsDefaultValueScope = false;
