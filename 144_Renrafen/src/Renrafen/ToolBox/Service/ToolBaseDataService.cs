@@ -255,6 +255,8 @@ namespace Renrafen.ToolBox.Service
                 // and the timestamp update.
                 OpeResult(rs);
                 DateTime dtNewUpdateTime = OperateDownloadData(rs);
+                if (dtNewUpdateTime == DateTime.MinValue)
+                    dtNewUpdateTime = lastUpdateTime;
                 // The timestamp is stored only after the rows are saved, so an interrupted run
                 // downloads the same increment again.
                 this._sysBaseDataDao.UpdateLastUpdateTime(tableName, dtNewUpdateTime);
@@ -276,10 +278,9 @@ namespace Renrafen.ToolBox.Service
             XmlNode node = null;
             XmlGetter getter = new XmlGetter(xmlDoc);
             XmlNode[] nListUpdate = getter.GetSelectedNodeChildren("root");
-            // An empty root returns the local clock rather than a server time, which moves the
-            // incremental cursor forward anyway.
+            // An empty root returns DateTime.MinValue, so the caller keeps its last update time.
             if (nListUpdate == null || nListUpdate.Length <= 0)
-                return DateTime.Now;
+                return DateTime.MinValue;
 
             string strTableName = null, strFieldName = null;
             string[] strField = null;
