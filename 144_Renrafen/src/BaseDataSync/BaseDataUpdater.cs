@@ -231,6 +231,8 @@ namespace BaseDataSync
                 // last update time stays unchanged for this table.
                 GetSucOrErrMsg(strResult);
                 DateTime lastUpdate = GetDataTableLastUpdateTime(strResult);
+                if (lastUpdate == DateTime.MinValue)
+                    lastUpdate = lastUpdateTime;
 
                 mDataOperater.UpdateLastUpdateTime(tempTable, lastUpdate);
             }
@@ -252,8 +254,8 @@ namespace BaseDataSync
             XmlNode[] xns = xgtt.GetSelectedNodeChildren(StringTable.GetText2(47494));
             if (xns == null || xns.Length <= 0)
             {
-                // An empty reply saves the local clock as the last update time, not a server time.
-                return DateTime.Now;
+                // An empty reply returns DateTime.MinValue, so the caller keeps its last update time.
+                return DateTime.MinValue;
             }
             string TName = null;
             string[] primaryKeys = null;
