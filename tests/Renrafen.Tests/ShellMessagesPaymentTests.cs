@@ -220,6 +220,61 @@ namespace Renrafen.Tests
         }
 
         [Fact]
+        public void AGatheringWorkerStoppedAndStartedAgainKeepsOneLoopTakingJobs()
+        {
+            LocalItemsSeen items = new LocalItemsSeen();
+            CloudSnatchWorkers.SnatchWorker gather = new CloudSnatchWorkers.SnatchWorker(items, null);
+            gather.Start();
+            Thread.Sleep(500);
+            // Stopped and started again while the first loop sleeps between its 2-second passes.
+            gather.Stop();
+            gather.Start();
+            Thread.Sleep(2500);
+            items.Threads.Clear();
+            Thread.Sleep(4500);
+            gather.Stop();
+
+            Assert.Single(items.Threads.Keys);
+        }
+
+        [Fact]
+        public void AFinishedCloudTaskLooksOnlyAtItsOwnItemsForDetailItems()
+        {
+            Session session = new Session(AppConfig.DbType, AppConfig.SqlServerCe_Conn);
+            session.ExecuteNonQuery("delete from snatch_item where id in (9001, 9002)");
+            // Task 901 has an item detail job (snatchType 0); task 902 only a whole-shop page (snatchType 1).
+            session.ExecuteNonQuery("insert into snatch_item (id, taskID, snatchType) values (9001, 901, 0)");
+            session.ExecuteNonQuery("insert into snatch_item (id, taskID, snatchType) values (9002, 902, 1)");
+            App.Contracts.SnatchTasks.ISnatchDao tasks = ObjectGetter.GetDao<App.Contracts.SnatchTasks.ISnatchDao>();
+            bool first = tasks.IsSnatchItem(901);
+            bool second = tasks.IsSnatchItem(902);
+            session.ExecuteNonQuery("delete from snatch_item where id in (9001, 9002)");
+
+            Assert.True(first);
+            Assert.False(second);
+        }
+
+        /// <summary>
+        /// The local job store of SnatchWorker, empty: it notes which threads ask it for a job.
+        /// </summary>
+        private class LocalItemsSeen : App.Contracts.LocalItems.ISnatchItemDao
+        {
+            public readonly System.Collections.Concurrent.ConcurrentDictionary<int, bool> Threads = new System.Collections.Concurrent.ConcurrentDictionary<int, bool>();
+
+            public Snatch_localitem GetItem()
+            {
+                Threads[Thread.CurrentThread.ManagedThreadId] = true;
+                return null;
+            }
+
+            public void DeleteTaskNoUse() { }
+
+            public void DeleteLocalItemById(int id) { }
+
+            public void UpdateMyItem(int id, string result) { }
+        }
+
+        [Fact]
         public void TheOnlineUploadWindowRunsTheUploadRulesAndClosesWithTheirOutcome()
         {
             // The engine's factories, as the start's InitlizeParam sets them.
