@@ -40,5 +40,27 @@ namespace Renrafen.Tests
                 File.Delete(conn);
             }
         }
+
+        [Fact]
+        public void RepaireToolDbSchema_SkipsADataStatementWrittenOnANewLine()
+        {
+            string code = "UpgradeTest" + Guid.NewGuid().ToString("N");
+            string conn = ToolServer.GetDbConnString(code);
+            try
+            {
+                Session session = new Session(DbTypeEnum.Sqlite, conn);
+                session.ExecuteNonQuery("create table repairProbe (id int)");
+
+                ObjectGetter.Initial(Renrafen.Program.GetRegisters());
+                IUpgradeToolDb upgrade = ObjectGetter.Container.Resolve<IUpgradeToolDb>();
+                upgrade.RepaireToolDbSchema(conn, "<root><version value=\"1.00.01\"><sql>\n    insert into repairProbe values (1)</sql></version></root>");
+
+                Assert.Equal(0, new Session(DbTypeEnum.Sqlite, conn).ExecuteScalarToInt("select count(*) from repairProbe"));
+            }
+            finally
+            {
+                File.Delete(conn);
+            }
+        }
     }
 }
