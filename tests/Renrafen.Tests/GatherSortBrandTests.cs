@@ -242,6 +242,19 @@ namespace Renrafen.Tests
         }
 
         /// <summary>
+        /// The rows of a base-data reply, as the category sync parses them: a reply that ends with the
+        /// record separator brings no empty row.
+        /// </summary>
+        [Fact]
+        public void ABaseDataReplyEndingWithTheRecordSeparatorGivesOnlyItsRows()
+        {
+            IList<Renrafen.CommonUtil.BaseEntity> rows = new List<Renrafen.CommonUtil.BaseEntity>();
+            Renrafen.ToolBox.Business.Service.CommonUpdateDataService.OperateUpdateData("sys_sysSort", new[] { "id", "name" }, "4|鞋;5|手机;", ref rows);
+
+            Assert.Equal(new[] { "鞋", "手机" }, rows.Select(r => ((Sys_sysSort)r).Name));
+        }
+
+        /// <summary>
         /// The server answers a property's 是否销售属性 as the text True/False: the category's 颜色 and
         /// 尺码 read back as its sell properties (the item editor's 销售属性 tab).
         /// </summary>
