@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using Renrafen.CommonUtil;
 using Renrafen.DataUtil;
+using Renrafen.ToolBox.Common;
+using Renrafen.ToolBox.DbEntity;
 using Renrafen.ToolBox.Tool;
 using Xunit;
 
@@ -47,6 +50,35 @@ namespace Renrafen.Tests
             ToolServer.SetDdConnString(code, shared);
             Assert.Equal(shared, ToolServer.GetDbConnString(code));
             Assert.NotEqual(shared, ToolServer.GetDbConnString(code + "x"));
+        }
+
+        [Fact]
+        public void TheKeywordsOfEveryPlatformComeWithTheirPageCount()
+        {
+            ObjectGetter.Initial(Renrafen.Program.GetRegisters());
+            Session session = new Session(AppConfig.DbType, AppConfig.SqlServerCe_Conn);
+            session.DeleteByWhere<User_keyWord>(null);
+            session.Insert(new User_keyWord { Name = "nike", SysId = 1, Selected = true });
+            session.Insert(new User_keyWord { Name = "短裤", SysId = 2, Selected = true });
+
+            // -1 asks for the keywords of all platforms.
+            int totalPage;
+            IList<User_keyWord> page = ObjectGetter.Container.Resolve<IRenrafenData>().GetUserKeyWordList(-1, 1, 30, out totalPage);
+            session.DeleteByWhere<User_keyWord>(null);
+
+            Assert.Equal(2, page.Count);
+            Assert.Equal(1, totalPage);
+        }
+
+        [Fact]
+        public void ARepeatedWordCountsOnceInTheSimilarityOfTwoNames()
+        {
+            string[] same;
+            double repeated = new Text.Similarity.StringTilingComparer().GetSimilarity("T恤T恤", "T恤", false, 2, out same);
+            double once = new Text.Similarity.StringTilingComparer().GetSimilarity("T恤衬衫", "T恤", false, 2, out same);
+
+            // The one "T恤" of the second name matches only one of the two in the first.
+            Assert.Equal(once, repeated);
         }
     }
 }
