@@ -158,7 +158,7 @@ namespace Renrafen.ToolBox.Dao
                 {
                     for (int i = 0; i < users.Length; i++)
                     {
-                        if (users[i] == curUser)
+                        if (users[i].Trim().ToLower() == curUser)
                         {
                             flag = false;
                             break;
