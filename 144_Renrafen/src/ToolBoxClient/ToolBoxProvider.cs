@@ -137,9 +137,8 @@ namespace ToolBoxClient
         {
             string restrictedUsers = ToolServer.ConfigData.GetSysConfig("MainSort", "OnlyForTB", "WangWang", "");
             string currentUser = CurrentLoginUser.UserName.ToLower();
-            // The test is a substring search on the raw configured text against the lower-cased
-            // user name, so any name contained in that text counts as restricted.
-            if (restrictedUsers.Contains(currentUser))//判断阿里规定只能某个账号才能查看的业务
+            // Each comma-separated entry is compared whole and case-insensitively with the user name.
+            if (Array.Exists(restrictedUsers.Split(','), u => u.Trim().ToLower() == currentUser))//判断阿里规定只能某个账号才能查看的业务
             {
                 return false;
             }
