@@ -204,7 +204,7 @@ namespace ToolCatalogAccess
                 {
                     for (int i = 0; i < filters.Length; i++)
                     {
-                        if (filters[i] == userName)
+                        if (filters[i].Trim().ToLower() == userName)
                         {
                             result = false;
                             break;
