@@ -86,7 +86,7 @@ namespace ToolCatalogAccess
             
             object[] param = new object[] { mainSort };
             
-            int totalProductCount = this.CreateSession().GetCount(strSql, param);
+            int totalProductCount = this.FindAllToolNoPage(0).Count;
 
             recordsCount = CountPages(totalProductCount);
 
@@ -356,7 +356,7 @@ namespace ToolCatalogAccess
 
             object[] param = paramList.ToArray();
 
-            int totalProductCount = this.CreateSession().GetCount(strSql, param);
+            int totalProductCount = this.FindToolNoPage(kw, sortID, toolType, 0).Count;
 
             recordsCount = this.CountPages(totalProductCount);
 
