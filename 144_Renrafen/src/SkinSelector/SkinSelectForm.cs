@@ -68,11 +68,6 @@ namespace SkinSelector
                     top = top + renrafenTools.Height + 20;
                     left = 20;
                 }
-                // The first tile that would cross the bottom edge ends loading, so it and any
-                // later tools get no tile even though the form scrolls.
-                if ( top + renrafenTools.Height + 20 > this.Height ) {
-                    return;
-                }
                 // The token is used as an image path. A missing file gives a tile with no image.
                 if ( File.Exists( tools[index].GetToken() ) )
                     image = Image.FromFile( tools[index].GetToken() );
