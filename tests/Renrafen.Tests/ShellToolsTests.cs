@@ -100,6 +100,24 @@ namespace Renrafen.Tests
         }
 
         [Fact]
+        public void FindToolCountsOnlyTheToolsTheUserMayUse()
+        {
+            // H17EXE is published for bob alone, so alice's count and pages leave it out.
+            Renrafen.ToolBox.Dao.SysBaseDataDao.AllowUserDic["H17EXE"] = new List<string> { "bob" };
+            try
+            {
+                global::Dao.ToolSort.IToolSortDao findTool = ObjectGetter.GetDao<global::Dao.ToolSort.IToolSortDao>();
+                int pages;
+                Assert.Equal(1, findTool.FindToolCount(null, 0, "h17b", out pages));
+                Assert.Equal(2, findTool.FindAllToolCount(out pages));
+            }
+            finally
+            {
+                Renrafen.ToolBox.Dao.SysBaseDataDao.AllowUserDic.Remove("H17EXE");
+            }
+        }
+
+        [Fact]
         public void MainPresenterOpensABuiltInToolPageInATabOfTheMainWindowAndTheTabCloses()
         {
             App.Main.Presentation.IMainPresenter main = ObjectGetter.GetPresenter<App.Main.Presentation.IMainPresenter>();
