@@ -118,6 +118,30 @@ namespace Renrafen.Tests
         }
 
         [Fact]
+        public void CanUseCodeRefusesToolsOnlyToTheListedUsersWhateverTheCase()
+        {
+            // The accounts refused the tools: "malice" holds alice's name, "Bob" is bob in capitals.
+            this._session.Insert(new Sys_sysConfig { Sectiongroup = "AppConfig", Sectionname = "ToolBox", Configkey = "CanUseCode", Configvalue = "malice,Bob", Del = 0 });
+            try
+            {
+                global::Tools.IToolDao startPage = ObjectGetter.GetDao<global::Tools.IToolDao>();
+                global::Dao.ToolSort.IToolSortDao findTool = ObjectGetter.GetDao<global::Dao.ToolSort.IToolSortDao>();
+                int pages;
+                Assert.Contains("H17PLUG", startPage.GetToolBoxTools().Select(t => t.Code));
+                Assert.Equal(2, findTool.FindToolCount(null, 0, "h17b", out pages));
+
+                CurrentLoginUser.UserName = "bob";
+                Assert.DoesNotContain("H17PLUG", startPage.GetToolBoxTools().Select(t => t.Code));
+                Assert.Equal(0, findTool.FindToolCount(null, 0, "h17b", out pages));
+            }
+            finally
+            {
+                CurrentLoginUser.UserName = "alice";
+                this._session.DeleteByWhere<Sys_sysConfig>("configKey={0}", "CanUseCode");
+            }
+        }
+
+        [Fact]
         public void MainPresenterOpensABuiltInToolPageInATabOfTheMainWindowAndTheTabCloses()
         {
             App.Main.Presentation.IMainPresenter main = ObjectGetter.GetPresenter<App.Main.Presentation.IMainPresenter>();
