@@ -144,11 +144,9 @@ namespace Renrafen.Tool.Weidian.Service
                                 if (keys != null && keys.Count == 0) { break; }
                                 if (checkedTypeStr.Contains("CheckItemName")&&keys.ContainsValue(shopItem.ItemName))//类型是名称 存在点击编码
                                 {
-                                    // The lookup runs on sourceList, not on keys, so an item
-                                    // already reported and removed from keys can be added to the
-                                    // list again for a later shop item. A local name matches when
-                                    // it contains the shop name, not only when it equals it.
-                                    var reList = (sourceList as List<Sp_item>).FindAll(x => x.Name.Contains(shopItem.ItemName));
+                                    // Only local items still in keys whose name equals the shop
+                                    // name are reported, so none is reported twice.
+                                    var reList = (sourceList as List<Sp_item>).FindAll(x => keys.ContainsKey(x.Id) && keys[x.Id] == shopItem.ItemName);
                                     if (reList != null && reList.Count > 0)
                                     {
                                         foreach (var r in reList)
@@ -174,10 +172,9 @@ namespace Renrafen.Tool.Weidian.Service
                                 }
                                 else if(checkedTypeStr.Contains("CheckItemCode") && !string.IsNullOrEmpty(shopItem.MerchantCode) && keys.ContainsValue(shopItem.MerchantCode))//类型是编码 存在点击编码
                                 {
-                                    // Same substring rule as the name check, applied to the
-                                    // merchant code. A shop item without a code matches no local
-                                    // item, so local items without a code are not reported.
-                                    var reList = (sourceList as List<Sp_item>).FindAll(x => x.Code.Contains(shopItem.MerchantCode));
+                                    // Same rule as the name check, applied to the merchant code.
+                                    // A shop item without a code is skipped.
+                                    var reList = (sourceList as List<Sp_item>).FindAll(x => keys.ContainsKey(x.Id) && keys[x.Id] == shopItem.MerchantCode);
                                     if (reList != null && reList.Count > 0)
                                     {
                                         foreach (var r in reList)
