@@ -74,6 +74,13 @@ namespace Renrafen.Tool.UploadMoGuJie.Service
                 //商品内容数据及图片数据
                 IList<string> contentPicList = new List<string>();
                 Sp_itemContent spItemContent = TransSpItemContent(spItem, out contentPicList);
+                // An item without a description gets an empty one, so that it is still saved.
+                if (spItemContent == null)
+                {
+                    spItemContent = new Sp_itemContent();
+                    spItemContent.Content = string.Empty;
+                    spItemContent.Modifydate = DateTime.Now;
+                }
                 //商品图片
                 IList<Sp_pictures> saveSpPictureList = TransSppictures(spItem, contentPicList);
                 //商品sku
