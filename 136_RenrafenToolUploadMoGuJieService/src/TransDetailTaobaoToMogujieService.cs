@@ -78,6 +78,13 @@ namespace Renrafen.Tool.UploadMoGuJie.Service
                 IList<Sp_property> spProList = TransSpProperty(spItem.Id);
                 IList<string> contentPicList = new List<string>();
                 Sp_itemContent content = TransSpItemContent(spItem,out contentPicList);
+                // An item without a description gets an empty one, so that it is still saved.
+                if (content == null)
+                {
+                    content = new Sp_itemContent();
+                    content.Content = string.Empty;
+                    content.Modifydate = DateTime.Now;
+                }
                 IList<Sp_pictures> spPicList = TransSppictures(spItem,contentPicList);
                 decimal lowerPrice=0;
                 int num = 0;
