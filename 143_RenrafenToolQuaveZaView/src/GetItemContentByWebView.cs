@@ -290,7 +290,14 @@ namespace Renrafen.Tool.QuaveZa.View
                 viewEntity.ProgressInfo += "已获取" + DataConvert.ToString(viewEntity.CurValue) + "条,";
                 viewEntity.ProgressInfo += "剩余" + DataConvert.ToString(viewEntity.MaxValue - viewEntity.CurValue) + "条待获取";
 
-                this.RenrafenSetCurrentProgressSafe(viewEntity);
+                try
+                {
+                    this.RenrafenSetCurrentProgressSafe(viewEntity);
+                }
+                catch (InvalidOperationException)
+                {
+                    return;
+                }
 
                 Thread.Sleep(1000);
             } while (_currCount < _onlinekeyList.Count - 1);
