@@ -219,6 +219,20 @@ namespace Renrafen.Tests
         }
 
         /// <summary>
+        /// A gathered item without a stored description is still converted, with an empty one.
+        /// </summary>
+        [Fact]
+        public void GatheredItemWithoutDescriptionIsStillConverted()
+        {
+            Sp_item source = Gathered("碎花连衣裙 夏季", 50m);
+            session.DeleteByWhere<Sp_itemContent>("itemId={0}", source.Id);
+
+            Assert.True(ObjectGetter.GetServiceByName<IMogujieTransDetailService>(MogujieTransDetailTypeEnum.Taobao.ToString()).TransDetail(source, MogujieShopId));
+            Sp_item target = Assert.Single(ObjectGetter.GetService<IItemMogujieService>().GetSpItemList());
+            Assert.Equal(string.Empty, session.GetFristEntityByWhere<Sp_itemContent>("itemId={0}", target.Id).Content);
+        }
+
+        /// <summary>
         /// A converted item whose saved sale property has no price is reported with that error and
         /// marked incomplete in its transfer record, like every other error.
         /// </summary>
