@@ -378,6 +378,8 @@ namespace Renrafen.Tool.UploadMoGuJie.Presenter
             string failMsg = string.Empty;
             string taobaoItemIdStr = string.Empty;
             bool isPcItem = false;
+            int successCount = 0;
+            int failCount = 0;
             try
             {
                 //如果成功了就跳到下一步
@@ -442,7 +444,7 @@ namespace Renrafen.Tool.UploadMoGuJie.Presenter
                 if (bResult)
                 {
                     uploadTaskDetail.Uploadstate = 1;
-                    Interlocked.Increment(ref _successCount);
+                    successCount = 1;
                 }
                 else
                 {
@@ -450,13 +452,13 @@ namespace Renrafen.Tool.UploadMoGuJie.Presenter
                     // A failed add or update clears any returned marketplace id, so the finally
                     // block leaves Uploadentityid and Remark unchanged.
                     taobaoItemIdStr = string.Empty;
-                    Interlocked.Increment(ref _failCount);
+                    failCount = 1;
                 }
             }
             catch (Exception ex)
             {
                 uploadTaskDetail.Uploadstate = 2;//2是失败
-                Interlocked.Increment(ref _failCount);
+                failCount = 1;
                 Log.WriteLog(ex);
             }
             finally
@@ -482,9 +484,11 @@ namespace Renrafen.Tool.UploadMoGuJie.Presenter
                 }
                 //除失败了，成功了都要更新上传记录
                 _mgjUploadResultService.UpdateUploadTaskDetail(uploadTaskDetail);
-                // Progress is the sum of successes and failures. The counters are incremented
-                // atomically by up to five worker threads, and the end is detected once when this
-                // sum reaches _maxValue.
+                // Progress is the sum of successes and failures. Each of up to five worker threads
+                // adds its result only after its record is saved, so when this sum reaches
+                // _maxValue every record is saved, and the end is detected once.
+                Interlocked.Add(ref _successCount, successCount);
+                Interlocked.Add(ref _failCount, failCount);
                 lock (_objecLock)
                 {
                     int lastValue = _currentValue;
