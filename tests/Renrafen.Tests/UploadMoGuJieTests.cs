@@ -286,6 +286,67 @@ namespace Renrafen.Tests
         }
 
         /// <summary>
+        /// Two items uploaded by two workers: the result page opens only when both records are
+        /// saved, so it counts both successes.
+        /// </summary>
+        [Fact]
+        public void TheUploadResultPageCountsBothItemsOfTwoWorkers()
+        {
+            ToolServer.Initial(null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null);
+            Dictionary<int, int> saved = new Dictionary<int, int>();
+            ManualResetEvent secondCounted = new ManualResetEvent(false);
+            ManualResetEvent shown = new ManualResetEvent(false);
+            int shownSuccesses = -1;
+            List<Renrafen.Tool.UploadMoGuJie.DbEntity.UploadTaskDetail> details = new List<Renrafen.Tool.UploadMoGuJie.DbEntity.UploadTaskDetail>
+            {
+                new Renrafen.Tool.UploadMoGuJie.DbEntity.UploadTaskDetail { Id = 1, Remark = string.Empty },
+                new Renrafen.Tool.UploadMoGuJie.DbEntity.UploadTaskDetail { Id = 2, Remark = string.Empty }
+            };
+            IMGJUploadResultService service = Fake<IMGJUploadResultService>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                { "GetMoveTaskDetailList", a => null },
+                { "GetUploadTaskDetailList", a => details },
+                { "GetSpItemById", a => new Sp_item() },
+                { "GetSpSysSortById", a => null },
+                { "GetSpPropertyLstById", a => null },
+                { "GetSpPictruesList", a => null },
+                { "GetSpSellProList", a => null },
+                { "AddItem", a => { a[1] = string.Empty; a[2] = string.Empty; a[3] = false; return true; } },
+                { "UpdateUploadTaskDetail", a =>
+                    {
+                        // the first worker saves once the second has uploaded; the second saves after the page shows (or 1 s)
+                        Renrafen.Tool.UploadMoGuJie.DbEntity.UploadTaskDetail detail = (Renrafen.Tool.UploadMoGuJie.DbEntity.UploadTaskDetail)a[0];
+                        if (detail.Id == 1) { secondCounted.WaitOne(5000); } else { secondCounted.Set(); shown.WaitOne(1000); }
+                        lock (saved) { saved[detail.Id] = detail.Uploadstate; }
+                        return null;
+                    }
+                }
+            });
+            Renrafen.Tool.UploadMoGuJie.IView.IMGJUploadResultView view = Fake<Renrafen.Tool.UploadMoGuJie.IView.IMGJUploadResultView>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                { "set_MGJUploadResultPresenter", a => null },
+                { "ShowView", a => { lock (saved) { shownSuccesses = saved.Values.Count(v => v == 1); } shown.Set(); return null; } }
+            });
+            Renrafen.Tool.ComModule.CommOperate.IService.IOperateService operate = Fake<Renrafen.Tool.ComModule.CommOperate.IService.IOperateService>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                { "set_ToolCode", a => null },
+                { "GetLastStep", a => null }
+            });
+            Renrafen.Tool.UploadMoGuJie.Presenter.MGJUploadResultPresenter presenter = new Renrafen.Tool.UploadMoGuJie.Presenter.MGJUploadResultPresenter(service, view, operate);
+            Field(presenter, "_mogujieProgressBarPresenter").SetValue(presenter, Fake<IMogujieProgressBarPresenter>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                { "ShowView", a => null },
+                { "InitialProgressBar", a => null },
+                { "ShowCurrentProgress", a => null }
+            }));
+
+            presenter.Start(new List<int> { 1, 2 });
+
+            Assert.True(UiThreadTestFramework.Pumped(shown, TimeSpan.FromSeconds(20)), "the result page never showed");
+            Assert.Equal(2, shownSuccesses);
+        }
+
+        /// <summary>
         /// 批量修改价格 by the formula "-" with more than a variant's price: nothing is saved, the
         /// price range message shows.
         /// </summary>
