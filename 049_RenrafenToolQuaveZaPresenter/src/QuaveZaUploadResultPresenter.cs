@@ -230,6 +230,8 @@ namespace Renrafen.Tool.QuaveZa.Presenter
             string failedMsg = string.Empty;
             string outItemEntityId = string.Empty;
             bool outItemTypeMark = false;
+            int successCount = 0;
+            int failCount = 0;
             // A detail already marked 1 counts as a success without calling the shop service
             // and without updating the stored row. It returns before the try, so the finally
             // neither re-saves the row nor counts it a second time.
@@ -282,13 +284,13 @@ namespace Renrafen.Tool.QuaveZa.Presenter
                 if (uploadFlag)
                 {
                     uploadTaskDetail.Uploadstate = 1;
-                    Interlocked.Increment(ref _successCount);
+                    successCount = 1;
                 }
                 else
                 {
                     uploadTaskDetail.Uploadstate = 2;
                     outItemEntityId = string.Empty;
-                    Interlocked.Increment(ref _failCount);
+                    failCount = 1;
                 }
             }
             catch (Exception ex)
@@ -296,7 +298,7 @@ namespace Renrafen.Tool.QuaveZa.Presenter
                 // An exception counts as a failure and is logged, not rethrown, so the other
                 // details in this thread's list still upload.
                 uploadTaskDetail.Uploadstate = 2;
-                Interlocked.Increment(ref _failCount);
+                failCount = 1;
                 Log.WriteLog(ex);
             }
             finally
@@ -317,9 +319,11 @@ namespace Renrafen.Tool.QuaveZa.Presenter
                     uploadTaskDetail.Uploadtype = DataConvert.ToInt(outItemTypeMark);
                 }
 
-                // The row is persisted before the progress is shown, so when the end view appears
+                // The row is persisted before its result is counted, so when the end view appears
                 // every finished detail has already been saved.
                 _quaveZaUploadResultService.UpdateUploadTaskDetail(uploadTaskDetail);
+                Interlocked.Add(ref _successCount, successCount);
+                Interlocked.Add(ref _failCount, failCount);
                 ShowUploadProgress();
             }
         }
