@@ -104,6 +104,13 @@ namespace Renrafen.Tests
                     Application.DoEvents();
                     Thread.Sleep(20);
                 }
+                // The gather thread ends right after its completion report (it still reads InvokeLabel).
+                watch.Restart();
+                while (watch.Elapsed < TimeSpan.FromMilliseconds(500))
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(20);
+                }
 
                 // The categories are gathered on parallel threads, so the rows come in either order.
                 Dictionary<string, string> listed = new Dictionary<string, string>();
