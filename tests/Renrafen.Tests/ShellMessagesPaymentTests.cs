@@ -18,7 +18,7 @@ using Xunit;
 namespace Renrafen.Tests
 {
     /// <summary>
-    /// Issue 20, the toolbox shell's messages, settings/exit, payment check, cloud snatch and online
+    /// The toolbox shell's messages, settings/exit, payment check, cloud snatch and online
     /// upload window, through the program's own registrations, against the maker's server stand-in
     /// (stubs/VendorServer, a process on a free port with a copy of its data), signed in as alice.
     /// </summary>

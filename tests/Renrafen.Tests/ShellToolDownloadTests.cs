@@ -21,8 +21,8 @@ using Tool_productsInfo = Renrafen.ToolBox.DbEntity.Tool_productsInfo;
 namespace Renrafen.Tests
 {
     /// <summary>
-    /// The shell's tool download and upgrade, base-data sync, tool database upgrade and error report
-    /// (issue 19), through the program's own registrations, against the maker's server stand-in
+    /// The shell's tool download and upgrade, base-data sync, tool database upgrade and error report,
+    /// through the program's own registrations, against the maker's server stand-in
     /// (stubs/VendorServer, a process on a free port). The tool the stand-in offers is QrCode: its
     /// built dlls (this test's bin output) are put into the stand-in's upgrade/&lt;code&gt;/&lt;version&gt;/.
     /// </summary>

@@ -16,7 +16,7 @@ using ToolItem = ToolItems.ToolItem;
 namespace Renrafen.Tests
 {
     /// <summary>
-    /// The toolbox's tool pages (issue 17) through the program's own registrations: the Find Tool
+    /// The toolbox's tool pages through the program's own registrations: the Find Tool
     /// page's catalogue search, the main window opening a built-in tool page in a tab, and the plug-in
     /// loader finding an installed tool's view in &lt;app&gt;/Tools/&lt;code&gt;/.
     /// </summary>
