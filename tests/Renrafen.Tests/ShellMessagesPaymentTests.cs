@@ -24,7 +24,7 @@ namespace Renrafen.Tests
     /// </summary>
     public class ShellMessagesPaymentTests : IDisposable
     {
-        private readonly string _dir = Path.Combine(Path.GetTempPath(), "shell20-" + Guid.NewGuid().ToString("N"));
+        private readonly string _dir = Path.Combine(Path.GetTempPath(), "shellmessages-" + Guid.NewGuid().ToString("N"));
         private readonly Process _server;
         private readonly string _userDomain = Saved(() => UserService.Domain);
         private readonly string _cloudDomain = Saved(() => CloudService.Domain);
