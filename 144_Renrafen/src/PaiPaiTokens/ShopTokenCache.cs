@@ -268,7 +268,7 @@ namespace PaiPaiTokens
 
         private static void AuthorizeShop(Renrafen.ToolBox.DbEntity.Sys_shop o)
         {
-            Hi9QhTdWpYn5PkhnFh3.IShopEditPresenter presenter = ObjectGetter.GetPresenter<Hi9QhTdWpYn5PkhnFh3.IShopEditPresenter>();
+            ShopEdit.Paipai.IShopEditPresenter presenter = ObjectGetter.GetPresenter<ShopEdit.Paipai.IShopEditPresenter>();
             Renrafen.ToolBox.DbEntity.Sys_shop sShop = o;
             // The Authcode is cleared on the caller's own Sys_shop instance, not on a copy.
             sShop.Authcode = String.Empty;

@@ -14,9 +14,9 @@ namespace PaipaiDeals
     /// </summary>
     class PaipaiDealService : IAPIPaipaiDeal
     {
-        private egkW27kgUa7FFrH4yth.IPaipaiDealService _apiBase;
+        private PaipaiDealApi.IPaipaiDealService _apiBase;
 
-        public PaipaiDealService(egkW27kgUa7FFrH4yth.IPaipaiDealService o)
+        public PaipaiDealService(PaipaiDealApi.IPaipaiDealService o)
         {
             _apiBase = null;
             _apiBase = o;

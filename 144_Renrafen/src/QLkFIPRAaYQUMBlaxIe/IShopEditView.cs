@@ -12,7 +12,7 @@ namespace QLkFIPRAaYQUMBlaxIe
     /// </summary>
     internal interface IShopEditView : Renrafen.ToolBox.Common.IViewBase
     {
-        Hi9QhTdWpYn5PkhnFh3.IShopEditPresenter Presenter { get; set; }
+        ShopEdit.Paipai.IShopEditPresenter Presenter { get; set; }
         bool ShowViewForAddShop();
         bool ShowViewForEditShop(ShopConfiguration.ShopConfig o);
         void OnSaveFail(ShopConfiguration.ShopConfig o);

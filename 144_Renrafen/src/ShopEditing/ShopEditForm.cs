@@ -20,8 +20,8 @@ namespace ShopEditing
         public ShopEditForm()
         {
             InitializeComponent();
-            this._GetTokenUrl = g2en2orQRdEMQg9lN3y.StringTable.GetText2(51936);
-            this._FormGetTokenUrl = g2en2orQRdEMQg9lN3y.StringTable.GetText2(51702);
+            this._GetTokenUrl = Resources2.StringTable.GetText2(51936);
+            this._FormGetTokenUrl = Resources2.StringTable.GetText2(51702);
 
             this.Icon = ToolServer.ToolBoxIcon;
         }
@@ -33,9 +33,9 @@ namespace ShopEditing
                 return;
             }
 
-            o.RelativePropertyToControl(g2en2orQRdEMQg9lN3y.StringTable.GetText2(34394), this.textEdit_Acount);
-            o.RelativePropertyToControl(g2en2orQRdEMQg9lN3y.StringTable.GetText2(34430), this.textEdit_ShopName);
-            o.RelativePropertyToControl(g2en2orQRdEMQg9lN3y.StringTable.GetText2(37320), this.textEdit1);
+            o.RelativePropertyToControl(Resources2.StringTable.GetText2(34394), this.textEdit_Acount);
+            o.RelativePropertyToControl(Resources2.StringTable.GetText2(34430), this.textEdit_ShopName);
+            o.RelativePropertyToControl(Resources2.StringTable.GetText2(37320), this.textEdit1);
         }
 
         private ShopConfiguration.ShopConfig ShopInfo
@@ -66,7 +66,7 @@ namespace ShopEditing
         /// <summary>
         /// 获取或设置 Presenter
         /// </summary>
-        public Hi9QhTdWpYn5PkhnFh3.IShopEditPresenter Presenter { get; set; }
+        public ShopEdit.Paipai.IShopEditPresenter Presenter { get; set; }
 
         /// <summary>
         /// 在查看界面新建模式下显示查看界面
@@ -162,7 +162,7 @@ namespace ShopEditing
             }
             else if (this.ShopInfo.GetPosition() == 1001)
             {
-                string url = g2en2orQRdEMQg9lN3y.StringTable.GetText2(51504) + XV6cIbTiov8tweMLhGj.LoginTokenProvider.GetServiceToken();
+                string url = Resources2.StringTable.GetText2(51504) + ServiceSettings.LoginTokenProvider.GetServiceToken();
                 CommonUtil.UrlUtil.OpenUrlUseDefaultBrowser(url);
             }
 
@@ -199,7 +199,7 @@ namespace ShopEditing
         private void btnOK_Click(object sender, EventArgs e)
         {
             // This only shows a message and does not call the presenter or CollectShopInfo.
-            DevExpress.XtraEditors.XtraMessageBox.Show(g2en2orQRdEMQg9lN3y.StringTable.GetText2(103112));
+            DevExpress.XtraEditors.XtraMessageBox.Show(Resources2.StringTable.GetText2(103112));
         }
 
 
@@ -278,13 +278,13 @@ namespace ShopEditing
             }
             else
             {
-                MessageBox.Show(g2en2orQRdEMQg9lN3y.StringTable.GetText2(103184));
+                MessageBox.Show(Resources2.StringTable.GetText2(103184));
             }
         }
 
         private void btnGetFRBToken_Click(object sender, EventArgs e)
         {
-            string url = g2en2orQRdEMQg9lN3y.StringTable.GetText2(51504) + XV6cIbTiov8tweMLhGj.LoginTokenProvider.GetServiceToken();
+            string url = Resources2.StringTable.GetText2(51504) + ServiceSettings.LoginTokenProvider.GetServiceToken();
             CommonUtil.UrlUtil.OpenUrlUseDefaultBrowser(url);
         }
 
@@ -293,22 +293,22 @@ namespace ShopEditing
             // The configured URL falls back to a built-in one when empty. The parameter is removed
             // before being added, so the URL carries exactly one value, the current user's
             // sequence.
-            string fxbSecretInConfig = CommonUtil.AppConfig.GetConfig(g2en2orQRdEMQg9lN3y.StringTable.GetText2(1728), g2en2orQRdEMQg9lN3y.StringTable.GetText2(8778), g2en2orQRdEMQg9lN3y.StringTable.GetText2(103230));
+            string fxbSecretInConfig = CommonUtil.AppConfig.GetConfig(Resources2.StringTable.GetText2(1728), Resources2.StringTable.GetText2(8778), Resources2.StringTable.GetText2(103230));
             if (string.IsNullOrEmpty(fxbSecretInConfig))
             {
-                fxbSecretInConfig = g2en2orQRdEMQg9lN3y.StringTable.GetText2(52282);
+                fxbSecretInConfig = Resources2.StringTable.GetText2(52282);
             }
 
-            fxbSecretInConfig = CommonUtil.UrlUtil.RemoveParmFromUrl(fxbSecretInConfig, g2en2orQRdEMQg9lN3y.StringTable.GetText2(23764));
+            fxbSecretInConfig = CommonUtil.UrlUtil.RemoveParmFromUrl(fxbSecretInConfig, Resources2.StringTable.GetText2(23764));
 
-            fxbSecretInConfig = CommonUtil.UrlUtil.AddParmToUrl(fxbSecretInConfig, g2en2orQRdEMQg9lN3y.StringTable.GetText2(23764), CurrentLoginUser.Sequence);
+            fxbSecretInConfig = CommonUtil.UrlUtil.AddParmToUrl(fxbSecretInConfig, Resources2.StringTable.GetText2(23764), CurrentLoginUser.Sequence);
 
             CommonUtil.UrlUtil.OpenUrlUseDefaultBrowser(fxbSecretInConfig);
         }
 
         private void bntMessage_Click(object sender, EventArgs e)
         {
-            MessageBox.Show(g2en2orQRdEMQg9lN3y.StringTable.GetText2(103262) + Environment.NewLine + g2en2orQRdEMQg9lN3y.StringTable.GetText2(103318));
+            MessageBox.Show(Resources2.StringTable.GetText2(103262) + Environment.NewLine + Resources2.StringTable.GetText2(103318));
         }
 
     }

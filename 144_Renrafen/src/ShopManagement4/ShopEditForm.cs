@@ -333,7 +333,7 @@ namespace ShopManagement4
 
         #region IShopEditView 成员
 
-        public YUKGmudr2QtYHGbLuaI.IShopEditPresenter Presenter
+        public ShopEdit.VDian.IShopEditPresenter Presenter
         {
             get;
             set;

@@ -16,7 +16,7 @@ namespace ShopServices
     /// all follow the same steps: validate, resolve the account number and token, stamp the
     /// request, execute.
     /// </summary>
-    class QQBuyShopService : f3MpF1kPJDb96Rmb0XY.IQQBuySkuService, IServiceBase
+    class QQBuyShopService : QQBuyApi.IQQBuySkuService, IServiceBase
     {
         App.ShopDao.ShopDao2 shopDao;
         /// <summary>

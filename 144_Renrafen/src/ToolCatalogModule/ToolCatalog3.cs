@@ -44,21 +44,21 @@ namespace ToolCatalogModule
             return ab;
         }
 
-        public IList<CyBr1EnurjxUQXeBY2G.ToolItem> GetOtherTools()
+        public IList<ToolItems.ToolItem> GetOtherTools()
         {
-            IList<CyBr1EnurjxUQXeBY2G.ToolItem> list = new List<CyBr1EnurjxUQXeBY2G.ToolItem>();
+            IList<ToolItems.ToolItem> list = new List<ToolItems.ToolItem>();
             IList<Renrafen.ToolBox.DbEntity.Tool_productsInfo> toolsNotOftenTool = this.toolDao.GetToolsNotOftenTool();
             if ((toolsNotOftenTool != null) && (toolsNotOftenTool.Count > 0))
             {
                 Renrafen.ToolBox.DbEntity.Tool_productsInfo info = null;
-                CyBr1EnurjxUQXeBY2G.ToolItem item;
+                ToolItems.ToolItem item;
                 int num = 0;
                 while (num < toolsNotOftenTool.Count)
                 {
                     info = toolsNotOftenTool[num];
                     if (((info != null) && info.Ispub) && (info.Del != 1))
                     {
-                        item = new CyBr1EnurjxUQXeBY2G.ToolItem();
+                        item = new ToolItems.ToolItem();
                         item.Code = info.Code;
                         item.Name = info.Name;
                         item.Image = Renrafen.CommonUtil.ImageUtil.ConvertBytesToImg(info.Pic);
@@ -110,23 +110,23 @@ namespace ToolCatalogModule
             }
         }
 
-        public IList<CyBr1EnurjxUQXeBY2G.ToolItem> GetToolBoxTools()
+        public IList<ToolItems.ToolItem> GetToolBoxTools()
         {
-            IList<CyBr1EnurjxUQXeBY2G.ToolItem> list = new List<CyBr1EnurjxUQXeBY2G.ToolItem>();
+            IList<ToolItems.ToolItem> list = new List<ToolItems.ToolItem>();
             string sysConfig = ConfigData.GetSysConfig("ToolBox", "Toolbox", "Toolbox.DefaultTool", "FuwuInfo").ToUpper();
             IList<Renrafen.ToolBox.DbEntity.Tool_productsInfo> toolBoxTools = this.toolDao.GetToolBoxTools();
             if ((toolBoxTools != null) && (toolBoxTools.Count > 0))
             {
                 Renrafen.ToolBox.DbEntity.Tool_productsInfo info = null;
-                CyBr1EnurjxUQXeBY2G.ToolItem defaultItem = null;
-                CyBr1EnurjxUQXeBY2G.ToolItem item = null;
+                ToolItems.ToolItem defaultItem = null;
+                ToolItems.ToolItem item = null;
                 int num = 0;
                 while (num < toolBoxTools.Count)
                 {
                     info = toolBoxTools[num];
                     if (((info != null) && info.Ispub) && (info.Del != 1))
                     {
-                        item = new CyBr1EnurjxUQXeBY2G.ToolItem();
+                        item = new ToolItems.ToolItem();
                         item.Code = info.Code;
                         item.Name = info.Name;
                         item.Image = Renrafen.CommonUtil.ImageUtil.ConvertBytesToImg(info.Pic);
@@ -163,12 +163,12 @@ namespace ToolCatalogModule
             {
                 if (list == null)
                 {
-                    list = new List<CyBr1EnurjxUQXeBY2G.ToolItem>();
+                    list = new List<ToolItems.ToolItem>();
                 }
                 int count = list.Count;
                 DataRow row = null;
                 Renrafen.ToolBox.DbEntity.Tool_productsInfo info2 = null;
-                CyBr1EnurjxUQXeBY2G.ToolItem extraItem = null;
+                ToolItems.ToolItem extraItem = null;
                 for (int i = 0; i < sysConfigData.Rows.Count; i++)
                 {
                     row = sysConfigData.Rows[i];
@@ -177,11 +177,11 @@ namespace ToolCatalogModule
                         string str2 = Renrafen.CommonUtil.DataConvert.ToString(row["Code"]);
                         // The list grows while this loop runs, so later rows can also match
                         // entries added by earlier rows.
-                        CyBr1EnurjxUQXeBY2G.ToolItem x = this.GetToolItemByToolCode(list, str2);
+                        ToolItems.ToolItem x = this.GetToolItemByToolCode(list, str2);
                         if (x != null)
                         {
                             info2 = x.ToolInfo;
-                            extraItem = new CyBr1EnurjxUQXeBY2G.ToolItem();
+                            extraItem = new ToolItems.ToolItem();
                             extraItem.Code = str2;
                             // The name shown comes from the config row. The picture, tool info and
                             // use count come from the matched tool.
@@ -210,7 +210,7 @@ namespace ToolCatalogModule
             return list;
         }
 
-        private CyBr1EnurjxUQXeBY2G.ToolItem GetToolItemByToolCode(IList<CyBr1EnurjxUQXeBY2G.ToolItem> o, string aa)
+        private ToolItems.ToolItem GetToolItemByToolCode(IList<ToolItems.ToolItem> o, string aa)
         {
             if (string.IsNullOrEmpty(aa))
             {
@@ -229,21 +229,21 @@ namespace ToolCatalogModule
             return null;
         }
 
-        public IList<CyBr1EnurjxUQXeBY2G.ToolItem> GetNotToolBoxTools()
+        public IList<ToolItems.ToolItem> GetNotToolBoxTools()
         {
-            IList<CyBr1EnurjxUQXeBY2G.ToolItem> list = new List<CyBr1EnurjxUQXeBY2G.ToolItem>();
+            IList<ToolItems.ToolItem> list = new List<ToolItems.ToolItem>();
             IList<Renrafen.ToolBox.DbEntity.Tool_productsInfo> notToolBoxTools = this.toolDao.GetNotToolBoxTools();
             if ((notToolBoxTools != null) && (notToolBoxTools.Count > 0))
             {
                 Renrafen.ToolBox.DbEntity.Tool_productsInfo info = null;
-                CyBr1EnurjxUQXeBY2G.ToolItem item;
+                ToolItems.ToolItem item;
                 int num = 0;
                 while (num < notToolBoxTools.Count)
                 {
                     info = notToolBoxTools[num];
                     if (((info != null) && info.Ispub) && (info.Del != 1))
                     {
-                        item = new CyBr1EnurjxUQXeBY2G.ToolItem();
+                        item = new ToolItems.ToolItem();
                         item.Code = info.Code;
                         item.Name = info.Name;
                         item.Image = Renrafen.CommonUtil.ImageUtil.ConvertBytesToImg(info.Pic);
@@ -258,9 +258,9 @@ namespace ToolCatalogModule
             return list;
         }
 
-        public IList<CyBr1EnurjxUQXeBY2G.ToolItem> GetOftenTools()
+        public IList<ToolItems.ToolItem> GetOftenTools()
         {
-            IList<CyBr1EnurjxUQXeBY2G.ToolItem> list = new List<CyBr1EnurjxUQXeBY2G.ToolItem>();
+            IList<ToolItems.ToolItem> list = new List<ToolItems.ToolItem>();
             // Other tools are deleted from the favourites before reading, so the list read next
             // reflects that cleanup.
             this.toolDao.DeleteOtherToolsFroomOften();
@@ -299,14 +299,14 @@ namespace ToolCatalogModule
                 this.FillOftenTool(oftenTools, "PTWordExp");
             }
             Renrafen.ToolBox.DbEntity.Tool_productsInfo toolByCode = null;
-            CyBr1EnurjxUQXeBY2G.ToolItem toolItem = null;
+            ToolItems.ToolItem toolItem = null;
             int num = 0;
             while (num < oftenTools.Count)
             {
                 toolByCode = this.toolDao.GetToolByCode(oftenTools[num].Toolcode);
                 if (((toolByCode != null) && toolByCode.Ispub) && (toolByCode.Del != 1))
                 {
-                    toolItem = new CyBr1EnurjxUQXeBY2G.ToolItem();
+                    toolItem = new ToolItems.ToolItem();
                     toolItem.Code = toolByCode.Code;
                     toolItem.Name = toolByCode.Name;
                     toolItem.Image = Renrafen.CommonUtil.ImageUtil.ConvertBytesToImg(toolByCode.Pic);
@@ -324,14 +324,14 @@ namespace ToolCatalogModule
         /// <summary>
         /// Entries keep the DAO order and carry the last use time. Index is not set here.
         /// </summary>
-        public IList<CyBr1EnurjxUQXeBY2G.ToolItem> GetLastestUseTools()
+        public IList<ToolItems.ToolItem> GetLastestUseTools()
         {
-            IList<CyBr1EnurjxUQXeBY2G.ToolItem> list = new List<CyBr1EnurjxUQXeBY2G.ToolItem>();
+            IList<ToolItems.ToolItem> list = new List<ToolItems.ToolItem>();
             IList<Renrafen.ToolBox.DbEntity.Tool_latestUse> lastestUseTools = this.toolDao.GetLastestUseTools();
             if ((lastestUseTools != null) && (lastestUseTools.Count > 0))
             {
                 Renrafen.ToolBox.DbEntity.Tool_productsInfo toolByCode = null;
-                CyBr1EnurjxUQXeBY2G.ToolItem item;
+                ToolItems.ToolItem item;
                 int num = 0;
                 while (num < lastestUseTools.Count)
                 {
@@ -340,7 +340,7 @@ namespace ToolCatalogModule
                     toolByCode = this.toolDao.GetToolByCode(lastestUseTools[num].Toolcode);
                     if (((toolByCode != null) && toolByCode.Ispub) && (toolByCode.Del != 1))
                     {
-                        item = new CyBr1EnurjxUQXeBY2G.ToolItem();
+                        item = new ToolItems.ToolItem();
                         item.Code = toolByCode.Code;
                         item.Name = toolByCode.Name;
                         item.Image = Renrafen.CommonUtil.ImageUtil.ConvertBytesToImg(toolByCode.Pic);

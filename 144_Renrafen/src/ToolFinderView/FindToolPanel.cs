@@ -32,7 +32,7 @@ namespace ToolFinderView
     /// Search panel that shows one page of tool results as stacked views under a row of search
     /// conditions, and passes searches, opens and detail requests to the presenter.
     /// </summary>
-    internal class FindToolPanel : DevExpress.XtraEditors.XtraUserControl , gmAdLBRWBgVE4Ula2TS.IToolListView, IViewBase
+    internal class FindToolPanel : DevExpress.XtraEditors.XtraUserControl , ToolFinder.IToolListView, IViewBase
     {
         #region 私有成员
            /// <summary>

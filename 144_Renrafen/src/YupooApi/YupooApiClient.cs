@@ -24,7 +24,7 @@ namespace YupooApi
         {
             // The token is fetched on each call rather than stored in the adapter, so whatever the
             // cache holds at call time is what gets used.
-            YpToken token = HoeEcmyQulHW9FaitbB.YpTokenCache.GetToken();
+            YpToken token = YpSession.YpTokenCache.GetToken();
 
             // A new YpUpload is built per call, so no state carries over between uploads.
             YpUpload api = new YpUpload();
@@ -33,7 +33,7 @@ namespace YupooApi
 
         public YpPhotosDeleteResponse YpPhotosDelete(YpPhotosDeleteRequest o)
         {
-            YpToken token = HoeEcmyQulHW9FaitbB.YpTokenCache.GetToken();
+            YpToken token = YpSession.YpTokenCache.GetToken();
 
             YpPhoto api = new YpPhoto();
             return api.YpPhotosDelete(o, token);
@@ -41,7 +41,7 @@ namespace YupooApi
 
         public YpPhotosSearchResponse YpPhotosSearch(YpPhotosSearchRequest o)
         {
-            YpToken token = HoeEcmyQulHW9FaitbB.YpTokenCache.GetToken();
+            YpToken token = YpSession.YpTokenCache.GetToken();
 
             YpPhoto api = new YpPhoto();
             return api.YpPhotosSearch(o, token);
@@ -49,7 +49,7 @@ namespace YupooApi
 
         public YpAlbumsCreateResponse YpAlbumsCreate(YpAlbumsCreateRequest o)
         {
-            YpToken token = HoeEcmyQulHW9FaitbB.YpTokenCache.GetToken();
+            YpToken token = YpSession.YpTokenCache.GetToken();
 
             YpAlbums api = new YpAlbums();
             return api.YpAlbumsCreate(o, token);
@@ -57,7 +57,7 @@ namespace YupooApi
 
         public YpAlbumsDeleteResponse YpAlbumsDelete(YpAlbumsDeleteRequest o)
         {
-            YpToken token = HoeEcmyQulHW9FaitbB.YpTokenCache.GetToken();
+            YpToken token = YpSession.YpTokenCache.GetToken();
 
             YpAlbums api = new YpAlbums();
             return api.YpAlbumsDelete(o, token);
@@ -70,9 +70,9 @@ namespace YupooApi
         {
             // The token is fetched before the list is read, and its value is not used here; keep
             // this call ahead of AlbumList().
-            YpToken token = HoeEcmyQulHW9FaitbB.YpTokenCache.GetToken();
+            YpToken token = YpSession.YpTokenCache.GetToken();
 
-            return HoeEcmyQulHW9FaitbB.YpTokenCache.AlbumList();
+            return YpSession.YpTokenCache.AlbumList();
         }
     }
 }

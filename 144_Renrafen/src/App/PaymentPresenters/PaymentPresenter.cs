@@ -34,7 +34,7 @@ namespace App.PaymentPresenters
                 return true;
             }
 
-            fJjbRVnJ20DGGJ79jiS.OrderInfo orderInfo = null;
+            Orders.OrderInfo orderInfo = null;
             bool needPay = payService.NeedPay(product.Code, product.Name, out orderInfo);
 
             // When the pay service returns order details, the dialog is shown first and its result
@@ -53,7 +53,7 @@ namespace App.PaymentPresenters
             }
             else if (product.Chargemode.IndexOf(Resources2.StringTable.GetText2(21704), 0) >= 0)
             {
-                orderInfo = new fJjbRVnJ20DGGJ79jiS.OrderInfo();
+                orderInfo = new Orders.OrderInfo();
                 orderInfo.BsNexItGGo(product.Code);
                 orderInfo.CMheSPA7MS(false);
                 orderInfo.Cvse3wKPVt
@@ -100,7 +100,7 @@ namespace App.PaymentPresenters
                 return false;
             }
 
-            fJjbRVnJ20DGGJ79jiS.OrderInfo orderInfo = null;
+            Orders.OrderInfo orderInfo = null;
             bool needPay = payService.NeedPay(code, name, out orderInfo);
 
             if (orderInfo != null && !string.IsNullOrEmpty(orderInfo.BwcedcvBmM()))
@@ -136,11 +136,11 @@ namespace App.PaymentPresenters
                 return;
             }
 
-            fJjbRVnJ20DGGJ79jiS.OrderInfo orderInfo = payService.GetServiceCanOrder(code);
+            Orders.OrderInfo orderInfo = payService.GetServiceCanOrder(code);
             clickOrderView.ShowUseDialog(orderInfo);
         }
 
-        public void ShowOrderView(fJjbRVnJ20DGGJ79jiS.OrderInfo orderInfo)
+        public void ShowOrderView(Orders.OrderInfo orderInfo)
         {
             if (orderInfo == null) { return; }
             clickOrderView.ShowUseDialog(orderInfo);

@@ -9,12 +9,12 @@ namespace ShopSetup.Platform20
     /// Presenter for platform 20: copies a stored shop record into the edit form and checks then
     /// saves what the form returns.
     /// </summary>
-    class Platform20ShopPresenter : pRIGNbd3HuxOR179Uke.IShopEditPresenter, App.ShopManagement.IShopEditor, IPresenterBase
+    class Platform20ShopPresenter : ShopEdit.Mgj.IShopEditPresenter, App.ShopManagement.IShopEditor, IPresenterBase
     {
-        hX1uP3R7yGUt0yMhEkZ.IShopEditView shopView = null;
-        Ap5ZRtlZ9RNmdIE13t1.IShopFetcher shopFetcher = null;
+        ShopManagement.IShopEditView shopView = null;
+        ShopFetching.IShopFetcher shopFetcher = null;
 
-        public Platform20ShopPresenter(Ap5ZRtlZ9RNmdIE13t1.IShopFetcher presenter, hX1uP3R7yGUt0yMhEkZ.IShopEditView view)
+        public Platform20ShopPresenter(ShopFetching.IShopFetcher presenter, ShopManagement.IShopEditView view)
         {
             shopView = null;
             shopFetcher = null;

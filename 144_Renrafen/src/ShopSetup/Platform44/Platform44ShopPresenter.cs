@@ -8,12 +8,12 @@ namespace ShopSetup.Platform44
     /// <summary>
     /// Presenter for platform 44, the same flow as platform 20 with its own view and resolver.
     /// </summary>
-    class Platform44ShopPresenter : VmlJDIddxvgGiRKSZ1H.IShopPresenter, App.ShopManagement.IShopEditor, IPresenterBase
+    class Platform44ShopPresenter : ShopEdit.MgjXd.IShopPresenter, App.ShopManagement.IShopEditor, IPresenterBase
     {
         ShopEditing2.IShopEditView shopView = null;
-        cEB0JPlwogVflxVWO5T.IShopResolver shopResolver = null;
+        ShopResolving.IShopResolver shopResolver = null;
 
-        public Platform44ShopPresenter(cEB0JPlwogVflxVWO5T.IShopResolver presenter, ShopEditing2.IShopEditView view)
+        public Platform44ShopPresenter(ShopResolving.IShopResolver presenter, ShopEditing2.IShopEditView view)
         {
             shopView = null;
             shopResolver = null;

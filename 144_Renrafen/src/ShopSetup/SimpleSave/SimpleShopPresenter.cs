@@ -8,12 +8,12 @@ namespace ShopSetup.SimpleSave
     /// <summary>
     /// Presenter with the basic check and save flow and no auth code handling.
     /// </summary>
-    class SimpleShopPresenter : Hb1sR8dbkbKnF9yZVn0.ShopPresenterBase, App.ShopManagement.IShopEditor, IPresenterBase
+    class SimpleShopPresenter : ShopBase.ShopPresenterBase, App.ShopManagement.IShopEditor, IPresenterBase
     {
         App.ShopDetailing.IShopEditView shopView = null;
-        Qalo8ylVh3DZtyvTl6U.IAccountValidator accountValidator = null;
+        AccountValidation.IAccountValidator accountValidator = null;
 
-        public SimpleShopPresenter(App.ShopDetailing.IShopEditView view, Qalo8ylVh3DZtyvTl6U.IAccountValidator validator)
+        public SimpleShopPresenter(App.ShopDetailing.IShopEditView view, AccountValidation.IAccountValidator validator)
         {
             shopView = null;
             accountValidator = null;

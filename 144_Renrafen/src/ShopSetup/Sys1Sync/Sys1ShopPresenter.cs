@@ -8,12 +8,12 @@ namespace ShopSetup.Sys1Sync
     /// <summary>
     /// Presenter for the Sys1 platform, using the Paipai checker for checking and saving.
     /// </summary>
-    class Sys1ShopPresenter : Hi9QhTdWpYn5PkhnFh3.IShopEditPresenter, App.ShopManagement.IShopEditor, IPresenterBase
+    class Sys1ShopPresenter : ShopEdit.Paipai.IShopEditPresenter, App.ShopManagement.IShopEditor, IPresenterBase
     {
         QLkFIPRAaYQUMBlaxIe.IShopEditView shopView = null;
-        EsnbFblPN2KBIO5d1Oj.IPaipaiChecker paipaiChecker = null;
+        PaipaiCheck.IPaipaiChecker paipaiChecker = null;
 
-        public Sys1ShopPresenter(QLkFIPRAaYQUMBlaxIe.IShopEditView view, EsnbFblPN2KBIO5d1Oj.IPaipaiChecker checker)
+        public Sys1ShopPresenter(QLkFIPRAaYQUMBlaxIe.IShopEditView view, PaipaiCheck.IPaipaiChecker checker)
         {
             shopView = null;
             paipaiChecker = null;

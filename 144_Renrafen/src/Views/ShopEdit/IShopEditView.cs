@@ -23,7 +23,7 @@ namespace Views.ShopEdit
     /// </summary>
     internal interface IShopEditView
     {
-        YUKGmudr2QtYHGbLuaI.IShopEditPresenter Presenter { get; set; }
+        global::ShopEdit.VDian.IShopEditPresenter Presenter { get; set; }
         bool ShowViewForAddShop();
         bool ShowViewForEditShop(ShopConfiguration.ShopConfig o);
         void OnSaveFail(ShopConfiguration.ShopConfig o);
