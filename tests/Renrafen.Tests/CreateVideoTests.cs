@@ -191,8 +191,8 @@ namespace Renrafen.Tests
                 {
                     Open.Paipai.PaipaiStore.Folder = Path.Combine(folder, "PaipaiStore");
                     Alibaba.Api.Util.WebUtils.PlatformServer = "http://127.0.0.1:" + port + "/alibaba";
-                    q2uIqkpiu5WDHT7MIs6.AppCredentials2.SetAppKey("ak1");
-                    q2uIqkpiu5WDHT7MIs6.AppCredentials2.SetAppSecret("as1");
+                    AlibabaCredentials.AlibabaAppCredentials.SetAppKey("ak1");
+                    AlibabaCredentials.AlibabaAppCredentials.SetAppSecret("as1");
                     // the toolbox's container (its platform APIs, the shared download services) with the tool's
                     ObjectGetter.Initial(Renrafen.Program.GetRegisters().Concat(registers));
                     ToolServer.Paipai = ObjectGetter.Container.Resolve<IAPIPaipai>();
@@ -219,8 +219,8 @@ namespace Renrafen.Tests
                     server.Kill();
                     Open.Paipai.PaipaiStore.Folder = null;
                     Alibaba.Api.Util.WebUtils.PlatformServer = null;
-                    q2uIqkpiu5WDHT7MIs6.AppCredentials2.SetAppKey(null);
-                    q2uIqkpiu5WDHT7MIs6.AppCredentials2.SetAppSecret(null);
+                    AlibabaCredentials.AlibabaAppCredentials.SetAppKey(null);
+                    AlibabaCredentials.AlibabaAppCredentials.SetAppSecret(null);
                     ToolServer.Paipai = null;
                     ToolServer.Alibaba = null;
                 }

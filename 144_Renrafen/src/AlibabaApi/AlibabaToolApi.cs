@@ -22,8 +22,8 @@ namespace AlibabaApi
             // The key and secret are read at call time; if they were never set, null is passed to
             // the client.
             DefaultAlibabaClient client = new DefaultAlibabaClient(clientId,
-                q2uIqkpiu5WDHT7MIs6.AppCredentials2.GetAppKey(),
-                q2uIqkpiu5WDHT7MIs6.AppCredentials2.GetAppSecret(),
+                AlibabaCredentials.AlibabaAppCredentials.GetAppKey(),
+                AlibabaCredentials.AlibabaAppCredentials.GetAppSecret(),
                 "alibabaSDKTest");
 
             // An empty string is passed as the second argument, the same in every call of this
@@ -34,8 +34,8 @@ namespace AlibabaApi
         public CompanyGetResponse GetCompany(CompanyGetRequest request)
         {
             DefaultAlibabaClient client = new DefaultAlibabaClient(clientId,
-                q2uIqkpiu5WDHT7MIs6.AppCredentials2.GetAppKey(),
-                q2uIqkpiu5WDHT7MIs6.AppCredentials2.GetAppSecret(),
+                AlibabaCredentials.AlibabaAppCredentials.GetAppKey(),
+                AlibabaCredentials.AlibabaAppCredentials.GetAppSecret(),
                 "alibabaSDKTest");
 
             return client.Execute<CompanyGetResponse>(request, "");
@@ -44,8 +44,8 @@ namespace AlibabaApi
         public CategoryGetSelfCatlistResponse GetCategoryOfSelfCatlist(CategoryGetSelfCatlistRequest request)
         {
             DefaultAlibabaClient client = new DefaultAlibabaClient(clientId,
-                q2uIqkpiu5WDHT7MIs6.AppCredentials2.GetAppKey(),
-                q2uIqkpiu5WDHT7MIs6.AppCredentials2.GetAppSecret(),
+                AlibabaCredentials.AlibabaAppCredentials.GetAppKey(),
+                AlibabaCredentials.AlibabaAppCredentials.GetAppSecret(),
                 "alibabaSDKTest");
 
             return client.Execute<CategoryGetSelfCatlistResponse>(request, "");
@@ -54,8 +54,8 @@ namespace AlibabaApi
         public MemberGetResponse GetMember(MemberGetRequest request)
         {
             DefaultAlibabaClient client = new DefaultAlibabaClient(clientId,
-                q2uIqkpiu5WDHT7MIs6.AppCredentials2.GetAppKey(),
-                q2uIqkpiu5WDHT7MIs6.AppCredentials2.GetAppSecret(),
+                AlibabaCredentials.AlibabaAppCredentials.GetAppKey(),
+                AlibabaCredentials.AlibabaAppCredentials.GetAppSecret(),
                 "alibabaSDKTest");
 
             return client.Execute<MemberGetResponse>(request, "");

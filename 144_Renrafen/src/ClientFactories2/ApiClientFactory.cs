@@ -1,4 +1,4 @@
-using Wb6TtDyzdKVIkkPtAp3;
+using MgjApiAccess;
 
 namespace ClientFactories2
 {
@@ -16,9 +16,9 @@ namespace ClientFactories2
                 // The value passed as envType is also the key used to look up the auth code.
                 authCode = Renrafen.ToolBox.Business.Service.ToolServer.MGJXD.MGJXDTokenGetter.GetAuthcode(envType); 
               
-                // The app key is fixed, and the secret and token come from AppConfig2, so only the
+                // The app key is fixed, and the secret and token come from MgjAppConfig, so only the
                 // auth code differs between shops.
-                client = new ApiClients2.MgjApiClient("12093", AppConfig2.GetAppSecret(), AppConfig2.GetAccessToken(), authCode); 
+                client = new ApiClients2.MgjApiClient("12093", MgjAppConfig.GetAppSecret(), MgjAppConfig.GetAccessToken(), authCode); 
             }
           
             return (ApiClients2.MgjApiClient)client;
@@ -34,7 +34,7 @@ namespace ClientFactories2
                  string authCode = string.Empty;
                  authCode = Renrafen.ToolBox.Business.Service.ToolServer.MGJXD.MGJXDTokenGetter.GetAuthcode(envType);
 
-                 client = new ApiClients2.MgjApiClient("12093", AppConfig2.GetAppSecret(), AppConfig2.GetAccessToken(), authCode);
+                 client = new ApiClients2.MgjApiClient("12093", MgjAppConfig.GetAppSecret(), MgjAppConfig.GetAccessToken(), authCode);
              }
 
              return (ApiClients2.MgjApiClient)client;
@@ -47,7 +47,7 @@ namespace ClientFactories2
              MGJSDK.DefaultClient client = null;
             
              // Builds the client with an empty auth code, so no per-shop lookup happens here.
-             client = new ApiClients2.MgjApiClient("12093", AppConfig2.GetAppSecret(), AppConfig2.GetAccessToken(), string.Empty);
+             client = new ApiClients2.MgjApiClient("12093", MgjAppConfig.GetAppSecret(), MgjAppConfig.GetAccessToken(), string.Empty);
 
              return (ApiClients2.MgjApiClient)client;
          }

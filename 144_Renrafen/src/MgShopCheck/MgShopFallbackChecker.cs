@@ -7,7 +7,7 @@ using App.ShopChecking;
 using ShopSync;
 using ShopConfiguration;
 using Resources2;
-using Wb6TtDyzdKVIkkPtAp3;
+using MgjApiAccess;
 
 namespace MgShopCheck
 {
@@ -20,7 +20,7 @@ namespace MgShopCheck
         string AppKey { get { return AppConfig.GetConfig(StringTable.GetText2(1728), StringTable.GetText2(25718), "YOUR_APP_KEY"); } }
         DateTime TimeStamp { get { return DateTime.Now - Alibaba.Api.DefaultAlibabaClient.TIME_SPAN; } }
         string AppSecret { get { return "YOUR_APP_SECRET"; } }
-        static MGJSDK.DefaultClient client = new MGJSDK.DefaultClient(StringTable.GetText2(37686), AppConfig2.GetAppKey(), AppConfig2.GetAppSecret());
+        static MGJSDK.DefaultClient client = new MGJSDK.DefaultClient(StringTable.GetText2(37686), MgjAppConfig.GetAppKey(), MgjAppConfig.GetAppSecret());
 
         public MgShopFallbackChecker(IShopDao dao) : base(dao)
         {

@@ -9,7 +9,7 @@ using System.Runtime.CompilerServices;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using App.ShopManagement;
-using EaNC1GyoGXjV9enNaE9;
+using MgjCredentials;
 using ShopEdit.Mgj;
 
 namespace ShopManagement
@@ -130,7 +130,7 @@ namespace ShopManagement
             GetCurrentShop().Acount = (tbEcNick.Text.Trim());
             GetCurrentShop().AuthCode = (accessToken);
             GetCurrentShop().SetTag(accessTokenRefreshToken);
-            GetCurrentShop().AppKey = (AppCredentials2.GetAppKey());
+            GetCurrentShop().AppKey = (MgjAppCredentials.GetAppKey());
             // Every shop saved from this dialog gets system id 20.
             GetCurrentShop().SystemId = (20);
             if (isZiShouQuanEx)
@@ -258,8 +258,8 @@ namespace ShopManagement
             tokenExpireTime = DateTime.MinValue;
             expireTime = DateTime.MinValue;
             refreshToken = string.Empty;
-            string appKey = AppCredentials2.GetAppKey();
-            string sysId = AppCredentials2.GetSystemId();
+            string appKey = MgjAppCredentials.GetAppKey();
+            string sysId = MgjAppCredentials.GetSystemId();
             string machineCode = Resources2.StringTable.GetText2(100886);
             string url = Resources2.StringTable.GetText2(100962);
             url = UrlUtil.AddParmToUrl(url, Resources2.StringTable.GetText2(101028), appKey);
@@ -571,7 +571,7 @@ namespace ShopManagement
         {
             string machineCode = Resources2.StringTable.GetText2(100886);
             string url =
-                Resources2.StringTable.GetText2(101656) + AppCredentials2.GetAppKey() + Resources2.StringTable.GetText2(26110)
+                Resources2.StringTable.GetText2(101656) + MgjAppCredentials.GetAppKey() + Resources2.StringTable.GetText2(26110)
                  + machineCode;
             return url;
 

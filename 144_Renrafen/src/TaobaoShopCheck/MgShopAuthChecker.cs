@@ -7,7 +7,7 @@ using App.ShopChecking;
 using ShopSync;
 using ShopConfiguration;
 using Resources2;
-using EaNC1GyoGXjV9enNaE9;
+using MgjCredentials;
 
 namespace TaobaoShopCheck
 {
@@ -20,7 +20,7 @@ namespace TaobaoShopCheck
         string AppKey { get { return AppConfig.GetConfig(StringTable.GetText2(1728), StringTable.GetText2(25718), "YOUR_APP_KEY"); } }
         DateTime TimeStamp { get { return DateTime.Now - Alibaba.Api.DefaultAlibabaClient.TIME_SPAN; } }
         string AppSecret { get { return "YOUR_APP_SECRET"; } }
-        static MGJSDK.DefaultClient client = new MGJSDK.DefaultClient(StringTable.GetText2(37614), AppCredentials2.GetAppKey(), AppCredentials2.GetAppSecret());
+        static MGJSDK.DefaultClient client = new MGJSDK.DefaultClient(StringTable.GetText2(37614), MgjAppCredentials.GetAppKey(), MgjAppCredentials.GetAppSecret());
 
         public MgShopAuthChecker(IShopDao dao) : base(dao)
         {

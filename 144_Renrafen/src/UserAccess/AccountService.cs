@@ -165,8 +165,8 @@ namespace UserAccess
             ServiceSettings.LoginTokenProvider.SetServiceKey(response.QQSecretOAuthKey);
             Renrafen.ToolBox.Business.Presenter.ToolServer.Alibaba.AlibabaAppInfo.AliAppKey = response.AliAppKey;
             Renrafen.ToolBox.Business.Presenter.ToolServer.Alibaba.AlibabaAppInfo.AliSeckey = response.AliAppSecret;
-            q2uIqkpiu5WDHT7MIs6.AppCredentials2.SetAppKey(response.AliAppKey);
-            q2uIqkpiu5WDHT7MIs6.AppCredentials2.SetAppSecret(response.AliAppSecret);
+            AlibabaCredentials.AlibabaAppCredentials.SetAppKey(response.AliAppKey);
+            AlibabaCredentials.AlibabaAppCredentials.SetAppSecret(response.AliAppSecret);
             Renrafen.ToolBox.Business.Presenter.ToolServer.YupooAppInfo.YpAppKey = response.YpAppKey;
             Renrafen.ToolBox.Business.Presenter.ToolServer.YupooAppInfo.YpSeckey = response.YpAppSecret;
             AppCredentials.AppConfig2.SetAppKey(response.YpAppKey);

@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
 using ShopSync.Clients;
-using EaNC1GyoGXjV9enNaE9;
+using MgjCredentials;
 
 namespace ShopSync.Factories
 {
@@ -25,7 +25,7 @@ namespace ShopSync.Factories
                 // The auth code is read per shop on each call, so a newly stored token takes
                 // effect on the next client built.
                 value = Renrafen.ToolBox.Business.Service.ToolServer.MGJ.MGJTokenGetter.GetAuthcode(shopId);
-                client = new ShopClient(Renrafen.ToolBox.Business.Service.KeyFile._MGJUploadUrl, AppCredentials2.GetClientId(), AppCredentials2.GetClientSecret(), value);
+                client = new ShopClient(Renrafen.ToolBox.Business.Service.KeyFile._MGJUploadUrl, MgjAppCredentials.GetClientId(), MgjAppCredentials.GetClientSecret(), value);
             }
             return client;
         }
@@ -43,7 +43,7 @@ namespace ShopSync.Factories
             {
                 string value = string.Empty;
                 value = Renrafen.ToolBox.Business.Service.ToolServer.MGJ.MGJTokenGetter.GetAuthcode(shopId);
-                client = new ShopClient(Renrafen.ToolBox.Business.Service.KeyFile._MGJUploadUrl, AppCredentials2.GetClientId(), AppCredentials2.GetClientSecret(), value);
+                client = new ShopClient(Renrafen.ToolBox.Business.Service.KeyFile._MGJUploadUrl, MgjAppCredentials.GetClientId(), MgjAppCredentials.GetClientSecret(), value);
             }
             return client;
         }
@@ -55,7 +55,7 @@ namespace ShopSync.Factories
         {
             // Uses an empty auth code, so the client carries no shop token; it is meant for calls
             // that need no shop authorisation.
-            ShopClient MGJClient = new ShopClient(Renrafen.ToolBox.Business.Service.KeyFile._MGJUploadUrl, AppCredentials2.GetClientId(), AppCredentials2.GetClientSecret(), string.Empty);
+            ShopClient MGJClient = new ShopClient(Renrafen.ToolBox.Business.Service.KeyFile._MGJUploadUrl, MgjAppCredentials.GetClientId(), MgjAppCredentials.GetClientSecret(), string.Empty);
             return MGJClient;
         }
     }

@@ -1,10 +1,10 @@
-namespace q2uIqkpiu5WDHT7MIs6
+namespace AlibabaCredentials
 {
     /// <summary>
     /// Process-wide app key and secret read by the Alibaba client calls; they stay null until the
     /// setters run.
     /// </summary>
-    internal static class AppCredentials2
+    internal static class AlibabaAppCredentials
     {
         private static string appKey;
         private static string appSecret;

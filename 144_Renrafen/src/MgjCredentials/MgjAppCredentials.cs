@@ -1,12 +1,12 @@
 using Renrafen.ToolBox.Business.Service.Cache;
 
-namespace EaNC1GyoGXjV9enNaE9
+namespace MgjCredentials
 {
     /// <summary>
     /// 蘑菇街（及蘑菇街小店）应用的 AppKey/AppSecret，取自 MGJAppInfo（旧版的店铺窗体也从那里读）。
     /// The obfuscated names are the same two values, as the authorization form calls them.
     /// </summary>
-    internal static class AppCredentials2
+    internal static class MgjAppCredentials
     {
         internal static string GetAppKey()
         {

@@ -1,11 +1,11 @@
 using Renrafen.ToolBox.Business.Service.Cache;
 
-namespace Wb6TtDyzdKVIkkPtAp3
+namespace MgjApiAccess
 {
     /// <summary>
     /// 蘑菇街应用的 AppKey/AppSecret（MGJAppInfo）和应用级的 AccessToken。
     /// </summary>
-    internal static class AppConfig2
+    internal static class MgjAppConfig
     {
         private static string accessToken;
 
