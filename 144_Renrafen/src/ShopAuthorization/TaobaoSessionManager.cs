@@ -1,4 +1,4 @@
-using RZ3B7RT3KHcZp7IdN9f;
+using TaobaoSession;
 using Renrafen.ToolBox.Engine;
 using Resources2;
 using System;

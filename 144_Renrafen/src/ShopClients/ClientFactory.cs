@@ -41,7 +41,7 @@ namespace ShopClients
             string timeKey = BuildTimeKey();
             ShopApi.ShopClient client = null;
             // Sets the shared flag on every call, so it does not keep state from earlier shops.
-            RZ3B7RT3KHcZp7IdN9f.SessionFlags.IsCustomSession = false;
+            TaobaoSession.SessionFlags.IsCustomSession = false;
 
             if (shopId > 0)
             {
@@ -54,11 +54,11 @@ namespace ShopClients
                     // A null Awssecret throws here.
                     if ((!String.IsNullOrEmpty(shop.Authcode)) && ((shop.Awssecret).StartsWith(Resources2.StringTable.GetText2(28562))))
                     {
-                        RZ3B7RT3KHcZp7IdN9f.SessionFlags.IsAuthorized = true;
+                        TaobaoSession.SessionFlags.IsAuthorized = true;
                     }
                     else
                     {
-                        RZ3B7RT3KHcZp7IdN9f.SessionFlags.IsAuthorized = false;
+                        TaobaoSession.SessionFlags.IsAuthorized = false;
                     }
 
                     // Every branch builds the same client, so useSession and useSecondary do not
@@ -67,16 +67,16 @@ namespace ShopClients
                     {
                         if (useSecondary)
                         {
-                            client = new ShopApi.ShopClient(Resources2.StringTable.GetText2(37880), RZ3B7RT3KHcZp7IdN9f.SessionFlags.GetAppKey(), RZ3B7RT3KHcZp7IdN9f.SessionFlags.GetAppSecret(), timeKey, sessionHex, true);
+                            client = new ShopApi.ShopClient(Resources2.StringTable.GetText2(37880), TaobaoSession.SessionFlags.GetAppKey(), TaobaoSession.SessionFlags.GetAppSecret(), timeKey, sessionHex, true);
                         }
                         else
                         {
-                            client = new ShopApi.ShopClient(Resources2.StringTable.GetText2(37880), RZ3B7RT3KHcZp7IdN9f.SessionFlags.GetAppKey(), RZ3B7RT3KHcZp7IdN9f.SessionFlags.GetAppSecret(), timeKey, sessionHex, true);
+                            client = new ShopApi.ShopClient(Resources2.StringTable.GetText2(37880), TaobaoSession.SessionFlags.GetAppKey(), TaobaoSession.SessionFlags.GetAppSecret(), timeKey, sessionHex, true);
                         }
                     }
                     else
                     {
-                        client = new ShopApi.ShopClient(Resources2.StringTable.GetText2(37880), RZ3B7RT3KHcZp7IdN9f.SessionFlags.GetAppKey(), RZ3B7RT3KHcZp7IdN9f.SessionFlags.GetAppSecret(), timeKey, sessionHex, true);
+                        client = new ShopApi.ShopClient(Resources2.StringTable.GetText2(37880), TaobaoSession.SessionFlags.GetAppKey(), TaobaoSession.SessionFlags.GetAppSecret(), timeKey, sessionHex, true);
                     }
                 }
             }
@@ -84,11 +84,11 @@ namespace ShopClients
             {
                 if (useSession)
                 {
-                    client = new ShopApi.ShopClient(Resources2.StringTable.GetText2(37880), RZ3B7RT3KHcZp7IdN9f.SessionFlags.GetAppKey(), RZ3B7RT3KHcZp7IdN9f.SessionFlags.GetAppSecret(), timeKey, null, true);
+                    client = new ShopApi.ShopClient(Resources2.StringTable.GetText2(37880), TaobaoSession.SessionFlags.GetAppKey(), TaobaoSession.SessionFlags.GetAppSecret(), timeKey, null, true);
                 }
                 else
                 {
-                    client = new ShopApi.ShopClient(Resources2.StringTable.GetText2(37880), RZ3B7RT3KHcZp7IdN9f.SessionFlags.GetAppKey(), RZ3B7RT3KHcZp7IdN9f.SessionFlags.GetAppSecret(), timeKey, null, true);
+                    client = new ShopApi.ShopClient(Resources2.StringTable.GetText2(37880), TaobaoSession.SessionFlags.GetAppKey(), TaobaoSession.SessionFlags.GetAppSecret(), timeKey, null, true);
                 }
             }
 

@@ -7,7 +7,7 @@ using Text.Similarity;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.Tool;
 using Renrafen.CommonUtil;
-using RRNujXC1t63tsFD59Tb;
+using SortSearching;
 using TextAnalysis;
 using Resources2;
 

@@ -12,7 +12,7 @@ using ShopConfiguration;
 using ShopAuthorization;
 using Resources2;
 using ShopApi;
-using RZ3B7RT3KHcZp7IdN9f;
+using TaobaoSession;
 
 namespace TaobaoSecretCheck
 {

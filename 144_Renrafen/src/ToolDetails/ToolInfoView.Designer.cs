@@ -14,7 +14,7 @@ namespace ToolDetails
             this.noticeBanner = new Shell.Notices.NoticeBanner();
             this.logoPicture = new DevExpress.XtraEditors.PictureEdit();
             this.launchPanel = new LaunchPanels.LaunchPanel();
-            this.toolImageStrip = new YfhJpELYaYW6KXdVaIy.ImageStrip();
+            this.toolImageStrip = new ImageDisplay.ImageStrip();
             this.orderCountLabel = new DevExpress.XtraEditors.LabelControl();
             this.toolNameLink = new System.Windows.Forms.LinkLabel();
             this.dividerPicture = new DevExpress.XtraEditors.PictureEdit();
@@ -178,7 +178,7 @@ namespace ToolDetails
 
         private System.ComponentModel.IContainer components;
         private LabelControl sellerLabel;
-        private global::YfhJpELYaYW6KXdVaIy.ImageStrip toolImageStrip;
+        private global::ImageDisplay.ImageStrip toolImageStrip;
         private System.Windows.Forms.TableLayoutPanel layoutTable;
         private global::Shell.Notices.NoticeBanner noticeBanner;
         private DevExpress.XtraEditors.PictureEdit logoPicture;

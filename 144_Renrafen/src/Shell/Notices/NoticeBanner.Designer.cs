@@ -29,7 +29,7 @@ namespace Shell.Notices
         private void InitializeComponent()
         {
             this.contentLabel = new DevExpress.XtraEditors.LabelControl();
-            this.imageStrip = new YfhJpELYaYW6KXdVaIy.ImageStrip();
+            this.imageStrip = new ImageDisplay.ImageStrip();
             this.keywordLink = new System.Windows.Forms.LinkLabel();
             this.hintLabel = new System.Windows.Forms.Label();
             this.SuspendLayout();
@@ -99,7 +99,7 @@ namespace Shell.Notices
         #endregion
 
         private DevExpress.XtraEditors.LabelControl contentLabel;
-        private YfhJpELYaYW6KXdVaIy.ImageStrip imageStrip;
+        private ImageDisplay.ImageStrip imageStrip;
         private System.Windows.Forms.LinkLabel keywordLink;
         private System.Windows.Forms.Label hintLabel;
     }

@@ -101,12 +101,12 @@ namespace ShopSetup.AutoApp
         {
             // Both flags are reset before opening the browser, so a result left over from an
             // earlier attempt is not reported.
-            RZ3B7RT3KHcZp7IdN9f.SessionFlags.IsLoopLoad = false;
-            RZ3B7RT3KHcZp7IdN9f.SessionFlags.sccess = false;
+            TaobaoSession.SessionFlags.IsLoopLoad = false;
+            TaobaoSession.SessionFlags.sccess = false;
 
-            string timestamp = RZ3B7RT3KHcZp7IdN9f.SessionFlags.createTimestamp();
-            string nonstr = RZ3B7RT3KHcZp7IdN9f.SessionFlags.GenerateNumber();
-            string sign = RZ3B7RT3KHcZp7IdN9f.SessionFlags.createSign();
+            string timestamp = TaobaoSession.SessionFlags.createTimestamp();
+            string nonstr = TaobaoSession.SessionFlags.GenerateNumber();
+            string sign = TaobaoSession.SessionFlags.createSign();
 
             // The uri argument is overwritten: the opened address is built from a fresh timestamp,
             // random number and signature.
@@ -116,7 +116,7 @@ namespace ShopSetup.AutoApp
 
             // Returns the flag right after opening the browser; it is true only if something set
             // it during that call.
-            return RZ3B7RT3KHcZp7IdN9f.SessionFlags.sccess;
+            return TaobaoSession.SessionFlags.sccess;
         }
 
         public ShopConfig OnAutoGetApp(string uri, bool hasTakeLoginUi)

@@ -4,7 +4,7 @@ using Data2;
 using Renrafen.CommonUtil;
 using Renrafen.ToolBox.Common;
 using Resources2;
-using RZ3B7RT3KHcZp7IdN9f;
+using TaobaoSession;
 using ShopApi;
 using ShopAuthorization;
 using ShopConfiguration;

@@ -3,7 +3,7 @@ using Autofac.Builder;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.Tool;
 using Renrafen.ToolBox.IPresenter;
-using Kjpy3npwF6Usknt2FZu;
+using BaseDataAccess;
 using ProductData;
 using App.Shops;
 using ConfigData;
@@ -111,7 +111,7 @@ using SnatchTasks;
 using IMainPresenter = App.Main.Presentation.IMainPresenter;
 using IStartPagePresenter = StartPage2.IStartPagePresenter;
 using ILoginPresenter = App.Login.Presentation.ILoginPresenter;
-using BaseData = Kjpy3npwF6Usknt2FZu.BaseDataService;
+using BaseData = BaseDataAccess.BaseDataService;
 
 namespace Renrafen.ToolBox.Register
 {

@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Renrafen.ToolBox.View.FindToolViewUCL;
 
-namespace YfhJpELYaYW6KXdVaIy
+namespace ImageDisplay
 {
     /// <summary>
     /// 一行图片（工具截图、平台图标）：ImagePanel，每次显示时替换原有的图片

@@ -3,7 +3,7 @@ using System.Globalization;
 using Renrafen.CommonUtil;
 using Renrafen.ToolBox.Service.Cache;
 
-namespace RZ3B7RT3KHcZp7IdN9f
+namespace TaobaoSession
 {
     /// <summary>
     /// State shared by the Taobao session code (TaobaoSessionManager, ClientFactory,

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using Renrafen.ToolBox.Tool;
 using Renrafen.ToolBox.DbEntity;
 
-namespace Kjpy3npwF6Usknt2FZu
+namespace BaseDataAccess
 {
     /// <summary>
     /// Read-only adapter exposing the dictionary service as IBaseData; every method passes its

@@ -3,7 +3,7 @@ using App.Products;
 using Renrafen.ToolBox.Business.Service.ToolServer;
 using Renrafen.ToolBox.DbEntity;
 
-namespace RRNujXC1t63tsFD59Tb
+namespace SortSearching
 {
     /// <summary>
     /// 按类目名称、路径和商品标题在目标平台中查找类目：SortConvert's name search under the name
