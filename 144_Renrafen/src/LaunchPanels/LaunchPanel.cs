@@ -131,7 +131,7 @@ namespace LaunchPanels
                 {
                     bool ab = false;
                     string ac = String.Empty;
-                    j1uYWLRh8BrNxLvg2JB.ILoginPromptView ad = Renrafen.ToolBox.Common.ObjectGetter.GetView<j1uYWLRh8BrNxLvg2JB.ILoginPromptView>();
+                    StartupFileSelection.ILoginPromptView ad = Renrafen.ToolBox.Common.ObjectGetter.GetView<StartupFileSelection.ILoginPromptView>();
                     ad.ShowViewUseDialog(this.pluginKey, this.shopName, this.versionName, false, out ab, out ac);
                 }
                 else

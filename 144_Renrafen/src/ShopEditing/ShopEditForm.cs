@@ -7,7 +7,7 @@ using CommonUtil = Renrafen.CommonUtil;
 
 namespace ShopEditing
 {
-    internal partial class ShopEditForm : DevExpress.XtraEditors.XtraForm, QLkFIPRAaYQUMBlaxIe.IShopEditView, IViewBase
+    internal partial class ShopEditForm : DevExpress.XtraEditors.XtraForm, ShopEdit.Paipai.IShopEditView, IViewBase
     {
         ShopConfiguration.ShopConfig _ShopInfo = null;
 

@@ -2,7 +2,7 @@ using App.Shop.Presentation;
 using App.ShopChecking;
 using App.ShopManagement;
 using App.UseDialogs;
-using cIBWsxW3hg7TWLMR3MZ;
+using ShopSetViews;
 using Services.ShopList;
 using ShopConfiguration;
 using Renrafen.CommonUtil;

@@ -1,7 +1,7 @@
 using ConnectionModels;
 using SkinManagement;
 using DevExpress.XtraEditors;
-using iSl1ZPRgoHdIwj0R71E;
+using ToolUseDialog;
 using Resources2;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.Controls;

@@ -10,10 +10,10 @@ namespace ShopSetup.Sys1Sync
     /// </summary>
     class Sys1ShopPresenter : ShopEdit.Paipai.IShopEditPresenter, App.ShopManagement.IShopEditor, IPresenterBase
     {
-        QLkFIPRAaYQUMBlaxIe.IShopEditView shopView = null;
+        ShopEdit.Paipai.IShopEditView shopView = null;
         PaipaiCheck.IPaipaiChecker paipaiChecker = null;
 
-        public Sys1ShopPresenter(QLkFIPRAaYQUMBlaxIe.IShopEditView view, PaipaiCheck.IPaipaiChecker checker)
+        public Sys1ShopPresenter(ShopEdit.Paipai.IShopEditView view, PaipaiCheck.IPaipaiChecker checker)
         {
             shopView = null;
             paipaiChecker = null;

@@ -16,7 +16,7 @@ namespace Renrafen.ToolBox.Register
             // The login view's entity, which LoginPresenter takes from the container.
             builder.Register<global::Authentication.LoginAccount>();
             builder.Register<global::ToolBoxClient2.MainForm>().As<global::ToolViewHost.IToolViewHost>();
-            builder.Register<global::SkinSelector.SkinSelectForm>().As<global::iSl1ZPRgoHdIwj0R71E.IToolUseDialogView>();
+            builder.Register<global::SkinSelector.SkinSelectForm>().As<global::ToolUseDialog.IToolUseDialogView>();
             // The built-in tool pages, which MainPresenter resolves by the name of their SysToolEnum member.
             builder.Register<global::StartPageTool.StartPageToolView>().Named(global::Renrafen.ToolBox.ViewEntity.SysToolEnum.Tool_StartPage.ToString());
             builder.Register<global::FindTool.FindToolView>().Named(global::Renrafen.ToolBox.ViewEntity.SysToolEnum.Tool_FindTool.ToString());
@@ -40,7 +40,7 @@ namespace Renrafen.ToolBox.Register
 
             // The shop editors, one per platform presenter.
             builder.Register<global::ShopAuthorization.Forms.ShopAuthForm>().As<global::Views.SortPresenter.ISortPresenterView>();
-            builder.Register<global::ShopEditing.ShopEditForm>().As<global::QLkFIPRAaYQUMBlaxIe.IShopEditView>();
+            builder.Register<global::ShopEditing.ShopEditForm>().As<global::ShopEdit.Paipai.IShopEditView>();
             builder.Register<global::ShopSettings.ShopEditForm>().As<global::Views.ApiGetter.IApiGetterView>();
             builder.Register<global::ShopEditor2.ShopEditForm>().As<global::Views.ShopEditThird.IShopEditThirdView>();
             builder.Register<global::ShopManagement.Forms.ShopEditForm>().As<global::Views.ShopEditMain.IShopEditMainView>();
@@ -58,14 +58,14 @@ namespace Renrafen.ToolBox.Register
             // 上传在线窗口（App.Uploader.Presenters.UploadPresenter）
             builder.Register<global::OnlineUpload.OnlineUploadView>().As<global::OnlineUpload.IOnlineUploadView>();
             // The shop list of the ShopSet tool page, and the category pickers.
-            builder.Register<global::Renrafen.ToolBox.View.ShopSetView>().As<global::cIBWsxW3hg7TWLMR3MZ.IShopListView>();
+            builder.Register<global::Renrafen.ToolBox.View.ShopSetView>().As<global::ShopSetViews.IShopListView>();
             builder.Register<global::SortPicking.SortPickerForm>().As<global::Views.SortUseDialog.ISortUseDialogView>();
             builder.Register<global::Views.UseDialog.UseDialogForm>().As<global::Views.UseDialog.IUseDialogView>();
             builder.Register<global::App.ShopDetailing.ShopEditForm>().As<global::App.ShopDetailing.IShopEditView>();
             // 关于（App.Presentation.Startup.StartupPresenter）
             builder.Register<global::App.Usage.View.UseDialogForm>().As<global::App.Usage.View.IUseDialogView>();
             // 外部程序工具：下载或选择已安装的启动文件（MainPresenter）
-            builder.Register<global::Renrafen.ToolBox.Business.View.SelectStartupFileView>().As<global::j1uYWLRh8BrNxLvg2JB.ILoginPromptView>();
+            builder.Register<global::Renrafen.ToolBox.Business.View.SelectStartupFileView>().As<global::StartupFileSelection.ILoginPromptView>();
         }
     }
 }

@@ -7,9 +7,9 @@ namespace Renrafen.ToolBox.View
     /// <summary>
     /// 网店列表视图（IShopListView）：ShopSetPresenter以ShopConfig列表填充，每项转为网店视图实体后展示
     /// </summary>
-    partial class ShopSetView : cIBWsxW3hg7TWLMR3MZ.IShopListView
+    partial class ShopSetView : ShopSetViews.IShopListView
     {
-        App.Shop.Presentation.IShopPresenter cIBWsxW3hg7TWLMR3MZ.IShopListView.Presenter
+        App.Shop.Presentation.IShopPresenter ShopSetViews.IShopListView.Presenter
         {
             get { return presenter as App.Shop.Presentation.IShopPresenter; }
             set { presenter = value; }
@@ -18,7 +18,7 @@ namespace Renrafen.ToolBox.View
         /// <summary>
         /// 展示网店列表：网店编号在ShopConfig的Timeout中，平台名称在Title中，开通状态在Description中
         /// </summary>
-        void cIBWsxW3hg7TWLMR3MZ.IShopListView.DisplayShops(IList<ShopConfig> shops)
+        void ShopSetViews.IShopListView.DisplayShops(IList<ShopConfig> shops)
         {
             IList<ShopViewEntity> listShop = new List<ShopViewEntity>();
             if (shops != null)

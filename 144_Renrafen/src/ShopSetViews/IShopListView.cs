@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using Renrafen.ToolBox.Common;
 using ShopConfiguration;
 
-namespace cIBWsxW3hg7TWLMR3MZ
+namespace ShopSetViews
 {
     /// <summary>
     /// The shop list that ShopSetPresenter fills.

@@ -5,7 +5,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace QLkFIPRAaYQUMBlaxIe
+namespace ShopEdit.Paipai
 {
     /// <summary>
     /// The contract of ShopEditForm, as its callers use it.

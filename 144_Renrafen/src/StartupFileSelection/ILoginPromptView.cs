@@ -1,6 +1,6 @@
 using Renrafen.ToolBox.Common;
 
-namespace j1uYWLRh8BrNxLvg2JB
+namespace StartupFileSelection
 {
     /// <summary>
     /// The contract of SelectStartupFileView, as its callers use it.

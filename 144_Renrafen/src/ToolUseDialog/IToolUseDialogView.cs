@@ -1,6 +1,6 @@
 using Renrafen.ToolBox.Common;
 
-namespace iSl1ZPRgoHdIwj0R71E
+namespace ToolUseDialog
 {
     /// <summary>
     /// The contract of SkinSelectForm, as its callers use it.
