@@ -2,14 +2,8 @@
 // decompiled sources kept every using of the original files). Declared here so that the imports
 // resolve; no type lives in them.
 
-namespace Axjva5JtZWBfkcUGd5B { }
 namespace Entities.Filters { }
 namespace Entities.Tools { }
-namespace GAApi0nRP7L6HjmuqMl { }
-namespace JN1nD4nYr4vDKjONv5m { }
-namespace NI3bDNJAAmrbl132ejl { }
-namespace PO3lBsn4Z4Cf7H572AS { }
-namespace RFRZGrJorOuco0S7HxR { }
 namespace Renrafen.ApiClient.Model { }
 namespace Renrafen.ApiClient.Msg { }
 namespace Renrafen.ApiClient.Request.Snatch { }
@@ -50,8 +44,3 @@ namespace Renrafen.ToolBox.Windows { }
 namespace RenrafenDataUtil { }
 namespace RenrafenDataUtil.DBEntity { }
 namespace Services.ToolSearch { }
-namespace UdUwNcJzwsIAuvWfGYl { }
-namespace WDvxmIJ7Iq9HiL3AIKo { }
-namespace g5fxcwRyxco37UeVcxG { }
-namespace iKwcDdRq95yLHX16w9C { }
-namespace le9ywnnHPtsugZCecoy { }

@@ -2,8 +2,6 @@ using Downloads;
 using Renrafen.ToolBox.Common;
 using Filtering;
 using App.Settings;
-using JN1nD4nYr4vDKjONv5m;
-using GAApi0nRP7L6HjmuqMl;
 
 namespace Navigation
 {

@@ -14,7 +14,6 @@ using Renrafen.CommonUtil;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.Controls;
 using Renrafen.ToolBox.Tool;
-using UdUwNcJzwsIAuvWfGYl;
 using Views.ShopEditFifth;
 namespace ShopBinding
 {

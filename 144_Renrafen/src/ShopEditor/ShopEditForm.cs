@@ -1,7 +1,6 @@
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using App.ShopManagement;
-using NI3bDNJAAmrbl132ejl;
 using Resources2;
 using ShopConfiguration;
 using Renrafen.ToolBox.Common;

@@ -1,6 +1,5 @@
 using System;
 using ShopConfiguration;
-using RFRZGrJorOuco0S7HxR;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.Controls;
 using Views.ShopEditThird;

@@ -1,7 +1,6 @@
 namespace App.Login
 {
     using DevExpress.XtraEditors;
-    using g5fxcwRyxco37UeVcxG;
     using Renrafen.ToolBox.Business.Properties;
     using Renrafen.ToolBox.Common;
     using Renrafen.ToolBox.Tool;

@@ -1,7 +1,5 @@
 using App.ShopManagement;
-using Axjva5JtZWBfkcUGd5B;
 using DevExpress.XtraEditors;
-using iKwcDdRq95yLHX16w9C;
 using Renrafen.CommonUtil;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.Controls;

@@ -2,7 +2,6 @@ using System;
 using Renrafen.ToolBox.Common;
 using System.Windows.Forms;
 using ShopConfiguration;
-using WDvxmIJ7Iq9HiL3AIKo;
 using App.ShopManagement;
 using Views.ShopEditMain;
 

@@ -14,7 +14,6 @@ using System.Net;
 using System.Security.Cryptography;
 using System.Text;
 using System.Windows.Forms;
-using UdUwNcJzwsIAuvWfGYl;
 using Views.ShopEditFifth;
 
 namespace Views.ShopEditFifth

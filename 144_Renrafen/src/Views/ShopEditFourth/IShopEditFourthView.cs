@@ -1,7 +1,6 @@
 using App.ShopManagement;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
-using NI3bDNJAAmrbl132ejl;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.Controls;
 using Renrafen.ToolBox.Tool;

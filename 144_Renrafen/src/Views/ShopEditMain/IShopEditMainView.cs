@@ -4,7 +4,6 @@ using ShopConfiguration;
 using System;
 using System.Windows.Forms;
 using Views.ShopEditMain;
-using WDvxmIJ7Iq9HiL3AIKo;
 
 namespace Views.ShopEditMain
 {

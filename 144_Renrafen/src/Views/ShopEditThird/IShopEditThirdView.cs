@@ -5,7 +5,6 @@ using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.Controls;
 using Renrafen.ToolBox.Tool;
 using Resources2;
-using RFRZGrJorOuco0S7HxR;
 using ShopConfiguration;
 using System;
 using System.Drawing;
