@@ -101,7 +101,7 @@ namespace PaiPaiTokens
                     {
                         PaiPaiToken xe = CreateToken(o.Username, token);
                         tokens[id] = xe;
-                        ShopSync4.ShopSyncService.GetInstance().SyncShop(o);
+                        PaipaiShopSync.ShopSyncService.GetInstance().SyncShop(o);
                         return xe;
                     }
                 }
@@ -295,7 +295,7 @@ namespace PaiPaiTokens
                             {
                                 PaiPaiToken xe = CreateToken(sShop.Username, token);
                                 tokens[sShop.Id] = xe;
-                                ShopSync4.ShopSyncService.GetInstance().SyncShop(sShop);
+                                PaipaiShopSync.ShopSyncService.GetInstance().SyncShop(sShop);
                             }
                         }
                     }

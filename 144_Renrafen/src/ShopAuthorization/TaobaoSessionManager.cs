@@ -25,7 +25,7 @@ using Renrafen.ToolBox.Tool;
 using ShopApi;
 using App.ShopDao;
 using App.ShopManagement;
-using ShopSync6;
+using TaobaoShopSync;
 using Presenters.AppGet;
 using Top.Api.Request;
 using Top.Api.Response;

@@ -109,12 +109,12 @@ namespace ShopCaching
                     // unknown shop id, does nothing and logs nothing.
                     if (outSysShop.Sysid == 1)
                     {
-                        // the old TaobaoBaseDataService builds its TOP clients in plain code; ShopSync6 takes them from ShopClients.ClientFactory (hidden strings)
+                        // the old TaobaoBaseDataService builds its TOP clients in plain code; TaobaoShopSync takes them from ShopClients.ClientFactory (hidden strings)
                         Renrafen.ToolBox.Service.ToolServer.Taobao.TaobaoBaseDataService.Singleton().DownloadBaseData(outSysShop);
                     }
                     else if (outSysShop.Sysid == 2)
                     {
-                        ShopSync4.ShopSyncService.GetInstance().SyncShop(outSysShop);
+                        PaipaiShopSync.ShopSyncService.GetInstance().SyncShop(outSysShop);
                     }
                     else if (outSysShop.Sysid == 8)
                     {
@@ -134,7 +134,7 @@ namespace ShopCaching
                     }
                     else if (outSysShop.Sysid == 44)
                     {
-                        ShopSync5.ShopSortSync.GetInstance().SyncShopSorts(outSysShop);
+                        MgjXdShopSync.ShopSortSync.GetInstance().SyncShopSorts(outSysShop);
                     }
                     else if (outSysShop.Sysid == 31)
                     {

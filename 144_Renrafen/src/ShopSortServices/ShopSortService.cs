@@ -73,7 +73,7 @@ namespace ShopSortServices
                 }
                 else if (shop.Sysid == 2)
                 {
-                    ShopSync4.ShopSyncService.GetInstance().SyncShopSorts(shop);
+                    PaipaiShopSync.ShopSyncService.GetInstance().SyncShopSorts(shop);
                 }
                 else if (shop.Sysid == 20)
                 {
@@ -82,7 +82,7 @@ namespace ShopSortServices
 
                 else if (shop.Sysid == 44)
                 {
-                    ShopSync5.ShopSortSync.GetInstance().SyncShopSorts(shop);
+                    MgjXdShopSync.ShopSortSync.GetInstance().SyncShopSorts(shop);
                 }
                 else if (shop.Sysid == 31)
                 {

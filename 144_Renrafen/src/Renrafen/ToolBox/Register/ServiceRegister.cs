@@ -79,7 +79,7 @@ namespace Renrafen.ToolBox.Register
             // columns the category sync writes); SortListProvider's SortDao reads sorttype/isdelete/isbbs, which nothing writes.
             builder.Register<global::Renrafen.ToolBox.Service.SelectPrdSortService>().As<global::App.Sort.Service.ISortService>().SingletonScoped();
             builder.Register<global::ShopSortServices.ShopSortService>().As<global::Services.ShopSort.IShopSortService>().SingletonScoped();
-            builder.Register<global::ShopSync2.ShopService>().As<global::Services.ShopList.IShopListService>();
+            builder.Register<global::ShopListing.ShopService>().As<global::Services.ShopList.IShopListService>();
             // Each shop checker is registered as IAccountCheck and also under a name equal to the
             // ToString of its ShopServiceTypeEnum member. Callers pick the checker by that name,
             // so renaming an enum member changes the key and breaks lookups for that platform.

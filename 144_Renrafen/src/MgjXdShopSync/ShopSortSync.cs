@@ -7,7 +7,7 @@ using MGJSDK.Request.Shop;
 using MGJSDK.Response.Shop;
 using ClientFactories2;
 
-namespace ShopSync5
+namespace MgjXdShopSync
 {
     /// <summary>
     /// Replaces a shop's stored storefront categories with the two-level tree the marketplace

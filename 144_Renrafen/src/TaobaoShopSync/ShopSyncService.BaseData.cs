@@ -1,6 +1,6 @@
 using Renrafen.ToolBox.DbEntity;
 
-namespace ShopSync6
+namespace TaobaoShopSync
 {
     internal partial class ShopSyncService
     {

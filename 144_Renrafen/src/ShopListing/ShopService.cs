@@ -10,7 +10,7 @@ using Data2;
 using Services.ShopList;
 using ShopConfiguration;
 
-namespace ShopSync2
+namespace ShopListing
 {
     internal class ShopService : IShopListService, IServiceBase
     {

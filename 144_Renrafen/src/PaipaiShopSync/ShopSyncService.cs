@@ -11,7 +11,7 @@ using Renrafen.CommonUtil;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.DbEntity;
 
-namespace ShopSync4
+namespace PaipaiShopSync
 {
     /// <summary>
     /// Singleton that syncs one shop's shipping templates, shop categories and picture album

@@ -13,7 +13,7 @@ using Renrafen.ToolBox.Tool;
 using ShopApi;
 using ShopClients;
 
-namespace ShopSync6
+namespace TaobaoShopSync
 {
     /// <summary>
     /// Single process-wide instance, created in the static constructor, so the DAO is fetched once.

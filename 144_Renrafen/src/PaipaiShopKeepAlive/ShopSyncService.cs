@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace ShopSync3
+namespace PaipaiShopKeepAlive
 {
     class ShopSyncService
     {
