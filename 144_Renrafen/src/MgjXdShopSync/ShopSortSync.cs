@@ -5,7 +5,7 @@ using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.DbEntity;
 using MGJSDK.Request.Shop;
 using MGJSDK.Response.Shop;
-using ClientFactories2;
+using MgjXdClientFactories;
 
 namespace MgjXdShopSync
 {

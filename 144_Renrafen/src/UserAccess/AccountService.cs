@@ -169,8 +169,8 @@ namespace UserAccess
             AlibabaCredentials.AlibabaAppCredentials.SetAppSecret(response.AliAppSecret);
             Renrafen.ToolBox.Business.Presenter.ToolServer.YupooAppInfo.YpAppKey = response.YpAppKey;
             Renrafen.ToolBox.Business.Presenter.ToolServer.YupooAppInfo.YpSeckey = response.YpAppSecret;
-            AppCredentials.AppConfig2.SetAppKey(response.YpAppKey);
-            AppCredentials.AppConfig2.SetAppSecret(response.YpAppSecret);
+            AppCredentials.YpAppConfig.SetAppKey(response.YpAppKey);
+            AppCredentials.YpAppConfig.SetAppSecret(response.YpAppSecret);
         }
     }
 }

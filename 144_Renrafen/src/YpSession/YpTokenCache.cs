@@ -115,8 +115,8 @@ namespace YpSession {
 
         static YpToken CreateYpToken(string token, string userId) {
             YpToken ypToken = new YpToken();
-            ypToken.AppKey = AppConfig2.AppKey();
-            ypToken.AppSecret = AppConfig2.AppSecret();
+            ypToken.AppKey = YpAppConfig.AppKey();
+            ypToken.AppSecret = YpAppConfig.AppSecret();
             ypToken.Token = token;
             ypToken.UserId = userId;
             return ypToken;

@@ -39,7 +39,7 @@ namespace App.ItemApi
         {
             // The client is resolved per shop; if it is null, the request is never sent and null
             // is returned.
-            ApiClients2.MgjApiClient client = ClientFactories2.ApiClientFactory.CreateClient(shopID);
+            MgjXdClients.MgjApiClient client = MgjXdClientFactories.ApiClientFactory.CreateClient(shopID);
             if (client != null)
             {
                 return client.Execute<ItemOnsaleGetResponse>(request, client.GetAuthCode());
@@ -63,7 +63,7 @@ namespace App.ItemApi
         {
             // Two calls are made: the shop's own id is fetched first, because the classify request
             // needs request.ShopId filled in.
-            ApiClients2.MgjApiClient client = ClientFactories2.ApiClientFactory.CreateClient(shopID);
+            MgjXdClients.MgjApiClient client = MgjXdClientFactories.ApiClientFactory.CreateClient(shopID);
             if (client != null)
             {
                 #region -- 获取shopid --
@@ -114,7 +114,7 @@ namespace App.ItemApi
         /// <returns></returns>
         public ImageUploadResponse UploadImage(ImageUploadRequest request, int shopID)
         {
-            ApiClients2.MgjApiClient client = ClientFactories2.ApiClientFactory.CreateClient(shopID);
+            MgjXdClients.MgjApiClient client = MgjXdClientFactories.ApiClientFactory.CreateClient(shopID);
             if (client != null)
             {
                 return client.Execute<ImageUploadResponse>(request, client.GetAuthCode());
@@ -134,7 +134,7 @@ namespace App.ItemApi
         /// <returns></returns>
         public AddItemResponse AddItem(AddItemRequest request, int shopID)
         {
-            ApiClients2.MgjApiClient client = ClientFactories2.ApiClientFactory.CreateClient(shopID);
+            MgjXdClients.MgjApiClient client = MgjXdClientFactories.ApiClientFactory.CreateClient(shopID);
             if (client != null)
             {
                 return client.Execute<AddItemResponse>(request, client.GetAuthCode());
@@ -155,7 +155,7 @@ namespace App.ItemApi
         /// <returns></returns>
         public UpdateItemResponse UpdateItem(UpdateItemRequest request, int shopID)
         {
-            ApiClients2.MgjApiClient client = ClientFactories2.ApiClientFactory.CreateClient(shopID);
+            MgjXdClients.MgjApiClient client = MgjXdClientFactories.ApiClientFactory.CreateClient(shopID);
             if (client != null)
             {
                 return client.Execute<UpdateItemResponse>(request, client.GetAuthCode());
@@ -176,7 +176,7 @@ namespace App.ItemApi
         /// <returns></returns>
         public MGJSDK.Response.Order.ItemGetResponse ItemGet(MGJSDK.Request.Order.ItemGetRequest request, int shopID)
         {
-            ApiClients2.MgjApiClient client = ClientFactories2.ApiClientFactory.CreateClient(shopID);
+            MgjXdClients.MgjApiClient client = MgjXdClientFactories.ApiClientFactory.CreateClient(shopID);
             if (client != null)
             {
                 return client.Execute<MGJSDK.Response.Order.ItemGetResponse>(request, client.GetAuthCode());
@@ -197,7 +197,7 @@ namespace App.ItemApi
         /// <returns></returns>
         public GetXDShopSellerBrandResponse GetXDShopSellerBrand(GetXDShopSellerBrandRequest request, int shopID)
         {
-            ApiClients2.MgjApiClient client = ClientFactories2.ApiClientFactory.CreateClient(shopID);
+            MgjXdClients.MgjApiClient client = MgjXdClientFactories.ApiClientFactory.CreateClient(shopID);
             if (client != null)
             {
                 return client.Execute<GetXDShopSellerBrandResponse>(request, client.GetAuthCode());

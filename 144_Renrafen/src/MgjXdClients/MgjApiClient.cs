@@ -1,7 +1,7 @@
 using MGJSDK;
 using BaseResponse = MGJSDK.MResponse;
 
-namespace ApiClients2
+namespace MgjXdClients
 {
     /// <summary>
     /// Client for one shop that carries an auth code next to the app key, secret and access token

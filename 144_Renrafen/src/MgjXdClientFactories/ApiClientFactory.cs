@@ -1,13 +1,13 @@
 using MgjApiAccess;
 
-namespace ClientFactories2
+namespace MgjXdClientFactories
 {
      internal static class ApiClientFactory
     {
          /// <summary>
          /// Returns null when envType is zero or negative; callers have to check before use.
          /// </summary>
-         public static ApiClients2.MgjApiClient CreateClient(int envType)
+         public static MgjXdClients.MgjApiClient CreateClient(int envType)
         {
             MGJSDK.DefaultClient client = null;
             if (envType > 0)
@@ -18,15 +18,15 @@ namespace ClientFactories2
               
                 // The app key is fixed, and the secret and token come from MgjAppConfig, so only the
                 // auth code differs between shops.
-                client = new ApiClients2.MgjApiClient("12093", MgjAppConfig.GetAppSecret(), MgjAppConfig.GetAccessToken(), authCode); 
+                client = new MgjXdClients.MgjApiClient("12093", MgjAppConfig.GetAppSecret(), MgjAppConfig.GetAccessToken(), authCode); 
             }
           
-            return (ApiClients2.MgjApiClient)client;
+            return (MgjXdClients.MgjApiClient)client;
         }
          /// <summary>
          /// 获取服务端客户端
          /// </summary>
-         public static ApiClients2.MgjApiClient CreateClientForShop(int envType)
+         public static MgjXdClients.MgjApiClient CreateClientForShop(int envType)
          {
              MGJSDK.DefaultClient client = null;
              if (envType > 0)
@@ -34,22 +34,22 @@ namespace ClientFactories2
                  string authCode = string.Empty;
                  authCode = Renrafen.ToolBox.Business.Service.ToolServer.MGJXD.MGJXDTokenGetter.GetAuthcode(envType);
 
-                 client = new ApiClients2.MgjApiClient("12093", MgjAppConfig.GetAppSecret(), MgjAppConfig.GetAccessToken(), authCode);
+                 client = new MgjXdClients.MgjApiClient("12093", MgjAppConfig.GetAppSecret(), MgjAppConfig.GetAccessToken(), authCode);
              }
 
-             return (ApiClients2.MgjApiClient)client;
+             return (MgjXdClients.MgjApiClient)client;
          }
          /// <summary>
          /// 获取官方授权模式客户端
          /// </summary>
-         public static ApiClients2.MgjApiClient CreateDefaultClient()
+         public static MgjXdClients.MgjApiClient CreateDefaultClient()
          {
              MGJSDK.DefaultClient client = null;
             
              // Builds the client with an empty auth code, so no per-shop lookup happens here.
-             client = new ApiClients2.MgjApiClient("12093", MgjAppConfig.GetAppSecret(), MgjAppConfig.GetAccessToken(), string.Empty);
+             client = new MgjXdClients.MgjApiClient("12093", MgjAppConfig.GetAppSecret(), MgjAppConfig.GetAccessToken(), string.Empty);
 
-             return (ApiClients2.MgjApiClient)client;
+             return (MgjXdClients.MgjApiClient)client;
          }
     }
 }

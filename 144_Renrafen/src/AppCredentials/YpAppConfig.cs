@@ -2,7 +2,7 @@ namespace AppCredentials {
     /// <summary>
     /// Process-wide holder for the app key and secret; both stay null until their setters run.
     /// </summary>
-    static class AppConfig2 {
+    static class YpAppConfig {
         static string appKey;
         static string appSecret;
 
