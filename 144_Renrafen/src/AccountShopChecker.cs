@@ -3,7 +3,7 @@ using Renrafen.ToolBox.Common;
 using ShopSync;
 using App.ShopChecking;
 using ShopConfiguration;
-using Data2;
+using ShopAccountContracts;
 using AccountValidation;
 
 namespace AccountShopCheck;

@@ -2,7 +2,7 @@ using Renrafen.ToolBox.Common;
 using ShopSync;
 using App.ShopChecking;
 using ShopConfiguration;
-using Data2;
+using ShopAccountContracts;
 
 /// <summary>
 /// Applies only the shared ValidateShop checks; a shop that passes them always gets an empty

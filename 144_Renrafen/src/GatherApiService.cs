@@ -5,7 +5,7 @@ using ShopSync;
 using App.Browser.Service;
 using App.ShopChecking;
 using ShopConfiguration;
-using Data2;
+using ShopAccountContracts;
 
 namespace GatherApi;
 

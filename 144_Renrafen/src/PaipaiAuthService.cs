@@ -4,7 +4,7 @@ using Renrafen.CommonUtil;
 using ShopSync;
 using App.ShopChecking;
 using ShopConfiguration;
-using Data2;
+using ShopAccountContracts;
 using Open.Paipai.Request;
 using Open.Paipai.Business;
 using Open.Paipai.Response;

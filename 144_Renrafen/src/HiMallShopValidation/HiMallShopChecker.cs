@@ -1,5 +1,5 @@
 using App.ShopChecking;
-using Data2;
+using ShopAccountContracts;
 using HmSdk;
 using HmSdk.Request.Product;
 using ShopConfiguration;

@@ -1,6 +1,6 @@
 using System;
 using Renrafen.CommonUtil;
-using Data2;
+using ShopAccountContracts;
 using ItemPublishing2;
 
 namespace ItemPublishing

@@ -19,7 +19,7 @@ namespace MgjXdShopSync
         /// Created once in the static constructor; GetInstance always returns this same object.
         /// </summary>
         private static ShopSortSync instance;
-        private App.ShopDao.ShopDao2 shopSortDao;
+        private App.ShopDao.IShopBaseDataDao shopSortDao;
         static ShopSortSync()
         { 
             instance = new ShopSortSync();
@@ -27,7 +27,7 @@ namespace MgjXdShopSync
         public ShopSortSync()
         {
             shopSortDao = null;
-            shopSortDao = ObjectGetter.GetDao<App.ShopDao.ShopDao2>();
+            shopSortDao = ObjectGetter.GetDao<App.ShopDao.IShopBaseDataDao>();
         }
         public static ShopSortSync GetInstance()
         {

@@ -36,14 +36,14 @@ namespace PaiPaiTokens
         private static System.Windows.Forms.Timer loginTimer = null;
         private static DateTime createdTime = DateTime.Now;
         private static TokenLoadState loadState = null;
-        private static App.ShopDao.ShopDao2 shopDao = null;
+        private static App.ShopDao.IShopBaseDataDao shopDao = null;
         static ShopTokenCache()
         {
             tokens = new Dictionary<int, PaiPaiToken>();
             createdTime = DateTime.Now;
             timerStarted = false;
             loadState = null;
-            shopDao = ObjectGetter.GetDao<App.ShopDao.ShopDao2>();
+            shopDao = ObjectGetter.GetDao<App.ShopDao.IShopBaseDataDao>();
         }
 
         private static object syncRoot = new object();

@@ -15,12 +15,12 @@ namespace PaipaiShopSync
 {
     /// <summary>
     /// Singleton that syncs one shop's shipping templates, shop categories and picture album
-    /// folders into local storage through a single ShopDao2.
+    /// folders into local storage through a single IShopBaseDataDao.
     /// </summary>
     internal class ShopSyncService
     {
         private static ShopSyncService _instance;
-        private ShopDao2 shopDao;
+        private IShopBaseDataDao shopDao;
         private const int MaxAlbumListAttempts = 3;
         private const int AlbumListRetryDelayMs = 1000;
         public static ShopSyncService GetInstance()
@@ -35,7 +35,7 @@ namespace PaipaiShopSync
 
         private ShopSyncService()
         {
-            shopDao = ObjectGetter.GetDao<ShopDao2>();
+            shopDao = ObjectGetter.GetDao<IShopBaseDataDao>();
         }
 
         /// <summary>

@@ -1,5 +1,5 @@
 using App.ShopChecking;
-using Data2;
+using ShopAccountContracts;
 using ShopConfiguration;
 using ShopSync;
 using Renrafen.ToolBox.Common;

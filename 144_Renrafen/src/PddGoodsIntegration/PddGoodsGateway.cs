@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using App.ShopManagement;
-using Data2;
+using ShopAccountContracts;
 using PDDZHULISDK.Request;
 using PDDZHULISDK.Response;
 using PddClientCore;

@@ -20,9 +20,9 @@ namespace QuaveZaGateway
     /// </summary>
     internal class QuaveZaItemService : Services.QuaveZa.IQuaveZaService, IServiceBase
     {
-        private ShopDao2 shopDao;
+        private IShopBaseDataDao shopDao;
 
-        public QuaveZaItemService(ShopDao2 dao)
+        public QuaveZaItemService(IShopBaseDataDao dao)
         {
             shopDao = dao;
         }

@@ -2,7 +2,7 @@ using Renrafen.CommonUtil;
 using Renrafen.ToolBox.Common;
 using ShopSync;
 using ShopConfiguration;
-using Data2;
+using ShopAccountContracts;
 using Resources2;
 using App.ShopChecking;
 using App.Session;

@@ -11,7 +11,7 @@ namespace ShopAppKeys
     /// </summary>
     internal static class ShopClientFactory
     {
-		private static Data2.IShopDao _shopManager = null;
+		private static ShopAccountContracts.IShopDao _shopManager = null;
 
         private static object _slockService = new object();
         private static object _slockBase = new object();
@@ -329,7 +329,7 @@ namespace ShopAppKeys
         {
             if (_shopManager == null)
             {
-                _shopManager = Renrafen.ToolBox.Common.ObjectGetter.GetDao<Data2.IShopDao>();
+                _shopManager = Renrafen.ToolBox.Common.ObjectGetter.GetDao<ShopAccountContracts.IShopDao>();
             }
 
             Renrafen.ToolBox.DbEntity.Sys_shop shop = _shopManager.GetShopById(shopId);

@@ -50,7 +50,7 @@ namespace ShopAuthorization
             _ViewSetTaoBaoAccountForm = null;
             
             
-            _Dao = ObjectGetter.GetDao<ShopDao2>();//初始化数据层核心对象
+            _Dao = ObjectGetter.GetDao<IShopBaseDataDao>();//初始化数据层核心对象
             SessionFlags.YWDuJa31sD = false;
         }
         /// <summary>
@@ -701,7 +701,7 @@ namespace ShopAuthorization
         private static System.Collections.Generic.Dictionary<int,TopContext> _TopContextDict;
         private static System.Windows.Forms.Timer _Timer;
         private static ShopRefreshState _ViewSetTaoBaoAccountForm;
-        private static ShopDao2 _Dao;
+        private static IShopBaseDataDao _Dao;
         private static object _lockObject;
         private delegate void StartTimerDelegate();
         #endregion

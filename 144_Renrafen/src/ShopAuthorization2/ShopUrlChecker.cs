@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using System.Net;
 using System.Text.RegularExpressions;
 using App.ShopChecking;
-using Data2;
+using ShopAccountContracts;
 using DevExpress.XtraEditors;
 using Gathering;
 using ShopConfiguration;

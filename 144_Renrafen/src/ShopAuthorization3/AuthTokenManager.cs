@@ -263,7 +263,7 @@ namespace ShopAuthorization3
             }
         }
 
-        private static App.ShopDao.ShopDao2 shopDao = ObjectGetter.GetDao<App.ShopDao.ShopDao2>();
+        private static App.ShopDao.IShopBaseDataDao shopDao = ObjectGetter.GetDao<App.ShopDao.IShopBaseDataDao>();
 
         /// <summary>
         /// Builds the shop-check page address from the first top-level step, adds the app key as a

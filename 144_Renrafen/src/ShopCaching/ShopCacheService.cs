@@ -12,13 +12,13 @@ namespace ShopCaching
     using Resources2;
 
     /// <summary>
-    /// Passes shop, category, shipping and picture-folder reads straight to ShopDao2, picks a
+    /// Passes shop, category, shipping and picture-folder reads straight to IShopBaseDataDao, picks a
     /// per-platform sync by Sys_shop.Sysid, and keeps per-shop sets of item ids and outer ids for
     /// the uploaded check.
     /// </summary>
     internal class ShopCacheService : ShopRepository, IServiceBase
     {
-        private ShopDao2 shopDao;
+        private IShopBaseDataDao shopDao;
         /// <summary>
         /// Keyed by shop id. itemIdCache holds the ab ids and outerIdCache holds the aa ids; both
         /// are filled together for a shop in BuildItemCache.
@@ -32,7 +32,7 @@ namespace ShopCaching
         private static object cacheLock;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public ShopCacheService(ShopDao2 o)
+        public ShopCacheService(IShopBaseDataDao o)
         {
             shopDao = null;
             itemIdCache = null;

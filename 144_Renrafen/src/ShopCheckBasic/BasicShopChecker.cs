@@ -1,5 +1,5 @@
 using Renrafen.ToolBox.Common;
-using Data2;
+using ShopAccountContracts;
 using ShopRecords;
 using App.ShopChecking;
 using ShopSync;

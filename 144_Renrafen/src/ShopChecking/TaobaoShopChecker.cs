@@ -10,7 +10,7 @@ using ShopApi;
 using App.ShopChecking;
 using AutoApiGetter;
 using Credentials2;
-using Data2;
+using ShopAccountContracts;
 using Resources2;
 using ShopConfiguration;
 using ShopSync;

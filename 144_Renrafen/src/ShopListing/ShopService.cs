@@ -6,7 +6,7 @@ using Renrafen.ApiClient.Service;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.Tool;
 using dbEntity = Renrafen.ToolBox.DbEntity;
-using Data2;
+using ShopAccountContracts;
 using Services.ShopList;
 using ShopConfiguration;
 

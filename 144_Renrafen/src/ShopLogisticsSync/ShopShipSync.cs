@@ -11,11 +11,11 @@ namespace ShopLogisticsSync
     {
         private static ShopShipSync _instance = new ShopShipSync();
 
-        private App.ShopDao.ShopDao2 _shopSystemDao;
+        private App.ShopDao.IShopBaseDataDao _shopSystemDao;
 
         private ShopShipSync()
         {
-            this._shopSystemDao = Renrafen.ToolBox.Common.ObjectGetter.GetDao<App.ShopDao.ShopDao2>();
+            this._shopSystemDao = Renrafen.ToolBox.Common.ObjectGetter.GetDao<App.ShopDao.IShopBaseDataDao>();
         }
 
         public static ShopShipSync GetInstance()

@@ -18,12 +18,12 @@ namespace ShopServices
     /// </summary>
     class QQBuyShopService : QQBuyApi.IQQBuySkuService, IServiceBase
     {
-        App.ShopDao.ShopDao2 shopDao;
+        App.ShopDao.IShopBaseDataDao shopDao;
         /// <summary>
         /// The shop data-access object is the only dependency held by the instance; all other
         /// collaborators are reached through static holders.
         /// </summary>
-        public QQBuyShopService(App.ShopDao.ShopDao2 shopDao)
+        public QQBuyShopService(App.ShopDao.IShopBaseDataDao shopDao)
         {
             this.shopDao = null;
             this.shopDao = shopDao;

@@ -34,7 +34,7 @@ namespace ShopSession
         /// one to finish.
         /// </summary>
         private static ShopRefreshState m_hParamHandle;
-        private static App.ShopDao.ShopDao2 m_hShopDao;
+        private static App.ShopDao.IShopBaseDataDao m_hShopDao;
 
         private static object locObj;
 
@@ -49,7 +49,7 @@ namespace ShopSession
             IsHandling = false;
             m_hParamHandle = null;
             locObj = new object();
-            m_hShopDao = Renrafen.ToolBox.Common.ObjectGetter.GetDao<App.ShopDao.ShopDao2>();
+            m_hShopDao = Renrafen.ToolBox.Common.ObjectGetter.GetDao<App.ShopDao.IShopBaseDataDao>();
         }
 
         /// <summary>

@@ -2,7 +2,7 @@ using System;
 using Renrafen.ToolBox.Common;
 using Renrafen.CommonUtil;
 using Renrafen.ToolBox.DbEntity;
-using Data2;
+using ShopAccountContracts;
 using Renrafen.ApiClient;
 using Renrafen.ApiClient.Service;
 using SSFXSDK;

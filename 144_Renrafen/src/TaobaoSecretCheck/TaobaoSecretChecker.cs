@@ -4,7 +4,7 @@ using Renrafen.ToolBox.Common;
 using Renrafen.CommonUtil;
 using Top.Api.Response;
 using Top.Api.Request;
-using Data2;
+using ShopAccountContracts;
 using App.Taobao.Service;
 using App.ShopChecking;
 using ShopSync;

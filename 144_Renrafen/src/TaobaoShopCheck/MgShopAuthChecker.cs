@@ -1,7 +1,7 @@
 using System;
 using Renrafen.ToolBox.Common;
 using Renrafen.CommonUtil;
-using Data2;
+using ShopAccountContracts;
 using ShopFetching;
 using App.ShopChecking;
 using ShopSync;

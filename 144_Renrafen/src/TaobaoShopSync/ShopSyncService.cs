@@ -21,13 +21,13 @@ namespace TaobaoShopSync
     internal partial class ShopSyncService
     {
         private static ShopSyncService instance;
-        private App.ShopDao.ShopDao2 shopDao;
+        private App.ShopDao.IShopBaseDataDao shopDao;
 
         private ShopSyncService()
         {
             shopDao = null;
 
-            shopDao = ObjectGetter.GetDao<App.ShopDao.ShopDao2>();
+            shopDao = ObjectGetter.GetDao<App.ShopDao.IShopBaseDataDao>();
         }
 
         static ShopSyncService()

@@ -1,6 +1,6 @@
 using System;
 using App.ShopChecking;
-using Data2;
+using ShopAccountContracts;
 using FCCSDK;
 using ShopConfiguration;
 using ShopSync;

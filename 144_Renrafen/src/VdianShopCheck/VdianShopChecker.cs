@@ -4,7 +4,7 @@ using Renrafen.ToolBox.Common;
 using VdianSdk.Response.Product;
 using ShopSync;
 using ShopConfiguration;
-using Data2;
+using ShopAccountContracts;
 using Resources2;
 using App.ShopChecking;
 using App.Endpoints;

@@ -14,7 +14,7 @@ namespace App.CategorySync
     internal class CategorySyncer
     {
         private static CategorySyncer instance;
-        private ShopDao2 shopDao;
+        private IShopBaseDataDao shopDao;
         /// <summary>
         /// One client shared by every sync, with its time token fixed when the type is first used,
         /// not per call.
@@ -25,7 +25,7 @@ namespace App.CategorySync
         private CategorySyncer()
         {
             this.shopDao = null;
-            this.shopDao = ObjectGetter.GetDao<ShopDao2>();
+            this.shopDao = ObjectGetter.GetDao<IShopBaseDataDao>();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

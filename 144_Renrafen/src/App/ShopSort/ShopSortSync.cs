@@ -13,14 +13,14 @@ namespace App.ShopSort
 {
     class ShopSortSync
     {
-        private App.ShopDao.ShopDao2 shopDao = null;
+        private App.ShopDao.IShopBaseDataDao shopDao = null;
 
         /// <summary>
         /// 无参构造函数
         /// </summary>
         private ShopSortSync()
         {
-            shopDao = Renrafen.ToolBox.Common.ObjectGetter.GetDao<App.ShopDao.ShopDao2>();
+            shopDao = Renrafen.ToolBox.Common.ObjectGetter.GetDao<App.ShopDao.IShopBaseDataDao>();
         }
 
         //单例  

@@ -17,11 +17,11 @@ namespace ShopCaching.ShopData
     class ShopDataAccess
     {
         static ShopDataAccess instance = new ShopDataAccess();
-        ShopDao2 shopDao = null;
+        IShopBaseDataDao shopDao = null;
 
         ShopDataAccess()
         {
-            shopDao = ObjectGetter.GetDao<ShopDao2>();
+            shopDao = ObjectGetter.GetDao<IShopBaseDataDao>();
         }
 
         public static ShopDataAccess GetInstance()

@@ -21,11 +21,11 @@ namespace ShopSync.Services
         /// </summary>
         private static ShopSortSync _MGJShopSortService = new ShopSortSync();
 
-        private ShopDao2 _shopDao;
+        private IShopBaseDataDao _shopDao;
 
         public ShopSortSync()
         {
-            _shopDao = ObjectGetter.GetDao<ShopDao2>();
+            _shopDao = ObjectGetter.GetDao<IShopBaseDataDao>();
         }
 
         public static ShopSortSync GetInstance()

@@ -1,6 +1,6 @@
 using App.ShopChecking;
 using App.Taobao.Service;
-using Data2;
+using ShopAccountContracts;
 using Renrafen.CommonUtil;
 using Renrafen.ToolBox.Common;
 using Resources2;

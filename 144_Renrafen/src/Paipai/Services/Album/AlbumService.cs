@@ -18,13 +18,13 @@ namespace Paipai.Services.Album
         /// The shop record supplies only the token here; album requests get no seller number filled
         /// in.
         /// </summary>
-        private ShopDao2 shopDao;
+        private IShopBaseDataDao shopDao;
 
         /// <summary>
         /// The constructor.
         /// </summary>
         /// <param name="shopDao">The shop dao.</param>
-        public AlbumService(ShopDao2 shopDao)
+        public AlbumService(IShopBaseDataDao shopDao)
         {
             // Runs before any SDK call, as in the other services.
             Launcher2.Initialize();

@@ -20,13 +20,13 @@ namespace Paipai.Services.Deal
         /// Every call in this class reads the shop through this DAO; it is the only source of the
         /// seller account number and the token.
         /// </summary>
-        private ShopDao2 shopDao;
+        private IShopBaseDataDao shopDao;
         
         /// <summary>
         /// The constructor.
         /// </summary>
         /// <param name="shopDao">The shop dao.</param>
-        public DealService(ShopDao2 shopDao)
+        public DealService(IShopBaseDataDao shopDao)
         {
             // Runs before any call can reach the SDK, and runs again each time a service of this
             // kind is built.

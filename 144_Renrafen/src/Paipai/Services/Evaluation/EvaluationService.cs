@@ -19,13 +19,13 @@ namespace Paipai.Services.Evaluation
         /// <summary>
         /// The shop record supplies both the seller number and the token for the evaluation call.
         /// </summary>
-        private ShopDao2 shopDao;
+        private IShopBaseDataDao shopDao;
 
         /// <summary>
         /// The constructor.
         /// </summary>
         /// <param name="shopDao">The shop dao.</param>
-        public EvaluationService(ShopDao2 shopDao)
+        public EvaluationService(IShopBaseDataDao shopDao)
         {
             // Runs before the first SDK call, as in the other services.
             Launcher2.Initialize();

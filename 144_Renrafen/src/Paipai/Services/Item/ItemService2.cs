@@ -20,13 +20,13 @@ namespace Paipai.Services.Item
         /// Only the calls that take a shop id read through this DAO; the buyer-side calls never
         /// touch it.
         /// </summary>
-        private ShopDao2 shopDao;
+        private IShopBaseDataDao shopDao;
 
         /// <summary>
         /// The constructor.
         /// </summary>
         /// <param name="shopDao">The shop dao.</param>
-        public ItemService2(ShopDao2 shopDao)
+        public ItemService2(IShopBaseDataDao shopDao)
         {
             // Runs before any SDK call, as in the other services.
             Launcher2.Initialize();

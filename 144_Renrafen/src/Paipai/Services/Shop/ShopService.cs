@@ -17,13 +17,13 @@ namespace Paipai.Services.Shop
         /// <summary>
         /// Kept to match the other services; none of the calls below read from it.
         /// </summary>
-        private ShopDao2 shopDao;
+        private IShopBaseDataDao shopDao;
 
         /// <summary>
         /// The constructor.
         /// </summary>
         /// <param name="shopDao">The shop dao.</param>
-        public ShopService(ShopDao2 shopDao)
+        public ShopService(IShopBaseDataDao shopDao)
         {
             // Runs before any SDK call, even though no shop lookup follows here.
             Launcher2.Initialize();

@@ -17,13 +17,13 @@ namespace Paipai.Services.Spu
         /// <summary>
         /// Kept for consistency; the catalogue calls below never read a stored shop.
         /// </summary>
-        private ShopDao2 shopDao;
+        private IShopBaseDataDao shopDao;
 
         /// <summary>
         /// The constructor.
         /// </summary>
         /// <param name="shopDao">The shop dao.</param>
-        public SpuService(ShopDao2 shopDao)
+        public SpuService(IShopBaseDataDao shopDao)
         {
             // Runs before any SDK call, as in the other services.
             Launcher2.Initialize();

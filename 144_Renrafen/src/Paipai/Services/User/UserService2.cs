@@ -18,13 +18,13 @@ namespace Paipai.Services.User
         /// <summary>
         /// The shop record supplies only the token; user requests keep the caller's own fields.
         /// </summary>
-        private ShopDao2 shopDao;
+        private IShopBaseDataDao shopDao;
 
         /// <summary>
         /// The constructor.
         /// </summary>
         /// <param name="shopDao">The shop dao.</param>
-        public UserService2(ShopDao2 shopDao)
+        public UserService2(IShopBaseDataDao shopDao)
         {
             // Runs before any SDK call, as in the other services.
             Launcher2.Initialize();

@@ -31,13 +31,13 @@ using Dao.SysConfig;
 using Dao.ToolProduct;
 using Dao.ToolSort;
 using Dao.UpdateTime;
-using Data2;
+using ShopAccountContracts;
 using LoginAccess;
 using MessageData;
 using Messaging;
 using OftenToolData;
 using OftenToolData2;
-using ShopData2;
+using ShopBaseData;
 using ShopSortData;
 using SortData;
 using SortPropertyData;
@@ -65,12 +65,9 @@ namespace Renrafen.ToolBox.Register
         public void AddRegister(ContainerBuilder builder)
         {
             builder.Register<Component01>().As<ISortPropertyDao>();
-            // The fully qualified name is needed because two types are called ShopDao2. This one
-            // serves as the service type, while ShopData3.ShopDao2 below is an implementation
-            // registered as IShopDao.
             // The old ShopDataDao reads a user's shops by renrafenUserName, the column the shop page and the login's
             // sync fill; ShopDataAccess selects them by Owner, which nothing writes.
-            builder.Register<global::Renrafen.ToolBox.Dao.ToolServer.ShopDataDao>().As<App.ShopDao.ShopDao2>().As<global::Renrafen.ToolBox.IDao.ToolServer.IShopDataDao>();
+            builder.Register<global::Renrafen.ToolBox.Dao.ToolServer.ShopDataDao>().As<App.ShopDao.IShopBaseDataDao>().As<global::Renrafen.ToolBox.IDao.ToolServer.IShopDataDao>();
             // The old ConfigDataDao has the same members over plain SQL; SysConfigDao reads and writes by hidden conditions.
             builder.Register<global::Renrafen.ToolBox.Dao.ToolServer.ConfigDataDao>().As<ISysConfigDao>().As<global::Renrafen.ToolBox.IDao.ToolServer.IConfigDataDao>();
             builder.Register<SystemInfoDao>().As<ISystemInfoDao>();
@@ -97,9 +94,7 @@ namespace Renrafen.ToolBox.Register
             builder.Register<SortDao>().As<ISortDao>();
             builder.Register<global::Renrafen.ToolBox.Dao.SelectPrdSortDao>().As<global::Renrafen.ToolBox.IDao.ISelectPrdSortDao>();
             builder.Register<Renrafen.ToolBox.Dao.SelectShopSortsDao>().As<IShopSortDao>();
-            // Qualified for the same reason: it must not be confused with App.ShopDao.ShopDao2
-            // above.
-            builder.Register<ShopData3.ShopDao2>().As<IShopDao>();
+            builder.Register<ShopAccountData.ShopAccountDao>().As<IShopDao>();
             builder.Register<global::Renrafen.ToolBox.Dao.ViewToolDao>().As<IToolProductDao>();
             // The old OftenToolsDao has the same members under renrafenUserName, the column StartPageDao reads; OftenToolDao
             // looks a neighbour up at the tool's own index, so a move swaps the tool with itself.

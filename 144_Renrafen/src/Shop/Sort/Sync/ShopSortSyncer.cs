@@ -18,10 +18,10 @@ namespace Shop.Sort.Sync
     class ShopSortSyncer
     {
         static ShopSortSyncer instance = new ShopSortSyncer(); 
-        ShopDao2 shopDao = null;
+        IShopBaseDataDao shopDao = null;
         ShopSortSyncer()
         {
-            shopDao = ObjectGetter.GetDao<ShopDao2>();
+            shopDao = ObjectGetter.GetDao<IShopBaseDataDao>();
         }
         public static ShopSortSyncer GetInstance() { return instance; }
         public void SyncShop(Sys_shop o)

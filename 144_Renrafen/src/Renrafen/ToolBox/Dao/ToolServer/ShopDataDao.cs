@@ -12,7 +12,7 @@ namespace Renrafen.ToolBox.Dao.ToolServer
     /// <summary>
     /// 店铺数据操作类
     /// </summary>
-    internal class ShopDataDao : BaseDao, IShopDataDao, global::App.ShopDao.ShopDao2
+    internal class ShopDataDao : BaseDao, IShopDataDao, global::App.ShopDao.IShopBaseDataDao
     {
 
         /// <summary>

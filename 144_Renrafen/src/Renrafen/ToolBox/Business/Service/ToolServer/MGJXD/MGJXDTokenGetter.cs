@@ -1,4 +1,4 @@
-using Data2;
+using ShopAccountContracts;
 using Renrafen.CommonUtil;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.DbEntity;

@@ -1,6 +1,6 @@
 namespace Renrafen.ToolBox.Business.Service.ToolServer.VDian
 {
-    using Data2;
+    using ShopAccountContracts;
     using Renrafen.CommonUtil;
     using Renrafen.ToolBox.Common;
     using Renrafen.ToolBox.DbEntity;

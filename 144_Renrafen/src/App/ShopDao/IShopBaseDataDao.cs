@@ -8,7 +8,7 @@ namespace App.ShopDao
     /// <summary>
     /// Local storage for shops and their categories, shipping, and picture categories.
     /// </summary>
-    internal interface ShopDao2 : IDaoBase
+    internal interface IShopBaseDataDao : IDaoBase
     {
         IList<Sys_shop> GetShops();
         void InsertOrUpdateShop(Sys_shop p0);

@@ -9,10 +9,10 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
 
-namespace ShopData2
+namespace ShopBaseData
 { 
     // 店铺信息相关接口的实现类
-    internal class ShopDataAccess : App.Dao.Base.DataAccessBase, App.ShopDao.ShopDao2, Renrafen.ToolBox.Common.IDaoBase
+    internal class ShopDataAccess : App.Dao.Base.DataAccessBase, App.ShopDao.IShopBaseDataDao, Renrafen.ToolBox.Common.IDaoBase
     {
         #region 店铺设置
         // 获取店铺信息集合

@@ -2,7 +2,7 @@ using Renrafen.ToolBox.DbEntity;
 using Renrafen.ToolBox.Common;
 using System.Collections.Generic;
                                                 
-namespace Data2 {
+namespace ShopAccountContracts {
     /// <summary>
     /// Data access for shop accounts, looked up by id, name or platform id plus account.
     /// </summary>

@@ -1,16 +1,16 @@
 using App.Dao.Base;
-using Data2;
+using ShopAccountContracts;
 using Renrafen.ToolBox.Common;
 using System;
 using System.Collections.Generic;
 using Renrafen.ToolBox.DbEntity;
 
-namespace ShopData3
+namespace ShopAccountData
 {
     /// <summary>
     /// 店铺 相关
     /// </summary>
-    internal class ShopDao2 : DataAccessBase, IShopDao, Renrafen.ToolBox.Common.IDaoBase
+    internal class ShopAccountDao : DataAccessBase, IShopDao, Renrafen.ToolBox.Common.IDaoBase
     {
         /// <summary>
         /// 获取用户添加的所有店铺
