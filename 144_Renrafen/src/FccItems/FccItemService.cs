@@ -10,9 +10,9 @@ namespace FccItems
     /// </summary>
     class FccItemService : IAPIFCCItem
     {
-        private ItemPublishing2.IItemPublishService _apiBase;
+        private ItemPublishingContracts.IItemPublishService _apiBase;
 
-        public FccItemService(ItemPublishing2.IItemPublishService o)
+        public FccItemService(ItemPublishingContracts.IItemPublishService o)
         {
             _apiBase = null;
             _apiBase = o;

@@ -9,7 +9,7 @@ using Renrafen.CommonUtil;
 
 namespace FindTool
 {
-    class FindToolPresenter: ToolHost2.IToolHostPresenter, IPresenterBase
+    class FindToolPresenter: FindToolHost.IToolHostPresenter, IPresenterBase
     {
         public void OnInitialTool(out IList<ToolBaseDataTypeEnum> o)
         {

@@ -8,9 +8,9 @@ namespace FindTool
     /// </summary>
     internal class FindToolView : ToolViewBase
     {
-        private global::ToolHost2.IToolHostPresenter presenter;
+        private global::FindToolHost.IToolHostPresenter presenter;
 
-        public FindToolView(global::ToolHost2.IToolHostPresenter presenter)
+        public FindToolView(global::FindToolHost.IToolHostPresenter presenter)
         {
             this.presenter = presenter;
         }

@@ -1,7 +1,7 @@
 using System;
 using Renrafen.CommonUtil;
 using ShopAccountContracts;
-using ItemPublishing2;
+using ItemPublishingContracts;
 
 namespace ItemPublishing
 {

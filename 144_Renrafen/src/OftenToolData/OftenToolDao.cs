@@ -1,5 +1,5 @@
 using App.Dao.Base;
-using OftenToolData2;
+using OftenToolContracts;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.DbEntity;
 using System;

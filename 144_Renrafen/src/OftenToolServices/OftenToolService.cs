@@ -8,7 +8,7 @@ namespace OftenToolServices
     /// </summary>
     internal class OftenToolService : OftenTools.OftenToolService, OftenToolsService.IOftenToolService, IServiceBase
     {
-        public OftenToolService(OftenToolData2.IOftenToolDao logicEngine)
+        public OftenToolService(OftenToolContracts.IOftenToolDao logicEngine)
             : base(logicEngine)
         {
         }

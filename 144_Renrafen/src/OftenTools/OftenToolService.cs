@@ -1,6 +1,6 @@
 using System;
 using OftenToolsService;
-using OftenToolData2;
+using OftenToolContracts;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.DbEntity;
 using Renrafen.ToolBox.Engine;

@@ -5,7 +5,7 @@ namespace SsfxServices
     /// <summary>
     /// The SSFX API service under the name ServiceRegister registers: the ItemService of App.SsfxItems.
     /// </summary>
-    internal class SsfxApiService : App.SsfxItems.ItemService, SsfxApi2.ISsfxApiService, IServiceBase
+    internal class SsfxApiService : App.SsfxItems.ItemService, SsfxApiContracts.ISsfxApiService, IServiceBase
     {
     }
 }

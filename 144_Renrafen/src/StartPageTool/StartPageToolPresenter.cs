@@ -3,7 +3,7 @@ using Renrafen.ToolBox.Tool;
 using DownOrUpgradeTool;
 using Renrafen.ToolBox.Common;
 using StartPageTool;
-using StartPage2;
+using StartPageContracts;
 
 namespace StartPageTool
 {

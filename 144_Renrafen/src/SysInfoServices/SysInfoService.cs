@@ -1,7 +1,7 @@
 using Services.SysInfo;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.DbEntity;
-using SystemInfo2;
+using SystemInfoContracts;
 using System.Collections.Generic;
 
 namespace SysInfoServices

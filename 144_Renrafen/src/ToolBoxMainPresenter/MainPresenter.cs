@@ -24,7 +24,7 @@ using Resources2;
 using ServiceRunner;
 using Services.Background;
 using SkinManagement;
-using StartPage2;
+using StartPageContracts;
 using StartupPresentation;
 using Renrafen.ApiClient.Upgrade;
 using Renrafen.CommonUtil;
@@ -42,7 +42,7 @@ using ToolViewHost;
 using Tool_productsInfo = Renrafen.ToolBox.DbEntity.Tool_productsInfo;
 using Tool_rel = Renrafen.ToolBox.DbEntity.Tool_rel;
 using IMainPresenter = App.Main.Presentation.IMainPresenter;
-using IStartPagePresenter = StartPage2.IStartPagePresenter;
+using IStartPagePresenter = StartPageContracts.IStartPagePresenter;
 
 namespace ToolBoxMainPresenter
 {

@@ -14,11 +14,11 @@ namespace ToolCatalogModule
     {
         private Tools.IToolDao toolDao;
 
-        private OftenToolData2.IOftenToolDao oftenToolDao;
+        private OftenToolContracts.IOftenToolDao oftenToolDao;
 
         private Dao.SysConfig.ISysConfigDao sysConfigDao;
 
-        public ToolCatalog3(Tools.IToolDao o, OftenToolData2.IOftenToolDao aa, Dao.SysConfig.ISysConfigDao ab)
+        public ToolCatalog3(Tools.IToolDao o, OftenToolContracts.IOftenToolDao aa, Dao.SysConfig.ISysConfigDao ab)
         {
             this.toolDao = null;
             this.oftenToolDao = null;

@@ -8,7 +8,7 @@ namespace ToolDisplay {
     /// Start page view showing favourite and most-used tools with the user's details.
     /// </summary>
     internal interface IToolDisplayView : Renrafen.ToolBox.Common.IViewBase {
-        StartPage2.IStartPagePresenter Presenter { get; set; }
+        StartPageContracts.IStartPagePresenter Presenter { get; set; }
         System.Windows.Forms.UserControl ToUserControl();
         void DisplayOftenTools(System.Collections.Generic.IList<ToolItems.ToolItem> tools);
         void DisplayMostUseTools(System.Collections.Generic.IList<ToolItems.ToolItem> tools);

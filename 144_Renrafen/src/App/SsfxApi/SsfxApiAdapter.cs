@@ -1,5 +1,5 @@
 using System.Windows.Forms;
-using SsfxApi2;
+using SsfxApiContracts;
 using Resources2;
 using SSFXSDK.Request.SSFXItem;
 using Renrafen.ToolBox.Common;

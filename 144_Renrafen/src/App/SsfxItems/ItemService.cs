@@ -7,7 +7,7 @@ namespace App.SsfxItems
     /// Every call builds its own SDK client, so no client, configuration or user identity is held
     /// between calls.
     /// </summary>
-    class ItemService : SsfxApi2.ISsfxApiService, Renrafen.ToolBox.Common.IServiceBase
+    class ItemService : SsfxApiContracts.ISsfxApiService, Renrafen.ToolBox.Common.IServiceBase
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public  SSFXSDK.Response.SSFXItem.ItemGetDataResponse ItemDataGet(SSFXSDK.Request.SSFXItem.ItemGetDataRequest request)

@@ -138,7 +138,7 @@ namespace ToolBox.Home
 			return this;
 		}
 
-		public StartPage2.IStartPagePresenter Presenter
+		public StartPageContracts.IStartPagePresenter Presenter
 		{
 			get;
 			set;

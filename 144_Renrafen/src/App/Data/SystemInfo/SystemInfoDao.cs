@@ -5,7 +5,7 @@ using Renrafen.ToolBox.Common;
 using Renrafen.DataUtil;
 using Renrafen.CommonUtil;
 using App.Dao.Base;
-using SystemInfo2;
+using SystemInfoContracts;
 namespace App.Data.SystemInfo {
 /// <summary>
 /// Read-only access to system entries.

@@ -21,7 +21,7 @@ namespace App.StartPage.Presenters
     /// <summary>
     /// 主视图前端开始槽定义
     /// </summary>
-    class StartPagePresenter : StartPage2.IStartPagePresenter,IPresenterBase
+    class StartPagePresenter : StartPageContracts.IStartPagePresenter,IPresenterBase
     {
         #region 私有变量
 

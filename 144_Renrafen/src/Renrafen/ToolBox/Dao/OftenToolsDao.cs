@@ -6,7 +6,7 @@ using System.Collections.Generic;
 
 namespace Renrafen.ToolBox.Dao
 {
-    class OftenToolsDao : BaseDao, IOftenToolsDao, global::OftenToolData2.IOftenToolDao
+    class OftenToolsDao : BaseDao, IOftenToolsDao, global::OftenToolContracts.IOftenToolDao
     {
         #region IOftenToolsDao成员
 

@@ -63,7 +63,7 @@ using App.PaymentPresenters;
 using App.OrderServicePresentation;
 using Presenters.ToolView;
 using App.StartPage.Presenters;
-using StartPage2;
+using StartPageContracts;
 using ToolFinder;
 using App.ToolFinding;
 using ShopSetPresenters;
@@ -109,7 +109,7 @@ using App.Uploader.Presenters;
 using UploadEngine;
 using SnatchTasks;
 using IMainPresenter = App.Main.Presentation.IMainPresenter;
-using IStartPagePresenter = StartPage2.IStartPagePresenter;
+using IStartPagePresenter = StartPageContracts.IStartPagePresenter;
 using ILoginPresenter = App.Login.Presentation.ILoginPresenter;
 using BaseData = BaseDataAccess.BaseDataService;
 
@@ -182,7 +182,7 @@ namespace Renrafen.ToolBox.Register
             builder.Register<DownOrUpgradeToolPresenter>().As<IToolOpenPresenter>().SingletonScoped();
             // Two different IToolHostPresenter interfaces exist, one here and one on the next
             // line. The global:: prefix keeps each registration tied to the intended one.
-            builder.Register<FindToolPresenter>().As<global::ToolHost2.IToolHostPresenter>();
+            builder.Register<FindToolPresenter>().As<global::FindToolHost.IToolHostPresenter>();
             builder.Register<StartPageToolPresenter>().As<global::StartPageHost.IToolHostPresenter>();
             builder.Register<ShopSetToolPresenter>().As<IToolClosePresenter>();
             // ViewerToolPresenter is registered as the ViewerPresenterBase type. Consumers must

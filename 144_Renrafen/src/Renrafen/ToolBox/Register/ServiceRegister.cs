@@ -49,9 +49,9 @@ namespace Renrafen.ToolBox.Register
             builder.Register<global::App.ProductApi.HmProductService>().As<global::HmProductApi.IHmProductService>();
             builder.Register<global::ItemServices2.ShopItemService>().As<global::MgjItemApi.IMgjItemService>();
             builder.Register<global::ShopServices.QQBuyShopService>().As<global::QQBuyApi.IQQBuySkuService>();
-            builder.Register<global::SsfxServices.SsfxApiService>().As<global::SsfxApi2.ISsfxApiService>();
+            builder.Register<global::SsfxServices.SsfxApiService>().As<global::SsfxApiContracts.ISsfxApiService>();
             builder.Register<global::App.ItemApi.MgItemService>().As<global::Services.MGJ.IMGJService>();
-            builder.Register<global::ItemPublishing.ItemPublishService>().As<global::ItemPublishing2.IItemPublishService>();
+            builder.Register<global::ItemPublishing.ItemPublishService>().As<global::ItemPublishingContracts.IItemPublishService>();
             builder.Register<global::PddGoodsIntegration.PddGoodsGateway>().As<global::Services.Pdd.IPddService>();
             builder.Register<global::UserAccess.AccountService>().As<global::Services.Login.ILoginService>();
             builder.Register<global::ToolUpgrade.ToolUpgradeService>().As<global::Services.Upgrade.IToolUpgradeService>();

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.DbEntity;
                                                 
-namespace SystemInfo2 {
+namespace SystemInfoContracts {
     /// <summary>
     /// Reads the stored platform records, keyed by sysId.
     /// </summary>

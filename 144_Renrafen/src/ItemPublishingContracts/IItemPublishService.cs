@@ -2,7 +2,7 @@ using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.Engine;
 using Renrafen.CommonUtil;
                                                 
-namespace ItemPublishing2 {
+namespace ItemPublishingContracts {
     /// <summary>
     /// Publishing calls that are each run for one shop, given by shopId.
     /// </summary>

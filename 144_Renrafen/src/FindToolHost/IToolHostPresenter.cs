@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.Tool;
                                                 
-namespace ToolHost2 {
+namespace FindToolHost {
     /// <summary>
     /// Presenter that opens and closes tools inside the host.
     /// </summary>

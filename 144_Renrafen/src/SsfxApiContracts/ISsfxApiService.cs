@@ -2,7 +2,7 @@ using Renrafen.ToolBox.Common;
 using SSFXSDK.Request.SSFXItem;
 using SSFXSDK.Response.SSFXItem;
                                                 
-namespace SsfxApi2 {
+namespace SsfxApiContracts {
     /// <summary>
     /// Calls to the SSFX service; unlike the other platform services they take no shopId.
     /// </summary>

@@ -1,7 +1,7 @@
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.DbEntity;
                                                 
-namespace OftenToolData2 {
+namespace OftenToolContracts {
     /// <summary>
     /// Storage for favourite tools, ordered by a sort index.
     /// </summary>

@@ -1,7 +1,7 @@
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.ViewEntity;
                                                 
-namespace StartPage2 {
+namespace StartPageContracts {
     /// <summary>
     /// Start page presenter; the view is built by InitialStartPageView.
     /// </summary>
