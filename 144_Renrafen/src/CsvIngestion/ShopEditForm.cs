@@ -24,7 +24,7 @@ namespace CsvIngestion
     {
         private ShopConfig entity;
 
-        private Presenters2.ShopPresenter presenter;
+        private PddShopContracts.ShopPresenter presenter;
 
         /// <summary>
         /// 构造函数
@@ -78,7 +78,7 @@ namespace CsvIngestion
             }
         }
 
-        public Presenters2.ShopPresenter Presenter
+        public PddShopContracts.ShopPresenter Presenter
         {
             get { return this.presenter; }
             set { this.presenter = value; }

@@ -6,7 +6,7 @@ using ShopAccountContracts;
 using PDDZHULISDK.Request;
 using PDDZHULISDK.Response;
 using PddClientCore;
-using Presenters2;
+using PddShopContracts;
 using Resources2;
 using Services.Pdd;
 using ShopAppKeys;

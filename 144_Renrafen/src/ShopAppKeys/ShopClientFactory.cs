@@ -96,7 +96,7 @@ namespace ShopAppKeys
             // reference.
             if (shop == null)
             {
-                var presenter = Renrafen.ToolBox.Common.ObjectGetter.GetPresenter<Presenters2.ShopPresenter>();
+                var presenter = Renrafen.ToolBox.Common.ObjectGetter.GetPresenter<PddShopContracts.ShopPresenter>();
                 if (presenter.EditShop(shop))
                 {
                     return shop.Appkey;
@@ -209,7 +209,7 @@ namespace ShopAppKeys
                                         }
                                         else
                                         {
-                                            var presenter = Renrafen.ToolBox.Common.ObjectGetter.GetPresenter<Presenters2.ShopPresenter>();
+                                            var presenter = Renrafen.ToolBox.Common.ObjectGetter.GetPresenter<PddShopContracts.ShopPresenter>();
                                             presenter.EditShop(shop);
                                         }
                                     }
@@ -243,7 +243,7 @@ namespace ShopAppKeys
                         }
                         catch (Exception ex)
                         {
-                            var presenter = Renrafen.ToolBox.Common.ObjectGetter.GetPresenter<Presenters2.ShopPresenter>();
+                            var presenter = Renrafen.ToolBox.Common.ObjectGetter.GetPresenter<PddShopContracts.ShopPresenter>();
                             presenter.EditShop(shop);
 
                             Renrafen.CommonUtil.Log.WriteLog(Resources2.StringTable.GetText2(48622));
@@ -353,7 +353,7 @@ namespace ShopAppKeys
         /// <param name="shop"></param>
         private static bool EditShopSettings(Renrafen.ToolBox.DbEntity.Sys_shop shop)
         {
-            var presenter = Renrafen.ToolBox.Common.ObjectGetter.GetPresenter<Presenters2.ShopPresenter>();
+            var presenter = Renrafen.ToolBox.Common.ObjectGetter.GetPresenter<PddShopContracts.ShopPresenter>();
             var ret = presenter.EditShop(shop);
             return ret;
         }

@@ -12,7 +12,7 @@ using Resources2;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.Tool;
 using MgjCredentials;
-using ShopEditing2;
+using MgjXdShopEditContracts;
 using ShopEdit.MgjXd;
 using ShopConfiguration;
 using App.Startup;

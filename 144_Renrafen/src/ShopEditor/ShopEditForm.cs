@@ -177,7 +177,7 @@ namespace ShopEditor
 
 		private void InitializeComponent()
 		{
-			ComponentResourceManager resources = new ComponentResourceManager(typeof(ShopManagement4.ShopEditForm));
+			ComponentResourceManager resources = new ComponentResourceManager(typeof(VDianShopEditor.ShopEditForm));
 			this.txtAccount = new TextEdit();
 			this.txtShopName = new TextEdit();
 			this.groupMain = new GroupControl();

@@ -5,7 +5,7 @@ namespace App.ShopEditing
 
     /// <summary>
     /// One of several IShopEditView contracts with the same members. This one differs only by its
-    /// presenter type, Presenters2.ShopPresenter.
+    /// presenter type, PddShopContracts.ShopPresenter.
     /// </summary>
     internal interface IShopEditView : IViewBase
     {
@@ -16,6 +16,6 @@ namespace App.ShopEditing
         void OnSaveFail(ShopConfig p0);
         bool ShowViewForAddShop();
         bool ShowViewForEditShop(ShopConfig p0);
-        Presenters2.ShopPresenter Presenter { get; set; }
+        PddShopContracts.ShopPresenter Presenter { get; set; }
     }
 }

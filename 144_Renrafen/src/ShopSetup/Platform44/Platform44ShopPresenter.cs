@@ -10,10 +10,10 @@ namespace ShopSetup.Platform44
     /// </summary>
     class Platform44ShopPresenter : ShopEdit.MgjXd.IShopPresenter, App.ShopManagement.IShopEditor, IPresenterBase
     {
-        ShopEditing2.IShopEditView shopView = null;
+        MgjXdShopEditContracts.IShopEditView shopView = null;
         ShopResolving.IShopResolver shopResolver = null;
 
-        public Platform44ShopPresenter(ShopResolving.IShopResolver presenter, ShopEditing2.IShopEditView view)
+        public Platform44ShopPresenter(ShopResolving.IShopResolver presenter, MgjXdShopEditContracts.IShopEditView view)
         {
             shopView = null;
             shopResolver = null;

@@ -8,7 +8,7 @@ namespace ShopSetup.ValidatedSave
     /// <summary>
     /// Presenter whose save filters check errors before telling the view.
     /// </summary>
-    class ValidatedShopPresenter : Presenters2.ShopPresenter, App.ShopManagement.IShopEditor, IPresenterBase
+    class ValidatedShopPresenter : PddShopContracts.ShopPresenter, App.ShopManagement.IShopEditor, IPresenterBase
     {
         App.ShopCheckingServices.IShopApiAccess apiAccess = null;
         App.ShopEditing.IShopEditView shopView = null;

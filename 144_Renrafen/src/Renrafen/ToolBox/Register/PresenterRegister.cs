@@ -85,7 +85,7 @@ using ShopSetup.Platform20;
 using ShopSetup.Platform44;
 using ShopSysId31Presenters;
 using ShopSetup.ValidatedSave;
-using Presenters2;
+using PddShopContracts;
 using App.SortSelection;
 using Presenters.SortSelect;
 using ShopSortPresenters;
@@ -221,7 +221,7 @@ namespace Renrafen.ToolBox.Register
             builder.Register<ShopEditWithApiPresenter>().As<IApiGetterPresenter>().As<IShopEditor>().Named(ShopPresenterTypeEnum.ShopPresenter_Amazon.ToString());
             builder.Register<SimpleShopPresenter>().As<ShopPresenterBase>().As<IShopEditor>().Named(ShopPresenterTypeEnum.ShopPresenter_QQ.ToString());
             builder.Register<ShopEditDecryptPresenter>().As<global::ShopEdit.Jingdong.IShopEditPresenter>().As<IShopEditor>().Named(ShopPresenterTypeEnum.ShopPresenter_Jingdong.ToString());
-            builder.Register<global::ShopEditPresenters2.ShopEditPresenter>().As<global::ShopEdit.Alibaba.IShopEditMainPresenter>().As<IShopEditor>().Named(ShopPresenterTypeEnum.ShopPresenter_Alibaba.ToString());
+            builder.Register<global::AlibabaShopEditPresenters.ShopEditPresenter>().As<global::ShopEdit.Alibaba.IShopEditMainPresenter>().As<IShopEditor>().Named(ShopPresenterTypeEnum.ShopPresenter_Alibaba.ToString());
             builder.Register<Sys18ShopEditPresenter>().As<global::ShopEdit.VDian.IShopEditPresenter>().As<IShopEditor>().Named(ShopPresenterTypeEnum.ShopPresenter_VDian.ToString());
             builder.Register<Sys22ShopEditPresenter>().As<global::ShopEdit.QuaveZa.IShopEditSecondPresenter>().As<IShopEditor>().Named(ShopPresenterTypeEnum.ShopPresenter_QuaveZa.ToString());
             builder.Register<ShopSysId30Presenter>().As<global::ShopEdit.HuiM.IShopEditFourthPresenter>().As<IShopEditor>().Named(ShopPresenterTypeEnum.ShopPresenter_HuiM.ToString());

@@ -42,16 +42,16 @@ namespace Renrafen.ToolBox.Register
             builder.Register<global::ShopAuthorization.Forms.ShopAuthForm>().As<global::Views.SortPresenter.ISortPresenterView>();
             builder.Register<global::ShopEditing.ShopEditForm>().As<global::ShopEdit.Paipai.IShopEditView>();
             builder.Register<global::ShopSettings.ShopEditForm>().As<global::Views.ApiGetter.IApiGetterView>();
-            builder.Register<global::ShopEditor2.ShopEditForm>().As<global::Views.ShopEditThird.IShopEditThirdView>();
+            builder.Register<global::JingdongShopEditor.ShopEditForm>().As<global::Views.ShopEditThird.IShopEditThirdView>();
             builder.Register<global::ShopManagement.Forms.ShopEditForm>().As<global::Views.ShopEditMain.IShopEditMainView>();
-            builder.Register<global::ShopManagement4.ShopEditForm>().As<global::Views.ShopEdit.IShopEditView>();
+            builder.Register<global::VDianShopEditor.ShopEditForm>().As<global::Views.ShopEdit.IShopEditView>();
             builder.Register<global::ShopAuthUi.ShopEditForm>().As<global::Views.ShopEditSecond.IShopEditSecondView>();
             builder.Register<global::ShopEditor.ShopEditForm>().As<global::Views.ShopEditFourth.IShopEditFourthView>();
             builder.Register<global::App.ShopAccounts.Ui.ShopEditForm>().As<global::ShopApiView.IShopApiView>();
             builder.Register<global::ShopBinding.ShopEditForm>().As<global::Views.ShopEditFifth.IShopEditFifthView>();
             builder.Register<global::ShopManagement.ShopEditForm>().As<global::ShopManagement.IShopEditView>();
-            builder.Register<global::ShopAuthForms.ShopEditForm>().As<global::ShopEditing2.IShopEditView>();
-            builder.Register<global::ShopManagement3.ShopEditForm>().As<global::ShopEdit.Fcc.IShopAddView>();
+            builder.Register<global::ShopAuthForms.ShopEditForm>().As<global::MgjXdShopEditContracts.IShopEditView>();
+            builder.Register<global::FccShopEditor.ShopEditForm>().As<global::ShopEdit.Fcc.IShopAddView>();
             builder.Register<global::CsvIngestion.ShopEditForm>().As<global::App.ShopEditing.IShopEditView>();
             // 关闭软件时的询问（ExitPrompt.ExitPromptPresenter）
             builder.Register<global::ExitPrompt.ExitPromptForm>().As<global::App.UsageDialogs.ExitView>();

@@ -12,7 +12,7 @@ using System.Windows.Forms;
 using System.Drawing;
 
 
-namespace ShopEditor2
+namespace JingdongShopEditor
 {
 	/// <summary>
 	/// Dialog that gathers a login account and shop name into a ShopConfig and hands it to the

@@ -20,7 +20,7 @@ using Views.ShopEdit;
 
 using DevExpress.XtraEditors;
 
-namespace ShopManagement4
+namespace VDianShopEditor
 {
     /// <summary>
     /// 编辑公用对话框

@@ -13,7 +13,7 @@ using ShopValidation;
  功能：网店管理(淘宝网店)
  时间：2015-06-01 14:33:41
 ---------------------------------*/
-namespace ShopEditPresenters2
+namespace AlibabaShopEditPresenters
 {
     /// <summary>
     /// Presenter for adding and editing one platform's shops; EditShop decrypts the stored secrets

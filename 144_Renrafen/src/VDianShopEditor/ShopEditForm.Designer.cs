@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using Renrafen.ToolBox.Controls;
 
-namespace ShopManagement4
+namespace VDianShopEditor
 {
     partial class ShopEditForm
     {

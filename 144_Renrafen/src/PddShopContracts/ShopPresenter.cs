@@ -1,6 +1,6 @@
 using Renrafen.ToolBox.Common;
 
-namespace Presenters2
+namespace PddShopContracts
 {
     /// <summary>
     /// The contract of ValidatedShopPresenter, as its callers use it.

@@ -12,7 +12,7 @@ using Renrafen.ToolBox.Controls;
 using Renrafen.ToolBox.Tool;
 using ShopEdit.Fcc;
 
-namespace ShopManagement3
+namespace FccShopEditor
 {
     /// <summary>
     /// 添加/编辑店铺窗体

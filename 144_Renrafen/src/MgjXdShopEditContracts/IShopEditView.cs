@@ -1,6 +1,6 @@
 using Renrafen.ToolBox.Common;
                                                 
-namespace ShopEditing2 {
+namespace MgjXdShopEditContracts {
     /// <summary>
     /// Shop add/edit dialog contract; the Presenter property must be set before either Show method
     /// is called.
