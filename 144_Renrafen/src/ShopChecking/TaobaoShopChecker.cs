@@ -9,7 +9,7 @@ using Renrafen.ToolBox.Engine;
 using ShopApi;
 using App.ShopChecking;
 using AutoApiGetter;
-using Credentials2;
+using ServiceCredentials;
 using ShopAccountContracts;
 using Resources2;
 using ShopConfiguration;

@@ -21,7 +21,7 @@ namespace ShopClients
         /// </summary>
         public static ShopApi.ShopClient CreateDefaultClient(int shopId, bool refresh)
         {
-            ShopClient client = new ShopClient(Credentials2.ServiceConfig.GetDomainUrl(), Credentials2.ServiceConfig.GetDecodedKey(), Credentials2.ServiceConfig.GetDefaultValue(), null);
+            ShopClient client = new ShopClient(ServiceCredentials.ServiceConfig.GetDomainUrl(), ServiceCredentials.ServiceConfig.GetDecodedKey(), ServiceCredentials.ServiceConfig.GetDefaultValue(), null);
             return client;
         }
 

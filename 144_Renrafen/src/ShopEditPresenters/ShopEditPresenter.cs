@@ -2,7 +2,7 @@ using App.AppGetting;
 using App.ShopChecking;
 using App.ShopManagement;
 using AutoApiGetter;
-using Credentials2;
+using ServiceCredentials;
 using ShopConfiguration;
 using Renrafen.CommonUtil;
 using Renrafen.ToolBox.Common;

@@ -85,7 +85,7 @@ namespace ShopServices
             long cooperatorId = DataConvert.ToLong(shop.Username);
             // The token is fetched for this shop on every call rather than cached here, so a token
             // renewed elsewhere is picked up on the next request.
-            string token = ShopAuthorization3.AuthTokenManager.GetAuthToken(shop);
+            string token = QQBuyAuthorization.AuthTokenManager.GetAuthToken(shop);
             // CooperatorId must be set on the request before Execute, since the request is sent
             // with whatever values it holds at that moment. Execute also receives the same number
             // separately alongside the token.
@@ -105,7 +105,7 @@ namespace ShopServices
                 return response;
             }
             long cooperatorId = DataConvert.ToLong(shop.Username);
-            string token = ShopAuthorization3.AuthTokenManager.GetAuthToken(shop);
+            string token = QQBuyAuthorization.AuthTokenManager.GetAuthToken(shop);
             request.CooperatorId = cooperatorId;
             response = App.OpenApi.OpenApiClientHolder.GetOpenApiOauth().Execute(request, cooperatorId, token);
             return response;
@@ -120,7 +120,7 @@ namespace ShopServices
                 return response;
             }
             long cooperatorId = DataConvert.ToLong(shop.Username);
-            string token = ShopAuthorization3.AuthTokenManager.GetAuthToken(shop);
+            string token = QQBuyAuthorization.AuthTokenManager.GetAuthToken(shop);
             request.CooperatorId = cooperatorId;
             response = App.OpenApi.OpenApiClientHolder.GetOpenApiOauth().Execute(request, cooperatorId, token);
             return response;
@@ -135,7 +135,7 @@ namespace ShopServices
                 return response;
             }
             long cooperatorId = DataConvert.ToLong(shop.Username);
-            string token = ShopAuthorization3.AuthTokenManager.GetAuthToken(shop);
+            string token = QQBuyAuthorization.AuthTokenManager.GetAuthToken(shop);
             request.CooperatorId = cooperatorId;
             response = App.OpenApi.OpenApiClientHolder.GetOpenApiOauth().Execute(request, cooperatorId, token);
             return response;
@@ -151,7 +151,7 @@ namespace ShopServices
                 return response;
             }
             long cooperatorId = DataConvert.ToLong(shop.Username);
-            string token = ShopAuthorization3.AuthTokenManager.GetAuthToken(shop);
+            string token = QQBuyAuthorization.AuthTokenManager.GetAuthToken(shop);
             request.CooperatorId = cooperatorId;
             response = App.OpenApi.OpenApiClientHolder.GetOpenApiOauth().Execute(request, cooperatorId, token);
             return response;
@@ -167,7 +167,7 @@ namespace ShopServices
                 return response;
             }
             long cooperatorId = DataConvert.ToLong(shop.Username);
-            string token = ShopAuthorization3.AuthTokenManager.GetAuthToken(shop);
+            string token = QQBuyAuthorization.AuthTokenManager.GetAuthToken(shop);
             request.CooperatorId = cooperatorId;
             response = App.OpenApi.OpenApiClientHolder.GetOpenApiOauth().Execute(request, cooperatorId, token);
             return response;
@@ -182,7 +182,7 @@ namespace ShopServices
                 return response;
             }
             long cooperatorId = DataConvert.ToLong(shop.Username);
-            string token = ShopAuthorization3.AuthTokenManager.GetAuthToken(shop);
+            string token = QQBuyAuthorization.AuthTokenManager.GetAuthToken(shop);
             request.CooperatorId = cooperatorId;
             response = App.OpenApi.OpenApiClientHolder.GetOpenApiOauth().Execute(request, cooperatorId, token);
             return response;
@@ -198,7 +198,7 @@ namespace ShopServices
                 return response;
             }
             long cooperatorId = DataConvert.ToLong(shop.Username);
-            string token = ShopAuthorization3.AuthTokenManager.GetAuthToken(shop);
+            string token = QQBuyAuthorization.AuthTokenManager.GetAuthToken(shop);
             request.CooperatorId = cooperatorId;
             response = App.OpenApi.OpenApiClientHolder.GetOpenApiOauth().Execute(request, cooperatorId, token);
             return response;
@@ -214,7 +214,7 @@ namespace ShopServices
                 return response;
             }
             long cooperatorId = DataConvert.ToLong(shop.Username);
-            string token = ShopAuthorization3.AuthTokenManager.GetAuthToken(shop);
+            string token = QQBuyAuthorization.AuthTokenManager.GetAuthToken(shop);
             request.CooperatorId = cooperatorId;
             response = App.OpenApi.OpenApiClientHolder.GetOpenApiOauth().Execute(request, cooperatorId, token);
             return response;
@@ -230,7 +230,7 @@ namespace ShopServices
                 return response;
             }
             long cooperatorId = DataConvert.ToLong(shop.Username);
-            string token = ShopAuthorization3.AuthTokenManager.GetAuthToken(shop);
+            string token = QQBuyAuthorization.AuthTokenManager.GetAuthToken(shop);
             request.CooperatorId = cooperatorId;
             response = App.OpenApi.OpenApiClientHolder.GetOpenApiOauth().Execute(request, cooperatorId, token);
             return response;
@@ -245,7 +245,7 @@ namespace ShopServices
                 return response;
             }
             long cooperatorId = DataConvert.ToLong(shop.Username);
-            string token = ShopAuthorization3.AuthTokenManager.GetAuthToken(shop);
+            string token = QQBuyAuthorization.AuthTokenManager.GetAuthToken(shop);
             request.CooperatorId = cooperatorId;
             response = App.OpenApi.OpenApiClientHolder.GetOpenApiOauth().Execute(request, cooperatorId, token);
             return response;
@@ -265,7 +265,7 @@ namespace ShopServices
                 return response;
             }
             long cooperatorId = DataConvert.ToLong(shop.Username);
-            string token = ShopAuthorization3.AuthTokenManager.GetAuthToken(shop);
+            string token = QQBuyAuthorization.AuthTokenManager.GetAuthToken(shop);
             request.CooperatorId = cooperatorId;
             response = App.OpenApi.OpenApiClientHolder.GetOpenApiOauth().Execute(request, cooperatorId, token);
             return response;
@@ -285,7 +285,7 @@ namespace ShopServices
                 return response;
             }
             long cooperatorId = DataConvert.ToLong(shop.Username);
-            string token = ShopAuthorization3.AuthTokenManager.GetAuthToken(shop);
+            string token = QQBuyAuthorization.AuthTokenManager.GetAuthToken(shop);
             request.CooperatorId = cooperatorId;
             response = App.OpenApi.OpenApiClientHolder.GetOpenApiOauth().Execute(request, cooperatorId, token);
             return response;
@@ -301,7 +301,7 @@ namespace ShopServices
                 return response;
             }
             long cooperatorId = DataConvert.ToLong(shop.Username);
-            string token = ShopAuthorization3.AuthTokenManager.GetAuthToken(shop);
+            string token = QQBuyAuthorization.AuthTokenManager.GetAuthToken(shop);
             request.CooperatorId = cooperatorId;
             response = App.OpenApi.OpenApiClientHolder.GetOpenApiOauth().Execute(request, cooperatorId, token);
             return response;
@@ -316,7 +316,7 @@ namespace ShopServices
                 return response;
             }
             long cooperatorId = DataConvert.ToLong(shop.Username);
-            string token = ShopAuthorization3.AuthTokenManager.GetAuthToken(shop);
+            string token = QQBuyAuthorization.AuthTokenManager.GetAuthToken(shop);
             request.CooperatorId = cooperatorId;
             response = App.OpenApi.OpenApiClientHolder.GetOpenApiOauth().Execute(request, cooperatorId, token);
             return response;
@@ -331,7 +331,7 @@ namespace ShopServices
                 return response;
             }
             long cooperatorId = DataConvert.ToLong(shop.Username);
-            string token = ShopAuthorization3.AuthTokenManager.GetAuthToken(shop);
+            string token = QQBuyAuthorization.AuthTokenManager.GetAuthToken(shop);
             request.CooperatorId = cooperatorId;
             response = App.OpenApi.OpenApiClientHolder.GetOpenApiOauth().Execute(request, cooperatorId, token);
             return response;
@@ -347,7 +347,7 @@ namespace ShopServices
                 return response;
             }
             long cooperatorId = DataConvert.ToLong(shop.Username);
-            string token = ShopAuthorization3.AuthTokenManager.GetAuthToken(shop);
+            string token = QQBuyAuthorization.AuthTokenManager.GetAuthToken(shop);
             request.CooperatorId = cooperatorId;
             response = App.OpenApi.OpenApiClientHolder.GetOpenApiOauth().Execute(request, cooperatorId, token);
             return response;
@@ -363,7 +363,7 @@ namespace ShopServices
                 return response;
             }
             long cooperatorId = DataConvert.ToLong(shop.Username);
-            string token = ShopAuthorization3.AuthTokenManager.GetAuthToken(shop);
+            string token = QQBuyAuthorization.AuthTokenManager.GetAuthToken(shop);
             request.CooperatorId = cooperatorId;
             // For shop-category calls the marketplace's shop id is filled with the same seller
             // account number as CooperatorId, not with the local shopId argument; the two local
@@ -383,7 +383,7 @@ namespace ShopServices
                 return response;
             }
             long cooperatorId = DataConvert.ToLong(shop.Username);
-            string token = ShopAuthorization3.AuthTokenManager.GetAuthToken(shop);
+            string token = QQBuyAuthorization.AuthTokenManager.GetAuthToken(shop);
             request.CooperatorId = cooperatorId;
             // Like AddShopCategory, the category's owner shop is set to the seller account number.
             request.ShopId = cooperatorId;
@@ -401,7 +401,7 @@ namespace ShopServices
                 return response;
             }
             long cooperatorId = DataConvert.ToLong(shop.Username);
-            string token = ShopAuthorization3.AuthTokenManager.GetAuthToken(shop);
+            string token = QQBuyAuthorization.AuthTokenManager.GetAuthToken(shop);
             request.CooperatorId = cooperatorId;
             // Deleting a category also stamps ShopId with the account number, matching the other
             // shop-category calls.
@@ -420,7 +420,7 @@ namespace ShopServices
                 return response;
             }
             long cooperatorId = DataConvert.ToLong(shop.Username);
-            string token = ShopAuthorization3.AuthTokenManager.GetAuthToken(shop);
+            string token = QQBuyAuthorization.AuthTokenManager.GetAuthToken(shop);
             request.CooperatorId = cooperatorId;
             // Verification is scoped to the same account number as ShopId, as with the other
             // category calls.
@@ -443,7 +443,7 @@ namespace ShopServices
                 return response;
             }
             long cooperatorId = DataConvert.ToLong(shop.Username);
-            string token = ShopAuthorization3.AuthTokenManager.GetAuthToken(shop);
+            string token = QQBuyAuthorization.AuthTokenManager.GetAuthToken(shop);
             request.CooperatorId = cooperatorId;
             response = App.OpenApi.OpenApiClientHolder.GetOpenApiOauth().Execute(request, cooperatorId, token);
             return response;

@@ -7,7 +7,7 @@ using Renrafen.CommonUtil;
 using Renrafen.ToolBox.DbEntity;
 using Renrafen.ToolBox.Business.Service.ToolServer.Taobao;
 using ShopApi;
-using Credentials2;
+using ServiceCredentials;
 using Notifications;
 
 

@@ -15,7 +15,7 @@ using QQBuySdk;
 using ShopCacheApp;
 using Renrafen.ApiClient.Service;
 
-namespace ShopAuthorization3
+namespace QQBuyAuthorization
 {
     /// <summary>
     /// Hands out QQ_BUY tokens: from memory, else the stored encrypted code after a live check,

@@ -1,4 +1,4 @@
-namespace Authentication2
+namespace SessionTokens
 {
    /// <summary>
    /// Holds a token and a session key; nothing here links the two values.

@@ -18,7 +18,7 @@ using Renrafen.ToolBox.Tool;
 using Renrafen.ToolBox.Tool.Engine.DataOperate;
 using ShopValidation;
 
-namespace ShopAuthorization2
+namespace ShopUrlValidation
 {
     /// <summary>
     /// 抓取微铺店铺数据

@@ -2,7 +2,7 @@ using Resources2;
 using Renrafen.CommonUtil;
 using Renrafen.ToolBox.Business.IService;
 
-namespace Credentials2
+namespace ServiceCredentials
 {
     /// <summary>
     /// 域名配置静态类
