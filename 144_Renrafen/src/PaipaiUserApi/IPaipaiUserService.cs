@@ -3,7 +3,7 @@ using Renrafen.ToolBox.Common;
 namespace PaipaiUserApi
 {
     /// <summary>
-    /// The contract of UserService2, as its callers use it.
+    /// The contract of UserApiService, as its callers use it.
     /// </summary>
     internal interface IPaipaiUserService : Renrafen.ToolBox.Common.IServiceBase
     {

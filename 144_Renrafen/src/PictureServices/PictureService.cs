@@ -16,7 +16,7 @@ namespace PictureServices
     {
         /// <summary>
         /// Uploads using the client from CreateClient(account_id, false), with no retry on
-        /// connection errors, unlike ItemService2.Get.
+        /// connection errors, unlike TopItemService.Get.
         /// </summary>
         public PictureUploadResponse UploadPicture(PictureUploadRequest request, int account_id)
         {

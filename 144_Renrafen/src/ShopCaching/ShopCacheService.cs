@@ -383,7 +383,7 @@ namespace ShopCaching
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void LoadCatalogCodes(Sys_shop shop, out Dictionary<string, string> aa, out Dictionary<string, string> ab)
         {
-            var shopSearcher = new ItemSync2.ItemCatalogReader();
+            var shopSearcher = new PaipaiItemSync.ItemCatalogReader();
             shopSearcher.CollectItemCodes(shop, out aa, out ab);
         }
 

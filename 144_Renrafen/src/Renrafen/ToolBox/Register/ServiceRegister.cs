@@ -26,7 +26,7 @@ namespace Renrafen.ToolBox.Register
             builder.Register<global::ShopCaching.ShopCacheService>().As<global::App.ShopDataServices.ShopRepository>();
             builder.Register<global::SysInfoServices.SysInfoService>().As<global::Services.SysInfo.ISysInfoService>();
             builder.Register<global::PicDirectoryServices.PicDirectoryService>().As<global::App.Picture.Data.IPictureDirectoryService>();
-            builder.Register<global::ItemServices.ItemService2>().As<global::ItemApiServices.ITopItemService>();
+            builder.Register<global::ItemServices.TopItemService>().As<global::ItemApiServices.ITopItemService>();
             // The services of the old Taobao API parts (PresenterRegister), over DefaultTopClientExtendFactory.
             builder.Register<global::Renrafen.ToolBox.Service.ToolServer.Taobao.APITaobaoItemService>().As<global::Renrafen.ToolBox.IService.ToolServer.Taobao.IAPITaobaoItemService>();
             builder.Register<global::Renrafen.ToolBox.Service.ToolServer.Taobao.APITaobaoPictureService>().As<global::Renrafen.ToolBox.IService.ToolServer.Taobao.IAPITaobaoPictureService>();
@@ -39,15 +39,15 @@ namespace Renrafen.ToolBox.Register
             builder.Register<global::WaybillBridge.WaybillService>().As<global::App.Logistics.Service.ILogisticsService>();
             builder.Register<global::Paipai.Services.Deal.DealService>().As<global::PaipaiDealApi.IPaipaiDealService>();
             builder.Register<global::Paipai.Services.Evaluation.EvaluationService>().As<global::App.PaipaiEvaluation.IEvaluationService>();
-            builder.Register<global::Paipai.Services.Item.ItemService2>().As<global::PaipaiItemApi.IPaipaiItemService>();
+            builder.Register<global::Paipai.Services.Item.ItemApiService>().As<global::PaipaiItemApi.IPaipaiItemService>();
             builder.Register<global::Paipai.Services.Shop.ShopService>().As<global::Services.Paipai.IPaipaiService>();
             builder.Register<global::Paipai.Services.Spu.SpuService>().As<global::SpuServices.ISpuService>();
-            builder.Register<global::Paipai.Services.User.UserService2>().As<global::PaipaiUserApi.IPaipaiUserService>();
+            builder.Register<global::Paipai.Services.User.UserApiService>().As<global::PaipaiUserApi.IPaipaiUserService>();
             builder.Register<global::Paipai.Services.Album.AlbumService>().As<global::PaipaiAlbumApi.IPaipaiAlbumService>();
             builder.Register<global::VDianAdapter.VDianCatalogService>().As<global::VDianApiServices.IVdianProductService>();
             builder.Register<global::QuaveZaGateway.QuaveZaItemService>().As<global::Services.QuaveZa.IQuaveZaService>();
             builder.Register<global::App.ProductApi.HmProductService>().As<global::HmProductApi.IHmProductService>();
-            builder.Register<global::ItemServices2.ShopItemService>().As<global::MgjItemApi.IMgjItemService>();
+            builder.Register<global::MgjItemServices.ShopItemService>().As<global::MgjItemApi.IMgjItemService>();
             builder.Register<global::ShopServices.QQBuyShopService>().As<global::QQBuyApi.IQQBuySkuService>();
             builder.Register<global::SsfxServices.SsfxApiService>().As<global::SsfxApiContracts.ISsfxApiService>();
             builder.Register<global::App.ItemApi.MgItemService>().As<global::Services.MGJ.IMGJService>();

@@ -6,7 +6,7 @@ using PaiPaiTokens;
 using Renrafen.CommonUtil;
 using Renrafen.ToolBox.DbEntity;
 
-namespace ItemSync2
+namespace PaipaiItemSync
 {
     /// <summary>
     /// Collects item local codes and names of one shop across the states in DataBaseFlag (listed

@@ -13,7 +13,7 @@ namespace Paipai.Services.User
     /// <summary>
     /// The Paipai user service implementation.
     /// </summary>
-    internal class UserService2 : IPaipaiUserService, IServiceBase
+    internal class UserApiService : IPaipaiUserService, IServiceBase
     {
         /// <summary>
         /// The shop record supplies only the token; user requests keep the caller's own fields.
@@ -24,7 +24,7 @@ namespace Paipai.Services.User
         /// The constructor.
         /// </summary>
         /// <param name="shopDao">The shop dao.</param>
-        public UserService2(IShopBaseDataDao shopDao)
+        public UserApiService(IShopBaseDataDao shopDao)
         {
             // Runs before any SDK call, as in the other services.
             Launcher2.Initialize();

@@ -14,7 +14,7 @@ namespace Paipai.Services.Item
     /// <summary>
     /// The Paipai item service implementation.
     /// </summary>
-    internal class ItemService2 : PaipaiItemApi.IPaipaiItemService, IServiceBase
+    internal class ItemApiService : PaipaiItemApi.IPaipaiItemService, IServiceBase
     {
         /// <summary>
         /// Only the calls that take a shop id read through this DAO; the buyer-side calls never
@@ -26,7 +26,7 @@ namespace Paipai.Services.Item
         /// The constructor.
         /// </summary>
         /// <param name="shopDao">The shop dao.</param>
-        public ItemService2(IShopBaseDataDao shopDao)
+        public ItemApiService(IShopBaseDataDao shopDao)
         {
             // Runs before any SDK call, as in the other services.
             Launcher2.Initialize();

@@ -4,7 +4,7 @@ using Renrafen.CommonUtil;
 using Renrafen.ToolBox.Common;
 using ShopSync.Factories;
 
-namespace ItemServices2
+namespace MgjItemServices
 {
     /// <summary>
     /// Each method makes a new client for the shop and returns null when the factory gives none, so

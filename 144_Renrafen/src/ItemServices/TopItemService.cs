@@ -14,7 +14,7 @@ namespace ItemServices
     /// Get retries. Methods ending in ByBt get their client from CreateShopClient; the others use
     /// CreateClient with false. Otherwise the two sets behave the same.
     /// </summary>
-    internal class ItemService2 : ITopItemService, IServiceBase
+    internal class TopItemService : ITopItemService, IServiceBase
     {
         public ItemUpdateListingResponse Listing(ItemUpdateListingRequest request, int account_id)
         {
