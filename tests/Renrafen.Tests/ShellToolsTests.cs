@@ -145,7 +145,7 @@ namespace Renrafen.Tests
         public void MainPresenterOpensABuiltInToolPageInATabOfTheMainWindowAndTheTabCloses()
         {
             App.Main.Presentation.IMainPresenter main = ObjectGetter.GetPresenter<App.Main.Presentation.IMainPresenter>();
-            // The main window the presenter was built with (ToolBoxClient2.MainForm).
+            // The main window the presenter was built with (ToolBoxMainWindow.MainForm).
             global::ToolViewHost.IToolViewHost host = (global::ToolViewHost.IToolViewHost)main.GetType()
                 .GetField("_View", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(main);
             string code = SysToolEnum.Tool_FindTool.ToString();

@@ -11,7 +11,7 @@ namespace App.ToolDetailing
     /// <summary>
     /// 工具详情视图：工具的名称、简介、说明、收费方式、所属分类和问答，可打开工具或提交建议
     /// </summary>
-    internal class ToolDetailView : XtraUserControl, ToolView2, IViewBase
+    internal class ToolDetailView : XtraUserControl, IToolDetailView, IViewBase
     {
         private PictureBox picLogo;
         private Label lblName;

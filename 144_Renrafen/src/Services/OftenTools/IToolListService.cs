@@ -3,7 +3,7 @@ using Renrafen.ToolBox.Common;
 namespace Services.OftenTools
 {
     /// <summary>
-    /// The contract of ToolCatalog3, as its callers use it.
+    /// The contract of ToolListService, as its callers use it.
     /// </summary>
     internal interface IToolListService : Renrafen.ToolBox.Common.IServiceBase
     {

@@ -202,7 +202,7 @@ namespace Renrafen.ToolBox.Register
             builder.Register<GlobalExceptionPresenter>().As<BackgroundPresenter>().SingletonScoped();
             builder.Register<PaymentPresenter>().As<IClickOrderPresenter>().SingletonScoped();
             // Two classes named ToolPresenter are registered in this method, this one and
-            // App.Tools2.ToolPresenter further down. Each is fully qualified so it maps to its own
+            // App.ToolDetailPresentation.ToolPresenter further down. Each is fully qualified so it maps to its own
             // interface.
             builder.Register<global::App.ToolPresenters.ToolPresenter>().As<IToolViewPresenter>().SingletonScoped();
             builder.Register<StartPagePresenter>().As<IStartPagePresenter>();
@@ -237,7 +237,7 @@ namespace Renrafen.ToolBox.Register
 
             builder.Register<SortSelectionPresenter>().As<ISortSelectPresenter>();
             builder.Register<ShopSortPresenter>().As<ISortPickerPresenter>();
-            builder.Register<global::App.Tools2.ToolPresenter>().As<IToolSuggestPresenter>();
+            builder.Register<global::App.ToolDetailPresentation.ToolPresenter>().As<IToolSuggestPresenter>();
             builder.Register<OftenToolPresenter>().As<ISortEditorPresenter>();
             builder.Register<ExitPromptPresenter>().As<IToolStartPresenter>();
             builder.Register<SetViewPresenter>().As<global::App.ShopEditPresentation.ISettingsPresenter>();

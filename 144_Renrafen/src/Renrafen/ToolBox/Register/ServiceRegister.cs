@@ -71,8 +71,8 @@ namespace Renrafen.ToolBox.Register
             // one by default.
             builder.Register<global::ToolAssemblyLoading.ToolAssemblyService>().As<global::ToolAssemblies.IToolAssemblyService>().SingletonScoped();
             builder.Register<global::Renrafen.ToolBox.Service.ToolBaseDataService>().As<global::App.ToolBase.Update.IToolBaseDataService>();
-            builder.Register<global::ToolCatalog2.ToolCatalogService>().As<global::ToolSearch.IToolSearchService>();
-            builder.Register<global::ToolCatalogModule.ToolCatalog3>().As<global::Services.OftenTools.IToolListService>();
+            builder.Register<global::ToolSearchCatalog.ToolCatalogService>().As<global::ToolSearch.IToolSearchService>();
+            builder.Register<global::ToolCatalogModule.ToolListService>().As<global::Services.OftenTools.IToolListService>();
             // Sort and shop-sort providers are SingletonScoped, so any list they hold is shared
             // across the whole application.
             // The product-category picker lists sys_sysSort by the old SelectPrdSortService (sysId, parentId, name: the

@@ -15,7 +15,7 @@ namespace Renrafen.ToolBox.Register
             builder.Register<global::App.Login.LoginForm>().As<global::Login.ILoginView>();
             // The login view's entity, which LoginPresenter takes from the container.
             builder.Register<global::Authentication.LoginAccount>();
-            builder.Register<global::ToolBoxClient2.MainForm>().As<global::ToolViewHost.IToolViewHost>();
+            builder.Register<global::ToolBoxMainWindow.MainForm>().As<global::ToolViewHost.IToolViewHost>();
             builder.Register<global::SkinSelector.SkinSelectForm>().As<global::ToolUseDialog.IToolUseDialogView>();
             // The built-in tool pages, which MainPresenter resolves by the name of their SysToolEnum member.
             builder.Register<global::StartPageTool.StartPageToolView>().Named(global::Renrafen.ToolBox.ViewEntity.SysToolEnum.Tool_StartPage.ToString());
@@ -36,7 +36,7 @@ namespace Renrafen.ToolBox.Register
             builder.Register<global::Views.ProgressDialog.ProgressDialogForm>().As<global::Views.ProgressDialog.IProgressDialogView>();
             builder.Register<global::Views.Progress.ProgressForm>().As<global::Views.Progress.IProgressView>();
             builder.Register<global::App.DownloadProgress.DownloadView>().As<global::App.DownloadProgress.IDownloadView>();
-            builder.Register<global::App.ToolDetailing.ToolDetailView>().As<global::App.ToolDetailing.ToolView2>();
+            builder.Register<global::App.ToolDetailing.ToolDetailView>().As<global::App.ToolDetailing.IToolDetailView>();
 
             // The shop editors, one per platform presenter.
             builder.Register<global::ShopAuthorization.Forms.ShopAuthForm>().As<global::Views.SortPresenter.ISortPresenterView>();

@@ -1,7 +1,7 @@
 namespace Renrafen.ToolBox.Business.Properties
 {
     /// <summary>
-    /// The string table as the main window (ToolBoxClient2/MainForm) reaches it through this
+    /// The string table as the main window (ToolBoxMainWindow/MainForm) reaches it through this
     /// namespace: the same table as Resources2.StringTable.
     /// </summary>
     internal static class StringTable

@@ -3,17 +3,17 @@ using Renrafen.ToolBox.Controls;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.Business.MyToolsAndList.Common;
 
-namespace App.Tools2
+namespace App.ToolDetailPresentation
 {
     /// <summary>
     /// Feeds a tool detail view and handles its open and suggest actions.
     /// </summary>
     internal class ToolPresenter : ToolSuggestion.IToolSuggestPresenter, IPresenterBase
     {
-        private App.ToolDetailing.ToolView2 m_view;
+        private App.ToolDetailing.IToolDetailView m_view;
         private IToolQueryService m_manager;
 
-        public ToolPresenter(App.ToolDetailing.ToolView2 view, IToolQueryService manager)
+        public ToolPresenter(App.ToolDetailing.IToolDetailView view, IToolQueryService manager)
         {
             m_view = null;
             m_manager = null;

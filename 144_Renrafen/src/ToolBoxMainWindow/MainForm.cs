@@ -15,7 +15,7 @@ using ToolSettings;
 using user.Analysis.SDK;
 using user.Analysis.SDK.Response;
 
-namespace ToolBoxClient2
+namespace ToolBoxMainWindow
 {
     internal class MainForm : DevExpress.XtraEditors.XtraForm, IToolViewHost, IViewBase
     {

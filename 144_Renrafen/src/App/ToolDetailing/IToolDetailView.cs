@@ -8,7 +8,7 @@ namespace App.ToolDetailing
     /// Shows a tool with a string and its profile records. Its presenter type comes from
     /// ToolSuggestion.
     /// </summary>
-    internal interface ToolView2 : IViewBase
+    internal interface IToolDetailView : IViewBase
     {
         ToolSuggestion.IToolSuggestPresenter Presenter { get; set; }
         void ShowTool(ToolItem p0, string p1, IList<ProfileRecord> p2);

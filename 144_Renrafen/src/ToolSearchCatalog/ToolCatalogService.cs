@@ -9,7 +9,7 @@ using ToolItems;
 using ToolFilters;
 using ToolSearch;
 using Dao.ToolSort;
-namespace ToolCatalog2
+namespace ToolSearchCatalog
 {
     /// <summary>
     /// Service behind the tool catalogue: lists categories and platforms, searches and pages tools,

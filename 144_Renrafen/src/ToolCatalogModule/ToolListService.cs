@@ -10,7 +10,7 @@ namespace ToolCatalogModule
     using System.Collections.Generic;
     using System.Data;
 
-    internal class ToolCatalog3 : Services.OftenTools.IToolListService, Renrafen.ToolBox.Common.IServiceBase
+    internal class ToolListService : Services.OftenTools.IToolListService, Renrafen.ToolBox.Common.IServiceBase
     {
         private Tools.IToolDao toolDao;
 
@@ -18,7 +18,7 @@ namespace ToolCatalogModule
 
         private Dao.SysConfig.ISysConfigDao sysConfigDao;
 
-        public ToolCatalog3(Tools.IToolDao o, OftenToolContracts.IOftenToolDao aa, Dao.SysConfig.ISysConfigDao ab)
+        public ToolListService(Tools.IToolDao o, OftenToolContracts.IOftenToolDao aa, Dao.SysConfig.ISysConfigDao ab)
         {
             this.toolDao = null;
             this.oftenToolDao = null;
