@@ -29,7 +29,7 @@ namespace ItemSnatching
         /// </summary>
         private bool _isRun = false;
         private volatile Thread _workerThread;
-        private IComponent26 _snatchDataSource;
+        private ILocalSnatchItemDao _snatchDataSource;
         /// <summary>
         /// Static, so a suspend applies to every instance of this worker in the process; it blocks
         /// only the shared cloud pool, and the user's own items are still queued.
@@ -50,7 +50,7 @@ namespace ItemSnatching
         /// The source is stored without a null check; a null source makes each fetch attempt throw,
         /// which is then logged and the counter reset.
         /// </summary>
-        public ItemSnatchWorker(IComponent26 dataSouce)
+        public ItemSnatchWorker(ILocalSnatchItemDao dataSouce)
         {
             this._isRun = false;
             this._snatchDataSource = null;

@@ -17,10 +17,10 @@ namespace PicDirectoryServices
     /// </summary>
     internal class PicDirectoryService : IPictureDirectoryService, IServiceBase
     {
-        private IComponent06 picAccess;
+        private IContentDao picAccess;
         private ISyncDao syncDao;
 
-        public PicDirectoryService(IComponent06 picAccess, ISyncDao syncDao)
+        public PicDirectoryService(IContentDao picAccess, ISyncDao syncDao)
         {
             this.picAccess = null;
             this.syncDao = null;

@@ -22,11 +22,11 @@ namespace SnatchTaskManagement
     {
 
         //访问数据对象
-        private IComponent24 snatch_dao;
+        private ISnatchTaskDao snatch_dao;
 
         
         //构造方法
-        public SnatchTaskService(IComponent24 snatch_dao) {
+        public SnatchTaskService(ISnatchTaskDao snatch_dao) {
             this.snatch_dao = snatch_dao;
         }
 

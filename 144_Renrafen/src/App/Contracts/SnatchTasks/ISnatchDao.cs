@@ -3,7 +3,7 @@ using Renrafen.ToolBox.Common;
 namespace App.Contracts.SnatchTasks
 {
     /// <summary>
-    /// The contract of SnatchTaskDao2, as its callers use it.
+    /// The contract of SnatchTaskProgressDao, as its callers use it.
     /// </summary>
     internal interface ISnatchDao : Renrafen.ToolBox.Common.IDaoBase
     {

@@ -10,7 +10,7 @@ using App.Contracts.SnatchItems;
 
 namespace App.Dao.SnatchItems
 {
-    class SnatchItemDao : DataAccessBase, IComponent26, IDaoBase
+    class SnatchItemDao : DataAccessBase, ILocalSnatchItemDao, IDaoBase
     {
         /// <summary>
         /// 是否有本地任务项

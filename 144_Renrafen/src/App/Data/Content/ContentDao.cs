@@ -13,7 +13,7 @@ namespace App.Data.Content {
 /// Data access for picture folders and user and gathered keywords. Each call opens its own session,
 /// so consecutive statements in one method do not share a transaction.
 /// </summary>
-internal class ContentDao:DataAccessBase,IComponent06,IDaoBase {[MethodImpl(MethodImplOptions.NoInlining)]
+internal class ContentDao:DataAccessBase,IContentDao,IDaoBase {[MethodImpl(MethodImplOptions.NoInlining)]
 		public Pic_directory GetPicDirectoryById(int id) {
 			return CreateSession().GetEntityByKey<Pic_directory>(id);
 		}

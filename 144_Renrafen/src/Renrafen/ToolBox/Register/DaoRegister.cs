@@ -64,7 +64,7 @@ namespace Renrafen.ToolBox.Register
         /// </summary>
         public void AddRegister(ContainerBuilder builder)
         {
-            builder.Register<Component01>().As<ISortPropertyDao>();
+            builder.Register<SortPropertyDao>().As<ISortPropertyDao>();
             // The old ShopDataDao reads a user's shops by renrafenUserName, the column the shop page and the login's
             // sync fill; ShopDataAccess selects them by Owner, which nothing writes.
             builder.Register<global::Renrafen.ToolBox.Dao.ToolServer.ShopDataDao>().As<App.ShopDao.IShopBaseDataDao>().As<global::Renrafen.ToolBox.IDao.ToolServer.IShopDataDao>();
@@ -74,7 +74,7 @@ namespace Renrafen.ToolBox.Register
             // The old BaseDataDao holds the same address and enum lookups with plain filters; AddressDataAccess builds
             // its filters from hidden strings (GetText2(10124)/(11468), …).
             builder.Register<global::Renrafen.ToolBox.Dao.ToolServer.BaseDataDao>().As<ICategoryDao>().As<global::Renrafen.ToolBox.IDao.ToolServer.IBaseDataDao>();
-            builder.Register<ContentDao>().As<IComponent06>();
+            builder.Register<ContentDao>().As<IContentDao>();
             builder.Register<PropertyDao>().As<IPropertyDao>();
             builder.Register<LoginDao>().As<ILoginDao>();
             builder.Register<ToolBoxDao>().As<ISyncDao>();
@@ -87,7 +87,7 @@ namespace Renrafen.ToolBox.Register
             builder.Register<Renrafen.ToolBox.Dao.DownOrUpgradeToolDao>().As<IToolVersionDao>();
             builder.Register<ClientToolDao>().As<ILatestToolDao>();
             builder.Register<global::Renrafen.ToolBox.Dao.AssemblyLoaderDao>().As<IRelatedToolDao>();
-            builder.Register<Component14>().As<IUpdateTimeDao>().As<global::Renrafen.ToolBox.IDao.IToolBaseDataDao>();
+            builder.Register<UpdateTimeDao>().As<IUpdateTimeDao>().As<global::Renrafen.ToolBox.IDao.IToolBaseDataDao>();
             builder.Register<global::Renrafen.ToolBox.Dao.ToolServer.DownloadOrUpdatePropertyDao>().As<global::Renrafen.ToolBox.IDao.ToolServer.IDownloadOrUpdatePropertyDao>();
             builder.Register<global::Renrafen.ToolBox.Dao.FindToolDao>().As<IToolSortDao>();
             builder.Register<global::Renrafen.ToolBox.Dao.StartPageDao>().As<IToolDao>();
@@ -101,16 +101,16 @@ namespace Renrafen.ToolBox.Register
             builder.Register<global::Renrafen.ToolBox.Dao.OftenToolsDao>().As<IOftenToolDao>();
             builder.Register<DatabaseUpdater>().As<IToolDbUpdateDao>();
             builder.Register<MessageDao>().As<IMessageDao>();
-            // The old CloudSnatchDao has the same members over plain SQL; App.Snatch.SnatchTaskDao2 counts and
+            // The old CloudSnatchDao has the same members over plain SQL; App.Snatch.BatchSnatchTaskDao counts and
             // deletes by hidden SQL (GetText2(1108), (13348), (13404)…).
-            builder.Register<global::Renrafen.ToolBox.Business.Dao.ToolServer.CloudSnatchDao>().As<IComponent24>();
-            // The old SnatchTaskRefreshDao has the same members over plain SQL; SnatchTaskDao2 reads and writes by hidden conditions (GetText2(818)/(880)/(1108)).
+            builder.Register<global::Renrafen.ToolBox.Business.Dao.ToolServer.CloudSnatchDao>().As<ISnatchTaskDao>();
+            // The old SnatchTaskRefreshDao has the same members over plain SQL; SnatchTaskProgressDao reads and writes by hidden conditions (GetText2(818)/(880)/(1108)).
             builder.Register<global::Renrafen.ToolBox.Business.Dao.CloudSnatch.SnatchTaskRefreshDao>().As<ISnatchDao>();
             // The mapping is not by name: ISnatchItemDao is served by LocalItemDao, and
-            // SnatchItemDao serves IComponent26.
+            // SnatchItemDao serves ILocalSnatchItemDao.
             // The old SnatchItemGetDao and SnatchItemExcDao have the same members over plain SQL; SnatchItemDao and
             // LocalItemDao query by hidden strings (GetText2(572)/(678), (314)/(324)/(426)).
-            builder.Register<global::Renrafen.ToolBox.Business.Dao.CloudSnatch.SnatchItemGetDao>().As<IComponent26>();
+            builder.Register<global::Renrafen.ToolBox.Business.Dao.CloudSnatch.SnatchItemGetDao>().As<ILocalSnatchItemDao>();
             builder.Register<global::Renrafen.ToolBox.Business.Dao.CloudSnatch.SnatchItemExcDao>().As<ISnatchItemDao>();
         }
     }

@@ -12,7 +12,7 @@ namespace Renrafen.ToolBox.Business.Dao.CloudSnatch {
     /// <summary>
     /// CloudTask在计算器上下载后保存下来的信息、结果
     /// </summary>
-    class SnatchItemGetDao : Renrafen.ToolBox.Dao.BaseDao, ISnatchItemGetDao, global::App.Contracts.SnatchItems.IComponent26 {
+    class SnatchItemGetDao : Renrafen.ToolBox.Dao.BaseDao, ISnatchItemGetDao, global::App.Contracts.SnatchItems.ILocalSnatchItemDao {
         /// <summary>
         /// 判断本地是否存有item info
         /// </summary>

@@ -11,7 +11,7 @@ namespace Renrafen.ToolBox.Business.Dao.ToolServer
     /// <summary>
     /// 商品采集数据持久层
     /// </summary>
-    internal class CloudSnatchDao : Renrafen.ToolBox.Dao.BaseDao, ICloudSnatchDao, global::App.SnatchTaskDao.IComponent24
+    internal class CloudSnatchDao : Renrafen.ToolBox.Dao.BaseDao, ICloudSnatchDao, global::App.SnatchTaskDao.ISnatchTaskDao
     {
         #region 任务和items
         /// <summary>

@@ -5,7 +5,7 @@ namespace UpdateTimeData
     /// <summary>
     /// The base-data DAO under the name DaoRegister registers: Renrafen.ToolBox.Dao.ToolBaseDataDao.
     /// </summary>
-    internal class Component14 : Renrafen.ToolBox.Dao.ToolBaseDataDao, Dao.UpdateTime.IUpdateTimeDao, IDaoBase
+    internal class UpdateTimeDao : Renrafen.ToolBox.Dao.ToolBaseDataDao, Dao.UpdateTime.IUpdateTimeDao, IDaoBase
     {
     }
 }

@@ -12,7 +12,7 @@ using App.Contracts.SnatchTasks;
 
 namespace App.Dao.SnatchTasks
 {
-    class SnatchTaskDao2 : DataAccessBase, ISnatchDao, IDaoBase
+    class SnatchTaskProgressDao : DataAccessBase, ISnatchDao, IDaoBase
     {
         /// <summary>
         /// 获得正在下载的任务

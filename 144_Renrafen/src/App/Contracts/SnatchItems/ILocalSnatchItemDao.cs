@@ -6,7 +6,7 @@ namespace App.Contracts.SnatchItems
     /// <summary>
     /// Data access for snatched items kept locally.
     /// </summary>
-    internal interface IComponent26 : IDaoBase
+    internal interface ILocalSnatchItemDao : IDaoBase
     {
         bool HasLocalItem();
         Snatch_item GetMyItem(string p0);

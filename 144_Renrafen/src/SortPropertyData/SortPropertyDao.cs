@@ -13,7 +13,7 @@ namespace SortPropertyData
     /// <summary>
     /// 类目、属性、尺码数据的数据库操作（系统库的 sys_* 表）
     /// </summary>
-    internal class Component01 : DataAccessBase, ISortPropertyDao, IDaoBase
+    internal class SortPropertyDao : DataAccessBase, ISortPropertyDao, IDaoBase
     {
         #region 尺码组处理
 

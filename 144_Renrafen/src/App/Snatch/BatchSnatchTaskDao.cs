@@ -16,7 +16,7 @@ namespace App.Snatch
     /// <summary>
     /// 批量抢单的DAO类
     /// </summary>
-    internal class SnatchTaskDao2 : DataAccessBase, IComponent24, IDaoBase
+    internal class BatchSnatchTaskDao : DataAccessBase, ISnatchTaskDao, IDaoBase
     {
         /// <summary>
         ///  保存蛋蛋批量抢单信息

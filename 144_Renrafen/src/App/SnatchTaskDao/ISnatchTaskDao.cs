@@ -7,7 +7,7 @@ namespace App.SnatchTaskDao
     /// <summary>
     /// Data access for snatch tasks and their items.
     /// </summary>
-    internal interface IComponent24 : IDaoBase
+    internal interface ISnatchTaskDao : IDaoBase
     {
         IList<Snatch_item> GetItemNoOperate(int p0);
         void SetItemHasOperate(int p0);

@@ -8,7 +8,7 @@ namespace App.KeyWordData
     /// <summary>
     /// Data access for picture directories and user and gathered keywords.
     /// </summary>
-    internal interface IComponent06 : IDaoBase
+    internal interface IContentDao : IDaoBase
     {
         Pic_directory GetPicDirectoryById(int p0);
         IList<Pic_directory> GetPicDirectoryByParentId(int p0);
