@@ -44,7 +44,7 @@ namespace Renrafen.Tests
             Top.Api.TopStore.Folder = store;
             ObjectGetter.Initial(Renrafen.Program.GetRegisters());
             // built from its own class: another test's register hands IShopData over to ToolServer.ShopData
-            ToolServer.ShopData = new App.Shops.ShopData4(ObjectGetter.GetService<App.ShopDataServices.ShopRepository>());
+            ToolServer.ShopData = new App.Shops.ShopDataProvider(ObjectGetter.GetService<App.ShopDataServices.ShopRepository>());
             ToolServer.Taobao = ObjectGetter.GetService<IAPITaobao>();
             CurrentLoginUser.UserName = "alice";
             this.CleanUp();

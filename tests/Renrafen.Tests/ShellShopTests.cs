@@ -81,7 +81,7 @@ namespace Renrafen.Tests
                 Assert.True(ObjectGetter.GetPresenter<App.Login.Presentation.ILoginPresenter>().LoginUseSequence("alice", MD5Crypt.Encrypt("alice123")));
                 var c = ObjectGetter.Container;
                 // The shop data is built from its own class: another test's register hands IShopData over to ToolServer.ShopData.
-                ToolServer.Initial(c.Resolve<IBaseData>(), c.Resolve<IProductData>(), new App.Shops.ShopData4(ObjectGetter.GetService<App.ShopDataServices.ShopRepository>()), c.Resolve<IConfigData>(), c.Resolve<ISysData>(),
+                ToolServer.Initial(c.Resolve<IBaseData>(), c.Resolve<IProductData>(), new App.Shops.ShopDataProvider(ObjectGetter.GetService<App.ShopDataServices.ShopRepository>()), c.Resolve<IConfigData>(), c.Resolve<ISysData>(),
                     c.Resolve<IAPITaobao>(), null, null, null, null, null, null, null, null, null, null, null);
             }
 

@@ -34,7 +34,7 @@ namespace SelectionDialogs
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ComboSelectDialog()
         {
-            Launcher2.Initialize();
+            StartupHook.Initialize();
             this.shopConfig = null;
             this.components = null;
             this.InitializeComponent();

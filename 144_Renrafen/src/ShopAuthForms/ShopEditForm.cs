@@ -48,7 +48,7 @@ namespace ShopAuthForms
 
         public ShopEditForm()
         {
-            Launcher2.Initialize();
+            StartupHook.Initialize();
 
             editingShop = null;
             components = null;

@@ -27,7 +27,7 @@ namespace ShopManagement
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ShopEditForm() 
         {
-            App.Startup.Launcher2.Initialize();
+            App.Startup.StartupHook.Initialize();
             shopConfig = null;
             InitializeComponent();
             this.Icon = ToolServer.ToolBoxIcon;

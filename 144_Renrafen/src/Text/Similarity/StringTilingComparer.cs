@@ -60,17 +60,17 @@ namespace Text.Similarity
                         // tiles.
                         if (length == maxLength)
                         {
-                            candidates.Add(new Match2(i, j, length));
+                            candidates.Add(new TileMatch(i, j, length));
                         }
                         else if (length > maxLength)
                         {
                             candidates.Clear();
-                            candidates.Add(new Match2(i, j, length));
+                            candidates.Add(new TileMatch(i, j, length));
                             maxLength = length;
                         }
                     }
                 }
-                foreach (Match2 match in candidates)
+                foreach (TileMatch match in candidates)
                 {
                     int firstStart = match.GetFirstStart();
                     int secondStart = match.GetSecondStart();
@@ -98,7 +98,7 @@ namespace Text.Similarity
         private string JoinMatches(string source)
         {
             System.Text.StringBuilder builder = new System.Text.StringBuilder();
-            foreach (Match2 match in matches)
+            foreach (TileMatch match in matches)
             {
                 int start = match.GetFirstStart();
                 int length = match.GetLength();
@@ -186,13 +186,13 @@ namespace Text.Similarity
         /// <summary>
         /// 相同子字符串类
         /// </summary>
-        private class Match2
+        private class TileMatch
         {
             // 开始比较的字符串坐标位置
             private int firstStart;
             private int secondStart;
             private int length;
-            public Match2(int firstStart, int secondStart, int length)
+            public TileMatch(int firstStart, int secondStart, int length)
             {
                 this.firstStart = firstStart;
                 this.secondStart = secondStart;

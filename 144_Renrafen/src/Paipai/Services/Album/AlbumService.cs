@@ -27,7 +27,7 @@ namespace Paipai.Services.Album
         public AlbumService(IShopBaseDataDao shopDao)
         {
             // Runs before any SDK call, as in the other services.
-            Launcher2.Initialize();
+            StartupHook.Initialize();
             this.shopDao = shopDao;
         }
 

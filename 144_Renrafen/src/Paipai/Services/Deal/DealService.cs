@@ -30,7 +30,7 @@ namespace Paipai.Services.Deal
         {
             // Runs before any call can reach the SDK, and runs again each time a service of this
             // kind is built.
-            Launcher2.Initialize();
+            StartupHook.Initialize();
             this.shopDao = shopDao;
         }
         

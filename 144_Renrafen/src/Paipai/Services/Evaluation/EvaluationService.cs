@@ -28,7 +28,7 @@ namespace Paipai.Services.Evaluation
         public EvaluationService(IShopBaseDataDao shopDao)
         {
             // Runs before the first SDK call, as in the other services.
-            Launcher2.Initialize();
+            StartupHook.Initialize();
             this.shopDao = shopDao;
         }
 

@@ -29,7 +29,7 @@ namespace Paipai.Services.Item
         public ItemApiService(IShopBaseDataDao shopDao)
         {
             // Runs before any SDK call, as in the other services.
-            Launcher2.Initialize();
+            StartupHook.Initialize();
             this.shopDao = shopDao;
         }
 

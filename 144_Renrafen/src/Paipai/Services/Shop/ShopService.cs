@@ -26,7 +26,7 @@ namespace Paipai.Services.Shop
         public ShopService(IShopBaseDataDao shopDao)
         {
             // Runs before any SDK call, even though no shop lookup follows here.
-            Launcher2.Initialize();
+            StartupHook.Initialize();
             this.shopDao = shopDao;
         }
 

@@ -26,7 +26,7 @@ namespace Paipai.Services.Spu
         public SpuService(IShopBaseDataDao shopDao)
         {
             // Runs before any SDK call, as in the other services.
-            Launcher2.Initialize();
+            StartupHook.Initialize();
             this.shopDao = shopDao;
         }
 

@@ -133,7 +133,7 @@ namespace Renrafen.ToolBox.Register
             // touching callers.
             builder.Register<BaseData>().As<IBaseData>();
             builder.Register<ProductDataService>().As<IProductData>();
-            builder.Register<ShopData4>().As<IShopData>();
+            builder.Register<ShopDataProvider>().As<IShopData>();
             builder.Register<ConfigProvider>().As<IConfigData>();
             builder.Register<SysDataAdapter>().As<ISysData>();
             builder.Register<ToolDataProxy>().As<IRenrafenData>();

@@ -17,13 +17,13 @@ namespace App.Shops
 	/// Serves shop data from the repository and sends shop add, view and sort picking to presenters
 	/// found through ObjectGetter.
 	/// </summary>
-	internal class ShopData4 : IShopData
+	internal class ShopDataProvider : IShopData
 	{
 		private ShopRepository shopRepository;
 
 		private ISortPickerPresenter sortPickerPresenter;
 
-		public ShopData4(ShopRepository repository)
+		public ShopDataProvider(ShopRepository repository)
 		{
 			this.shopRepository = null;
 			this.sortPickerPresenter = null;

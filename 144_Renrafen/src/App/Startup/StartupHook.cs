@@ -5,7 +5,7 @@ namespace App.Startup
     /// table needs no preparing here (Resources2.StringTable.GetText2 answers each id's own text),
     /// so there is nothing left for it to do.
     /// </summary>
-    internal static class Launcher2
+    internal static class StartupHook
     {
         internal static void Initialize()
         {
