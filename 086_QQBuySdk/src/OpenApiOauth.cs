@@ -43,7 +43,7 @@ namespace QQBuySdk
             txtParams.Add("timeStamp", QQBuyUtils.GetTimeStamp(DateTime.Now));
             lock (random)
             {
-                txtParams.Add("randomValue", (object)random.Next(10000, 99999));
+                txtParams.Add("randomValue", random.Next(10000, 99999));
             }
             txtParams.Add("format", "xml");
             txtParams.Add("charset", "utf-8");

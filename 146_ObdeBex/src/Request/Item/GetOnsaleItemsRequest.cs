@@ -78,12 +78,12 @@ namespace ObdeBex.Request.Item
         {
             MDictionary paras = new MDictionary();
 
-            // TagId, PageSize and PageNo are ints, so they are sent as 0 when never set. The cast
-            // selects MDictionary's object overload of Add.
-            paras.Add("tag_id", (object)this.TagId);
+            // TagId, PageSize and PageNo are ints, so they are sent as 0 when never set. An int
+            // goes to MDictionary's object overload of Add.
+            paras.Add("tag_id", this.TagId);
             paras.Add("q", this.Q);
-            paras.Add("page_size", (object)this.PageSize);
-            paras.Add("page_no", (object)this.PageNo);
+            paras.Add("page_size", this.PageSize);
+            paras.Add("page_no", this.PageNo);
             // Must be one of the listed field:direction pairs, for example created_time:desc.
             paras.Add("order_by", this.orderBy);
             paras.Add("fields", this.Fields);

@@ -66,17 +66,17 @@ namespace ObdeBex.Request.Product
         public override IDictionary<string, string> GetBusinessParams()
         {
             MDictionary paras = new MDictionary();
-            paras.Add("item_id", (object)this.ItemId);
+            paras.Add("item_id", this.ItemId);
             paras.Add("title", this.Title);
             paras.Add("desc", this.Desc);
-            paras.Add("cid", (object)this.Cid);
-            paras.Add("price", (object)this.Price);
+            paras.Add("cid", this.Cid);
+            paras.Add("price", this.Price);
             paras.Add("origin_price", this.OriginPrice);
-            paras.Add("post_fee", (object)this.PostFee);
-            paras.Add("auto_listing_time", (object)this.AutoListingTime);
-            paras.Add("buy_quota", (object)this.BuyQuota);
-            paras.Add("join_level_discount", (object)this.JoinLevelDiscount);
-            paras.Add("quantity", (object)this.Quantity);
+            paras.Add("post_fee", this.PostFee);
+            paras.Add("auto_listing_time", this.AutoListingTime);
+            paras.Add("buy_quota", this.BuyQuota);
+            paras.Add("join_level_discount", this.JoinLevelDiscount);
+            paras.Add("quantity", this.Quantity);
             paras.Add("item_no", this.ItemNo);
             paras.Add("image_ids", this.ImageIds);
             paras.Add("remove_image_ids", this.RemoveImageIds);

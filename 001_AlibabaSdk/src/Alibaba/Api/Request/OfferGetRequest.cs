@@ -26,7 +26,7 @@ namespace Alibaba.Api.Request
         public IDictionary<string, string> GetParameters()
         {
             AlibabaDictionary parameters = new AlibabaDictionary();
-            parameters.Add("offerId", (object)this.OfferId);
+            parameters.Add("offerId", this.OfferId);
             parameters.Add("returnFields", this.ReturnFields);
             return parameters;
         }
