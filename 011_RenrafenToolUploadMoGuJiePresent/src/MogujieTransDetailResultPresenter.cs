@@ -154,7 +154,7 @@ namespace Renrafen.Tool.UploadMoGuJie.Presenter
             OperationData od = this._operateService.GetLastStep();
             if (od != null)
             {
-                od.Option = (int)OperateCode.GotoMGJTransDetailResult;
+                od.Option = OperateCode.GotoMGJTransDetailResult;
                 this._operateService.AddStep(od);
             }
 
@@ -234,7 +234,7 @@ namespace Renrafen.Tool.UploadMoGuJie.Presenter
                     OperationData od = this._operateService.GetLastStep();
                     if (od != null)
                     {
-                        od.Option = (int)OperateCode.GotoMGJCheckTransResult;
+                        od.Option = OperateCode.GotoMGJCheckTransResult;
                         this._operateService.AddStep(od);
                     }
 
@@ -245,7 +245,7 @@ namespace Renrafen.Tool.UploadMoGuJie.Presenter
                     OperationData od = this._operateService.GetLastStep();
                     if (od != null)
                     {
-                        od.Option = (int)OperateCode.GotoMGJUploadTransResult;
+                        od.Option = OperateCode.GotoMGJUploadTransResult;
                         this._operateService.AddStep(od);
                     }
 

@@ -53,7 +53,7 @@ namespace Renrafen.Tool.BookGather.Dao
             string strSql = "select p.*,s.sysSortId,c.content,c.wirelessdesc from sp_item p left join sp_sysSort s on s.itemId=p.id"
                 + " left join sp_itemContent c on p.id=c.itemId where p.RenrafenUserName={0} and p.del=0 and p.sysId={1} order by p.showurl asc";
             DataTable dt = Session.GetDataTable(strSql, renrafenUserName, sysId);
-            IList<Sp_item> listItem = Sp_item.TransDataTableToEntityList(dt as DataTable);
+            IList<Sp_item> listItem = Sp_item.TransDataTableToEntityList(dt);
 
             IList<Sp_item> listItemReal = new List<Sp_item>();
             // Keeps only the queried rows whose Id is in itemList, in query order (showurl
@@ -90,7 +90,7 @@ namespace Renrafen.Tool.BookGather.Dao
             string strSql = "select p.*,s.sysSortId,c.content,c.wirelessdesc from sp_item p left join sp_sysSort s on s.itemId=p.id"
                 + " left join sp_itemContent c on p.id=c.itemId where p.RenrafenUserName={0} and p.del=0 and p.sysId={1} order by p.showurl asc";
             DataTable dt = Session.GetDataTable(strSql, renrafenUserName, sysId);
-            IList<Sp_item> listItem = Sp_item.TransDataTableToEntityList(dt as DataTable);
+            IList<Sp_item> listItem = Sp_item.TransDataTableToEntityList(dt);
 
             productItemList = GetProductItemList(listItem);
 

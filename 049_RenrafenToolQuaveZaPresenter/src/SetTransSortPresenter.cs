@@ -146,7 +146,7 @@ namespace Renrafen.Tool.QuaveZa.Presenter
             OperationData currOption = _operationService.GetLastStep();
             // GetLastStep must return a step here, or this throws. Overwriting its option and
             // adding it again records this screen as the current step.
-            currOption.Option = (int)Option.Setting_TransCategory;
+            currOption.Option = Option.Setting_TransCategory;
             SysId = currOption.SysId;
             _operationService.AddStep(currOption);
 
@@ -208,7 +208,7 @@ namespace Renrafen.Tool.QuaveZa.Presenter
                 {
                     // 保存状态 
                     OperationData currOption = _operationService.GetLastStep();
-                    currOption.Option = (int)Option.Setting_TransCategoryBranch;
+                    currOption.Option = Option.Setting_TransCategoryBranch;
                     _operationService.AddStep(currOption);
 
                     if (SysId == (int)(SysEnumSnatch.TopSysAdd))
@@ -232,7 +232,7 @@ namespace Renrafen.Tool.QuaveZa.Presenter
             {
                 // 保存状态 
                 OperationData currOption = _operationService.GetLastStep();
-                currOption.Option = (int)Option.Setting_TransCategoryBranch;
+                currOption.Option = Option.Setting_TransCategoryBranch;
                 _operationService.AddStep(currOption);
 
                 if (SysId == (int)(SysEnumSnatch.TopSysAdd))

@@ -201,7 +201,7 @@ namespace Renrafen.Tool.QuaveZa.Presenter
             // nothing is added.
             if (currOption != null)
             {
-                currOption.Option = (int)Option.Setting_CollectedItemFilter;
+                currOption.Option = Option.Setting_CollectedItemFilter;
                 _operateService.AddStep(currOption);
             }
             // 取是否过滤历史数据信息

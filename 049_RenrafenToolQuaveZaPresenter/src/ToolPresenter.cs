@@ -84,7 +84,7 @@ namespace Renrafen.Tool.QuaveZa.Presenter
             if (control is ISetTransSortView)
             {
                 ISetTransSortView setTransSortView = control as ISetTransSortView;
-                (setTransSortView as ISetTransSortView).Presenter.OnStop();
+                setTransSortView.Presenter.OnStop();
             }
             else if (control is ITransDetailView)
             {

@@ -169,7 +169,7 @@ namespace Renrafen.Tool.UploadMoGuJie.Common
                 using (Image srcImg = Image.FromFile(filePath))
                 // Exact floating-point comparison, so only an image whose height is exactly 1.5
                 // times its width is returned unchanged.
-                if ((((double)srcImg.Height) / ((double)srcImg.Width)) != 1.5)
+                if ((srcImg.Height / ((double)srcImg.Width)) != 1.5)
                 {
                     string dir = Path.GetDirectoryName(filePath);
                     string fileName = Path.GetFileNameWithoutExtension(filePath);

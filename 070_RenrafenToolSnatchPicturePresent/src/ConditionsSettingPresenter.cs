@@ -67,7 +67,7 @@ namespace Renrafen.Tool.SnatchPicture.Presenter
             get {
                 if(_progressBarPresenter==null)
                 {
-                    _progressBarPresenter=(IProgressBarPresenter)ObjectGetter.GetPresenter<IProgressBarPresenter>();
+                    _progressBarPresenter=ObjectGetter.GetPresenter<IProgressBarPresenter>();
                 }
                 return _progressBarPresenter;
             }
@@ -79,7 +79,7 @@ namespace Renrafen.Tool.SnatchPicture.Presenter
             {
                 if (_downloadPicItemsPresenter == null)
                 {
-                    _downloadPicItemsPresenter = (IDownloadPicItemsPresenter)ObjectGetter.GetPresenter<IDownloadPicItemsPresenter>();
+                    _downloadPicItemsPresenter = ObjectGetter.GetPresenter<IDownloadPicItemsPresenter>();
                 }
                 return _downloadPicItemsPresenter;
             }
@@ -91,7 +91,7 @@ namespace Renrafen.Tool.SnatchPicture.Presenter
             {
                 if (_chooseItemPresenter == null)
                 {
-                    _chooseItemPresenter = (IChooseItemPresenter)ObjectGetter.GetPresenter<IChooseItemPresenter>();
+                    _chooseItemPresenter = ObjectGetter.GetPresenter<IChooseItemPresenter>();
                 }
                 return _chooseItemPresenter;
             }

@@ -31,7 +31,7 @@ namespace Renrafen.Tool.Snatch.Presenter
         public void OnCloseTool(bool beforeAppExit, out bool cancelClose, ToolViewBase toolView)
         {
             cancelClose = false;
-            UserControl view = toolView.GetCurrentDisplayView() as UserControl;
+            UserControl view = toolView.GetCurrentDisplayView();
             if (view == null)
             {
                 return;

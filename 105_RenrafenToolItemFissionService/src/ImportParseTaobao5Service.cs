@@ -748,7 +748,7 @@ namespace Renrafen.Tool.ItemFission.Service
                         productItem.UseShipTpl = "true";
                         // A template id not found among the shop's templates is stored as no
                         // template, while UseShipTpl stays "true".
-                        productItem.ShipTplId = (tplId1 == 0) ? (int?)null : tplId1;
+                        productItem.ShipTplId = (tplId1 == 0) ? null : tplId1;
                         productItem.ShipSlow = null;
                         productItem.ShipFast = null;
                         productItem.ShipEMS = null;

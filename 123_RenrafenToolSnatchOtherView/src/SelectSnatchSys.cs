@@ -53,7 +53,7 @@ namespace Renrafen.Tool.SnatchOther.View
                             top += 40;
                         }
                         SimpleButton sb = new SimpleButton();
-                        sb.Anchor = ((System.Windows.Forms.AnchorStyles)(AnchorStyles.None));
+                        sb.Anchor = AnchorStyles.None;
                         sb.Location = new System.Drawing.Point(125 * (added % 2) + 20, top);
                         sb.Name = "btnSnatch" + sysName;
                         sb.Size = new System.Drawing.Size(105, 23);

@@ -529,7 +529,7 @@ namespace Renrafen.Tool.SnatchPicture.View
         {
             // Only the selected tab is bound. Other tabs are bound when selected, through
             // SelectedPageChanged.
-            BindTabControlDefaData(((XtraTabPage)tabControl2.TabPages[tabControl2.SelectedTabPageIndex]).Name);
+            BindTabControlDefaData(tabControl2.TabPages[tabControl2.SelectedTabPageIndex].Name);
         }
 
         /// <summary>
@@ -1155,7 +1155,7 @@ namespace Renrafen.Tool.SnatchPicture.View
             _inExc = true;
             if (_aSingleSpitemAndPicInfo != null)
             {
-                BindTabControlDefaData(((XtraTabPage)tabControl2.TabPages[tabControl2.SelectedTabPageIndex]).Name);
+                BindTabControlDefaData(tabControl2.TabPages[tabControl2.SelectedTabPageIndex].Name);
             }
         }
 

@@ -294,11 +294,11 @@ namespace Renrafen.Tool.UploadMoGuJie.Service
                         // items give no pages.
                         if (total % 30 == 0)
                         {
-                            pageNum = (int)(total / 30);
+                            pageNum = total / 30;
                         }
                         else if (total % 30 > 0)
                         {
-                            pageNum = (int)(total / 30) + 1;
+                            pageNum = total / 30 + 1;
                         }
 
                         for (var i = 1; i <= pageNum; i++)
@@ -348,11 +348,11 @@ namespace Renrafen.Tool.UploadMoGuJie.Service
 
                         if (total % 30 == 0)
                         {
-                            pageNum = (int)(total / 30);
+                            pageNum = total / 30;
                         }
                         else if (total % 30 > 0)
                         {
-                            pageNum = (int)(total / 30) + 1;
+                            pageNum = total / 30 + 1;
                         }
 
                         for (var i = 1; i <= pageNum; i++)

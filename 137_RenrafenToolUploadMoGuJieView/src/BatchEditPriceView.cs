@@ -608,7 +608,7 @@ namespace Renrafen.Tool.UploadMoGuJie.View
                 //半角：33～126(包括33和126)
                 //全角: 65281～65374(包括65281和65374)
 
-                if ((int)c > 65280 && (int)c < 65375)
+                if (c > 65280 && c < 65375)
                 {
                     isDBC = false;
                     break;

@@ -37,7 +37,7 @@ namespace Renrafen.Tool.Weidian.Presenter
             _vdCheckItemResultView = vdCheckItemResultView;
             // The view holds a reference back to this presenter so its user actions can call into
             // it, and it gets that reference before any other field here is set.
-            _vdCheckItemResultView.VDCheckItemResultPresenter = (IVDCheckItemResultPresenter)this;
+            _vdCheckItemResultView.VDCheckItemResultPresenter = this;
             _operateService = operateService;
             // The shared operation service is stamped with this tool's code before any step is
             // read or written, so GetLastStep and AddStep work within this tool's records.

@@ -33,7 +33,7 @@ namespace Renrafen.Tool.Weidian.Presenter
             _vdPicMoveService.SetMoveStateChanged += new SetMoveStateChanged(_vdPicMoveService_SetMoveStateChanged);
             _vdPicMoveView = vdPicMoveView;
             // The view gets its presenter reference after the service events are attached.
-            _vdPicMoveView.Presenter = (IVDPicMovePresenter)this;
+            _vdPicMoveView.Presenter = this;
             _vdUploadResultService = vdUploadResultService;
         }
         #endregion

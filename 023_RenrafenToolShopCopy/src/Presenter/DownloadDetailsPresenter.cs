@@ -144,7 +144,7 @@ namespace Renrafen.Tool.ShopCopy.Presenter
         {
             Session session = new Session(DbTypeEnum.MySql, ToolServer.GetDbConnString(CommonData.ToolCode));
             DownloadDetailService service = waitItem.Sysid == 1 ? new TaobaoDownloadDetailService()
-                : waitItem.Sysid == 2 ? (DownloadDetailService)new PaipaiDownloadDetailService() : new AlibabaDownloadDetailService();
+                : waitItem.Sysid == 2 ? new PaipaiDownloadDetailService() : new AlibabaDownloadDetailService();
             service.ToolCode = CommonData.ToolCode;
             return service.DownloadOne(session, waitItem, waitItem.Sysid) == null;
         }

@@ -45,12 +45,12 @@ namespace Renrafen.Tool.ComModule.Item.View
             // full-width digits, so they can reach the text.
             if (!(Char.IsNumber(e.KeyChar)))
             {
-                if (e.KeyChar != (char)8 && e.KeyChar != (char)13 && e.KeyChar != (char)'.')
+                if (e.KeyChar != (char)8 && e.KeyChar != (char)13 && e.KeyChar != '.')
                 {
                     e.Handled = true;
                     return;
                 }
-                else if (e.KeyChar == (char)'.')
+                else if (e.KeyChar == '.')
                 {
                     if (this.txtShipSlow.Text.IndexOf(".") != -1)
                     {
@@ -71,12 +71,12 @@ namespace Renrafen.Tool.ComModule.Item.View
         {
             if (!(Char.IsNumber(e.KeyChar)))
             {
-                if (e.KeyChar != (char)8 && e.KeyChar != (char)13 && e.KeyChar != (char)'.')
+                if (e.KeyChar != (char)8 && e.KeyChar != (char)13 && e.KeyChar != '.')
                 {
                     e.Handled = true;
                     return;
                 }
-                else if (e.KeyChar == (char)'.')
+                else if (e.KeyChar == '.')
                 {
                     if (this.txtShipFast.Text.IndexOf(".") != -1)
                     {
@@ -97,12 +97,12 @@ namespace Renrafen.Tool.ComModule.Item.View
         {
             if (!(Char.IsNumber(e.KeyChar)))
             {
-                if (e.KeyChar != (char)8 && e.KeyChar != (char)13 && e.KeyChar != (char)'.')
+                if (e.KeyChar != (char)8 && e.KeyChar != (char)13 && e.KeyChar != '.')
                 {
                     e.Handled = true;
                     return;
                 }
-                else if (e.KeyChar == (char)'.')
+                else if (e.KeyChar == '.')
                 {
                     if (this.txtShipEMS.Text.IndexOf(".") != -1)
                     {
@@ -123,12 +123,12 @@ namespace Renrafen.Tool.ComModule.Item.View
         {
             if (!(Char.IsNumber(e.KeyChar)))
             {
-                if (e.KeyChar != (char)8 && e.KeyChar != (char)13 && e.KeyChar != (char)'.')
+                if (e.KeyChar != (char)8 && e.KeyChar != (char)13 && e.KeyChar != '.')
                 {
                     e.Handled = true;
                     return;
                 }
-                else if (e.KeyChar == (char)'.')
+                else if (e.KeyChar == '.')
                 {
                     if (this.txtPriceRise.Text.IndexOf(".") != -1)
                     {
@@ -794,12 +794,12 @@ namespace Renrafen.Tool.ComModule.Item.View
         {
             if ((!Char.IsNumber(e.KeyChar)))
             {
-                if (e.KeyChar != (char)8 && e.KeyChar != (char)13 && e.KeyChar != (char)'.')
+                if (e.KeyChar != (char)8 && e.KeyChar != (char)13 && e.KeyChar != '.')
                 {
                     e.Handled = true;
                     return;
                 }
-                else if (e.KeyChar == (char)'.')
+                else if (e.KeyChar == '.')
                 {
                     if (this.txtPrice.Text.IndexOf(".") != -1)
                     {

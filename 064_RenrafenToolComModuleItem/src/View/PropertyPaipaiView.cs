@@ -146,7 +146,7 @@ namespace Renrafen.Tool.ComModule.Item.View
             {
                 JsonSerializer serializer = new JsonSerializer();
                 StringBuilder sb = new StringBuilder();
-                TextWriter writer = new StringWriter((StringBuilder)sb);
+                TextWriter writer = new StringWriter(sb);
                 serializer.Serialize(writer, _propertyPaipaiViewEntity.PropertyList);
            
                 InvokeScript("intialBasicProperty", new object[] { sb.ToString()} );

@@ -82,7 +82,7 @@ namespace Renrafen.Tool.ComModule.Batch.Service
             {
                 // Characters in the range 0xFF01 to 0xFF5E are full-width forms, including
                 // full-width digits, and are rejected.
-                if ((int)c > 0xFF00 && (int)c < 0xFF5F)
+                if (c > 0xFF00 && c < 0xFF5F)
                 {
                     return false;
                 }

@@ -762,7 +762,7 @@ namespace Renrafen.Tool.ComModule.Batch.View
                             foreach (CheckEdit chkPro in item.Controls)
                             {
                                 proInfos = chkPro.Name.Split('_');
-                                if (chkPro.Checked && (chkPro as CheckEdit).Text != "不打算修改")
+                                if (chkPro.Checked && chkPro.Text != "不打算修改")
                                 {
                                     proID = proInfos[1];
                                     proName = proInfos[2];

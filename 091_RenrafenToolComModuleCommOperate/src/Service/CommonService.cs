@@ -94,7 +94,7 @@ namespace Renrafen.Tool.ComModule.CommOperate.Service
             if (lastStep != null)
             {
                 int toOperation = 0;
-                toOperation = (int) lastStep.Action;
+                toOperation = lastStep.Action;
                 var sp_transferRecordList = _commonDao.GetAllSpTransferRecordList();
                 // With no transfer records, the method returns before reporting or writing
                 // history.

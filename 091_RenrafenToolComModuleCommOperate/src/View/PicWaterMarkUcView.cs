@@ -201,7 +201,7 @@ namespace Renrafen.Tool.ComModule.CommOperate.View
 
             string transparence = ConfigData.GetUserConfig("AppConfig", "WaterMark", "Transparence", "100");
             // A stored value outside the spin box range makes the Value setter throw.
-            numFontTransparence.Value = (decimal)DataConvert.ToInt(transparence);
+            numFontTransparence.Value = DataConvert.ToInt(transparence);
             //位置默认值
             string location = ConfigData.GetUserConfig("AppConfig", "WaterMark", "TextMarkLocation", "5");
             // Codes: 1 top-left, 2 bottom-left, 3 top-right, 4 bottom-right, 5 middle. An unknown
@@ -229,7 +229,7 @@ namespace Renrafen.Tool.ComModule.CommOperate.View
 
             //图片透明度
             string pictransparence = ConfigData.GetUserConfig("AppConfig", "WaterMark", "PicTransparence", "100");
-            numPicTransparence.Value = (decimal)DataConvert.ToInt(pictransparence);
+            numPicTransparence.Value = DataConvert.ToInt(pictransparence);
             //图片位置
             string piclocation = ConfigData.GetUserConfig("AppConfig", "WaterMark", "PicMarkLocation", "5");
             switch (piclocation)

@@ -400,7 +400,7 @@ namespace Renrafen.Tool.ComModule.ItemCheck.Service
                     validatorPaipaiMsg.AddMessage(ValidatorPaipaiEnum.商品数量, "输入数量错误，数量必须是0至1000000之间");
 
                 }
-                if (spNums != (decimal)spItem.Nums)
+                if (spNums != spItem.Nums)
                 {
                     validatorPaipaiMsg.AddMessage(ValidatorPaipaiEnum.商品数量, "库存配置中数量之后与商品总数量不一致");
                 }

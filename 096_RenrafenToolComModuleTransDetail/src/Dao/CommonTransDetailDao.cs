@@ -112,7 +112,7 @@ namespace Renrafen.Tool.ComModule.TransDetail.Dao
             Session session = this.Session;
             // ids is built only from int values, so the concatenated IN list contains digits and
             // commas only.
-            return session.GetEntityListByWhere<Sp_shopSort>("itemId in (" + ids + ")", (object[])null);
+            return session.GetEntityListByWhere<Sp_shopSort>("itemId in (" + ids + ")", null);
         }
 
         /// <summary>
@@ -273,7 +273,7 @@ namespace Renrafen.Tool.ComModule.TransDetail.Dao
                 return lst;
             }
             Session session = this.Session;
-            return session.GetEntityListByWhere<Sp_item>("id in (" + ids + ")", (object[])null);
+            return session.GetEntityListByWhere<Sp_item>("id in (" + ids + ")", null);
         }
 
         /// <summary>
@@ -1954,7 +1954,7 @@ namespace Renrafen.Tool.ComModule.TransDetail.Dao
 
             string ids = ValuesConnectUtil.ConnectValuesWithComma(itemIdList, WrapCharType.None);//转成 1,2,3,4,5,6
             // An empty list gives an empty IN list. ids must hold at least one value.
-            return session.GetEntityListByWhere<Sp_item>("Id in (" + ids + ")", (object[])null);
+            return session.GetEntityListByWhere<Sp_item>("Id in (" + ids + ")", null);
         }
 
         public IList<Sp_sysSort> GetItemSysSortByItemIdList(List<int> itemIdList)
@@ -1962,14 +1962,14 @@ namespace Renrafen.Tool.ComModule.TransDetail.Dao
             Session session = this.Session;
 
             string ids = ValuesConnectUtil.ConnectValuesWithComma(itemIdList, WrapCharType.None);//转成 1,2,3,4,5,6
-            return session.GetEntityListByWhere<Sp_sysSort>("itemId in (" + ids + ")", (object[])null);
+            return session.GetEntityListByWhere<Sp_sysSort>("itemId in (" + ids + ")", null);
         }
 
         public IList<Sp_property> GetItemBasePropertiesByItemIdList(List<int> itemIdList)
         {
             Session session = this.Session;
             string ids = ValuesConnectUtil.ConnectValuesWithComma(itemIdList, WrapCharType.None);//转成 1,2,3,4,5,6
-            return session.GetEntityListByWhere<Sp_property>("itemId in (" + ids + ") and isSellPro=0 order by id asc", (object[])null);
+            return session.GetEntityListByWhere<Sp_property>("itemId in (" + ids + ") and isSellPro=0 order by id asc", null);
         }
 
         /// <summary>

@@ -161,7 +161,7 @@ namespace Renrafen.Tool.ComModule.TransDetail.Service
                 // Integrity at 0.
                 if (spTranferRecord.Integrity == 0)
                 {
-                    strBackInfo = ItemCheckService.CheckItem((int)targetItemId);
+                    strBackInfo = ItemCheckService.CheckItem(targetItemId);
                 }
                 else
                 {

@@ -1192,8 +1192,8 @@ namespace Renrafen.Tool.ComModule.TransDetail.Service
         {
             // Basic fields map from the Taobao system to the PaiPai system. Each enum conversion
             // takes the first result and falls back to an empty string.
-            int fromSysId = (int)ShopTypes.Taobao;
-            int toSysId = (int)ShopTypes.PaiPai;
+            int fromSysId = ShopTypes.Taobao;
+            int toSysId = ShopTypes.PaiPai;
             Sp_item spItem = new Sp_item();
             spItem.Shopid = toShopId;
             spItem.Name = FilterPaipaiName(product.Name);

@@ -103,10 +103,10 @@ namespace Renrafen.Tool.ComModule.TransSort.View
             {
                 return;
             }
-            if (((DataGridView)grdTransSortResult.RenrafenDataGridView).Columns[e.ColumnIndex].Name.Equals("AfterName"))
+            if (grdTransSortResult.RenrafenDataGridView.Columns[e.ColumnIndex].Name.Equals("AfterName"))
             {
-                int itemId = DataConvert.ToInt(((DataGridView)grdTransSortResult.RenrafenDataGridView).Rows[e.RowIndex].Cells["ItemId"].Value);
-                int sysSortId = DataConvert.ToInt(((DataGridView)grdTransSortResult.RenrafenDataGridView).Rows[e.RowIndex].Cells["AfterName"].Value);
+                int itemId = DataConvert.ToInt(grdTransSortResult.RenrafenDataGridView.Rows[e.RowIndex].Cells["ItemId"].Value);
+                int sysSortId = DataConvert.ToInt(grdTransSortResult.RenrafenDataGridView.Rows[e.RowIndex].Cells["AfterName"].Value);
                 // A value of 0 means no category was picked. In that case the presenter is not
                 // called.
                 if (sysSortId != 0)
@@ -125,9 +125,9 @@ namespace Renrafen.Tool.ComModule.TransSort.View
             {
                 return;
             }
-            if (((DataGridView)grdTransSortResult.RenrafenDataGridView).Columns[e.ColumnIndex].Name.Equals("OperateName"))
+            if (grdTransSortResult.RenrafenDataGridView.Columns[e.ColumnIndex].Name.Equals("OperateName"))
             {
-                int itemId = DataConvert.ToInt(((DataGridView)grdTransSortResult.RenrafenDataGridView).Rows[e.RowIndex].Cells["ItemId"].Value);
+                int itemId = DataConvert.ToInt(grdTransSortResult.RenrafenDataGridView.Rows[e.RowIndex].Cells["ItemId"].Value);
                 IList<int> itemIds = new List<int> { itemId };
                 // The presenter receives the clicked row's item id, and that row's combo box shows
                 // the result.
@@ -146,7 +146,7 @@ namespace Renrafen.Tool.ComModule.TransSort.View
                     }
                 }
             }
-            else if (((DataGridView)grdTransSortResult.RenrafenDataGridView).Columns[e.ColumnIndex].Name.Equals("Delete"))
+            else if (grdTransSortResult.RenrafenDataGridView.Columns[e.ColumnIndex].Name.Equals("Delete"))
             {
                 int rowCount = grdTransSortResult.RenrafenDataGridView.Rows.Count;
                 // At least one row must always remain. Deleting the last row is refused before any
@@ -159,7 +159,7 @@ namespace Renrafen.Tool.ComModule.TransSort.View
                     DialogResult dr = XtraMessageBox.Show("确认删除选中商品吗?", "删除确认", MessageBoxButtons.OKCancel);
                     if (dr == DialogResult.OK)
                     {
-                        DataGridViewRow row = ((DataGridView) grdTransSortResult.RenrafenDataGridView).Rows[e.RowIndex];
+                        DataGridViewRow row = grdTransSortResult.RenrafenDataGridView.Rows[e.RowIndex];
                         int itemId = DataConvert.ToInt(row.Cells["itemId"].Value);
                         Presenter.OnDeleteItem(itemId);
                         // Row header numbers are renumbered after a deletion.
@@ -167,10 +167,10 @@ namespace Renrafen.Tool.ComModule.TransSort.View
                     }
                 
             }
-            else if (((DataGridView)grdTransSortResult.RenrafenDataGridView).Columns[e.ColumnIndex].Name.Equals("SourceItemShowUrl"))
+            else if (grdTransSortResult.RenrafenDataGridView.Columns[e.ColumnIndex].Name.Equals("SourceItemShowUrl"))
             {
                 // The cell shows fixed link text, and the real URL is kept in its Tag.
-                string ItemShowUrl = ((DataGridView)grdTransSortResult.RenrafenDataGridView).Rows[e.RowIndex].Cells["SourceItemShowUrl"].Tag.ToString();
+                string ItemShowUrl = grdTransSortResult.RenrafenDataGridView.Rows[e.RowIndex].Cells["SourceItemShowUrl"].Tag.ToString();
                 if (!string.IsNullOrEmpty(ItemShowUrl))
                 {
                     UrlUtil.OpenUrlUseDefaultBrowser(ItemShowUrl);
@@ -416,7 +416,7 @@ namespace Renrafen.Tool.ComModule.TransSort.View
         public int GetCount()
         {
             // Returns the number of rows currently in the grid.
-            return ((DataGridView)grdTransSortResult.RenrafenDataGridView).RowCount;
+            return grdTransSortResult.RenrafenDataGridView.RowCount;
         }
 
         /// <summary>

@@ -444,7 +444,7 @@ namespace Renrafen.Tool.ComModule.Upload.Service
                     // UploadPhoto throws when both itemCode and Onlinekey are empty. The outer
                     // catch turns that into the returned message.
                     uploadDto = UploadPhoto(spItem, pictureList[i], itemCode, shop);
-                    uploadDto.Index =(long) i;
+                    uploadDto.Index = i;
                     request = new UploadEditItemPicRequest(uploadDto);
 
                     uploadEditItemPicResponse = _newItemPaiPaiDao.AddPicture(request, spItem.Shopid);
@@ -1333,8 +1333,8 @@ namespace Renrafen.Tool.ComModule.Upload.Service
                     // parts 3 and 4 are sent. For example, "x:y:1:2|x:y:3:4" becomes "1:2|3:4".
                     stockInfoDTO.Attr = GetStockAttr(spSellProperty.Sellproinfos);
                     stockInfoDTO.Desc = spSellProperty.Remark;
-                    stockInfoDTO.ItemId =(long)spItem.Id;
-                    stockInfoDTO.Num = (long)spSellProperty.Nums;
+                    stockInfoDTO.ItemId = spItem.Id;
+                    stockInfoDTO.Num = spSellProperty.Nums;
                     // Prices are sent as whole cents. For example, 12.5 becomes 1250.
                     stockInfoDTO.Price = DataConvert.ToLong(spSellProperty.Price * 100);
 
@@ -1350,7 +1350,7 @@ namespace Renrafen.Tool.ComModule.Upload.Service
 
                     if (Jdpop2paipai)
                     {
-                        stockInfoDTO.Status = (long)spSellProperty.State;
+                        stockInfoDTO.Status = spSellProperty.State;
                     }
                     else
                     {

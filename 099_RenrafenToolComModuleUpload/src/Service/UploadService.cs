@@ -379,7 +379,7 @@ namespace Renrafen.Tool.ComModule.Upload.Service
 
                         try
                         {
-                            if (uploadResult != null && (bool)uploadResult.IsOk)
+                            if (uploadResult != null && uploadResult.IsOk)
                             {
                                 //成功
                                 Interlocked.Increment(ref _successCount);

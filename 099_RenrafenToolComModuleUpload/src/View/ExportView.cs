@@ -200,7 +200,7 @@ namespace Renrafen.Tool.ComModule.Upload.View
 
 			// Every grid row is collected, whatever the state of its check box.
 			IList<int> itemIdList = GetItemIdList();
-			this.Presenter.OnExprot(sysEnum, (IList<int>)itemIdList, txtPath, path, isAssistant5Csv);
+			this.Presenter.OnExprot(sysEnum, itemIdList, txtPath, path, isAssistant5Csv);
 		}
 
 		private Renrafen.Tool.ComModule.Export.ViewEntity.SysEnum GetSysEnum()
