@@ -1012,8 +1012,7 @@ namespace Renrafen.Tool.SnatchJD.View
                 IList<MyHtmlElement> elements = wb.MyDocument.GetChildrenByTagNames(wb.MyDocument.Body, false, lstselectAttr, "input");
                 if (elements != null && elements.Count > 0)
                 {
-                    string nick = elements[0].GetAttribute("value");
-                    return nick;
+                    return elements[0].GetAttribute("value");
                 }
 
                 lstselectAttr = new List<Bean>();
@@ -1025,8 +1024,7 @@ namespace Renrafen.Tool.SnatchJD.View
                 if (elements != null && elements.Count > 0)
                 {
                     elements[0].GetAttribute("shopID");
-                    string nick = elements[0].GetAttribute("shopID");
-                    return nick;
+                    return elements[0].GetAttribute("shopID");
                 }
 
                 lstselectAttr = new List<Bean>();
@@ -1036,8 +1034,7 @@ namespace Renrafen.Tool.SnatchJD.View
                 if (elements != null && elements.Count > 0)
                 {
                     elements[0].GetAttribute("shopID");
-                    string nick = elements[0].GetAttribute("shopID");
-                    return nick;
+                    return elements[0].GetAttribute("shopID");
                 }
             }
             catch (Exception ex)

@@ -253,8 +253,7 @@ namespace Renrafen.Tool.UploadToTB.Service
             }
             // Pattern matching for three-letter extensions also matches longer ones beginning with
             // them, and ".jpeg" files already match "*.jpg", so some files can be counted twice.
-            int fileCnt = Directory.GetFiles(photoPath, "*.jpg").Length + Directory.GetFiles(photoPath, "*.gif").Length + Directory.GetFiles(photoPath, "*.png").Length + Directory.GetFiles(photoPath, "*.tif").Length + Directory.GetFiles(photoPath, "*.jpeg").Length + Directory.GetFiles(photoPath, "*.bmp").Length + Directory.GetFiles(photoPath, "*.ali").Length + Directory.GetFiles(photoPath, "*.tbi").Length;
-            return fileCnt;
+            return Directory.GetFiles(photoPath, "*.jpg").Length + Directory.GetFiles(photoPath, "*.gif").Length + Directory.GetFiles(photoPath, "*.png").Length + Directory.GetFiles(photoPath, "*.tif").Length + Directory.GetFiles(photoPath, "*.jpeg").Length + Directory.GetFiles(photoPath, "*.bmp").Length + Directory.GetFiles(photoPath, "*.ali").Length + Directory.GetFiles(photoPath, "*.tbi").Length;
         }
 
         /// <summary>

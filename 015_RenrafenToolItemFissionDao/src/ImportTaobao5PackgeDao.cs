@@ -184,8 +184,7 @@ namespace Renrafen.Tool.ItemFission.Dao
         public Sp_customProperty GetCustomPropertyById(string cusPropName, int productId)
         {
             Session session = Session;
-            Sp_customProperty sp_customProperty = session.GetFristEntityByWhere<Sp_customProperty>("customPropertyName={0} and itemId={1}", cusPropName, productId);
-            return sp_customProperty;
+            return session.GetFristEntityByWhere<Sp_customProperty>("customPropertyName={0} and itemId={1}", cusPropName, productId);
         }
 
         public int GetCustomPropertyPropertyValueId(string cusPropName, string cusPropValue, int productId)

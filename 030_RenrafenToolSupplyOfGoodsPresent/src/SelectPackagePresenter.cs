@@ -464,8 +464,7 @@ namespace Renrafen.Tool.SupplyOfGoods.Presenter
             Dictionary<string, string> param = new Dictionary<string, string>();
             param.Add("userName", userName);
             // Each call returns the raw JSON text from the service. Parsing is left to the caller.
-            string jsonStr = _mirilioApiService.RequestData(ApiRequestUrl.RequestUrl, "good", ApiRequestUrl.SearchShop, param);
-            return jsonStr;
+            return _mirilioApiService.RequestData(ApiRequestUrl.RequestUrl, "good", ApiRequestUrl.SearchShop, param);
         }
 
         /// <summary>
@@ -478,8 +477,7 @@ namespace Renrafen.Tool.SupplyOfGoods.Presenter
             //传递参数设置
             Dictionary<string, string> param = new Dictionary<string, string>();
             param.Add("userName", userName);
-            string jsonStr = _mirilioApiService.RequestData(ApiRequestUrl.RequestUrl, "good", ApiRequestUrl.SearchClassAll, param);
-            return jsonStr;
+            return _mirilioApiService.RequestData(ApiRequestUrl.RequestUrl, "good", ApiRequestUrl.SearchClassAll, param);
         }
 
         /// <summary>
@@ -489,8 +487,7 @@ namespace Renrafen.Tool.SupplyOfGoods.Presenter
         /// <returns></returns>
         public string GetMirilioPageGoods(Dictionary<string, string> param)
         {
-            string jsonStr = _mirilioApiService.RequestData(ApiRequestUrl.RequestUrl, "good", ApiRequestUrl.SearchGoodsPage, param);
-            return jsonStr;
+            return _mirilioApiService.RequestData(ApiRequestUrl.RequestUrl, "good", ApiRequestUrl.SearchGoodsPage, param);
         }
 
         /// <summary>
@@ -500,8 +497,7 @@ namespace Renrafen.Tool.SupplyOfGoods.Presenter
         /// <returns></returns>
         public string GetMirilioGoodsList(Dictionary<string, string> param)
         {
-            string jsonStr = _mirilioApiService.RequestData(ApiRequestUrl.RequestUrl, "good", ApiRequestUrl.SearchGoods, param);
-            return jsonStr;
+            return _mirilioApiService.RequestData(ApiRequestUrl.RequestUrl, "good", ApiRequestUrl.SearchGoods, param);
         }
 
 

@@ -23,8 +23,7 @@ namespace Renrafen.Tool.BookGather.Dao
             var session = Session;
             // The order by clause is appended to the filter, so the most recently modified step is
             // returned; null if the user has none.
-            OperationData data = session.GetFristEntityByWhere<OperationData>("renrafenUserName={0}  order by ModifyTime desc", CurrentLoginUser.UserName);
-            return data;
+            return session.GetFristEntityByWhere<OperationData>("renrafenUserName={0}  order by ModifyTime desc", CurrentLoginUser.UserName);
         }
         /// <summary>
         /// 清空当前用户操作步骤

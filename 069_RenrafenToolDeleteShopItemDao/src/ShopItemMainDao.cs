@@ -25,8 +25,7 @@ namespace Renrafen.Tool.DeleteShopItem.Dao
         public Sys_shop GetSysShopById(int shopId)
         {
             Session session = this.Session;
-            Sys_shop sysShop = ToolServer.ShopData.GetShopById(shopId);
-            return sysShop;
+            return ToolServer.ShopData.GetShopById(shopId);
         }
 
         public Shop_item GetShopItemByOnlineKey(int shopId, string onlinekey)

@@ -148,8 +148,7 @@ namespace Renrafen.Tool.Print.View
         {
             DialogResult dialogResult = XtraMessageBox.Show(message, "批量修改提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
             // Returns true only for OK; closing the box counts as false.
-            var response = dialogResult.Equals(DialogResult.OK);
-            return response;
+            return dialogResult.Equals(DialogResult.OK);
         }
 
         //关闭View

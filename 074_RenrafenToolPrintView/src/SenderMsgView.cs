@@ -445,8 +445,7 @@ namespace Renrafen.Tool.Print.View
 
         private IList<Sys_sysDistrict> GetSysDistrictList(int sysId, int parentId)
         {
-            IList<Sys_sysDistrict> sysDistrictList = ToolServer.BaseData.GetDistrictByParentId(sysId, parentId);
-            return sysDistrictList;
+            return ToolServer.BaseData.GetDistrictByParentId(sysId, parentId);
         }
 
         /// <summary>

@@ -1420,8 +1420,7 @@ namespace Renrafen.Tool.ToAlibaba.Presenter
             }
             // Fills _homePageUrl as a side effect, and GetShopName and DownloadWholeShop then read
             // it.
-            string shopNick = _alibabaService.GetShopName(shopNameOrUrl, out _homePageUrl);
-            return shopNick;
+            return _alibabaService.GetShopName(shopNameOrUrl, out _homePageUrl);
         }
 
         public void DownloadWholeShop(string url)

@@ -42,8 +42,7 @@ namespace Renrafen.Tool.DeleteShopItem.Service
         public Sys_shop GetShopById(int shopId)
         {
             
-            Sys_shop model = _shopItemMainDao.GetSysShopById(shopId);
-            return model; 
+            return _shopItemMainDao.GetSysShopById(shopId);
             
         }
 

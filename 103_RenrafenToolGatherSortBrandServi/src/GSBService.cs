@@ -465,8 +465,7 @@ namespace Renrafen.Tool.GatherSortBrand.Service
         {
             // Only the listed columns are fetched; GetUserNewGatherSortLst reads name, path,
             // levels, parentId and id from them.
-            DataTable SysAllSortDT = ToolServer.ProductData.GetSortDtBySysId((int)EnSys.淘宝, "id,keys,name,parentKey,parentId,levels,path");
-            return SysAllSortDT;
+            return ToolServer.ProductData.GetSortDtBySysId((int)EnSys.淘宝, "id,keys,name,parentKey,parentId,levels,path");
         }
 
         /// <summary>

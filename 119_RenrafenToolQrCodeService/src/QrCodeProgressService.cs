@@ -33,8 +33,7 @@ namespace Renrafen.Tool.QrCode.Service
         /// <returns></returns>
         public IList<Sp_item> GetSpItemList()
         {
-            IList<Sp_item> list= _qrCodeProgressDao.GetSpItemList();
-            return list;
+            return _qrCodeProgressDao.GetSpItemList();
 
         }
 
@@ -163,8 +162,7 @@ namespace Renrafen.Tool.QrCode.Service
         /// <returns></returns>
         private string GetRelativePath()
         {
-            string filePath = Path.Combine("pic", "QRCODE", "QRCODE") + Path.DirectorySeparatorChar;
-            return filePath;
+            return Path.Combine("pic", "QRCODE", "QRCODE") + Path.DirectorySeparatorChar;
 
         }
         //取应用程序所在目录

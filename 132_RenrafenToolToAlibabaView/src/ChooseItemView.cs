@@ -691,8 +691,7 @@ namespace Renrafen.Tool.ToAlibaba.View
         /// <returns></returns>
         private string GetWholeShopLinksOfTaoBao(int taoBaoType)
         {
-            string linksResult = string.Empty;
-            return linksResult;
+            return string.Empty;
         }
 
         /// <summary>
@@ -701,8 +700,7 @@ namespace Renrafen.Tool.ToAlibaba.View
         /// <returns></returns>
         private string GetWholeShopLinksOfPaiPai()
         {
-            string linksResult = string.Empty;
-            return linksResult;
+            return string.Empty;
 
         }
 
@@ -712,8 +710,7 @@ namespace Renrafen.Tool.ToAlibaba.View
         /// <returns></returns>
         private string GetWholeShopLinksOfAlibaba()
         {
-            string result = string.Empty;
-            return result;
+            return string.Empty;
         }
 
         public StepEnum stepEnum

@@ -162,8 +162,7 @@ namespace Renrafen.Tool.UploadMoGuJie.Service
         /// </summary>
         private bool CheckContent(Sp_item spItem, ref string errInfo)
         {
-            bool integrity = true;
-            return integrity;
+            return true;
         }
         /// <summary>
         /// 其他参数填写检查

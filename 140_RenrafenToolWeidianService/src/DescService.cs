@@ -443,8 +443,7 @@ namespace Renrafen.Tool.Weidian.Service
                 return desc;
             string pAndDivRegex = @"<a\b[^>]*?>.*?</a>";
             Regex regex = new Regex(pAndDivRegex, RegexOptions.IgnoreCase);
-            string tempDesc = regex.Replace(desc, "");
-            return tempDesc;
+            return regex.Replace(desc, "");
         }
 
         /// <summary>

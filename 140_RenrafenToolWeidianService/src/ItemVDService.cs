@@ -45,8 +45,7 @@ namespace Renrafen.Tool.Weidian.Service
 
                 // Returned as given by the response, so it may be null if the response has no
                 // categories.
-                IList<VCate> cates = VGetCategorysResponse.Cates;
-                return cates;
+                return VGetCategorysResponse.Cates;
             }
             catch (System.Exception ex)
             {

@@ -800,13 +800,11 @@ namespace Renrafen.Tool.ComModule.PicMove.Service
 
         public IList<Sp_item> GetItemList(IList<int> itemIds)
         {
-            IList<Sp_item> resultSt = _picMoveDao.GetItemList(itemIds);
-            return resultSt;
+            return _picMoveDao.GetItemList(itemIds);
         }
         public Sp_itemContent GetItemContent(int itemId)
         {
-            Sp_itemContent result = _picMoveDao.GetItemContent(itemId);
-            return result;
+            return _picMoveDao.GetItemContent(itemId);
         }
     }
 }

@@ -304,8 +304,7 @@ namespace Renrafen.Tool.ComModule.PicMove.Service
             _picMoveDao.UpdateItemContent(itemContent);
             // successsCount is only increased for empty matches or tags with no sources, never for
             // uploaded pictures.
-            PicMoveItemViewEntity picMoveItem = GetPicMoveItemViewEntity(totalCount, failCount, successsCount, itemIdToName,occorInsufficientSpaceInfo, insufficientSpaceInfo);
-            return picMoveItem;
+            return GetPicMoveItemViewEntity(totalCount, failCount, successsCount, itemIdToName,occorInsufficientSpaceInfo, insufficientSpaceInfo);
 
         }
         

@@ -82,8 +82,7 @@ namespace Renrafen.Tool.ComModule.Item.Presenter
         /// </summary>
         public bool Check()
         {
-            bool success = _sellInfoAlibabaView.Check();
-            return success;
+            return _sellInfoAlibabaView.Check();
         }
 
         //取可卖数量

@@ -194,8 +194,7 @@ namespace Renrafen.Tool.ComModule.Item.Service
         public int CreateTestItem(ItemTaobaoViewEntity viewEntity)
         {
             ItemTaobaoTablesInfo info = GetItemTaobaoTablesInfo(viewEntity);
-            int newId = _dao.CreateTestItem(info);
-            return newId;
+            return _dao.CreateTestItem(info);
         }
 
         /// <summary>

@@ -472,8 +472,7 @@ namespace Renrafen.Tool.ComModule.CommOperate.Dao
         {
             Session session = Session;
 
-            IList<Sp_item> list = session.GetEntityListByWhere<Sp_item>("sysId={0} and  renrafenUserName={1}", sysId, CurrentLoginUser.UserName);
-            return list;
+            return session.GetEntityListByWhere<Sp_item>("sysId={0} and  renrafenUserName={1}", sysId, CurrentLoginUser.UserName);
         }
 
         /// <summary>

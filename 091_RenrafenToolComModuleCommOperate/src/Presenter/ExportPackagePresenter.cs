@@ -226,8 +226,7 @@ namespace Renrafen.Tool.ComModule.CommOperate.Presenter
         }
         public bool CheckPath(string path, out string message)
         {
-            bool result = _exportPackageService.CheckPath(path, out message);
-            return result;
+            return _exportPackageService.CheckPath(path, out message);
         }
         
        

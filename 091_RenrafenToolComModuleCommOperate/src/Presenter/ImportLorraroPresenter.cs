@@ -255,8 +255,7 @@ namespace Renrafen.Tool.ComModule.CommOperate.Presenter
             string dbPath = Renrafen.CommonUtil.DataConvert.ToString(parms[0]);
             int shopId = Renrafen.CommonUtil.DataConvert.ToInt(parms[1]);
             bool isFenpi = Renrafen.CommonUtil.DataConvert.ToBoolean(parms[2]);
-            string msg = _transLorraroDataService.StartImportLorraro(dbPath, shopId, isFenpi);
-            return msg;
+            return _transLorraroDataService.StartImportLorraro(dbPath, shopId, isFenpi);
         }
         /// <summary>
         /// 图片水印之前

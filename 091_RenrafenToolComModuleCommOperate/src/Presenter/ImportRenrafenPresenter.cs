@@ -180,8 +180,7 @@ namespace Renrafen.Tool.ComModule.CommOperate.Presenter
             }
             string dbPath = Renrafen.CommonUtil.DataConvert.ToString(parms[0]);
             int shopId = Renrafen.CommonUtil.DataConvert.ToInt(parms[1]);
-            string msg = _transRenrafenDataService.StartImportRenrafen(dbPath, shopId);
-            return msg;
+            return _transRenrafenDataService.StartImportRenrafen(dbPath, shopId);
         }
         /// <summary>
         /// 图片水印之前

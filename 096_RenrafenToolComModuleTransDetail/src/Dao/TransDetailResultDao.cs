@@ -253,8 +253,7 @@ namespace Renrafen.Tool.ComModule.TransDetail.Dao
         public Sp_itemContent GetSp_itemContentWithNameById(int itemId)
         {
             Session session = this.Session;
-            Sp_itemContent ent = session.GetEntityByKey<Sp_itemContent>(itemId);          
-            return ent;
+            return session.GetEntityByKey<Sp_itemContent>(itemId);
         }
 
         /// <summary>

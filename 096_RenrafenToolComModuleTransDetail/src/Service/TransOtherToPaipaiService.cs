@@ -800,8 +800,7 @@ namespace Renrafen.Tool.ComModule.TransDetail.Service
             IList<Sp_property> sourceSpPropertyList = GetItemSpPropertyList(fromProductId);
             Dictionary<string, string> banedProNames = new Dictionary<string, string>();
             Dictionary<string, Sys_sysProperty> customeProNames = new Dictionary<string, Sys_sysProperty>();
-            IList<Sp_property> desProperty = BaseTransProductProperty(sourceSpPropertyList, fromProductId, toSysId, toShopId, toSortId, itemName, out dicSourceProNameAndDesProName, out dicDesProNameAndPic, out banedProNames, out customeProNames);
-            return desProperty;
+            return BaseTransProductProperty(sourceSpPropertyList, fromProductId, toSysId, toShopId, toSortId, itemName, out dicSourceProNameAndDesProName, out dicDesProNameAndPic, out banedProNames, out customeProNames);
         }
 
         /// <summary>

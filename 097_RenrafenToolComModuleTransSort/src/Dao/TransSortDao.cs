@@ -21,8 +21,7 @@ namespace Renrafen.Tool.ComModule.TransSort.Dao
         /// <returns></returns>
         public int GetTransferRecordCount()
         {
-            int count = Session.GetCount<Sp_transferRecord>("renrafenUserName={0}", CurrentLoginUser.UserName);
-            return count;
+            return Session.GetCount<Sp_transferRecord>("renrafenUserName={0}", CurrentLoginUser.UserName);
         }
         /// <summary>
         /// 已指定好类目的数量
@@ -30,8 +29,7 @@ namespace Renrafen.Tool.ComModule.TransSort.Dao
         /// <returns></returns>
         public int GetHasAssignedSortItemCount()
         {
-            int count = Session.GetCount<Sp_transferRecord>("renrafenUserName={0} and targetSortId>0 ", CurrentLoginUser.UserName);
-            return count;
+            return Session.GetCount<Sp_transferRecord>("renrafenUserName={0} and targetSortId>0 ", CurrentLoginUser.UserName);
 
         }
 

@@ -89,8 +89,7 @@ namespace Renrafen.Tool.ComModule.TransSort.Presenter
         public int GetSortId(int shopId)
         {
             SetQQSortPresenter.ShowView(shopId);
-            int sortId = SetQQSortPresenter.SysSortId;
-            return sortId;
+            return SetQQSortPresenter.SysSortId;
         }
         /// <summary>
         /// 清空选择的类目

@@ -1172,8 +1172,7 @@ namespace Renrafen.Tool.ComModule.TransSort.Service
                 return null;
             }
             IList<Sp_item> spitemlist = _transSortDao.GetSpItemListByItemIdList(broc);
-            IList<CheckRepeatSpitemViewEntity> itemlist = TransferToCheckViewEntityList(spitemlist);
-            return itemlist;
+            return TransferToCheckViewEntityList(spitemlist);
         }
 
         /// <summary>

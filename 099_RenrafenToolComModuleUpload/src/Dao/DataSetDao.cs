@@ -134,8 +134,7 @@ namespace Renrafen.Tool.ComModule.Upload.Dao
         /// </summary>
         public IList<Sys_shopShip> OnGetShipTpl(int shopId)
         {
-            IList<Sys_shopShip> list = ToolServer.ShopData.GetShopShipsByShopId(shopId);
-            return list;
+            return ToolServer.ShopData.GetShopShipsByShopId(shopId);
         }
 
         /// <summary>

@@ -63,8 +63,7 @@ namespace Renrafen.Tool.ComModule.Upload.Service
                 }
                 catch (Exception ex)
                 {
-                    var message = this.GetUploadMessage(ex);
-                    return message;
+                    return this.GetUploadMessage(ex);
                 }
                 
             }

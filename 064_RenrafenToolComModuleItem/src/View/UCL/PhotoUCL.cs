@@ -573,8 +573,7 @@ namespace Renrafen.Tool.ComModule.Item.View.UCL
                 var imgOperator = new ComModule.Commom.ImageOperator();
                 // Passes 60000 for both timeouts. Any error is logged and turned into an empty
                 // path rather than thrown.
-                var imgSavePath = imgOperator.DownLoadPicture(url, null, 60000, 60000);
-                return imgSavePath;
+                return imgOperator.DownLoadPicture(url, null, 60000, 60000);
             }
             catch (Exception ex)
             {

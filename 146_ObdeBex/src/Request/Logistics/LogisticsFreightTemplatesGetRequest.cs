@@ -20,8 +20,7 @@ namespace ObdeBex.Request.Logistics
         /// </summary>
         public override IDictionary<string, string> GetBusinessParams()
         {
-            MDictionary dict = new MDictionary();
-            return dict;
+            return new MDictionary();
         }
 
         public override void Validate()
