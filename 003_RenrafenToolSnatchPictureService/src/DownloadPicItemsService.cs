@@ -395,8 +395,7 @@ namespace Renrafen.Tool.SnatchPicture.Service
                 else
                 {
 
-                    bool bl = DownloadPicAndSave(url);
-                    if (bl)
+                    if (DownloadPicAndSave(url))
                     {
                         lock (_countLock) _singlePicViewEntity.SuccessCount += 1;
                     }

@@ -357,8 +357,7 @@ namespace Renrafen.Tool.SupplyOfGoods.Presenter
         {
             // If adding fails or is cancelled, the list is left as it is. If it succeeds, all
             // shops are rebound, not only the system 1 and 2 filter used by BingShopList.
-            bool result = _shopData.AddNewShop();
-            if (!result)
+            if (!_shopData.AddNewShop())
             {
                 return;
             }

@@ -569,8 +569,7 @@ namespace Renrafen.Tool.Print.View
             }
             if (chkAutoFillShipId.Checked)//检验起始运单号是否符合其快递规则
             {
-                bool ifSac = LogisticNoTool.CheckLogisticsNo(cbmTemplate.Text, txtStartShipNum.Text.Trim(), true);
-                if (!ifSac)
+                if (!LogisticNoTool.CheckLogisticsNo(cbmTemplate.Text, txtStartShipNum.Text.Trim(), true))
                 {
                     XtraMessageBox.Show("起始运单号不符合选择的快递模板公司规则！");
                     returnValue = false;

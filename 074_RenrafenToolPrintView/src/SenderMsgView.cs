@@ -572,8 +572,7 @@ namespace Renrafen.Tool.Print.View
         {
             string regEx = @"^\d{6}$";
             Regex re = new Regex(regEx);
-            bool Result = re.IsMatch(txtPostCode.Text.Trim());
-            if (!Result)
+            if (!re.IsMatch(txtPostCode.Text.Trim()))
             {
                 errMessage += "邮政编码填写有误，请输入6位数字；\n";
             }
@@ -599,8 +598,7 @@ namespace Renrafen.Tool.Print.View
             {
                 string regEx2 = @"^\d{8,16}$";
                 Regex re2 = new Regex(regEx2);
-                bool Result3 = re2.IsMatch(txtTel1.Text.Trim());
-                if (!Result3)
+                if (!re2.IsMatch(txtTel1.Text.Trim()))
                 {
                     errMessage += "手机号码填写有误，请输入8到16位数字；\n";
                 }
@@ -610,8 +608,7 @@ namespace Renrafen.Tool.Print.View
             {
                 string regEx3 = @"^\d{8,16}$";
                 Regex re3 = new Regex(regEx3);
-                bool Result4 = re3.IsMatch(txtTel2.Text.Trim());
-                if (!Result4)
+                if (!re3.IsMatch(txtTel2.Text.Trim()))
                 {
                     errMessage += "手机号码填写有误，请输入8到16位数字；\n";
                 }

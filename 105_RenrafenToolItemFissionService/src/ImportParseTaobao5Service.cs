@@ -931,8 +931,7 @@ namespace Renrafen.Tool.ItemFission.Service
             // When no category matches, no properties are imported.
             if (sysSysSort != null)
             {
-                bool ret = sysSysSort.IsNewSellPro;
-                if (ret)
+                if (sysSysSort.IsNewSellPro)
                 {
                     this.ConvertAndSaveNewProperty(sysEnum, dicItem, productId, sourcePhotoFolder, sysSysSort);
                 }

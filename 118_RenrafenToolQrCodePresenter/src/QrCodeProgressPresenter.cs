@@ -116,8 +116,7 @@ namespace Renrafen.Tool.QrCode.Presenter
                 Thread.Sleep(1000);
                 
                 //生成二维码
-                bool flag = _qrCodeProgressService.GenerateQrCode(item);
-                if (flag)
+                if (_qrCodeProgressService.GenerateQrCode(item))
                 {
                     //处理成功数
                     _viewEntity.SuccessCount += 1;

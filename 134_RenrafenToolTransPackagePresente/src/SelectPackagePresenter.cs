@@ -132,8 +132,7 @@ namespace Renrafen.Tool.TransPackage.Presenter
             {
                 string msg = string.Empty;
 
-                bool index = this._selectPackageService.CheckFile(fileName,out msg,out sysEnum);
-                if (!index)
+                if (!this._selectPackageService.CheckFile(fileName,out msg,out sysEnum))
                 {
                     this._selectPackageView.ShowMessage(msg);
                     flag = false;
@@ -182,8 +181,7 @@ namespace Renrafen.Tool.TransPackage.Presenter
         {
             string msg = string.Empty;
             SysEnum sysEnum=SysEnum.普通售配;
-            bool index = this._selectPackageService.CheckFile(fileName ,out msg , out sysEnum);
-            if (!index)
+            if (!this._selectPackageService.CheckFile(fileName ,out msg , out sysEnum))
             {
                 this._selectPackageView.ShowMessage(msg);
                 return;
@@ -192,8 +190,7 @@ namespace Renrafen.Tool.TransPackage.Presenter
             if (photoCnt == 0)
             {
                 msg = "图片文件夹为空，是否继续？";
-                bool blResult = this._selectPackageView.ShowConfirm(msg);
-                if (!blResult) return;
+                if (!this._selectPackageView.ShowConfirm(msg)) return;
                 //添加选择数据步骤
                 OperationData operationData1 = new OperationData();
                 operationData1.Option = (int)StepEnum.转包数据导入设置;
@@ -226,8 +223,7 @@ namespace Renrafen.Tool.TransPackage.Presenter
             string fileName = fileInfo.Sourcefilename;
             string msg = string.Empty;
             SysEnum sysEnum = SysEnum.普通售配;
-            bool index = this._selectPackageService.CheckFile(fileName, out msg, out sysEnum);
-            if (!index)
+            if (!this._selectPackageService.CheckFile(fileName, out msg, out sysEnum))
             {
                 this._selectPackageView.ShowMessage(msg);
                 return;
@@ -247,8 +243,7 @@ namespace Renrafen.Tool.TransPackage.Presenter
         /// </summary>
         public void AddNewShop()
         {
-            bool index = this._shopData.AddNewShop();
-            if (!index) return;
+            if (!this._shopData.AddNewShop()) return;
             //重新绑定
             IList<Renrafen.CommonUtil.BeanWithImg> list = this._shopData.GetShopBeanImgs();
             if (list != null)

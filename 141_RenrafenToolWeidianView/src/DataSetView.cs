@@ -150,8 +150,7 @@ namespace Renrafen.Tool.Weidian.View
         private void lnkAddShop_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
         {
             int sysId = 18;
-            bool isa = DataSetPresenter.AddNewShop(sysId);
-            if (isa)
+            if (DataSetPresenter.AddNewShop(sysId))
             {
                 BindShop(sysId);
             }

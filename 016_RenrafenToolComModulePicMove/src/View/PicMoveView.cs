@@ -534,8 +534,7 @@ namespace Renrafen.Tool.ComModule.PicMove.View
                 string categoryId = "";
                 // This local flag shadows the field; the guard on the space-type combo is not
                 // touched here.
-                bool flag = PicMovePresenter.CrtCategory(categoryName, out categoryId);
-                if (flag == true)
+                if (PicMovePresenter.CrtCategory(categoryName, out categoryId) == true)
                 {
                     DevExpress.XtraEditors.XtraMessageBox.Show("分类相册创建成功", "操作提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     PicMoveViewEntity.PicSpaceTypeEnum selectSpaceType = this.GetPicSpaceTypeEnum();

@@ -71,8 +71,7 @@ namespace Renrafen.Tool.ComModule.Batch.Presenter
                 return;
             }
 
-            bool rt = _priceRisePaipaiService.IsRightForPriceRise(newPrice);
-            if (!rt)
+            if (!_priceRisePaipaiService.IsRightForPriceRise(newPrice))
             {
                 _priceRisePaipaiView.ShowError("加价幅度必须为大于0的数字；");
                 return;
@@ -216,8 +215,7 @@ namespace Renrafen.Tool.ComModule.Batch.Presenter
                 return;
             }
 
-            bool rt = _priceRisePaipaiService.IsRightForPriceRise(newPrice);
-            if (!rt)
+            if (!_priceRisePaipaiService.IsRightForPriceRise(newPrice))
             {
                 _priceRisePaipaiView.ShowMsgBox("加价幅度必须为大于0的数字；");
                 _priceRisePaipaiView.ShowError("加价幅度必须为大于0的数字；");

@@ -71,8 +71,7 @@ namespace Renrafen.Tool.ComModule.Batch.Presenter
                 return;
             }
 
-            bool rt = _priceRiseTaobaoService.IsRightForPriceRise(newPrice);
-            if (!rt)
+            if (!_priceRiseTaobaoService.IsRightForPriceRise(newPrice))
             {
                 _priceRiseTaobaoView.ShowError("加价幅度必须为大于0的数字；");
                 return;
@@ -216,8 +215,7 @@ namespace Renrafen.Tool.ComModule.Batch.Presenter
                 return;
             }
 
-            bool rt = _priceRiseTaobaoService.IsRightForPriceRise(newPrice);
-            if (!rt)
+            if (!_priceRiseTaobaoService.IsRightForPriceRise(newPrice))
             {
                 _priceRiseTaobaoView.ShowMsgBox("加价幅度必须为大于0的数字；");
                 _priceRiseTaobaoView.ShowError("加价幅度必须为大于0的数字；");

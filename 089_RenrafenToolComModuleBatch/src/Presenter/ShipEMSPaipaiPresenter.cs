@@ -71,8 +71,7 @@ namespace Renrafen.Tool.ComModule.Batch.Presenter
                 return;
             }
 
-            bool rt = _shipEMSPaipaiService.IsRightForShipEMS(newPrice);
-            if (!rt)
+            if (!_shipEMSPaipaiService.IsRightForShipEMS(newPrice))
             {
                 _shipEMSPaipaiView.ShowError("EMS必须是0.01-999,999的数字；");
                 return;
@@ -216,8 +215,7 @@ namespace Renrafen.Tool.ComModule.Batch.Presenter
                 return;
             }
 
-            bool rt = _shipEMSPaipaiService.IsRightForShipEMS(newPrice);
-            if (!rt)
+            if (!_shipEMSPaipaiService.IsRightForShipEMS(newPrice))
             {
                 _shipEMSPaipaiView.ShowMsgBox("EMS必须是0.01-999,999的数字；");
                 _shipEMSPaipaiView.ShowError("EMS必须是0.01-999,999的数字；");

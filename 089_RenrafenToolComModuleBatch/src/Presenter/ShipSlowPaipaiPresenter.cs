@@ -63,8 +63,7 @@ namespace Renrafen.Tool.ComModule.Batch.Presenter
             {
                 // The service decides the valid range; the error text shown on failure states 0.01
                 // to 999,999.
-                bool flg = _shipSlowPaipaiService.IsRightForShipSlow(newPrice);
-                if (!flg)
+                if (!_shipSlowPaipaiService.IsRightForShipSlow(newPrice))
                 {
                     _shipSlowPaipaiView.ShowError("平邮必须是0.01-999,999的数字；");
                     return;
@@ -208,8 +207,7 @@ namespace Renrafen.Tool.ComModule.Batch.Presenter
             }
             else
             {
-                bool flg = _shipSlowPaipaiService.IsRightForShipSlow(newPrice);
-                if (!flg)
+                if (!_shipSlowPaipaiService.IsRightForShipSlow(newPrice))
                 {
                     _shipSlowPaipaiView.ShowMsgBox("平邮必须是0.01-999,999的数字；");
                     _shipSlowPaipaiView.ShowError("平邮必须是0.01-999,999的数字；");

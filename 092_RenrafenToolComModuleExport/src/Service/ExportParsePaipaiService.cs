@@ -356,8 +356,7 @@ namespace Renrafen.Tool.ComModule.Export.Service
                             shipTplId = tplObj != null ? tplObj.Keys : string.Empty;
 
                             short _shipTplId2 = 0;
-                            bool result2 = short.TryParse(shipTplId, out _shipTplId2);
-                            if (!result2)
+                            if (!short.TryParse(shipTplId, out _shipTplId2))
                             {
                                 _shipTplId = "3";
                                 shipWay = "3";
@@ -510,8 +509,7 @@ namespace Renrafen.Tool.ComModule.Export.Service
                             //取出阿拉伯数字
                             _propertyValue = reg.Groups[0].ToString();
                             int _tempValue = 0;
-                            bool res = int.TryParse(_propertyValue, out _tempValue);
-                            if (res)
+                            if (int.TryParse(_propertyValue, out _tempValue))
                             {
                                 _propertyValue = Convert.ToString(Convert.ToInt32(_propertyValue), 16);
                             }

@@ -120,8 +120,7 @@ namespace Renrafen.Tool.ComModule.ItemFilter.View
             }
 
             // When this returns false, the dialog stays open with its input as entered.
-            bool result = AddKeyWordsPresenter.AddUserKeyWord(sysID, list);
-            if (result)
+            if (AddKeyWordsPresenter.AddUserKeyWord(sysID, list))
             {
                 // Yes tells ShowView's caller that keywords were saved. Cancel gives No, and
                 // closing from the title bar gives Cancel.
