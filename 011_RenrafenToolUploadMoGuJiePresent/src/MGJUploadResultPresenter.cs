@@ -68,7 +68,7 @@ namespace Renrafen.Tool.UploadMoGuJie.Presenter
             if (step != null)
             {
                 // Option 28 marks the last recorded step as the result-record form.
-                step.Option = 28;//上传淘宝-结果记录
+                step.Option = (int)StepEnum.UploadResultStart;//上传淘宝-结果记录
                 _operateService.AddStep(step);
             }
             #endregion
@@ -680,7 +680,7 @@ namespace Renrafen.Tool.UploadMoGuJie.Presenter
             OperationData step = _operateService.GetLastStep();
             if (step != null)
             {
-                step.Option = 28;//上传淘宝-结果记录
+                step.Option = (int)StepEnum.UploadResultStart;//上传淘宝-结果记录
                 _operateService.AddStep(step);
             }
             #endregion

@@ -171,7 +171,7 @@ namespace Renrafen.Tool.UploadMoGuJie.Presenter
             OperationData lastStep = _operateService.GetLastStep();
             if (lastStep != null)
             {
-                lastStep.Option = 3;
+                lastStep.Option = (int)StepEnum.DownloadAfter;
                 _operateService.AddStep(lastStep);
             }
             // The setting falls back to "false", and an empty value also leaves history exclusion
