@@ -132,7 +132,7 @@ namespace Renrafen.Tool.ComModule.CommOperate.Presenter
                 }
             }
             // Marks the step with option 11 and saves it before the export starts.
-            lastStep.Option = 11;
+            lastStep.Option = (int)StepEnum.ExportPackageB;
             _operationService.AddStep(lastStep);
             ProgressBarViewEntity bar = new ProgressBarViewEntity();
             // The bar starts from counts saved by an earlier run of this step.

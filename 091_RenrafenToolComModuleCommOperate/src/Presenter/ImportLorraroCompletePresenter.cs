@@ -96,7 +96,7 @@ namespace Renrafen.Tool.ComModule.CommOperate.Presenter
                 _importLorraroCompleteView.IsPaipaiChange(_isPaipai);
                 // History is written first, then the step is marked option 10 and saved.
                 _commonService.InserntHistoryDataAndSendMsg(operationData);
-                operationData.Option = 10;
+                operationData.Option = (int)StepEnum.FinishImport;
                 _operationService.AddStep(operationData);
             }
         }

@@ -194,7 +194,7 @@ namespace Renrafen.Tool.ComModule.CommOperate.Presenter
             if (operationData != null)
             {
                 //修改开始步骤
-                operationData.Option = 12;
+                operationData.Option = (int)StepEnum.ImportP;
                 _operationService.AddStep(operationData);
             }
             bool flag = ToolServer.RenrafenData.NeedSetupTool(toolCode, out message);

@@ -121,7 +121,7 @@ namespace Renrafen.Tool.ComModule.CommOperate.Presenter
             if (operationData != null)
             {
                 //修改开始步骤
-                operationData.Option = 9;
+                operationData.Option = (int)StepEnum.ImportB;
                 _operationService.AddStep(operationData);
             }
             bool flag = ToolServer.RenrafenData.NeedSetupTool(toolCode, out message);

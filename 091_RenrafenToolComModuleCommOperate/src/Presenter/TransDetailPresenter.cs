@@ -298,7 +298,7 @@ namespace Renrafen.Tool.ComModule.CommOperate.Presenter
             { 
                 // Option 6 is set on the last step, and the same object is added back as a new
                 // step below.
-                _operation.Option = 6;
+                _operation.Option = (int)StepEnum.TransDetail;
                 SysId = _operation.SysId; //记录当前使用的sysid                
                 // For system 7, previously created target items are deleted and the target item
                 // ids are rewritten before the detail component starts, so that it loads the

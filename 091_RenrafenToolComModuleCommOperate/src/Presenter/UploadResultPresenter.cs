@@ -106,7 +106,7 @@ namespace Renrafen.Tool.ComModule.CommOperate.Presenter
 
                 // The same step object is stored again with Option 7 to record that the upload
                 // result step was reached.
-                operate.Option = 7;
+                operate.Option = (int)StepEnum.UploadResult;
                 _operateService.AddStep(operate);
             }
 
