@@ -213,7 +213,7 @@ namespace ItemSync
         /// <returns></returns>
         private ItemsOnsaleGetResponse GetShopOnSaleProducts(ItemsOnsaleGetRequest req, Sys_shop shop)
         {
-            ApiClients.ShopClient service = ApiServices.ClientFactory.GetClient(shop.Id,false);
+            ShopApi.ShopClient service = ShopClients.ClientFactory.GetClient(shop.Id,false);
             var resp = service.ExecuteRequest<ItemsOnsaleGetResponse>(req);
             if (resp.IsError)
             {
@@ -231,7 +231,7 @@ namespace ItemSync
         /// <returns></returns>
         private ItemsInventoryGetResponse GetShopOffSaleProducts(ItemsInventoryGetRequest req, Sys_shop shop)
         {
-            ApiClients.ShopClient service = ApiServices.ClientFactory.GetClient(shop.Id,false);
+            ShopApi.ShopClient service = ShopClients.ClientFactory.GetClient(shop.Id,false);
             var resp = service.ExecuteRequest<ItemsInventoryGetResponse>(req);
             if (resp.IsError)
             {

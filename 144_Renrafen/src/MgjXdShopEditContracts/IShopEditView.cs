@@ -13,6 +13,6 @@ namespace MgjXdShopEditContracts {
         void OnSaveFail(ShopConfiguration.ShopConfig shop);
         bool ShowViewForAddShop();
         bool ShowViewForEditShop(ShopConfiguration.ShopConfig shop);
-        ShopPresentation.IShopPresenter Presenter { get; set; }
+        ShopEdit.MgjXd.IShopPresenter Presenter { get; set; }
     }
 }

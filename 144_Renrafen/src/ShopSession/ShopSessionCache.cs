@@ -8,7 +8,7 @@ using Renrafen.ToolBox.DbEntity;
 using Renrafen.ToolBox.Business.Service.ToolServer.Taobao;
 using ShopApi;
 using ServiceCredentials;
-using Notifications;
+using TaobaoShopSync;
 
 
 

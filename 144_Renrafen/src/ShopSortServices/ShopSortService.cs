@@ -69,7 +69,7 @@ namespace ShopSortServices
                 // but still returns the stored sorts.
                 if (shop.Sysid == 1)
                 {
-                    Notifications.ShopSyncService.GetInstance().SyncShopSorts(shop, "");
+                    TaobaoShopSync.ShopSyncService.GetInstance().SyncShopSorts(shop, "");
                 }
                 else if (shop.Sysid == 2)
                 {

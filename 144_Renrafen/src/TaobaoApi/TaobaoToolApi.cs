@@ -101,7 +101,7 @@ namespace TaobaoApi
         public ShopGetResponse GetShop(ShopGetRequest request)
         {
             // Every call asks the factory for a client with the same arguments, 0 and false.
-            var client = ApiServices.ClientFactory.VcutyT03Al(0, false);
+            var client = ShopClients.ClientFactory.VcutyT03Al(0, false);
             return client.PtutEubAuJ<ShopGetResponse>(request);
         }
 
@@ -111,7 +111,7 @@ namespace TaobaoApi
             // Only Nick is set; the shop and category list comes back for that nick.
             SellercatsListGetRequest request = new SellercatsListGetRequest();
             request.Nick = nick;
-            var client = ApiServices.ClientFactory.VcutyT03Al(0, false);
+            var client = ShopClients.ClientFactory.VcutyT03Al(0, false);
             return client.PtutEubAuJ<SellercatsListGetResponse>(request);
         }
 

@@ -529,7 +529,7 @@ namespace App.Launcher
             //获得误差时间
             TimeSpan TimeSpan = new TimeSpan(0, 0, 0);
             TimeGetRequest request = new TimeGetRequest();
-            ApiClients.ShopClient d_firstClient = ApiServices.ClientFactory.CreateClientAlibabaWithIP(0, true);
+            ShopApi.ShopClient d_firstClient = ShopClients.ClientFactory.CreateClientAlibabaWithIP(0, true);
             TimeGetResponse response = d_firstClient.Execute<TimeGetResponse>(request);
 
             if (!response.IsError)
