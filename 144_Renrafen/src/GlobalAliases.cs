@@ -1,5 +1,5 @@
-// Types that the code names without the namespace that declares them (the file imports a namespace
-// that holds other types of the same area), some of them by another name.
+// Types that the code names without importing the namespace that declares them: each is imported
+// here under its own name.
 global using IToolViewHost = ToolViewHost.IToolViewHost;
 global using ToolItem = ToolItems.ToolItem;
 global using ToolFilter = ToolFilters.ToolFilter;
@@ -8,9 +8,6 @@ global using IToolUseDialogView = ToolUseDialog.IToolUseDialogView;
 global using ILoginPromptView = StartupFileSelection.ILoginPromptView;
 global using IToolSearchService = ToolSearch.IToolSearchService;
 global using OrderInfo = Orders.OrderInfo;
-global using ApiCredentials = ServiceCredentials.ServiceConfig;
-global using AppKeyStore = ServiceCredentials.ServiceConfig;
 global using ExitAppSettings = ExitApp.ExitAppSettings;
 global using BackDataSettings = BackData.BackDataSettings;
-global using OpenApiOauthGetter = App.OpenApi.OpenApiClientHolder;
 global using FindToolViewUCL = Renrafen.ToolBox.View.FindToolViewUCL;

@@ -61,7 +61,7 @@ namespace ShopChecking
         {
             // The check uses the tool's own app credentials, not the shop's AppKey or secret; only
             // the nick comes from the shop.
-            ShopClient client = new ShopClient(ApiCredentials.GetDomainUrl(), ApiCredentials.GetDecodedKey(), ApiCredentials.GetDefaultValue(), null);
+            ShopClient client = new ShopClient(ServiceConfig.GetDomainUrl(), ServiceConfig.GetDecodedKey(), ServiceConfig.GetDefaultValue(), null);
             ShopGetRequest request = new ShopGetRequest();
             request.Fields = StringTable.GetText2(38020);
             // Trim so stray spaces around the account name do not make the lookup miss the shop.

@@ -166,7 +166,7 @@ namespace ShopEditPresenters
 		public void OnManualGetApp()
         {
             string url = "http://tongmi.mogujie.com/app/sandbox";
-            string itkey = AppKeyStore.GetDecodedKey();
+            string itkey = ServiceConfig.GetDecodedKey();
             // Removing client_id before adding it leaves exactly one client_id on the URL.
             url = UrlUtil.RemoveParmFromUrl(url, "client_id");
             url = UrlUtil.AddParmToUrl(url, "client_id", itkey);

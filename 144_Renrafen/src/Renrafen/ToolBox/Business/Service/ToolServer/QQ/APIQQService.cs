@@ -95,7 +95,7 @@ namespace Renrafen.ToolBox.Business.Service.ToolServer.QQ
             request.CooperatorId = cooperatorId;
             // A new client is obtained for each call; whatever Execute returns, including its own
             // error fields, is passed back to the caller unchanged.
-            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, token);
+            response = App.OpenApi.OpenApiClientHolder.GetOpenApiOauth().Execute(request, cooperatorId, token);
             return response;
         }
 
@@ -118,7 +118,7 @@ namespace Renrafen.ToolBox.Business.Service.ToolServer.QQ
             long cooperatorId = DataConvert.ToLong(shop.Username);
             string token = QQTokenGetter.GetQQToken(shop);
             request.CooperatorId = cooperatorId;
-            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, token);
+            response = App.OpenApi.OpenApiClientHolder.GetOpenApiOauth().Execute(request, cooperatorId, token);
             return response;
         }
 
@@ -141,7 +141,7 @@ namespace Renrafen.ToolBox.Business.Service.ToolServer.QQ
             long cooperatorId = DataConvert.ToLong(shop.Username);
             string token = QQTokenGetter.GetQQToken(shop);
             request.CooperatorId = cooperatorId;
-            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, token);
+            response = App.OpenApi.OpenApiClientHolder.GetOpenApiOauth().Execute(request, cooperatorId, token);
             return response;
         }
 
@@ -164,7 +164,7 @@ namespace Renrafen.ToolBox.Business.Service.ToolServer.QQ
             long cooperatorId = DataConvert.ToLong(shop.Username);
             string token = QQTokenGetter.GetQQToken(shop);
             request.CooperatorId = cooperatorId;
-            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, token);
+            response = App.OpenApi.OpenApiClientHolder.GetOpenApiOauth().Execute(request, cooperatorId, token);
             return response;
         }
 
@@ -186,7 +186,7 @@ namespace Renrafen.ToolBox.Business.Service.ToolServer.QQ
             long cooperatorId = DataConvert.ToLong(shop.Username);
             string token = QQTokenGetter.GetQQToken(shop);
             request.CooperatorId = cooperatorId;
-            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, token);
+            response = App.OpenApi.OpenApiClientHolder.GetOpenApiOauth().Execute(request, cooperatorId, token);
             return response;
         }
 
@@ -208,7 +208,7 @@ namespace Renrafen.ToolBox.Business.Service.ToolServer.QQ
             long cooperatorId = DataConvert.ToLong(shop.Username);
             string token = QQTokenGetter.GetQQToken(shop);
             request.CooperatorId = cooperatorId;
-            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, token);
+            response = App.OpenApi.OpenApiClientHolder.GetOpenApiOauth().Execute(request, cooperatorId, token);
             return response;
         }
 
@@ -230,7 +230,7 @@ namespace Renrafen.ToolBox.Business.Service.ToolServer.QQ
             long cooperatorId = DataConvert.ToLong(shop.Username);
             string token = QQTokenGetter.GetQQToken(shop);
             request.CooperatorId = cooperatorId;
-            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, token);
+            response = App.OpenApi.OpenApiClientHolder.GetOpenApiOauth().Execute(request, cooperatorId, token);
             return response;
         }
 
@@ -252,7 +252,7 @@ namespace Renrafen.ToolBox.Business.Service.ToolServer.QQ
             long cooperatorId = DataConvert.ToLong(shop.Username);
             string token = QQTokenGetter.GetQQToken(shop);
             request.CooperatorId = cooperatorId;
-            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, token);
+            response = App.OpenApi.OpenApiClientHolder.GetOpenApiOauth().Execute(request, cooperatorId, token);
             return response;
         }
 
@@ -274,7 +274,7 @@ namespace Renrafen.ToolBox.Business.Service.ToolServer.QQ
             long cooperatorId = DataConvert.ToLong(shop.Username);
             string token = QQTokenGetter.GetQQToken(shop);
             request.CooperatorId = cooperatorId;
-            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, token);
+            response = App.OpenApi.OpenApiClientHolder.GetOpenApiOauth().Execute(request, cooperatorId, token);
             return response;
         }
 
@@ -296,7 +296,7 @@ namespace Renrafen.ToolBox.Business.Service.ToolServer.QQ
             long cooperatorId = DataConvert.ToLong(shop.Username);
             string token = QQTokenGetter.GetQQToken(shop);
             request.CooperatorId = cooperatorId;
-            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, token);
+            response = App.OpenApi.OpenApiClientHolder.GetOpenApiOauth().Execute(request, cooperatorId, token);
             return response;
         }
 
@@ -318,7 +318,7 @@ namespace Renrafen.ToolBox.Business.Service.ToolServer.QQ
             long cooperatorId = DataConvert.ToLong(shop.Username);
             string token = QQTokenGetter.GetQQToken(shop);
             request.CooperatorId = cooperatorId;
-            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, token);
+            response = App.OpenApi.OpenApiClientHolder.GetOpenApiOauth().Execute(request, cooperatorId, token);
             return response;
         }
 
@@ -340,7 +340,7 @@ namespace Renrafen.ToolBox.Business.Service.ToolServer.QQ
             long cooperatorId = DataConvert.ToLong(shop.Username);
             string token = QQTokenGetter.GetQQToken(shop);
             request.CooperatorId = cooperatorId;
-            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, token);
+            response = App.OpenApi.OpenApiClientHolder.GetOpenApiOauth().Execute(request, cooperatorId, token);
             return response;
         }
 
@@ -362,7 +362,7 @@ namespace Renrafen.ToolBox.Business.Service.ToolServer.QQ
             long cooperatorId = DataConvert.ToLong(shop.Username);
             string token = QQTokenGetter.GetQQToken(shop);
             request.CooperatorId = cooperatorId;
-            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, token);
+            response = App.OpenApi.OpenApiClientHolder.GetOpenApiOauth().Execute(request, cooperatorId, token);
             return response;
         }
 
@@ -384,7 +384,7 @@ namespace Renrafen.ToolBox.Business.Service.ToolServer.QQ
             long cooperatorId = DataConvert.ToLong(shop.Username);
             string token = QQTokenGetter.GetQQToken(shop);
             request.CooperatorId = cooperatorId;
-            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, token);
+            response = App.OpenApi.OpenApiClientHolder.GetOpenApiOauth().Execute(request, cooperatorId, token);
             return response;
         }
 
@@ -406,7 +406,7 @@ namespace Renrafen.ToolBox.Business.Service.ToolServer.QQ
             long cooperatorId = DataConvert.ToLong(shop.Username);
             string token = QQTokenGetter.GetQQToken(shop);
             request.CooperatorId = cooperatorId;
-            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, token);
+            response = App.OpenApi.OpenApiClientHolder.GetOpenApiOauth().Execute(request, cooperatorId, token);
             return response;
         }
 
@@ -428,7 +428,7 @@ namespace Renrafen.ToolBox.Business.Service.ToolServer.QQ
             long cooperatorId = DataConvert.ToLong(shop.Username);
             string token = QQTokenGetter.GetQQToken(shop);
             request.CooperatorId = cooperatorId;
-            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, token);
+            response = App.OpenApi.OpenApiClientHolder.GetOpenApiOauth().Execute(request, cooperatorId, token);
             return response;
         }
         /// <summary>
@@ -449,7 +449,7 @@ namespace Renrafen.ToolBox.Business.Service.ToolServer.QQ
             long cooperatorId = DataConvert.ToLong(shop.Username);
             string token = QQTokenGetter.GetQQToken(shop);
             request.CooperatorId = cooperatorId;
-            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, token);
+            response = App.OpenApi.OpenApiClientHolder.GetOpenApiOauth().Execute(request, cooperatorId, token);
             return response;
         }
         /// <summary>
@@ -474,7 +474,7 @@ namespace Renrafen.ToolBox.Business.Service.ToolServer.QQ
             // "12345" sends ShopId 12345.
             request.ShopId = cooperatorId;
 
-            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, token);
+            response = App.OpenApi.OpenApiClientHolder.GetOpenApiOauth().Execute(request, cooperatorId, token);
             return response;
         }
         /// <summary>
@@ -498,7 +498,7 @@ namespace Renrafen.ToolBox.Business.Service.ToolServer.QQ
             // shopId parameter.
             request.ShopId = cooperatorId;
 
-            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, token);
+            response = App.OpenApi.OpenApiClientHolder.GetOpenApiOauth().Execute(request, cooperatorId, token);
             return response;
         }
         /// <summary>
@@ -522,7 +522,7 @@ namespace Renrafen.ToolBox.Business.Service.ToolServer.QQ
             // value in both fields.
             request.ShopId = cooperatorId;
 
-            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, token);
+            response = App.OpenApi.OpenApiClientHolder.GetOpenApiOauth().Execute(request, cooperatorId, token);
             return response;
         }
         /// <summary>
@@ -545,7 +545,7 @@ namespace Renrafen.ToolBox.Business.Service.ToolServer.QQ
             // ShopId takes the cooperator id here as well, matching the other category methods.
             request.ShopId = cooperatorId;
 
-            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, token);
+            response = App.OpenApi.OpenApiClientHolder.GetOpenApiOauth().Execute(request, cooperatorId, token);
             return response;
         }
         /// <summary>
@@ -568,7 +568,7 @@ namespace Renrafen.ToolBox.Business.Service.ToolServer.QQ
             string token = QQTokenGetter.GetQQToken(shop);
             request.CooperatorId = cooperatorId;
 
-            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, token);
+            response = App.OpenApi.OpenApiClientHolder.GetOpenApiOauth().Execute(request, cooperatorId, token);
             return response;
         }
     }

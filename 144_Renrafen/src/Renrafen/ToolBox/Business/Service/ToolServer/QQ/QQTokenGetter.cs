@@ -106,7 +106,7 @@ namespace Renrafen.ToolBox.Business.Service.ToolServer.QQ {
                             long cooperatorId = CommonUtil.DataConvert.ToLong(shop.Username);
                             QQBuySdk.Request.GetCooperatorBaseInfoRequest request = new QQBuySdk.Request.GetCooperatorBaseInfoRequest();
                             request.CooperatorId = cooperatorId;
-                            QQBuySdk.OpenApiOauth openApiOauth = OpenApiOauthGetter.GetOpenApiOauth();
+                            QQBuySdk.OpenApiOauth openApiOauth = App.OpenApi.OpenApiClientHolder.GetOpenApiOauth();
                             var response = openApiOauth.Execute<QQBuySdk.Response.GetCooperatorBaseInfoResponse>(request, cooperatorId, authCode);
                             // A null or error response counts as an invalid token, and the user is
                             // asked to sign in again through the browser.
