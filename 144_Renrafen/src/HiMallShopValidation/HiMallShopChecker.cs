@@ -54,7 +54,7 @@ namespace HiMallShopValidation
             req.SignType = "md5";
             // The shop name is passed where the client takes its account, so a wrong name shows up
             // as a failed call.
-            DefaultClient client = new DefaultClient("http://www.megoo8.com/router/rest", o.ShopName, AppCredentials2.AppKey, AppCredentials2.AppSecret);
+            DefaultClient client = new DefaultClient("http://www.megoo8.com/router/rest", o.ShopName, HmAppCredentials.AppKey, HmAppCredentials.AppSecret);
             var rs = client.Execute(req);
 
             // Only error code "0" counts as success; a null response or status is reported as a

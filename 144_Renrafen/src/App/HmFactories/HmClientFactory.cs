@@ -16,7 +16,7 @@ namespace App.HmFactories
             {
                 // Note the argument order here (url, key, secret, session); HmClient reorders them
                 // when passing them to its base class.
-                client = new App.HmClients.HmClient("http://gw.api.hai-m.com/api/action/router/rest?", AppCredentials2.AppKey, AppCredentials2.AppSecret, sessionKey);
+                client = new App.HmClients.HmClient("http://gw.api.hai-m.com/api/action/router/rest?", HmAppCredentials.AppKey, HmAppCredentials.AppSecret, sessionKey);
             }
             return client;
         }

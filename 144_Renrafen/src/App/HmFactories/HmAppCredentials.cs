@@ -5,7 +5,7 @@ namespace App.HmFactories
     /// <summary>
     /// 惠买应用的 AppKey/AppSecret（HuiMaiAppInfo）。
     /// </summary>
-    internal static class AppCredentials2
+    internal static class HmAppCredentials
     {
         internal static string AppKey
         {
