@@ -282,6 +282,8 @@ namespace Renrafen.Tests
             picMove.Start(new Dictionary<int, string> { { failed.Id, failed.Name }, { empty.Id, empty.Name }, { moved.Id, moved.Name } });
 
             Assert.True(UiThreadTestFramework.Pumped(endAll, TimeSpan.FromSeconds(20)), "the picture move never ended");
+            // The move threads end right after their last report (they still read InvokeLabel).
+            UiThreadTestFramework.Pumped(new ManualResetEvent(false), TimeSpan.FromMilliseconds(500));
             Assert.Equal(3, endedAtEndAll);
         }
 
