@@ -126,7 +126,7 @@ namespace Renrafen.Tests
             });
             ShopApi.ShopClient client = new ShopApi.ShopClient("http://gw.api.taobao.com/router/rest", "key", "secret", null);
 
-            ShopGetResponse response = client.PtutEubAuJ(new ShopGetRequest { Fields = "sid,title", Nick = "nobody" });
+            ShopGetResponse response = client.ExecuteWithoutSession(new ShopGetRequest { Fields = "sid,title", Nick = "nobody" });
 
             Assert.Equal("h31 没有这个店铺", response.SubErrMsg);
         }

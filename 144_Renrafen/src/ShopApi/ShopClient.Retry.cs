@@ -18,7 +18,7 @@ namespace ShopApi
         /// Sends the request without a session key, retrying as ExecuteWithRetry does (the same
         /// call as ExecuteRequest).
         /// </summary>
-        public T PtutEubAuJ<T>(ITopRequest<T> request) where T : TopResponse
+        public T ExecuteWithoutSession<T>(ITopRequest<T> request) where T : TopResponse
         {
             return ExecuteRequest<T>(request);
         }

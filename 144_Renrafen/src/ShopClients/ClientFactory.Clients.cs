@@ -32,7 +32,7 @@ namespace ShopClients
         /// <summary>
         /// A client without a shop session, for calls that need none (shop.get, seller categories).
         /// </summary>
-        public static ShopApi.ShopClient VcutyT03Al(int shopId, bool refresh)
+        public static ShopApi.ShopClient CreateClientWithoutSession(int shopId, bool refresh)
         {
             return CreateDefaultClient(shopId, refresh);
         }

@@ -101,8 +101,8 @@ namespace TaobaoApi
         public ShopGetResponse GetShop(ShopGetRequest request)
         {
             // Every call asks the factory for a client with the same arguments, 0 and false.
-            var client = ShopClients.ClientFactory.VcutyT03Al(0, false);
-            return client.PtutEubAuJ<ShopGetResponse>(request);
+            var client = ShopClients.ClientFactory.CreateClientWithoutSession(0, false);
+            return client.ExecuteWithoutSession<ShopGetResponse>(request);
         }
 
         //获取当前卖家自定义宝贝分类列表
@@ -111,8 +111,8 @@ namespace TaobaoApi
             // Only Nick is set; the shop and category list comes back for that nick.
             SellercatsListGetRequest request = new SellercatsListGetRequest();
             request.Nick = nick;
-            var client = ShopClients.ClientFactory.VcutyT03Al(0, false);
-            return client.PtutEubAuJ<SellercatsListGetResponse>(request);
+            var client = ShopClients.ClientFactory.CreateClientWithoutSession(0, false);
+            return client.ExecuteWithoutSession<SellercatsListGetResponse>(request);
         }
 
         #endregion
