@@ -51,7 +51,7 @@ namespace ShopAuthorization
             
             
             _Dao = ObjectGetter.GetDao<IShopBaseDataDao>();//初始化数据层核心对象
-            SessionFlags.YWDuJa31sD = false;
+            SessionFlags.IsSessionChecked = false;
         }
         /// <summary>
         /// 初始化定时对象
@@ -160,16 +160,16 @@ namespace ShopAuthorization
                     int SellerCredit = 0;
                     if (!string.IsNullOrEmpty(o.Authcode) && o.Awssecret.StartsWith("{\"Session\":\""))
                     {
-                        SessionFlags.yOouqeDFFf = true;
+                        SessionFlags.IsJsonSession = true;
                     }
                     else
                     {
-                        SessionFlags.yOouqeDFFf = false;
+                        SessionFlags.IsJsonSession = false;
                     }
                     bool isTest = TryFetchSellerInfo(o.Sysid, strCode, o.Username, out TaobaoUserId, out isUserCl, out SellerCredit);
                     if (isTest)
                     {
-                        TopContext tcTemp = GetTopContext(SessionFlags.lskukx7W42(), strCode, string.Empty, TaobaoUserId, o.Username);
+                        TopContext tcTemp = GetTopContext(SessionFlags.GetSessionAppKey(), strCode, string.Empty, TaobaoUserId, o.Username);
                         if (_TopContextDict == null)
                         {
                             _TopContextDict = new Dictionary<int, TopContext>();
@@ -359,7 +359,7 @@ namespace ShopAuthorization
                             throw new Exception("身份校验失败");
                         }
                         string code = model.result.Authcode;
-                        var _Top = GetTopContext(SessionFlags.lskukx7W42(), code, null, 0, null);
+                        var _Top = GetTopContext(SessionFlags.GetSessionAppKey(), code, null, 0, null);
                         _TopContextDict[o.Id] = _Top;//更新刷新令牌后，顺便插入信息到本地缓存字典中
                         ShopSyncService.GetInstance().SyncShop(o, StringTable.GetText2(54968));
                     }
@@ -418,8 +418,8 @@ namespace ShopAuthorization
             _Key4Md5 = Base16.Byte2HEX(Encoding.UTF8.GetBytes(_Key4Md5));
             if (SysId == 1)
             {
-                SessionFlags.YWDuJa31sD = false;
-                ShopClient client = new ShopClient("http://gw.api.taobao.com/router/rest", SessionFlags.lskukx7W42(), SessionFlags.tH9uVTmY4n(), ts, _Key4Md5, true);
+                SessionFlags.IsSessionChecked = false;
+                ShopClient client = new ShopClient("http://gw.api.taobao.com/router/rest", SessionFlags.GetSessionAppKey(), SessionFlags.GetSessionAppSecret(), ts, _Key4Md5, true);
                 UserSellerGetRequest req = new UserSellerGetRequest();
                 req.Fields = "user_id,nick,type,seller_credit";
                 try
@@ -502,8 +502,8 @@ namespace ShopAuthorization
                     string ts = _GetDtStrTag();
                     string _Key4Md5 = model.result.Authcode + ts;
                     _Key4Md5 = Base16.Byte2HEX(Encoding.UTF8.GetBytes(_Key4Md5));
-                    SessionFlags.YWDuJa31sD = false;
-                    ShopClient client = new ShopClient("http://gw.api.taobao.com/router/rest", SessionFlags.lskukx7W42(), SessionFlags.tH9uVTmY4n(), ts, _Key4Md5, true);
+                    SessionFlags.IsSessionChecked = false;
+                    ShopClient client = new ShopClient("http://gw.api.taobao.com/router/rest", SessionFlags.GetSessionAppKey(), SessionFlags.GetSessionAppSecret(), ts, _Key4Md5, true);
                     UserSellerGetRequest req = new UserSellerGetRequest();
                     req.Fields = "user_id,nick,type,seller_credit";
                     try

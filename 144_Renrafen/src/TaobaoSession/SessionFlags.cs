@@ -35,12 +35,12 @@ namespace TaobaoSession
         /// <summary>
         /// Reset before a session check builds its client.
         /// </summary>
-        public static bool YWDuJa31sD;
+        public static bool IsSessionChecked;
 
         /// <summary>
         /// True when the shop's session record is a JSON session ({"Session":...}).
         /// </summary>
-        public static bool yOouqeDFFf;
+        public static bool IsJsonSession;
 
         private static string timestamp = string.Empty;
         private static string number = string.Empty;
@@ -59,7 +59,7 @@ namespace TaobaoSession
         /// <summary>
         /// The application key, as the session checks name it.
         /// </summary>
-        public static string lskukx7W42()
+        public static string GetSessionAppKey()
         {
             return GetAppKey();
         }
@@ -67,7 +67,7 @@ namespace TaobaoSession
         /// <summary>
         /// The application secret, as the session checks name it.
         /// </summary>
-        public static string tH9uVTmY4n()
+        public static string GetSessionAppSecret()
         {
             return GetAppSecret();
         }
