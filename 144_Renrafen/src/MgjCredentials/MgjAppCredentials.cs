@@ -4,7 +4,7 @@ namespace MgjCredentials
 {
     /// <summary>
     /// 蘑菇街（及蘑菇街小店）应用的 AppKey/AppSecret，取自 MGJAppInfo（旧版的店铺窗体也从那里读）。
-    /// The obfuscated names are the same two values, as the authorization form calls them.
+    /// GetAuthAppKey and GetAuthAppSecret are the same two values, as the authorization form calls them.
     /// </summary>
     internal static class MgjAppCredentials
     {
@@ -42,12 +42,12 @@ namespace MgjCredentials
             return "20";
         }
 
-        internal static string VQHRz4XJ0o()
+        internal static string GetAuthAppKey()
         {
             return GetAppKey();
         }
 
-        internal static string lD1uhPlodl()
+        internal static string GetAuthAppSecret()
         {
             return GetAppSecret();
         }

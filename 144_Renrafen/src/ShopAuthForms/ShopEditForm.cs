@@ -106,7 +106,7 @@ namespace ShopAuthForms
             GetEditingShop().SetTag(shopName);
             // Every save overwrites the app key and system id, so an edited shop always carries
             // the current values.
-            GetEditingShop().AppKey = MgjAppCredentials.VQHRz4XJ0o();
+            GetEditingShop().AppKey = MgjAppCredentials.GetAuthAppKey();
             GetEditingShop().SystemId = 20;
 
             // Only input that contained the marker, or the code it was exchanged for, marks the
@@ -253,8 +253,8 @@ namespace ShopAuthForms
             expTime = DateTime.MinValue;
             shopName = string.Empty;
 
-            string appkey = MgjAppCredentials.VQHRz4XJ0o();
-            string secrect = MgjAppCredentials.lD1uhPlodl();
+            string appkey = MgjAppCredentials.GetAuthAppKey();
+            string secrect = MgjAppCredentials.GetAuthAppSecret();
             string method = StringTable.GetText2(100886);
             string url = StringTable.GetText2(102078);
 
@@ -549,7 +549,7 @@ namespace ShopAuthForms
         public string BuildAuthUrl()
         {
             string url = StringTable.GetText2(100886);
-            string url2 = StringTable.GetText2(102216) + MgjAppCredentials.VQHRz4XJ0o() + StringTable.GetText2(26110) + url;
+            string url2 = StringTable.GetText2(102216) + MgjAppCredentials.GetAuthAppKey() + StringTable.GetText2(26110) + url;
             return url2;
         }
 
