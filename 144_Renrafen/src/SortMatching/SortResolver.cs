@@ -161,7 +161,7 @@ namespace SortMatching
             }
 
             SortSearcher matchWork = GetSortSearcher();
-            IList<Sys_sysSort> list = matchWork.cDUV229vA2(source, content, categoryPath, sysid);
+            IList<Sys_sysSort> list = matchWork.FindSortsByName(source, content, categoryPath, sysid);
             if (list.Count <= 0)
             {
                 return list;
@@ -308,7 +308,7 @@ namespace SortMatching
                 )
             {
                 SortSearcher matchWork = GetSortSearcher();
-                IList<Sys_sysSort> li = matchWork.cDUV229vA2(sort.Name, sort.Path, _pathShortName, _platformIdTo);
+                IList<Sys_sysSort> li = matchWork.FindSortsByName(sort.Name, sort.Path, _pathShortName, _platformIdTo);
 
                 for (int k = 0; k < li.Count; k++)
                 {

@@ -19,7 +19,7 @@ namespace SortSearching
         /// <summary>
         /// Same as SortConvert.ConvertSortToOtherSysBySortName(curSortName, curSortPath, curItemName, otherSysId).
         /// </summary>
-        public IList<Sys_sysSort> cDUV229vA2(string curSortName, string curSortPath, string curItemName, int otherSysId)
+        public IList<Sys_sysSort> FindSortsByName(string curSortName, string curSortPath, string curItemName, int otherSysId)
         {
             return ConvertSortToOtherSysBySortName(curSortName, curSortPath, curItemName, otherSysId);
         }
