@@ -7,7 +7,7 @@ namespace LaunchPanels
         /// <summary>
         /// 订阅 Activated（点击下载或运行按钮）
         /// </summary>
-        public void dLlyr7F6Yq(EventHandler handler)
+        public void AddActivatedHandler(EventHandler handler)
         {
             Activated += handler;
         }

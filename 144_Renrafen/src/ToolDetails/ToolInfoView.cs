@@ -24,7 +24,7 @@ namespace ToolDetails
             SetDividerVisible(true);
             // The banner's "more" request and a click on the launch panel both lead to the same
             // open-tool event with the current code and name.
-            this.launchPanel.dLlyr7F6Yq(new System.EventHandler(this.OnLaunchPanelClicked));
+            this.launchPanel.AddActivatedHandler(new System.EventHandler(this.OnLaunchPanelClicked));
             this.noticeBanner.AddMoreRequestedHandler(new System.EventHandler(this.OnNoticeMoreRequested));
         }
 
