@@ -13,7 +13,7 @@ namespace ImageDisplay
         /// <summary>
         /// 显示这些图片（替换原有的）；控件宽度随图片增减
         /// </summary>
-        public void swpyxKVcsD(IList<Image> images)
+        public void SetImages(IList<Image> images)
         {
             while (base.Controls.Count > 0)
             {

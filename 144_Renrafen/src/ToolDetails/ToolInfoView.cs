@@ -120,7 +120,7 @@ namespace ToolDetails
             }
 
             this.noticeBanner.ShowNotice(name, shortName, goodPictures, platformImage);
-            this.toolImageStrip.swpyxKVcsD(toolPictures);
+            this.toolImageStrip.SetImages(toolPictures);
 
             this.logoPicture.Image = picture;
             this.sellerLabel.Text = wangwang;

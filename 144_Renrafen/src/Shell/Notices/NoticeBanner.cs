@@ -28,7 +28,7 @@ namespace Shell.Notices
             contentLabel.Text = content;
             contentLabel.AutoEllipsis = true;
             contentLabel.ToolTip = content;
-            imageStrip.swpyxKVcsD(images);
+            imageStrip.SetImages(images);
             // Place the icon row 3 px right of the keyword link; the link is AutoSize, so its
             // Width has already changed with the new text.
             imageStrip.Left = keywordLink.Left + keywordLink.Width + 3;
