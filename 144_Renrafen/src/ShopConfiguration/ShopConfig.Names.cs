@@ -20,7 +20,7 @@ internal partial class ShopConfig
     /// <summary>
     /// Same as SetAutoAuthToken.
     /// </summary>
-    public void nRIIDUlluR(string value) => SetRemark(value);
+    public void SetShopRemark(string value) => SetRemark(value);
 
     /// <summary>
     /// Same as SetAutoAuthToken.
