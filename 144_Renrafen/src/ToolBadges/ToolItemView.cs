@@ -61,23 +61,23 @@ namespace ToolBadges
             int aa = o / 1000;
             if (aa >= 5)
             {
-                return Resources.TZQToI5fSs();
+                return Resources.GetLevel5Image();
             }
             else if (aa == 4)
             {
-                return Resources.mw6TrwPPg6();
+                return Resources.GetLevel4Image();
             }
             else if (aa == 3)
             {
-                return Resources.c8gT9eLLsB();
+                return Resources.GetLevel3Image();
             }
             else if (aa == 2)
             {
-                return Resources.kpPTdPiduw();
+                return Resources.GetLevel2Image();
             }
             else
             {
-                return Resources.M0gTnO3e57();
+                return Resources.GetLevel1Image();
             }
         }
 
@@ -147,7 +147,7 @@ namespace ToolBadges
             this.titleLabel.Text = Resources2.StringTable.GetText2(89010);
             this.titleLabel.Click += new EventHandler(this.OnTitleClick);
             this.levelPictureBox.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            this.levelPictureBox.Image = Resources.M0gTnO3e57();
+            this.levelPictureBox.Image = Resources.GetLevel1Image();
             this.levelPictureBox.Location = new Point(164, 0);
             this.levelPictureBox.Name = Resources2.StringTable.GetText2(89022);
             this.levelPictureBox.Size = new Size(35, 20);

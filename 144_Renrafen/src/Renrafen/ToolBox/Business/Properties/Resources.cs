@@ -213,7 +213,7 @@ namespace Renrafen.ToolBox.Business.Properties
             get { return Blank(); }
         }
 
-        internal static Image G0aRe0bgwo()
+        internal static Image GetInstalledCenterImage()
         {
             return Blank();
         }
@@ -238,32 +238,32 @@ namespace Renrafen.ToolBox.Business.Properties
             return Blank();
         }
 
-        internal static Image M0gTnO3e57()
+        internal static Image GetLevel1Image()
         {
             return Blank();
         }
 
-        internal static Image TZQToI5fSs()
+        internal static Image GetLevel5Image()
         {
             return Blank();
         }
 
-        internal static Image aEcRfA0siQ()
+        internal static Image GetOnlineInstallImage()
         {
             return Blank();
         }
 
-        internal static Image c8gT9eLLsB()
+        internal static Image GetLevel3Image()
         {
             return Blank();
         }
 
-        internal static Image kpPTdPiduw()
+        internal static Image GetLevel2Image()
         {
             return Blank();
         }
 
-        internal static Image mw6TrwPPg6()
+        internal static Image GetLevel4Image()
         {
             return Blank();
         }

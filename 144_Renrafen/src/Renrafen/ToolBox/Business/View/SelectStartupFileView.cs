@@ -76,13 +76,13 @@ namespace Renrafen.ToolBox.Business.View
             LSetExe.Size = new Size(0x102, 14);
             LSetExe.TabIndex = 8;
             LSetExe.Text = "请设定中心启动exe文件: ";
-            this.pictureBox_online.Image = Resources.aEcRfA0siQ();
+            this.pictureBox_online.Image = Resources.GetOnlineInstallImage();
             this.pictureBox_online.Location = new Point(14, 110);
             this.pictureBox_online.Name = "pictureBox_online";
             this.pictureBox_online.Size = new Size(0x20, 0x20);
             this.pictureBox_online.TabIndex = 10;
             this.pictureBox_online.TabStop = false;
-            this.pictureBox_cusize.Image = Resources.G0aRe0bgwo();
+            this.pictureBox_cusize.Image = Resources.GetInstalledCenterImage();
             this.pictureBox_cusize.Location = new Point(14, 0x20);
             this.pictureBox_cusize.Name = "pictureBox_cusize";
             this.pictureBox_cusize.Size = new Size(0x20, 0x20);
