@@ -44,7 +44,7 @@ namespace AddressDirectory
                     {
                         sql = sql + Resources2.StringTable.GetText2(10090) + sysIds + Resources2.StringTable.GetText2(1628);
                     }
-                    this.sysAddressTable = this.CreateSession().GetDataTable<Renrafen.ToolBox.DbEntity.Sys_sysAddress>(sql, (object[])null);
+                    this.sysAddressTable = this.CreateSession().GetDataTable<Renrafen.ToolBox.DbEntity.Sys_sysAddress>(sql, null);
                 }
                 return this.sysAddressTable;
             }
@@ -65,7 +65,7 @@ namespace AddressDirectory
                     {
                         sql = sql + Resources2.StringTable.GetText2(10090) + sysIds + Resources2.StringTable.GetText2(1628);
                     }
-                    this.sysEnumItemTable = this.CreateSession().GetDataTable<Renrafen.ToolBox.DbEntity.Sys_sysEnumItem>(sql, (object[])null);
+                    this.sysEnumItemTable = this.CreateSession().GetDataTable<Renrafen.ToolBox.DbEntity.Sys_sysEnumItem>(sql, null);
                 }
                 return this.sysEnumItemTable;
             }
@@ -335,7 +335,7 @@ namespace AddressDirectory
             {
                 sql = sql + Resources2.StringTable.GetText2(12516) + Renrafen.DataUtil.DbUtil.OerateSpecialChar(type) + Resources2.StringTable.GetText2(4786);
             }
-            System.Data.DataTable resultTable = this.CreateSession().GetDataTable(sql, (object[])null);
+            System.Data.DataTable resultTable = this.CreateSession().GetDataTable(sql, null);
             System.Collections.Generic.IList<Renrafen.ToolBox.DbEntity.Amazon_browseNode> nodeList = Renrafen.ToolBox.DbEntity.Amazon_browseNode.TransDataTableToEntityList(resultTable);
             return nodeList;
         }
@@ -359,7 +359,7 @@ namespace AddressDirectory
         public System.Collections.Generic.IList<Renrafen.ToolBox.DbEntity.Amazon_browseNode> GetAmazonBrowseNodeListByName(string path)
         {
             string sql = Resources2.StringTable.GetText2(12578) + Renrafen.DataUtil.DbUtil.OerateSpecialChar(path) + Resources2.StringTable.GetText2(6250);
-            return this.CreateSession().GetEntityListByWhere<Renrafen.ToolBox.DbEntity.Amazon_browseNode>(sql, (object[])null);
+            return this.CreateSession().GetEntityListByWhere<Renrafen.ToolBox.DbEntity.Amazon_browseNode>(sql, null);
         }
 
         /// <summary>
@@ -369,7 +369,7 @@ namespace AddressDirectory
         public System.Collections.Generic.Dictionary<int, int> GetAllSortIdWhichHasNoChild()
         {
             string sql = Resources2.StringTable.GetText2(12626);
-            System.Data.DataTable resultTable = this.CreateSession().GetDataTable(sql, (object[])null);
+            System.Data.DataTable resultTable = this.CreateSession().GetDataTable(sql, null);
             System.Collections.Generic.Dictionary<int, int> sortIds = new System.Collections.Generic.Dictionary<int, int>();
             for (int rowCount = resultTable.Rows.Count, sortId = 0, index = 0; index < rowCount; index++)
             {
@@ -386,7 +386,7 @@ namespace AddressDirectory
         public System.Collections.Generic.IList<Renrafen.ToolBox.DbEntity.Sys_shipCompany> GetShipCompanyList()
         {
             string sql = Resources2.StringTable.GetText2(10076);
-            return this.CreateSession().GetEntityListByWhere<Renrafen.ToolBox.DbEntity.Sys_shipCompany>(sql, (object[])null);
+            return this.CreateSession().GetEntityListByWhere<Renrafen.ToolBox.DbEntity.Sys_shipCompany>(sql, null);
         }
 
         /// <summary>

@@ -161,7 +161,7 @@ namespace CsvIngestion
             }
 
             ShopConfig shopEntity = this.CurrentEntity;
-            ((IShopEditor)this.Presenter).OnSave(shopEntity);
+            this.Presenter.OnSave(shopEntity);
         }
 
         private void btnCancel_Click(object sender, EventArgs e)

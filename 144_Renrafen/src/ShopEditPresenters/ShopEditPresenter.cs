@@ -122,7 +122,7 @@ namespace ShopEditPresenters
             #region 验证操
 
             //商店信息验证
-            IAccountCheck conreteShopser = ((IAccountCheck)SysShopService);
+            IAccountCheck conreteShopser = SysShopService;
             string checkStr = conreteShopser.CheckShop(shop);
 
             // A non-empty check message means the shop is rejected. Nothing is saved and the view

@@ -28,8 +28,8 @@ namespace ShopEditor
             if ( shop == null ) {
                 return;
             }
-            shop.RelativePropertyToControl( StringTable.GetText2( 34394 ), ( object )this.txtAccount );
-            shop.RelativePropertyToControl( StringTable.GetText2( 34430 ), ( object )this.txtShopName );
+            shop.RelativePropertyToControl( StringTable.GetText2( 34394 ), this.txtAccount );
+            shop.RelativePropertyToControl( StringTable.GetText2( 34430 ), this.txtShopName );
 
         }
 

@@ -576,7 +576,7 @@ namespace SortMatching
                 {
                     continue;
                 }
-                num2 = ((double)maxLength) / ((double)parts[i].Length);
+                num2 = maxLength / ((double)parts[i].Length);
                 if (num2 > num)
                 {
                     num = num2;

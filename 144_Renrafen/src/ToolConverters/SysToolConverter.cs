@@ -23,7 +23,7 @@ internal class SysToolConverter
         Array values = Enum.GetValues(typeof(SysToolEnum));
         foreach (SysToolEnum szJsonStr in values)
         {
-            if (szValueStr == ((object)szJsonStr).ToString().ToUpper())
+            if (szValueStr == szJsonStr.ToString().ToUpper())
             {
                 return szJsonStr;
             }

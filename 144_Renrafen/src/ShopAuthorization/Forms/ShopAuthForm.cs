@@ -70,7 +70,7 @@ namespace ShopAuthorization.Forms
         {
             //保存数据
             var shopData = GetShopData();
-            ((IShopEditor)Presenter).OnSave(shopData);
+            Presenter.OnSave(shopData);
 
         }
 

@@ -86,7 +86,7 @@ namespace ShopSetup.ValidatedSave
                 return;
             }
 
-            ((App.ShopChecking.IAccountCheck)this.apiAccess).InserOrUpdateShop(shop);
+            this.apiAccess.InserOrUpdateShop(shop);
             shopView.OnSaveSuc();
         }
     }

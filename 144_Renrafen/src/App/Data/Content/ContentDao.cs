@@ -62,7 +62,7 @@ internal class ContentDao:DataAccessBase,IContentDao,IDaoBase {[MethodImpl(Metho
 				string whereStr="where SysId=?";
 				return CreateSession().GetEntityListByWhere<User_keyWord>(whereStr, new object[] {sysId});
 			} else {
-				return CreateSession().GetEntityListByWhere<User_keyWord>(null, (object[])null);
+				return CreateSession().GetEntityListByWhere<User_keyWord>(null, null);
 			}
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]

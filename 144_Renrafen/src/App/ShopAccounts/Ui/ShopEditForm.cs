@@ -168,7 +168,7 @@ namespace App.ShopAccounts.Ui
 			}
 			// The errors shown are those of the form's current shop, not of the passed config,
 			// which only gates the call.
-			ErrInfoShow.ShowError((ViewEntityBase)GetCurrentShop());
+			ErrInfoShow.ShowError(GetCurrentShop());
 		}
 
 		public void OnSaveSuc()

@@ -68,7 +68,7 @@ namespace Renrafen.ToolBox.Dao
             LoginRequest ltReq = new LoginRequest(LoginDomainName);
             ltReq.UserName = userName;
             ltReq.Password = userPwd;
-            LoginResponse response = ((BaseRequest<LoginResponse>)ltReq).GetResponse();
+            LoginResponse response = ltReq.GetResponse();
             return response;
         }
 
@@ -77,7 +77,7 @@ namespace Renrafen.ToolBox.Dao
             LoginSafeRequest lsReq = new LoginSafeRequest(LoginDomainName);
             lsReq.UserName = userName;
             lsReq.Sequence = sequence;
-            LoginResponse response = ((BaseRequest<LoginResponse>)lsReq).GetResponse();
+            LoginResponse response = lsReq.GetResponse();
             return response;
         }
     }

@@ -107,7 +107,7 @@ namespace Renrafen.ToolBox.Dao
             if (string.IsNullOrEmpty(keyValue)) { return; }
             // The key is passed as an object, so DeleteByKey receives a key value rather than an
             // entity.
-            Session.DeleteByKey<T>((object)keyValue);
+            Session.DeleteByKey<T>(keyValue);
         }
 
         #region 删除数据

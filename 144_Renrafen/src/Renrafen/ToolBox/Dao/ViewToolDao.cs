@@ -25,7 +25,7 @@ namespace Renrafen.ToolBox.Dao
                 return string.Empty;
             }
             where = "code in (" + sorts + ") and del=0";
-            IList<Tool_sort> toolSorts = this.Session.GetEntityListByWhere<Tool_sort>(where, (object[])null, new string[] { "name" });
+            IList<Tool_sort> toolSorts = this.Session.GetEntityListByWhere<Tool_sort>(where, null, new string[] { "name" });
             return Tool_sort.ConnectValuesWithChar(toolSorts, "name", WrapCharType.None, true);
         }
     }

@@ -89,7 +89,7 @@ namespace Renrafen.ToolBox.Service
         {
            Thread thr = new Thread(ErrorWindowsUpdateIsSetupFact);
            thr.IsBackground = true;
-           thr.Start((object)updateTitiles);
+           thr.Start(updateTitiles);
         }
 
         /// <summary>

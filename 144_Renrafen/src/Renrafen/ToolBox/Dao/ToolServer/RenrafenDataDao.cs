@@ -94,7 +94,7 @@ namespace Renrafen.ToolBox.Dao.ToolServer
                 string where = "sysId={0}";
                 return this.Session.GetEntityListByWhere<User_keyWord>(where, new object[] { sysId });
             }
-            return this.Session.GetEntityListByWhere<User_keyWord>((string)null, (object[])null);
+            return this.Session.GetEntityListByWhere<User_keyWord>(null, null);
         }
 
         /// <summary>
@@ -110,7 +110,7 @@ namespace Renrafen.ToolBox.Dao.ToolServer
                 string where = "sysId={0}";
                 return this.Session.GetEntityListByWhere<User_keyWord>(where, new object[] { sysId }, pageIndex, pageSize);
             }
-            return this.Session.GetEntityListByWhere<User_keyWord>((string)null, (object[])null, pageIndex, pageSize);
+            return this.Session.GetEntityListByWhere<User_keyWord>(null, null, pageIndex, pageSize);
         }
 
         /// <summary>
@@ -130,8 +130,8 @@ namespace Renrafen.ToolBox.Dao.ToolServer
                 return this.Session.GetEntityListByWhere<User_keyWord>(where, new object[] { sysId }, pageIndex, pageSize);
             }
             where = "Name like '%" + DbUtil.OerateSpecialChar(keyName) + "%'";
-            totalPage = this.Session.GetCount<User_keyWord>(where, (object[])null);
-            return this.Session.GetEntityListByWhere<User_keyWord>(where, (object[])null, pageIndex, pageSize);            
+            totalPage = this.Session.GetCount<User_keyWord>(where, null);
+            return this.Session.GetEntityListByWhere<User_keyWord>(where, null, pageIndex, pageSize);            
         }
 
         /// <summary>
@@ -145,7 +145,7 @@ namespace Renrafen.ToolBox.Dao.ToolServer
                 string where = "sysId={0}";
                 return this.Session.GetCount<User_keyWord>(where, new object[] { sysId });
             }
-            return this.Session.GetCount<User_keyWord>((string)null, (object[])null);
+            return this.Session.GetCount<User_keyWord>(null, null);
         }
 
         /// <summary>

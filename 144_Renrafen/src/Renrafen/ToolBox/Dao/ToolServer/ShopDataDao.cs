@@ -162,7 +162,7 @@ namespace Renrafen.ToolBox.Dao.ToolServer
                 if (!string.IsNullOrEmpty(delMess))
                 {
                     where = "id in (" + delMess + ")";
-                    session.DeleteByWhere<Sys_pictureCategory>(where, (object[])null);
+                    session.DeleteByWhere<Sys_pictureCategory>(where, null);
                 }
                 session.Commit();
             }
@@ -216,7 +216,7 @@ namespace Renrafen.ToolBox.Dao.ToolServer
                 if (!string.IsNullOrEmpty(delMess))
                 {
                     where = "id in (" + delMess + ")";
-                    session.DeleteByWhere<Sys_shopShip>(where, (object[])null);
+                    session.DeleteByWhere<Sys_shopShip>(where, null);
                 }
                 session.Commit();
             }
@@ -272,7 +272,7 @@ namespace Renrafen.ToolBox.Dao.ToolServer
                 if (!string.IsNullOrEmpty(delMess))
                 {
                     where = "id in (" + delMess + ")";
-                    session.DeleteByWhere<Sys_shopSort>(where, (object[])null);
+                    session.DeleteByWhere<Sys_shopSort>(where, null);
                 }
                 session.Commit();
             }

@@ -63,7 +63,7 @@ namespace Renrafen.ToolBox.Business.Service.Shop
             }
             object err = null;
             // rs is empty here, so this block never sets an error.
-            if (!string.IsNullOrEmpty(rs) && string.IsNullOrEmpty((string)shop.GetError(out err)))
+            if (!string.IsNullOrEmpty(rs) && string.IsNullOrEmpty(shop.GetError(out err)))
             {
                 shop.SetErrInfo(rs, null);
             }

@@ -282,7 +282,7 @@ namespace Renrafen.ToolBox.Service.ToolServer.Paipai
                 sysSort.Keyinshop = item.CategoryId;
                 sysSort.Modifydate = DateTime.Now;
                 sysSort.Parent = "";//父分类名称为空
-                sysSort.Parentid = (int)DataConvert.ToInt(item.ParentId);
+                sysSort.Parentid = DataConvert.ToInt(item.ParentId);
                 sysSort.Path = "";
                 sysSort.Shopid = shop.Id;
                 // Every category is stored at level 1 with an empty parent name and path. The tree
