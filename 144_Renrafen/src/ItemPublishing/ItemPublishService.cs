@@ -48,8 +48,7 @@ namespace ItemPublishing
                 // rounds to "2".
                 TimeSpan ts = Renrafen.ToolBox.Tool.ToolServer.Taobao.TaobaoTime.ToUniversalTime() - new DateTime(1970, 1, 1, 0, 0, 0, 0);
                 req.TimeStamp = Convert.ToInt64(ts.TotalSeconds).ToString();
-                FCCSDK.ItemCateGetResponse rsp = req.GetItemCate();
-                return rsp;
+                return req.GetItemCate();
             }
             else
             {
@@ -73,8 +72,7 @@ namespace ItemPublishing
                 req.Password = RijndaelCrypt.DecryptTo(shop.Authcode);
                 TimeSpan ts = Renrafen.ToolBox.Tool.ToolServer.Taobao.TaobaoTime.ToUniversalTime() - new DateTime(1970, 1, 1, 0, 0, 0, 0);
                 req.TimeStamp = Convert.ToInt64(ts.TotalSeconds).ToString();
-                FCCSDK.ImageAddResponse rsp = req.GoodAddFile();
-                return rsp;
+                return req.GoodAddFile();
             }
             else
             {
@@ -98,8 +96,7 @@ namespace ItemPublishing
                 req.Password = RijndaelCrypt.DecryptTo(shop.Authcode);
                 TimeSpan ts = Renrafen.ToolBox.Tool.ToolServer.Taobao.TaobaoTime.ToUniversalTime() - new DateTime(1970, 1, 1, 0, 0, 0, 0);
                 req.TimeStamp = Convert.ToInt64(ts.TotalSeconds).ToString();
-                FCCSDK.GoodAddResponse rsp = req.UploadGood();
-                return rsp;
+                return req.UploadGood();
             }
             else
             {

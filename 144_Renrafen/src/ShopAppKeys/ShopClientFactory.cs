@@ -354,8 +354,7 @@ namespace ShopAppKeys
         private static bool EditShopSettings(Renrafen.ToolBox.DbEntity.Sys_shop shop)
         {
             var presenter = Renrafen.ToolBox.Common.ObjectGetter.GetPresenter<PddShopContracts.ShopPresenter>();
-            var ret = presenter.EditShop(shop);
-            return ret;
+            return presenter.EditShop(shop);
         }
     }
 }

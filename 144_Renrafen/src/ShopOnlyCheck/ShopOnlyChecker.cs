@@ -46,8 +46,7 @@ namespace ShopOnlyCheck
         /// <returns></returns>
         string CheckShop2(ShopConfig cfg)
         {
-            string reVal = string.Empty;
-            return reVal;
+            return string.Empty;
         }
     }
 }

@@ -324,8 +324,7 @@ namespace ToolHost
             req.SortId1 = SortCode1.ToString();
             req.SortId2 = SortCode2.ToString();
             req.Sequence = CurrentLoginUser.Sequence;
-            UserSortRelUploadResponse res = req.GetResponse();
-            return res;
+            return req.GetResponse();
         }
 
         /// <summary>

@@ -20,8 +20,7 @@ namespace Renrafen.ToolBox.Business.Dao.CloudSnatch {
         public DbEntity.Snatch_localitem GetItem() {
             // The "1=1" condition takes whichever local item comes first, because no order is
             // given.
-            DbEntity.Snatch_localitem res = Session.GetFristEntityByWhere<DbEntity.Snatch_localitem>("1=1", null, true);
-            return res;
+            return Session.GetFristEntityByWhere<DbEntity.Snatch_localitem>("1=1", null, true);
         }
         
         /// <summary>

@@ -36,8 +36,7 @@ namespace Renrafen.ToolBox.Business.Dao.CloudSnatch {
             // Takes the oldest unsnatched item the user collected on the client (fromType=0,
             // snatchState=0), or null when there is none.
             string where = "fromType=0 and snatchState=0 and userName={0} order by id asc";
-            DbEntity.Snatch_item resu = Session.GetFristEntityByWhere<DbEntity.Snatch_item>(where, new object[] { userName }, true);
-            return resu;
+            return Session.GetFristEntityByWhere<DbEntity.Snatch_item>(where, new object[] { userName }, true);
         }
         /// <summary>
         /// 将自己的item最新状态数据插入到本地的item列表

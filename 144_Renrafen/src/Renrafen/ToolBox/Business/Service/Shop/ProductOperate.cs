@@ -65,8 +65,7 @@ namespace Renrafen.ToolBox.Business.Service.Shop
             // Validation still runs so a wrong entity fails here, even though there are never any
             // related entities.
             CheckUploadEntity(uploadEntity);
-            IList<EntityCustom> oReturn = new List<EntityCustom>();
-            return oReturn;
+            return new List<EntityCustom>();
         }
 
         /// <summary>

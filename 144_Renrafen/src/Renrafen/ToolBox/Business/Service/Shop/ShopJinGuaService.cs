@@ -21,8 +21,7 @@ namespace Renrafen.ToolBox.Business.Service.Shop
         {
             // Only the common field and duplicate checks apply to this platform; nothing is
             // verified remotely.
-            string rs = CheckDefault(shop);
-            return rs;
+            return CheckDefault(shop);
         }
     }
 }

@@ -24,8 +24,7 @@ namespace Renrafen.ToolBox.Business.Service.Shop
         public string CheckShop(ShopViewEntity shop)
         {
             // Only the common field and duplicate checks apply; no platform call is made.
-            string rs = CheckDefault(shop);
-            return rs;
+            return CheckDefault(shop);
         }
     }
 }

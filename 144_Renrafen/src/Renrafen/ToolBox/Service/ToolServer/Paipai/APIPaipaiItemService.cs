@@ -49,8 +49,7 @@ namespace Renrafen.ToolBox.Service.ToolServer.Paipai
             Sys_shop shop = _shopDataDao.GetShopById(shopId);
             request.DTO.SellerUin = shop.Username.ToLong();
             Open.Paipai.Business.Item item = new Open.Paipai.Business.Item();
-            UploadEditItemResponse rs= item.UploadEditItem(request, PaiPaiTokenGetter.GetPaiPaiToken(shop));
-            return rs;
+            return item.UploadEditItem(request, PaiPaiTokenGetter.GetPaiPaiToken(shop));
         }
 
         /// <summary>
