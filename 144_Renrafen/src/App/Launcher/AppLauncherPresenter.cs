@@ -218,8 +218,7 @@ namespace App.Launcher
                         );
                     if (aDr == DialogResult.OK)
                     {
-                        bool isOK = iModule.ChangeIEInfo();
-                        if (!isOK)
+                        if (!iModule.ChangeIEInfo())
                         {
                             DevExpress.XtraEditors.XtraMessageBox.Show
                             (

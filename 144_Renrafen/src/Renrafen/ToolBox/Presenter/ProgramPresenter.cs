@@ -205,8 +205,7 @@ namespace Renrafen.ToolBox.Presenter
                         MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
                     if (dialogResult == DialogResult.OK)
                     {
-                        bool result = this._programService.ChangeIEInfo();
-                        if (!result)
+                        if (!this._programService.ChangeIEInfo())
                         {
                             DevExpress.XtraEditors.XtraMessageBox.Show(
                                 "注册表修改失败。" + Environment.NewLine

@@ -63,8 +63,7 @@ namespace Renrafen.ToolBox.Business.DownloadMgr.UI
 
                 // Without a notice the user decides; declining skips the upgrade and Start returns
                 // false.
-                bool ret2 = m_view.ShowUseDialog();
-                if (ret2)
+                if (m_view.ShowUseDialog())
                 {
                     m_loader.Upgrade();
                     return true;

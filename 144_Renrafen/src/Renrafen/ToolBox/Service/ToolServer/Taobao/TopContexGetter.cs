@@ -438,8 +438,7 @@ namespace Renrafen.ToolBox.Service.ToolServer.Taobao
             IShopTaobaoPresenter ssppOb = ObjectGetter.GetPresenter<IShopTaobaoPresenter>();
             // A false result ends the run at once with an error, which the waiter turns into an
             // exception.
-            bool isOk = ssppOb.EditShop(shop);
-            if (!isOk)
+            if (!ssppOb.EditShop(shop))
             {
                 SetGetAuthCodeRs(shop.Id, "授权码不正确");
                 return;

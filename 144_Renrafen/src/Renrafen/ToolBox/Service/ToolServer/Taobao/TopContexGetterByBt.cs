@@ -345,8 +345,7 @@ namespace Renrafen.ToolBox.Service.ToolServer.Taobao
         private static void ReGetAuthCode(DbEntity.Sys_shop shop)
         {
             Business.IPresenter.Shop.IShopNewTaobaoPresenter shopPresenter = ObjectGetter.GetPresenter<Business.IPresenter.Shop.IShopNewTaobaoPresenter>();
-            bool rs = shopPresenter.EditShop(shop);
-            if (rs)
+            if (shopPresenter.EditShop(shop))
             {
                 int shopId = shop.Id;
                 shop = Renrafen.ToolBox.Tool.ToolServer.ShopData.GetShopById(shop.Id);
