@@ -3,6 +3,7 @@ using Renrafen.DataUtil;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.DbEntity;
 using Renrafen.ToolBox.IDao;
+using Renrafen.ToolBox.ViewEntity;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -77,19 +78,19 @@ namespace Renrafen.ToolBox.Dao
             {
                 String idSql = "id in(" + ids + ")";
                 idPageSql = idSql;
-                if (sortType == 1)
+                if (sortType == (int)ToolSortTypeEnum.ByName)
                 {
                     idPageSql += " order by name asc";
                 }
-                else if (sortType == 2)
+                else if (sortType == (int)ToolSortTypeEnum.ByUseNum)
                 {
                     idPageSql += " order by useCount desc";
                 }
-                else if (sortType == 3)
+                else if (sortType == (int)ToolSortTypeEnum.ByPubTime)
                 {
                     idPageSql += " order by pubTime desc";
                 }
-                else if (sortType == 4)
+                else if (sortType == (int)ToolSortTypeEnum.ByMatching)
                 {
                     idPageSql += " order by name asc,summary asc,description asc";
                 }
