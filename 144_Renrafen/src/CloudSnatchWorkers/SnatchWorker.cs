@@ -8,6 +8,7 @@ using System.IO;
 using Renrafen.ToolBox.DbEntity;
 using Renrafen.ToolBox.IDao;
 using Renrafen.ToolBox.Business.Service.CloudSnatch;
+using Renrafen.ToolBox.Business.DataRef.CloudSnatch.Snatch;
 
 namespace CloudSnatchWorkers
 {
@@ -214,12 +215,12 @@ namespace CloudSnatchWorkers
                         }
                         try
                         {
-                            if (localItem.Fromtype == 0)
+                            if (localItem.Fromtype == (int)Tool_snatchItemFromType.客户端采集)
                             {
                                 // Fromtype 0 stores the result locally, even when it is empty.
                                 itemDao.UpdateMyItem(localItem.SnatchItemId, snatchResult);
                             }
-                            else if (localItem.Fromtype == 1)
+                            else if (localItem.Fromtype == (int)Tool_snatchItemFromType.云端下载)
                             {
                                 bool succeeded = false;
                                 if (!string.IsNullOrEmpty(snatchResult))

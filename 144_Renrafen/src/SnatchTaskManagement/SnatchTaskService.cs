@@ -11,6 +11,7 @@ using Renrafen.ToolBox.Business.Service.CloudSnatch;
 using Newtonsoft.Json;
 using App.SnatchTaskDao;
 using SnatchTask;
+using Renrafen.ToolBox.Business.DataRef.CloudSnatch.Snatch;
 
 namespace SnatchTaskManagement
 {
@@ -134,7 +135,7 @@ namespace SnatchTaskManagement
                                 //删除本地数据库商品和抢购记录
                                 snatch_dao. DeleteTaskAndItems(existTasks[i].Id);
                                 //如果删除了在线的商品任务；统一通知服务器端抛弃任务
-                                if (existTasks[i].Fromtype == 1 && existTasks[i].Nettaskid > 0 && existTasks[i].Taskfinish == 0) {
+                                if (existTasks[i].Fromtype == (int)Tool_snatchTaskFromType.云端采集 && existTasks[i].Nettaskid > 0 && existTasks[i].Taskfinish == 0) {
                                     // Only unfinished online tasks with a cloud id are cancelled
                                     // remotely; local ones are just deleted.
                                     SnatchTaskCancel(existTasks[i].Nettaskid);

@@ -14,6 +14,7 @@ using Renrafen.ToolBox.Tool.CloudSnatch;
 using Renrafen.ToolBox.Business.Service.CloudSnatch;
 using Renrafen.ToolBox.Business.Service.CloudSnatch.Response;
 using App.Contracts.SnatchTasks;
+using Renrafen.ToolBox.Business.DataRef.CloudSnatch.Snatch;
 
 namespace TaskSnatching
 {
@@ -328,7 +329,7 @@ namespace TaskSnatching
                 value.Createtime = DateTime.Now;
                 value.Downloadnum = 0;
                 value.Fromtype = ItemFromTypeCloud;
-                value.Hasoperate = 0;
+                value.Hasoperate = (int)ItemOperateState.等待检测;
                 value.Itemonlinekey = value.Itemonlinekey;
                 value.Modifytime = DateTime.Now;
                 value.Resultcontent = string.Empty;

@@ -8,6 +8,7 @@ using Renrafen.CommonUtil;
 using System.Data;
 using App.Dao.Base;
 using App.SnatchTaskDao;
+using Renrafen.ToolBox.Business.DataRef.CloudSnatch.Snatch;
 
 namespace App.Snatch
 {
@@ -50,7 +51,7 @@ namespace App.Snatch
             model.Createtime = System.DateTime.Now;
             model.Downloadnum = 0;
             model.Fromtype = fromType;
-            model.Hasoperate = 0;
+            model.Hasoperate = (int)ItemOperateState.等待检测;
             model.Itemonlinekey = itemOnlineKey;
             model.Modifytime = System.DateTime.Now;
             model.Resultcontent = string.Empty;
@@ -128,7 +129,7 @@ namespace App.Snatch
             session.UpdateByWhere<Snatch_item>(item, sql, new object[] { task.Id });
 
             // Extra cleanup runs only for local tasks, meaning no net task id and from type zero.
-            if (task.Nettaskid <= 0 && task.Fromtype == 0)
+            if (task.Nettaskid <= 0 && task.Fromtype == (int)Tool_snatchTaskFromType.本地采集)
             {
                 sql = Resources2.StringTable.GetText2(13088) + task.Id + Resources2.StringTable.GetText2(1628);
                 session.ExecuteNonQuery(sql);
@@ -151,7 +152,7 @@ namespace App.Snatch
             // A bare entity with only Id, Hasoperate and Modifytime set, updated by key.
             Snatch_item item = new Snatch_item();
             item.Id = itemId;
-            item.Hasoperate = 1;
+            item.Hasoperate = (int)ItemOperateState.处理中;
             item.Modifytime = DateTime.Now;
             CreateSession().UpdateByKey(item, itemId);
         }

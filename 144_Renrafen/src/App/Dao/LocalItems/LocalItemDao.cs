@@ -7,6 +7,7 @@ using Renrafen.ToolBox.DbEntity;
 
 using App.Dao.Base;
 using App.Contracts.LocalItems;
+using Renrafen.ToolBox.Business.DataRef.CloudSnatch.Snatch;
 
 namespace App.Dao.LocalItems
 {
@@ -56,7 +57,7 @@ namespace App.Dao.LocalItems
             Snatch_item item = new Snatch_item();
             item.Id = id;
             item.Modifytime = DateTime.Now;
-            item.Hasoperate = 0;
+            item.Hasoperate = (int)ItemOperateState.等待检测;
             item.Resultcontent = result;
             item.Snatchstate = 1;
             // Downloadnum records 1 when there is a result and 0 for a null or empty one.

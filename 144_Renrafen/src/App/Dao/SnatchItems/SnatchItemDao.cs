@@ -7,6 +7,7 @@ using Renrafen.ToolBox.DbEntity;
 
 using App.Dao.Base;
 using App.Contracts.SnatchItems;
+using Renrafen.ToolBox.Business.DataRef.CloudSnatch.Snatch;
 
 namespace App.Dao.SnatchItems
 {
@@ -52,8 +53,8 @@ namespace App.Dao.SnatchItems
             local.Createtime = DateTime.Now;
             // Fromtype 0 marks queue entries copied from the user's own items; other sources use
             // 1.
-            local.Fromtype = 0;
-            local.Hasoperate = 0;
+            local.Fromtype = (int)Tool_snatchItemFromType.客户端采集;
+            local.Hasoperate = (int)ItemOperateState.等待检测;
             local.Itemonlinekey = item.Itemonlinekey;
             local.Modifytime = DateTime.Now;
             local.SnatchItemId = item.Id;
@@ -86,8 +87,8 @@ namespace App.Dao.SnatchItems
 
             Snatch_localitem local = new Snatch_localitem();
             local.Createtime = DateTime.Now;
-            local.Fromtype = 1;
-            local.Hasoperate = 0;
+            local.Fromtype = (int)Tool_snatchItemFromType.云端下载;
+            local.Hasoperate = (int)ItemOperateState.等待检测;
             local.Itemonlinekey = onlinekey;
             local.Modifytime = DateTime.Now;
             local.SnatchItemId = itemid;

@@ -9,6 +9,7 @@ using Renrafen.ToolBox.DbEntity;
 
 using App.Dao.Base;
 using App.Contracts.SnatchTasks;
+using Renrafen.ToolBox.Business.DataRef.CloudSnatch.Snatch;
 
 namespace App.Dao.SnatchTasks
 {
@@ -54,7 +55,7 @@ namespace App.Dao.SnatchTasks
             }
             // This 0 is replaced below by the hasoperate argument, so the argument is what gets
             // saved.
-            snatch_item.Hasoperate = 0;
+            snatch_item.Hasoperate = (int)ItemOperateState.等待检测;
             snatch_item.Modifytime = DateTime.Now;
             snatch_item.Resultcontent = result;
             snatch_item.Snatchstate = 1;
@@ -90,7 +91,7 @@ namespace App.Dao.SnatchTasks
             snatch_task.Id = id;
             snatch_task.Nettaskid = netid;
             // Fromtype 1 marks the task as cloud; its items are switched too and reset to state 0.
-            snatch_task.Fromtype = 1;
+            snatch_task.Fromtype = (int)Tool_snatchTaskFromType.云端采集;
             snatch_task.Modifytime = DateTime.Now;
             snatch_task.FromTypeTrans = 1;
 
@@ -101,7 +102,7 @@ namespace App.Dao.SnatchTasks
             // transaction.
             Snatch_item snatch_item = new Snatch_item();
             snatch_item.Modifytime = DateTime.Now;
-            snatch_item.Fromtype = 1;
+            snatch_item.Fromtype = (int)Tool_snatchItemFromType.云端下载;
             snatch_item.Modifytime = DateTime.Now;
             snatch_item.Snatchstate = 0;
 
@@ -118,7 +119,7 @@ namespace App.Dao.SnatchTasks
             snatch_task.Id = id;
             // Clears the cloud id and sets Fromtype 0, then resets the task's items the same way.
             snatch_task.Nettaskid = 0;
-            snatch_task.Fromtype = 0;
+            snatch_task.Fromtype = (int)Tool_snatchTaskFromType.本地采集;
             snatch_task.Modifytime = DateTime.Now;
             snatch_task.FromTypeTrans = 1;
 
@@ -127,7 +128,7 @@ namespace App.Dao.SnatchTasks
 
             Snatch_item snatch_item = new Snatch_item();
             snatch_item.Modifytime = DateTime.Now;
-            snatch_item.Fromtype = 0;
+            snatch_item.Fromtype = (int)Tool_snatchItemFromType.客户端采集;
             snatch_item.Modifytime = DateTime.Now;
             snatch_item.Snatchstate = 0;
 

@@ -59,7 +59,7 @@ namespace Renrafen.ToolBox.Business.Dao.CloudSnatch {
             DbEntity.Snatch_item mod = new DbEntity.Snatch_item();
             mod.Id = itemId;
             mod.Modifytime = DateTime.Now;
-            mod.Hasoperate = 0;
+            mod.Hasoperate = (int)ItemOperateState.等待检测;
             mod.Resultcontent = snatchResult;
             mod.Snatchstate = 1;
             // Downloadnum is 1 only when a result came back, so an empty result counts as a failed

@@ -5,6 +5,7 @@ using Renrafen.ToolBox.Business.IDao.ToolServer;
 using Renrafen.DataUtil;
 using Renrafen.ToolBox.DbEntity;
 using System.Data;
+using Renrafen.ToolBox.Business.DataRef.CloudSnatch.Snatch;
 
 namespace Renrafen.ToolBox.Business.Dao.ToolServer
 {
@@ -55,7 +56,7 @@ namespace Renrafen.ToolBox.Business.Dao.ToolServer
             i.Createtime = DateTime.Now;
             i.Downloadnum = 0;
             i.Fromtype = fromType;
-            i.Hasoperate = 0;
+            i.Hasoperate = (int)ItemOperateState.等待检测;
             i.Itemonlinekey = itemOnlineKey;
             i.Modifytime = DateTime.Now;
             i.Resultcontent = string.Empty;
@@ -141,13 +142,13 @@ namespace Renrafen.ToolBox.Business.Dao.ToolServer
             // Only the fields set here are written. Setting downloadnum to 1 makes the cancelled
             // items look downloaded, which is the same state that GetItemNoOperate filters on.
             item.Snatchstate = 1;//状态改为完成
-            item.Hasoperate = 1;//禁止其它程序（基础程序）在处理该数据
+            item.Hasoperate = (int)ItemOperateState.处理中;//禁止其它程序（基础程序）在处理该数据
             item.Downloadnum = 1;
             item.Modifytime = DateTime.Now;
             session.UpdateByWhere<Snatch_item>(item, sectionWhere, task.Id);
             //当任务不是网络端任务 且任务来自淘宝或天猫时 删除本地任务item 
             //如果是基础端的网络任务则会统一删除，如果是云端的任务，因为下面的方法会把状态改为采集完成
-            if (task.Nettaskid <= 0 && (task.Fromtype == 0))
+            if (task.Nettaskid <= 0 && (task.Fromtype == (int)Tool_snatchTaskFromType.本地采集))
             {
                 string sql = "delete from snatch_localItem where fromType=0 and snatchTaskId=" + task.Id;
                 session.ExecuteNonQuery(sql);
@@ -176,7 +177,7 @@ namespace Renrafen.ToolBox.Business.Dao.ToolServer
         {
             Snatch_item item = new Snatch_item();
             item.Id = itemId;
-            item.Hasoperate = 1;
+            item.Hasoperate = (int)ItemOperateState.处理中;
             item.Modifytime = DateTime.Now;
             Session.UpdateByKey<Snatch_item>(item, itemId);
         }

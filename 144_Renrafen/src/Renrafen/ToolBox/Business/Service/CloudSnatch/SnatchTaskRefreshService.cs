@@ -11,6 +11,7 @@ using Renrafen.ApiClient.CloudSnatch;
 using Renrafen.ToolBox.Common;
 using Renrafen.CommonUtil;
 using Renrafen.ToolBox.Tool;
+using Renrafen.ToolBox.Business.DataRef.CloudSnatch.Snatch;
 namespace Renrafen.ToolBox.Business.Service.CloudSnatch
 {
     using ToolServer = Renrafen.ToolBox.Tool.ToolServer;
@@ -123,7 +124,7 @@ namespace Renrafen.ToolBox.Business.Service.CloudSnatch
                                 // Fromtype 1 is a cloud task and anything else is handled as
                                 // local; ChangeTaskToNet and ChangeTaskToLocal rely on the same
                                 // 0/1 meaning.
-                                if (taskList[i].Fromtype == 1)
+                                if (taskList[i].Fromtype == (int)Tool_snatchTaskFromType.云端采集)
                                 {
                                     result = SnatchTaskDownload(userName, CurrentLoginUser.Sequence, taskList[i].Nettaskid, taskList[i].Lastdownloadtime);
                                     // A null result covers network errors, exceptions and server
@@ -235,7 +236,7 @@ namespace Renrafen.ToolBox.Business.Service.CloudSnatch
                                     if (finishCount <= 0)
                                     {
                                         bool cloudSnatch = DataConvert.ToBoolean(AppConfig.GetConfig("AppConfig", "Basic", "CloudSnatch"));
-                                        if (cloudSnatch && taskList[i].FromTypeTrans <= 0 && taskList[i].Fromtype == 0 && unFinishCount > 0)
+                                        if (cloudSnatch && taskList[i].FromTypeTrans <= 0 && taskList[i].Fromtype == (int)Tool_snatchTaskFromType.本地采集 && unFinishCount > 0)
                                         {//任务未完成，切换到网络抓取任务
                                             bool bRet = ChangeTaskToNet(taskList[i]);
                                             // If the cloud submission fails, the task is marked
@@ -296,8 +297,8 @@ namespace Renrafen.ToolBox.Business.Service.CloudSnatch
                 it = itemList[i];
                 it.Createtime = DateTime.Now;
                 it.Downloadnum = 0;
-                it.Fromtype = 1;
-                it.Hasoperate = 0;
+                it.Fromtype = (int)Tool_snatchItemFromType.云端下载;
+                it.Hasoperate = (int)ItemOperateState.等待检测;
                 it.Itemonlinekey = it.Itemonlinekey;
                 it.Modifytime = DateTime.Now;
                 it.Resultcontent = string.Empty;
@@ -345,7 +346,7 @@ namespace Renrafen.ToolBox.Business.Service.CloudSnatch
             }
             try
             {
-                if (task.FromTypeTrans <= 0 && task.Fromtype == 0)
+                if (task.FromTypeTrans <= 0 && task.Fromtype == (int)Tool_snatchTaskFromType.本地采集)
                 {//从本地抓取任务转换为云抓取任务
                     string userName = CurrentLoginUser.UserName;
                     string sequence = CurrentLoginUser.Sequence;
@@ -444,7 +445,7 @@ namespace Renrafen.ToolBox.Business.Service.CloudSnatch
             if (task == null)
             {
             }
-            else if (task.FromTypeTrans <= 0 && task.Fromtype == 1)
+            else if (task.FromTypeTrans <= 0 && task.Fromtype == (int)Tool_snatchTaskFromType.云端采集)
             {//云抓取任务转到本地抓取任务
                 int taskId = task.Nettaskid;
                 _dao.ChangeTaskToLocal(task.Id);
