@@ -14,7 +14,7 @@ namespace ShopAuthUi
     using Renrafen.ToolBox.Common;
     using Renrafen.ToolBox.Controls;
 
-    internal class ShopEditForm : DevExpress.XtraEditors.XtraForm, Views.ShopEditSecond.IShopEditSecondView, IViewBase
+    internal class ShopEditForm : DevExpress.XtraEditors.XtraForm, Views.ShopEditQuaveZa.IShopEditQuaveZaView, IViewBase
     {
         /// <summary>
         /// SetCurrentShop(null) runs before the controls exist. BindControls returns early on null,
@@ -686,13 +686,13 @@ namespace ShopAuthUi
             base.ResumeLayout(false);
         }
 
-        public Presenters.ShopEditSecond.IShopEditSecondPresenter Presenter
+        public Presenters.ShopEditQuaveZa.IShopEditQuaveZaPresenter Presenter
         {
             get { return this.presenter; }
             set { this.presenter = value; }
         }
 
-        private Presenters.ShopEditSecond.IShopEditSecondPresenter presenter;
+        private Presenters.ShopEditQuaveZa.IShopEditQuaveZaPresenter presenter;
         private IContainer components;
         private SimpleButton btnSave;
         private LabelControl lblAccountHint;

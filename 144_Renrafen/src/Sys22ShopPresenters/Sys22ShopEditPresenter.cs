@@ -1,24 +1,24 @@
 using App.ShopChecking;
 using App.ShopManagement;
 using ShopSaving;
-using Presenters.ShopEditSecond;
+using Presenters.ShopEditQuaveZa;
 using Renrafen.CommonUtil;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.DbEntity;
 using Renrafen.ToolBox.Tool;
-using Views.ShopEditSecond;
+using Views.ShopEditQuaveZa;
 
 namespace Sys22ShopPresenters
 {
     /// <summary>
     /// 楚楚街编辑presenter
     /// </summary>
-    internal class Sys22ShopEditPresenter : IShopEditSecondPresenter, IShopEditor, IPresenterBase
+    internal class Sys22ShopEditPresenter : IShopEditQuaveZaPresenter, IShopEditor, IPresenterBase
     {
         
         #region 成员
 
-        IShopEditSecondView ShopEditViewInterface;
+        IShopEditQuaveZaView ShopEditViewInterface;
         IShopSaveService ShopService;
 
         #endregion
@@ -31,7 +31,7 @@ namespace Sys22ShopPresenters
         /// <param name="view"></param>
         /// <param name="serv"></param>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public Sys22ShopEditPresenter(IShopEditSecondView view, IShopSaveService serv)
+		public Sys22ShopEditPresenter(IShopEditQuaveZaView view, IShopSaveService serv)
         {
 			ShopEditViewInterface = null;
 			ShopService = null;

@@ -45,7 +45,7 @@ namespace Renrafen.ToolBox.Register
             builder.Register<global::JingdongShopEditor.ShopEditForm>().As<global::Views.ShopEditThird.IShopEditThirdView>();
             builder.Register<global::ShopManagement.Forms.ShopEditForm>().As<global::Views.ShopEditMain.IShopEditMainView>();
             builder.Register<global::VDianShopEditor.ShopEditForm>().As<global::Views.ShopEdit.IShopEditView>();
-            builder.Register<global::ShopAuthUi.ShopEditForm>().As<global::Views.ShopEditSecond.IShopEditSecondView>();
+            builder.Register<global::ShopAuthUi.ShopEditForm>().As<global::Views.ShopEditQuaveZa.IShopEditQuaveZaView>();
             builder.Register<global::ShopEditor.ShopEditForm>().As<global::Views.ShopEditFourth.IShopEditFourthView>();
             builder.Register<global::App.ShopAccounts.Ui.ShopEditForm>().As<global::ShopApiView.IShopApiView>();
             builder.Register<global::ShopBinding.ShopEditForm>().As<global::Views.ShopEditFifth.IShopEditFifthView>();

@@ -1,11 +1,11 @@
 using Renrafen.ToolBox.Common;
 
-namespace Presenters.ShopEditSecond
+namespace Presenters.ShopEditQuaveZa
 {
     /// <summary>
     /// The contract of Sys22ShopEditPresenter, as its callers use it.
     /// </summary>
-    internal interface IShopEditSecondPresenter : ShopEdit.QuaveZa.IShopEditSecondPresenter, Renrafen.ToolBox.Common.IPresenterBase
+    internal interface IShopEditQuaveZaPresenter : ShopEdit.QuaveZa.IShopEditPresenter, Renrafen.ToolBox.Common.IPresenterBase
     {
         void OnSave(ShopConfiguration.ShopConfig shop);
     }

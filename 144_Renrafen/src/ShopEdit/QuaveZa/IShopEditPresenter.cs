@@ -4,9 +4,9 @@ namespace ShopEdit.QuaveZa
 {
     /// <summary>
     /// The service type under which PresenterRegister registers this platform's shop-edit
-    /// presenter; its members are those of Presenters.ShopEditSecond.IShopEditSecondPresenter, which derives from it.
+    /// presenter; its members are those of Presenters.ShopEditQuaveZa.IShopEditQuaveZaPresenter, which derives from it.
     /// </summary>
-    internal interface IShopEditSecondPresenter : IPresenterBase
+    internal interface IShopEditPresenter : IPresenterBase
     {
     }
 }

@@ -11,17 +11,17 @@ using System.Net;
 using System.Text;
 using System.Windows.Forms;
 
-namespace Views.ShopEditSecond
+namespace Views.ShopEditQuaveZa
 {
     /// <summary>
     /// The contract of ShopEditForm, as its callers use it.
     /// </summary>
-    internal interface IShopEditSecondView : Renrafen.ToolBox.Common.IViewBase
+    internal interface IShopEditQuaveZaView : Renrafen.ToolBox.Common.IViewBase
     {
         void OnSaveSuc();
         void OnSaveFail(ShopConfiguration.ShopConfig o);
         bool ShowViewForAddShop();
         bool ShowViewForEditShop(ShopConfiguration.ShopConfig o);
-        Presenters.ShopEditSecond.IShopEditSecondPresenter Presenter { get; set; }
+        Presenters.ShopEditQuaveZa.IShopEditQuaveZaPresenter Presenter { get; set; }
     }
 }
