@@ -2,7 +2,7 @@ using System;
 using ShopConfiguration;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.Controls;
-using Views.ShopEditThird;
+using Views.ShopEditJingdong;
 using App.ShopManagement;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
@@ -18,7 +18,7 @@ namespace JingdongShopEditor
 	/// Dialog that gathers a login account and shop name into a ShopConfig and hands it to the
 	/// presenter; the presenter answers through OnSaveSuc or OnSaveFail.
 	/// </summary>
-	internal class ShopEditForm : XtraForm, IShopEditThirdView, IViewBase
+	internal class ShopEditForm : XtraForm, IShopEditJingdongView, IViewBase
 	{
 		private ShopConfig viewEntity;
 		private System.ComponentModel.IContainer components;

@@ -7,7 +7,7 @@ using Renrafen.ToolBox.Tool.GlobalConfigMap;
 using App.ShopChecking;
 using App.ShopManagement;
 using ShopConfiguration;
-using Views.ShopEditThird;
+using Views.ShopEditJingdong;
 using ShopCheckPolicies;
 /*---------------------------------
  功能：网店管理(淘宝网店)
@@ -21,11 +21,11 @@ namespace ShopEditDecryptPresenters
     /// </summary>
     class ShopEditDecryptPresenter : IShopEditPresenter, IShopEditor, IPresenterBase
     {
-        private IShopEditThirdView mView;
+        private IShopEditJingdongView mView;
         private IShopCheckPolicy mModel;
 
         //构造函数1:应用系统调用生产管理
-        public ShopEditDecryptPresenter(IShopEditThirdView o, IShopCheckPolicy aa)
+        public ShopEditDecryptPresenter(IShopEditJingdongView o, IShopCheckPolicy aa)
         {
             mView = null;
             mModel = null;

@@ -4,7 +4,7 @@ namespace ShopEdit.Jingdong
 {
     /// <summary>
     /// The service type under which PresenterRegister registers this platform's shop-edit
-    /// presenter; its members are those of Views.ShopEditThird.IShopEditPresenter, which derives from it.
+    /// presenter; its members are those of Views.ShopEditJingdong.IShopEditPresenter, which derives from it.
     /// </summary>
     internal interface IShopEditPresenter : IPresenterBase
     {

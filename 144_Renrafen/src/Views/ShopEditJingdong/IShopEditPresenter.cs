@@ -1,6 +1,6 @@
 using Renrafen.ToolBox.Common;
 
-namespace Views.ShopEditThird
+namespace Views.ShopEditJingdong
 {
     /// <summary>
     /// The contract of ShopEditDecryptPresenter, as its callers use it.

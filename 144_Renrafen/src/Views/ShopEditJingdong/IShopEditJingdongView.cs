@@ -9,14 +9,14 @@ using ShopConfiguration;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Views.ShopEditThird;
+using Views.ShopEditJingdong;
 
-namespace Views.ShopEditThird
+namespace Views.ShopEditJingdong
 {
     /// <summary>
     /// The contract of ShopEditForm, as its callers use it.
     /// </summary>
-    internal interface IShopEditThirdView : Renrafen.ToolBox.Common.IViewBase
+    internal interface IShopEditJingdongView : Renrafen.ToolBox.Common.IViewBase
     {
         IShopEditPresenter Presenter { get; set; }
         bool ShowViewForAddShop();
