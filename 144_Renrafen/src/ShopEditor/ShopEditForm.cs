@@ -10,11 +10,11 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Views.ShopEditFourth;
+using Views.ShopEditHuiM;
 
 namespace ShopEditor
 {
-	internal class ShopEditForm : XtraForm, IShopEditFourthView
+	internal class ShopEditForm : XtraForm, IShopEditHuiMView
 	{
 		public ShopEditForm()
 		{
@@ -74,7 +74,7 @@ namespace ShopEditor
 			base.Close();
 		}
 
-		public IShopEditFourthPresenter Presenter
+		public IShopEditHuiMPresenter Presenter
 		{
 			get
 			{
@@ -297,7 +297,7 @@ namespace ShopEditor
 			base.ResumeLayout(false);
 		}
 
-		private IShopEditFourthPresenter presenter;
+		private IShopEditHuiMPresenter presenter;
 
 		private ShopConfig currentShop;
 

@@ -6,7 +6,7 @@ using Renrafen.ToolBox.Tool;
 using App.ShopChecking;
 using App.ShopManagement;
 using ShopConfiguration;
-using Views.ShopEditFourth;
+using Views.ShopEditHuiM;
 using ShopInspection;
 /*---------------------------------
  功能：网店管理(微店网店)
@@ -18,13 +18,13 @@ namespace ShopSysId30Presenters
     /// Presenter for shops saved under system id 30; keys and auth code pass through without
     /// decryption.
     /// </summary>
-    class ShopSysId30Presenter : IShopEditFourthPresenter, IShopEditor, IPresenterBase
+    class ShopSysId30Presenter : IShopEditHuiMPresenter, IShopEditor, IPresenterBase
     {
-        private IShopEditFourthView mView;
+        private IShopEditHuiMView mView;
         private IShopInspector mModel;
 
         //构造函数1:应用系统调用生产管理
-        public ShopSysId30Presenter(IShopInspector o, IShopEditFourthView aa)
+        public ShopSysId30Presenter(IShopInspector o, IShopEditHuiMView aa)
         {
             mView = null;
             mModel = null;

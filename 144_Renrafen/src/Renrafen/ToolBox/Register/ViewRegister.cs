@@ -46,7 +46,7 @@ namespace Renrafen.ToolBox.Register
             builder.Register<global::ShopManagement.Forms.ShopEditForm>().As<global::Views.ShopEditMain.IShopEditMainView>();
             builder.Register<global::VDianShopEditor.ShopEditForm>().As<global::Views.ShopEdit.IShopEditView>();
             builder.Register<global::ShopAuthUi.ShopEditForm>().As<global::Views.ShopEditQuaveZa.IShopEditQuaveZaView>();
-            builder.Register<global::ShopEditor.ShopEditForm>().As<global::Views.ShopEditFourth.IShopEditFourthView>();
+            builder.Register<global::ShopEditor.ShopEditForm>().As<global::Views.ShopEditHuiM.IShopEditHuiMView>();
             builder.Register<global::App.ShopAccounts.Ui.ShopEditForm>().As<global::ShopApiView.IShopApiView>();
             builder.Register<global::ShopBinding.ShopEditForm>().As<global::Views.ShopEditFifth.IShopEditFifthView>();
             builder.Register<global::ShopManagement.ShopEditForm>().As<global::ShopManagement.IShopEditView>();

@@ -1,11 +1,11 @@
 using Renrafen.ToolBox.Common;
 
-namespace Views.ShopEditFourth
+namespace Views.ShopEditHuiM
 {
     /// <summary>
     /// The contract of ShopSysId30Presenter, as its callers use it.
     /// </summary>
-    internal interface IShopEditFourthPresenter : global::ShopEdit.HuiM.IShopEditFourthPresenter, Renrafen.ToolBox.Common.IPresenterBase
+    internal interface IShopEditHuiMPresenter : global::ShopEdit.HuiM.IShopEditPresenter, Renrafen.ToolBox.Common.IPresenterBase
     {
         bool AddShop();
         bool EditShop(Renrafen.ToolBox.DbEntity.Sys_shop aa);

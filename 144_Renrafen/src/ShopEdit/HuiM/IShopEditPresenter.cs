@@ -4,9 +4,9 @@ namespace ShopEdit.HuiM
 {
     /// <summary>
     /// The service type under which PresenterRegister registers this platform's shop-edit
-    /// presenter; its members are those of Views.ShopEditFourth.IShopEditFourthPresenter, which derives from it.
+    /// presenter; its members are those of Views.ShopEditHuiM.IShopEditHuiMPresenter, which derives from it.
     /// </summary>
-    internal interface IShopEditFourthPresenter : IPresenterBase
+    internal interface IShopEditPresenter : IPresenterBase
     {
     }
 }

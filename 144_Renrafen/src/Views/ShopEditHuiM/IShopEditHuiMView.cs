@@ -10,16 +10,16 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Views.ShopEditFourth;
+using Views.ShopEditHuiM;
 
-namespace Views.ShopEditFourth
+namespace Views.ShopEditHuiM
 {
     /// <summary>
     /// The contract of ShopEditForm, as its callers use it.
     /// </summary>
-    internal interface IShopEditFourthView
+    internal interface IShopEditHuiMView
     {
-        IShopEditFourthPresenter Presenter { get; set; }
+        IShopEditHuiMPresenter Presenter { get; set; }
         bool ShowViewForAddShop();
         bool ShowViewForEditShop(ShopConfiguration.ShopConfig shop);
         void OnSaveFail(ShopConfiguration.ShopConfig shop);
