@@ -14,19 +14,19 @@ using Renrafen.CommonUtil;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.Controls;
 using Renrafen.ToolBox.Tool;
-using Views.ShopEditFifth;
+using Views.ShopEditJinGua;
 namespace ShopBinding
 {
     /// <summary>
     /// 添加或修改店铺授权信息
     /// </summary>
-    internal class ShopEditForm : DevExpress.XtraEditors.XtraForm, IShopEditFifthView
+    internal class ShopEditForm : DevExpress.XtraEditors.XtraForm, IShopEditJinGuaView
     {
         #region 公共成员
         /// <summary>
         /// 实例化Presenter
         /// </summary>
-        public IShopEditFifthPresenter Presenter { get; set; }
+        public IShopEditJinGuaPresenter Presenter { get; set; }
 
         private ShopConfig _ShopInfo = null;
 

@@ -7,7 +7,7 @@ using Renrafen.ToolBox.Tool.GlobalConfigMap;
 using App.ShopChecking;
 using App.ShopManagement;
 using ShopConfiguration;
-using Views.ShopEditFifth;
+using Views.ShopEditJinGua;
 using ShopRecords;
 
 /*---------------------------------
@@ -20,15 +20,15 @@ namespace ShopSysId43Presenters
     /// Presenter for shops saved under system id 43; only the app secret is decrypted, the auth
     /// code is shown as stored.
     /// </summary>
-    class ShopSysId43Presenter : IShopEditFifthPresenter, IShopEditor, IPresenterBase
+    class ShopSysId43Presenter : IShopEditJinGuaPresenter, IShopEditor, IPresenterBase
     {
         //当前使用的视图
-        private IShopEditFifthView mView;
+        private IShopEditJinGuaView mView;
         //当前使用的模型
         private IShopRecord mModel;
 
         //构造函数1:应用系统调用生产管理
-        public ShopSysId43Presenter(IShopEditFifthView o, IShopRecord aa)
+        public ShopSysId43Presenter(IShopEditJinGuaView o, IShopRecord aa)
         {
             mView = o;
             mView.Presenter = this;

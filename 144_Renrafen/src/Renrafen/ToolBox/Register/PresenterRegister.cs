@@ -226,7 +226,7 @@ namespace Renrafen.ToolBox.Register
             builder.Register<Sys22ShopEditPresenter>().As<global::ShopEdit.QuaveZa.IShopEditPresenter>().As<IShopEditor>().Named(ShopPresenterTypeEnum.ShopPresenter_QuaveZa.ToString());
             builder.Register<ShopSysId30Presenter>().As<global::ShopEdit.HuiM.IShopEditPresenter>().As<IShopEditor>().Named(ShopPresenterTypeEnum.ShopPresenter_HuiM.ToString());
             builder.Register<AutoAppShopPresenter>().As<IAppGetPresenter>().As<IShopEditor>().Named(ShopPresenterTypeEnum.ShopPresenter_NewTaobao.ToString());
-            builder.Register<ShopSysId43Presenter>().As<global::ShopEdit.JinGua.IShopEditFifthPresenter>().As<IShopEditor>().Named(ShopPresenterTypeEnum.ShopPresenter_JinGua.ToString());
+            builder.Register<ShopSysId43Presenter>().As<global::ShopEdit.JinGua.IShopEditPresenter>().As<IShopEditor>().Named(ShopPresenterTypeEnum.ShopPresenter_JinGua.ToString());
             builder.Register<Platform20ShopPresenter>().As<global::ShopEdit.Mgj.IShopEditPresenter>().As<IShopEditor>().Named(ShopPresenterTypeEnum.ShopPresenter_MGJ.ToString());
 
             builder.Register<Platform44ShopPresenter>().As<global::ShopEdit.MgjXd.IShopPresenter>().As<IShopEditor>().Named(ShopPresenterTypeEnum.ShopPresenter_MGJXD.ToString());

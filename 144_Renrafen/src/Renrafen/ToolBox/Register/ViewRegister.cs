@@ -48,7 +48,7 @@ namespace Renrafen.ToolBox.Register
             builder.Register<global::ShopAuthUi.ShopEditForm>().As<global::Views.ShopEditQuaveZa.IShopEditQuaveZaView>();
             builder.Register<global::ShopEditor.ShopEditForm>().As<global::Views.ShopEditHuiM.IShopEditHuiMView>();
             builder.Register<global::App.ShopAccounts.Ui.ShopEditForm>().As<global::ShopApiView.IShopApiView>();
-            builder.Register<global::ShopBinding.ShopEditForm>().As<global::Views.ShopEditFifth.IShopEditFifthView>();
+            builder.Register<global::ShopBinding.ShopEditForm>().As<global::Views.ShopEditJinGua.IShopEditJinGuaView>();
             builder.Register<global::ShopManagement.ShopEditForm>().As<global::ShopManagement.IShopEditView>();
             builder.Register<global::ShopAuthForms.ShopEditForm>().As<global::MgjXdShopEditContracts.IShopEditView>();
             builder.Register<global::FccShopEditor.ShopEditForm>().As<global::ShopEdit.Fcc.IShopAddView>();

@@ -14,16 +14,16 @@ using System.Net;
 using System.Security.Cryptography;
 using System.Text;
 using System.Windows.Forms;
-using Views.ShopEditFifth;
+using Views.ShopEditJinGua;
 
-namespace Views.ShopEditFifth
+namespace Views.ShopEditJinGua
 {
     /// <summary>
     /// The contract of ShopEditForm, as its callers use it.
     /// </summary>
-    internal interface IShopEditFifthView
+    internal interface IShopEditJinGuaView
     {
-        IShopEditFifthPresenter Presenter { get; set; }
+        IShopEditJinGuaPresenter Presenter { get; set; }
         bool ShowViewForAddShop();
         bool ShowViewForEditShop(ShopConfiguration.ShopConfig entShop);
         void OnSaveFail(ShopConfiguration.ShopConfig entShop);

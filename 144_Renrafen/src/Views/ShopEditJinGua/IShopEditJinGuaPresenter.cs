@@ -1,11 +1,11 @@
 using Renrafen.ToolBox.Common;
 
-namespace Views.ShopEditFifth
+namespace Views.ShopEditJinGua
 {
     /// <summary>
     /// The contract of ShopSysId43Presenter, as its callers use it.
     /// </summary>
-    internal interface IShopEditFifthPresenter : global::ShopEdit.JinGua.IShopEditFifthPresenter, Renrafen.ToolBox.Common.IPresenterBase
+    internal interface IShopEditJinGuaPresenter : global::ShopEdit.JinGua.IShopEditPresenter, Renrafen.ToolBox.Common.IPresenterBase
     {
         void OnSave(ShopConfiguration.ShopConfig s);
     }
