@@ -7,7 +7,7 @@ using Renrafen.ToolBox.Tool.GlobalConfigMap;
 using App.ShopChecking;
 using App.ShopManagement;
 using ShopConfiguration;
-using Views.ShopEditMain;
+using Views.ShopEditAlibaba;
 using ShopValidation;
 /*---------------------------------
  功能：网店管理(淘宝网店)
@@ -19,13 +19,13 @@ namespace AlibabaShopEditPresenters
     /// Presenter for adding and editing one platform's shops; EditShop decrypts the stored secrets
     /// so the view shows plain text.
     /// </summary>
-    class ShopEditPresenter : IShopEditMainPresenter, IShopEditor, IPresenterBase
+    class ShopEditPresenter : IShopEditAlibabaPresenter, IShopEditor, IPresenterBase
     {
-        private IShopEditMainView mView;
+        private IShopEditAlibabaView mView;
         private IShopValidator mModel;
 
         //构造函数1:应用系统调用生产管理
-        public ShopEditPresenter(IShopEditMainView o, IShopValidator aa)
+        public ShopEditPresenter(IShopEditAlibabaView o, IShopValidator aa)
         {
             mView = null;
             mModel = null;

@@ -3,7 +3,7 @@ using Renrafen.ToolBox.Common;
 using System.Windows.Forms;
 using ShopConfiguration;
 using App.ShopManagement;
-using Views.ShopEditMain;
+using Views.ShopEditAlibaba;
 
 namespace ShopManagement.Forms
 {

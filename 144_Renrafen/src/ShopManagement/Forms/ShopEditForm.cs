@@ -3,13 +3,13 @@ using Renrafen.ToolBox.Common;
 using System.Windows.Forms;
 using ShopConfiguration;
 using App.ShopManagement;
-using Views.ShopEditMain;
+using Views.ShopEditAlibaba;
 
 namespace ShopManagement.Forms
 {
     partial class ShopEditForm : DevExpress.XtraEditors.XtraForm
 		, Renrafen.ToolBox.Common.IViewBase
-		, IShopEditMainView
+		, IShopEditAlibabaView
 	{
 		#region "　　变对数称　　"
  
@@ -44,9 +44,9 @@ namespace ShopManagement.Forms
 			}
 		}
 		
-		private IShopEditMainPresenter presenter;
+		private IShopEditAlibabaPresenter presenter;
 		
-		public IShopEditMainPresenter Presenter
+		public IShopEditAlibabaPresenter Presenter
 		{
 			get { return this.presenter ; }
 			set { this.presenter = value ; }

@@ -221,7 +221,7 @@ namespace Renrafen.ToolBox.Register
             builder.Register<ShopEditWithApiPresenter>().As<IApiGetterPresenter>().As<IShopEditor>().Named(ShopPresenterTypeEnum.ShopPresenter_Amazon.ToString());
             builder.Register<SimpleShopPresenter>().As<ShopPresenterBase>().As<IShopEditor>().Named(ShopPresenterTypeEnum.ShopPresenter_QQ.ToString());
             builder.Register<ShopEditDecryptPresenter>().As<global::ShopEdit.Jingdong.IShopEditPresenter>().As<IShopEditor>().Named(ShopPresenterTypeEnum.ShopPresenter_Jingdong.ToString());
-            builder.Register<global::AlibabaShopEditPresenters.ShopEditPresenter>().As<global::ShopEdit.Alibaba.IShopEditMainPresenter>().As<IShopEditor>().Named(ShopPresenterTypeEnum.ShopPresenter_Alibaba.ToString());
+            builder.Register<global::AlibabaShopEditPresenters.ShopEditPresenter>().As<global::ShopEdit.Alibaba.IShopEditPresenter>().As<IShopEditor>().Named(ShopPresenterTypeEnum.ShopPresenter_Alibaba.ToString());
             builder.Register<Sys18ShopEditPresenter>().As<global::ShopEdit.VDian.IShopEditPresenter>().As<IShopEditor>().Named(ShopPresenterTypeEnum.ShopPresenter_VDian.ToString());
             builder.Register<Sys22ShopEditPresenter>().As<global::ShopEdit.QuaveZa.IShopEditPresenter>().As<IShopEditor>().Named(ShopPresenterTypeEnum.ShopPresenter_QuaveZa.ToString());
             builder.Register<ShopSysId30Presenter>().As<global::ShopEdit.HuiM.IShopEditPresenter>().As<IShopEditor>().Named(ShopPresenterTypeEnum.ShopPresenter_HuiM.ToString());

@@ -43,7 +43,7 @@ namespace Renrafen.ToolBox.Register
             builder.Register<global::ShopEditing.ShopEditForm>().As<global::ShopEdit.Paipai.IShopEditView>();
             builder.Register<global::ShopSettings.ShopEditForm>().As<global::Views.ApiGetter.IApiGetterView>();
             builder.Register<global::JingdongShopEditor.ShopEditForm>().As<global::Views.ShopEditJingdong.IShopEditJingdongView>();
-            builder.Register<global::ShopManagement.Forms.ShopEditForm>().As<global::Views.ShopEditMain.IShopEditMainView>();
+            builder.Register<global::ShopManagement.Forms.ShopEditForm>().As<global::Views.ShopEditAlibaba.IShopEditAlibabaView>();
             builder.Register<global::VDianShopEditor.ShopEditForm>().As<global::Views.ShopEdit.IShopEditView>();
             builder.Register<global::ShopAuthUi.ShopEditForm>().As<global::Views.ShopEditQuaveZa.IShopEditQuaveZaView>();
             builder.Register<global::ShopEditor.ShopEditForm>().As<global::Views.ShopEditHuiM.IShopEditHuiMView>();

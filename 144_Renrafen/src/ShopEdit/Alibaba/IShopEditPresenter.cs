@@ -4,9 +4,9 @@ namespace ShopEdit.Alibaba
 {
     /// <summary>
     /// The service type under which PresenterRegister registers this platform's shop-edit
-    /// presenter; its members are those of Views.ShopEditMain.IShopEditMainPresenter, which derives from it.
+    /// presenter; its members are those of Views.ShopEditAlibaba.IShopEditAlibabaPresenter, which derives from it.
     /// </summary>
-    internal interface IShopEditMainPresenter : IPresenterBase
+    internal interface IShopEditPresenter : IPresenterBase
     {
     }
 }

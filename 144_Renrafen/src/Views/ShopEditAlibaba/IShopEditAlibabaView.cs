@@ -3,16 +3,16 @@ using Renrafen.ToolBox.Common;
 using ShopConfiguration;
 using System;
 using System.Windows.Forms;
-using Views.ShopEditMain;
+using Views.ShopEditAlibaba;
 
-namespace Views.ShopEditMain
+namespace Views.ShopEditAlibaba
 {
     /// <summary>
     /// The contract of ShopEditForm, as its callers use it.
     /// </summary>
-    internal interface IShopEditMainView : Renrafen.ToolBox.Common.IViewBase
+    internal interface IShopEditAlibabaView : Renrafen.ToolBox.Common.IViewBase
     {
-        IShopEditMainPresenter Presenter { get; set; }
+        IShopEditAlibabaPresenter Presenter { get; set; }
         bool ShowViewForAddShop();
         bool ShowViewForEditShop(ShopConfiguration.ShopConfig o);
         void OnSaveFail(ShopConfiguration.ShopConfig o);

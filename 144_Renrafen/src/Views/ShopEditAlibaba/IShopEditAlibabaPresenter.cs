@@ -1,11 +1,11 @@
 using Renrafen.ToolBox.Common;
 
-namespace Views.ShopEditMain
+namespace Views.ShopEditAlibaba
 {
     /// <summary>
     /// The contract of ShopEditPresenter, as its callers use it.
     /// </summary>
-    internal interface IShopEditMainPresenter : global::ShopEdit.Alibaba.IShopEditMainPresenter, Renrafen.ToolBox.Common.IPresenterBase
+    internal interface IShopEditAlibabaPresenter : global::ShopEdit.Alibaba.IShopEditPresenter, Renrafen.ToolBox.Common.IPresenterBase
     {
         bool AddShop();
         bool EditShop(Renrafen.ToolBox.DbEntity.Sys_shop aa);
