@@ -113,7 +113,7 @@ namespace ShopAuthForms
             // shop enabled; any other code typed or pasted on its own saves the shop disabled.
             if (isUit)
             {
-                GetEditingShop().SetShopRemark(shopName);
+                GetEditingShop().SetRemark(shopName);
                 GetEditingShop().SetEnabled(true);
             }
             else

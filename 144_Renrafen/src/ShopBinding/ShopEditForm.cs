@@ -131,7 +131,7 @@ namespace ShopBinding
             ShopInfo.Acount = txtSenderId.Text.Trim();
             ShopInfo.AuthCode = _credential.GetAuthCode();
             ShopInfo.SystemId = 43;
-            ShopInfo.SetShopRemark(_credential.GetShopToken());
+            ShopInfo.SetRemark(_credential.GetShopToken());
             ShopInfo.SetEnabled(true);
             // The presenter decides the outcome. It calls OnSaveSuc to close the dialog with OK,
             // or OnSaveFail to show the error.

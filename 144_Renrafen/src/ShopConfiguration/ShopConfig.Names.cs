@@ -20,11 +20,6 @@ internal partial class ShopConfig
     /// <summary>
     /// Same as SetAutoAuthToken.
     /// </summary>
-    public void SetShopRemark(string value) => SetRemark(value);
-
-    /// <summary>
-    /// Same as SetAutoAuthToken.
-    /// </summary>
     public void SetRefreshToken(string value) => SetRemark(value);
 
     /// <summary>
