@@ -104,6 +104,7 @@ namespace Renrafen.Tool.DeleteShopItem.Presenter
         /// <param name="shopId"></param>
         public void StartByShopId(int shopId)
         {
+            _shop = ToolServer.ShopData.GetShopById(shopId);
             if (_shop == null)
             {
                 FireDownloadFinishedSafe(false);
