@@ -82,8 +82,8 @@ namespace Renrafen.Tool.Weidian.Common
                     }
                     else if (filename.ToLower().Contains(".webp"))
                     {
-                        filename = filename.Replace(".webp", ".jpg");
                         newImage = (Bitmap)Image.FromFile(filename);
+                        filename = filename.Replace(".webp", ".jpg");
                         if (File.Exists(filePath))
                         {
                             newImage.Save(filename, ImageFormat.Jpeg);
