@@ -54,8 +54,8 @@ namespace Renrafen.Tool.BookGather.Presenter
         public void IsSetUserGatherInfo()
         {
             int count = _gatheSourceSetService.GetCount();
-            // The default sources are inserted only when the service reports a count below zero. A
-            // count of zero or more leaves the stored settings unchanged.
+            // The default sources are inserted only when the service reports no stored settings.
+            // A count above zero leaves the stored settings unchanged.
             if (count <= 0)
             {
                 IList<Sp_gatherSourceSet> spGatherSourceSetList = new List<Sp_gatherSourceSet>();
