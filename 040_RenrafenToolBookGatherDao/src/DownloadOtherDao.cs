@@ -307,12 +307,12 @@ namespace Renrafen.Tool.BookGather.Dao
             try
             {
                 session.BeginTransaction();
-                // Children, download records and unrelated pictures are deleted for all users, but
-                // items and transfer records only for the current user.
-                session.DeleteByWhere<Sp_property>(null, null);
-                session.DeleteByWhere<Sp_sysSort>(null, null);
-                session.DeleteByWhere<Sp_pictures>(null, null);
-                session.DeleteByWhere<Sp_itemContent>(null, null);
+                // Children of the current user's items are deleted before the items; download
+                // records carry no user, so they are deleted for all users.
+                session.DeleteByWhere<Sp_property>("itemId in (select id from sp_item where sszgusername={0})", CurrentLoginUser.UserName);
+                session.DeleteByWhere<Sp_sysSort>("itemId in (select id from sp_item where sszgusername={0})", CurrentLoginUser.UserName);
+                session.DeleteByWhere<Sp_pictures>("itemId in (select id from sp_item where sszgusername={0})", CurrentLoginUser.UserName);
+                session.DeleteByWhere<Sp_itemContent>("itemId in (select id from sp_item where sszgusername={0})", CurrentLoginUser.UserName);
                 session.DeleteByWhere<Sp_item>("sszgusername={0}", CurrentLoginUser.UserName);
                 session.DeleteByWhere<Sp_DownloadRecord>(null, null);
 
