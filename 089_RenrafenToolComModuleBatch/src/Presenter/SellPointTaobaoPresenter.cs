@@ -110,9 +110,9 @@ namespace Renrafen.Tool.ComModule.Batch.Presenter
                         this._sellPointTaobaoView.CloseView();
                         if (this.SaveEnd != null)
                         {
-                            // SaveEnd is raised with the name edit type, and both close paths use
-                            // this same value.
-                            this.SaveEnd(BatchEditTypeEnum.BatchEdit_Name_Taobao);
+                            // SaveEnd is raised with the selling-point edit type, and both close
+                            // paths use this same value.
+                            this.SaveEnd(BatchEditTypeEnum.BatchSellEdit_SellPoint_Taobao);
                         }
                     }
                 }
@@ -121,7 +121,7 @@ namespace Renrafen.Tool.ComModule.Batch.Presenter
                     this._sellPointTaobaoView.CloseView();
                     if (this.SaveEnd != null)
                     {
-                        this.SaveEnd(BatchEditTypeEnum.BatchEdit_Name_Taobao);
+                        this.SaveEnd(BatchEditTypeEnum.BatchSellEdit_SellPoint_Taobao);
                     }
                 }
             }
