@@ -311,10 +311,9 @@ namespace Renrafen.Tool.ComModule.Batch.View
                         alibabaItemList.Add(spAlibabaItemValue);
                     }
                     this.TheNameTaobaoPresenter.SaveChange(itemList, alibabaItemList, this._sysId);
+                    // Setting DialogResult closes the modal dialog, only after a save.
+                    this.DialogResult = DialogResult.OK;
                 }
-                // Setting DialogResult closes the modal dialog. This runs after either answer to
-                // the confirmation, not only after a save.
-                this.DialogResult = DialogResult.OK;
             }
         }
 
