@@ -13,7 +13,7 @@ namespace Renrafen.Tool.ComModule.CommOperate.Dao
     public class SpUploadTaskDetailDao : BaseDao, ISpUploadTaskDetailDao
     {
         /// <summary>
-        /// This deletes transfer records, not upload task details, for the logged-in user.
+        /// This deletes the upload task details of the logged-in user.
         /// </summary>
         public void ClearAll()
         {
@@ -21,7 +21,7 @@ namespace Renrafen.Tool.ComModule.CommOperate.Dao
             try
             {
                 session.BeginTransaction();
-                session.DeleteByWhere<Sp_transferRecord>("renrafenUserName={0}", CurrentLoginUser.UserName);
+                session.DeleteByWhere<Sp_uploadTaskDetail>("renrafenUserName={0}", CurrentLoginUser.UserName);
                 session.Commit();
             }
             catch (System.Exception ex)

@@ -10,7 +10,7 @@ namespace Renrafen.Tool.ComModule.CommOperate.IDao
     public interface ISpUploadTaskDetailDao : ICommonDaoBase
     {
         /// <summary>
-        /// Removes every row of the upload task detail table.
+        /// Removes the upload task details of the logged-in user.
         /// </summary>
         void ClearAll();
 
