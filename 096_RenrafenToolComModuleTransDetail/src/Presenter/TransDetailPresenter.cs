@@ -314,7 +314,7 @@ namespace Renrafen.Tool.ComModule.TransDetail.Presenter
                     // so the shared count can still reach the total.
                     if (!_inExc)
                     {
-                        _curValue++;
+                        Interlocked.Increment(ref _curValue);
                         continue;
                     }
                     try
@@ -361,7 +361,7 @@ namespace Renrafen.Tool.ComModule.TransDetail.Presenter
                         // counts toward progress.
                         Log.WriteLog("转换商品" + item.Sourceitemname + "出现异常", exc);
                     }
-                    _curValue++;
+                    Interlocked.Increment(ref _curValue);
                     try
                     {
                         string curTaskInfo = string.Format("共{0}条商品,已转换{1}条,剩余{2}条",
