@@ -52,14 +52,18 @@ namespace Renrafen.Tool.ComModule.Upload.Service
             // properties happens outside the per-request try block.
             requests = UpdatePrice(item);
 
-            // Requests are sent one by one; the first exception stops the loop and later requests
-            // are never sent.
+            // Requests are sent one by one; the first exception or failed response stops the loop
+            // and later requests are never sent.
             foreach (var request in requests)
             {
                 try
                 {
                     var paipaiUpdatePriceRequest = new Open.Paipai.Request.UploadEditItemStockRequest(request);
                     response = this._updatePricePaiPaiDao.UpdateItemPrice(paipaiUpdatePriceRequest, item.Shopid);
+                    if (response == null || response.IsError)
+                    {
+                        break;
+                    }
                 }
                 catch (Exception ex)
                 {
@@ -67,7 +71,7 @@ namespace Renrafen.Tool.ComModule.Upload.Service
                 }
                 
             }
-            // Only the response of the last request sent is reported; when there were no requests,
+            // The failed response, or else the last one, is reported; when there were no requests,
             // response is still null.
             return this.GetUploadMessage(response, shop);
         }
