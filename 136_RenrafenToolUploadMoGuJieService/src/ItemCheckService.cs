@@ -43,22 +43,19 @@ namespace Renrafen.Tool.UploadMoGuJie.Service
                 return;
             }
 
-            // Shop items are fetched only while the cache is empty; once filled, later calls start
-            // no thread, so no check runs and no finish event fires.
-            if (mgjShopItemIdAndName == null)
+            // Every call starts the thread; shop items are fetched there only while the cache is
+            // empty.
+            try
             {
-                try
-                {
-                    // Fetching runs on a background thread so the UI thread stays free; the check
-                    // itself then runs on the same thread.
-                    var getMGJItemInfoThread = new System.Threading.Thread(GetMogujieShopItemInfo);
-                    getMGJItemInfoThread.IsBackground = true;
-                    getMGJItemInfoThread.Start(idList);
-                }
-                catch (Exception exc)
-                {
-                    Log.WriteLog("下载店铺商品信息异常!" + exc);
-                }
+                // Fetching runs on a background thread so the UI thread stays free; the check
+                // itself then runs on the same thread.
+                var getMGJItemInfoThread = new System.Threading.Thread(GetMogujieShopItemInfo);
+                getMGJItemInfoThread.IsBackground = true;
+                getMGJItemInfoThread.Start(idList);
+            }
+            catch (Exception exc)
+            {
+                Log.WriteLog("下载店铺商品信息异常!" + exc);
             }
         }
 
