@@ -303,12 +303,12 @@ namespace Renrafen.Tool.QuaveZa.View
             if (dgvMovePhotoList.Columns[e.ColumnIndex].Name == "Remove")
             {
                 int itemId = DataConvert.ToInt(dgvMovePhotoList.Rows[e.RowIndex].Cells["ItemId"].Value);
+                RemovePicMoveItem(itemId);
             }
             else if (dgvMovePhotoList.Columns[e.ColumnIndex].Name == "Modify")
             {
                 
                 int itemId = DataConvert.ToInt(dgvMovePhotoList.Rows[e.RowIndex].Cells["ItemId"].Value);
-                RemovePicMoveItem(itemId);
             }
             else if (dgvMovePhotoList.Columns[e.ColumnIndex].Name == "RegainMove")
             {
