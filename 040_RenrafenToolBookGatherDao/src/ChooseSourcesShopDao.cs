@@ -28,13 +28,13 @@ namespace Renrafen.Tool.BookGather.Dao
                 // All deletes share one transaction, so a failure in any of them rolls back every
                 // table.
                 session.BeginTransaction();
-                // Property, category, picture and content rows are deleted for all users, while
-                // items, waiting downloads, transfer records and steps are filtered by the current
-                // user.
-                session.DeleteByWhere<Sp_property>(null);
-                session.DeleteByWhere<Sp_sysSort>(null);
-                session.DeleteByWhere<Sp_pictures>(null);
-                session.DeleteByWhere<Sp_itemContent>(null);
+                // Property, category, picture and content rows of the current user's items go
+                // before the items; items, waiting downloads, transfer records and steps are
+                // filtered by the current user.
+                session.DeleteByWhere<Sp_property>("itemId in (select id from sp_item where sszgusername={0})", CurrentLoginUser.UserName);
+                session.DeleteByWhere<Sp_sysSort>("itemId in (select id from sp_item where sszgusername={0})", CurrentLoginUser.UserName);
+                session.DeleteByWhere<Sp_pictures>("itemId in (select id from sp_item where sszgusername={0})", CurrentLoginUser.UserName);
+                session.DeleteByWhere<Sp_itemContent>("itemId in (select id from sp_item where sszgusername={0})", CurrentLoginUser.UserName);
                 session.DeleteByWhere<Sp_item>("sszgusername={0}", CurrentLoginUser.UserName);
                 session.DeleteByWhere<Sp_DownloadRecord>(null);
                 session.DeleteByWhere<Sp_waitDownloadItem>("sszgusername={0}", CurrentLoginUser.UserName);
