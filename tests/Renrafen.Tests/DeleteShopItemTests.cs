@@ -138,6 +138,23 @@ namespace Renrafen.Tests
         }
 
         /// <summary>
+        /// A download started by a shop's id alone, with no shop chosen before, lists that shop's items.
+        /// </summary>
+        [Fact]
+        public void DownloadingByShopIdListsThatShop()
+        {
+            PutStoreItem(3001, "春季连衣裙");
+            IDownloadItemListPresenter presenter = ObjectGetter.GetPresenter<IDownloadItemListPresenter>();
+            bool finished = false;
+            presenter.RefreshFinished += () => finished = true;
+
+            presenter.StartByShopId(ShopId);
+            Wait(() => finished);
+
+            Assert.Equal(new[] { "春季连衣裙" }, ListedNames());
+        }
+
+        /// <summary>
         /// The shop's own categories of an item (seller_cids) come down with the item's listing.
         /// </summary>
         [Fact]
