@@ -1,7 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
 using System.Threading;
@@ -31,6 +35,7 @@ namespace Renrafen.Tests
     {
         private const string ToolCode = "WEIDIANTEST";
         private readonly string folder = Path.Combine(Path.GetTempPath(), "weidian-" + Guid.NewGuid().ToString("N"));
+        private readonly string workingFolder = Environment.CurrentDirectory;
 
         public WeidianTests()
         {
@@ -45,7 +50,9 @@ namespace Renrafen.Tests
             ToolServer.ConfigData = null;
             ToolServer.VDianItem = null;
             WeidianStore.Folder = null;
+            Environment.CurrentDirectory = workingFolder;
             try { Directory.Delete(folder, true); } catch (IOException) { }
+            try { Directory.Delete(Path.Combine(AppConfig.CurrentDomainDirectory, "pic", ToolCode), true); } catch (IOException) { }
         }
 
         /// <summary>
@@ -163,6 +170,43 @@ namespace Renrafen.Tests
             JObject item = JObject.Parse(File.ReadAllText(Path.Combine(WeidianStore.Folder, "items", "7001", onlineItemId + ".json")));
             Assert.Equal(new object[] { "连衣裙 夏季", 101m, "101" }, new object[] { (string)item["ItemName"], (decimal)item["Price"], (string)item["CateIds"][0] });
             Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(new Uri((string)item["Imgs"][0]).LocalPath));
+        }
+
+        /// <summary>
+        /// A picture whose address ends in .webp is downloaded into the tool's picture folder and
+        /// kept as a JPEG under the .jpg name.
+        /// </summary>
+        [Fact]
+        public void AWebpPictureIsDownloadedAndKeptAsAJpeg()
+        {
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            string prefix = "http://127.0.0.1:" + ((IPEndPoint)free.LocalEndpoint).Port + "/";
+            free.Stop();
+            byte[] png;
+            using (Bitmap bitmap = new Bitmap(8, 8))
+            using (MemoryStream stream = new MemoryStream())
+            {
+                bitmap.Save(stream, ImageFormat.Png);
+                png = stream.ToArray();
+            }
+            using (HttpListener server = new HttpListener())
+            {
+                server.Prefixes.Add(prefix);
+                server.Start();
+                server.BeginGetContext(r =>
+                {
+                    HttpListenerResponse response = server.EndGetContext(r).Response;
+                    response.OutputStream.Write(png, 0, png.Length);
+                    response.Close();
+                }, null);
+                // The program runs in its own folder, where the downloaded pictures are kept.
+                Environment.CurrentDirectory = AppConfig.CurrentDomainDirectory;
+                string path = null;
+
+                Assert.True(new WeidianCommon().DownloadPicAndSave(prefix + "a.webp", ref path));
+                Assert.True(File.Exists(Path.ChangeExtension(path, ".jpg")));
+            }
         }
 
         /// <summary>
