@@ -127,6 +127,30 @@ namespace Renrafen.Tests
         }
 
         /// <summary>
+        /// A new download clears the current user's items with their pictures, properties, categories
+        /// and descriptions; another user's items in the same tool database keep theirs.
+        /// </summary>
+        [Fact]
+        public void ClearingTheDownloadKeepsAnotherUsersItemChildren()
+        {
+            Session session = new Session(DbTypeEnum.Sqlite, db);
+            foreach (string user in new[] { "alice", "bob" })
+            {
+                Sp_item item = session.Insert(new Sp_item { Name = user, Sysid = 13, Sszgusername = user });
+                session.Insert(new Sp_pictures { Itemid = item.Id, Url = "http://127.0.0.1/" + user + ".jpg" });
+                session.Insert(new Sp_property { Itemid = item.Id });
+                session.Insert(new Sp_sysSort { Itemid = item.Id });
+                session.Insert(new Sp_itemContent { Itemid = item.Id, Content = user });
+            }
+            CurrentLoginUser.UserName = "alice";
+
+            ObjectGetter.GetService<IDownloadOtherService>().ClearDownloadData();
+
+            Assert.Equal(new[] { "1:bob", "1:bob", "1:bob", "1:bob" }, new[] { "sp_pictures", "sp_property", "sp_sysSort", "sp_itemContent" }.Select(
+                t => DataConvert.ToString(session.ExecuteScalar("select count(*) || ':' || ifnull(group_concat(i.name), '') from " + t + " c left join sp_item i on i.id=c.itemId"))));
+        }
+
+        /// <summary>
         /// The rule the conversion rests on: a book imported from Excel keeps its own price (with its
         /// discount) and stock instead of the platform's defaults.
         /// </summary>
