@@ -234,6 +234,46 @@ namespace Renrafen.Tests
         }
 
         /// <summary>
+        /// A Paipai price update sends one stock request per sell property. The shop's item has only
+        /// 红色's stock, so the first request (蓝色) gets an error answer and the second one succeeds:
+        /// the upload reports the failure.
+        /// </summary>
+        [Fact]
+        public void PaipaiPriceUpdateWithOneFailedSellPropertyIsNotOk()
+        {
+            Directory.CreateDirectory(Path.Combine(folder, "PaipaiStore", "users"));
+            File.WriteAllText(Path.Combine(folder, "PaipaiStore", "users", "20001.json"), "{\"Uin\":20001,\"Nick\":\"alice\",\"Token\":\"paipai-token\"}");
+            Open.Paipai.PaipaiStore.Folder = Path.Combine(folder, "PaipaiStore");
+            Open.Paipai.Request.PaiPaiToken token = new Open.Paipai.Request.PaiPaiToken { Uin = 20001, Token = "paipai-token" };
+            string code = new Open.Paipai.Business.Item().UploadAddItem(new Open.Paipai.Request.UploadAddItemRequest(new Open.Paipai.Request.DTO.AddItemInfoDTO
+            {
+                SellerUin = 20001, ItemName = "纯棉T恤",
+                StockJsonList = new List<Open.Paipai.Request.DTO.StockInfoDTO> { new Open.Paipai.Request.DTO.StockInfoDTO { Attr = "颜色:红色", Price = 5900, Num = 10 } }
+            }), token).itemCode;
+            ToolServer.ShopData = Answer<IShopData>((name, method, args) => new Sys_shop { Id = ShopId, Sysid = 2, Username = "20001", Name = "alice的拍拍店" });
+            ToolServer.RenrafenData = Answer<IRenrafenData>(Nothing);
+            // 144's Paipai item service edits the stock under the shop's token
+            ToolServer.Paipai = Answer<IAPIPaipai>((name, method, args) => name == "get_Item" ? Answer<IAPIPaipaiItem>((n, m, a) =>
+                new Open.Paipai.Business.Item().UploadEditItemStock((Open.Paipai.Request.UploadEditItemStockRequest)a[0], token)) : null);
+            int itemId = AddItem("纯棉T恤", code);
+            session.Insert(new Sp_sellProperty { Itemid = itemId, Sellproinfos = "1627207:28340:颜色:蓝色", Price = 49, Nums = 3 });
+            session.Insert(new Sp_sellProperty { Itemid = itemId, Sellproinfos = "1627207:28326:颜色:红色", Price = 49, Nums = 5 });
+            try
+            {
+                UploadMessage message = Upload(UploadTypeEnum.UpdatePrice_Paipai, itemId);
+
+                Assert.False(message.IsOk);
+                Assert.Contains("颜色:蓝色", message.ErrorMessage);
+            }
+            finally
+            {
+                Open.Paipai.PaipaiStore.Folder = null;
+                ToolServer.Paipai = null;
+                ToolServer.RenrafenData = null;
+            }
+        }
+
+        /// <summary>
         /// A Taobao item of the tool's database in shop ShopId, with its category and description.
         /// </summary>
         private int AddItem(string name, string onlineKey, string content = "<p>好商品</p>")
