@@ -127,11 +127,14 @@ namespace Renrafen.Tests
         }
 
         /// <summary>
-        /// A new download clears the current user's items with their pictures, properties, categories
-        /// and descriptions; another user's items in the same tool database keep theirs.
+        /// A new download, and the tool's opening, clear the current user's items with their pictures,
+        /// properties, categories and descriptions; another user's items in the same tool database
+        /// keep theirs.
         /// </summary>
-        [Fact]
-        public void ClearingTheDownloadKeepsAnotherUsersItemChildren()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void ClearingKeepsAnotherUsersItemChildren(bool onOpening)
         {
             Session session = new Session(DbTypeEnum.Sqlite, db);
             foreach (string user in new[] { "alice", "bob" })
@@ -144,7 +147,14 @@ namespace Renrafen.Tests
             }
             CurrentLoginUser.UserName = "alice";
 
-            ObjectGetter.GetService<IDownloadOtherService>().ClearDownloadData();
+            if (onOpening)
+            {
+                ObjectGetter.GetService<IChooseSourcesShopService>().ClearAllData(false);
+            }
+            else
+            {
+                ObjectGetter.GetService<IDownloadOtherService>().ClearDownloadData();
+            }
 
             Assert.Equal(new[] { "1:bob", "1:bob", "1:bob", "1:bob" }, new[] { "sp_pictures", "sp_property", "sp_sysSort", "sp_itemContent" }.Select(
                 t => DataConvert.ToString(session.ExecuteScalar("select count(*) || ':' || ifnull(group_concat(i.name), '') from " + t + " c left join sp_item i on i.id=c.itemId"))));
