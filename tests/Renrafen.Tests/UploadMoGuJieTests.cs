@@ -91,6 +91,7 @@ namespace Renrafen.Tests
             ToolServer.ProductData = null;
             ToolServer.ShopData = null;
             ToolServer.MGJItem = null;
+            MGJSDK.MogujieStore.Folder = null;
             typeof(ToolServer).GetField("invokeLabel", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             Environment.CurrentDirectory = workingFolder;
             try { Directory.Delete(folder, true); } catch (IOException) { }
@@ -254,6 +255,37 @@ namespace Renrafen.Tests
 
             Assert.Equal("销售属性价格不能为0", session.GetEntityByKey<Sp_item>(target.Id).SellPoint);
             Assert.Equal(0, session.GetFristEntityByWhere<Sp_transferRecord>("targetItemId={0}", target.Id).Integrity);
+        }
+
+        /// <summary>
+        /// The duplicate check run twice by one service (the shop's items, read from the Mogujie
+        /// stand-in, are kept after the first): the second run ends too.
+        /// </summary>
+        [Fact]
+        public void ASecondDuplicateCheckOfTheSameServiceEndsToo()
+        {
+            MGJSDK.MogujieStore.Folder = Path.Combine(folder, "MogujieStore");
+            Directory.CreateDirectory(Path.Combine(MGJSDK.MogujieStore.Folder, "shops"));
+            Directory.CreateDirectory(Path.Combine(MGJSDK.MogujieStore.Folder, "items", "6"));
+            File.WriteAllText(Path.Combine(MGJSDK.MogujieStore.Folder, "shops", "mgj-token.json"), "{\"ShopId\":\"6\",\"ShopName\":\"mgj\"}");
+            File.WriteAllText(Path.Combine(MGJSDK.MogujieStore.Folder, "items", "6", "1.json"), "{\"ItemId\":\"1\",\"Item\":{\"Title\":\"碎花连衣裙 夏季\",\"Code\":\"A1\",\"IsShelf\":1}}");
+            ToolServer.MGJItem = Fake<IAPIMGJItem>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                { "GetOnsaleItem", a => new MGJSDK.DefaultClient(null, null, null).Execute((ItemOnsaleGetRequest)a[0], "mgj-token") }
+            });
+            // the program's start makes InvokeLabel on the UI thread: the check reports through it
+            ToolServer.Initial(null, ToolServer.ProductData, ToolServer.ShopData, ToolServer.ConfigData, null, null, null, null, null, null, null, null, null, ToolServer.MGJItem, null, null, null);
+            Sp_item item = session.Insert(new Sp_item { Name = "碎花连衣裙 夏季", Sysid = 20, Shopid = MogujieShopId, Sszgusername = "tester" });
+            IItemCheckService check = ObjectGetter.GetService<IItemCheckService>();
+            AutoResetEvent finished = new AutoResetEvent(false);
+            check.CheckFinished += ids => finished.Set();
+
+            check.CheckItemAndSaveMsg(new List<int> { item.Id });
+            Assert.True(UiThreadTestFramework.Pumped(finished, TimeSpan.FromSeconds(20)), "the first check never ended");
+            Assert.Equal("A1;1;碎花连衣裙 夏季", session.GetEntityByKey<Sp_item>(item.Id).Size);
+            check.CheckItemAndSaveMsg(new List<int> { item.Id });
+
+            Assert.True(UiThreadTestFramework.Pumped(finished, TimeSpan.FromSeconds(20)), "the second check never ended");
         }
 
         /// <summary>
