@@ -321,6 +321,31 @@ namespace Renrafen.Tests
             Assert.Equal("https://img.yzcdn.example/m1.jpg", session.GetEntityByKey<Sp_pictures>(picture.Id).Url);
         }
 
+        /// <summary>
+        /// The picture move's list of products: 编辑 leaves a row in place, 移除 takes it off.
+        /// </summary>
+        [Fact]
+        public void PictureMoveRemoveLinkTakesTheRowOffAndEditKeepsIt()
+        {
+            Renrafen.Tool.QuaveZa.View.QuaveZaPicMoveView view = (Renrafen.Tool.QuaveZa.View.QuaveZaPicMoveView)ObjectGetter.GetView<Renrafen.Tool.QuaveZa.IView.IQuaveZaPicMoveView>();
+            using (view)
+            {
+                // all moved already: the list fills without opening the dialog
+                view.ShowView(new List<Renrafen.Tool.QuaveZa.DbEntity.UploadTaskDetail>
+                {
+                    new Renrafen.Tool.QuaveZa.DbEntity.UploadTaskDetail { Id = 1, Uploadentityid = "11", Uploadentityname = "A", MoveState = (int)QuaveZaPicMoveItemViewEntity.MoveStateEnum.AllSuccess },
+                    new Renrafen.Tool.QuaveZa.DbEntity.UploadTaskDetail { Id = 2, Uploadentityid = "12", Uploadentityname = "B", MoveState = (int)QuaveZaPicMoveItemViewEntity.MoveStateEnum.AllSuccess }
+                });
+                DataGridView grid = (DataGridView)view.GetType().GetField("dgvMovePhotoList", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
+                MethodInfo click = view.GetType().GetMethod("dgvMovePhotoList_CellContentClick", BindingFlags.NonPublic | BindingFlags.Instance);
+
+                click.Invoke(view, new object[] { grid, new DataGridViewCellEventArgs(grid.Columns["Modify"].Index, 1) });
+                click.Invoke(view, new object[] { grid, new DataGridViewCellEventArgs(grid.Columns["Remove"].Index, 0) });
+
+                Assert.Equal(new[] { 1, 12 }, new[] { grid.Rows.Count, DataConvert.ToInt(grid.Rows[0].Cells["ItemId"].Value) });
+            }
+        }
+
         private Sp_item Gathered(string name, decimal price)
         {
             Sp_item item = session.Insert(new Sp_item { Name = name, Sysid = 1, Price = price, Nums = 10, Sszgusername = "tester", Onlinekey = "5001" });
