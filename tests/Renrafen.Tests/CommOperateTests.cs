@@ -7,6 +7,7 @@ using System.Text;
 using Renrafen.CommonUtil;
 using Renrafen.DataUtil;
 using Renrafen.Tool.ComModule.CommOperate.DbEntity;
+using Renrafen.Tool.ComModule.CommOperate.IDao;
 using Renrafen.Tool.ComModule.CommOperate.IService;
 using Renrafen.Tool.ComModule.CommOperate.Register;
 using Renrafen.Tool.ComModule.DbEntity;
@@ -142,6 +143,23 @@ namespace Renrafen.Tests
             service.InsertUploadTaskDetailList(records);
 
             Assert.Equal(written, new Session(DbTypeEnum.Sqlite, db).GetCount<Sp_uploadTaskDetail>());
+        }
+
+        /// <summary>
+        /// The upload task details' ClearAll removes the user's task details and leaves the transfer records.
+        /// </summary>
+        [Fact]
+        public void ClearAllOfUploadTaskDetailsKeepsTheTransferRecords()
+        {
+            Session session = new Session(DbTypeEnum.Sqlite, db);
+            session.Insert(new Sp_transferRecord { Sourceitemname = "红色上衣", RenrafenUserName = "tester" });
+            session.Insert(new Sp_uploadTaskDetail { Uploadentityname = "红色上衣", Sszgusername = "tester" });
+            ISpUploadTaskDetailDao dao = ObjectGetter.GetDao<ISpUploadTaskDetailDao>();
+            dao.ToolCode = ToolCode;
+
+            dao.ClearAll();
+
+            Assert.Equal(new[] { 0, 1 }, new[] { session.GetCount<Sp_uploadTaskDetail>(), session.GetCount<Sp_transferRecord>() });
         }
 
         /// <summary>
