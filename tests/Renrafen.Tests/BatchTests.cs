@@ -3,12 +3,17 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
+using System.Windows.Forms;
 using Renrafen.CommonUtil;
 using Renrafen.DataUtil;
 using Renrafen.Tool.ComModule.Batch.Dao;
+using Renrafen.Tool.ComModule.Batch.IPresenter;
+using Renrafen.Tool.ComModule.Batch.Register;
 using Renrafen.Tool.ComModule.Batch.Service;
+using Renrafen.Tool.ComModule.Batch.View;
 using Renrafen.Tool.ComModule.Batch.ViewEntity;
 using Renrafen.Tool.ComModule.DbEntity;
+using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.Tool;
 using Xunit;
 
@@ -164,6 +169,74 @@ namespace Renrafen.Tests
 
             Assert.True(run.Wait(TimeSpan.FromSeconds(30)), "the name optimisation did not finish");
             Assert.Equal("连衣裙", run.Result.Single().EditedValue);
+        }
+
+        /// <summary>
+        /// With the batch editor's parts registered, runs open while a timer answers every message box
+        /// with answer, and acts once on the dialog T.
+        /// </summary>
+        private static void Answering<T>(DialogResult answer, Action<T> act, Action open) where T : Form
+        {
+            bool acted = false;
+            ObjectGetter.Initial(new IRegisterBase[] { new DaoRegister(), new ServiceRegister(), new PrenterRegister(), new ViewRegister() });
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        if (!(form is T))
+                        {
+                            if (form.Modal)
+                            {
+                                form.DialogResult = answer;
+                            }
+                        }
+                        else if (!acted)
+                        {
+                            acted = true;
+                            // after this tick: the timer does not tick again inside its own tick
+                            form.BeginInvoke(new Action(() => act((T)form)));
+                        }
+                    }
+                };
+                timer.Start();
+                open();
+            }
+        }
+
+        [Fact]
+        public void SellPointBatchSave_FromTheTaobaoMenu_EndsWithTheSellPointEditType()
+        {
+            Session session = new Session(DbTypeEnum.Sqlite, NewToolDb());
+            Sp_item item = session.Insert(new Sp_item { Name = "cap", SellPoint = "soft" });
+            List<BatchEditTypeEnum> ended = new List<BatchEditTypeEnum>();
+
+            // 批量修改 → 卖点 → 全部更换为 "cotton" → 保存 → OK
+            using (Form page = new Form())
+            {
+                Answering<SellPointTaobaoView>(DialogResult.OK, view =>
+                {
+                    ((RadioButton)view.Controls.Find("rdoReplaceAll", true)[0]).Checked = true;
+                    view.Controls.Find("txtReplaceAll", true)[0].Text = "cotton";
+                    ((Button)view.Controls.Find("btnSave", true)[0]).PerformClick();
+                }, () =>
+                {
+                    // as the upload result page wires it
+                    IBatchEditPresenter batchEdit = ObjectGetter.GetPresenter<IBatchEditPresenter>();
+                    batchEdit.ToolCode = ToolCode;
+                    batchEdit.InitializeView((int)SysEnum.Batch_Taobao, new List<int> { (int)BatchEditTypeEnum.BatchSellEdit_SellPoint_Taobao });
+                    batchEdit.GetSelectedItemIdList += () => new List<int> { item.Id };
+                    batchEdit.SaveEnd += ended.Add;
+                    page.Controls.Add(new ToolStrip(new ToolStripItem[] { batchEdit.BatchEditView }));
+                    page.Show();
+                    batchEdit.BatchEditView.PerformClick();
+                    batchEdit.BatchEditView.DropDownItems["tsMentEditSellPoint"].PerformClick();
+                });
+            }
+
+            Assert.Equal("cotton", session.GetEntityByKey<Sp_item>(item.Id).SellPoint);
+            Assert.Equal(BatchEditTypeEnum.BatchSellEdit_SellPoint_Taobao, Assert.Single(ended));
         }
     }
 }
