@@ -238,5 +238,30 @@ namespace Renrafen.Tests
             Assert.Equal("cotton", session.GetEntityByKey<Sp_item>(item.Id).SellPoint);
             Assert.Equal(BatchEditTypeEnum.BatchSellEdit_SellPoint_Taobao, Assert.Single(ended));
         }
+
+        [Fact]
+        public void RenameDialog_WhoseConfirmationIsCancelled_StaysOpenAndSavesNothing()
+        {
+            Session session = new Session(DbTypeEnum.Sqlite, NewToolDb());
+            Sp_item item = session.Insert(new Sp_item { Name = "cap" });
+            session.Insert(new Sp_sysSort { Itemid = item.Id, Syssortname = "连衣裙" });
+            DialogResult afterSave = DialogResult.Abort;
+
+            // 保存 → the confirmation answered Cancel; then 取消
+            Answering<TheNameTaobaoView>(DialogResult.Cancel, view =>
+            {
+                ((Button)view.Controls.Find("btnSave", true)[0]).PerformClick();
+                afterSave = view.DialogResult;
+                ((Button)view.Controls.Find("btnCancel", true)[0]).PerformClick();
+            }, () =>
+            {
+                ITheNameTaobaoPresenter presenter = ObjectGetter.GetPresenter<ITheNameTaobaoPresenter>();
+                presenter.ToolCode = ToolCode;
+                presenter.Start(new List<int> { item.Id }, (int)SysEnum.Batch_Taobao);
+            });
+
+            Assert.Equal(DialogResult.None, afterSave);
+            Assert.Equal("cap", session.GetEntityByKey<Sp_item>(item.Id).Name);
+        }
     }
 }
