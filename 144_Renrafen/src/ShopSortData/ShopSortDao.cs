@@ -12,16 +12,16 @@ namespace ShopSortData
     internal class ShopSortDao : DataAccessBase, IShopSortDao, Renrafen.ToolBox.Common.IDaoBase
     {
         /// <summary>
-        /// 通过 父类ID 获取店铺分类
+        /// 通过 店铺ID 获取店铺分类
         /// </summary>
-        /// <param name="parentId"></param>
+        /// <param name="shopId"></param>
         /// <returns></returns>
-        public IList<Sys_shopSort> GetShopSorts(int parentId)
+        public IList<Sys_shopSort> GetShopSorts(int shopId)
         {
-            // Returns the direct children of one parent, ordered by Indexnum. There is no user or
-            // delete filter.
-            string sql = "Parentid=@0 order by Indexnum";
-            return CreateSession().GetEntityListByWhere<Sys_shopSort>(sql, parentId);
+            // Returns all sorts of one shop, roots and children, ordered by Indexnum. There is no
+            // user or delete filter.
+            string sql = "Shopid=@0 order by Indexnum";
+            return CreateSession().GetEntityListByWhere<Sys_shopSort>(sql, shopId);
         }
     }
 }

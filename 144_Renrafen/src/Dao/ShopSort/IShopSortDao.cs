@@ -7,6 +7,6 @@ namespace Dao.ShopSort
     /// </summary>
     internal interface IShopSortDao : Renrafen.ToolBox.Common.IDaoBase
     {
-        System.Collections.Generic.IList<Renrafen.ToolBox.DbEntity.Sys_shopSort> GetShopSorts(int parentId);
+        System.Collections.Generic.IList<Renrafen.ToolBox.DbEntity.Sys_shopSort> GetShopSorts(int shopId);
     }
 }
