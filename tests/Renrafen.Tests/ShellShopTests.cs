@@ -238,6 +238,29 @@ namespace Renrafen.Tests
         }
 
         [Fact]
+        public void ShopSortServiceOverItsShopSortDaoPanelsTheShopsRootSorts()
+        {
+            Sys_shop shop = this.AddShopRow(1, Nick);
+            Sys_shopSort root = new Sys_shopSort();
+            root.Shopid = shop.Id;
+            root.Parentid = 0;
+            root.Sortname = "连衣裙";
+            root = this._session.Insert(root);
+            Sys_shopSort child = new Sys_shopSort();
+            child.Shopid = shop.Id;
+            child.Parentid = root.Id;
+            child.Sortname = "夏季连衣裙";
+            this._session.Insert(child);
+            Services.ShopSort.IShopSortService service = new ShopSortServices.ShopSortService(new ShopSortData.ShopSortDao());
+
+            IList<Shopping.ShopSortPanel> panels = service.GetShopSortViewEntitys(shop.Id);
+
+            Assert.Equal(2, panels.Count);
+            Assert.Equal("连衣裙", panels[0].GetSelectedSort().Sortname);
+            Assert.Equal(new[] { "夏季连衣裙" }, panels[0].GetSortItems().Select(s => s.Sortname).ToArray());
+        }
+
+        [Fact]
         public void ProductCategoryPickerListsAPlatformsCategoriesLevelByLevel()
         {
             // the columns the category sync writes (ToolBaseDataService, PrdSort)
