@@ -114,9 +114,8 @@ namespace OftenToolData
         /// <returns></returns>
         public Tool_Often GetRightOftenTool(int indexNum)
         {
-            // The right and left lookups run the same query. The caller picks the neighbour by
-            // passing that neighbour's index.
-            string sql = "Indexnum=@0 and Sszgusername=@1";
+            // The caller passes the moving tool's own index; the nearest tool after it is returned.
+            string sql = "Indexnum>@0 and Sszgusername=@1 order by Indexnum asc";
             return CreateSession().GetFristEntityByWhere<Tool_Often>(sql, indexNum, CurrentLoginUser.UserName);
         }
 
@@ -127,7 +126,7 @@ namespace OftenToolData
         /// <returns></returns>
         public Tool_Often GetLeftOftenTool(int indexNum)
         {
-            string sql = "Indexnum=@0 and Sszgusername=@1";
+            string sql = "Indexnum<@0 and Sszgusername=@1 order by Indexnum desc";
             return CreateSession().GetFristEntityByWhere<Tool_Often>(sql, indexNum, CurrentLoginUser.UserName);
         }
     }

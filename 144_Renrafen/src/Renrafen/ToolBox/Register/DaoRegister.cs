@@ -96,8 +96,7 @@ namespace Renrafen.ToolBox.Register
             builder.Register<Renrafen.ToolBox.Dao.SelectShopSortsDao>().As<IShopSortDao>();
             builder.Register<ShopAccountData.ShopAccountDao>().As<IShopDao>();
             builder.Register<global::Renrafen.ToolBox.Dao.ViewToolDao>().As<IToolProductDao>();
-            // The old OftenToolsDao has the same members under renrafenUserName, the column StartPageDao reads; OftenToolDao
-            // looks a neighbour up at the tool's own index, so a move swaps the tool with itself.
+            // The old OftenToolsDao has the same members under renrafenUserName, the column StartPageDao reads.
             builder.Register<global::Renrafen.ToolBox.Dao.OftenToolsDao>().As<IOftenToolDao>();
             builder.Register<DatabaseUpdater>().As<IToolDbUpdateDao>();
             builder.Register<MessageDao>().As<IMessageDao>();
