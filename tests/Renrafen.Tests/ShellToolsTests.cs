@@ -197,6 +197,22 @@ namespace Renrafen.Tests
         }
 
         [Fact]
+        public void OftenToolMovedRightOverTheUserColumnSwapsWithItsRightNeighbour()
+        {
+            this._session.DeleteByWhere<Tool_Often>("renrafenUserName={0}", "alice");
+            // The often-tools service over the DAO that keys rows by Sszgusername.
+            global::OftenTools.OftenToolService often = new global::OftenTools.OftenToolService(new global::OftenToolData.OftenToolDao());
+            global::Tools.IToolDao startPage = ObjectGetter.GetDao<global::Tools.IToolDao>();
+            often.SaveOftenTools(new ToolItem { Code = "H17PLUG", Index = 1 });
+            often.SaveOftenTools(new ToolItem { Code = "H17WEB", Index = 2 });
+
+            often.MoveRightOftenTool("H17PLUG");
+
+            Assert.Equal("H17WEB,H17PLUG", string.Join(",", startPage.GetOftenTools().Select(t => t.Toolcode)));
+            this._session.DeleteByWhere<Tool_Often>("renrafenUserName={0}", "alice");
+        }
+
+        [Fact]
         public void LoaderFindsTheViewOfAToolInstalledInTheToolsFolder()
         {
             // An installed tool: its view assembly in Tools/<code>/ (its other parts lie beside the program).
