@@ -277,7 +277,7 @@ namespace Renrafen.Tool.ComModule.CommOperate.Presenter
             string toolCode = ToolCode;
 
             //如果上一步是抓取工具，且当前工具为打包转换工具
-            if (lastStep.SysId == 7 && toolCode == "TRANSPACKAGE")
+            if (lastStep != null && lastStep.SysId == 7 && toolCode == "TRANSPACKAGE")
             {
                 _spTransferRecordService.ClearAll();
                 //跳转页面
@@ -286,7 +286,7 @@ namespace Renrafen.Tool.ComModule.CommOperate.Presenter
             }
             // Action 10 goes to the Alibaba shop chooser; every other action goes to the normal
             // one.
-            if (lastStep.Action == 10)
+            if (lastStep != null && lastStep.Action == 10)
             {
                 this.ChooseShopForAlibabaPresenter.Start();
             }
