@@ -8,9 +8,13 @@ using Renrafen.CommonUtil;
 using Renrafen.DataUtil;
 using Renrafen.Tool.ComModule.CommOperate.DbEntity;
 using Renrafen.Tool.ComModule.CommOperate.IDao;
+using Renrafen.Tool.ComModule.CommOperate.IPresenter;
 using Renrafen.Tool.ComModule.CommOperate.IService;
+using Renrafen.Tool.ComModule.CommOperate.IView;
+using Renrafen.Tool.ComModule.CommOperate.Presenter;
 using Renrafen.Tool.ComModule.CommOperate.Register;
 using Renrafen.Tool.ComModule.DbEntity;
+using Renrafen.Tool.ComModule.TransLorraroData.IService;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.Tool;
 using Xunit;
@@ -100,6 +104,25 @@ namespace Renrafen.Tests
             Assert.Equal(1, new Session(DbTypeEnum.Sqlite, db).GetCount<OperationData>("RenrafenUserName={0}", "tester"));
             CurrentLoginUser.UserName = "other";
             Assert.Null(restarted.GetLastStep());
+        }
+
+        /// <summary>
+        /// 导入易掌柜's 上一步 when no step of the user is recorded: the shop chooser opens.
+        /// </summary>
+        [Fact]
+        public void GoingBackFromTheDesktopShopImportWithNoRecordedStepOpensTheShopChooser()
+        {
+            bool chooserStarted = false;
+            IImportLorraroView view = Fake<IImportLorraroView>.Create(new Dictionary<string, Func<object[], object>> { { "set_Presenter", a => null } });
+            ITransLorraroDataService transLorraro = Fake<ITransLorraroDataService>.Create(new Dictionary<string, Func<object[], object>> { { "set_ToolCode", a => null } });
+            ImportLorraroPresenter presenter = new ImportLorraroPresenter(view, ObjectGetter.GetService<IOperateService>(), transLorraro,
+                ObjectGetter.GetService<ISpTransferRecordService>(), ObjectGetter.GetService<ISpItemService>());
+            presenter.ToolCode = ToolCode;
+            presenter.ChooseShopPresenter = Fake<IChooseShopPresenter>.Create(new Dictionary<string, Func<object[], object>> { { "Start", a => { chooserStarted = true; return null; } } });
+
+            presenter.OnBeforeStep();
+
+            Assert.True(chooserStarted);
         }
 
         /// <summary>
