@@ -511,9 +511,10 @@ namespace Renrafen.Tool.SupplyOfGoods.Presenter
             //初始化进度条参数
             ProgressBarViewEntity progressBarViewEntity = new ProgressBarViewEntity();
             // _allCount is the target that DownloadData compares against to decide when to finish.
-            // _curValue and _unDoList are not reset here, so a second call goes on from the
-            // previous run's counts.
+            // _curValue and _unDoList are reset here, so a second call starts from zero.
             _allCount = itemList.Count;
+            _curValue = 0;
+            _unDoList.Clear();
             progressBarViewEntity.CurValue = 0;
 
             progressBarViewEntity.MaxValue = itemList.Count;
