@@ -214,6 +214,37 @@ namespace Renrafen.Tests
         }
 
         /// <summary>
+        /// A second gathering on the same page (back from the item page) counts its own goods from one up, and
+        /// ends once its last good is counted.
+        /// </summary>
+        [Fact]
+        public void ASecondGatheringCountsItsGoodsFromOne()
+        {
+            List<int> counted = new List<int>();
+            int ends = 0;
+            Renrafen.Tool.SupplyOfGoods.Presenter.SelectPackagePresenter select = (Renrafen.Tool.SupplyOfGoods.Presenter.SelectPackagePresenter)ObjectGetter.GetPresenter<ISelectPackagePresenter>();
+            select.ImportProgressPresenter = Answer<IImportProgressPresenter>((name, args) =>
+            {
+                Renrafen.Tool.ComModule.Import.ViewEntity.ProgressBarViewEntity progress = (Renrafen.Tool.ComModule.Import.ViewEntity.ProgressBarViewEntity)args[0];
+                if (name == "ShowCurrentProgress" && progress.MaxValue == 3 && progress.CurValue > 0)
+                {
+                    counted.Add(progress.CurValue);
+                }
+                return null;
+            });
+            select.ShowDownloadItemsPresenter = Answer<IShowDownloadItemsPresenter>((name, args) => { ends++; return null; });
+            string found = select.GetMirilioPageGoods(new Dictionary<string, string> { { "keyword", "" } });
+            List<GoodView> goods = JObject.Parse(found)["goods"].Select(g => new GoodView { Goods = g.ToObject<Goods>() }).ToList();
+
+            select.Download(goods.Take(1).ToList());
+            Wait(() => ends == 1);
+            select.Download(goods);
+            Wait(() => counted.Count == 3 && ends >= 2);
+
+            Assert.Equal(new[] { 1, 2, 3 }, counted.OrderBy(c => c));
+        }
+
+        /// <summary>
         /// The rule it rests on: the supply platform's goods are found by a word of their names.
         /// </summary>
         [Fact]
