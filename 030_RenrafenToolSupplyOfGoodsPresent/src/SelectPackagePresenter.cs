@@ -690,6 +690,7 @@ namespace Renrafen.Tool.SupplyOfGoods.Presenter
             // is fetched and saved on its own, so one failure is logged and counted without
             // stopping the rest of the share.
             IList<GoodView> data = itemList as IList<GoodView>;
+            int curValue = 0;
             if (data.Count > 0)
             {
                 foreach (var item in data)
@@ -719,7 +720,7 @@ namespace Renrafen.Tool.SupplyOfGoods.Presenter
                     // Interlocked gives each finished item a distinct count across the five
                     // threads. A failed item still counts, so the total always reaches _allCount
                     // even when some downloads fail.
-                    int curValue = Interlocked.Increment(ref _curValue);
+                    curValue = Interlocked.Increment(ref _curValue);
                     ProgressBarViewEntity viewEntity = new ProgressBarViewEntity();
                     viewEntity.CurValue = curValue;
                     viewEntity.MaxValue = _allCount;
@@ -731,10 +732,10 @@ namespace Renrafen.Tool.SupplyOfGoods.Presenter
                     ShowCurrentProgressInfo(viewEntity);
                 }
             }
-            // Every thread makes this check when its share is done. Only a thread that sees the
-            // final count moves on to the downloaded-items view. This read is not atomic with the
-            // increment, so more than one thread may see the full count.
-            if (_curValue >= _allCount)
+            // Every thread makes this check when its share is done. Only the thread whose own
+            // increment gave the final count moves on to the downloaded-items view, so it starts
+            // once.
+            if (curValue == _allCount)
             {
                 EndUploadProgressSafe();
             }
