@@ -174,6 +174,11 @@ namespace Renrafen.Tool.CreateVideo.Presenter
                     this._viewEntity.FailCount += 1;
                     Log.WriteLog("导出主图视频" + ex.Message);
                 }
+                finally
+                {
+                    // Progress is reported after every item, a missing file included.
+                    FireExprotItemInfoProgressChangedThreadSafe(_viewEntity);
+                }
             }
             // Both branches report progress; only when the counts reach TotalCount is _inExc
             // cleared, which lets the supervisor thread fire the end event.
