@@ -130,6 +130,28 @@ namespace Renrafen.Tests
             Assert.Equal(File.ReadAllBytes(video.VideoPath), File.ReadAllBytes(exported));
         }
 
+        /// <summary>
+        /// The export of several videos reports its progress after each video, not only once all are copied.
+        /// </summary>
+        [Fact]
+        public void ExportReportsProgressAfterEachVideo()
+        {
+            File.WriteAllBytes(Path.Combine(folder, "1.avi"), new byte[] { 1 });
+            File.WriteAllBytes(Path.Combine(folder, "2.avi"), new byte[] { 2 });
+            session.Insert(new VideoDetails { Id = 1, ItemId = 1, Name = "春季连衣裙", VideoPath = Path.Combine(folder, "1.avi") });
+            session.Insert(new VideoDetails { Id = 2, ItemId = 2, Name = "夏季短袖", VideoPath = Path.Combine(folder, "2.avi") });
+            config["AppConfig/MianImageVideo/ExprotVideoPath"] = Path.Combine(folder, "export");
+            config["AppConfig/MianImageVideo/ExprotVideoDate"] = "20261213093000";
+            List<int> reported = new List<int>();
+            Renrafen.Tool.CreateVideo.Presenter.ExprotProgressPresenter export = (Renrafen.Tool.CreateVideo.Presenter.ExprotProgressPresenter)ObjectGetter.GetPresenter<IExprotProgressPresenter>();
+            export.ExprotVideoItemInfoProgressChanged += e => reported.Add(e.SuccessCount + e.FailCount);
+
+            export.Start();
+            Wait(() => host.GetCurrentDisplayView() is Renrafen.Tool.CreateVideo.IView.IExprotVideoView);
+
+            Assert.Equal(new[] { 1, 2 }, reported.Distinct());
+        }
+
         [Fact]
         public void ChosenVideoPicturesTakeThePlaceOfTheMainPictures()
         {
