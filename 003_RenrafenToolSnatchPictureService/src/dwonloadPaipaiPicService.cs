@@ -183,7 +183,9 @@ namespace Renrafen.Tool.SnatchPicture.Service
             }
             catch (Exception exc)
             {
+                // A planning error ends the run, so the finally block stops waiting.
                 Log.WriteLog(exc);
+                _inExc = true;
             }
             finally
             {
