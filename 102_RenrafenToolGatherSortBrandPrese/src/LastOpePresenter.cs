@@ -39,6 +39,7 @@ namespace Renrafen.Tool.GatherSortBrand.Presenter
         public void OnRestart()
         {
             IGSBPresenter mainPresenter = ObjectGetter.GetPresenter<IGSBPresenter>();
+            mainPresenter.ClearGatherBrandInfo();
             mainPresenter.Start();
         }
 
