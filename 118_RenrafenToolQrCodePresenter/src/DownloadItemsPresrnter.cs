@@ -223,8 +223,8 @@ namespace Renrafen.Tool.QrCode.Presenter
         { 
             try
             {
-                int successItemCount = _totalItemCount - 0;
-                string strOperationInfo = "成功抓取商品" + successItemCount + "条，失败" + 0 + "条。";
+                int successItemCount = _totalItemCount - failDownCount - InvalidCount;
+                string strOperationInfo = "成功抓取商品" + successItemCount + "条，失败" + (failDownCount + InvalidCount) + "条。";
                 ShowDownloadItemsPresenter.Start(strOperationInfo);
                 SaveOperation();
 
