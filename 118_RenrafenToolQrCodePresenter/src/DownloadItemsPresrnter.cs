@@ -101,15 +101,16 @@ namespace Renrafen.Tool.QrCode.Presenter
             int InvalidCount = 0;
             foreach (Sp_waitDownloadItem item in spList)
             {
-                if (item.Downloadfailmsg.Contains("请求失败"))
+                if (item.Downloadstate != 0 && item.Downloadfailmsg.Contains("请求失败"))
                 {
                     failDownCount++;
                 }
-                if (item.Downloadfailmsg.Contains("地址已失效"))
+                if (item.Downloadstate != 0 && item.Downloadfailmsg.Contains("地址已失效"))
                 {
                     InvalidCount++;
                 }
             }
+            _failItemCount = failDownCount + InvalidCount;
 
             IList<Sp_waitDownloadItem> waitList = new List<Sp_waitDownloadItem>();
             if (spList != null)
