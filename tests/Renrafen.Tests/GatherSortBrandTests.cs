@@ -123,6 +123,40 @@ namespace Renrafen.Tests
         }
 
         /// <summary>
+        /// Choosing 重新开始 on the last-work page opens the gather page without the brand words
+        /// gathered before.
+        /// </summary>
+        [Fact]
+        public void RestartingOpensTheGatherPageWithoutTheEarlierBrandWords()
+        {
+            ToolServer.Initial(null, Fake<IProductData>(new Dictionary<string, Func<object[], object>>
+                {
+                    { "GetSortDtBySysId", a => Sorts() }
+                }), null, Fake<IConfigData>(new Dictionary<string, Func<object[], object>>
+                {
+                    { "GetUserConfig", a => a[3] }
+                }), null, null, null, null, null, null, null, null, null, null, null, null, null);
+
+            using (Form form = new Form())
+            {
+                ToolView toolView = new ToolView { Code = ToolCode, Caption = "类目品牌词挖掘", Dock = DockStyle.Fill };
+                form.Controls.Add(toolView);
+                form.Show();
+                ToolInfo.Intial(toolView, db, new SnatchOperate());
+                CommonData.Initial(ToolCode);
+                // a brand word gathered in the earlier work
+                new Renrafen.DataUtil.Session(Renrafen.CommonUtil.DbTypeEnum.Sqlite, db).Insert(new Renrafen.Tool.ComModule.DbEntity.Sp_itemContent { Itemid = 1001, Uploadfailmsg = "11", Content = "耐克" });
+
+                ObjectGetter.GetPresenter<Renrafen.Tool.GatherSortBrand.IPresenter.ILastOpePresenter>().Start();
+                LastOpeView lastOpeView = Assert.IsType<LastOpeView>(toolView.GetCurrentDisplayView());
+                ((Button)lastOpeView.Controls.Find("btnRestart", true)[0]).PerformClick();
+
+                MainGatherSortBrandView view = Assert.IsType<MainGatherSortBrandView>(toolView.GetCurrentDisplayView());
+                Assert.Empty(((ListView)view.Controls.Find("lvBrand", true)[0]).Items);
+            }
+        }
+
+        /// <summary>
         /// The rule of the category search: name or path holds the text, wildcards in it match
         /// only themselves, and a top-level category without a path is left out.
         /// </summary>
