@@ -155,6 +155,37 @@ namespace Renrafen.Tests
         }
 
         /// <summary>
+        /// With nothing left to download, the summary counts the addresses that failed or had
+        /// expired in the earlier download as failures.
+        /// </summary>
+        [Fact]
+        public void WithNothingLeftToDownloadTheEarlierFailuresAreReported()
+        {
+            ObjectGetter.Initial(new IRegisterBase[]
+            {
+                new DaoRegister(), new ServiceRegister(),
+                new Renrafen.Tool.ComModule.CommOperate.Register.DaoRegister(), new Renrafen.Tool.ComModule.CommOperate.Register.ServiceRegister()
+            });
+            Session session = new Session(DbTypeEnum.Sqlite, db);
+            session.Insert(new Sp_waitDownloadItem { Sysid = 1, Onlinekey = "520000000001", Downloadstate = 1, Downloadfailmsg = string.Empty, Sszgusername = "seller", Modifytime = DateTime.Now });
+            session.Insert(new Sp_waitDownloadItem { Sysid = 1, Onlinekey = "520000000003", Downloadstate = 1, Downloadfailmsg = "请求失败", Sszgusername = "seller", Modifytime = DateTime.Now });
+            session.Insert(new Sp_waitDownloadItem { Sysid = 1, Onlinekey = "520000000004", Downloadstate = 1, Downloadfailmsg = "地址已失效", Sszgusername = "seller", Modifytime = DateTime.Now });
+            string summary = null;
+            DownloadItemsPresrnter presenter = new DownloadItemsPresrnter(Fake<IDownloadItemsView>.Create(new Dictionary<string, Func<object[], object>> { { "set_Presenter", a => null } }),
+                ObjectGetter.GetService<Renrafen.Tool.ComModule.CommOperate.IService.ISpWaitDownloadItemService>(),
+                ObjectGetter.GetService<Renrafen.Tool.ComModule.CommOperate.IService.ISpItemService>(),
+                ObjectGetter.GetService<Renrafen.Tool.ComModule.CommOperate.IService.IOperateService>());
+            presenter.ShowDownloadItemsPresenter = Fake<IShowDownloadItemsPresenter>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                { "Start", a => { summary = (string)a[0]; return null; } }
+            });
+
+            presenter.Start();
+
+            Assert.Equal("成功抓取商品1条，失败2条。", summary);
+        }
+
+        /// <summary>
         /// Runs the UI thread's messages until done, then half a second more for late reports.
         /// </summary>
         private static void Pump(Func<bool> done)
