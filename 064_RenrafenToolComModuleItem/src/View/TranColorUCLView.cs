@@ -275,8 +275,8 @@ namespace Renrafen.Tool.ComModule.Item.View
             // family is chosen.
             entity.Custompropertyaliasname = entity.Custompropertyvalue;
 
-            //新寻找属性值ID
-            entity.Custompropertyvalueid = TranPaipaiSellPropPresenter.GetColorValueId(itemId, entity.Custompropertyvalue);
+            //按所选色系寻找属性值ID
+            entity.Custompropertyvalueid = TranPaipaiSellPropPresenter.GetColorValueId(itemId, comm.Name);
 
             cb.Tag = entity;
         }
