@@ -179,6 +179,29 @@ namespace Renrafen.Tests
         }
 
         [Fact]
+        public void ColourFamilyChosenForAPaipaiColourGivesThatFamilysValue()
+        {
+            Sp_customPropertyValue colour = new Sp_customPropertyValue { Id = 1, Custompropertyvalue = "藏青" };
+            Renrafen.Tool.ComModule.Item.View.TranColorUCLView view = new Renrafen.Tool.ComModule.Item.View.TranColorUCLView { itemId = 7 };
+            view.TranPaipaiSellPropPresenter = Fake<Renrafen.Tool.ComModule.Item.IPresenter.ITranPaipaiSellPropPresenter>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                { "GetOldProductColor", a => new List<Sp_customPropertyValue> { colour } },
+                { "GetColorValueId", a => (string)a[1] == "蓝色系" ? "1627207:28338" : "0" }
+            });
+            using (Form form = new Form())
+            {
+                form.Controls.Add(view);
+                form.Show();
+
+                // 藏青 → 蓝色系
+                ((ComboBox)view.Controls.Find("cmbColorSystem2", true)[0]).SelectedIndex = 9;
+
+                Sp_customPropertyValue chosen = Assert.Single(view.GetOldColorEntityList());
+                Assert.Equal(new[] { "1627207:28338", "藏青" }, new[] { chosen.Custompropertyvalueid, chosen.Custompropertyaliasname });
+            }
+        }
+
+        [Fact]
         public void SellPropertyRowsWhoseQuantitiesMissTheItemTotalAreRejected()
         {
             ItemTaobaoViewEntity entity = Item("纯棉T恤", 59m, 9, Row("颜色:白色", 3, 59m), Row("颜色:黑色", 5, 69m));
