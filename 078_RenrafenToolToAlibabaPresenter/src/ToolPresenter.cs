@@ -68,22 +68,6 @@ namespace Renrafen.Tool.ToAlibaba.Presenter
                 stopedView = currentView as IStop;
             }
 
-            if(currentView is ISetTransSortView)
-            {
-                ISetTransSortView view = currentView as ISetTransSortView;
-                view.Presenter.OnStop();
-            }
-            else if (currentView is ITransDetailView)
-            {
-                ITransDetailView view = currentView as ITransDetailView;
-                view.Presenter.OnStop();
-            }
-            else if (currentView is IExportProgressView)
-            {
-                IExportProgressView view = currentView as IExportProgressView;
-                view.Presenter.OnStop();
-            }
-
             //提示是否确定关闭工具，如果确定关闭，保存当前工作状态
             string msg = "您确定要关闭工具【" + toolView.Caption + "】吗？";
             if (nextStepOption != StepEnum.全部重做)
@@ -98,6 +82,22 @@ namespace Renrafen.Tool.ToAlibaba.Presenter
                     cancelClose = true;
                     return;
                 }
+            }
+
+            if(currentView is ISetTransSortView)
+            {
+                ISetTransSortView view = currentView as ISetTransSortView;
+                view.Presenter.OnStop();
+            }
+            else if (currentView is ITransDetailView)
+            {
+                ITransDetailView view = currentView as ITransDetailView;
+                view.Presenter.OnStop();
+            }
+            else if (currentView is IExportProgressView)
+            {
+                IExportProgressView view = currentView as IExportProgressView;
+                view.Presenter.OnStop();
             }
 
             if (stopedView != null)
