@@ -123,6 +123,44 @@ namespace Renrafen.Tests
         }
 
         /// <summary>
+        /// Closing the tool while the export runs, then 取消 in the confirmation: the tool stays open
+        /// and the export is not stopped.
+        /// </summary>
+        [Fact]
+        public void ExportGoesOnWhenClosingTheToolIsCancelled()
+        {
+            int stops = 0;
+            Renrafen.Tool.ComModule.CommOperate.View.ExportProgressView export = new Renrafen.Tool.ComModule.CommOperate.View.ExportProgressView();
+            export.Presenter = Fake<Renrafen.Tool.ComModule.CommOperate.IPresenter.IExportProgressPresenter>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                { "OnStop", a => { stops++; return null; } }
+            });
+            bool cancelClose = false;
+            using (Form form = new Form())
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                toolView.Controls.Add(export);
+                form.Controls.Add(toolView);
+                form.Show();
+                // the confirmation is answered 取消
+                timer.Tick += (sender, e) =>
+                {
+                    foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    {
+                        open.DialogResult = DialogResult.Cancel;
+                    }
+                };
+                timer.Start();
+
+                ObjectGetter.GetPresenter<IToolPresenter>().OnCloseTool(false, out cancelClose, toolView);
+                form.Controls.Remove(toolView);
+            }
+
+            Assert.True(cancelClose);
+            Assert.Equal(0, stops);
+        }
+
+        /// <summary>
         /// The rule the batch lists rest on: an exported link list reads back as the same names
         /// and links.
         /// </summary>
