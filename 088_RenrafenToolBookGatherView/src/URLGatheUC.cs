@@ -40,7 +40,9 @@ namespace Renrafen.Tool.BookGather.View
         /// <param name="e"></param>
         private void URLGatheUC_Paint(object sender, PaintEventArgs e)
         {
-            // Every repaint re-selects the box text, so pasted addresses replace the current ones.
+            // Only the first paint selects the box text, so pasted addresses replace the loaded ones;
+            // a later repaint leaves the addresses being typed alone.
+            this.Paint -= URLGatheUC_Paint;
             rtxtBUrls.SelectAll();
             rtxtBUrls.Focus();
         }
