@@ -214,6 +214,36 @@ namespace Renrafen.Tests
             Assert.Equal(new[] { "9787040123456", "数据库原理", "" }, new[] { cells[1], cells[3], cells[Array.IndexOf(rows[0].Split('\t'), "recommended_browse_nodes1")] });
         }
 
+        /// <summary>
+        /// The address page selects its addresses when it is first shown; a later repaint (a window
+        /// passing over it) leaves the caret where the user is typing.
+        /// </summary>
+        [Fact]
+        public void ARepaintWhileTypingAddressesKeepsTheCaret()
+        {
+            Renrafen.Tool.BookGather.IPresenter.IChooseSourcesShopPresenter presenter = Fake<Renrafen.Tool.BookGather.IPresenter.IChooseSourcesShopPresenter>(new Dictionary<string, Func<object[], object>>
+            {
+                { "GetSpGatherMessage", a => new List<Sp_gatherMessage> { new Sp_gatherMessage { Detailurl = "http://product.dangdang.com/1.html" } } },
+                { "ClearGatherSavaData", a => null }
+            });
+            using (Form form = new Form())
+            {
+                Renrafen.Tool.BookGather.View.URLGatheUC page = new Renrafen.Tool.BookGather.View.URLGatheUC(presenter);
+                form.Controls.Add(page);
+                form.Show();
+                MethodInfo onPaint = typeof(Control).GetMethod("OnPaint", BindingFlags.NonPublic | BindingFlags.Instance);
+                onPaint.Invoke(page, new object[] { new PaintEventArgs(page.CreateGraphics(), page.ClientRectangle) });
+                TextBoxBase box = (TextBoxBase)((Control[])page.Tag)[0];
+                box.Text += "http://product.dangdang.com/2.html";
+                box.Select(box.TextLength, 0);
+                int caret = box.SelectionStart;
+
+                onPaint.Invoke(page, new object[] { new PaintEventArgs(page.CreateGraphics(), page.ClientRectangle) });
+
+                Assert.Equal(new[] { caret, 0 }, new[] { box.SelectionStart, box.SelectionLength });
+            }
+        }
+
         private static void Serve(IAsyncResult result)
         {
             object[] state = (object[])result.AsyncState;
