@@ -70,10 +70,9 @@ namespace Renrafen.Tool.ComModule.TransSort.View
             {
                 return;
             }
-            // The batch is built from the checked rows, not from the double-clicked one. Nothing
-            // happens if no row is checked. The chosen category is written only into the
-            // double-clicked row.
-            IList<int> itemIds = GetSelectedItemIds();
+            // The double-clicked row's item gets the chosen category, and that row's combo box
+            // shows it.
+            IList<int> itemIds = new List<int> { DataConvert.ToInt(grdTransSortResult.RenrafenDataGridView.Rows[e.RowIndex].Cells["ItemId"].Value) };
             if (itemIds == null || itemIds.Count <= 0)
             {
                 return;
