@@ -165,6 +165,52 @@ namespace Renrafen.Tests
         }
 
         /// <summary>
+        /// A double-click on an unchecked row while another row is checked: the category picked
+        /// goes to the double-clicked row's item, which shows it; the checked row's item keeps none.
+        /// </summary>
+        [Fact]
+        public void DoubleClickedRow_GetsTheCategoryItShows()
+        {
+            ToolServer.ProductData = Answer<IProductData>((name, args) =>
+                name == "SelectPrdSort" ? 201 : name == "GetSortById" ? this._sorts[(int)args[0]] : null);
+            ObjectGetter.Initial(new IRegisterBase[] { new DaoRegister(), new ServiceRegister(), new PresenterRegister(), new ViewRegister() });
+            Renrafen.Tool.ComModule.TransSort.IPresenter.ITransSortResultPresenter presenter = ObjectGetter.GetPresenter<Renrafen.Tool.ComModule.TransSort.IPresenter.ITransSortResultPresenter>();
+            presenter.ToolCode = ToolCode;
+            using (Form form = new Form())
+            {
+                form.Controls.Add(presenter.TransSortResultVeiw);
+                form.Show();
+                presenter.ShowTransSortResult(new List<AssignSortItemViewEntity>
+                {
+                    new AssignSortItemViewEntity { ItemId = 1, ItemName = "商品1", BeforeSortName = "T恤" },
+                    new AssignSortItemViewEntity { ItemId = 2, ItemName = "商品2", BeforeSortName = "连衣裙" }
+                });
+                DataGridView grid = FindGrid(presenter.TransSortResultVeiw);
+                grid.Rows[0].Cells["checkBox"].Value = true;
+
+                presenter.TransSortResultVeiw.GetType().GetMethod("RenrafenDataGridView_CellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(presenter.TransSortResultVeiw, new object[] { grid, new DataGridViewCellEventArgs(grid.Columns["ItemName"].Index, 1) });
+
+                Assert.Equal(201, DataConvert.ToInt(grid.Rows[1].Cells["AfterName"].Value));
+            }
+            Assert.Equal(new[] { 0, 201 }, new[] { 1, 2 }.Select(id => new Session(DbTypeEnum.MySql, ToolServer.GetDbConnString(ToolCode))
+                .GetFristEntityByWhere<Sp_transferRecord>("sourceItemId={0}", id).Targetsortid).ToArray());
+        }
+
+        private static DataGridView FindGrid(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                DataGridView grid = child as DataGridView ?? FindGrid(child);
+                if (grid != null)
+                {
+                    return grid;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
         /// A new start of the program: a new container, from which the service is taken.
         /// </summary>
         private T NewRun<T>() where T : ICommonServiceBase
