@@ -31,7 +31,8 @@ namespace Renrafen.Tests
             {
                 ["nick"] = "h31seller", ["user_id"] = 3101, ["type"] = "C", ["sessions"] = new JArray("h31session"),
                 ["shop"] = new JObject { ["sid"] = 3101, ["title"] = "h31" },
-                ["seller_cats"] = new JArray(new JObject { ["cid"] = 3111, ["parent_cid"] = 0, ["name"] = "h31 分类" })
+                ["seller_cats"] = new JArray(new JObject { ["cid"] = 3111, ["parent_cid"] = 0, ["name"] = "h31 分类" }),
+                ["delivery_templates"] = new JArray(new JObject { ["template_id"] = 3121, ["name"] = "h31 运费" })
             }).ToString());
             foreach (long id in new long[] { 931, 932 })
             {
@@ -100,6 +101,14 @@ namespace Renrafen.Tests
             ToolServer.ShopData.RefreshShopSort(ShopId);
 
             Assert.Equal(new[] { "h31 分类" }, ToolServer.ShopData.GetShopSortsByShopId(ShopId).Select(s => s.Sortname));
+        }
+
+        [Fact]
+        public void RefreshOfAShopsBaseDataStoresItsDeliveryTemplates()
+        {
+            ToolServer.ShopData.RefreshShopBaseData(ShopId);
+
+            Assert.Equal(new[] { "h31 运费" }, ToolServer.ShopData.GetShopShipsByShopId(ShopId).Select(s => s.Name));
         }
 
         [Fact]
