@@ -151,6 +151,78 @@ namespace Renrafen.Tests
         }
 
         /// <summary>
+        /// A 1688 item whose page data cannot be read (the script sets it with a closing ";", which is
+        /// not JSON) is counted failed and its waiting row marked failed; no item without a code is stored.
+        /// </summary>
+        [Fact]
+        public void AlibabaItemWhosePageCannotBeReadIsMarkedFailed()
+        {
+            int port = FreePort();
+            using (HttpListener server = new HttpListener())
+            {
+                server.Prefixes.Add("http://127.0.0.1:" + port + "/");
+                server.Start();
+                server.BeginGetContext(ServePage, server);
+                // The 1688 pages come from the local server.
+                LocalPages.Port = port;
+                WebRequest.RegisterPrefix("https://detail.1688.com/", new LocalPages());
+                WebRequest.RegisterPrefix("http://m.1688.com/", new LocalPages());
+                try
+                {
+                    Sp_waitDownloadItem waitItem = new Sp_waitDownloadItem { Onlinekey = "600003", Sysid = 7, Downloadstate = 0 };
+                    waitItem.EntityCustom.SetValue("renrafenUserName", "tester");
+                    new Session(DbTypeEnum.Sqlite, db).Insert(waitItem);
+                    IDwonloadDetailPicService details = ObjectGetter.GetServiceByName<IDwonloadDetailPicService>(DownloadDetailPicEnum.Alibaba.ToString());
+                    ProgressBarViewEntity end = null;
+                    details.DownloadEnd += e => end = e;
+
+                    details.StartDowndload(new List<Sp_waitDownloadItem> { waitItem }, null, 7);
+                    Pump(() => end != null);
+
+                    Assert.Equal(0, end.SuccessCount);
+                    Assert.Equal(1, end.FailCount);
+                    Assert.Empty(ObjectGetter.GetService<IDownloadPicItemsService>().GetSpItemList());
+                    Assert.Equal(2, new Session(DbTypeEnum.Sqlite, db).GetFristEntityByWhere<Sp_waitDownloadItem>("onlineKey={0}", "600003").Downloadstate);
+                }
+                finally
+                {
+                    LocalPages.Port = 0;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Sends the requests of the registered addresses to the local server (while Port is set).
+        /// </summary>
+        private class LocalPages : IWebRequestCreate
+        {
+            public static int Port;
+
+            public WebRequest Create(Uri uri)
+            {
+                return WebRequest.CreateDefault(Port > 0 ? new Uri("http://127.0.0.1:" + Port + uri.PathAndQuery) : uri);
+            }
+        }
+
+        private static void ServePage(IAsyncResult result)
+        {
+            HttpListener server = (HttpListener)result.AsyncState;
+            HttpListenerContext context;
+            try
+            {
+                context = server.EndGetContext(result);
+                server.BeginGetContext(ServePage, server);
+            }
+            catch (Exception)
+            {
+                return;
+            }
+            byte[] body = System.Text.Encoding.UTF8.GetBytes("<html lang=\"zh-CN\"><script>window.wingxViewData[0]={\"offerId\":\"600003\",\"companyName\":\"c\",\"subject\":\"bag\"};</script></html>");
+            context.Response.OutputStream.Write(body, 0, body.Length);
+            context.Response.Close();
+        }
+
+        /// <summary>
         /// The rule the item choice rests on: an address of a known site becomes a waiting item
         /// with the site's id and the item code the site's pattern picks out, once; other
         /// addresses are handed back.
