@@ -522,6 +522,17 @@ namespace Renrafen.Tool.ComModule.TransRenrafenData.Dao
                         Log.WriteLog(ex);
                     }
                 }
+                else
+                {
+                    //已有的网店：按keyInShop对应它已有的分类
+                    foreach (ToolBox.DbEntity.Sys_shopSort tbShopSort in tbShopSorts)
+                    {
+                        if (!string.IsNullOrEmpty(tbShopSort.Keyinshop))
+                        {
+                            dicTbKeyInShopAndSgShopSortId[tbShopSort.Keyinshop] = tbShopSort.Id;
+                        }
+                    }
+                }
 
 
 
