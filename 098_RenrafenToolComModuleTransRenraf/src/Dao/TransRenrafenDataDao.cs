@@ -503,7 +503,7 @@ namespace Renrafen.Tool.ComModule.TransRenrafenData.Dao
                             addShopSort.Keyinshop = tbShopSort.Keyinshop;
                             addShopSort.Modifydate = tbShopSort.Modifydate;
                             addShopSort.Parent = tbShopSort.Parent;
-                            addShopSort.Parentid = tbShopSort.Parentid;
+                            addShopSort.Parentid = dicIds[tbShopSort.Parentid];
                             addShopSort.Path = tbShopSort.Path;
                             addShopSort.Shopid = sgShop.Id;
                             addShopSort.Sortlevels = tbShopSort.Sortlevels;
