@@ -394,7 +394,7 @@ namespace Renrafen.Tool.ComModule.TransRenrafenData.Dao
                     IList<Sp_shopSort> tbSpShopSortList = GetTbSpShopSortList(newItemIds);
                     if (tbSpShopSortList != null && tbSpShopSortList.Count > 0)
                     {
-                        TransRenrafenSpShopSort(tbSpShopSortList, sgShop, dicItemIds);
+                        TransRenrafenSpShopSort(tbSpShopSortList, sgShop, dicItemIds, dicShopSortIds);
                     }
 
                     //平台属性
@@ -677,7 +677,8 @@ namespace Renrafen.Tool.ComModule.TransRenrafenData.Dao
         /// <param name="tbSpShopSortList"></param>
         /// <param name="sgShop"></param>
         /// <param name="dicTbItemIdAndSgItemId"></param>
-        private void TransRenrafenSpShopSort(IList<Sp_shopSort> tbSpShopSortList, Sys_shop sgShop, Dictionary<int, int> dicTbItemIdAndSgItemId)
+        /// <param name="dicTbShopSortIdAndSgShopSortId"></param>
+        private void TransRenrafenSpShopSort(IList<Sp_shopSort> tbSpShopSortList, Sys_shop sgShop, Dictionary<int, int> dicTbItemIdAndSgItemId, Dictionary<int, int> dicTbShopSortIdAndSgShopSortId)
         {
             TransRenrafenData.DbEntity.Sp_shopSort newSpShopSort = null;
             List<TransRenrafenData.DbEntity.Sp_shopSort> spShopSortList = new List<TransRenrafenData.DbEntity.Sp_shopSort>();
@@ -695,7 +696,14 @@ namespace Renrafen.Tool.ComModule.TransRenrafenData.Dao
                         newSpShopSort.Modifytime = tbSpShopSort.Modifytime;
                         newSpShopSort.Shopid = sgShop.Id;
                         newSpShopSort.Shopsort = tbSpShopSort.Shopsort;
-                        newSpShopSort.Shopsortid = tbSpShopSort.Shopsortid;
+                        if (dicTbShopSortIdAndSgShopSortId.ContainsKey(tbSpShopSort.Shopsortid))
+                        {
+                            newSpShopSort.Shopsortid = dicTbShopSortIdAndSgShopSortId[tbSpShopSort.Shopsortid];
+                        }
+                        else
+                        {
+                            newSpShopSort.Shopsortid = tbSpShopSort.Shopsortid;
+                        }
 
                         spShopSortList.Add(newSpShopSort);
                     }
