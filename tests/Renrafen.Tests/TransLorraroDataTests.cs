@@ -7,6 +7,7 @@ using Renrafen.CommonUtil;
 using Renrafen.DataUtil;
 using Renrafen.Tool.ComModule.DbEntity;
 using Renrafen.Tool.ComModule.TransLorraroData.IService;
+using Renrafen.Tool.ComModule.TransRenrafenData.IService;
 using Renrafen.ToolBox.Common;
 using Renrafen.ToolBox.DbEntity;
 using Renrafen.ToolBox.Tool;
@@ -25,6 +26,7 @@ namespace Renrafen.Tests
         private const string ToolCode = "TRANSLORRAROTEST";
         private readonly string folder = Path.Combine(Path.GetTempPath(), "translorraro-" + Guid.NewGuid().ToString("N"));
         private readonly string db;
+        private readonly List<Sys_shopSort> sorts = new List<Sys_shopSort>();
 
         public TransLorraroDataTests()
         {
@@ -35,6 +37,7 @@ namespace Renrafen.Tests
             ObjectGetter.Initial(new IRegisterBase[]
             {
                 new Renrafen.Tool.ComModule.TransRenrafenData.Register.DaoRegister(),
+                new Renrafen.Tool.ComModule.TransRenrafenData.Register.ServiceRegister(),
                 new Renrafen.Tool.ComModule.TransLorraroData.Register.DaoRegister(),
                 new Renrafen.Tool.ComModule.TransLorraroData.Register.ServiceRegister()
             });
@@ -42,7 +45,7 @@ namespace Renrafen.Tests
             ToolServer.ShopData = Fake<IShopData>.Create(new Dictionary<string, Func<object[], object>>
             {
                 { "GetShopById", a => (int)a[0] == shop.Id ? shop : null },
-                { "GetShopSortsByShopId", a => new List<Sys_shopSort>() },
+                { "GetShopSortsByShopId", a => sorts },
                 { "GetShopShipsByShopId", a => new List<Sys_shopShip>() }
             });
         }
@@ -77,6 +80,32 @@ namespace Renrafen.Tests
             Assert.Equal("http://pics.example/a.jpg", host.GetFristEntityByWhere<Sp_pictures>("itemId={0}", item.Id).Url);
             HostAlibabaItem alibabaItem = Assert.Single(host.GetEntityListByWhere<HostAlibabaItem>());
             Assert.Equal(new object[] { item.Id, 1234L, "1:59" }, new object[] { alibabaItem.ItemId, alibabaItem.OfferId, alibabaItem.PriceRanges });
+        }
+
+        /// <summary>导入到人人发 (098) of one transferred item in the toolbox shop sort 31.</summary>
+        private string ImportItemInSort31(string chosen)
+        {
+            Session tool = new Session(DbTypeEnum.Sqlite, db);
+            int itemId = tool.Insert(new Sp_item { Name = "移动电源", Price = 59m, Nums = 10, Sysid = 7, Shopsortids = ",31," }).Id;
+            tool.Insert(new Sp_shopSort { Itemid = itemId, Shopsortid = 31, Shopsort = "移动电源" });
+            tool.Insert(new Sp_transferRecord { Sourceitemid = 1, Targetitemid = itemId, RenrafenUserName = "tester" });
+            ITransRenrafenDataService service = ObjectGetter.GetService<ITransRenrafenDataService>();
+            service.ToolCode = ToolCode;
+            return service.StartImportRenrafen(chosen, 5);
+        }
+
+        [Fact]
+        public void AnItemImportedIntoAShopAlreadyThereGetsThatShopsSortOfTheSameKey()
+        {
+            string chosen = Path.Combine(folder, "NS", "DB", "nsdata.sdf");
+            Session host = new Session(DbTypeEnum.SqlServerCe, chosen);
+            Sys_shop hostShop = host.Insert(new Sys_shop { Name = "alice1688", Username = "alice1688", Sysid = 7 });
+            Sys_shopSort hostSort = host.Insert(new Sys_shopSort { Shopid = hostShop.Id, Keyinshop = "c1", Sortname = "移动电源", Sortlevels = 1 });
+            sorts.Add(new Sys_shopSort { Id = 31, Shopid = 5, Keyinshop = "c1", Sortname = "移动电源", Sortlevels = 1 });
+
+            Assert.Equal(string.Empty, ImportItemInSort31(chosen));
+
+            Assert.Equal("," + hostSort.Id + ",", Assert.Single(host.GetEntityListByWhere<Sp_item>()).Shopsortids);
         }
     }
 }
