@@ -107,5 +107,19 @@ namespace Renrafen.Tests
 
             Assert.Equal("," + hostSort.Id + ",", Assert.Single(host.GetEntityListByWhere<Sp_item>()).Shopsortids);
         }
+
+        [Fact]
+        public void ANewShopsSecondLevelSortHangsUnderItsNewParent()
+        {
+            string chosen = Path.Combine(folder, "NS", "DB", "nsdata.sdf");
+            sorts.Add(new Sys_shopSort { Id = 31, Shopid = 5, Keyinshop = "c1", Sortname = "数码配件", Sortlevels = 1 });
+            sorts.Add(new Sys_shopSort { Id = 32, Shopid = 5, Keyinshop = "c2", Sortname = "移动电源", Sortlevels = 2, Parentid = 31 });
+
+            Assert.Equal(string.Empty, ImportItemInSort31(chosen));
+
+            Session host = new Session(DbTypeEnum.SqlServerCe, chosen);
+            Sys_shopSort parent = host.GetFristEntityByWhere<Sys_shopSort>("keyInShop={0}", "c1");
+            Assert.Equal(parent.Id, host.GetFristEntityByWhere<Sys_shopSort>("keyInShop={0}", "c2").Parentid);
+        }
     }
 }
