@@ -121,5 +121,18 @@ namespace Renrafen.Tests
             Sys_shopSort parent = host.GetFristEntityByWhere<Sys_shopSort>("keyInShop={0}", "c1");
             Assert.Equal(parent.Id, host.GetFristEntityByWhere<Sys_shopSort>("keyInShop={0}", "c2").Parentid);
         }
+
+        [Fact]
+        public void AnImportedItemsSortRowNamesTheSortInsertedForTheNewShop()
+        {
+            string chosen = Path.Combine(folder, "NS", "DB", "nsdata.sdf");
+            sorts.Add(new Sys_shopSort { Id = 31, Shopid = 5, Keyinshop = "c1", Sortname = "移动电源", Sortlevels = 1 });
+
+            Assert.Equal(string.Empty, ImportItemInSort31(chosen));
+
+            Session host = new Session(DbTypeEnum.SqlServerCe, chosen);
+            Sys_shopSort hostSort = Assert.Single(host.GetEntityListByWhere<Sys_shopSort>());
+            Assert.Equal(hostSort.Id, Assert.Single(host.GetEntityListByWhere<Sp_shopSort>()).Shopsortid);
+        }
     }
 }
