@@ -196,6 +196,9 @@ namespace Renrafen.Tool.ComModule.Import
                 string oldPath = string.Empty;
                 // The file name is the text after the last "/" of the URL.
                 string fileName = item2.Value.Substring(item2.Value.LastIndexOf("/") + 1);
+                // An entry "name:2:0:pid:vid|url" is the picture of that sales property value, kept
+                // under "pid:vid" for the property step instead of among the product's pictures.
+                string custIndex = Regex.Match(photosUrl.Substring(0, item2.Index), @":2:0:([^:;|]+:[^:;|]+)\|$").Groups[1].Value;
                 bool success = DownloadContentPic.DownLoadPicture(item2.Value, sFolder, fileName, out tempFilePath, ref hadFullForOtherUser, out oldPath);
                 if (success)
                 {
@@ -204,7 +207,14 @@ namespace Renrafen.Tool.ComModule.Import
                     // path.
                     string pictureUrl = tempFilePath.Substring(tempFilePath.LastIndexOf("pic"));
                     //成功下载进行本地图路径替换
-                    dicOldAndNewProductPic[item2.Value] = pictureUrl;
+                    if (!string.IsNullOrEmpty(custIndex))
+                    {
+                        this.dicCustomPhotos[custIndex] = pictureUrl;
+                    }
+                    else
+                    {
+                        dicOldAndNewProductPic[item2.Value] = pictureUrl;
+                    }
                 }
             }
             newPhotoUrls.ToArray();
