@@ -105,8 +105,9 @@ namespace Renrafen.Tool.ComModule.Import.Service
                         ProductItem productItem = parseService.ConvertDicToProduct(sysEnum, row, sourcePhotoFolder);
                         int newItemId = _importPackageDao.SaveProduct(productItem);
                         parseService.ConvertAndSaveSort(newItemId, row, sysEnum);
-                        parseService.ConvertAndSaveProperty(sysEnum, row, newItemId, sourcePhotoFolder);
+                        // 图片先于属性：属性图片由属性一步从图片一步读出的属性图片中取
                         parseService.ConvertAndSavePhoto(row, newItemId, sourcePhotoFolder, tempPhotoFolder, dicSourceAndNewPic);
+                        parseService.ConvertAndSaveProperty(sysEnum, row, newItemId, sourcePhotoFolder);
                         successCount++;
                     }
                     catch (Exception ex)
