@@ -463,7 +463,7 @@ namespace Renrafen.Tool.ComModule.Import
                 {
                     string pvalue = string.Empty, ppname = string.Empty, vname = string.Empty;
                     string propVStr = keys[0].Trim();
-                    DataRow[] dr = dtPropertyValue.Select("name='" + propVStr + "'");
+                    DataRow[] dr = dtPropertyValue.Select("name='" + propVStr.Replace("'", "''") + "'");
                     if (dr.Length == 1)
                     {
                         string propid = dr[0]["propertyId"].ToString();
@@ -558,10 +558,10 @@ namespace Renrafen.Tool.ComModule.Import
                         }
                         // A trailing "*" on the name is removed before the lookup.
                         vname = vname.TrimEnd('*');
-                        dr = dtProperty.Select("parentId=" + pvalue + " and parentPropertyValue='" + ppname + "' and name='" + vname + "'");
+                        dr = dtProperty.Select("parentId=" + pvalue + " and parentPropertyValue='" + ppname + "' and name='" + vname.Replace("'", "''") + "'");
                         if (dr.Length > 0)
                         {
-                            DataRow[] dr2 = dtPropertyValue.Select("propertyId=" + dr[0]["id"].ToString() + " and name='" + propVStr + "'");
+                            DataRow[] dr2 = dtPropertyValue.Select("propertyId=" + dr[0]["id"].ToString() + " and name='" + propVStr.Replace("'", "''") + "'");
                             if (dr2.Length == 0)
                             {
                                 Sp_property propInfo2 = new Sp_property();
