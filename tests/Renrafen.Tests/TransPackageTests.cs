@@ -249,6 +249,77 @@ namespace Renrafen.Tests
             }
         }
 
+        /// <summary>
+        /// A JD package's picture entry of a sales property value ("name:2:0:pid:vid|url" in 商品图片)
+        /// becomes that value's picture; the item's pictures are its other entries.
+        /// </summary>
+        [Fact]
+        public void AJdPackagesSalesPropertyPictureIsGivenToItsValue()
+        {
+            typeof(ToolServer).GetField("invokeLabel", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            System.Data.DataTable properties = new System.Data.DataTable();
+            properties.Columns.Add("id", typeof(int));
+            properties.Columns.Add("isSellPro", typeof(int));
+            properties.Rows.Add(1, 1);
+            System.Data.DataTable values = new System.Data.DataTable();
+            values.Columns.Add("sortId", typeof(int));
+            values.Columns.Add("value", typeof(string));
+            values.Columns.Add("name", typeof(string));
+            values.Columns.Add("propertyId", typeof(int));
+            values.Rows.Add(9, "1627207:28320", "颜色", 1);
+            ToolServer.ProductData = Answer<IProductData>(name => name == "GetSortBySysIdAndKeys" ? new Renrafen.ToolBox.DbEntity.Sys_sysSort { Id = 9 }
+                : name == "GetPropertyDtBySortId" ? properties : name == "GetPropertyValueDtBySortId" ? values : null);
+            ObjectGetter.Initial(new IRegisterBase[] { new Renrafen.Tool.ComModule.Import.Register.DaoRegister(), new Renrafen.Tool.ComModule.Import.Register.ServiceRegister() });
+            byte[] jpg;
+            using (System.Drawing.Bitmap picture = new System.Drawing.Bitmap(8, 8))
+            using (MemoryStream stream = new MemoryStream())
+            {
+                picture.Save(stream, System.Drawing.Imaging.ImageFormat.Jpeg);
+                jpg = stream.ToArray();
+            }
+            System.Net.Sockets.TcpListener free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            free.Start();
+            string site = "http://127.0.0.1:" + ((System.Net.IPEndPoint)free.LocalEndpoint).Port + "/";
+            free.Stop();
+            System.Net.HttpListener listener = new System.Net.HttpListener();
+            listener.Prefixes.Add(site);
+            listener.Start();
+            new Thread(() =>
+            {
+                while (listener.IsListening)
+                {
+                    try
+                    {
+                        System.Net.HttpListenerContext context = listener.GetContext();
+                        context.Response.OutputStream.Write(jpg, 0, jpg.Length);
+                        context.Response.Close();
+                    }
+                    catch (Exception)
+                    {
+                        return;
+                    }
+                }
+            }) { IsBackground = true }.Start();
+            try
+            {
+                IImportPackageService import = ObjectGetter.GetService<IImportPackageService>();
+                import.ToolCode = ToolCode;
+                Assert.Equal(new[] { 1, 0 }, Import(import, SysEnum.Jingdong, Package("jd.csv", "京东商品", "name", "商品名称\t商品编号\t京东分类\tsku编号\tsku信息\t[包装]长\t[包装]宽\t[包装]高\t市场价\t宝贝类目\t商品属性\t商品图片",
+                    "围巾\t7003\t655\tS3\t\t10\t8\t4\t99\t50010850\t1627207:28320\ta:1:0:|" + site + "a.jpg;b:2:0:1627207:28320|" + site + "b.jpg;")));
+
+                Session session = new Session(DbTypeEnum.Sqlite, ToolServer.GetDbConnString(ToolCode));
+                int itemId = session.GetFristEntityByWhere<Sp_item>("name={0}", "围巾").Id;
+                Assert.EndsWith("b.jpg", session.GetFristEntityByWhere<Sp_property>("itemId={0} and value={1}", itemId, "1627207:28320").PicUrl);
+                Assert.Equal(new[] { "a.jpg" }, session.GetEntityListByWhere<Sp_pictures>("itemId={0}", itemId).Select(p => Path.GetFileName(p.Localpath)));
+            }
+            finally
+            {
+                listener.Close();
+                ToolServer.ProductData = null;
+                try { Directory.Delete(Path.Combine(System.Windows.Forms.Application.StartupPath, "pic", "TRANSPACKAGE", "7003"), true); } catch (IOException) { }
+            }
+        }
+
         private int[] Import(IImportPackageService import, SysEnum sys, string package)
         {
             int[] counts = null;
@@ -286,22 +357,25 @@ namespace Renrafen.Tests
         /// <summary>
         /// An interface whose calls all answer null (an empty list where a list is asked for).
         /// </summary>
-        private static T Answer<T>()
+        private static T Answer<T>(Func<string, object> byName = null)
         {
-            return (T)new AnswerProxy(typeof(T)).GetTransparentProxy();
+            return (T)new AnswerProxy(typeof(T), byName).GetTransparentProxy();
         }
 
         private sealed class AnswerProxy : RealProxy
         {
-            public AnswerProxy(Type type) : base(type)
+            private readonly Func<string, object> byName;
+
+            public AnswerProxy(Type type, Func<string, object> byName) : base(type)
             {
+                this.byName = byName;
             }
 
             public override IMessage Invoke(IMessage msg)
             {
                 IMethodCallMessage call = (IMethodCallMessage)msg;
                 Type returns = ((MethodInfo)call.MethodBase).ReturnType;
-                object answer = returns.IsGenericType && returns.GetGenericTypeDefinition() == typeof(System.Collections.Generic.IList<>)
+                object answer = byName != null && byName(call.MethodName) != null ? byName(call.MethodName) : returns.IsGenericType && returns.GetGenericTypeDefinition() == typeof(System.Collections.Generic.IList<>)
                     ? Activator.CreateInstance(typeof(System.Collections.Generic.List<>).MakeGenericType(returns.GetGenericArguments())) : null;
                 return new ReturnMessage(answer, null, 0, call.LogicalCallContext, call);
             }
