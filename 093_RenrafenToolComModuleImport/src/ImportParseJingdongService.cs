@@ -167,6 +167,8 @@ namespace Renrafen.Tool.ComModule.Import
             tempPhotoFolder = tempPhotoFolder.EndsWith("\\") ? tempPhotoFolder : tempPhotoFolder + "\\";
 
             string photosUrl = dicItem.ContainsKey("商品图片") ? dicItem["商品图片"] : string.Empty;
+            // Cleared before the early returns, so an item without pictures keeps none of the previous item's.
+            this.dicCustomPhotos.Clear();
             if (string.IsNullOrEmpty(sourcePhotoFolder))
             {
                 return;
@@ -175,7 +177,6 @@ namespace Renrafen.Tool.ComModule.Import
             {
                 return;
             }
-            this.dicCustomPhotos.Clear();
             //导入网络图片 ，转换路径 
             int index = 0;
             MatchCollection photoUrl = System.Text.RegularExpressions.Regex.Matches(photosUrl, @"(?is)http://.*?\.jpg");
