@@ -252,7 +252,7 @@ namespace Renrafen.Tests
         /// <summary>
         /// A JD package's picture entry of a sales property value ("name:2:0:pid:vid|url" in 商品图片)
         /// becomes that value's picture; the item's pictures are its other entries. A user-input value
-        /// with a quote (Levi's) is kept.
+        /// with a quote (Levi's) is kept. The next item, without pictures, gets none of them.
         /// </summary>
         [Fact]
         public void AJdPackagesSalesPropertyPictureIsGivenToItsValue()
@@ -311,14 +311,17 @@ namespace Renrafen.Tests
             {
                 IImportPackageService import = ObjectGetter.GetService<IImportPackageService>();
                 import.ToolCode = ToolCode;
-                Assert.Equal(new[] { 1, 0 }, Import(import, SysEnum.Jingdong, Package("jd.csv", "京东商品", "name", "商品名称\t商品编号\t京东分类\tsku编号\tsku信息\t[包装]长\t[包装]宽\t[包装]高\t市场价\t宝贝类目\t商品属性\t用户输入ID串\t用户输入名-值对\t商品图片",
-                    "围巾\t7003\t655\tS3\t\t10\t8\t4\t99\t50010850\t1627207:28320\t20000\tLevi's;型号;501\ta:1:0:|" + site + "a.jpg;b:2:0:1627207:28320|" + site + "b.jpg;")));
+                Assert.Equal(new[] { 2, 0 }, Import(import, SysEnum.Jingdong, Package("jd.csv", "京东商品", "name", "商品名称\t商品编号\t京东分类\tsku编号\tsku信息\t[包装]长\t[包装]宽\t[包装]高\t市场价\t宝贝类目\t商品属性\t用户输入ID串\t用户输入名-值对\t商品图片",
+                    "围巾\t7003\t655\tS3\t\t10\t8\t4\t99\t50010850\t1627207:28320\t20000\tLevi's;型号;501\ta:1:0:|" + site + "a.jpg;b:2:0:1627207:28320|" + site + "b.jpg;",
+                    "短裙\t7004\t655\tS4\t\t10\t8\t4\t99\t50010850\t1627207:28320\t\t\t")));
 
                 Session session = new Session(DbTypeEnum.Sqlite, ToolServer.GetDbConnString(ToolCode));
                 int itemId = session.GetFristEntityByWhere<Sp_item>("name={0}", "围巾").Id;
                 Assert.EndsWith("b.jpg", session.GetFristEntityByWhere<Sp_property>("itemId={0} and value={1}", itemId, "1627207:28320").PicUrl);
                 Assert.Equal(new[] { "a.jpg" }, session.GetEntityListByWhere<Sp_pictures>("itemId={0}", itemId).Select(p => Path.GetFileName(p.Localpath)));
                 Assert.NotNull(session.GetFristEntityByWhere<Sp_property>("itemId={0} and name={1}", itemId, "Levi's"));
+                int nextId = session.GetFristEntityByWhere<Sp_item>("name={0}", "短裙").Id;
+                Assert.Equal(string.Empty, session.GetFristEntityByWhere<Sp_property>("itemId={0} and value={1}", nextId, "1627207:28320").PicUrl);
             }
             finally
             {
