@@ -167,6 +167,8 @@ namespace Renrafen.Tool.ComModule.Import
             tempPhotoFolder = tempPhotoFolder.EndsWith("\\") ? tempPhotoFolder : tempPhotoFolder + "\\";
 
             string photosUrl = dicItem.ContainsKey("商品图片") ? dicItem["商品图片"] : string.Empty;
+            // Cleared before the early returns, so an item without pictures keeps none of the previous item's.
+            this.dicCustomPhotos.Clear();
             if (string.IsNullOrEmpty(sourcePhotoFolder))
             {
                 return;
@@ -175,7 +177,6 @@ namespace Renrafen.Tool.ComModule.Import
             {
                 return;
             }
-            this.dicCustomPhotos.Clear();
             //导入网络图片 ，转换路径 
             int index = 0;
             MatchCollection photoUrl = System.Text.RegularExpressions.Regex.Matches(photosUrl, @"(?is)http://.*?\.jpg");
@@ -196,6 +197,9 @@ namespace Renrafen.Tool.ComModule.Import
                 string oldPath = string.Empty;
                 // The file name is the text after the last "/" of the URL.
                 string fileName = item2.Value.Substring(item2.Value.LastIndexOf("/") + 1);
+                // An entry "name:2:0:pid:vid|url" is the picture of that sales property value, kept
+                // under "pid:vid" for the property step instead of among the product's pictures.
+                string custIndex = Regex.Match(photosUrl.Substring(0, item2.Index), @":2:0:([^:;|]+:[^:;|]+)\|$").Groups[1].Value;
                 bool success = DownloadContentPic.DownLoadPicture(item2.Value, sFolder, fileName, out tempFilePath, ref hadFullForOtherUser, out oldPath);
                 if (success)
                 {
@@ -204,7 +208,14 @@ namespace Renrafen.Tool.ComModule.Import
                     // path.
                     string pictureUrl = tempFilePath.Substring(tempFilePath.LastIndexOf("pic"));
                     //成功下载进行本地图路径替换
-                    dicOldAndNewProductPic[item2.Value] = pictureUrl;
+                    if (!string.IsNullOrEmpty(custIndex))
+                    {
+                        this.dicCustomPhotos[custIndex] = pictureUrl;
+                    }
+                    else
+                    {
+                        dicOldAndNewProductPic[item2.Value] = pictureUrl;
+                    }
                 }
             }
             newPhotoUrls.ToArray();
@@ -453,7 +464,7 @@ namespace Renrafen.Tool.ComModule.Import
                 {
                     string pvalue = string.Empty, ppname = string.Empty, vname = string.Empty;
                     string propVStr = keys[0].Trim();
-                    DataRow[] dr = dtPropertyValue.Select("name='" + propVStr + "'");
+                    DataRow[] dr = dtPropertyValue.Select("name='" + propVStr.Replace("'", "''") + "'");
                     if (dr.Length == 1)
                     {
                         string propid = dr[0]["propertyId"].ToString();
@@ -548,10 +559,10 @@ namespace Renrafen.Tool.ComModule.Import
                         }
                         // A trailing "*" on the name is removed before the lookup.
                         vname = vname.TrimEnd('*');
-                        dr = dtProperty.Select("parentId=" + pvalue + " and parentPropertyValue='" + ppname + "' and name='" + vname + "'");
+                        dr = dtProperty.Select("parentId=" + pvalue + " and parentPropertyValue='" + ppname + "' and name='" + vname.Replace("'", "''") + "'");
                         if (dr.Length > 0)
                         {
-                            DataRow[] dr2 = dtPropertyValue.Select("propertyId=" + dr[0]["id"].ToString() + " and name='" + propVStr + "'");
+                            DataRow[] dr2 = dtPropertyValue.Select("propertyId=" + dr[0]["id"].ToString() + " and name='" + propVStr.Replace("'", "''") + "'");
                             if (dr2.Length == 0)
                             {
                                 Sp_property propInfo2 = new Sp_property();
