@@ -418,6 +418,11 @@ namespace Renrafen.Tool.ItemFission.Service
             sourcePhotoFolder = (sourcePhotoFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? sourcePhotoFolder : sourcePhotoFolder + Path.DirectorySeparatorChar);
             tempPhotoFolder = (tempPhotoFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? tempPhotoFolder : tempPhotoFolder + Path.DirectorySeparatorChar);
             string photoName = dicItem.ContainsKey("新图片") ? dicItem["新图片"] : string.Empty;
+            // Picture mappings live in an instance field. Pictures must be processed for a product
+            // before its properties, and the service is not suited to running two imports at once.
+            // Cleared before the early returns, so a product without pictures keeps none of the
+            // previous product's.
+            dicCustomPhotos.Clear();
             // The trailing separator has already been added, so this check never sees an empty
             // string. A null folder would fail earlier, at EndsWith.
             if (string.IsNullOrEmpty(sourcePhotoFolder))
@@ -428,9 +433,6 @@ namespace Renrafen.Tool.ItemFission.Service
             {
                 return;
             }
-            // Picture mappings live in an instance field. Pictures must be processed for a product
-            // before its properties, and the service is not suited to running two imports at once.
-            dicCustomPhotos.Clear();
             //正则匹配图片
             MatchCollection photoNameVal = Regex.Matches(photoName, @"((\w|\s|-|!|\.|\[|\])*?:\d:\d\:\d+:\d+\|)|((\w|\s|-|!|\.|\[|\])*?:\d:\d:\|?;?)");
             List<string> newPhotoList = new List<string>();
@@ -537,6 +539,7 @@ namespace Renrafen.Tool.ItemFission.Service
             sourcePhotoFolder = (sourcePhotoFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? sourcePhotoFolder : sourcePhotoFolder + Path.DirectorySeparatorChar);
             tempPhotoFolder = (tempPhotoFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? tempPhotoFolder : tempPhotoFolder + Path.DirectorySeparatorChar);
             string photoName = dicItem.ContainsKey("新图片") ? dicItem["新图片"] : string.Empty;
+            dicCustomPhotos.Clear();
             if (string.IsNullOrEmpty(sourcePhotoFolder))
             {
                 return;
@@ -545,7 +548,6 @@ namespace Renrafen.Tool.ItemFission.Service
             {
                 return;
             }
-            dicCustomPhotos.Clear();
             //正则匹配图片
             MatchCollection photoNameVal = Regex.Matches(photoName, @"((\w|\s|-|!|\.|\[|\])*?:\d:\d\:\d+:(-?)\d+\|)|((\w|\s|-|!|\.|\[|\])*?:\d:\d:\|?;?)");
             List<string> newPhotoList = new List<string>();
