@@ -59,7 +59,7 @@ namespace Renrafen.Tool.NoFlowDelete.Service
             {
                 Thread thread = new Thread(GetProData);
                 thread.IsBackground = true;
-                thread.Start(onlinekeyList);
+                thread.Start(onlinekeyList.Distinct().ToList());
             }
         }
 
@@ -152,9 +152,8 @@ namespace Renrafen.Tool.NoFlowDelete.Service
                         while (onlinekeyList != null && onlinekeyList.Count > 0)
                         {
                             // _finishItemCount grows only by one per distinct key recorded in
-                            // idList. A key that appears twice in the input therefore counts once,
-                            // and the total can stay above the finished count until Stop is
-                            // called.
+                            // idList. StartGetProductPic hands each key over once, so the finished
+                            // count reaches the total when every key is done.
                             if (_finishItemCount >= _totalOnlinekeyCount)
                             {
                                 _inExc = false;
