@@ -563,9 +563,9 @@ namespace Renrafen.Tool.NoFlowDelete.Service
         /// <returns></returns>
         private ItemTaobaoEntity GetItemGetMobileResponseByOnlinekey(string onlineKey, out string responseContent, ref bool isLimit)
         {
-            // isLimit is reset at the start of each call and set here only when an exception is
-            // thrown. Empty or incomplete responses are tracked in the local isLimit2, which is
-            // never copied into isLimit.
+            // isLimit is reset at the start of each call and set here when an exception is thrown
+            // or when every fetch gave an empty body (an access-limited page comes back empty).
+            // Incomplete responses are tracked only in the local isLimit2.
             isLimit = false;
             responseContent = string.Empty;
             ItemTaobaoEntity entity = new ItemTaobaoEntity();
@@ -608,7 +608,10 @@ namespace Renrafen.Tool.NoFlowDelete.Service
                     }
                     entity = JsonConvert.DeserializeObject<ItemTaobaoEntity>(responseContent);
                 }
-                // isLimit2 is set here but not read afterwards, so this check does not change the
+                // Up to here isLimit2 is true only when every body was empty, which is a throttled
+                // fetch.
+                isLimit = isLimit2;
+                // The check below sets isLimit2 after it has been copied, so it does not change the
                 // result.
                 if (!isLimit2)
                 {
