@@ -119,6 +119,61 @@ namespace Renrafen.Tests
             }
         }
 
+        /// <summary>
+        /// 获取商品使用的图片 listed twice (the list of items on sale is paged, so an item can come twice): the
+        /// gathering ends, with the item's pictures kept once.
+        /// </summary>
+        [Fact]
+        public void GatheringAnItemListedTwiceEnds()
+        {
+            int[] counts;
+            Assert.Equal(new[] { "20000002=127.0.0.1/p/hat" }, Gather("mtaobao", out counts, "20000002", "20000002"));
+            Assert.Equal(new[] { 1, 0 }, counts);
+        }
+
+        /// <summary>
+        /// 获取商品使用的图片 over the given keys, the item 20000002 in the TOP stand-in's store, the mobile detail
+        /// address (TaobaoMobileDetail) at the given path of the platform stand-in; the content rows kept.
+        /// </summary>
+        private string[] Gather(string mobileDetail, out int[] counts, params string[] keys)
+        {
+            string items = Path.Combine(folder, "TopStore", "items");
+            Directory.CreateDirectory(items);
+            File.WriteAllText(Path.Combine(items, "20000002.json"), new JObject { ["num_iid"] = 20000002, ["title"] = "帽子", ["pic_url"] = "http://127.0.0.1/p/hat.jpg" }.ToString());
+            int port;
+            Process server = StandIns.Start("PlatformServer", out port, folder, Path.Combine(folder, "TopStore"));
+            string oldConfig = AppConfig.ConfigFilePath;
+            string config = Path.Combine(folder, "AppConfig.xml");
+            File.WriteAllText(config, "<settings><section name=\"AppConfig\"><group name=\"Domain\"><add key=\"TaobaoMobileDetail\" value=\"http://127.0.0.1:" + port
+                + "/" + mobileDetail + "\" /><add key=\"TaobaoMtop\" value=\"http://127.0.0.1:" + port + "/mtaobao\" /></group></section></settings>");
+            using (server)
+            {
+                try
+                {
+                    AppConfig.ConfigFilePath = config;
+                    ToolServer.Initial(null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null);
+                    ObjectGetter.Initial(new IRegisterBase[] { new DaoRegister(), new ServiceRegister(), new PresenterRegister(), new ViewRegister() });
+                    IDeletePictureSpacePresenter page = ObjectGetter.GetPresenter<IDeletePictureSpacePresenter>();
+                    page.AddSpItemList(keys.Select(k => new Sp_itemList { Sysid = 2, Onlinekey = k }).ToList());
+                    int[] done = null;
+                    ((DeletePictureSpacePresenter)page).GetProductPicInfoService.GatherProductPicCompleted += (success, failure) => done = new[] { success, failure };
+                    string error;
+
+                    page.GetShopItemPicByOnlinekey(page.GetSpItemList().Select(i => i.Onlinekey).ToList(), out error);
+                    DeleteShopItemTests.Wait(() => done != null);
+
+                    counts = done;
+                    return page.GetSpItemContentLst().Select(c => c.Faultreason + "=" + c.Content).ToArray();
+                }
+                finally
+                {
+                    AppConfig.ConfigFilePath = oldConfig;
+                    typeof(ToolServer).GetField("invokeLabel", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+                    server.Kill();
+                }
+            }
+        }
+
         private static Sp_itemList Row(ItemSycmViewEntity item, int sysid)
         {
             return new Sp_itemList { Sysid = sysid, Onlinekey = item.ItemId, Name = item.Title, Code = item.Code, Status = (int)NoFlowItemStateEnum.未处理 };
