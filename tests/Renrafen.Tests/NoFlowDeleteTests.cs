@@ -132,6 +132,25 @@ namespace Renrafen.Tests
         }
 
         /// <summary>
+        /// The mobile detail address answers Taobao's access-limited page: the gathering takes the item's
+        /// pictures from the other detail address rather than counting it failed.
+        /// </summary>
+        [Fact]
+        public void AnItemWhoseDetailPageIsAccessLimitedIsGatheredFromTheOtherAddress()
+        {
+            string pages = Path.Combine(folder, "pages", "hws.m.taobao.com", "cache");
+            Directory.CreateDirectory(Path.Combine(pages, "wdetail", "5.0"));
+            Directory.CreateDirectory(Path.Combine(pages, "wdesc"));
+            Directory.CreateDirectory(Path.Combine(pages, "mdesc"));
+            File.WriteAllText(Path.Combine(pages, "wdetail", "5.0", "?id=20000002&ttid=2013@taobao_h5_1.0.0"), "<html><body>访问受限了</body></html>");
+            File.WriteAllText(Path.Combine(pages, "wdesc", "5.0?id=20000002"), "var wdescData = {tfsContent:'',itemId:'20000002'};");
+            File.WriteAllText(Path.Combine(pages, "mdesc", "5.0?id=20000002"), "{}");
+            int[] counts;
+            Assert.Equal(new[] { "20000002=127.0.0.1/p/hat" }, Gather("hws.m.taobao.com", out counts, "20000002"));
+            Assert.Equal(new[] { 1, 0 }, counts);
+        }
+
+        /// <summary>
         /// 获取商品使用的图片 over the given keys, the item 20000002 in the TOP stand-in's store, the mobile detail
         /// address (TaobaoMobileDetail) at the given path of the platform stand-in; the content rows kept.
         /// </summary>
