@@ -447,15 +447,18 @@ namespace Renrafen.Tool.NoFlowDelete.Service
             finally
             {
                 // idList makes each key count toward _finishItemCount only once, even though
-                // recursive retries of the same key also pass through this finally block.
+                // recursive retries of the same key also pass through this finally block. The five
+                // workers share it, so it is locked.
                 if (idList != null)
                 {
-                    if (!idList.Contains(onlinekey))
+                    lock (idList)
                     {
-                        idList.Add(onlinekey);
-                        Interlocked.Increment(ref _finishItemCount);
+                        if (!idList.Contains(onlinekey))
+                        {
+                            idList.Add(onlinekey);
+                            Interlocked.Increment(ref _finishItemCount);
+                        }
                     }
-
                 }
             }
         }
