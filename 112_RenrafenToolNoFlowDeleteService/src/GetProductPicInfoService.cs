@@ -59,7 +59,7 @@ namespace Renrafen.Tool.NoFlowDelete.Service
             {
                 Thread thread = new Thread(GetProData);
                 thread.IsBackground = true;
-                thread.Start(onlinekeyList);
+                thread.Start(onlinekeyList.Distinct().ToList());
             }
         }
 
@@ -152,9 +152,8 @@ namespace Renrafen.Tool.NoFlowDelete.Service
                         while (onlinekeyList != null && onlinekeyList.Count > 0)
                         {
                             // _finishItemCount grows only by one per distinct key recorded in
-                            // idList. A key that appears twice in the input therefore counts once,
-                            // and the total can stay above the finished count until Stop is
-                            // called.
+                            // idList. StartGetProductPic hands each key over once, so the finished
+                            // count reaches the total when every key is done.
                             if (_finishItemCount >= _totalOnlinekeyCount)
                             {
                                 _inExc = false;
@@ -448,15 +447,18 @@ namespace Renrafen.Tool.NoFlowDelete.Service
             finally
             {
                 // idList makes each key count toward _finishItemCount only once, even though
-                // recursive retries of the same key also pass through this finally block.
+                // recursive retries of the same key also pass through this finally block. The five
+                // workers share it, so it is locked.
                 if (idList != null)
                 {
-                    if (!idList.Contains(onlinekey))
+                    lock (idList)
                     {
-                        idList.Add(onlinekey);
-                        Interlocked.Increment(ref _finishItemCount);
+                        if (!idList.Contains(onlinekey))
+                        {
+                            idList.Add(onlinekey);
+                            Interlocked.Increment(ref _finishItemCount);
+                        }
                     }
-
                 }
             }
         }
@@ -564,9 +566,9 @@ namespace Renrafen.Tool.NoFlowDelete.Service
         /// <returns></returns>
         private ItemTaobaoEntity GetItemGetMobileResponseByOnlinekey(string onlineKey, out string responseContent, ref bool isLimit)
         {
-            // isLimit is reset at the start of each call and set here only when an exception is
-            // thrown. Empty or incomplete responses are tracked in the local isLimit2, which is
-            // never copied into isLimit.
+            // isLimit is reset at the start of each call and set here when an exception is thrown
+            // or when every fetch gave an empty body (an access-limited page comes back empty).
+            // Incomplete responses are tracked only in the local isLimit2.
             isLimit = false;
             responseContent = string.Empty;
             ItemTaobaoEntity entity = new ItemTaobaoEntity();
@@ -609,7 +611,10 @@ namespace Renrafen.Tool.NoFlowDelete.Service
                     }
                     entity = JsonConvert.DeserializeObject<ItemTaobaoEntity>(responseContent);
                 }
-                // isLimit2 is set here but not read afterwards, so this check does not change the
+                // Up to here isLimit2 is true only when every body was empty, which is a throttled
+                // fetch.
+                isLimit = isLimit2;
+                // The check below sets isLimit2 after it has been copied, so it does not change the
                 // result.
                 if (!isLimit2)
                 {
