@@ -128,6 +128,7 @@ namespace Renrafen.Tool.ComModule.TransDetail.Presenter
             // set.
             if (sptfl == null || sptfl.Count <= 0)
             {
+                _inExc = true;
                 FireAutoTransEndSafe();
                 return;
             }
