@@ -335,6 +335,7 @@ namespace Renrafen.Tool.ComModule.TransDetail.Presenter
                                 curTransDetailService = ObjectGetter.GetServiceByName<ICommonTransDetailService>(item.TransDetailType.ToString());
                                 if (curTransDetailService == null)
                                 {
+                                    Interlocked.Increment(ref _curValue);
                                     continue;
                                 }
                                 _dicTransDetailTypeAndCommonTransDetailService[item.TransDetailType] = curTransDetailService;
