@@ -415,7 +415,7 @@ namespace Renrafen.Tool.ComModule.TransDetail.Presenter
                     itemIdList.Add(item.Targetitemid);
                 }
             }
-            _transDetailResultPresenter.OnItemCheck(itemIdList);
+            TransDetailResultPresenter.OnItemCheck(itemIdList);
             return _transDetailService.AllItemsValid();
         }
 
