@@ -746,6 +746,9 @@ namespace Renrafen.Tool.ComModule.TransDetail.Dao
             }
             try
             {
+                // The item and all its rows are saved in one transaction: a failure keeps none of
+                // them.
+                session.BeginTransaction();
                 // 商品
                 spItem.Modifydate = DateTime.Now;
                 returnItemId = session.Insert<Sp_item>(spItem).Id;
@@ -823,8 +826,8 @@ namespace Renrafen.Tool.ComModule.TransDetail.Dao
                     {
                         // Maps values to their property through the property's key. Values whose
                         // key is not in dicFidAndCusProName are skipped. If dicFidAndCusProName is
-                        // null while values exist, this throws and the catch swallows the
-                        // exception.
+                        // null while values exist, this throws and nothing of the item is
+                        // kept.
                         if (dicFidAndCusProName.ContainsKey(kvpCusValue.Value))
                         {
                             spCustomProValue = new Sp_customPropertyValue();
@@ -861,9 +864,12 @@ namespace Renrafen.Tool.ComModule.TransDetail.Dao
                         session.Insert<Sp_sellProperty>(spSellPro);
                     }
                 }
+                session.Commit();
             }
             catch (System.Exception e)
             {
+                session.Rollback();
+                returnItemId = 0;
                 Log.WriteLog("保存转换后的商品信息出错", e);
             }
 
