@@ -18,6 +18,7 @@ using System.Text.RegularExpressions;
 using Renrafen.Tool.ComModule.Commom;
 using Renrafen.Tool.ComModule.DbEntity;
 using System.Web;
+using Renrafen.DataUtil;
 
 namespace Renrafen.Tool.ComModule.TransDetail.Service
 {
@@ -184,8 +185,12 @@ namespace Renrafen.Tool.ComModule.TransDetail.Service
         public bool UpdateItemPicAndDesc(int spItemId, string spItemDesc, IList<Sp_pictures> piclist)
         {
             bool isUpdateSuccess = false;
+            Session session = new Session(DbTypeEnum.Sqlite, GetDbConnString(ToolCode));
             try
             {
+                // The steps below run in one transaction (the dao's sessions on this thread join
+                // it), so a failure leaves the item's pictures and description as they were.
+                session.BeginTransaction();
                 ImageOperator imgOperate = new ImageOperator();
                 // All picture rows are deleted and the kept ones reinserted. A Picindex of -1
                 // marks a picture to drop.
@@ -223,11 +228,13 @@ namespace Renrafen.Tool.ComModule.TransDetail.Service
                 Sp_itemContent spItemContent = _commonTransDetailDao.GetItemContent(spItemId);
                 spItemContent.Content = spItemDesc;
                 _commonTransDetailDao.UpdateSpItemContent(spItemContent);
+                session.Commit();
                 // True only when every step finished without an exception.
                 isUpdateSuccess = true;
             }
             catch (Exception ex)
             {
+                session.Rollback();
                 Log.WriteLog("更新主图和描述信息出错!" + ex);
             }
             return isUpdateSuccess;
