@@ -37,6 +37,8 @@ namespace Renrafen.Tests
         public TransDetailTests()
         {
             Directory.CreateDirectory(folder);
+            // the program's start makes InvokeLabel on the UI thread: the converting threads report through it
+            ToolServer.Initial(null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null);
             string db = Path.Combine(folder, "tool.db");
             ToolServer.SetDdConnString(ToolCode, db);
             // A new database file gets the base schema from the Session.
@@ -230,6 +232,23 @@ namespace Renrafen.Tests
             Sp_item target = session.GetFristEntityByWhere<Sp_item>("sysId=7");
             Sp_alibabaItem alibaba = session.GetFristEntityByWhere<Sp_alibabaItem>("itemId={0}", target.Id);
             Assert.Equal(new object[] { "京东充电宝", 35, 99m, 1031920 }, new object[] { alibaba.Subject, alibaba.Amountonsale, alibaba.Unitprice, alibaba.Postcategryid });
+        }
+
+        /// <summary>
+        /// Starting the conversion when there is nothing to convert shows the (empty) result and
+        /// tells the step that the conversion has ended.
+        /// </summary>
+        [Fact]
+        public void StartWithNothingToConvertEndsTheConversion()
+        {
+            ITransDetailPresenter presenter = ObjectGetter.GetPresenter<ITransDetailPresenter>();
+            presenter.ToolCode = ToolCode;
+            bool ended = false;
+            presenter.AutoTransEnd += (s, e) => ended = true;
+
+            presenter.Start(null);
+
+            Assert.True(ended);
         }
 
         private void Convert(Sp_transferRecord record)
