@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
+using System.Threading;
 using Autofac.Builder;
 using Renrafen.CommonUtil;
 using Renrafen.DataUtil;
@@ -249,6 +250,26 @@ namespace Renrafen.Tests
             presenter.Start(null);
 
             Assert.True(ended);
+        }
+
+        /// <summary>
+        /// A record of a conversion that has no service (Taobao to Taobao) is skipped, and the
+        /// conversion still ends.
+        /// </summary>
+        [Fact]
+        public void RecordOfAConversionWithNoServiceStillLetsTheConversionEnd()
+        {
+            Sp_transferRecord record = AddGatheredItemAndRecord(500);
+            record.TransDetailType = Sp_transferRecord.TransDetailTypeEnum.TaobaoToTaobao;
+            session.UpdateByKey(record);
+            ITransDetailPresenter presenter = ObjectGetter.GetPresenter<ITransDetailPresenter>();
+            presenter.ToolCode = ToolCode;
+            ManualResetEvent ended = new ManualResetEvent(false);
+            presenter.AutoTransEnd += (s, e) => ended.Set();
+
+            presenter.Start(null);
+
+            Assert.True(UiThreadTestFramework.Pumped(ended, TimeSpan.FromSeconds(15)));
         }
 
         private void Convert(Sp_transferRecord record)
