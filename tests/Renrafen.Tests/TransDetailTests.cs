@@ -272,6 +272,20 @@ namespace Renrafen.Tests
             Assert.True(UiThreadTestFramework.Pumped(ended, TimeSpan.FromSeconds(15)));
         }
 
+        /// <summary>
+        /// The check before the next step, on a step whose result list has not been shown yet (a
+        /// stopped conversion): the converted, complete item counts as valid.
+        /// </summary>
+        [Fact]
+        public void ConvertedItemsAreValidBeforeTheResultIsShown()
+        {
+            Convert(AddGatheredItemAndRecord(500));
+            ITransDetailPresenter presenter = ObjectGetter.GetPresenter<ITransDetailPresenter>();
+            presenter.ToolCode = ToolCode;
+
+            Assert.True(presenter.AllItemsValid());
+        }
+
         private void Convert(Sp_transferRecord record)
         {
             ICommonTransDetailService service = ObjectGetter.GetServiceByName<ICommonTransDetailService>(record.TransDetailType.ToString());
