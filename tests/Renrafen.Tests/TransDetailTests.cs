@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
+using System.Threading;
 using Autofac.Builder;
 using Renrafen.CommonUtil;
 using Renrafen.DataUtil;
@@ -37,6 +38,8 @@ namespace Renrafen.Tests
         public TransDetailTests()
         {
             Directory.CreateDirectory(folder);
+            // the program's start makes InvokeLabel on the UI thread: the converting threads report through it
+            ToolServer.Initial(null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null);
             string db = Path.Combine(folder, "tool.db");
             ToolServer.SetDdConnString(ToolCode, db);
             // A new database file gets the base schema from the Session.
@@ -230,6 +233,57 @@ namespace Renrafen.Tests
             Sp_item target = session.GetFristEntityByWhere<Sp_item>("sysId=7");
             Sp_alibabaItem alibaba = session.GetFristEntityByWhere<Sp_alibabaItem>("itemId={0}", target.Id);
             Assert.Equal(new object[] { "京东充电宝", 35, 99m, 1031920 }, new object[] { alibaba.Subject, alibaba.Amountonsale, alibaba.Unitprice, alibaba.Postcategryid });
+        }
+
+        /// <summary>
+        /// Starting the conversion when there is nothing to convert shows the (empty) result and
+        /// tells the step that the conversion has ended.
+        /// </summary>
+        [Fact]
+        public void StartWithNothingToConvertEndsTheConversion()
+        {
+            ITransDetailPresenter presenter = ObjectGetter.GetPresenter<ITransDetailPresenter>();
+            presenter.ToolCode = ToolCode;
+            bool ended = false;
+            presenter.AutoTransEnd += (s, e) => ended = true;
+
+            presenter.Start(null);
+
+            Assert.True(ended);
+        }
+
+        /// <summary>
+        /// A record of a conversion that has no service (Taobao to Taobao) is skipped, and the
+        /// conversion still ends.
+        /// </summary>
+        [Fact]
+        public void RecordOfAConversionWithNoServiceStillLetsTheConversionEnd()
+        {
+            Sp_transferRecord record = AddGatheredItemAndRecord(500);
+            record.TransDetailType = Sp_transferRecord.TransDetailTypeEnum.TaobaoToTaobao;
+            session.UpdateByKey(record);
+            ITransDetailPresenter presenter = ObjectGetter.GetPresenter<ITransDetailPresenter>();
+            presenter.ToolCode = ToolCode;
+            ManualResetEvent ended = new ManualResetEvent(false);
+            presenter.AutoTransEnd += (s, e) => ended.Set();
+
+            presenter.Start(null);
+
+            Assert.True(UiThreadTestFramework.Pumped(ended, TimeSpan.FromSeconds(15)));
+        }
+
+        /// <summary>
+        /// The check before the next step, on a step whose result list has not been shown yet (a
+        /// stopped conversion): the converted, complete item counts as valid.
+        /// </summary>
+        [Fact]
+        public void ConvertedItemsAreValidBeforeTheResultIsShown()
+        {
+            Convert(AddGatheredItemAndRecord(500));
+            ITransDetailPresenter presenter = ObjectGetter.GetPresenter<ITransDetailPresenter>();
+            presenter.ToolCode = ToolCode;
+
+            Assert.True(presenter.AllItemsValid());
         }
 
         private void Convert(Sp_transferRecord record)

@@ -128,6 +128,7 @@ namespace Renrafen.Tool.ComModule.TransDetail.Presenter
             // set.
             if (sptfl == null || sptfl.Count <= 0)
             {
+                _inExc = true;
                 FireAutoTransEndSafe();
                 return;
             }
@@ -334,6 +335,7 @@ namespace Renrafen.Tool.ComModule.TransDetail.Presenter
                                 curTransDetailService = ObjectGetter.GetServiceByName<ICommonTransDetailService>(item.TransDetailType.ToString());
                                 if (curTransDetailService == null)
                                 {
+                                    Interlocked.Increment(ref _curValue);
                                     continue;
                                 }
                                 _dicTransDetailTypeAndCommonTransDetailService[item.TransDetailType] = curTransDetailService;
@@ -413,7 +415,7 @@ namespace Renrafen.Tool.ComModule.TransDetail.Presenter
                     itemIdList.Add(item.Targetitemid);
                 }
             }
-            _transDetailResultPresenter.OnItemCheck(itemIdList);
+            TransDetailResultPresenter.OnItemCheck(itemIdList);
             return _transDetailService.AllItemsValid();
         }
 
