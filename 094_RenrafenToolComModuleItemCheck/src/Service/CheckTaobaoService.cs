@@ -67,6 +67,7 @@ namespace Renrafen.Tool.ComModule.ItemCheck.Service
             if (spItem != null)
             {
                 this.ValidatorBaseInfo(spItem, validatorTaoBaoMsg);
+                this.CheckSpShip(spItem, validatorTaoBaoMsg);
                 this.ValidatorFoodSecurity(spItem, validatorTaoBaoMsg);
                 this.ValidatorContent(spItem, validatorTaoBaoMsg);
                 this.ValidatorMainPicture(spItem, validatorTaoBaoMsg);
