@@ -724,9 +724,12 @@ namespace Renrafen.Tool.ComModule.ItemCheck.Service
             {
                 msg = "定时上架时间必须大于" + beginDate.ToString("yyyy-MM-dd HH:mm") + ",小于" + endDate.ToString("yyyy-MM-dd");
             }
-            // The message is added even when the time is in range, so msg is then empty; how an
-            // empty message is treated is up to AddMessage.
-            validatorTaoBaoMsg.AddMessage(ValidatorTaobaoEnum.CheckOnsellTime,msg);
+            // The message is added only when the time is out of range; an empty one would refuse
+            // the item with a blank message.
+            if (!string.IsNullOrEmpty(msg))
+            {
+                validatorTaoBaoMsg.AddMessage(ValidatorTaobaoEnum.CheckOnsellTime,msg);
+            }
         }
 
         /// <summary>
