@@ -224,6 +224,47 @@ namespace Renrafen.Tests
         }
 
         [Fact]
+        public void BuyerPaidFreightWithoutFeesIsRejected()
+        {
+            ToolServer.BaseData = Fake<IBaseData>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                { "GetEnumItemByCode", a => (string)a[1] == "yflx"
+                    ? new List<Sys_sysEnumItem> { new Sys_sysEnumItem { Value = "1", Enumitemname = "买家承担" }, new Sys_sysEnumItem { Value = "2", Enumitemname = "卖家承担" } }
+                    : new List<Sys_sysEnumItem>() }
+            });
+            ItemTaobaoViewEntity entity = Item("纯棉T恤", 59m, 8);
+            entity.BaseInfoTaobaoViewEntity.Sp_item.Shipway = "1";
+            entity.BaseInfoTaobaoViewEntity.Sp_item.Useshiptpl = "false";
+            entity.BaseInfoTaobaoViewEntity.Sp_item.Shipfast = 10m;
+
+            Dictionary<ValidatorTaobaoEnum, string> shown = InsertRejected(entity);
+
+            Assert.Equal("输入平邮错误，平邮必须为0.01至999,999元；输入EMS错误，EMS必须为0.01至999,999元", shown[ValidatorTaobaoEnum.CheckPostShipFee]);
+        }
+
+        /// <summary>
+        /// Saves a new listing through the presenter; the item has no picture, so the save is refused,
+        /// and the messages shown are returned.
+        /// </summary>
+        private Dictionary<ValidatorTaobaoEnum, string> InsertRejected(ItemTaobaoViewEntity entity)
+        {
+            Dictionary<ValidatorTaobaoEnum, string> shown = null;
+            IItemTaobaoView view = Fake<IItemTaobaoView>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                { "set_ItemTaobaoPresenter", a => null },
+                { "GetItemViewEntity", a => entity },
+                { "ShowErrMsg", a => { shown = (Dictionary<ValidatorTaobaoEnum, string>)a[0]; return null; } }
+            });
+            ItemTaobaoPresenter presenter = new ItemTaobaoPresenter(ObjectGetter.GetService<IItemTaobaoService>(), view);
+            presenter.ToolCode = ToolCode;
+            presenter.SysShop = shop;
+
+            Assert.False(presenter.Insert());
+            Assert.Contains("图片不能为空", shown[ValidatorTaobaoEnum.CheckPicture]);
+            return shown;
+        }
+
+        [Fact]
         public void WatermarkLandsAtTheViewersOffset()
         {
             string picture = Path.Combine(folder, "photo.jpg");

@@ -281,7 +281,7 @@ namespace Renrafen.Tests
             Sp_item item = session.Insert(new Sp_item
             {
                 Name = name, Shopid = ShopId, Sysid = 1, Price = 59, Nums = 10, Onlinekey = onlineKey,
-                Province = "浙江", City = "杭州", Neworold = "5", Selltype = "b", Validdate = "7", Onsell = "0"
+                Province = "浙江", City = "杭州", Neworold = "5", Selltype = "b", Validdate = "7", Onsell = "0", Shipway = "2"
             });
             session.Insert(new Sp_itemContent { Itemid = item.Id, Content = content });
             session.Insert(new Sp_sysSort { Itemid = item.Id, Shopid = ShopId, Sysid = 1, Syssortid = 50000436, Syssortname = "T恤" });
