@@ -242,6 +242,26 @@ namespace Renrafen.Tests
             Assert.Equal("输入平邮错误，平邮必须为0.01至999,999元；输入EMS错误，EMS必须为0.01至999,999元", shown[ValidatorTaobaoEnum.CheckPostShipFee]);
         }
 
+        [Fact]
+        public void ScheduledListingWithinTheWindowGetsNoMessage()
+        {
+            ToolServer.BaseData = Fake<IBaseData>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                { "GetEnumItemByCode", a => (string)a[1] == "sjsj"
+                    ? new List<Sys_sysEnumItem> { new Sys_sysEnumItem { Value = "0", Enumitemname = "立刻" }, new Sys_sysEnumItem { Value = "1", Enumitemname = "设定" } }
+                    : new List<Sys_sysEnumItem>() }
+            });
+            ItemTaobaoViewEntity entity = Item("纯棉T恤", 59m, 8);
+            entity.BaseInfoTaobaoViewEntity.Sp_item.Onsell = "1";
+            entity.BaseInfoTaobaoViewEntity.Sp_item.Onselldate = DateTime.Today.AddDays(2);
+            entity.BaseInfoTaobaoViewEntity.Sp_item.Onsellhour = "12";
+            entity.BaseInfoTaobaoViewEntity.Sp_item.Onsellmin = "30";
+
+            Dictionary<ValidatorTaobaoEnum, string> shown = InsertRejected(entity);
+
+            Assert.DoesNotContain(ValidatorTaobaoEnum.CheckOnsellTime, shown.Keys);
+        }
+
         /// <summary>
         /// Saves a new listing through the presenter; the item has no picture, so the save is refused,
         /// and the messages shown are returned.
