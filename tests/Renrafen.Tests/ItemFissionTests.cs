@@ -178,6 +178,54 @@ namespace Renrafen.Tests
         }
 
         /// <summary>
+        /// A row without 新图片 after a row with a sales property picture gets no picture for the same value.
+        /// </summary>
+        [Fact]
+        public void ARowWithoutPicturesGetsNoneOfThePreviousRowsPropertyPictures()
+        {
+            System.Data.DataTable properties = new System.Data.DataTable();
+            properties.Columns.Add("id", typeof(int));
+            properties.Columns.Add("sortId", typeof(int));
+            properties.Columns.Add("keys", typeof(string));
+            properties.Columns.Add("parentPropertyValue", typeof(string));
+            properties.Columns.Add("valueType", typeof(int));
+            properties.Columns.Add("isSellPro", typeof(int));
+            properties.Rows.Add(1, 9, "1627207", "", 2, 1);
+            System.Data.DataTable values = new System.Data.DataTable();
+            values.Columns.Add("sortId", typeof(int));
+            values.Columns.Add("value", typeof(string));
+            values.Columns.Add("name", typeof(string));
+            values.Columns.Add("propertyId", typeof(int));
+            values.Rows.Add(9, "1627207:28320", "红色", 1);
+            ToolServer.ProductData = Answer<IProductData>((name, method, args) =>
+                name == "GetSortBySysIdAndKeys" ? new Renrafen.ToolBox.DbEntity.Sys_sysSort { Id = 9, IsNewSellPro = true }
+                : name == "GetPropertyDtBySortId" ? properties
+                : name == "GetPropertyValueDtBySortId" ? values
+                : Nothing(name, method, args));
+            string pictures = Path.Combine(folder, "pictures");
+            Directory.CreateDirectory(pictures);
+            using (System.Drawing.Bitmap picture = new System.Drawing.Bitmap(8, 8))
+            {
+                picture.Save(Path.Combine(pictures, "b.tbi"), System.Drawing.Imaging.ImageFormat.Jpeg);
+            }
+            IImportParseTaobao5Service service = ObjectGetter.GetService<IImportParseTaobao5Service>();
+            int[] itemIds = new[] { AddItem("红色连衣裙"), AddItem("红色短裙") };
+            foreach (int itemId in itemIds)
+            {
+                Dictionary<string, string> row = new Dictionary<string, string>
+                {
+                    ["宝贝类目"] = "50010850", ["宝贝属性"] = "1627207:28320;", ["新图片"] = itemId == itemIds[0] ? "b:2:0:1627207:28320|" : string.Empty
+                };
+                service.ConvertAndSavePhoto(row, itemId, pictures, Path.Combine(folder, "temp"), new Dictionary<string, string>());
+                service.ConvertAndSaveProperty(SysImportEnum.speed, row, itemId, pictures);
+            }
+
+            Renrafen.DataUtil.Session session = new Renrafen.DataUtil.Session(DbTypeEnum.Sqlite, Path.Combine(folder, "tool.db"));
+            Assert.NotEmpty(session.GetFristEntityByWhere<Sp_property>("itemid={0}", itemIds[0]).PicUrl);
+            Assert.True(string.IsNullOrEmpty(session.GetFristEntityByWhere<Sp_property>("itemid={0}", itemIds[1]).PicUrl));
+        }
+
+        /// <summary>
         /// One item as the tool imports a 淘宝助理5 row.
         /// </summary>
         private static int AddItem(string title)
